@@ -1,0 +1,1863 @@
+#pragma warning disable 436
+using System;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using Talvato.CalculationObjects;
+
+namespace WindowsApplication1
+{
+    public partial class Form1 : Form
+    {
+        private void Button2_Click(object sender, EventArgs e)
+        {
+            // The button stays disabled for the whole sweep and is enabled again only at the end,
+            // after both files are closed. The sweep runs synchronously on the UI thread and makes
+            // 2002 calculations, 1001 per file (11 ratios × 13 rows × 7 columns).
+            Button2.Enabled = false;
+            int j;
+            int k;
+            int m;
+            decimal CC;
+            decimal HC;
+            decimal HW;
+            decimal dboutside;
+            decimal num1;
+            // One calculation object serves every cell of both files. Its unit list is rebuilt
+            // from the combo boxes for each cell and emptied with Clear once the cell's results
+            // are read.
+            PACCalculation PACCalClass = new PACCalculation();
+            // Clearing before the first cell means the first calculation starts from the same
+            // state as every later cell, which follows the Clear at the end of the previous one.
+            PACCalClass.Clear();
+            // This is set once here and is not changed between the cool sweep and the heat sweep.
+            PACCalClass.CalculationMode = 0;
+            decimal Hfl = Conversions.ToDecimal(TextBox9.Text);
+            decimal CFL = Conversions.ToDecimal(TextBox10.Text);
+            // カンマ 改行コード書き込み
+            System.IO.StreamWriter s1 = new System.IO.StreamWriter("Tempcool.csv");
+
+            // Both files are opened, and so truncated, before any calculation runs. The relative
+            // names resolve against the process's current working directory, and a file already
+            // there is overwritten. s2 stays open through the whole cool sweep and is written only
+            // after s1 is closed.
+            System.IO.StreamWriter s2 = new System.IO.StreamWriter("Tempheat.csv");
+            // The first header row lists the inside CoolWB values of the CC sweep (16 to 22 in
+            // steps of 1), each above a TC/PI column pair. The leading blank field sits above the
+            // outdoor dry-bulb label column. If the CC start, end or step changes, this row must
+            // change with it, or the columns will no longer line up with their headings.
+            s1.WriteLine(" ,16,,17,,18,,19,,20,,21,,22");
+            // Each TC/PI pair holds either sTemp/sInput or the percentages b1/b2, depending on
+            // RadioButton3 and RadioButton4. The header text is the same in both cases.
+            s1.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
+            // These are the outside CoolDB values, one per row. The j loop runs over indices 0 to
+            // 12, so its bound must stay equal to the last index here. The steps are uneven: 5
+            // apart up to 40, then 43 and 46.
+            var dboutside3 = new[] { new decimal(-10), new decimal(-5), new decimal(0), new decimal(5), new decimal(10), new decimal(15), new decimal(20), new decimal(25), new decimal(30), new decimal(35), new decimal(40), new decimal(43), new decimal(46) };// "COOL outdoor DB"
+            // This is the indoor-to-outdoor capacity ratio given to the calculation. It starts at
+            // 130 and drops by 10 per block while it stays at least 30, giving 130, 120, … 30,
+            // which is 11 blocks per file. The ratio itself is never written to the files, so a
+            // reader can tell blocks apart only by their order.
+            int n = 130;
+            string tS;
+            string tP;
+            string hS;
+            string hP;
+            string hW;
+            string sInput;
+            int N2;
+            // In each pair, the p reference is the one handed to AddOutdoorUnit. The other name is
+            // a short alias used only while the properties are set.
+            PACOutdoorUnit poutdoorUnit;
+            PACOutdoorUnit outdoorUnit;
+            int N2a;
+            PACOutdoorUnit poutdoorUnit1;
+            PACOutdoorUnit outdoorUnit1;
+            int N2b;
+            PACOutdoorUnit poutdoorUnit2;
+            PACOutdoorUnit outdoorUnit2;
+            int N2c;
+            PACOutdoorUnit poutdoorUnit3;
+            PACOutdoorUnit outdoorUnit3;
+            int N2d;
+            PACOutdoorUnit poutdoorUnit4;
+            PACOutdoorUnit outdoorUnit4;
+            int N2e;
+            PACOutdoorUnit poutdoorUnit5;
+            PACOutdoorUnit outdoorUnit5;
+            int N2f;
+            PACOutdoorUnit poutdoorUnit6;
+            PACOutdoorUnit outdoorUnit6;
+            int N2g;
+            PACOutdoorUnit poutdoorUnit7;
+            PACOutdoorUnit outdoorUnit7;
+            int N3;
+            PACOutdoorUnit poutdoorUnit8;
+            PACOutdoorUnit outdoorUnit8;
+            int N3a;
+            PACOutdoorUnit poutdoorUnit9;
+            PACOutdoorUnit outdoorUnit9;
+            int N3b;
+            PACOutdoorUnit poutdoorUnit10;
+            PACOutdoorUnit outdoorUnit10;
+            int N3c;
+            PACOutdoorUnit poutdoorUnit11;
+            PACOutdoorUnit outdoorUnit11;
+            int N3d;
+            PACOutdoorUnit poutdoorUnit12;
+            int N3e;
+            PACOutdoorUnit poutdoorUnit13;
+            Temperature pOutsideTemperature;
+            Temperature outsideTemperature;
+            Temperature pInsideTemperature;
+            Temperature insideTemperature;
+            string sTemp;
+            string b1;
+            string b2;
+            string b3;
+            string b4;
+
+            //--------------------------------
+            //						Cool Modelcheck
+            //--------------------------------
+
+            do
+            {
+                // The row index restarts for every ratio block, so each block has the same 13
+                // rows.
+                j = 0;
+                do
+                {
+                    // The column bounds are reset on every row, so each row gets the same 7
+                    // columns (16 to 22).
+                    num1 = new decimal(22);
+                    CC = new decimal(16);
+                    // CC is a decimal, so adding 1 is exact and the loop ends after exactly 7
+                    // passes.
+                    while (CC <= num1)
+                    {
+                        // The outside dry-bulb value is fixed for the whole row; only CC changes
+                        // across its columns.
+                        dboutside = dboutside3[j];
+
+                        // With RadioButton1 checked, ComboBox1 to ComboBox7 hold the counts of the
+                        // 8, 10, 12, 14, 16, 18 and 20 HP units of one series. Otherwise
+                        // ComboBox1, 4, 5, 6 and 7 hold the counts of the 8, 10, 12, 14 and 16 HP
+                        // units of another series, whose data differ. The switch keys below use
+                        // the same mapping in each branch, so the two must be changed together.
+                        if (RadioButton1.Checked)
+                        {
+                            // A count that parses to zero or less adds no units. A positive count
+                            // goes through ToInteger, which rounds to the nearest integer with
+                            // halves going to even: "2.5" gives 2 units, "0.4" gives none.
+                            if (Conversions.ToDouble(ComboBox1.Text) > 0.0)
+                            {
+                                N2 = Conversions.ToInteger(ComboBox1.Text);
+                                for (k = 1; k <= N2; k++)
+                                {
+                                    // Each pass creates a separate object, so a count of 3 adds
+                                    // three distinct units, not one unit three times.
+                                    poutdoorUnit = new PACOutdoorUnit();
+                                    outdoorUnit = poutdoorUnit;
+                                    // This 8 HP unit is weighted 8.0 in the RadioButton1 switch
+                                    // key. Its CoolRatedCapacity of 22.4 matches case 8 and the
+                                    // ComboBox1 coefficient in the default case.
+                                    outdoorUnit.HorsePower = 8;
+                                    // The decimal constructor's last argument is the scale: (224,
+                                    // 0, 0, false, 1) is 22.4, and (2815, 0, 0, false, 3) is
+                                    // 2.815.
+                                    outdoorUnit.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
+                                    outdoorUnit.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
+                                    outdoorUnit.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit.CoolFanCount = 1;
+                                    outdoorUnit.CoolFanRPM = 700;
+                                    // HeatRatedCapacity 25 matches case 8 of the RadioButton1 heat
+                                    // table and the ComboBox1 heat coefficient.
+                                    outdoorUnit.HeatRatedCapacity = 25;
+                                    outdoorUnit.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
+                                    outdoorUnit.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit.HeatFanCount = 1;
+                                    outdoorUnit.HeatFanRPM = 540;
+                                    outdoorUnit.HeatInvCompRatedCycle = 72;
+                                    outdoorUnit.HeatInvCompMaxCycle = 80;
+                                    outdoorUnit.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
+                                    outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    // (111, 0, 0, false, 2) is 1.11.
+                                    outdoorUnit.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit.RatedCirculation = 4320;
+                                    outdoorUnit.MaxCirculation = 4800;
+                                    // Dropping the alias does not drop the unit; poutdoorUnit
+                                    // still refers to it and is added on the next line, after
+                                    // every property has been set.
+                                    outdoorUnit = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox2.Text) > 0.0)
+                            {
+                                // In this branch ComboBox2 supplies the 10 HP unit: weight 10.0 in
+                                // the key, and 28.0 cool and 31.5 heat rated capacity in the
+                                // tables and default sums.
+                                N2a = Conversions.ToInteger(ComboBox2.Text);
+                                for (k = 1; k <= N2a; k++)
+                                {
+                                    poutdoorUnit1 = new PACOutdoorUnit();
+                                    outdoorUnit1 = poutdoorUnit1;
+                                    outdoorUnit1.HorsePower = 10;
+                                    outdoorUnit1.CoolRatedCapacity = 28;
+                                    outdoorUnit1.CoolHighPressure = new decimal(2925, 0, 0, false, 3);
+                                    outdoorUnit1.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit1.CoolFanCount = 1;
+                                    outdoorUnit1.CoolFanRPM = 730;
+                                    // (315, 0, 0, false, 1) is 31.5.
+                                    outdoorUnit1.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
+                                    outdoorUnit1.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
+                                    outdoorUnit1.HeatLowPressure = new decimal(639, 0, 0, false, 3);
+                                    outdoorUnit1.HeatFanCount = 1;
+                                    outdoorUnit1.HeatFanRPM = 700;
+                                    outdoorUnit1.HeatInvCompRatedCycle = 62;
+                                    outdoorUnit1.HeatInvCompMaxCycle = 100;
+                                    // (416, 0, 0, false, 1) is 41.6, and (668, 0, 0, false, 1) on
+                                    // the next line is 66.8.
+                                    outdoorUnit1.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
+                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit1.ToRatedCapacitySurplusEnergy = new decimal(127, 0, 0, false, 2);
+                                    outdoorUnit1.RatedCirculation = 5819;
+                                    outdoorUnit1.MaxCirculation = 7400;
+                                    outdoorUnit1 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit1);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox3.Text) > 0.0)
+                            {
+                                // ComboBox3 supplies the 12 HP unit: weight 12.0, with rated
+                                // capacities of 33.5 cool and 37.5 heat.
+                                N2b = Conversions.ToInteger(ComboBox3.Text);
+                                for (k = 1; k <= N2b; k++)
+                                {
+                                    poutdoorUnit2 = new PACOutdoorUnit();
+                                    outdoorUnit2 = poutdoorUnit2;
+                                    outdoorUnit2.HorsePower = 12;
+                                    outdoorUnit2.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
+                                    outdoorUnit2.CoolHighPressure = new decimal(2823, 0, 0, false, 3);
+                                    outdoorUnit2.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit2.CoolFanCount = 1;
+                                    outdoorUnit2.CoolFanRPM = 900;
+                                    outdoorUnit2.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
+                                    // (259, 0, 0, false, 2) is 2.59, the same value as 2.590
+                                    // written with scale 3.
+                                    outdoorUnit2.HeatHighPressure = new decimal(259, 0, 0, false, 2);
+                                    outdoorUnit2.HeatLowPressure = new decimal(628, 0, 0, false, 3);
+                                    outdoorUnit2.HeatFanCount = 1;
+                                    outdoorUnit2.HeatFanRPM = 1000;
+                                    outdoorUnit2.HeatInvCompRatedCycle = 70;
+                                    outdoorUnit2.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit2.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
+                                    outdoorUnit2.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit2.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit2.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit2.RatedCirculation = 6501;
+                                    outdoorUnit2.MaxCirculation = 7749;
+                                    outdoorUnit2 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit2);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox4.Text) > 0.0)
+                            {
+                                // In this branch ComboBox4 supplies the 14 HP unit. In the other
+                                // branch the same box supplies a 10 HP unit.
+                                N2c = Conversions.ToInteger(ComboBox4.Text);
+                                for (k = 1; k <= N2c; k++)
+                                {
+                                    poutdoorUnit3 = new PACOutdoorUnit();
+                                    outdoorUnit3 = poutdoorUnit3;
+                                    outdoorUnit3.HorsePower = 14;
+                                    outdoorUnit3.CoolRatedCapacity = 40;
+                                    outdoorUnit3.CoolHighPressure = new decimal(2909, 0, 0, false, 3);
+                                    outdoorUnit3.CoolLowPressure = new decimal(819, 0, 0, false, 3);
+                                    outdoorUnit3.CoolFanCount = 1;
+                                    outdoorUnit3.CoolFanRPM = 970;
+                                    outdoorUnit3.HeatRatedCapacity = 45;
+                                    outdoorUnit3.HeatHighPressure = new decimal(2712, 0, 0, false, 3);
+                                    outdoorUnit3.HeatLowPressure = new decimal(623, 0, 0, false, 3);
+                                    outdoorUnit3.HeatFanCount = 1;
+                                    outdoorUnit3.HeatFanRPM = 950;
+                                    // (825, 0, 0, false, 1) is 82.5.
+                                    outdoorUnit3.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit3.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit3.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit3.ToRatedCapacitySurplusEnergy = new decimal(113, 0, 0, false, 2);
+                                    outdoorUnit3.RatedCirculation = 8190;
+                                    outdoorUnit3.MaxCirculation = 9240;
+                                    outdoorUnit3 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit3);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox5.Text) > 0.0)
+                            {
+                                // ComboBox5 supplies the 16 HP unit here, with rated capacities of
+                                // 45 cool and 50 heat. These match case 16 of both RadioButton1
+                                // tables.
+                                N2d = Conversions.ToInteger(ComboBox5.Text);
+                                for (k = 1; k <= N2d; k++)
+                                {
+                                    poutdoorUnit4 = new PACOutdoorUnit();
+                                    outdoorUnit4 = poutdoorUnit4;
+                                    outdoorUnit4.HorsePower = 16;
+                                    outdoorUnit4.CoolRatedCapacity = 45;
+                                    outdoorUnit4.CoolHighPressure = new decimal(3002, 0, 0, false, 3);
+                                    outdoorUnit4.CoolLowPressure = new decimal(861, 0, 0, false, 3);
+                                    outdoorUnit4.CoolFanCount = 1;
+                                    outdoorUnit4.CoolFanRPM = 1000;
+                                    outdoorUnit4.HeatRatedCapacity = 50;
+                                    outdoorUnit4.HeatHighPressure = new decimal(2787, 0, 0, false, 3);
+                                    // (6, 0, 0, false, 1) is 0.6.
+                                    outdoorUnit4.HeatLowPressure = new decimal(6, 0, 0, false, 1);
+                                    outdoorUnit4.HeatFanCount = 1;
+                                    outdoorUnit4.HeatFanRPM = 1000;
+                                    outdoorUnit4.HeatInvCompRatedCycle = new decimal(855, 0, 0, false, 1);
+                                    outdoorUnit4.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit4.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit4.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit4.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    // (11, 0, 0, false, 1) is 1.1.
+                                    outdoorUnit4.ToRatedCapacitySurplusEnergy = new decimal(11, 0, 0, false, 1);
+                                    outdoorUnit4.RatedCirculation = 8719;
+                                    outdoorUnit4.MaxCirculation = 9589;
+                                    outdoorUnit4 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit4);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox6.Text) > 0.0)
+                            {
+                                // ComboBox6 supplies the 18 HP unit here, the first in this series
+                                // with two fans for both cool and heat.
+                                N2e = Conversions.ToInteger(ComboBox6.Text);
+                                for (k = 1; k <= N2e; k++)
+                                {
+                                    poutdoorUnit5 = new PACOutdoorUnit();
+                                    outdoorUnit5 = poutdoorUnit5;
+                                    outdoorUnit5.HorsePower = 18;
+                                    outdoorUnit5.CoolRatedCapacity = 50;
+                                    outdoorUnit5.CoolHighPressure = new decimal(284, 0, 0, false, 2);
+                                    outdoorUnit5.CoolLowPressure = new decimal(801, 0, 0, false, 3);
+                                    outdoorUnit5.CoolFanCount = 2;
+                                    outdoorUnit5.CoolFanRPM = 700;
+                                    outdoorUnit5.HeatRatedCapacity = 56;
+                                    outdoorUnit5.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
+                                    outdoorUnit5.HeatLowPressure = new decimal(626, 0, 0, false, 3);
+                                    outdoorUnit5.HeatFanCount = 2;
+                                    outdoorUnit5.HeatFanRPM = 670;
+                                    outdoorUnit5.HeatInvCompRatedCycle = new decimal(585, 0, 0, false, 1);
+                                    outdoorUnit5.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit5.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity2 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit5.ToRatedCapacitySurplusEnergy = new decimal(125, 0, 0, false, 2);
+                                    outdoorUnit5.RatedCirculation = 9990;
+                                    outdoorUnit5.MaxCirculation = 12480;
+                                    outdoorUnit5 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit5);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox7.Text) > 0.0)
+                            {
+                                // ComboBox7 supplies the 20 HP unit. Its 56 cool and 63 heat rated
+                                // capacities match case 20 and the last default coefficients of
+                                // the RadioButton1 tables.
+                                N2f = Conversions.ToInteger(ComboBox7.Text);
+                                for (k = 1; k <= N2f; k++)
+                                {
+                                    poutdoorUnit6 = new PACOutdoorUnit();
+                                    outdoorUnit6 = poutdoorUnit6;
+                                    outdoorUnit6.HorsePower = 20;
+                                    outdoorUnit6.CoolRatedCapacity = 56;
+                                    outdoorUnit6.CoolHighPressure = new decimal(292, 0, 0, false, 2);
+                                    outdoorUnit6.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit6.CoolFanCount = 2;
+                                    outdoorUnit6.CoolFanRPM = 750;
+                                    outdoorUnit6.HeatRatedCapacity = 63;
+                                    outdoorUnit6.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
+                                    outdoorUnit6.HeatLowPressure = new decimal(607, 0, 0, false, 3);
+                                    outdoorUnit6.HeatFanCount = 2;
+                                    outdoorUnit6.HeatFanRPM = 760;
+                                    outdoorUnit6.HeatInvCompRatedCycle = 60;
+                                    outdoorUnit6.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit6.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit6.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit6.HeatFixedVelocityExclusionCapacity2 = 74;
+                                    outdoorUnit6.ToRatedCapacitySurplusEnergy = new decimal(122, 0, 0, false, 2);
+                                    outdoorUnit6.RatedCirculation = 10778;
+                                    outdoorUnit6.MaxCirculation = 13178;
+                                    outdoorUnit6 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit6);
+                                }
+                            }
+                        }
+
+                        else
+                        {
+                            // This is the second series. ComboBox1 still gives the 8 HP unit, and
+                            // its data are the same as the first series' 8 HP unit.
+                            if (Conversions.ToDouble(ComboBox1.Text) > 0.0)
+                            {
+                                N2g = Conversions.ToInteger(ComboBox1.Text);
+                                for (k = 1; k <= N2g; k++)
+                                {
+                                    poutdoorUnit7 = new PACOutdoorUnit();
+                                    outdoorUnit7 = poutdoorUnit7;
+                                    outdoorUnit7.HorsePower = 8;
+                                    outdoorUnit7.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
+                                    outdoorUnit7.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
+                                    outdoorUnit7.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit7.CoolFanCount = 1;
+                                    outdoorUnit7.CoolFanRPM = 700;
+                                    outdoorUnit7.HeatRatedCapacity = 25;
+                                    outdoorUnit7.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
+                                    outdoorUnit7.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit7.HeatFanCount = 1;
+                                    outdoorUnit7.HeatFanRPM = 540;
+                                    outdoorUnit7.HeatInvCompRatedCycle = 72;
+                                    outdoorUnit7.HeatInvCompMaxCycle = 80;
+                                    outdoorUnit7.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit7.HeatFixedVelocityExclusionCapacity1 = 0;
+                                    outdoorUnit7.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit7.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit7.RatedCirculation = 4320;
+                                    outdoorUnit7.MaxCirculation = 4800;
+                                    outdoorUnit7 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit7);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox4.Text) > 0.0)
+                            {
+                                // Here ComboBox4 gives a 10 HP unit, weighted 10.0 in the second
+                                // switch key, not 14.0 as in the RadioButton1 branch.
+                                N3 = Conversions.ToInteger(ComboBox4.Text);
+                                for (k = 1; k <= N3; k++)
+                                {
+                                    poutdoorUnit8 = new PACOutdoorUnit();
+                                    outdoorUnit8 = poutdoorUnit8;
+                                    outdoorUnit8.HorsePower = 10;
+                                    outdoorUnit8.CoolRatedCapacity = 28;
+                                    // This 10 HP unit differs from the first series' 10 HP unit in
+                                    // several values (2.757 against 2.925 here, RatedCirculation
+                                    // 5598 against 5819), so the two blocks are not
+                                    // interchangeable.
+                                    outdoorUnit8.CoolHighPressure = new decimal(2757, 0, 0, false, 3);
+                                    outdoorUnit8.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit8.CoolFanCount = 1;
+                                    outdoorUnit8.CoolFanRPM = 730;
+                                    outdoorUnit8.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
+                                    outdoorUnit8.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
+                                    outdoorUnit8.HeatLowPressure = new decimal(685, 0, 0, false, 3);
+                                    outdoorUnit8.HeatFanCount = 1;
+                                    outdoorUnit8.HeatFanRPM = 730;
+                                    outdoorUnit8.HeatInvCompRatedCycle = new decimal(393, 0, 0, false, 1);
+                                    outdoorUnit8.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit8.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit8.ToRatedCapacitySurplusEnergy = new decimal(165, 0, 0, false, 2);
+                                    outdoorUnit8.RatedCirculation = 5598;
+                                    outdoorUnit8.MaxCirculation = 9240;
+                                    outdoorUnit8 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit8);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox5.Text) > 0.0)
+                            {
+                                // ComboBox5 gives the 12 HP unit of this series (weight 12.0).
+                                N3a = Conversions.ToInteger(ComboBox5.Text);
+                                for (k = 1; k <= N3a; k++)
+                                {
+                                    poutdoorUnit9 = new PACOutdoorUnit();
+                                    outdoorUnit9 = poutdoorUnit9;
+                                    outdoorUnit9.HorsePower = 12;
+                                    outdoorUnit9.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
+                                    outdoorUnit9.CoolHighPressure = new decimal(2798, 0, 0, false, 3);
+                                    outdoorUnit9.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit9.CoolFanCount = 1;
+                                    outdoorUnit9.CoolFanRPM = 900;
+                                    outdoorUnit9.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
+                                    outdoorUnit9.HeatHighPressure = new decimal(259, 0, 0, false, 2);
+                                    outdoorUnit9.HeatLowPressure = new decimal(663, 0, 0, false, 3);
+                                    outdoorUnit9.HeatFanCount = 1;
+                                    outdoorUnit9.HeatFanRPM = 800;
+                                    outdoorUnit9.HeatInvCompRatedCycle = new decimal(522, 0, 0, false, 1);
+                                    outdoorUnit9.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit9.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit9.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit9.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit9.ToRatedCapacitySurplusEnergy = new decimal(143, 0, 0, false, 2);
+                                    outdoorUnit9.RatedCirculation = 6721;
+                                    outdoorUnit9.MaxCirculation = 9589;
+                                    outdoorUnit9 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit9);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox6.Text) > 0.0)
+                            {
+                                // ComboBox6 gives the 14 HP unit of this series, with two fans and
+                                // weight 14.0.
+                                N3b = Conversions.ToInteger(ComboBox6.Text);
+                                for (k = 1; k <= N3b; k++)
+                                {
+                                    poutdoorUnit10 = new PACOutdoorUnit();
+                                    outdoorUnit10 = poutdoorUnit10;
+                                    outdoorUnit10.HorsePower = 14;
+                                    outdoorUnit10.CoolRatedCapacity = 40;
+                                    outdoorUnit10.CoolHighPressure = new decimal(272, 0, 0, false, 2);
+                                    outdoorUnit10.CoolLowPressure = new decimal(826, 0, 0, false, 3);
+                                    outdoorUnit10.CoolFanCount = 2;
+                                    outdoorUnit10.CoolFanRPM = 650;
+                                    outdoorUnit10.HeatRatedCapacity = 45;
+                                    outdoorUnit10.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
+                                    outdoorUnit10.HeatLowPressure = new decimal(676, 0, 0, false, 3);
+                                    outdoorUnit10.HeatFanCount = 2;
+                                    outdoorUnit10.HeatFanRPM = 550;
+                                    outdoorUnit10.HeatInvCompRatedCycle = 75;
+                                    outdoorUnit10.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit10.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit10.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit10.RatedCirculation = 7740;
+                                    outdoorUnit10.MaxCirculation = 9240;
+                                    outdoorUnit10 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit10);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox7.Text) > 0.0)
+                            {
+                                // ComboBox7 gives the 16 HP unit of this series, with weight 16.0.
+                                // Its rated capacities of 45 cool and 50 heat match case 16 of the
+                                // second tables.
+                                N3c = Conversions.ToInteger(ComboBox7.Text);
+                                for (k = 1; k <= N3c; k++)
+                                {
+                                    poutdoorUnit11 = new PACOutdoorUnit();
+                                    outdoorUnit11 = poutdoorUnit11;
+                                    outdoorUnit11.HorsePower = 16;
+                                    outdoorUnit11.CoolRatedCapacity = 45;
+                                    outdoorUnit11.CoolHighPressure = new decimal(2746, 0, 0, false, 3);
+                                    outdoorUnit11.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit11.CoolFanCount = 2;
+                                    outdoorUnit11.CoolFanRPM = 720;
+                                    outdoorUnit11.HeatRatedCapacity = 50;
+                                    outdoorUnit11.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
+                                    outdoorUnit11.HeatLowPressure = new decimal(654, 0, 0, false, 3);
+                                    outdoorUnit11.HeatFanCount = 2;
+                                    outdoorUnit11.HeatFanRPM = 600;
+                                    outdoorUnit11.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit11.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit11.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit11.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit11.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit11.ToRatedCapacitySurplusEnergy = new decimal(112, 0, 0, false, 2);
+                                    outdoorUnit11.RatedCirculation = 8539;
+                                    outdoorUnit11.MaxCirculation = 9589;
+                                    outdoorUnit11 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit11);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox2.Text) > 0.0)
+                            {
+                                N3d = Conversions.ToInteger(ComboBox2.Text);
+                                for (k = 1; k <= N3d; k++)
+                                {
+                                    poutdoorUnit12 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit12);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox3.Text) > 0.0)
+                            {
+                                N3e = Conversions.ToInteger(ComboBox3.Text);
+                                for (k = 1; k <= N3e; k++)
+                                {
+                                    poutdoorUnit13 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit13);
+                                }
+                            }
+                        }
+                        // 冷房モード 冷房設定値入力 暖房設定値は冷房モードのため動作には影響しない
+
+                        HC = Conversions.ToDecimal(TextBox6.Text);
+                        // The text boxes are read again on every cell, so each must hold a decimal
+                        // for the whole sweep. The heat sweep later reuses HC and HW for its own
+                        // row and column values.
+                        HW = Conversions.ToDecimal(TextBox7.Text);
+                        // Temperature is a reference type (the alias is set to null below), so
+                        // these setters act on the object the property returned; nothing is
+                        // assigned back.
+                        pOutsideTemperature = PACCalClass.OutsideTemperature;
+                        outsideTemperature = pOutsideTemperature;
+                        // outdoor unit CoolModel
+                        outsideTemperature.CoolDB = dboutside;
+                        outsideTemperature.CoolWB = new decimal(24);
+                        // outdoor unit HeatModel
+                        outsideTemperature.HeatDB = new decimal(7);
+                        outsideTemperature.HeatWB = HC;
+                        outsideTemperature = null;
+
+                        pInsideTemperature = PACCalClass.InsideTemperature;
+                        insideTemperature = pInsideTemperature;
+                        // The inside CoolDB is fixed at 27; the inside CoolWB is the column value
+                        // CC.
+                        insideTemperature.CoolDB = new decimal(27);
+                        insideTemperature.CoolWB = CC;
+                        insideTemperature.HeatDB = HW;
+                        // (145, 0, 0, false, 1) is 14.5. Each of the four fields of both objects
+                        // is set on every cell, so no result depends on what Clear leaves in them.
+                        insideTemperature.HeatWB = new decimal(145, 0, 0, false, 1);
+                        insideTemperature = null;
+                        // The integer ratio goes through a string to a decimal: 130 gives "130",
+                        // which gives 130.
+                        sTemp = Conversions.ToString(n);
+                        PACCalClass.CoolCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
+                        // This runs after every unit, temperature and ratio for the cell has been
+                        // set; the ratios read next come from this run.
+                        PACCalClass.StartCalculation();
+
+                        // The ratio is turned into a percentage with one decimal: 0.953 gives
+                        // "95.3". This rounded string, not the raw ratio, is what sTemp is
+                        // computed from below.
+                        b1 = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, new decimal(100)), "0.0").ToString();
+                        // The input ratio is scaled the same way; it feeds sInput and the
+                        // RadioButton4 output.
+                        b2 = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, new decimal(100)), "0.0").ToString();
+                        if (RadioButton1.Checked)
+                        {
+                            // The key is total horsepower, Σ count × HP, so any mix with the same
+                            // total reads the same row. One 8 HP unit plus one 10 HP unit gives 18
+                            // and reads case 18 (50.0 and 14.3), not 22.4 + 28 = 50.4. Every combo
+                            // box is parsed here even when its count is zero, so each must hold
+                            // numeric text.
+                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0)))
+                            {
+                                // Each case gives the rated capacity tS and rated power input tP
+                                // for one total, from 8 to 60 in steps of 2. Cases 8 to 20 match
+                                // the single units added above.
+                                case 8:
+                                    {
+                                        tS = Conversions.ToString(22.4);
+                                        tP = Conversions.ToString(5.54);
+                                        break;
+                                    }
+                                case 10:
+                                    {
+                                        tS = Conversions.ToString(28.0);
+                                        tP = Conversions.ToString(7.78);
+                                        break;
+                                    }
+                                case 12:
+                                    {
+                                        tS = Conversions.ToString(33.5);
+                                        tP = Conversions.ToString(9.29);
+                                        break;
+                                    }
+                                case 14:
+                                    {
+                                        tS = Conversions.ToString(40.0);
+                                        tP = Conversions.ToString(11.1);
+                                        break;
+                                    }
+                                case 16:
+                                    {
+                                        tS = Conversions.ToString(45.0);
+                                        tP = Conversions.ToString(13.4);
+                                        break;
+                                    }
+                                case 18:
+                                    {
+                                        tS = Conversions.ToString(50.0);
+                                        tP = Conversions.ToString(14.3);
+                                        break;
+                                    }
+                                case 20:
+                                    {
+                                        tS = Conversions.ToString(56.0);
+                                        tP = Conversions.ToString(16.8);
+                                        break;
+                                    }
+                                case 22:
+                                    {
+                                        tS = Conversions.ToString(61.5);
+                                        tP = Conversions.ToString(16.4);
+                                        break;
+                                    }
+                                case 24:
+                                    {
+                                        tS = Conversions.ToString(68.0);
+                                        tP = Conversions.ToString(18.9);
+                                        break;
+                                    }
+                                case 26:
+                                    {
+                                        tS = Conversions.ToString(73.0);
+                                        tP = Conversions.ToString(20.3);
+                                        break;
+                                    }
+                                case 28:
+                                    {
+                                        tS = Conversions.ToString(78.5);
+                                        tP = Conversions.ToString(22.6);
+                                        break;
+                                    }
+                                case 30:
+                                    {
+                                        tS = Conversions.ToString(85.0);
+                                        tP = Conversions.ToString(24.5);
+                                        break;
+                                    }
+                                case 32:
+                                    {
+                                        tS = Conversions.ToString(90.0);
+                                        tP = Conversions.ToString(26.9);
+                                        break;
+                                    }
+                                case 34:
+                                    {
+                                        tS = Conversions.ToString(96.0);
+                                        tP = Conversions.ToString(28.0);
+                                        break;
+                                    }
+                                case 36:
+                                    {
+                                        tS = Conversions.ToString(101.0);
+                                        tP = Conversions.ToString(30.2);
+                                        break;
+                                    }
+                                case 38:
+                                    {
+                                        tS = Conversions.ToString(107.0);
+                                        tP = Conversions.ToString(31.1);
+                                        break;
+                                    }
+                                case 40:
+                                    {
+                                        tS = Conversions.ToString(113.0);
+                                        tP = Conversions.ToString(33.6);
+                                        break;
+                                    }
+                                case 42:
+                                    {
+                                        tS = Conversions.ToString(118.0);
+                                        tP = Conversions.ToString(33.6);
+                                        break;
+                                    }
+                                case 44:
+                                    {
+                                        tS = Conversions.ToString(124.0);
+                                        tP = Conversions.ToString(36.2);
+                                        break;
+                                    }
+                                case 46:
+                                    {
+                                        tS = Conversions.ToString(130.0);
+                                        tP = Conversions.ToString(37.9);
+                                        break;
+                                    }
+                                case 48:
+                                    {
+                                        tS = Conversions.ToString(135.0);
+                                        tP = Conversions.ToString(40.3);
+                                        break;
+                                    }
+                                case 50:
+                                    {
+                                        tS = Conversions.ToString(140.0);
+                                        tP = Conversions.ToString(41.1);
+                                        break;
+                                    }
+                                case 52:
+                                    {
+                                        tS = Conversions.ToString(145.0);
+                                        tP = Conversions.ToString(43.3);
+                                        break;
+                                    }
+                                case 54:
+                                    {
+                                        tS = Conversions.ToString(151.0);
+                                        tP = Conversions.ToString(44.5);
+                                        break;
+                                    }
+                                case 56:
+                                    {
+                                        tS = Conversions.ToString(156.0);
+                                        tP = Conversions.ToString(45.4);
+                                        break;
+                                    }
+                                case 58:
+                                    {
+                                        tS = Conversions.ToString(162.0);
+                                        tP = Conversions.ToString(47.9);
+                                        break;
+                                    }
+                                case 60:
+                                    {
+                                        tS = Conversions.ToString(168.0);
+                                        tP = Conversions.ToString(50.4);
+                                        break;
+                                    }
+
+                                // Totals that are not listed land here: 0 when no units are chosen
+                                // (tS and tP become 0, so the cells print 0.0 and 0.00), or
+                                // anything over 60. For four 16 HP units the key is 64, giving tS
+                                // = 45 × 4 = 180 and tP = 13.4 × 4 = 53.6.
+                                default:
+                                    {
+                                        // The per-box coefficients are the same values as cases 8
+                                        // to 20, and they must stay in step with them and with
+                                        // each unit's CoolRatedCapacity.
+                                        tS = Conversions.ToString(22.4*Conversions.ToDouble(ComboBox1.Text) + 28.0 * Conversions.ToDouble(ComboBox2.Text) + 33.5 * Conversions.ToDouble(ComboBox3.Text) + 40.0 * Conversions.ToDouble(ComboBox4.Text) + 45.0 * Conversions.ToDouble(ComboBox5.Text) + 50.0 * Conversions.ToDouble(ComboBox6.Text) + 56.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        tP = Conversions.ToString(5.54*Conversions.ToDouble(ComboBox1.Text) + 7.78 * Conversions.ToDouble(ComboBox2.Text) + 9.29 * Conversions.ToDouble(ComboBox3.Text) + 11.1 * Conversions.ToDouble(ComboBox4.Text) + 13.4 * Conversions.ToDouble(ComboBox5.Text) + 14.3 * Conversions.ToDouble(ComboBox6.Text) + 16.8 * Conversions.ToDouble(ComboBox7.Text));
+                                        break;
+                                    }
+                            }
+                        }
+
+                        else
+                        {
+                            // The second series' key uses weights 8, 10, 12, 14 and 16 on
+                            // ComboBox1, 4, 5, 6 and 7, the same mapping as the units added above.
+                            // Its table ends at 48.
+                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox4.Text) * 10.0 + Conversions.ToDouble(ComboBox5.Text) * 12.0 + Conversions.ToDouble(ComboBox6.Text) * 14.0 + Conversions.ToDouble(ComboBox7.Text) * 16.0)))
+                            {
+                                // Case 8 is the same 8 HP unit in both series. From case 10 on,
+                                // the power inputs are lower than in the RadioButton1 table for
+                                // the same total.
+                                case 8:
+                                    {
+                                        tS = Conversions.ToString(22.4);
+                                        tP = Conversions.ToString(5.54);
+                                        break;
+                                    }
+                                case 10:
+                                    {
+                                        tS = Conversions.ToString(28.0);
+                                        tP = Conversions.ToString(6.9);
+                                        break;
+                                    }
+                                case 12:
+                                    {
+                                        tS = Conversions.ToString(33.5);
+                                        tP = Conversions.ToString(8.23);
+                                        break;
+                                    }
+                                case 14:
+                                    {
+                                        tS = Conversions.ToString(40.0);
+                                        tP = Conversions.ToString(9.98);
+                                        break;
+                                    }
+                                case 16:
+                                    {
+                                        tS = Conversions.ToString(45.0);
+                                        tP = Conversions.ToString(11.6);
+                                        break;
+                                    }
+                                case 18:
+                                    {
+                                        tS = Conversions.ToString(50.0);
+                                        tP = Conversions.ToString(12.3);
+                                        break;
+                                    }
+                                case 20:
+                                    {
+                                        tS = Conversions.ToString(56.0);
+                                        tP = Conversions.ToString(13.8);
+                                        break;
+                                    }
+                                case 22:
+                                    {
+                                        tS = Conversions.ToString(61.5);
+                                        tP = Conversions.ToString(15.5);
+                                        break;
+                                    }
+                                case 24:
+                                    {
+                                        tS = Conversions.ToString(68.0);
+                                        tP = Conversions.ToString(16.7);
+                                        break;
+                                    }
+                                case 26:
+                                    {
+                                        tS = Conversions.ToString(73.0);
+                                        tP = Conversions.ToString(18.2);
+                                        break;
+                                    }
+                                case 28:
+                                    {
+                                        tS = Conversions.ToString(78.5);
+                                        tP = Conversions.ToString(19.8);
+                                        break;
+                                    }
+                                case 30:
+                                    {
+                                        tS = Conversions.ToString(85.0);
+                                        tP = Conversions.ToString(21.6);
+                                        break;
+                                    }
+                                case 32:
+                                    {
+                                        tS = Conversions.ToString(90.0);
+                                        tP = Conversions.ToString(23.2);
+                                        break;
+                                    }
+                                case 34:
+                                    {
+                                        tS = Conversions.ToString(96.0);
+                                        tP = Conversions.ToString(23.5);
+                                        break;
+                                    }
+                                case 36:
+                                    {
+                                        tS = Conversions.ToString(101.0);
+                                        tP = Conversions.ToString(24.8);
+                                        break;
+                                    }
+                                case 38:
+                                    {
+                                        tS = Conversions.ToString(107.0);
+                                        tP = Conversions.ToString(26.2);
+                                        break;
+                                    }
+                                case 40:
+                                    {
+                                        tS = Conversions.ToString(113.0);
+                                        tP = Conversions.ToString(28.0);
+                                        break;
+                                    }
+                                case 42:
+                                    {
+                                        tS = Conversions.ToString(118.0);
+                                        tP = Conversions.ToString(29.8);
+                                        break;
+                                    }
+                                case 44:
+                                    {
+                                        tS = Conversions.ToString(124.0);
+                                        tP = Conversions.ToString(31.2);
+                                        break;
+                                    }
+                                case 46:
+                                    {
+                                        tS = Conversions.ToString(130.0);
+                                        tP = Conversions.ToString(33.2);
+                                        break;
+                                    }
+                                case 48:
+                                    {
+                                        tS = Conversions.ToString(135.0);
+                                        tP = Conversions.ToString(34.8);
+                                        break;
+                                    }
+
+                                // Here the default is reached for a total of 0 or any total over
+                                // 48. The coefficients follow the ComboBox1, 4, 5, 6, 7 mapping of
+                                // this branch.
+                                default:
+                                    {
+                                        tS = Conversions.ToString(22.4*Conversions.ToDouble(ComboBox1.Text) + 28.0 * Conversions.ToDouble(ComboBox4.Text) + 33.5 * Conversions.ToDouble(ComboBox5.Text) + 40.0 * Conversions.ToDouble(ComboBox6.Text) + 45.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        tP = Conversions.ToString(5.54*Conversions.ToDouble(ComboBox1.Text) + 6.9 * Conversions.ToDouble(ComboBox4.Text) + 8.23 * Conversions.ToDouble(ComboBox5.Text) + 9.98 * Conversions.ToDouble(ComboBox6.Text) + 11.6 * Conversions.ToDouble(ComboBox7.Text));
+                                        break;
+                                    }
+                            }
+                        }
+
+                        // The absolute value is the rated value times the percentage. With tS 45.0
+                        // and b1 "90.0", the result is 45.0 × 90.0 / 100 = 40.5, giving "40.5".
+                        // sTemp is reused here; it no longer holds the ratio text.
+                        sTemp = Strings.Format(Conversions.ToDouble(tS) * Conversions.ToDouble(b1) / 100.0, "0.0");
+                        // 冷房出力
+                        sInput = Strings.Format(Conversions.ToDouble(tP) * Conversions.ToDouble(b2) / 100.0, "0.00");
+                        // The row label is the outside dry-bulb value of this row.
+                        hW = Conversions.ToString(dboutside);
+                        // The label goes only into the first column, so this test is tied to the
+                        // CC start value of 16. If the start changes, this must change too, or
+                        // rows lose their label.
+                        if (decimal.Compare(CC, 16) == 0)
+                        {
+                            // RadioButton3 writes absolute values and RadioButton4 writes
+                            // percentages. With neither checked, the cell writes nothing, and the
+                            // row comes out as an empty line. The " ," separator matches the
+                            // header's field layout.
+                            if (RadioButton3.Checked)
+                                s1.Write(hW + " ," + sTemp + " ," + sInput);
+                            else if (RadioButton4.Checked)
+                                s1.Write(hW + " ," + b1 + " ," + b2);
+                        }
+                        else if (RadioButton3.Checked)
+                            s1.Write(" ," + sTemp + " ," + sInput);
+                        else if (RadioButton4.Checked) s1.Write(" ," + b1 + " ," + b2);
+
+                        // The units for the next cell are added again from the combo boxes, so the
+                        // list is emptied here after each calculation.
+                        PACCalClass.Clear();
+                        CC = CC + 1;
+                    }
+
+                    // This ends the row after its 7 column pairs.
+                    s1.WriteLine();
+                    j = j + 1;
+                }
+                while (j <= 12);
+                // Two blank lines close each ratio block, and they are the only marker between
+                // blocks.
+                s1.WriteLine();
+                s1.WriteLine();
+                // The last block written is for 30; after it, n becomes 20 and the loop stops.
+                n = n - 10;
+            }
+            while (n >= 30);
+            s1.WriteLine();
+            // Closing flushes the cool file to disk before the heat sweep begins.
+            s1.Close();
+
+            //for heat
+            s2.WriteLine(" ,15,,17,,19,,20,,21,,23,,25");
+            // The heat header lists the inside HeatDB values of dbinside3 (15 to 25, unevenly
+            // spaced). It must be changed together with that array.
+            s2.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
+            // These are the outside HeatWB values, one per row; (25, 0, 0, true, 1) is -2.5 and
+            // (75, 0, 0, false, 1) is 7.5. The rows use indices 0 to 12, as set by the j bound.
+            var wboutside3 = new[] { new decimal(-25), new decimal(-20), new decimal(-15), new decimal(-10), new decimal(-5), new decimal(25, 0, 0, true, 1), new decimal(0), new decimal(2), new decimal(5), new decimal(6), new decimal(75, 0, 0, false, 1), new decimal(10), new decimal(15), new decimal(18) };
+            // These are the inside HeatDB values, one per column; m runs over indices 0 to 6,
+            // matching the 7 entries.
+            var dbinside3 = new[] { new decimal(15), new decimal(17), new decimal(19), new decimal(20), new decimal(21), new decimal(23), new decimal(25) };
+            // The heat sweep restarts the ratio at 130, so both files hold the same 11 blocks in
+            // the same order.
+            n = 130;
+            do
+            {
+                j = 0;
+                do
+                {
+                    // The column index restarts for every row.
+                    m = 0;
+                    do
+                    {
+                        // HC now holds the row's outside HeatWB and HW the column's inside HeatDB;
+                        // in the cool sweep they came from text boxes.
+                        HC = wboutside3[j];
+                        HW = dbinside3[m];
+                        // The unit data here repeat the cool sweep's. Both copies must change
+                        // together, or the two files will describe different systems.
+                        if (RadioButton1.Checked)
+                        {
+                            if (Conversions.ToDouble(ComboBox1.Text) > 0.0)
+                            {
+                                N2 = Conversions.ToInteger(ComboBox1.Text);
+                                for (k = 1; k <= N2; k++)
+                                {
+                                    poutdoorUnit = new PACOutdoorUnit();
+                                    outdoorUnit = poutdoorUnit;
+                                    outdoorUnit.HorsePower = 8;
+                                    outdoorUnit.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
+                                    outdoorUnit.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
+                                    outdoorUnit.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit.CoolFanCount = 1;
+                                    outdoorUnit.CoolFanRPM = 700;
+                                    outdoorUnit.HeatRatedCapacity = 25;
+                                    outdoorUnit.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
+                                    outdoorUnit.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit.HeatFanCount = 1;
+                                    outdoorUnit.HeatFanRPM = 540;
+                                    outdoorUnit.HeatInvCompRatedCycle = 72;
+                                    outdoorUnit.HeatInvCompMaxCycle = 80;
+                                    outdoorUnit.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
+                                    outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit.RatedCirculation = 4320;
+                                    outdoorUnit.MaxCirculation = 4800;
+                                    outdoorUnit = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox2.Text) > 0.0)
+                            {
+                                N2a = Conversions.ToInteger(ComboBox2.Text);
+                                for (k = 1; k <= N2a; k++)
+                                {
+                                    poutdoorUnit1 = new PACOutdoorUnit();
+                                    outdoorUnit1 = poutdoorUnit1;
+                                    outdoorUnit1.HorsePower = 10;
+                                    outdoorUnit1.CoolRatedCapacity = 28;
+                                    outdoorUnit1.CoolHighPressure = new decimal(2925, 0, 0, false, 3);
+                                    outdoorUnit1.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit1.CoolFanCount = 1;
+                                    outdoorUnit1.CoolFanRPM = 730;
+                                    outdoorUnit1.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
+                                    outdoorUnit1.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
+                                    outdoorUnit1.HeatLowPressure = new decimal(639, 0, 0, false, 3);
+                                    outdoorUnit1.HeatFanCount = 1;
+                                    outdoorUnit1.HeatFanRPM = 700;
+                                    outdoorUnit1.HeatInvCompRatedCycle = 62;
+                                    outdoorUnit1.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit1.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
+                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit1.ToRatedCapacitySurplusEnergy = new decimal(127, 0, 0, false, 2);
+                                    outdoorUnit1.RatedCirculation = 5819;
+                                    outdoorUnit1.MaxCirculation = 7400;
+                                    outdoorUnit1 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit1);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox3.Text) > 0.0)
+                            {
+                                N2b = Conversions.ToInteger(ComboBox3.Text);
+                                for (k = 1; k <= N2b; k++)
+                                {
+                                    poutdoorUnit2 = new PACOutdoorUnit();
+                                    outdoorUnit2 = poutdoorUnit2;
+                                    outdoorUnit2.HorsePower = 12;
+                                    outdoorUnit2.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
+                                    outdoorUnit2.CoolHighPressure = new decimal(2823, 0, 0, false, 3);
+                                    outdoorUnit2.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit2.CoolFanCount = 1;
+                                    outdoorUnit2.CoolFanRPM = 900;
+                                    outdoorUnit2.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
+                                    outdoorUnit2.HeatHighPressure = new decimal(259, 0, 0, false, 2);
+                                    outdoorUnit2.HeatLowPressure = new decimal(628, 0, 0, false, 3);
+                                    outdoorUnit2.HeatFanCount = 1;
+                                    outdoorUnit2.HeatFanRPM = 1000;
+                                    outdoorUnit2.HeatInvCompRatedCycle = 70;
+                                    outdoorUnit2.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit2.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
+                                    outdoorUnit2.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit2.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit2.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit2.RatedCirculation = 6501;
+                                    outdoorUnit2.MaxCirculation = 7749;
+                                    outdoorUnit2 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit2);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox4.Text) > 0.0)
+                            {
+                                N2c = Conversions.ToInteger(ComboBox4.Text);
+                                for (k = 1; k <= N2c; k++)
+                                {
+                                    poutdoorUnit3 = new PACOutdoorUnit();
+                                    outdoorUnit3 = poutdoorUnit3;
+                                    outdoorUnit3.HorsePower = 14;
+                                    outdoorUnit3.CoolRatedCapacity = 40;
+                                    outdoorUnit3.CoolHighPressure = new decimal(2909, 0, 0, false, 3);
+                                    outdoorUnit3.CoolLowPressure = new decimal(819, 0, 0, false, 3);
+                                    outdoorUnit3.CoolFanCount = 1;
+                                    outdoorUnit3.CoolFanRPM = 970;
+                                    outdoorUnit3.HeatRatedCapacity = 45;
+                                    outdoorUnit3.HeatHighPressure = new decimal(2712, 0, 0, false, 3);
+                                    outdoorUnit3.HeatLowPressure = new decimal(623, 0, 0, false, 3);
+                                    outdoorUnit3.HeatFanCount = 1;
+                                    outdoorUnit3.HeatFanRPM = 950;
+                                    outdoorUnit3.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit3.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit3.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit3.ToRatedCapacitySurplusEnergy = new decimal(113, 0, 0, false, 2);
+                                    outdoorUnit3.RatedCirculation = 8190;
+                                    outdoorUnit3.MaxCirculation = 9240;
+                                    outdoorUnit3 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit3);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox5.Text) > 0.0)
+                            {
+                                N2d = Conversions.ToInteger(ComboBox5.Text);
+                                for (k = 1; k <= N2d; k++)
+                                {
+                                    poutdoorUnit4 = new PACOutdoorUnit();
+                                    outdoorUnit4 = poutdoorUnit4;
+                                    outdoorUnit4.HorsePower = 16;
+                                    outdoorUnit4.CoolRatedCapacity = 45;
+                                    outdoorUnit4.CoolHighPressure = new decimal(3002, 0, 0, false, 3);
+                                    outdoorUnit4.CoolLowPressure = new decimal(861, 0, 0, false, 3);
+                                    outdoorUnit4.CoolFanCount = 1;
+                                    outdoorUnit4.CoolFanRPM = 1000;
+                                    outdoorUnit4.HeatRatedCapacity = 50;
+                                    outdoorUnit4.HeatHighPressure = new decimal(2787, 0, 0, false, 3);
+                                    outdoorUnit4.HeatLowPressure = new decimal(6, 0, 0, false, 1);
+                                    outdoorUnit4.HeatFanCount = 1;
+                                    outdoorUnit4.HeatFanRPM = 1000;
+                                    outdoorUnit4.HeatInvCompRatedCycle = new decimal(855, 0, 0, false, 1);
+                                    outdoorUnit4.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit4.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit4.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit4.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit4.ToRatedCapacitySurplusEnergy = new decimal(11, 0, 0, false, 1);
+                                    outdoorUnit4.RatedCirculation = 8719;
+                                    outdoorUnit4.MaxCirculation = 9589;
+                                    outdoorUnit4 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit4);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox6.Text) > 0.0)
+                            {
+                                N2e = Conversions.ToInteger(ComboBox6.Text);
+                                for (k = 1; k <= N2e; k++)
+                                {
+                                    poutdoorUnit5 = new PACOutdoorUnit();
+                                    outdoorUnit5 = poutdoorUnit5;
+                                    outdoorUnit5.HorsePower = 18;
+                                    outdoorUnit5.CoolRatedCapacity = 50;
+                                    outdoorUnit5.CoolHighPressure = new decimal(284, 0, 0, false, 2);
+                                    outdoorUnit5.CoolLowPressure = new decimal(801, 0, 0, false, 3);
+                                    outdoorUnit5.CoolFanCount = 2;
+                                    outdoorUnit5.CoolFanRPM = 700;
+                                    outdoorUnit5.HeatRatedCapacity = 56;
+                                    outdoorUnit5.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
+                                    outdoorUnit5.HeatLowPressure = new decimal(626, 0, 0, false, 3);
+                                    outdoorUnit5.HeatFanCount = 2;
+                                    outdoorUnit5.HeatFanRPM = 670;
+                                    outdoorUnit5.HeatInvCompRatedCycle = new decimal(585, 0, 0, false, 1);
+                                    outdoorUnit5.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit5.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity2 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit5.ToRatedCapacitySurplusEnergy = new decimal(125, 0, 0, false, 2);
+                                    outdoorUnit5.RatedCirculation = 9990;
+                                    outdoorUnit5.MaxCirculation = 12480;
+                                    outdoorUnit5 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit5);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox7.Text) > 0.0)
+                            {
+                                N2f = Conversions.ToInteger(ComboBox7.Text);
+                                for (k = 1; k <= N2f; k++)
+                                {
+                                    poutdoorUnit6 = new PACOutdoorUnit();
+                                    outdoorUnit6 = poutdoorUnit6;
+                                    outdoorUnit6.HorsePower = 20;
+                                    outdoorUnit6.CoolRatedCapacity = 56;
+                                    outdoorUnit6.CoolHighPressure = new decimal(292, 0, 0, false, 2);
+                                    outdoorUnit6.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit6.CoolFanCount = 2;
+                                    outdoorUnit6.CoolFanRPM = 750;
+                                    outdoorUnit6.HeatRatedCapacity = 63;
+                                    outdoorUnit6.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
+                                    outdoorUnit6.HeatLowPressure = new decimal(607, 0, 0, false, 3);
+                                    outdoorUnit6.HeatFanCount = 2;
+                                    outdoorUnit6.HeatFanRPM = 760;
+                                    outdoorUnit6.HeatInvCompRatedCycle = 60;
+                                    outdoorUnit6.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit6.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit6.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit6.HeatFixedVelocityExclusionCapacity2 = 74;
+                                    outdoorUnit6.ToRatedCapacitySurplusEnergy = new decimal(122, 0, 0, false, 2);
+                                    outdoorUnit6.RatedCirculation = 10778;
+                                    outdoorUnit6.MaxCirculation = 13178;
+                                    outdoorUnit6 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit6);
+                                }
+                            }
+                        }
+
+                        else
+                        {
+                            if (Conversions.ToDouble(ComboBox1.Text) > 0.0)
+                            {
+                                N2g = Conversions.ToInteger(ComboBox1.Text);
+                                for (k = 1; k <= N2g; k++)
+                                {
+                                    poutdoorUnit7 = new PACOutdoorUnit();
+                                    outdoorUnit7 = poutdoorUnit7;
+                                    outdoorUnit7.HorsePower = 8;
+                                    outdoorUnit7.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
+                                    outdoorUnit7.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
+                                    outdoorUnit7.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit7.CoolFanCount = 1;
+                                    outdoorUnit7.CoolFanRPM = 700;
+                                    outdoorUnit7.HeatRatedCapacity = 25;
+                                    outdoorUnit7.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
+                                    outdoorUnit7.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit7.HeatFanCount = 1;
+                                    outdoorUnit7.HeatFanRPM = 540;
+                                    outdoorUnit7.HeatInvCompRatedCycle = 72;
+                                    outdoorUnit7.HeatInvCompMaxCycle = 80;
+                                    outdoorUnit7.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit7.HeatFixedVelocityExclusionCapacity1 = 0;
+                                    outdoorUnit7.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit7.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit7.RatedCirculation = 4320;
+                                    outdoorUnit7.MaxCirculation = 4800;
+                                    outdoorUnit7 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit7);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox4.Text) > 0.0)
+                            {
+                                N3 = Conversions.ToInteger(ComboBox4.Text);
+                                for (k = 1; k <= N3; k++)
+                                {
+                                    poutdoorUnit8 = new PACOutdoorUnit();
+                                    outdoorUnit8 = poutdoorUnit8;
+                                    outdoorUnit8.HorsePower = 10;
+                                    outdoorUnit8.CoolRatedCapacity = 28;
+                                    outdoorUnit8.CoolHighPressure = new decimal(2757, 0, 0, false, 3);
+                                    outdoorUnit8.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit8.CoolFanCount = 1;
+                                    outdoorUnit8.CoolFanRPM = 730;
+                                    outdoorUnit8.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
+                                    outdoorUnit8.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
+                                    outdoorUnit8.HeatLowPressure = new decimal(685, 0, 0, false, 3);
+                                    outdoorUnit8.HeatFanCount = 1;
+                                    outdoorUnit8.HeatFanRPM = 730;
+                                    outdoorUnit8.HeatInvCompRatedCycle = new decimal(393, 0, 0, false, 1);
+                                    outdoorUnit8.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit8.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit8.ToRatedCapacitySurplusEnergy = new decimal(165, 0, 0, false, 2);
+                                    outdoorUnit8.RatedCirculation = 5598;
+                                    outdoorUnit8.MaxCirculation = 9240;
+                                    outdoorUnit8 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit8);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox5.Text) > 0.0)
+                            {
+                                N3a = Conversions.ToInteger(ComboBox5.Text);
+                                for (k = 1; k <= N3a; k++)
+                                {
+                                    poutdoorUnit9 = new PACOutdoorUnit();
+                                    outdoorUnit9 = poutdoorUnit9;
+                                    outdoorUnit9.HorsePower = 12;
+                                    outdoorUnit9.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
+                                    outdoorUnit9.CoolHighPressure = new decimal(2798, 0, 0, false, 3);
+                                    outdoorUnit9.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit9.CoolFanCount = 1;
+                                    outdoorUnit9.CoolFanRPM = 900;
+                                    outdoorUnit9.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
+                                    outdoorUnit9.HeatHighPressure = new decimal(259, 0, 0, false, 2);
+                                    outdoorUnit9.HeatLowPressure = new decimal(663, 0, 0, false, 3);
+                                    outdoorUnit9.HeatFanCount = 1;
+                                    outdoorUnit9.HeatFanRPM = 800;
+                                    outdoorUnit9.HeatInvCompRatedCycle = new decimal(522, 0, 0, false, 1);
+                                    outdoorUnit9.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit9.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit9.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit9.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit9.ToRatedCapacitySurplusEnergy = new decimal(143, 0, 0, false, 2);
+                                    outdoorUnit9.RatedCirculation = 6721;
+                                    outdoorUnit9.MaxCirculation = 9589;
+                                    outdoorUnit9 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit9);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox6.Text) > 0.0)
+                            {
+                                N3b = Conversions.ToInteger(ComboBox6.Text);
+                                for (k = 1; k <= N3b; k++)
+                                {
+                                    poutdoorUnit10 = new PACOutdoorUnit();
+                                    outdoorUnit10 = poutdoorUnit10;
+                                    outdoorUnit10.HorsePower = 14;
+                                    outdoorUnit10.CoolRatedCapacity = 40;
+                                    outdoorUnit10.CoolHighPressure = new decimal(272, 0, 0, false, 2);
+                                    outdoorUnit10.CoolLowPressure = new decimal(826, 0, 0, false, 3);
+                                    outdoorUnit10.CoolFanCount = 2;
+                                    outdoorUnit10.CoolFanRPM = 650;
+                                    outdoorUnit10.HeatRatedCapacity = 45;
+                                    outdoorUnit10.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
+                                    outdoorUnit10.HeatLowPressure = new decimal(676, 0, 0, false, 3);
+                                    outdoorUnit10.HeatFanCount = 2;
+                                    outdoorUnit10.HeatFanRPM = 550;
+                                    outdoorUnit10.HeatInvCompRatedCycle = 75;
+                                    outdoorUnit10.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit10.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit10.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit10.RatedCirculation = 7740;
+                                    outdoorUnit10.MaxCirculation = 9240;
+                                    outdoorUnit10 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit10);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox7.Text) > 0.0)
+                            {
+                                N3c = Conversions.ToInteger(ComboBox7.Text);
+                                for (k = 1; k <= N3c; k++)
+                                {
+                                    poutdoorUnit11 = new PACOutdoorUnit();
+                                    outdoorUnit11 = poutdoorUnit11;
+                                    outdoorUnit11.HorsePower = 16;
+                                    outdoorUnit11.CoolRatedCapacity = 45;
+                                    outdoorUnit11.CoolHighPressure = new decimal(2746, 0, 0, false, 3);
+                                    outdoorUnit11.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit11.CoolFanCount = 2;
+                                    outdoorUnit11.CoolFanRPM = 720;
+                                    outdoorUnit11.HeatRatedCapacity = 50;
+                                    outdoorUnit11.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
+                                    outdoorUnit11.HeatLowPressure = new decimal(654, 0, 0, false, 3);
+                                    outdoorUnit11.HeatFanCount = 2;
+                                    outdoorUnit11.HeatFanRPM = 600;
+                                    outdoorUnit11.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit11.HeatInvCompMaxCycle = 100;
+                                    outdoorUnit11.HeatInvExclusionCapacity = 60;
+                                    outdoorUnit11.HeatFixedVelocityExclusionCapacity1 = 74;
+                                    outdoorUnit11.HeatFixedVelocityExclusionCapacity2 = 0;
+                                    outdoorUnit11.ToRatedCapacitySurplusEnergy = new decimal(112, 0, 0, false, 2);
+                                    outdoorUnit11.RatedCirculation = 8539;
+                                    outdoorUnit11.MaxCirculation = 9589;
+                                    outdoorUnit11 = null;
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit11);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox2.Text) > 0.0)
+                            {
+                                N3d = Conversions.ToInteger(ComboBox2.Text);
+                                for (k = 1; k <= N3d; k++)
+                                {
+                                    poutdoorUnit12 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit12);
+                                }
+                            }
+
+                            if (Conversions.ToDouble(ComboBox3.Text) > 0.0)
+                            {
+                                N3e = Conversions.ToInteger(ComboBox3.Text);
+                                for (k = 1; k <= N3e; k++)
+                                {
+                                    poutdoorUnit13 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(poutdoorUnit13);
+                                }
+                            }
+                        }
+
+                        // In this sweep the cool fields come from TextBox1 and TextBox4, read on
+                        // every cell; both must hold decimals.
+                        dboutside = Conversions.ToDecimal(TextBox1.Text);
+                        CC = Conversions.ToDecimal(TextBox4.Text);
+                        pOutsideTemperature = PACCalClass.OutsideTemperature;
+                        outsideTemperature = pOutsideTemperature;
+                        outsideTemperature.CoolDB = dboutside;
+                        outsideTemperature.CoolWB = new decimal(24);
+                        // The outside HeatDB is fixed at 7 for every cell; only the wet-bulb value
+                        // comes from the row.
+                        outsideTemperature.HeatDB = new decimal(7);
+                        outsideTemperature.HeatWB = HC;
+                        outsideTemperature = null;
+
+                        pInsideTemperature = PACCalClass.InsideTemperature;
+                        insideTemperature = pInsideTemperature;
+                        insideTemperature.CoolDB = new decimal(27);
+                        insideTemperature.CoolWB = CC;
+                        insideTemperature.HeatDB = HW;
+                        // The inside HeatWB is fixed at 14.5, and the inside HeatDB is the column
+                        // value.
+                        insideTemperature.HeatWB = new decimal(145, 0, 0, false, 1);
+                        insideTemperature = null;
+                        sTemp = Conversions.ToString(n);
+                        // Only the heat ratio property is set in this sweep.
+                        PACCalClass.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
+                        PACCalClass.StartCalculation();
+
+                        // The heat ratios become one-decimal percentages: 0.8 gives "80.0".
+                        b3 =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,new decimal(100)), "0.0").ToString();
+                        b4 =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,new decimal(100)), "0.0").ToString();
+                        if (RadioButton1.Checked)
+                        {
+                            // This uses the same total-horsepower key and combo mapping as the
+                            // cool RadioButton1 table.
+                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0)))
+                            {
+                                // Each case gives the rated heating capacity hS and power input
+                                // hP. Cases 8 to 20 match each unit's HeatRatedCapacity.
+                                case 8:
+                                    {
+                                        hS =  Conversions.ToString(25.0);
+                                        hP =  Conversions.ToString(5.48);
+                                        break;
+                                    }
+                                case 10:
+                                    {
+                                        hS =  Conversions.ToString(31.5);
+                                        hP =  Conversions.ToString(7.68);
+                                        break;
+                                    }
+                                case 12:
+                                    {
+                                        hS =  Conversions.ToString(37.5);
+                                        hP =  Conversions.ToString(9.15);
+                                        break;
+                                    }
+                                case 14:
+                                    {
+                                        hS =  Conversions.ToString(45.0);
+                                        hP =  Conversions.ToString(10.7);
+                                        break;
+                                    }
+                                case 16:
+                                    {
+                                        hS =  Conversions.ToString(50.0);
+                                        hP =  Conversions.ToString(13.0);
+                                        break;
+                                    }
+                                case 18:
+                                    {
+                                        hS =  Conversions.ToString(56.0);
+                                        hP =  Conversions.ToString(14.5);
+                                        break;
+                                    }
+                                case 20:
+                                    {
+                                        hS =  Conversions.ToString(63.0);
+                                        hP =  Conversions.ToString(16.5);
+                                        break;
+                                    }
+                                case 22:
+                                    {
+                                        hS =  Conversions.ToString(69.0);
+                                        hP =  Conversions.ToString(15.9);
+                                        break;
+                                    }
+                                case 24:
+                                    {
+                                        hS =  Conversions.ToString(76.5);
+                                        hP =  Conversions.ToString(18.7);
+                                        break;
+                                    }
+                                case 26:
+                                    {
+                                        hS =  Conversions.ToString(81.5);
+                                        hP =  Conversions.ToString(19.8);
+                                        break;
+                                    }
+                                case 28:
+                                    {
+                                        hS =  Conversions.ToString(87.5);
+                                        hP =  Conversions.ToString(22.1);
+                                        break;
+                                    }
+                                case 30:
+                                    {
+                                        hS =  Conversions.ToString(95.0);
+                                        hP =  Conversions.ToString(23.6);
+                                        break;
+                                    }
+                                case 32:
+                                    {
+                                        hS =  Conversions.ToString(100.0);
+                                        hP =  Conversions.ToString(25.9);
+                                        break;
+                                    }
+                                case 34:
+                                    {
+                                        hS =  Conversions.ToString(108.0);
+                                        hP =  Conversions.ToString(28.0);
+                                        break;
+                                    }
+                                case 36:
+                                    {
+                                        hS =  Conversions.ToString(113.0);
+                                        hP =  Conversions.ToString(29.5);
+                                        break;
+                                    }
+                                case 38:
+                                    {
+                                        hS =  Conversions.ToString(119.0);
+                                        hP =  Conversions.ToString(31.0);
+                                        break;
+                                    }
+                                case 40:
+                                    {
+                                        hS =  Conversions.ToString(127.0);
+                                        hP =  Conversions.ToString(33.0);
+                                        break;
+                                    }
+                                case 42:
+                                    {
+                                        hS =  Conversions.ToString(132.0);
+                                        hP =  Conversions.ToString(32.7);
+                                        break;
+                                    }
+                                case 44:
+                                    {
+                                        hS =  Conversions.ToString(138.0);
+                                        hP =  Conversions.ToString(35.2);
+                                        break;
+                                    }
+                                case 46:
+                                    {
+                                        hS =  Conversions.ToString(145.0);
+                                        hP =  Conversions.ToString(36.6);
+                                        break;
+                                    }
+                                case 48:
+                                    {
+                                        hS =  Conversions.ToString(150.0);
+                                        hP =  Conversions.ToString(38.9);
+                                        break;
+                                    }
+                                case 50:
+                                    {
+                                        hS =  Conversions.ToString(155.0);
+                                        hP =  Conversions.ToString(40.2);
+                                        break;
+                                    }
+                                case 52:
+                                    {
+                                        hS =  Conversions.ToString(160.0);
+                                        hP =  Conversions.ToString(41.7);
+                                        break;
+                                    }
+                                case 54:
+                                    {
+                                        hS =  Conversions.ToString(169.0);
+                                        hP =  Conversions.ToString(43.9);
+                                        break;
+                                    }
+                                case 56:
+                                    {
+                                        hS =  Conversions.ToString(175.0);
+                                        hP =  Conversions.ToString(45.4);
+                                        break;
+                                    }
+                                case 58:
+                                    {
+                                        hS =  Conversions.ToString(182.0);
+                                        hP =  Conversions.ToString(47.5);
+                                        break;
+                                    }
+                                case 60:
+                                    {
+                                        hS =  Conversions.ToString(189.0);
+                                        hP =  Conversions.ToString(49.6);
+                                        break;
+                                    }
+
+                                // For four 16 HP units the key is 64, giving hS = 50 × 4 = 200 and
+                                // hP = 13.0 × 4 = 52.0. A total of 0 gives 0 for both.
+                                default:
+                                    {
+                                        hS =  Conversions.ToString(25.0*Conversions.ToDouble(ComboBox1.Text) + 31.5 * Conversions.ToDouble(ComboBox2.Text) + 37.5 * Conversions.ToDouble(ComboBox3.Text) + 45.0 * Conversions.ToDouble(ComboBox4.Text) + 50.0 * Conversions.ToDouble(ComboBox5.Text) + 56.0 * Conversions.ToDouble(ComboBox6.Text) + 63.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        hP =  Conversions.ToString(5.48*Conversions.ToDouble(ComboBox1.Text) + 7.68 * Conversions.ToDouble(ComboBox2.Text) + 9.15 * Conversions.ToDouble(ComboBox3.Text) + 10.7 * Conversions.ToDouble(ComboBox4.Text) + 13.0 * Conversions.ToDouble(ComboBox5.Text) + 14.5 * Conversions.ToDouble(ComboBox6.Text) + 16.5 * Conversions.ToDouble(ComboBox7.Text));
+                                        break;
+                                    }
+                            }
+                        }
+
+                        else
+                        {
+                            // This is the second series' heat key, with the same weights and boxes
+                            // as its cool key.
+                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox4.Text) * 10.0 + Conversions.ToDouble(ComboBox5.Text) * 12.0 + Conversions.ToDouble(ComboBox6.Text) * 14.0 + Conversions.ToDouble(ComboBox7.Text) * 16.0)))
+                            {
+                                case 8:
+                                    {
+                                        hS =  Conversions.ToString(25.0);
+                                        hP =  Conversions.ToString(5.48);
+                                        break;
+                                    }
+                                case 10:
+                                    {
+                                        hS =  Conversions.ToString(31.5);
+                                        hP =  Conversions.ToString(7.08);
+                                        break;
+                                    }
+                                case 12:
+                                    {
+                                        hS =  Conversions.ToString(37.5);
+                                        hP =  Conversions.ToString(8.43);
+                                        break;
+                                    }
+                                case 14:
+                                    {
+                                        hS =  Conversions.ToString(45.0);
+                                        hP =  Conversions.ToString(10.2);
+                                        break;
+                                    }
+                                case 16:
+                                    {
+                                        hS =  Conversions.ToString(50.0);
+                                        hP =  Conversions.ToString(11.4);
+                                        break;
+                                    }
+                                case 18:
+                                    {
+                                        hS =  Conversions.ToString(56.0);
+                                        hP =  Conversions.ToString(12.4);
+                                        break;
+                                    }
+                                case 20:
+                                    {
+                                        hS =  Conversions.ToString(63.0);
+                                        hP =  Conversions.ToString(14.0);
+                                        break;
+                                    }
+                                case 22:
+                                    {
+                                        hS =  Conversions.ToString(69.0);
+                                        hP =  Conversions.ToString(15.7);
+                                        break;
+                                    }
+                                case 24:
+                                    {
+                                        hS =  Conversions.ToString(76.5);
+                                        hP =  Conversions.ToString(17.2);
+                                        break;
+                                    }
+                                case 26:
+                                    {
+                                        hS =  Conversions.ToString(81.5);
+                                        hP =  Conversions.ToString(18.6);
+                                        break;
+                                    }
+                                case 28:
+                                    {
+                                        hS =  Conversions.ToString(87.5);
+                                        hP =  Conversions.ToString(19.8);
+                                        break;
+                                    }
+                                case 30:
+                                    {
+                                        hS =  Conversions.ToString(95.0);
+                                        hP =  Conversions.ToString(21.6);
+                                        break;
+                                    }
+                                case 32:
+                                    {
+                                        hS =  Conversions.ToString(100.0);
+                                        hP =  Conversions.ToString(22.7);
+                                        break;
+                                    }
+                                case 34:
+                                    {
+                                        hS =  Conversions.ToString(108.0);
+                                        hP =  Conversions.ToString(23.8);
+                                        break;
+                                    }
+                                case 36:
+                                    {
+                                        hS =  Conversions.ToString(113.0);
+                                        hP =  Conversions.ToString(25.4);
+                                        break;
+                                    }
+                                case 38:
+                                    {
+                                        hS =  Conversions.ToString(119.0);
+                                        hP =  Conversions.ToString(26.8);
+                                        break;
+                                    }
+                                case 40:
+                                    {
+                                        hS =  Conversions.ToString(127.0);
+                                        hP =  Conversions.ToString(28.4);
+                                        break;
+                                    }
+                                case 42:
+                                    {
+                                        hS =  Conversions.ToString(132.0);
+                                        hP =  Conversions.ToString(30.0);
+                                        break;
+                                    }
+                                case 44:
+                                    {
+                                        hS =  Conversions.ToString(138.0);
+                                        hP =  Conversions.ToString(31.2);
+                                        break;
+                                    }
+                                case 46:
+                                    {
+                                        hS =  Conversions.ToString(145.0);
+                                        hP =  Conversions.ToString(32.9);
+                                        break;
+                                    }
+                                case 48:
+                                    {
+                                        hS =  Conversions.ToString(150.0);
+                                        hP =  Conversions.ToString(34.1);
+                                        break;
+                                    }
+
+                                // This default is reached for a total of 0 or any total over 48,
+                                // with this branch's box mapping.
+                                default:
+                                    {
+                                        hS =  Conversions.ToString(25.0*Conversions.ToDouble(ComboBox1.Text) + 31.5 * Conversions.ToDouble(ComboBox4.Text) + 37.5 * Conversions.ToDouble(ComboBox5.Text) + 45.0 * Conversions.ToDouble(ComboBox6.Text) + 50.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        hP =  Conversions.ToString(5.48*Conversions.ToDouble(ComboBox1.Text) + 7.08 * Conversions.ToDouble(ComboBox4.Text) + 8.43 * Conversions.ToDouble(ComboBox5.Text) + 10.2 * Conversions.ToDouble(ComboBox6.Text) + 11.4 * Conversions.ToDouble(ComboBox7.Text));
+                                        break;
+                                    }
+                            }
+                        }
+
+                        // With hS 50.0 and b3 "80.0", sTemp is 50.0 × 80.0 / 100 = 40.0, giving
+                        // "40.0".
+                        sTemp = Strings.Format(Conversions.ToDouble(hS) * Conversions.ToDouble(b3) / 100.0, "0.0");
+
+                        sInput = Strings.Format(Conversions.ToDouble(hP) * Conversions.ToDouble(b4) / 100.0, "0.00");
+                        // The row label is the outside HeatWB value; -2.5 prints as "-2.5".
+                        hW = Conversions.ToString(HC);
+                        // The label goes only into the first column, so this test is tied to
+                        // dbinside3[0] being 15.
+                        if (decimal.Compare(HW, 15) == 0)
+                        {
+                            if (RadioButton3.Checked)
+                                s2.Write(hW + " ," + sTemp + " ," + sInput);
+                            else if (RadioButton4.Checked)
+                                s2.Write(hW + " ," + b3 + " ," + b4);
+                        }
+                        else if (RadioButton3.Checked)
+                            s2.Write(" ," + sTemp + " ," + sInput);
+                        else if (RadioButton4.Checked) s2.Write(" ," + b3 + " ," + b4);
+
+                        // The next cell adds its units again, so the list is emptied after every
+                        // calculation.
+                        PACCalClass.Clear();
+                        m = m + 1;
+                    }
+                    while (m <= 6);
+                    // This ends the row after its 7 column pairs.
+                    s2.WriteLine();
+                    j = j + 1;
+                }
+                while (j <= 12);
+                // Two blank lines separate the ratio blocks, as in the cool file.
+                s2.WriteLine();
+                s2.WriteLine();
+                n = n - 10;
+            }
+            while (n >= 30);
+
+            s2.WriteLine();
+            // Closing flushes the heat file before the button is enabled again.
+            s2.Close();
+
+            Button2.Enabled = true;
+        }
+    }
+}

@@ -1,0 +1,960 @@
+#pragma warning disable 1591
+
+using System;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System.Windows.Forms;
+
+namespace WindowsApplication1
+{
+	[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
+	public partial class Form1 : global::System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Builds a part-load table in two sweeps. For each ratio from 0 to 130 in steps of 10, it
+		/// adds the chosen outdoor units, sets the temperatures, calculates, and writes one row.
+		/// Cooling goes to PLcool.csv, then heating to PLheat.csv. Everything runs on the UI
+		/// thread, so the form does not respond until both sweeps finish.
+		/// </summary>
+		private void Button3_Click(object sender, System.EventArgs e)
+		{
+			// The button is turned back on only at the very end. If any parse, calculation or file
+			// step throws first, the method leaves with the button still disabled.
+			Button3.Enabled = false;
+			decimal outsideDryBulb;
+			decimal insideWetBulb;
+			int unitIndex;
+			decimal outsideWetBulb;
+			decimal insideDryBulb;
+			// One calculation object serves every pass of both sweeps. Each pass adds its units,
+			// sets its temperatures and ratio, calculates, and Clear follows before the next pass
+			// adds everything again.
+			Talvato.CalculationObjects.PACCalculation calculation = new Talvato.CalculationObjects.PACCalculation();
+			calculation.Clear();
+			// The mode is set once, before either sweep. No pass sets it again, including after
+			// the Clear calls at the end of each pass.
+			calculation.CalculationMode = Talvato.CalculationObjects.PACCalculation.PACCalculationModeKeys.Light;
+
+			// Both files are opened, and replaced if present, in the current working directory
+			// before any calculation runs. PLheat.csv is therefore emptied even if the cooling
+			// sweep fails.
+			System.IO.StreamWriter coolWriter = new System.IO.StreamWriter("PLcool.csv");
+			System.IO.StreamWriter heatWriter = new System.IO.StreamWriter("PLheat.csv");
+
+			// Header for the rows below: an empty lead column, the load ratio in percent, then TC
+			// and PI, which take the capacity and input percentages.
+			coolWriter.WriteLine(" ,%,TC,PI");
+
+			decimal coolRatio;
+			decimal coolRatioEnd;
+			// The decimal counter steps exactly. 0, 10, ..., 130 gives (130 - 0) / 10 + 1 = 14
+			// rows, with the end value included.
+			for (coolRatioEnd = 130, coolRatio = 0; coolRatio <= coolRatioEnd; coolRatio += 10)
+			{
+				// RadioButton1 picks the unit series. With it checked, ComboBox1 to ComboBox7 give
+				// the counts of 8, 10, 12, 14, 16, 18 and 20 HP units, in that order.
+				if (RadioButton1.Checked)
+				{
+					// The combo text must parse as a number. Empty or non-numeric text throws here
+					// and ends the whole run. Zero or negative counts add no units of this size.
+					if (Conversions.ToDouble(ComboBox1.Text) > 0)
+					{
+						// ToInteger rounds rather than truncates, and halves go to the even
+						// number. So "0.4" passes the check above yet adds no unit, and "2.5" adds
+						// 2.
+						int unitCount = Conversions.ToInteger(ComboBox1.Text);
+						// The index only counts. The loop adds unitCount separate objects, none
+						// when the count is zero or negative.
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							// The heating sweep repeats every unit block with the same values. An
+							// edit to a unit here must be made there too, or the two tables
+							// describe different systems.
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+
+							unit.HorsePower = 8;
+							unit.CoolRatedCapacity = 22.4m;
+							unit.CoolHighPressure = 2.815m;
+							unit.CoolLowPressure = 0.907m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 700;
+							unit.HeatRatedCapacity = 25;
+							unit.HeatHighPressure = 2.478m;
+							unit.HeatLowPressure = 0.686m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 540;
+							unit.HeatInvCompRatedCycle = 72;
+							unit.HeatInvCompMaxCycle = 80;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 0;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.11m;
+							unit.RatedCirculation = 4320;
+							unit.MaxCirculation = 4800;
+							// Only the alias is cleared here. The object is still held by
+							// outdoorUnit, and that is what AddOutdoorUnit receives, so nulling
+							// unit changes nothing that is added.
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					// Same parse and rounding rules as ComboBox1 apply to every combo below; each
+					// adds that many units of its own size.
+					if (Conversions.ToDouble(ComboBox2.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox2.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 10;
+							unit.CoolRatedCapacity = 28;
+							unit.CoolHighPressure = 2.925m;
+							unit.CoolLowPressure = 0.825m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 730;
+							unit.HeatRatedCapacity = 31.5m;
+							unit.HeatHighPressure = 2.746m;
+							unit.HeatLowPressure = 0.639m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 700;
+							unit.HeatInvCompRatedCycle = 62;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 41.6m;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.27m;
+							unit.RatedCirculation = 5819;
+							unit.MaxCirculation = 7400;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox3.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox3.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 12;
+							unit.CoolRatedCapacity = 33.5m;
+							unit.CoolHighPressure = 2.823m;
+							unit.CoolLowPressure = 0.864m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 900;
+							unit.HeatRatedCapacity = 37.5m;
+							unit.HeatHighPressure = 2.59m;
+							unit.HeatLowPressure = 0.628m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 1000;
+							unit.HeatInvCompRatedCycle = 70;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 41.6m;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.19m;
+							unit.RatedCirculation = 6501;
+							unit.MaxCirculation = 7749;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox4.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox4.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 14;
+							unit.CoolRatedCapacity = 40;
+							unit.CoolHighPressure = 2.909m;
+							unit.CoolLowPressure = 0.819m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 970;
+							unit.HeatRatedCapacity = 45;
+							unit.HeatHighPressure = 2.712m;
+							unit.HeatLowPressure = 0.623m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 950;
+							unit.HeatInvCompRatedCycle = 82.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.13m;
+							unit.RatedCirculation = 8190;
+							unit.MaxCirculation = 9240;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox5.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox5.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 16;
+							unit.CoolRatedCapacity = 45;
+							unit.CoolHighPressure = 3.002m;
+							unit.CoolLowPressure = 0.861m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 1000;
+							unit.HeatRatedCapacity = 50;
+							unit.HeatHighPressure = 2.787m;
+							unit.HeatLowPressure = 0.6m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 1000;
+							unit.HeatInvCompRatedCycle = 85.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.1m;
+							unit.RatedCirculation = 8719;
+							unit.MaxCirculation = 9589;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox6.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox6.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 18;
+							unit.CoolRatedCapacity = 50;
+							unit.CoolHighPressure = 2.84m;
+							unit.CoolLowPressure = 0.801m;
+							// From 18 HP up in this series the data sets two fans for both modes
+							// and nonzero values for both fixed velocity exclusion capacities. The
+							// smaller sizes set one fan.
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 700;
+							unit.HeatRatedCapacity = 56;
+							unit.HeatHighPressure = 2.817m;
+							unit.HeatLowPressure = 0.626m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 670;
+							unit.HeatInvCompRatedCycle = 58.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 66.8m;
+							unit.ToRatedCapacitySurplusEnergy = 1.25m;
+							unit.RatedCirculation = 9990;
+							unit.MaxCirculation = 12480;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox7.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox7.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 20;
+							unit.CoolRatedCapacity = 56;
+							unit.CoolHighPressure = 2.92m;
+							unit.CoolLowPressure = 0.774m;
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 750;
+							unit.HeatRatedCapacity = 63;
+							unit.HeatHighPressure = 2.872m;
+							unit.HeatLowPressure = 0.607m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 760;
+							unit.HeatInvCompRatedCycle = 60;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 74;
+							unit.ToRatedCapacitySurplusEnergy = 1.22m;
+							unit.RatedCirculation = 10778;
+							unit.MaxCirculation = 13178;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+				}
+				else
+				{
+					// The other series maps the combos differently. ComboBox1 gives 8 HP, and
+					// ComboBox4 to ComboBox7 give 10, 12, 14 and 16 HP. The data for 10 HP and up
+					// differs from the same sizes in the checked series.
+					if (Conversions.ToDouble(ComboBox1.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox1.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 8;
+							unit.CoolRatedCapacity = 22.4m;
+							unit.CoolHighPressure = 2.815m;
+							unit.CoolLowPressure = 0.907m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 700;
+							unit.HeatRatedCapacity = 25;
+							unit.HeatHighPressure = 2.478m;
+							unit.HeatLowPressure = 0.686m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 540;
+							unit.HeatInvCompRatedCycle = 72;
+							unit.HeatInvCompMaxCycle = 80;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 0;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.11m;
+							unit.RatedCirculation = 4320;
+							unit.MaxCirculation = 4800;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox4.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox4.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 10;
+							unit.CoolRatedCapacity = 28;
+							unit.CoolHighPressure = 2.757m;
+							unit.CoolLowPressure = 0.825m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 730;
+							unit.HeatRatedCapacity = 31.5m;
+							unit.HeatHighPressure = 2.746m;
+							unit.HeatLowPressure = 0.685m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 730;
+							unit.HeatInvCompRatedCycle = 39.3m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.65m;
+							unit.RatedCirculation = 5598;
+							unit.MaxCirculation = 9240;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox5.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox5.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 12;
+							unit.CoolRatedCapacity = 33.5m;
+							unit.CoolHighPressure = 2.798m;
+							unit.CoolLowPressure = 0.864m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 900;
+							unit.HeatRatedCapacity = 37.5m;
+							unit.HeatHighPressure = 2.59m;
+							unit.HeatLowPressure = 0.663m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 800;
+							unit.HeatInvCompRatedCycle = 52.2m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.43m;
+							unit.RatedCirculation = 6721;
+							unit.MaxCirculation = 9589;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox6.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox6.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 14;
+							unit.CoolRatedCapacity = 40;
+							unit.CoolHighPressure = 2.72m;
+							unit.CoolLowPressure = 0.826m;
+							// In this series two fans start at 14 HP, one size earlier than in the
+							// checked series.
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 650;
+							unit.HeatRatedCapacity = 45;
+							unit.HeatHighPressure = 2.817m;
+							unit.HeatLowPressure = 0.676m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 550;
+							unit.HeatInvCompRatedCycle = 75;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.19m;
+							unit.RatedCirculation = 7740;
+							unit.MaxCirculation = 9240;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox7.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox7.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 16;
+							unit.CoolRatedCapacity = 45;
+							unit.CoolHighPressure = 2.746m;
+							unit.CoolLowPressure = 0.774m;
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 720;
+							unit.HeatRatedCapacity = 50;
+							unit.HeatHighPressure = 2.872m;
+							unit.HeatLowPressure = 0.654m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 600;
+							unit.HeatInvCompRatedCycle = 82.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.12m;
+							unit.RatedCirculation = 8539;
+							unit.MaxCirculation = 9589;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox2.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox2.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox3.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox3.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+				}
+
+				// All four temperature fields are parsed on every pass, though cooling uses only
+				// TextBox1 and TextBox4. Bad text in TextBox6 or TextBox7 still stops the cooling
+				// sweep.
+				outsideDryBulb = Conversions.ToDecimal(TextBox1.Text);
+				insideWetBulb = Conversions.ToDecimal(TextBox4.Text);
+				outsideWetBulb = Conversions.ToDecimal(TextBox6.Text);
+				insideDryBulb = Conversions.ToDecimal(TextBox7.Text);
+
+				// Cooling conditions: outside dry bulb and inside wet bulb come from the form.
+				// Outside wet bulb is fixed at 24 and inside dry bulb at 27. They are set on every
+				// pass, after the units are added and before StartCalculation.
+				calculation.OutsideTemperature.CoolDB = outsideDryBulb;
+				calculation.OutsideTemperature.CoolWB = 24;
+				calculation.InsideTemperature.CoolDB = 27;
+				calculation.InsideTemperature.CoolWB = insideWetBulb;
+
+				// The ratio is turned into text once, and that same text is both passed to the
+				// calculation and written to the file. The CSV therefore shows exactly the ratio
+				// that was calculated. A whole decimal prints as "0", "10" ... "130".
+				string coolRatioText = coolRatio.ToString();
+				// The calculation gets the ratio back as a decimal parsed from the text above, not
+				// from coolRatio itself. Any change to how the text is formatted changes the input
+				// too.
+				calculation.CoolCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(coolRatioText);
+				// Units, temperatures and ratio must all be set before this call. The result
+				// properties below are read straight after it, from the same object.
+				calculation.StartCalculation();
+
+				//Storage /  Get calculation results
+				string coolCapacityText = Strings.Format(calculation.CoolCapacityRatio * 100, "0.00").ToString();
+				// Both results are ratios scaled to percent with two decimals; 0.8534 becomes
+				// "85.34". Strings.Format follows the current culture, so the decimal separator in
+				// the file does too.
+				string coolInputText = Strings.Format(calculation.CoolInputRatio * 100, "0.00").ToString();
+
+				//Output to file
+				coolWriter.Write(" ," + coolRatioText + " , " + coolCapacityText + " ," + coolInputText);
+				// Write followed by WriteLine ends the row with the writer's newline, so each
+				// ratio takes exactly one line under the header.
+				coolWriter.WriteLine();
+
+				// Clear runs after the row is written, and the next pass adds its full unit set
+				// again. Moving Clear before the results are read would lose them.
+				calculation.Clear();
+			}
+			// A blank line ends the table. Closing here flushes the cooling file before the
+			// heating sweep starts, so the cooling table is on disk even if heating throws.
+			coolWriter.WriteLine();
+			coolWriter.Close();
+
+			// The heating file gets the same header as the cooling file, and each row follows the
+			// same column order.
+			heatWriter.WriteLine(" ,%,TC,PI");
+
+			decimal heatRatio;
+			decimal heatRatioEnd;
+			// Same 14 ratios, 0 to 130 in steps of 10, as the cooling sweep, so the two tables
+			// line up row for row.
+			for (heatRatioEnd = 130, heatRatio = 0; heatRatio <= heatRatioEnd; heatRatio += 10)
+			{
+				// These unit blocks copy the cooling sweep's checked series value for value, and
+				// must stay equal to it.
+				if (RadioButton1.Checked)
+				{
+					if (Conversions.ToDouble(ComboBox1.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox1.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 8;
+							unit.CoolRatedCapacity = 22.4m;
+							unit.CoolHighPressure = 2.815m;
+							unit.CoolLowPressure = 0.907m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 700;
+							unit.HeatRatedCapacity = 25;
+							unit.HeatHighPressure = 2.478m;
+							unit.HeatLowPressure = 0.686m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 540;
+							unit.HeatInvCompRatedCycle = 72;
+							unit.HeatInvCompMaxCycle = 80;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 0;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.11m;
+							unit.RatedCirculation = 4320;
+							unit.MaxCirculation = 4800;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox2.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox2.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 10;
+							unit.CoolRatedCapacity = 28;
+							unit.CoolHighPressure = 2.925m;
+							unit.CoolLowPressure = 0.825m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 730;
+							unit.HeatRatedCapacity = 31.5m;
+							unit.HeatHighPressure = 2.746m;
+							unit.HeatLowPressure = 0.639m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 700;
+							unit.HeatInvCompRatedCycle = 62;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 41.6m;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.27m;
+							unit.RatedCirculation = 5819;
+							unit.MaxCirculation = 7400;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox3.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox3.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 12;
+							unit.CoolRatedCapacity = 33.5m;
+							unit.CoolHighPressure = 2.823m;
+							unit.CoolLowPressure = 0.864m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 900;
+							unit.HeatRatedCapacity = 37.5m;
+							unit.HeatHighPressure = 2.59m;
+							unit.HeatLowPressure = 0.628m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 1000;
+							unit.HeatInvCompRatedCycle = 70;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 41.6m;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.19m;
+							unit.RatedCirculation = 6501;
+							unit.MaxCirculation = 7749;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox4.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox4.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 14;
+							unit.CoolRatedCapacity = 40;
+							unit.CoolHighPressure = 2.909m;
+							unit.CoolLowPressure = 0.819m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 970;
+							unit.HeatRatedCapacity = 45;
+							unit.HeatHighPressure = 2.712m;
+							unit.HeatLowPressure = 0.623m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 950;
+							unit.HeatInvCompRatedCycle = 82.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.13m;
+							unit.RatedCirculation = 8190;
+							unit.MaxCirculation = 9240;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox5.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox5.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 16;
+							unit.CoolRatedCapacity = 45;
+							unit.CoolHighPressure = 3.002m;
+							unit.CoolLowPressure = 0.861m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 1000;
+							unit.HeatRatedCapacity = 50;
+							unit.HeatHighPressure = 2.787m;
+							unit.HeatLowPressure = 0.6m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 1000;
+							unit.HeatInvCompRatedCycle = 85.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.1m;
+							unit.RatedCirculation = 8719;
+							unit.MaxCirculation = 9589;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox6.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox6.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 18;
+							unit.CoolRatedCapacity = 50;
+							unit.CoolHighPressure = 2.84m;
+							unit.CoolLowPressure = 0.801m;
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 700;
+							unit.HeatRatedCapacity = 56;
+							unit.HeatHighPressure = 2.817m;
+							unit.HeatLowPressure = 0.626m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 670;
+							unit.HeatInvCompRatedCycle = 58.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 66.8m;
+							unit.ToRatedCapacitySurplusEnergy = 1.25m;
+							unit.RatedCirculation = 9990;
+							unit.MaxCirculation = 12480;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox7.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox7.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 20;
+							unit.CoolRatedCapacity = 56;
+							unit.CoolHighPressure = 2.92m;
+							unit.CoolLowPressure = 0.774m;
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 750;
+							unit.HeatRatedCapacity = 63;
+							unit.HeatHighPressure = 2.872m;
+							unit.HeatLowPressure = 0.607m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 760;
+							unit.HeatInvCompRatedCycle = 60;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 74;
+							unit.ToRatedCapacitySurplusEnergy = 1.22m;
+							unit.RatedCirculation = 10778;
+							unit.MaxCirculation = 13178;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+				}
+				else
+				{
+					// These blocks copy the cooling sweep's other series, including its combo
+					// order, and must stay equal to it.
+					if (Conversions.ToDouble(ComboBox1.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox1.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 8;
+							unit.CoolRatedCapacity = 22.4m;
+							unit.CoolHighPressure = 2.815m;
+							unit.CoolLowPressure = 0.907m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 700;
+							unit.HeatRatedCapacity = 25;
+							unit.HeatHighPressure = 2.478m;
+							unit.HeatLowPressure = 0.686m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 540;
+							unit.HeatInvCompRatedCycle = 72;
+							unit.HeatInvCompMaxCycle = 80;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 0;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.11m;
+							unit.RatedCirculation = 4320;
+							unit.MaxCirculation = 4800;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox4.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox4.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 10;
+							unit.CoolRatedCapacity = 28;
+							unit.CoolHighPressure = 2.757m;
+							unit.CoolLowPressure = 0.825m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 730;
+							unit.HeatRatedCapacity = 31.5m;
+							unit.HeatHighPressure = 2.746m;
+							unit.HeatLowPressure = 0.685m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 730;
+							unit.HeatInvCompRatedCycle = 39.3m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.65m;
+							unit.RatedCirculation = 5598;
+							unit.MaxCirculation = 9240;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox5.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox5.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 12;
+							unit.CoolRatedCapacity = 33.5m;
+							unit.CoolHighPressure = 2.798m;
+							unit.CoolLowPressure = 0.864m;
+							unit.CoolFanCount = 1;
+							unit.CoolFanRPM = 900;
+							unit.HeatRatedCapacity = 37.5m;
+							unit.HeatHighPressure = 2.59m;
+							unit.HeatLowPressure = 0.663m;
+							unit.HeatFanCount = 1;
+							unit.HeatFanRPM = 800;
+							unit.HeatInvCompRatedCycle = 52.2m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.43m;
+							unit.RatedCirculation = 6721;
+							unit.MaxCirculation = 9589;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox6.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox6.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 14;
+							unit.CoolRatedCapacity = 40;
+							unit.CoolHighPressure = 2.72m;
+							unit.CoolLowPressure = 0.826m;
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 650;
+							unit.HeatRatedCapacity = 45;
+							unit.HeatHighPressure = 2.817m;
+							unit.HeatLowPressure = 0.676m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 550;
+							unit.HeatInvCompRatedCycle = 75;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.19m;
+							unit.RatedCirculation = 7740;
+							unit.MaxCirculation = 9240;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox7.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox7.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
+							unit.HorsePower = 16;
+							unit.CoolRatedCapacity = 45;
+							unit.CoolHighPressure = 2.746m;
+							unit.CoolLowPressure = 0.774m;
+							unit.CoolFanCount = 2;
+							unit.CoolFanRPM = 720;
+							unit.HeatRatedCapacity = 50;
+							unit.HeatHighPressure = 2.872m;
+							unit.HeatLowPressure = 0.654m;
+							unit.HeatFanCount = 2;
+							unit.HeatFanRPM = 600;
+							unit.HeatInvCompRatedCycle = 82.5m;
+							unit.HeatInvCompMaxCycle = 100;
+							unit.HeatInvExclusionCapacity = 60;
+							unit.HeatFixedVelocityExclusionCapacity1 = 74;
+							unit.HeatFixedVelocityExclusionCapacity2 = 0;
+							unit.ToRatedCapacitySurplusEnergy = 1.12m;
+							unit.RatedCirculation = 8539;
+							unit.MaxCirculation = 9589;
+							unit = null;
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox2.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox2.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+					if (Conversions.ToDouble(ComboBox3.Text) > 0)
+					{
+						int unitCount = Conversions.ToInteger(ComboBox3.Text);
+						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
+						{
+							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
+							calculation.AddOutdoorUnit(outdoorUnit);
+						}
+					}
+				}
+
+				// Heating uses only TextBox6 and TextBox7, but all four fields are parsed again.
+				// Bad text in TextBox1 or TextBox4 stops this sweep too.
+				outsideDryBulb = Conversions.ToDecimal(TextBox1.Text);
+				insideWetBulb = Conversions.ToDecimal(TextBox4.Text);
+				outsideWetBulb = Conversions.ToDecimal(TextBox6.Text);
+				insideDryBulb = Conversions.ToDecimal(TextBox7.Text);
+
+				// Heating conditions: outside dry bulb is fixed at 7 and inside wet bulb at 14.5.
+				// Outside wet bulb and inside dry bulb come from the form. They are set after the
+				// units, before StartCalculation.
+				calculation.OutsideTemperature.HeatDB = 7;
+				calculation.OutsideTemperature.HeatWB = outsideWetBulb;
+				calculation.InsideTemperature.HeatDB = insideDryBulb;
+				calculation.InsideTemperature.HeatWB = 14.5m;
+
+				// As in cooling, the same text feeds the calculation and the ratio column, so file
+				// and input always agree.
+				string heatRatioText = heatRatio.ToString();
+				// The heating ratio is parsed back from its text in the same way; the two must
+				// keep the same format.
+				calculation.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(heatRatioText);
+				calculation.StartCalculation();
+
+				//Storage /  Get calculation results
+				string heatCapacityText = Strings.Format(calculation.HeatCapacityRatio * 100, "0.00").ToString();
+				// Same percent scaling and two-decimal format as the cooling results; 1.0215
+				// becomes "102.15".
+				string heatInputText = Strings.Format(calculation.HeatInputRatio * 100, "0.00").ToString();
+
+				//Output to file
+				heatWriter.Write(" ," + heatRatioText + " ," + heatCapacityText + " ," + heatInputText);
+				// Ends the heating row; one line per ratio, 14 lines in all below the header.
+				heatWriter.WriteLine();
+
+				// Cleared after each heating row, just as in cooling. The next pass rebuilds the
+				// units from the combos.
+				calculation.Clear();
+			}
+			// A blank line ends the heating table. Close flushes it, and it is the last file step
+			// before the button comes back on.
+			heatWriter.WriteLine();
+			heatWriter.Close();
+			// Reached only when both sweeps finish and both files are closed without an exception.
+			Button3.Enabled = true;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace CommonCalculationsCore.SavedDataRetrieving
+{
+    /// <summary>
+    /// A plain X/Y pair holding one point.
+    /// </summary>
+    public class ValuePairs
+    {
+        public float X { get; set; }
+        public float Y { get; set; }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using Vrf.System;
+using LanriDor.Classes;
+using Vrf;
+
+namespace LanriDor
+{
+    public class TDesignConditionsHeating : ICloneable<TDesignConditionsHeating>
+    {
+        #region Public members
+
+        public float indoorDryBulb = 0;
+        public float outdoorDryBulb = 0;
+        public float outdoorWetBulb = 0;
+        public float outdoorRH = 0;
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// A field-by-field copy of value types, fully independent of the source.
+        /// </summary>
+        public TDesignConditionsHeating Clone()
+        {
+            return new TDesignConditionsHeating()
+            {
+                indoorDryBulb = indoorDryBulb,
+                outdoorDryBulb = outdoorDryBulb,
+                outdoorWetBulb = outdoorWetBulb,
+                outdoorRH = outdoorRH
+            };
+        }
+
+        #endregion
+
+        #region Operators
+
+        /// <summary>
+        /// A null on either side, or on both, gives false. Check for null with ReferenceEquals.
+        /// </summary>
+        public static bool operator ==(TDesignConditionsHeating source, TDesignConditionsHeating dest)
+        {
+            if (object.ReferenceEquals(source, null) || object.ReferenceEquals(dest, null))
+                return false;
+
+            // Float fields go through MathUtils.Equals rather than plain ==.
+            return
+                MathUtils.Equals(source.indoorDryBulb, dest.indoorDryBulb) &&
+                MathUtils.Equals(source.outdoorDryBulb, dest.outdoorDryBulb) &&
+                MathUtils.Equals(source.outdoorWetBulb, dest.outdoorWetBulb);
+        }
+
+        public static bool operator !=(TDesignConditionsHeating source, TDesignConditionsHeating dest)
+        {
+            return !(source == dest);
+        }
+
+        #endregion
+
+        #region IClonable Members
+
+        /// <summary>
+        /// Untyped access returns the same copy as the typed Clone.
+        /// </summary>
+        object ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace LanriDor
+{
+	/// <summary>
+	/// Summary description for THeader.
+	/// </summary>
+	public sealed class THeader : TImageObject
+	{
+		public THeader()
+		{
+		}
+	}
+}

@@ -1,0 +1,499 @@
+using System;
+using Talvato.CalculationObjects;
+using System.Drawing;
+using System.Resources;
+using System.Windows.Forms;
+
+namespace LanriDor
+{	
+    public class TImages
+    {
+        /// <summary>
+        /// Outdoor5N is only assigned inside loadImages, so when the type is initialized this
+        /// copies null, and OutDoorUnit stays null until GetOudoorImageThumbnail first assigns it.
+        /// </summary>
+        public static System.Drawing.Bitmap OutDoorUnit = TImages.Outdoor5N;
+        public static Bitmap Error;
+
+        public static Bitmap solnoid;
+        public static Bitmap solnoid_disabled;
+
+        public static Bitmap PDF;
+        public static Bitmap Branch_Right_Thumb;
+        /// <summary>
+        /// These initializers run when the type is first touched, before loadImages. If any file is
+        /// missing, the runtime throws a TypeInitializationException, and every later access to
+        /// TImages throws as well.
+        /// </summary>
+        public static Bitmap Print_Up_Branch = (Bitmap)Bitmap.FromFile(System.AppDomain.CurrentDomain.BaseDirectory+"\\Images\\branch_up_print.bmp");
+        public static Bitmap Print_Right_Branch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\branch_right_print.bmp");
+        public static Bitmap Print_Left_Branch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\branch_left_print.bmp");
+        public static Bitmap Print_Down_Branch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\branch_down_print.bmp");
+		
+        /// <summary>
+        /// The T-branch print images have magenta made transparent inside loadImages. The plain
+        /// branch print images above are never keyed there, so they keep their background colour.
+        /// </summary>
+        public static Bitmap Print_Up_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_up_print.bmp");
+        public static Bitmap Print_Right_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_right_print.bmp");
+        public static Bitmap Print_Left_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_left_print.bmp");
+        public static Bitmap Print_Down_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_down_print.bmp");
+
+        public static Bitmap FUSE;
+        public static Bitmap RapValveHiRes;
+        /// <summary>
+        /// This is the private source of the OutDoorUnit initial value. It is only filled by
+        /// loadImages.
+        /// </summary>
+        private static Bitmap Outdoor5N;
+
+        public static Bitmap rap_diag;
+        public static Bitmap ball_diag;
+        public static Bitmap ball_diag_horz;
+        public static Bitmap solnoid_diag;
+        public static Bitmap solnoid_double;
+        public static Bitmap solnoid_diag_thumb;
+
+        public static Bitmap ballValve_horiz;
+        public static Bitmap ballValve_vert;
+
+        public static Bitmap externalExpansionValve;
+
+        public static Bitmap tb_OU_GHP;
+        public static Bitmap tb_OU_Mini;
+        public static Bitmap tb_OU_Split;
+        public static Bitmap tb_OU_4;
+        public static Bitmap tb_OU_5;
+        public static Bitmap tb_OU_5N;
+        public static Bitmap FSM_4_6;
+        public static Bitmap FSM_8_10;
+        public static Bitmap tb_BallValve;
+        public static Bitmap tb_BallValveE;
+        public static Bitmap tb_BallValve_disabled;
+        public static Bitmap tb_BallValveE_disabled;
+        public static Bitmap tb_OutDoorUnit;
+        public static Bitmap tb_Branch;
+        public static Bitmap tb_Header;
+        public static Bitmap tb_Header_disabled;
+
+        public static Bitmap gasSystem;
+        public static Bitmap electricSystem;
+        public static Bitmap splitSystem;
+        public static Bitmap vrfSystem;
+
+        public static Bitmap indoor_remote;
+
+        public static Bitmap controller_LONWorks;
+        public static Bitmap controller_AMY;
+        public static Bitmap controller_OnOff;
+        public static Bitmap controller_InterfaceAdaptor;
+        
+        public static Bitmap mnu_controller_LONWorks;
+        public static Bitmap mnu_controller_AMY;
+        public static Bitmap mnu_controller_OnOff;
+        public static Bitmap mnu_controller_commsAdapter;
+        public static Bitmap mnu_controller_intelligent;
+        public static Bitmap mnu_controller_schedule;
+        public static Bitmap mnu_controller_series_parallel_OU;
+        public static Bitmap mnu_controller_series_parallel_IDU;
+        public static Bitmap mnu_controller_system;
+        public static Bitmap mnu_controller_interface_adaptor_for_FSM;
+        public static Bitmap mnu_controller_local_adapter;
+        public static Bitmap mnu_controller_standard;
+        public static Bitmap mnu_controller_Simple;
+        public static Bitmap mnu_controller_T10;
+        public static Bitmap mnu_controller_clock;
+        public static Bitmap mnu_controller_wireless;
+        public static Bitmap mnu_controller_sensor;
+        public static Bitmap mnu_controller_seriPara;
+        public static Bitmap mnu_text;
+        
+        public static Bitmap sysObject_noOU;
+        public static Bitmap sysObject_noOU_thumb;
+        
+        public static Bitmap talvatoDoc;
+        
+        public static Bitmap mnu_pipe_break;
+        public static Bitmap mnu_vertical_segment;
+        
+        public static Bitmap mnu_cross_drawing_connector_control_wire;
+        public static Bitmap mnu_cross_drawing_connector_group_wire;
+        public static Bitmap mnu_cross_drawing_connector_pipe;
+
+        public static Bitmap IndefiniteProgressBar;
+        public static Bitmap AhuCoilExplanations;
+
+        /// <summary>
+        /// These read-only icons are loaded during type initialization, like the print bitmaps, so
+        /// a missing file fails the whole class. Image.FromFile keeps the file locked for as long
+        /// as the image lives.
+        /// </summary>
+        public static readonly Image WarningWithResolver
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\Process-Warning-icon.png");
+        public static readonly Image ResolveIcon
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\Tools-icon.png");
+        public static readonly Image PinIcon
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\pin-icon.png");
+        public static readonly Image ResolveElevationOnPiping
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ResolveElevationOnPiping.png");
+        public static readonly Image ResolveElevationOnWiring
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ResolveElevationOnWiring.png");
+        public static readonly Image ResolveElevationOnGroupWiring
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ResolveElevationOnGroupWiring.png");
+
+        public static readonly Image AddVerticalSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                           + "\\Images\\ContextMenu\\verticalSegmentAdd.png");
+
+        public static readonly Image EditVerticalSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                            + "\\Images\\ContextMenu\\verticalSegmentEdit.png");
+
+        public static readonly Image RemoveVerticalSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                              + "\\Images\\ContextMenu\\verticalSegmentRemove.png");
+        
+        public static readonly Image AddBentPoint = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                    + "\\Images\\ContextMenu\\pointAdd.png");
+        
+        public static readonly Image RemoveBentPoint = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                    + "\\Images\\ContextMenu\\pointRemove.png");
+        
+        public static Bitmap contextMenu_group_create;
+        public static Bitmap contextMenu_group_add;
+        public static Bitmap contextMenu_group_remove;
+        public static Bitmap contextMenu_group_edit;
+        public static Bitmap contextMenu_group_terminate;
+        public static Bitmap contextMenu_group_set_master;
+        public static Bitmap contextMenu_group_join;
+        public static Bitmap contextMenu_remove;
+        public static readonly Image RegularSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                        + "\\Images\\ContextMenu\\regularSegment.png");
+
+        public static readonly Image RemoveBallValve = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                               + "\\Images\\ContextMenu\\ballValveRemove.png");
+
+        public static Image HeaderPopUp = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
+                                                        + "\\Images\\header_animation.gif");
+
+        public static Image Snowflake 
+            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\snowflake.png");
+
+        // This is the cursor as chosen just at the beginning of "Add component operation"
+        // before the first click
+        public static System.Windows.Forms.Cursor AddToGroupCursor
+            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\add.cur");
+
+        /// <summary>
+        /// Cursor files are also read during type initialization. A missing or invalid .cur file
+        /// makes the type unusable in the same way as a missing image.
+        /// </summary>
+        public static System.Windows.Forms.Cursor RemoveFromGroupCursor
+            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\remove.cur");
+
+        public static System.Windows.Forms.Cursor openHandCursor
+            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\openHandCursor.cur");
+
+        public static System.Windows.Forms.Cursor closedHandCursor
+            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\closedHandCursor.cur");  
+
+        public static Bitmap local_adapter;
+
+        /// <summary>
+        /// Loads every image that the field initializers do not load. It must run before anything
+        /// reads these fields, because until then they are null. That includes Error, which
+        /// getUnitImageBMPByModel falls back on. Calling it again replaces each bitmap without
+        /// disposing the previous one.
+        /// </summary>
+        public static void loadImages()
+        {
+            // The folder is written as "images" here and "Images" elsewhere. This only works
+            // because the Windows file system ignores case in paths.
+            Error = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory+"\\images\\error.bmp");
+            AhuCoilExplanations = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ahu_coil_explanation.jpg");
+            IndefiniteProgressBar = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\IndefiniteProgressBar.gif");
+            talvatoDoc = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\logo_doc.png");
+            // White is keyed out so the logo blends into document backgrounds. Any genuinely white
+            // pixels in the logo become transparent too.
+            talvatoDoc.MakeTransparent(Color.White);
+            sysObject_noOU = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\noOutdoor.bmp");
+            
+
+            controller_LONWorks = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\LONWorks.bmp");
+            controller_AMY = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\AMY.bmp");
+            controller_OnOff = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OnOff.bmp");
+            controller_InterfaceAdaptor = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\InterfaceAdaptor2.bmp");
+            mnu_controller_LONWorks = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\LONWorks_24.bmp");
+            mnu_controller_AMY = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\AMY_24.bmp");
+            mnu_controller_OnOff= new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\OnOff_24.bmp");
+            mnu_controller_commsAdapter = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\comms_adaptor_24.bmp");
+            mnu_controller_intelligent = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\intelligent_24.bmp");
+            mnu_controller_schedule = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\schedule_timer_24.bmp");
+            mnu_controller_series_parallel_OU = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\series_parallel_24_OU.bmp");
+            mnu_controller_series_parallel_IDU = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\series_parallel_24_IDU.bmp");
+            mnu_controller_system = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\system_controller_24.bmp");
+            mnu_controller_Simple = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\remote_simplified_24.bmp");
+            mnu_controller_T10 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\t10_24.bmp");
+            mnu_controller_clock = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\clock.bmp");
+            mnu_controller_wireless = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\remote_wireless_24.bmp");
+            mnu_controller_seriPara = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\seri_para_24.bmp");
+            mnu_controller_sensor = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\remote_sensor_24.bmp");
+            mnu_controller_standard = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\remote_standard_24.bmp");
+            mnu_controller_interface_adaptor_for_FSM = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\interface_adaptor_for_FSM_24.bmp");
+            mnu_controller_local_adapter = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\local_adapter.png");
+
+            mnu_text = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\text_24.bmp");
+
+
+            tb_OU_GHP = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\GHP_24.bmp");
+            tb_OU_Mini = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\mini_24.bmp");
+            tb_OU_Split = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\split_24.bmp");
+            tb_OU_4 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\OU4_24.bmp");
+            tb_OU_5 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\OU5_24.bmp");
+            tb_OU_5N = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\OU5N_24.bmp");
+            FSM_4_6 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\FSM_4_6.bmp");
+            FSM_8_10 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\FSM_8_10.bmp");
+
+  
+
+            gasSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\gasdriven.jpg");
+            electricSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\electric.jpg");
+            splitSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\split.jpg");
+            vrfSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\VRF.jpg");
+
+            indoor_remote = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\indoor_remote.bmp");
+
+
+            PDF = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\PDF.bmp");
+
+            RapValveHiRes = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\RapValve_HR.bmp");
+            // The high-resolution valve uses magenta as its background key, not the corner pixel
+            // that MakeTransparent() with no argument would sample.
+            RapValveHiRes.MakeTransparent(Color.Magenta);
+
+            Outdoor5N = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU5N.bmp");
+            FUSE = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\FUSE.bmp");
+			
+			
+			rap_diag = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\diagram_rap.bmp");
+            // MakeTransparent with no colour argument takes the colour of the bottom-left pixel as
+            // the transparent colour. These diagram bitmaps therefore rely on that corner being
+            // background.
+            rap_diag.MakeTransparent();
+            
+			ball_diag = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\diagram_ball.bmp");
+            ball_diag.MakeTransparent();
+           
+		    ball_diag_horz = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\diagram_ball_horz.bmp");
+            ball_diag_horz.MakeTransparent();
+            
+		    // solnoid_diag is never made transparent here, unlike the neighbouring diagram
+		    // bitmaps, so it draws with its background.
+		    solnoid_diag = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\solnoid_valve.bmp");
+            
+		    solnoid_double = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\solnoid_valve2.bmp");
+            solnoid_double.MakeTransparent(Color.Magenta);
+            
+			ballValve_horiz = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ballValve_horiz.bmp");
+            ballValve_horiz.MakeTransparent(Color.Magenta);
+            
+			ballValve_vert = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ballValve_vert.bmp");
+            ballValve_vert.MakeTransparent(Color.Magenta);
+			
+			externalExpansionValve = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\externalExpansionValve.bmp");
+            externalExpansionValve.MakeTransparent(Color.Magenta);
+			
+			solnoid = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\solnoid.bmp");
+            solnoid_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\solnoid_disabled.bmp");
+
+            tb_BallValve = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValve_24.bmp");
+            // tb_BallValveE and tb_BallValveE_disabled are not in the MakeTransparent list below,
+            // so they keep their background colour.
+            tb_BallValveE = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValveE_24.bmp");
+
+            tb_BallValve_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValve_24_disabled.bmp");
+            tb_BallValveE_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValveE_24_disabled.bmp");
+
+            tb_OutDoorUnit = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\OU_24.bmp");
+            tb_Branch = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\branch_24.bmp");
+
+            tb_Header = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\header_24.bmp");
+            tb_Header_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\header_24_disabled.bmp");
+
+            // The toolbar bitmaps are keyed on their bottom-left pixel. That pixel must be
+            // background, or visible content will vanish.
+            tb_OutDoorUnit.MakeTransparent();
+            tb_BallValve.MakeTransparent();
+            tb_BallValve_disabled.MakeTransparent();
+            tb_Branch.MakeTransparent();
+            tb_Header.MakeTransparent();
+            tb_Header_disabled.MakeTransparent();
+            solnoid.MakeTransparent();
+            solnoid_disabled.MakeTransparent();
+
+            // The print T-branch bitmaps were already created during type initialization, so they
+            // can be keyed here without being loaded first.
+            Print_Right_TBranch.MakeTransparent(System.Drawing.Color.Magenta);
+            Print_Up_TBranch.MakeTransparent(System.Drawing.Color.Magenta);
+            Print_Left_TBranch.MakeTransparent(System.Drawing.Color.Magenta);
+            Print_Down_TBranch.MakeTransparent(System.Drawing.Color.Magenta);
+
+
+            indoor_remote.MakeTransparent();
+
+
+            controller_LONWorks.MakeTransparent();
+            controller_AMY.MakeTransparent();
+            controller_OnOff.MakeTransparent();
+            controller_InterfaceAdaptor.MakeTransparent();
+
+            sysObject_noOU.MakeTransparent();
+
+            // mnu_controller_local_adapter is a PNG and is not keyed here. Any transparency it has
+            // must come from the file itself.
+            mnu_controller_commsAdapter.MakeTransparent();
+            mnu_controller_intelligent.MakeTransparent();
+            mnu_controller_LONWorks.MakeTransparent();
+            mnu_controller_AMY.MakeTransparent();
+            mnu_controller_OnOff.MakeTransparent();
+            mnu_controller_schedule.MakeTransparent();
+            mnu_controller_series_parallel_OU.MakeTransparent();
+            mnu_controller_series_parallel_IDU.MakeTransparent();
+            mnu_controller_system.MakeTransparent();
+            mnu_controller_seriPara.MakeTransparent();
+            mnu_controller_sensor.MakeTransparent();
+            mnu_controller_Simple.MakeTransparent();
+            mnu_controller_standard.MakeTransparent();
+            mnu_controller_T10.MakeTransparent();
+            mnu_controller_clock.MakeTransparent();
+            mnu_controller_wireless.MakeTransparent();
+            mnu_text.MakeTransparent();
+            mnu_controller_interface_adaptor_for_FSM.MakeTransparent();
+
+            mnu_pipe_break = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\pipe_break.png");
+            mnu_vertical_segment = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\vertical_segment.png");
+
+            mnu_cross_drawing_connector_control_wire = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\cdc_control_wire.png");
+            mnu_cross_drawing_connector_group_wire = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\cdc_group_wire.png");
+            mnu_cross_drawing_connector_pipe = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\cdc_pipe.png");
+
+            contextMenu_group_create = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\group.png");
+            contextMenu_group_add = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupAdd.png");
+            contextMenu_group_remove = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupRemove.png");
+            contextMenu_group_edit = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupEdit.png");
+            contextMenu_group_terminate = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupTerminate.png");
+            contextMenu_group_set_master = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupMaster.png");
+            contextMenu_group_join = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupJoin.png");
+            contextMenu_remove = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\remove.png");
+
+            local_adapter = (Bitmap)System.Drawing.Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\local_adapter_big.png");
+
+            // Error is keyed last, after all loading has succeeded. Until this line runs, the
+            // fallback image still has a white background.
+            Error.MakeTransparent(Color.White);
+        }
+
+		/// <summary>
+		/// Builds a scaled thumbnail of an outdoor unit picture for the drawing. Control-wiring
+		/// views use a base width of 32 pixels, and other views use 48. Both are multiplied by zoom
+		/// and by the per-model scale from the image store. Example: zoom 1.5, scale 1.0, controls
+		/// true gives a width of 48. A source aspect of 2.0 then gives a height of 24.
+		/// </summary>
+		public static Bitmap GetOudoorImageThumbnail(float zoom, TSData sd, bool controls, string pModel)
+		{
+		    double pScale = 1.0d;
+		    // This overwrites the shared static OutDoorUnit with the image for this model, so
+		    // other readers of that field see the most recently requested unit.
+		    OutDoorUnit = getUnitImageBMPByModel(pModel, sd, ref pScale);
+
+		    float aspect = GetAspect(OutDoorUnit);
+            // Convert.ToInt32 rounds halves to the nearest even number, so 40.5 becomes 40. A zoom
+            // near zero can produce a width of 0, which GetThumbnailImage does not accept.
+            int width = controls ? Convert.ToInt32(32.0f * zoom * pScale) : Convert.ToInt32(48.0f * zoom * pScale);
+		    // The height comes from the width and the source aspect so the picture is not
+		    // stretched. Example: width 48 with aspect 1.6 gives a height of 30.
+		    int height = Convert.ToInt32(width/aspect);
+		    // A new Bitmap is made from the source so that keying magenta does not change the
+		    // image held by the image store or by Error.
+		    Bitmap srcBitmap = new Bitmap(OutDoorUnit);
+
+		    // Magenta is keyed on the source before scaling so it is not blended into the edge
+		    // pixels during resampling.
+		    srcBitmap.MakeTransparent(Color.Magenta);
+
+		    Bitmap thumbnail = (Bitmap) srcBitmap.GetThumbnailImage(Convert.ToInt32(width), Convert.ToInt32(height),
+		        ThumbnailCallback,
+		        IntPtr.Zero);
+
+		    // GetThumbnailImage returns a new bitmap. It is keyed again so any pure-magenta pixels
+		    // that survive scaling are also transparent.
+		    thumbnail.MakeTransparent(Color.Magenta);
+
+		    return thumbnail;
+		}
+
+		/// <summary>
+		/// Same scheme as the outdoor thumbnail, but with one base width of 56 pixels times zoom
+		/// and the model scale. Example: zoom 1.0, scale 0.5 gives a width of 28. An aspect of 0.7
+		/// then gives a height of 40.
+		/// </summary>
+		public static Bitmap GetIndoorImageThumbnail(TSData sd, string model, float zoom)
+		{
+		    // pScale starts at 1.0 so the width has a defined factor even if the store leaves it
+		    // unchanged.
+		    double pScale = 1.0d; //scale for size of single picture
+            Bitmap pbuf = TImages.getUnitImageBMPByModel(model, sd, ref pScale);
+
+			float aspect = GetAspect(pbuf);
+            int width = Convert.ToInt32(56f * zoom * pScale);
+			int height = Convert.ToInt32(width/aspect);
+            // As with the outdoor thumbnail, the work happens on a new Bitmap so the stored
+            // picture is never keyed in place.
+            Bitmap srcBitmap = new Bitmap(pbuf);
+
+			srcBitmap.MakeTransparent(Color.Magenta);
+            
+			Bitmap thumbnail = (Bitmap)srcBitmap.GetThumbnailImage(Convert.ToInt32(width), Convert.ToInt32(height), ThumbnailCallback,
+				IntPtr.Zero);
+            
+			thumbnail.MakeTransparent(Color.Magenta);
+            
+			return thumbnail;
+        }
+
+	    /// <summary>
+	    /// Looks up a unit picture by model in the screen image store. An unknown model falls back
+	    /// to the shared Error bitmap, so callers never get null as long as loadImages has run. The
+	    /// returned bitmap is shared, so callers must not modify or dispose it.
+	    /// </summary>
+	    private static Bitmap getUnitImageBMPByModel(string pModel, TSData sd, ref double pScale)
+	    {
+	        Bitmap srcBitmap = sd.imageStoreScreen.getBitmap(pModel, ref pScale);
+
+	        if (srcBitmap == null)
+	        {
+	            // The fallback returns the shared Error instance itself. Thumbnail code copies it
+	            // before changing anything.
+	            srcBitmap = Error;
+	        }
+
+	        return srcBitmap;
+	    }
+
+		/// <summary>
+		/// Returns width divided by height, for example 120 by 80 gives 1.5. Float division keeps
+		/// the fraction that integer division would lose.
+		/// </summary>
+		public static float GetAspect(Bitmap image)
+		{
+			return Convert.ToSingle(image.Width)/Convert.ToSingle(image.Height);
+		}
+        
+		/// <summary>
+		/// GetThumbnailImage requires an abort delegate, but GDI+ does not call it. Returning false
+		/// means "do not abort" in case it ever is called.
+		/// </summary>
+		public static bool ThumbnailCallback()
+		{
+			return false;
+		}
+    }
+
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace LanriDor
+{
+	public sealed class TSolenoid : TImageObject, ICloneable
+    {
+        public int SVKModelID;
+        public bool doubleSVK;
+        public int upstreamDoubleBranchModelID;
+        public int downstreamDoubleBranchModelID;
+        public SvkVersion Version { get; set; }
+        
+        
+        public object Clone()
+        {
+            // Shallow copy; all fields are value types apart from Version, which stays shared if
+            // it is a reference type.
+            return MemberwiseClone();
+        }
+    }
+}

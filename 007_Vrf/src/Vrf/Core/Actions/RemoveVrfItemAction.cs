@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using Vrf.Utils;
+
+namespace Vrf.Core.Actions {
+	internal sealed class RemoveVrfItemAction : RemoveModelAction {
+		private List<IConnection<IVrfCommunicationModel, IVrfItemModel>> _conections;
+
+		public RemoveVrfItemAction(SystemModel systemModel, IVrfItemModel vrfItemModel)
+			: base(systemModel, vrfItemModel) { }
+
+		protected override void DoCore() {
+			var connections = Model.GetConnections<IVrfCommunicationModel>();
+			// Copy the links into a new list before DisconnectAll, so undo still has them.
+			_conections = new List<IConnection<IVrfCommunicationModel, IVrfItemModel>>(connections);
+			Model.DisconnectAll();
+		    base.DoCore();
+		}
+
+		protected override void UndoCore() {
+            // Reverse of DoCore: put the unit back before reconnecting its links.
+            base.UndoCore();
+			Model.ConnectAll(_conections);
+		} 
+
+		private IVrfItemModel Model{
+			get { return (IVrfItemModel) base.Model;}
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Vrf.Core;
+
+namespace Vrf.Core
+{
+    public enum AirOutletTemperature
+    {
+        /// <summary>
+        /// Undefined has no localization attribute, unlike the selectable values after it.
+        /// </summary>
+        Undefined, [LocalizationWithDefaultStringText(1687)]Standard,
+        /// <summary>
+        /// The -1 id means the literal default text is shown instead of a localized string.
+        /// </summary>
+        [LocalizationWithDefaultStringText(-1, "40")]Temp40Degree,
+        [LocalizationWithDefaultStringText(-1, "35")]Temp35Degree,
+        [LocalizationWithDefaultStringText(-1, "30")]Temp30Degree
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using Vrf.Core.DataClasses;
+
+namespace Vrf.Core.DataTables
+{
+    internal class CoolingCapacityPerformanceU_140PEY1E8xS_140PU1E5 : TableBase
+    {
+        public CoolingCapacityPerformanceU_140PEY1E8xS_140PU1E5()
+        {
+            Comment = "FROM SM830211-11CE_captables.pdf";
+            // Each of the five blocks is one indoor temperature, stored in cell [i,0,0] (23 to
+            // 32). Row 0 holds outdoor temperatures 25 to 43 in columns 1 to 5. Rows 1 to 3 start
+            // with wet bulb 16, 19 or 22, followed by capacities.
+            Data = new float?[5, 4, 6] { { { 23, 25, 30, 35, 40, 43 }, { 16, 14.1f, 14.1f, 13.6f, 12.6f, 9.2f }, { 19, 15.1f, 15.1f, 14.5f, 13.5f, 9.8f }, { 22, 16.5f, 16.5f, 15.9f, 14.8f, 10.8f } }, { { 25, 25, 30, 35, 40, 43 }, { 16, 14.6f, 14.6f, 14, 13.1f, 9.5f }, { 19, 15.6f, 15.6f, 15, 13.9f, 10.2f }, { 22, 17.1f, 17.1f, 16.4f, 15.3f, 11.2f } }, { { 27, 25, 30, 35, 40, 43 }, { 16, 15.1f, 15.1f, 14.5f, 13.5f, 9.9f }, { 19, 16.1f, 16.1f, 15.5f, 14.4f, 10.5f }, { 22, 17.7f, 17.7f, 17, 15.8f, 11.5f } }, { { 29, 25, 30, 35, 40, 43 }, { 16, 15.3f, 15.3f, 14.7f, 13.7f, 10 }, { 19, 16.4f, 16.4f, 15.7f, 14.6f, 10.7f }, { 22, 17.9f, 17.9f, 17.2f, 16, 11.7f } }, { { 32, 25, 30, 35, 40, 43 }, { 16, 15.5f, 15.5f, 14.9f, 13.9f, 10.2f }, { 19, 16.6f, 16.6f, 16, 14.8f, 10.9f }, { 22, 18.2f, 18.2f, 17.5f, 16.3f, 11.9f } } };
+        }
+
+      
+    }
+}

@@ -1,0 +1,29 @@
+namespace Vrf.Core.DataTables
+{
+  /// <summary>
+  /// Same layout as the other cooling table: five blocks of four rows by six columns.
+  /// </summary>
+  internal class CoolingCapacityPerformanceU_71PEY1E5xCZ_280PAH1 : TableBase
+  {
+    public CoolingCapacityPerformanceU_71PEY1E5xCZ_280PAH1()
+    {
+      Comment = "FROM SM830211-11CE_captables.pdf";
+
+      // Here the last outdoor column is 43, not 46, and capacity drops faster above 35, for
+      // example 7.2 to 6.1 in the 16 row.
+      float?[,,] data = new float?[,,]
+        { { { 23f, 25f, 30f, 35f, 40f, 43f },   { 16f, 7.9f, 7.5f, 7.2f, 6.1f, 5.5f },
+            { 19f, 8.5f, 8.1f, 7.7f, 6.5f, 5.9f }, { 22f, 9.2f, 8.8f, 8.4f, 7.1f, 6.4f } },
+          { { 25f, 25f, 30f, 35f, 40f, 43f },   { 16f, 7.9f, 7.5f, 7.2f, 6.1f, 5.5f },
+            { 19f, 8.5f, 8.1f, 7.7f, 6.5f, 5.9f }, { 22f, 9.2f, 8.8f, 8.4f, 7.1f, 6.4f } },
+          { { 27f, 25f, 30f, 35f, 40f, 43f },   { 16f, 7.9f, 7.5f, 7.2f, 6.1f, 5.5f },
+            { 19f, 8.5f, 8.1f, 7.7f, 6.5f, 5.9f }, { 22f, 9.2f, 8.8f, 8.4f, 7.1f, 6.4f } },
+          { { 29f, 25f, 30f, 35f, 40f, 43f },   { 16f, 7.9f, 7.5f, 7.2f, 6.1f, 5.5f },
+            { 19f, 8.5f, 8.1f, 7.7f, 6.5f, 5.9f }, { 22f, 9.2f, 8.8f, 8.4f, 7.1f, 6.4f } },
+          { { 32f, 25f, 30f, 35f, 40f, 43f },   { 16f, 7.9f, 7.5f, 7.2f, 6.1f, 5.5f },
+            { 19f, 8.5f, 8.1f, 7.7f, 6.5f, 5.9f }, { 22f, 9.2f, 8.8f, 8.4f, 7.1f, 6.4f } }
+        };
+      Data = data;
+    }
+  }
+}

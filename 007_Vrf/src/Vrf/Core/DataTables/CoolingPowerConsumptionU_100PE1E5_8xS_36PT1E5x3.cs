@@ -1,0 +1,155 @@
+namespace Vrf.Core.DataTables
+{
+    /// <summary>
+    /// Cooling power table for one outdoor and indoor unit combination. It is laid out as a [block,
+    /// row, column] grid where headers share the grid with the values.
+    /// </summary>
+    class CoolingPowerConsumptionU_100PE1E5_8xS_36PT1E5x3: TableBase
+    {
+        public CoolingPowerConsumptionU_100PE1E5_8xS_36PT1E5x3()
+        {
+            Comment = "FROM FILE SM830211-05_captables.pdf";
+
+            // Size 5x4x6 means 5 indoor temperatures, then 1 header row plus 3 wet-bulb rows, then
+            // 1 key column plus 5 outdoor temperatures. Every cell is assigned below, so no entry
+            // is left null.
+            float?[,,] data = new float?[5, 4, 6];
+
+            // In each block, [i,0,0] holds that block's indoor temperature (23, 25, 27, 29, 32).
+            // [i,0,1..5] repeat the outdoor temperature header (25 to 46).
+            data[0, 0, 0] = 23;
+            data[0, 0, 1] = 25;
+            data[0, 0, 2] = 30;
+            data[0, 0, 3] = 35;
+            data[0, 0, 4] = 40;
+            data[0, 0, 5] = 46;
+            // [i,j,0] for j >= 1 holds the wet-bulb temperature (16, 19, 22). [i,j,1..5] hold the
+            // power consumption for the outdoor temperature in the same column of row 0.
+            data[0, 1, 0] = 16;
+            data[0, 1, 1] = (float?)3.00;
+            data[0, 1, 2] = (float?)3.23;
+            data[0, 1, 3] = (float?)3.43;
+            data[0, 1, 4] = (float?)3.57;
+            data[0, 1, 5] = (float?)2.92;
+            data[0, 2, 0] = 19;
+            data[0, 2, 1] = (float?)3.13;
+            data[0, 2, 2] = (float?)3.36;
+            data[0, 2, 3] = (float?)3.58;
+            data[0, 2, 4] = (float?)3.72;
+            data[0, 2, 5] = (float?)3.04;
+            data[0, 3, 0] = 22;
+            data[0, 3, 1] = (float?)3.24;
+            data[0, 3, 2] = (float?)3.48;
+            data[0, 3, 3] = (float?)3.70;
+            data[0, 3, 4] = (float?)3.85;
+            data[0, 3, 5] = (float?)3.15;
+
+            data[1, 0, 0] = 25;
+            data[1, 0, 1] = 25;
+            data[1, 0, 2] = 30;
+            data[1, 0, 3] = 35;
+            data[1, 0, 4] = 40;
+            data[1, 0, 5] = 46;
+            data[1, 1, 0] = 16;
+            data[1, 1, 1] = (float?)3.05;
+            data[1, 1, 2] = (float?)3.28;
+            data[1, 1, 3] = (float?)3.49;
+            data[1, 1, 4] = (float?)3.63;
+            data[1, 1, 5] = (float?)2.97;
+            data[1, 2, 0] = 19;
+            data[1, 2, 1] = (float?)3.18;
+            data[1, 2, 2] = (float?)3.42;
+            data[1, 2, 3] = (float?)3.64;
+            data[1, 2, 4] = (float?)3.79;
+            data[1, 2, 5] = (float?)3.09;
+            data[1, 3, 0] = 22;
+            data[1, 3, 1] = (float?)3.29;
+            data[1, 3, 2] = (float?)3.54;
+            data[1, 3, 3] = (float?)3.77;
+            data[1, 3, 4] = (float?)3.92;
+            data[1, 3, 5] = (float?)3.20;
+
+            data[2, 0, 0] = 27;
+            data[2, 0, 1] = 25;
+            data[2, 0, 2] = 30;
+            data[2, 0, 3] = 35;
+            data[2, 0, 4] = 40;
+            data[2, 0, 5] = 46;
+            data[2, 1, 0] = 16;
+            data[2, 1, 1] = (float?)3.10;
+            data[2, 1, 2] = (float?)3.33;
+            data[2, 1, 3] = (float?)3.55;
+            data[2, 1, 4] = (float?)3.69;
+            data[2, 1, 5] = (float?)3.02;
+            // For example, data[2,2,3] = 3.70 is the consumption at indoor 27, wet-bulb 19
+            // (data[2,2,0]) and outdoor 35 (data[2,0,3]).
+            data[2, 2, 0] = 19;
+            data[2, 2, 1] = (float?)3.24;
+            data[2, 2, 2] = (float?)3.48;
+            data[2, 2, 3] = (float?)3.70;
+            data[2, 2, 4] = (float?)3.85;
+            data[2, 2, 5] = (float?)3.15;
+            data[2, 3, 0] = 22;
+            data[2, 3, 1] = (float?)3.35;
+            data[2, 3, 2] = (float?)3.60;
+            data[2, 3, 3] = (float?)3.83;
+            data[2, 3, 4] = (float?)3.98;
+            data[2, 3, 5] = (float?)3.25;
+
+            data[3, 0, 0] = 29;
+            data[3, 0, 1] = 25;
+            data[3, 0, 2] = 30;
+            data[3, 0, 3] = 35;
+            data[3, 0, 4] = 40;
+            data[3, 0, 5] = 46;
+            data[3, 1, 0] = 16;
+            data[3, 1, 1] = (float?)3.11;
+            data[3, 1, 2] = (float?)3.34;
+            data[3, 1, 3] = (float?)3.56;
+            data[3, 1, 4] = (float?)3.70;
+            data[3, 1, 5] = (float?)3.02;
+            data[3, 2, 0] = 19;
+            data[3, 2, 1] = (float?)3.25;
+            data[3, 2, 2] = (float?)3.49;
+            data[3, 2, 3] = (float?)3.71;
+            data[3, 2, 4] = (float?)3.86;
+            data[3, 2, 5] = (float?)3.15;
+            data[3, 3, 0] = 22;
+            data[3, 3, 1] = (float?)3.36;
+            data[3, 3, 2] = (float?)3.61;
+            data[3, 3, 3] = (float?)3.84;
+            data[3, 3, 4] = (float?)3.99;
+            data[3, 3, 5] = (float?)3.26;
+
+            data[4, 0, 0] = 32;
+            data[4, 0, 1] = 25;
+            data[4, 0, 2] = 30;
+            data[4, 0, 3] = 35;
+            data[4, 0, 4] = 40;
+            data[4, 0, 5] = 46;
+            data[4, 1, 0] = 16;
+            data[4, 1, 1] = (float?)3.12;
+            data[4, 1, 2] = (float?)3.35;
+            data[4, 1, 3] = (float?)3.56;
+            data[4, 1, 4] = (float?)3.71;
+            data[4, 1, 5] = (float?)3.03;
+            data[4, 2, 0] = 19;
+            data[4, 2, 1] = (float?)3.25;
+            data[4, 2, 2] = (float?)3.50;
+            data[4, 2, 3] = (float?)3.72;
+            data[4, 2, 4] = (float?)3.87;
+            data[4, 2, 5] = (float?)3.16;
+            data[4, 3, 0] = 22;
+            data[4, 3, 1] = (float?)3.37;
+            data[4, 3, 2] = (float?)3.62;
+            data[4, 3, 3] = (float?)3.85;
+            data[4, 3, 4] = (float?)4.00;
+            data[4, 3, 5] = (float?)3.27;
+
+            // Headers and values must stay in the same cells in every block. A lookup reads the
+            // keys by position, so a shifted row or column pairs values with the wrong
+            // temperatures.
+            Data = data;
+        }
+    }
+}

@@ -1,0 +1,190 @@
+#region
+
+#endregion
+
+namespace Vrf.Core.DataTables {
+  /// <summary>
+  /// The headers share the array with the values, so lookups must skip row 0 and column 0.
+  /// </summary>
+  internal class CoolingPowerConsumptionU_100PE1E5_8xS_50PT2E5x2 : TableBase {
+    public CoolingPowerConsumptionU_100PE1E5_8xS_50PT2E5x2() {
+      Comment = "FROM FILE SM830211-05_captables.pdf";
+      // Each of the 5 slabs is one indoor dry-bulb value, stored in its cell [0,0] (23, 25, 27,
+      // 29, 32). Row 0, columns 1-5 hold the outdoor temperatures 25-46. Rows 1-3, column 0 hold
+      // the wet-bulb values 16, 19 and 22. The remaining cells are power draw.
+      Data = new float?[5, 4, 6] 
+      {
+  {
+    {
+      23f,
+      25f,
+      30f,
+      35f,
+      40f,
+      46f
+    },
+    {
+      16f,
+      3.12f,
+      3.36f,
+      3.57f,
+      3.71f,
+      3.03f
+    },
+    {
+      19f,
+      3.26f,
+      3.5f,
+      3.72f,
+      3.87f,
+      3.17f
+    },
+    {
+      22f,
+      3.37f,
+      3.62f,
+      3.85f,
+      4.01f,
+      3.28f
+    }
+  },
+  {
+    {
+      25f,
+      25f,
+      30f,
+      35f,
+      40f,
+      46f
+    },
+    {
+      16f,
+      3.18f,
+      3.41f,
+      3.63f,
+      3.78f,
+      3.09f
+    },
+    {
+      19f,
+      3.31f,
+      3.56f,
+      3.79f,
+      3.94f,
+      3.22f
+    },
+    {
+      22f,
+      3.43f,
+      3.68f,
+      3.92f,
+      4.07f,
+      3.33f
+    }
+  },
+  {
+    {
+      27f,
+      25f,
+      30f,
+      35f,
+      40f,
+      46f
+    },
+    {
+      16f,
+      3.23f,
+      3.47f,
+      3.69f,
+      3.84f,
+      3.14f
+    },
+    {
+      19f,
+      3.37f,
+      3.62f,
+      3.85f,
+      4f,
+      3.27f
+    },
+    {
+      22f,
+      3.49f,
+      3.74f,
+      3.98f,
+      4.14f,
+      3.39f
+    }
+  },
+  {
+    {
+      29f,
+      25f,
+      30f,
+      35f,
+      40f,
+      46f
+    },
+    {
+      16f,
+      3.24f,
+      3.48f,
+      3.7f,
+      3.85f,
+      3.15f
+    },
+    {
+      19f,
+      3.38f,
+      3.63f,
+      3.86f,
+      4.01f,
+      3.28f
+    },
+    {
+      22f,
+      3.49f,
+      3.75f,
+      3.99f,
+      4.15f,
+      3.39f
+    }
+  },
+  {
+    {
+      32f,
+      25f,
+      30f,
+      35f,
+      40f,
+      46f
+    },
+    {
+      16f,
+      3.25f,
+      3.49f,
+      3.71f,
+      3.86f,
+      3.15f
+    },
+    {
+      19f,
+      3.39f,
+      3.64f,
+      3.87f,
+      4.02f,
+      3.29f
+    },
+    {
+      22f,
+      3.5f,
+      3.76f,
+      4f,
+      4.16f,
+      3.4f
+    }
+  },
+};
+}
+  }
+}

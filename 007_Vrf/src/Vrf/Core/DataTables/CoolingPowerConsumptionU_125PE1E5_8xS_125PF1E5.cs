@@ -1,0 +1,203 @@
+namespace Vrf.Core.DataTables
+{
+#pragma warning disable
+
+    /// <summary>
+    /// Cooling power consumption for one U_125PE1E5 outdoor unit with eight S_125PF1E5 indoor
+    /// units. The temperature keys and the values share one array, so index 0 on the last two
+    /// dimensions holds keys and not data.
+    /// </summary>
+    internal class CoolingPowerConsumptionU_125PE1E5_8xS_125PF1E5 : TableBase
+    {
+
+        /// <summary>
+        /// Every entry is a literal assigned here, so the table is fixed once the object is built.
+        /// </summary>
+        public CoolingPowerConsumptionU_125PE1E5_8xS_125PF1E5()
+        {
+            // The S_125PN1E5 table carries the same text, so this label does not tell the two
+            // tables apart.
+            Comment = "FROM FILE SM830211-05_captables.pdf";
+            // Layout is [block, row, column]. [b,0,0] is the block key (23, 25, 27, 29, 32) and
+            // [b,0,1..5] are the column keys 25, 30, 35, 40, 46. [b,1..3,0] are the row keys 16,
+            // 19, 22, and the remaining 15 cells of each block are values. Example: Data[2,2,3] is
+            // 4.6, at block 27, row 19, column 35. The column keys repeat in every block. The keys
+            // are integer literals that convert implicitly to float?. The initializer must match
+            // 5x4x6 exactly or the code will not compile.
+            Data = new float?[5, 4, 6]
+             {
+                {
+                    {
+                        23,
+                        25,
+                        30,
+                        35,
+                        40,
+                        46
+                    },
+                    {
+                        16,
+                        3.73f,
+                        4.01f,
+                        4.27f,
+                        4.44f,
+                        3.63f
+                    },
+                    {
+                        19,
+                        3.89f,
+                        4.18f,
+                        4.45f,
+                        4.63f,
+                        3.78f
+                    },
+                    {
+                        22,
+                        4.03f,
+                        4.33f,
+                        4.6f,
+                        4.79f,
+                        3.91f
+                    }
+                },
+                {
+                    {
+                        25,
+                        25,
+                        30,
+                        35,
+                        40,
+                        46
+                    },
+                    {
+                        16,
+                        3.8f,
+                        4.08f,
+                        4.34f,
+                        4.51f,
+                        3.69f
+                    },
+                    {
+                        19,
+                        3.96f,
+                        4.25f,
+                        4.52f,
+                        4.71f,
+                        3.85f
+                    },
+                    {
+                        22,
+                        4.1f,
+                        4.4f,
+                        4.68f,
+                        4.87f,
+                        3.98f
+                    }
+                },
+                {
+                    {
+                        27,
+                        25,
+                        30,
+                        35,
+                        40,
+                        46
+                    },
+                    {
+                        16,
+                        3.86f,
+                        4.15f,
+                        4.41f,
+                        4.59f,
+                        3.75f
+                    },
+                    {
+                        19,
+                        4.03f,
+                        4.32f,
+                        4.6f,
+                        4.78f,
+                        3.91f
+                    },
+                    {
+                        22,
+                        4.16f,
+                        4.47f,
+                        4.76f,
+                        4.95f,
+                        4.05f
+                    }
+                },
+                {
+                    {
+                        29,
+                        25,
+                        30,
+                        35,
+                        40,
+                        46
+                    },
+                    {
+                        16,
+                        3.87f,
+                        4.16f,
+                        4.42f,
+                        4.6f,
+                        3.76f
+                    },
+                    {
+                        19,
+                        4.03f,
+                        4.33f,
+                        4.61f,
+                        4.8f,
+                        3.92f
+                    },
+                    {
+                        22,
+                        4.17f,
+                        4.48f,
+                        4.77f,
+                        4.96f,
+                        4.06f
+                    }
+                },
+                {
+                    {
+                        32,
+                        25,
+                        30,
+                        35,
+                        40,
+                        46
+                    },
+                    {
+                        16,
+                        3.88f,
+                        4.17f,
+                        4.43f,
+                        4.61f,
+                        3.77f
+                    },
+                    {
+                        19,
+                        4.04f,
+                        4.35f,
+                        4.62f,
+                        4.81f,
+                        3.93f
+                    },
+                    {
+                        22,
+                        4.18f,
+                        4.5f,
+                        4.78f,
+                        4.97f,
+                        4.07f
+                    }
+                }             
+            };
+        }
+    }
+#pragma warning restore
+}

@@ -1,0 +1,54 @@
+namespace Vrf.Core.DataTables
+{
+    /// <summary>
+    /// Same layout and axes as the PT2E5 table, but for the 45PU1E5 indoor units. Its values are
+    /// lower in every cell.
+    /// </summary>
+    internal class CoolingPowerConsumptionU_125PE1E5_8xS_45PU1E5x3 : TableBase
+    {
+        public CoolingPowerConsumptionU_125PE1E5_8xS_45PU1E5x3()
+        {
+            Comment = "FROM FILE SM830211-05_captables.pdf";
+            // Each axis row mixes the slab level into cell 0 and the outdoor temperatures into
+            // cells 1 to 5, so data cells start at column 1. For example, level 25, wet-bulb 22,
+            // outdoor 40 gives 4.87 kW.
+            Data = new float?[5, 4, 6]
+            {
+                {
+                    { 23f, 25f, 30f, 35f, 40f, 46f },
+                    { 16f, 3.73f, 4.01f, 4.27f, 4.44f, 3.63f },
+                    { 19f, 3.89f, 4.18f, 4.45f, 4.63f, 3.78f },
+                    { 22f, 4.03f, 4.33f, 4.6f, 4.79f, 3.91f }
+                },
+
+                {
+                    { 25f, 25f, 30f, 35f, 40f, 46f },
+                    { 16f, 3.8f, 4.08f, 4.34f, 4.51f, 3.69f },
+                    { 19f, 3.96f, 4.25f, 4.52f, 4.71f, 3.85f },
+                    { 22f, 4.1f, 4.4f, 4.68f, 4.87f, 3.98f }
+                },
+
+                {
+                    { 27f, 25f, 30f, 35f, 40f, 46f },
+                    { 16f, 3.86f, 4.15f, 4.41f, 4.59f, 3.75f },
+                    { 19f, 4.03f, 4.32f, 4.6f, 4.78f, 3.91f },
+                    { 22f, 4.16f, 4.47f, 4.76f, 4.95f, 4.05f }
+                },
+
+                {
+                    { 29f, 25f, 30f, 35f, 40f, 46f },
+                    { 16f, 3.87f, 4.16f, 4.42f, 4.6f, 3.76f },
+                    { 19f, 4.03f, 4.33f, 4.61f, 4.8f, 3.92f },
+                    { 22f, 4.17f, 4.48f, 4.77f, 4.96f, 4.06f }
+                },
+
+                {
+                    { 32f, 25f, 30f, 35f, 40f, 46f },
+                    { 16f, 3.88f, 4.17f, 4.43f, 4.61f, 3.77f },
+                    { 19f, 4.04f, 4.35f, 4.62f, 4.81f, 3.93f },
+                    { 22f, 4.18f, 4.5f, 4.78f, 4.97f, 4.07f }
+                }
+            };
+        }
+    }
+}

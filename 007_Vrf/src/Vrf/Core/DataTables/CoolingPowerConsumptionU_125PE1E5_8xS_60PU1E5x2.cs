@@ -1,0 +1,52 @@
+using Vrf.Utils;
+using System;
+using System.Windows.Forms;
+
+namespace Vrf.Core.DataTables
+{
+	/// <summary>
+	/// Power consumption table for one unit combination, held as blocks of rows and columns with
+	/// headings stored inside the array itself.
+	/// </summary>
+	class CoolingPowerConsumptionU_125PE1E5_8xS_60PU1E5x2 : TableBase
+	{
+		public CoolingPowerConsumptionU_125PE1E5_8xS_60PU1E5x2()
+		{
+			Comment = "FROM FILE SM830211-05_captables.pdf";
+			// Dimensions are [block, row, column]. Row 0 holds the column headings and column 0
+			// holds the row headings, so readings sit at rows 1 to 3 and columns 1 to 5. For
+			// example, data[0,2,3] = 4.45 at row heading 19 and column heading 35.
+			Single?[,,] data = new Single?[5, 4, 6]
+			{
+				{//下記以外(40～46℃)
+					{23f    ,25f    ,30f    ,35f   ,40f    ,46f   },
+					{16f    ,3.73f  ,4.01f  ,4.27f ,4.44f  ,3.63f },
+					{19f    ,3.89f  ,4.18f  ,4.45f ,4.63f  ,3.78f },
+					{22f    ,4.03f  ,4.33f  ,4.6f  ,4.79f  ,3.91f }
+				},{//上限20℃(35℃以下)
+					{25f    ,25f    ,30f    ,35f   ,40f    ,46f   },
+					{16f    ,3.8f   ,4.08f  ,4.34f ,4.51f  ,3.69f },
+					{19f    ,3.96f  ,4.25f  ,4.52f ,4.71f  ,3.85f },
+					{22f    ,4.1f   ,4.4f   ,4.68f ,4.87f  ,3.98f }
+				},{//全範囲20℃(-10～15℃)
+					{27f    ,25f    ,30f    ,35f   ,40f    ,46f   },
+					{16f    ,3.86f  ,4.15f  ,4.41f ,4.59f  ,3.75f },
+					{19f    ,4.03f  ,4.32f  ,4.6f  ,4.78f  ,3.91f },
+					{22f    ,4.16f  ,4.47f  ,4.76f ,4.95f  ,4.05f }
+				},{//全範囲20℃(20～25℃)
+					{29f    ,25f    ,30f    ,35f   ,40f    ,46f   },
+					{16f    ,3.87f  ,4.16f  ,4.42f ,4.6f   ,3.76f },
+					{19f    ,4.03f  ,4.33f  ,4.61f ,4.8f   ,3.92f },
+					{22f    ,4.17f  ,4.48f  ,4.77f ,4.96f  ,4.06f }
+				},{//全範囲20℃(16～19℃)
+					{32f    ,25f    ,30f    ,35f   ,40f    ,46f   },
+					{16f    ,3.88f  ,4.17f  ,4.43f ,4.61f  ,3.77f },
+					{19f    ,4.04f  ,4.35f  ,4.62f ,4.81f  ,3.93f },
+					{22f    ,4.18f  ,4.5f   ,4.78f ,4.97f  ,4.07f }
+				}
+			};
+			// Each block keeps a different value in cell [0,0], which is not a reading.
+			Data = data;
+		}
+	}
+}

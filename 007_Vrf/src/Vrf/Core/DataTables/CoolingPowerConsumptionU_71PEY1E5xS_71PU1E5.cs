@@ -1,0 +1,195 @@
+namespace Vrf.Core.DataTables
+{
+    /// <summary>
+    /// Cooling power draw table for the second unit pairing. It uses the same 5x4x6 layout and the
+    /// same keys as the 71PT2E5 table, so both can be read with one set of indices.
+    /// </summary>
+    internal class CoolingPowerConsumptionU_71PEY1E5xS_71PU1E5 : TableBase
+    {
+        public CoolingPowerConsumptionU_71PEY1E5xS_71PU1E5()
+        {
+            Comment = "FROM FILE SM830211-05_captables.pdf";
+            // Within each slice, row 0 holds the slice key (23 to 32) and the column keys (25 to
+            // 43). Column 0 of rows 1 to 3 holds the row key (16, 19, 22). Every value runs 0.01
+            // to 0.02 below the matching 71PT2E5 cell, e.g. 2.69 against 2.71 at row 16, column
+            // 35. Along each row the values peak at column 35 and drop at 40 and 43 (2.26, 2.47,
+            // 2.69, 2.36, 2.15), so they do not rise steadily with the column key.
+            var data = new float?[5, 4, 6]
+            {
+              {
+                {
+                  23f,
+                  25f,
+                  30f,
+                  35f,
+                  40f,
+                  43f
+                },
+                {
+                  16f,
+                  2.26f,
+                  2.47f,
+                  2.69f,
+                  2.36f,
+                  2.15f
+                },
+                {
+                  19f,
+                  2.35f,
+                  2.58f,
+                  2.8f,
+                  2.46f,
+                  2.24f
+                },
+                {
+                  22f,
+                  2.45f,
+                  2.68f,
+                  2.91f,
+                  2.56f,
+                  2.33f
+                }
+              },
+              {
+                {
+                  25f,
+                  25f,
+                  30f,
+                  35f,
+                  40f,
+                  43f
+                },
+                {
+                  16f,
+                  2.26f,
+                  2.47f,
+                  2.69f,
+                  2.36f,
+                  2.15f
+                },
+                {
+                  19f,
+                  2.35f,
+                  2.58f,
+                  2.8f,
+                  2.46f,
+                  2.24f
+                },
+                {
+                  22f,
+                  2.45f,
+                  2.68f,
+                  2.91f,
+                  2.56f,
+                  2.33f
+                }
+              },
+              {
+                {
+                  27f,
+                  25f,
+                  30f,
+                  35f,
+                  40f,
+                  43f
+                },
+                {
+                  16f,
+                  2.26f,
+                  2.47f,
+                  2.69f,
+                  2.36f,
+                  2.15f
+                },
+                {
+                  19f,
+                  2.35f,
+                  2.58f,
+                  2.8f,
+                  2.46f,
+                  2.24f
+                },
+                {
+                  22f,
+                  2.45f,
+                  2.68f,
+                  2.91f,
+                  2.56f,
+                  2.33f
+                }
+              },
+              {
+                {
+                  29f,
+                  25f,
+                  30f,
+                  35f,
+                  40f,
+                  43f
+                },
+                {
+                  16f,
+                  2.26f,
+                  2.47f,
+                  2.69f,
+                  2.36f,
+                  2.15f
+                },
+                {
+                  19f,
+                  2.35f,
+                  2.58f,
+                  2.8f,
+                  2.46f,
+                  2.24f
+                },
+                {
+                  22f,
+                  2.45f,
+                  2.68f,
+                  2.91f,
+                  2.56f,
+                  2.33f
+                }
+              },
+              {
+                {
+                  32f,
+                  25f,
+                  30f,
+                  35f,
+                  40f,
+                  43f
+                },
+                {
+                  16f,
+                  2.26f,
+                  2.47f,
+                  2.69f,
+                  2.36f,
+                  2.15f
+                },
+                {
+                  19f,
+                  2.35f,
+                  2.58f,
+                  2.8f,
+                  2.46f,
+                  2.24f
+                },
+                {
+                  22f,
+                  2.45f,
+                  2.68f,
+                  2.91f,
+                  2.56f,
+                  2.33f
+                }
+              }
+            };
+            // The slices repeat the same values, so the slice key has no effect here either. Cell
+            // [i,0,0] and column 0 remain keys, not power figures.
+            Data = (float?[,,])data;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Vrf.Core.DataTables
+{
+    class HeatingCapacityPerformanceU_50PE1E5xS_50PY1E5 : TableBase
+    {
+        public HeatingCapacityPerformanceU_50PE1E5xS_50PY1E5()
+        {
+            Comment = @"FROM FILE SM830211-11CE_captables.pdf";
+
+            // This table matches the 50PN1E5 pairing. Row 24 reaches only 7.9 at column 15, while
+            // row 16 reaches 8.5.
+            float?[,,] d = {
+	                            {{(float?)0,(float?)-5,(float?)0,(float?)6,(float?)10,(float?)15},{(float?)16,(float?)4.4f,(float?)4.7f,(float?)6.5f,(float?)8,(float?)8.5f},{(float?)20,(float?)4.3f,(float?)4.6f,(float?)6.3f,(float?)7.8f,(float?)8.3f},{(float?)24,(float?)4.1f,(float?)4.4f,(float?)6,(float?)7.5f,(float?)7.9f}},
+                            };
+            Data = d;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace Vrf.Core.DataTables
+{
+    internal class HeatingCapacityPerformanceU_71PE1E5_8xS_71PT2E5 : TableBase
+    {
+        public HeatingCapacityPerformanceU_71PE1E5_8xS_71PT2E5()
+        {
+            Comment = @"FROM FILE SM830211-11CE_captables.pdf";
+
+
+            // One layer, 4 rows by 6 columns. Headings go in row 0 and row temperatures in column
+            // 0. Output values fill indices 1..3 by 1..5.
+            float?[,,] temp = new float?[1, 4, 6];
+
+            temp[0, 0, 0] = 0f;
+            temp[0, 0, 1] = -5f;
+            temp[0, 0, 2] = 0;
+            temp[0, 0, 3] = 6f;
+            temp[0, 0, 4] = 10;
+            temp[0, 0, 5] = 15f;
+
+            temp[0, 1, 0] = 16f;
+            temp[0, 1, 1] = 8.2f;
+            temp[0, 1, 2] = 8.5f;
+            temp[0, 1, 3] = 9.7f;
+            temp[0, 1, 4] = 9.9f;
+            temp[0, 1, 5] = 9.9f;
+
+            // The row 20 output climbs from 7.8 to 9 at the 6 heading, then stays at 9 for 10 and
+            // 15.
+            temp[0, 2, 0] = 20f;
+            temp[0, 2, 1] = 7.8f;
+            temp[0, 2, 2] = 8.1f;
+            temp[0, 2, 3] = 9f;
+            temp[0, 2, 4] = 9f;
+            temp[0, 2, 5] = 9f;
+
+            temp[0, 3, 0] = 24f;
+            temp[0, 3, 1] = 7.4f;
+            temp[0, 3, 2] = 7.7f;
+            temp[0, 3, 3] = 8.1f;
+            temp[0, 3, 4] = 8.1f;
+            temp[0, 3, 5] = 8.1f;
+
+
+            Data = temp;
+        }
+    }
+}

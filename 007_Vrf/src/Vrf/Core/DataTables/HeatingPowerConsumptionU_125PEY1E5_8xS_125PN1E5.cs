@@ -1,0 +1,21 @@
+namespace Vrf.Core.DataTables
+{
+	internal class HeatingPowerConsumptionU_125PEY1E5_8xS_125PN1E5 : TableBase
+	{
+		public HeatingPowerConsumptionU_125PEY1E5_8xS_125PN1E5()
+		{
+			Comment = "FROM FILE SM830211-11CE_captables.pdf";
+			// Values equal the CZ_280PAH1 table cell for cell; editing one leaves the other
+			// unchanged.
+			Data = new float?[,,]
+			{
+				{ // 125PEY1E5_8xS_125PN1E5
+					{0, -5, 0, 6, 10, 15}, // Outdoor temperature Q
+					{16, 5.03f, 4.55f, 4.35f, 3.3f, 3.45f}, // Compressor P
+					{20, 5.32f, 4.81f, 4.6f, 3.49f, 3.65f},
+					{24, 5.41f, 4.89f, 4.67f, 3.55f, 3.71f}
+				}
+			};
+		}
+	}
+}

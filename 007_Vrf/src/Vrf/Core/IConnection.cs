@@ -1,0 +1,22 @@
+namespace Vrf.Core
+{
+    /// <summary>
+    /// Covariant, so a connection of a derived communication or item type can be used as the base
+    /// interface.
+    /// </summary>
+    public interface IConnection<out TCommunication, out TItem>
+        where TCommunication : VrfCommunicationModel
+        where TItem : VrfItemModel
+    {
+        TCommunication Communication { get; }
+
+        TItem Item { get; }
+
+        bool IsConnected { get; }
+
+        /// <summary>
+        /// Gives the other end of the same communication.
+        /// </summary>
+        IConnection<TCommunication, TItem> OppositeConnection { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using Vrf.Core;
+
+namespace Vrf.Core
+{
+    public enum InstallationCondition
+    {
+        /// <summary>
+        /// Default value, with no localization, so it is not offered as a condition.
+        /// </summary>
+        Undefined,
+        [LocalizationWithDefaultStringText(1688)]Good,
+        [LocalizationWithDefaultStringText(1689)]Normal,
+        [LocalizationWithDefaultStringText(1690)]Bad
+    }
+}

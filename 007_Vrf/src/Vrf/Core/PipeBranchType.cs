@@ -1,0 +1,23 @@
+namespace Vrf.Core
+{
+    /// <summary>
+    /// The numbering matches WireBranchType, which is also a short enum.
+    /// </summary>
+    public enum PipeBranchType : short
+    {
+        /// <summary>
+        /// Неопределённый тип ветки.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Ветка внутренних блоков.
+        /// </summary>
+        IndoorSide,
+
+        /// <summary>
+        /// Ветка наружных блоков.
+        /// </summary>
+        OutdoorSide
+    }
+}

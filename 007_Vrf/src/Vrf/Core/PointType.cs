@@ -1,0 +1,14 @@
+namespace Vrf.Core
+{
+    public enum PointType
+    {
+        /// <summary>
+        /// Default value, meaning no point.
+        /// </summary>
+        None,
+        Simple,
+        Elevation,
+        Break,
+        BallValve
+    }
+}

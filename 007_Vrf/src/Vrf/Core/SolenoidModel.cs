@@ -1,0 +1,93 @@
+using System.Linq;
+using LanriDor;
+
+namespace Vrf.Core
+{
+    /// <summary>
+    /// Wrapper over a TSolenoid; the given instance is shared, not copied, so edits through either
+    /// object are seen by both.
+    /// </summary>
+    public sealed class SolenoidModel : VrfItemModel, ILegacyModel<TSolenoid>
+    {
+        private readonly TSolenoid _legacyModel;
+
+        public SolenoidModel() : this(new TSolenoid())
+        {
+        }
+
+        public SolenoidModel(TSolenoid legacyModel)
+        {
+            _legacyModel = legacyModel;
+        }
+
+        public TSolenoid LegacyModel
+        {
+            get { return _legacyModel; }
+        }
+
+        public string ModelName
+        {
+            // Names are resolved on every read from the application's data, so they follow the
+            // stored IDs and need TSApplication.Instance to be set.
+            get { return TSApplication.Instance.TALVATOData.getSVKModel(LegacyModel); }
+        }
+
+        public string UpstreamDoubleBranchModel
+        {
+            get { return TSApplication.Instance.TALVATOData.getBranchModelFromID(LegacyModel.upstreamDoubleBranchModelID); }
+        }
+
+        public string DownstreamDoubleBranchModel
+        {
+            get { return TSApplication.Instance.TALVATOData.getBranchModelFromID(LegacyModel.downstreamDoubleBranchModelID); }
+        }
+
+        public override ExtensionFlags ExtensionFlags
+        {
+            get { return LegacyModel.ExtensionFlags; }
+            // Written to both the wrapped object and the base so they stay the same; the getter
+            // reads the wrapped one only.
+            set
+            {
+                LegacyModel.ExtensionFlags = value;
+                base.ExtensionFlags = value;
+            }
+        }
+
+        public bool DoubleSvk
+        {
+            get { return LegacyModel.doubleSVK; }
+            set { LegacyModel.doubleSVK = value; }
+        }
+
+        public int SvkModelId
+        {
+            get { return LegacyModel.SVKModelID; }
+            set { LegacyModel.SVKModelID = value; }
+        }
+
+        public SvkVersion Version
+        {
+            get { return LegacyModel.Version; }
+            set { LegacyModel.Version = value; }
+        }
+
+        protected override int MaxPipeConnections
+        {
+            get
+            {
+                return 2;
+            }
+        }
+
+        /// <summary>
+        /// One or two pipes are valid; zero pipes is invalid, and two is also the connection limit
+        /// above.
+        /// </summary>
+        public override bool ConnectionsAreValid()
+        {
+            var connectionsCount = this.GetConnections<PipeModel>().Count();
+            return connectionsCount == 1 || connectionsCount == 2;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Vrf.Extensions;
+
+namespace Vrf.Core
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class WarningsChain
+    {
+    }
+
+}

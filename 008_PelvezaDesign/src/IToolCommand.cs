@@ -1,0 +1,14 @@
+using Pelveza.Actions;
+
+namespace Pelveza.Design
+{
+    /// <summary>
+    /// A command looked up by an integer key and executed against an action manager.
+    /// </summary>
+    public interface IToolCommand
+    {
+        int Key { get; }
+        
+        void Execute(ActionManager actionManager);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Pelveza.Design.Styles
+{
+    public interface IMergeable<T>
+    {
+        /// <summary>
+        /// Combines this value with source and returns the merged result.
+        /// </summary>
+        T Merge(T source);
+    }
+}

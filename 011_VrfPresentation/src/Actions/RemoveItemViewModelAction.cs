@@ -1,0 +1,33 @@
+using System.Linq;
+using Vrf.Presentation.ViewModels;
+
+namespace Vrf.Presentation.Actions
+{
+    internal sealed class RemoveItemViewModelAction : RemoveViewModelAction
+    {
+        private System.Collections.Generic.List<IEndPoint<CommunicationViewModelBase, ItemViewModelBase>> _conections;
+
+        public RemoveItemViewModelAction(SystemViewModelBase systemModel, IViewModelContainer viewModelContainer, ItemViewModelBase itemViewModel) : base(systemModel, viewModelContainer, itemViewModel)
+        {
+        }
+
+        protected override void InternalDo()
+        {
+            // Copied to a list before DisconnectAll, so undo still holds the recorded links after
+            // they are cut.
+            _conections = ElementViewModel.GetEndPoints<CommunicationViewModelBase>().ToList();
+            ElementViewModel.DisconnectAll();
+            base.InternalDo();
+        }
+
+        protected override void InternalUndo()
+        {
+            // Mirrors InternalDo in reverse order: the unit returns to the layout first, then its
+            // links.
+            base.InternalUndo();
+            ElementViewModel.ConnectAll(_conections);
+        }
+
+        private new ItemViewModelBase ElementViewModel => (ItemViewModelBase)base.ElementViewModel;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Vrf.Presentation
+{
+	/// <summary>
+	/// Which schema is being edited. It is stored as a byte, with Pipes equal to 0.
+	/// </summary>
+	public enum ActiveSchema : byte
+	{
+		Pipes,
+		Wires
+	}
+}

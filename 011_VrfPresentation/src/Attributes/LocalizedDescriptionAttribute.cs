@@ -1,0 +1,18 @@
+using System.ComponentModel;
+
+namespace Vrf.Presentation.Attributes
+{
+    using LanriDor;
+
+    public sealed class LocalizedDescriptionAttribute : DescriptionAttribute
+    {
+        /// <summary>
+        /// Translation happens in the constructor, so a later language switch does not change the
+        /// description.
+        /// </summary>
+        public LocalizedDescriptionAttribute(int descriptionId) : base(TSApplication.Instance.translateString(descriptionId)) {
+        }
+
+        public override string Description { get { return base.Description; } }
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanriDor
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class TIndoorSelector
+    { }
+}

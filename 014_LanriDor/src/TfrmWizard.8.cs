@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+using LanriDor.Properties;
+using Vrf;
+using Vrf.DxfLinq;
+using Vrf.Persistence;
+
+namespace LanriDor
+{
+    public partial class TfrmWizard : Form
+    {
+    }
+}
