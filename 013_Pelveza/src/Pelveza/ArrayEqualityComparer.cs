@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Pelveza
+namespace Vrf
 {
     /// <summary>
     /// Provides equality comparer methods for arrays.

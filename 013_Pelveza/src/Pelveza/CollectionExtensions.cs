@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza
+namespace Vrf
 {
     public static class CollectionExtensions
     {

@@ -1,4 +1,4 @@
-namespace Pelveza
+namespace Vrf
 {
     /// <summary>
     /// A location paired with a weight. Both are set only in the constructor.

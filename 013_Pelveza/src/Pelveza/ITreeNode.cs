@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza
+namespace Vrf
 {
     /// <summary>
     /// The constraint makes TNode the implementing type itself, so navigation members return the

@@ -1,4 +1,4 @@
-namespace Pelveza
+namespace Vrf
 {
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

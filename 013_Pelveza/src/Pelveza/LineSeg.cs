@@ -1,4 +1,4 @@
-namespace Pelveza
+namespace Vrf
 {
     internal struct LineSeg
     {

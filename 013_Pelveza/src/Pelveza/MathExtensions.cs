@@ -7,7 +7,7 @@ using System.Linq;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 
-namespace Pelveza
+namespace Vrf
 {
 	public static class MathExtensions
 	{

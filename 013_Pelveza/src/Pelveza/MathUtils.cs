@@ -1,4 +1,4 @@
-namespace Pelveza
+namespace Vrf
 {
   using System;
   using System.Collections.Generic;

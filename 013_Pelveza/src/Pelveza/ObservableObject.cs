@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza
+namespace Vrf
 {
     public abstract class ObservableObject : INotifyPropertyChanged
     {

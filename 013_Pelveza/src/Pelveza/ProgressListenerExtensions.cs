@@ -1,4 +1,4 @@
-namespace Pelveza
+namespace Vrf
 {
 	public static class ProgressListenerExtensions
 	{

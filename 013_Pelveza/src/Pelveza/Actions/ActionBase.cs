@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     /// <summary>
     /// Base for one-shot actions. Do and Undo must alternate, starting with Do, and each throws

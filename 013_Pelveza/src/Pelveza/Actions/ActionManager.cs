@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     /// <summary>
     /// Allows to record actions with undo/redo support.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     /// <summary>
     /// Represent a list of IAction objects.

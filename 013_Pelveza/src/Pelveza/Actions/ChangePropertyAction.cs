@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     /// <summary>
     /// The old value comes from the caller and is not read when Do runs, so Undo writes exactly

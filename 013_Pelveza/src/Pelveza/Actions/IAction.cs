@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     public interface IAction
     {

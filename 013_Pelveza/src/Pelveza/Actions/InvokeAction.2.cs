@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     /// <summary>
     /// Either delegate may be null. That side then does nothing, yet Do and Undo still toggle the

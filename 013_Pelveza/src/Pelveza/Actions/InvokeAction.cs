@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     public sealed class InvokeAction<T> : ActionBase
     {

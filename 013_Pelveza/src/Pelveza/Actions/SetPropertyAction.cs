@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     public sealed class SetPropertyAction : ActionBase
     {

@@ -1,4 +1,4 @@
-namespace Pelveza.Converters
+namespace Vrf.Converters
 {
 	using System;
 	using System.Globalization;
