@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
-	[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 	public partial class Form1 : global::System.Windows.Forms.Form
 	{
 		/// <summary>
@@ -33,7 +32,7 @@ namespace WindowsApplication1
 			calculation.Clear();
 			// The mode is set once, before either sweep. No pass sets it again, including after
 			// the Clear calls at the end of each pass.
-			calculation.CalculationMode = Talvato.CalculationObjects.PACCalculation.PACCalculationModeKeys.Light;
+			calculation.CalculationMode = Talvato.CalculationObjects.PACCalculation.PACCalculationModeKeys.Normal;
 
 			// Both files are opened, and replaced if present, in the current working directory
 			// before any calculation runs. PLheat.csv is therefore emptied even if the cooling

@@ -15,22 +15,17 @@ namespace WindowsApplication1
     /// Main form. Button5 builds a cooling capacity table for the outdoor units counted in
     /// ComboBox1 to ComboBox7 and writes it to Temptcool.csv. Button4_Click opens Tempheat.csv.
     /// </summary>
-    [Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
-    public class Form1 : Form
+    public partial class Form1 : Form
     {
-        internal virtual Button Button5 { get; set; }
-        internal virtual ComboBox ComboBox1 { get; set; }
-        internal virtual ComboBox ComboBox2 { get; set; }
-        internal virtual ComboBox ComboBox3 { get; set; }
-        internal virtual ComboBox ComboBox4 { get; set; }
-        internal virtual ComboBox ComboBox5 { get; set; }
-        internal virtual ComboBox ComboBox6 { get; set; }
-        internal virtual ComboBox ComboBox7 { get; set; }
-        internal virtual RadioButton RadioButton1 { get; set; }
-        internal virtual TextBox TextBox10 { get; set; }
-        internal virtual TextBox TextBox6 { get; set; }
-        internal virtual TextBox TextBox7 { get; set; }
-        internal virtual TextBox TextBox9 { get; set; }
+        internal virtual Button Button5 { get => _Button5; set => _Button5 = value; }
+        internal virtual ComboBox ComboBox1 { get => _ComboBox1; set => _ComboBox1 = value; }
+        internal virtual ComboBox ComboBox2 { get => _ComboBox2; set => _ComboBox2 = value; }
+        internal virtual ComboBox ComboBox3 { get => _ComboBox3; set => _ComboBox3 = value; }
+        internal virtual ComboBox ComboBox4 { get => _ComboBox4; set => _ComboBox4 = value; }
+        internal virtual ComboBox ComboBox5 { get => _ComboBox5; set => _ComboBox5 = value; }
+        internal virtual ComboBox ComboBox6 { get => _ComboBox6; set => _ComboBox6 = value; }
+        internal virtual ComboBox ComboBox7 { get => _ComboBox7; set => _ComboBox7 = value; }
+        internal virtual RadioButton RadioButton1 { get => _RadioButton1; set => _RadioButton1 = value; }
 
 
         /// <summary>
@@ -87,7 +82,7 @@ namespace WindowsApplication1
             // Starts from an empty calculation. Units are added per cell and cleared again at the
             // end of each cell.
             calculation.Clear();
-            calculation.CalculationMode = PACCalculation.PACCalculationModeKeys.HighPresShortIntegrationMode;
+            calculation.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
             // Parsed once, before the output file is opened, so non-numeric text here throws
             // without touching Temptcool.csv. Conversions.ToDecimal follows the current culture.
             decimal capacityRatio = Conversions.ToDecimal(this.TextBox9.Text);

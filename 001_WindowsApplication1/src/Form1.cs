@@ -277,16 +277,16 @@ namespace WindowsApplication1 {
             } else {
                 // Maps each error code to a message; codes not listed get the generic text.
                 switch (calculation.LastErrorCode) {
-                case PACCalculation.PACCalculationErrorCodes.NoOutdoorUnit:
+                case PACCalculation.PACCalculationErrorCodes.OutdoorUnit_NotRegistered:
                     message = "The outdoor unit is not set.";
                     break;
-                case PACCalculation.PACCalculationErrorCodes.NoOutsideTemperature:
+                case PACCalculation.PACCalculationErrorCodes.TemperatureSettings_NotRegisterd:
                     message = "The condition of the outside temperature is not set.";
                     break;
-                case PACCalculation.PACCalculationErrorCodes.NoCapacityRatio:
+                case PACCalculation.PACCalculationErrorCodes.CapacityRatio_NotRegisterd:
                     message = "Indoor and outdoor ratio (%) is not set.";
                     break;
-                case PACCalculation.PACCalculationErrorCodes.CalculationError:
+                case PACCalculation.PACCalculationErrorCodes.OtherErrors:
                     message = "The error occurred. ";
                     break;
                 default:

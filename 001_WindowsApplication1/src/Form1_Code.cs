@@ -28,7 +28,7 @@ public partial class Form1 : Form {
 
 		PACCalculation pacCalculation1 = new PACCalculation();
 		pacCalculation1.Clear();
-		pacCalculation1.CalculationMode = PACCalculation.PACCalculationModeKeys.CoolAndHeatQuickEstimation;
+		pacCalculation1.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
 		// Each choice accepts volumes from a lower value up to a Pipe15m or Pipe30m value: 2.8 to
 		// 5.4 for 10 HP, 5.6 to 10.7 for 20 HP, up to 16.8 to 32.1 for 60 HP. Lower bounds rise by
 		// 2.8 per 10 HP step.
