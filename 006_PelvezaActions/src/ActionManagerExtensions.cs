@@ -1,4 +1,4 @@
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     using System;
 
@@ -42,12 +42,12 @@ namespace Pelveza.Actions
         /// Records action for method.
         /// </summary>
         /// <param name="actionManager">The action manager.</param>
-        /// <param name="doMethod">The method for "do" operation.</param>
-        /// <param name="undoMethod">The method for "undo" operation.</param>
-        public static void RecordInvokeAction(this ActionManager actionManager, Action doMethod, Action undoMethod)
+        /// <param name="redoAction">The method for "do" operation.</param>
+        /// <param name="undoAction">The method for "undo" operation.</param>
+        public static void RecordInvokeAction(this ActionManager actionManager, Action redoAction = null, Action undoAction = null)
         {
             // Runs doMethod immediately through RecordAction; undoMethod runs on Undo.
-            var action = new InvokeAction(doMethod, undoMethod);
+            var action = new InvokeAction(redoAction, undoAction);
             actionManager.RecordAction(action);
         }
 

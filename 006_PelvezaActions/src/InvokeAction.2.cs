@@ -1,4 +1,4 @@
-namespace Pelveza.Actions
+namespace Vrf.Actions
 {
     using System;
 

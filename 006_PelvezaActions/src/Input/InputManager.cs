@@ -1,4 +1,4 @@
-namespace Pelveza.Actions.Input
+namespace Vrf.Actions.Input
 {
     using System;
     using System.Collections.Generic;
@@ -298,10 +298,49 @@ namespace Pelveza.Actions.Input
         }
 
         [DllImport("user32.dll", EntryPoint = "GetKeyState", ExactSpelling = true, CharSet = CharSet.Auto)]
-        private static extern short GetKeyState(int keyCode);
+        private static extern short NativeGetKeyState(int keyCode);
 
         [DllImport("kernel32.dll", EntryPoint = "GetTickCount", ExactSpelling = true, CharSet = CharSet.Auto)]
-        private static extern uint GetTickCount();
+        private static extern uint NativeGetTickCount();
+
+        private static short GetKeyState(int keyCode)
+        {
+            try
+            {
+                return NativeGetKeyState(keyCode);
+            }
+            catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+            {
+                // Without user32 (Mono on Linux) only modifier keys and mouse buttons are known.
+                Keys modifier = Keys.None;
+                MouseButtons button = MouseButtons.None;
+                switch ((Keys)keyCode)
+                {
+                    case Keys.ShiftKey: case Keys.LShiftKey: case Keys.RShiftKey: modifier = Keys.Shift; break;
+                    case Keys.ControlKey: case Keys.LControlKey: case Keys.RControlKey: modifier = Keys.Control; break;
+                    case Keys.Menu: case Keys.LMenu: case Keys.RMenu: modifier = Keys.Alt; break;
+                    case Keys.LButton: button = MouseButtons.Left; break;
+                    case Keys.RButton: button = MouseButtons.Right; break;
+                    case Keys.MButton: button = MouseButtons.Middle; break;
+                }
+                bool isDown = (modifier != Keys.None && (Control.ModifierKeys & modifier) == modifier)
+                    || (button != MouseButtons.None && (Control.MouseButtons & button) == button);
+                return isDown ? (short)-128 : (short)0;
+            }
+        }
+
+        private static uint GetTickCount()
+        {
+            try
+            {
+                return NativeGetTickCount();
+            }
+            catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+            {
+                // Without kernel32 (Mono on Linux): the same millisecond counter, wrapping alike.
+                return unchecked((uint)Environment.TickCount);
+            }
+        }
 
         private readonly IInputHandler _inputHandler;
         private readonly List<KeyboardShortcut> _keyboardShortcuts = new List<KeyboardShortcut>();

@@ -1,4 +1,4 @@
-namespace Pelveza.Actions.Input
+namespace Vrf.Actions.Input
 {
     using System.Windows.Forms;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Pelveza.Actions.Input
+namespace Vrf.Actions.Input
 {
 	public struct Shortcut : IEquatable<Shortcut>
 	{

@@ -1,10 +1,10 @@
-namespace Pelveza.Actions.Input
+namespace Vrf.Actions.Input
 {
     using System;
     using System.Linq;
     using System.Windows.Forms;
     using System.Windows.Input;
-    using Pelveza.Actions;
+    using Vrf.Actions;
 
     /// <summary>
     /// Provides command's shortcut extensions.
@@ -40,7 +40,7 @@ namespace Pelveza.Actions.Input
             // The keys and modifiers of every step are ORed into one value, so the key order of a
             // multi-key sequence is lost.
             return keyboardShortcut != null
-                ? keyboardShortcut.Shortcuts.Aggregate(Keys.None, (current, shortcut1) => current | shortcut1.Modifiers | shortcut1.Key)
+                ? keyboardShortcut.Shortcuts.Aggregate(Keys.None, (current, shortcut1) => current | (Keys)shortcut1.Modifiers | (Keys)shortcut1.Key)
                 : Keys.None;
         }
     }

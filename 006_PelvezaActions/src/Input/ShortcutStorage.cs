@@ -1,9 +1,9 @@
-namespace Pelveza.Actions.Input
+namespace Vrf.Actions.Input
 {
     using System;
     using System.Collections.Generic;
     using System.Windows.Input;
-    using Pelveza.Actions;
+    using Vrf.Actions;
 
     /// <summary>
     /// Keyed by command across all InputManager instances, so a command can have only one shortcut
