@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using Pelveza;
-using Pelveza.Actions.Input;
+using Vrf.Actions.Input;
 using Pelveza.Core;
 using Pelveza.Design;
 using Pelveza.Design.Tools;
