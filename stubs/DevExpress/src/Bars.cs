@@ -1,0 +1,574 @@
+// Stand-in for DevExpress: XtraBars menus and tool bars built on Windows Forms tool strips.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars
+{
+    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+
+    public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+
+    public class ItemClickEventArgs : EventArgs
+    {
+        public ItemClickEventArgs(BarItem item, BarItemLink link)
+        {
+            Item = item;
+            Link = link;
+        }
+
+        public BarItem Item { get; }
+        public BarItemLink Link { get; }
+    }
+
+    public class HighlightedLinkChangedEventArgs : EventArgs
+    {
+        public HighlightedLinkChangedEventArgs(BarItemLink link, BarItemLink prevLink)
+        {
+            Link = link;
+            PrevLink = prevLink;
+        }
+
+        public BarItemLink Link { get; }
+        public BarItemLink PrevLink { get; }
+    }
+
+    /// <summary>A command shown in menus and tool bars; each link is a tool strip item kept in step with it.</summary>
+    public class BarItem : Component
+    {
+        internal readonly List<ToolStripItem> Views = new List<ToolStripItem>();
+        string caption = "";
+        Image glyph;
+        bool enabled = true;
+        BarItemVisibility visibility;
+        string hint;
+
+        public BarItem() { }
+
+        public BarItem(BarManager manager, string caption)
+        {
+            Manager = manager;
+            Caption = caption;
+            manager?.Items.Add(this);
+        }
+
+        public BarManager Manager { get; set; }
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public BarItemPaintStyle PaintStyle { get; set; }
+        public Keys ItemShortcut { get; set; }
+        public string Description { get; set; }
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value ?? ""; Update(v => v.Text = caption); }
+        }
+
+        public Image Glyph
+        {
+            get { return glyph; }
+            set { glyph = value; Update(v => v.Image = value); }
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; Update(v => v.Enabled = value); }
+        }
+
+        public BarItemVisibility Visibility
+        {
+            get { return visibility; }
+            set { visibility = value; Update(v => v.Visible = value != BarItemVisibility.Never); }
+        }
+
+        public string Hint
+        {
+            get { return hint; }
+            set { hint = value; Update(v => v.ToolTipText = value); }
+        }
+
+        public event ItemClickEventHandler ItemClick;
+
+        public void PerformClick()
+        {
+            OnClick(null);
+        }
+
+        protected virtual void OnClick(BarItemLink link)
+        {
+            ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
+            Manager?.RaiseItemClick(this, link);
+        }
+
+        protected void Update(Action<ToolStripItem> action)
+        {
+            foreach (var view in Views) action(view);
+        }
+
+        internal ToolStripItem CreateView(BarItemLink link, bool inMenu)
+        {
+            var view = CreateViewCore(inMenu);
+            view.Text = caption;
+            view.Image = glyph;
+            view.Enabled = enabled;
+            view.Visible = visibility != BarItemVisibility.Never;
+            view.ToolTipText = hint;
+            view.Tag = link;
+            Views.Add(view);
+            return view;
+        }
+
+        protected virtual ToolStripItem CreateViewCore(bool inMenu)
+        {
+            ToolStripItem view = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
+            view.Click += (s, e) => OnClick((BarItemLink)((ToolStripItem)s).Tag);
+            return view;
+        }
+    }
+
+    public class BarButtonItem : BarItem
+    {
+        bool down;
+
+        public BarButtonItem() { }
+        public BarButtonItem(BarManager manager, string caption) : base(manager, caption) { }
+
+        public BarButtonStyle ButtonStyle { get; set; }
+        public bool CloseSubMenuOnClick { get; set; } = true;
+        public bool ActAsDropDown { get; set; }
+        public PopupControl DropDownControl { get; set; }
+        public int GroupIndex { get; set; }
+        public bool AllowAllUp { get; set; }
+
+        public event ItemClickEventHandler DownChanged;
+
+        public bool Down
+        {
+            get { return down; }
+            set
+            {
+                if (down == value) return;
+                down = value;
+                foreach (var view in Views)
+                {
+                    if (view is ToolStripMenuItem menuItem) menuItem.Checked = value;
+                    else if (view is ToolStripButton button) button.Checked = value;
+                }
+                DownChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+            }
+        }
+
+        protected override void OnClick(BarItemLink link)
+        {
+            if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = !Down;
+            base.OnClick(link);
+        }
+
+        protected override ToolStripItem CreateViewCore(bool inMenu)
+        {
+            if (DropDownControl is PopupMenu popup && (ButtonStyle == BarButtonStyle.DropDown || ActAsDropDown))
+            {
+                var split = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripSplitButton();
+                split.DropDown = popup.GetContextMenu();
+                if (split is ToolStripSplitButton button) button.ButtonClick += (s, e) => OnClick((BarItemLink)split.Tag);
+                else split.Click += (s, e) => OnClick((BarItemLink)split.Tag);
+                return split;
+            }
+            var view = base.CreateViewCore(inMenu);
+            if (view is ToolStripMenuItem menuItem) menuItem.Checked = down;
+            else if (view is ToolStripButton b) b.Checked = down;
+            return view;
+        }
+    }
+
+    public class BarStaticItem : BarItem
+    {
+        protected override ToolStripItem CreateViewCore(bool inMenu)
+        {
+            return new ToolStripLabel();
+        }
+    }
+
+    public class BarSubItem : BarItem
+    {
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+
+        public event EventHandler Popup;
+
+        public BarItemLink AddItem(BarItem item)
+        {
+            var link = new BarItemLink(item);
+            ItemLinks.Add(link);
+            return link;
+        }
+
+        protected override ToolStripItem CreateViewCore(bool inMenu)
+        {
+            var view = new ToolStripMenuItem();
+            view.DropDownOpening += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
+            foreach (var link in LinksPersistInfo.ToLinks().Concat(ItemLinks))
+                view.DropDownItems.Add(link.Item.CreateView(link, true));
+            return view;
+        }
+    }
+
+    public class BarEditItem : BarItem
+    {
+        object editValue;
+
+        public RepositoryItem Edit { get; set; }
+        public int Width { get; set; } = 100;
+
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get { return editValue; }
+            set
+            {
+                if (Equals(editValue, value)) return;
+                editValue = value;
+                foreach (var view in Views)
+                    if (view is ToolStripControlHost host && host.Control is TrackBar track && value is int i) track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, i));
+                    else if (view is ToolStripComboBox combo) combo.SelectedItem = value;
+                    else if (view is ToolStripTextBox text) text.Text = value?.ToString();
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        protected override ToolStripItem CreateViewCore(bool inMenu)
+        {
+            if (Edit is RepositoryItemTrackBar trackBar)
+            {
+                var track = new TrackBar { Minimum = trackBar.Minimum, Maximum = trackBar.Maximum, TickFrequency = trackBar.TickFrequency, SmallChange = trackBar.SmallChange, LargeChange = trackBar.LargeChange, Width = Width, AutoSize = false, Height = 24 };
+                if (editValue is int i) track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, i));
+                track.ValueChanged += (s, e) => EditValue = track.Value;
+                return new ToolStripControlHost(track);
+            }
+            if (Edit is RepositoryItemComboBox comboBox)
+            {
+                var combo = new ToolStripComboBox { Width = Width };
+                foreach (var item in comboBox.Items) combo.Items.Add(item);
+                combo.SelectedItem = editValue;
+                combo.SelectedIndexChanged += (s, e) => EditValue = combo.SelectedItem;
+                return combo;
+            }
+            var box = new ToolStripTextBox { Width = Width, Text = editValue?.ToString() };
+            box.TextChanged += (s, e) => EditValue = box.Text;
+            return box;
+        }
+    }
+
+    public class BarItemLink
+    {
+        public BarItemLink(BarItem item) { Item = item; }
+        public BarItem Item { get; }
+        public bool BeginGroup { get; set; }
+        public string Caption { get { return Item.Caption; } }
+        public bool Visible { get; set; } = true;
+    }
+
+    public class BarItemLinkCollection : List<BarItemLink>
+    {
+    }
+
+    public class LinkPersistInfo
+    {
+        public LinkPersistInfo(BarItem item) : this(item, false) { }
+
+        public LinkPersistInfo(BarItem item, bool beginGroup)
+        {
+            Item = item;
+            BeginGroup = beginGroup;
+        }
+
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool userWidth, int width, Image glyph, BarItemPaintStyle paintStyle)
+            : this(item, beginGroup)
+        {
+        }
+
+        public BarItem Item { get; set; }
+        public bool BeginGroup { get; set; }
+    }
+
+    [Flags]
+    public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Glyph = 4, Width = 8 }
+
+    public class LinksInfo : List<LinkPersistInfo>
+    {
+        internal IEnumerable<BarItemLink> ToLinks()
+        {
+            return this.Where(info => info.Item != null).Select(info => new BarItemLink(info.Item) { BeginGroup = info.BeginGroup });
+        }
+    }
+
+    public class BarOptions
+    {
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool MultiLine { get; set; }
+        public bool UseWholeRow { get; set; }
+        public bool DrawDragBorder { get; set; } = true;
+        public bool DisableClose { get; set; }
+        public bool DisableCustomization { get; set; }
+        public bool AllowDelete { get; set; }
+        public bool DrawSizeGrip { get; set; }
+        public bool RotateWhenVertical { get; set; } = true;
+    }
+
+    /// <summary>A tool bar or the main menu; shown as a tool strip on its manager's form.</summary>
+    public class Bar
+    {
+        string text = "";
+        bool visible = true;
+
+        public Bar() { }
+
+        public Bar(BarManager manager, string name)
+        {
+            Manager = manager;
+            BarName = name;
+            manager?.Bars.Add(this);
+        }
+
+        public BarManager Manager { get; set; }
+        public string BarName { get; set; }
+        public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
+        public int DockCol { get; set; }
+        public int DockRow { get; set; }
+        public int Offset { get; set; }
+        public Point FloatLocation { get; set; }
+        public Size FloatSize { get; set; }
+        public BarOptions OptionsBar { get; } = new BarOptions();
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        internal ToolStrip View { get; set; }
+
+        public event EventHandler VisibleChanged;
+
+        public string Text
+        {
+            get { return text; }
+            set { text = value ?? ""; if (View != null) View.Text = text; }
+        }
+
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                if (visible == value) return;
+                visible = value;
+                if (View != null) View.Visible = value;
+                VisibleChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public BarItemLink AddItem(BarItem item)
+        {
+            var link = new BarItemLink(item);
+            ItemLinks.Add(link);
+            return link;
+        }
+
+        public BarItemLink InsertItem(BarItemLink before, BarItem item)
+        {
+            var link = new BarItemLink(item);
+            int index = before == null ? -1 : ItemLinks.IndexOf(before);
+            ItemLinks.Insert(index < 0 ? ItemLinks.Count : index, link);
+            if (View != null) View.Items.Insert(Math.Max(0, Math.Min(index, View.Items.Count)), item.CreateView(link, View is MenuStrip));
+            return link;
+        }
+
+        internal void Build(bool isMenu)
+        {
+            ItemLinks.InsertRange(0, LinksPersistInfo.ToLinks());
+            View = isMenu ? new MenuStrip() : new ToolStrip();
+            View.Text = text;
+            View.Visible = visible;
+            View.Dock = DockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : DockStyle == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left : DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Right : System.Windows.Forms.DockStyle.Top;
+            foreach (var link in ItemLinks)
+            {
+                if (link.BeginGroup && View.Items.Count > 0) View.Items.Add(new ToolStripSeparator());
+                View.Items.Add(link.Item.CreateView(link, isMenu));
+            }
+        }
+    }
+
+    public class Bars : List<Bar>
+    {
+        public Bar this[string name] { get { return this.FirstOrDefault(b => b.BarName == name); } }
+    }
+
+    public class BarItems : List<BarItem>
+    {
+        public BarItem FindById(int id) { return this.FirstOrDefault(i => i.Id == id); }
+    }
+
+    public class BarDockControl : Control
+    {
+        public BarManager Manager { get; set; }
+        public bool CausesValidation2 { get; set; }
+    }
+
+    public class BarAndDockingController : Component, ISupportInitialize
+    {
+        public BarAndDockingController() { }
+        public BarAndDockingController(IContainer container) { container?.Add(this); }
+        public string PaintStyleName { get; set; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public BarAndDockingControllerAppearances AppearancesBar { get; } = new BarAndDockingControllerAppearances();
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class BarAndDockingControllerAppearances
+    {
+        public AppearanceObject Bar { get; } = new AppearanceObject();
+        public AppearanceObject MainMenu { get; } = new AppearanceObject();
+        public AppearanceObject StatusBar { get; } = new AppearanceObject();
+    }
+
+    /// <summary>Holds the bars and items of a form; EndInit puts the bars on the form as tool strips.</summary>
+    public class BarManager : Component, ISupportInitialize
+    {
+        int initCount;
+        bool built;
+
+        public BarManager() { }
+        public BarManager(IContainer container) { container?.Add(this); }
+
+        public Bars Bars { get; } = new Bars();
+        public BarItems Items { get; } = new BarItems();
+        public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
+        public Control Form { get; set; }
+        public Bar MainMenu { get; set; }
+        public Bar StatusBar { get; set; }
+        public BarAndDockingController Controller { get; set; }
+        public object Images { get; set; }
+        public object LargeImages { get; set; }
+        public int MaxItemId { get; set; }
+        public bool AllowCustomization { get; set; } = true;
+        public bool AllowQuickCustomization { get; set; } = true;
+        public bool AllowShowToolbarsPopup { get; set; } = true;
+        public bool ShowFullMenus { get; set; }
+        public bool ShowScreenTipsInToolbars { get; set; } = true;
+        public Docking.DockManager DockManager { get; set; }
+
+        public event ItemClickEventHandler ItemClick;
+        public event HighlightedLinkChangedEventHandler HighlightedLinkChanged;
+
+        internal void RaiseItemClick(BarItem item, BarItemLink link)
+        {
+            ItemClick?.Invoke(this, new ItemClickEventArgs(item, link));
+        }
+
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+
+        public void BeginInit() { initCount++; }
+
+        public void EndInit()
+        {
+            if (--initCount > 0 || built || Form == null) return;
+            built = true;
+            foreach (var bar in Bars.AsEnumerable().Reverse())
+            {
+                bar.Build(bar == MainMenu);
+                Form.Controls.Add(bar.View);
+                if (bar == MainMenu && Form is System.Windows.Forms.Form form) form.MainMenuStrip = (MenuStrip)bar.View;
+            }
+        }
+    }
+
+    public delegate void HighlightedLinkChangedEventHandler(object sender, HighlightedLinkChangedEventArgs e);
+
+    public class PopupControl : Component
+    {
+    }
+
+    /// <summary>A context menu of bar items.</summary>
+    public class PopupMenu : PopupControl, ISupportInitialize
+    {
+        ContextMenuStrip menu;
+
+        public PopupMenu() { }
+        public PopupMenu(IContainer container) { container?.Add(this); }
+
+        public BarManager Manager { get; set; }
+        public string Name { get; set; }
+        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public string MenuCaption { get; set; }
+        public bool ShowCaption { get; set; }
+
+        public event CancelEventHandler BeforePopup;
+        public event EventHandler Popup;
+        public event EventHandler CloseUp;
+
+        public BarItemLink AddItem(BarItem item)
+        {
+            var link = new BarItemLink(item);
+            ItemLinks.Add(link);
+            menu = null;
+            return link;
+        }
+
+        public void ClearLinks()
+        {
+            ItemLinks.Clear();
+            LinksPersistInfo.Clear();
+            menu = null;
+        }
+
+        internal ContextMenuStrip GetContextMenu()
+        {
+            if (menu != null) return menu;
+            menu = new ContextMenuStrip();
+            menu.Opening += (s, e) =>
+            {
+                BeforePopup?.Invoke(this, e);
+                if (!e.Cancel) Popup?.Invoke(this, EventArgs.Empty);
+            };
+            menu.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+            foreach (var link in LinksPersistInfo.ToLinks().Concat(ItemLinks))
+            {
+                if (link.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator());
+                menu.Items.Add(link.Item.CreateView(link, true));
+            }
+            return menu;
+        }
+
+        public void ShowPopup(Point screenPoint)
+        {
+            GetContextMenu().Show(screenPoint);
+        }
+
+        public void HidePopup()
+        {
+            menu?.Close();
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
+
+namespace DevExpress.XtraBars.ViewInfo
+{
+    public class BarSelectionInfo
+    {
+    }
+}

@@ -1,0 +1,310 @@
+// Stand-in for DevExpress: XtraBars docking panels built on Windows Forms panels.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraBars.Docking
+{
+    public enum DockingStyle { Float, Top, Left, Bottom, Right, Fill }
+    public enum DockVisibility { Visible, Hidden, AutoHide }
+
+    public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
+
+    public class DockPanelEventArgs : EventArgs
+    {
+        public DockPanelEventArgs(DockPanel panel) { Panel = panel; }
+        public DockPanel Panel { get; }
+    }
+
+    public class DockPanelCancelEventArgs : DockPanelEventArgs
+    {
+        public DockPanelCancelEventArgs(DockPanel panel) : base(panel) { }
+        public bool Cancel { get; set; }
+    }
+
+    public class DockPanelOptions
+    {
+        public bool ShowMaximizeButton { get; set; } = true;
+        public bool ShowCloseButton { get; set; } = true;
+        public bool ShowAutoHideButton { get; set; } = true;
+        public bool AllowFloating { get; set; } = true;
+        public bool FloatOnDblClick { get; set; } = true;
+    }
+
+    /// <summary>The area inside a dock panel that holds its content.</summary>
+    public class ControlContainer : Panel
+    {
+    }
+
+    /// <summary>A captioned panel docked to a side of its form; ClosingPanel may cancel hiding it.</summary>
+    public class DockPanel : Panel
+    {
+        const int CaptionHeight = 18;
+        DockingStyle dock = DockingStyle.Left;
+        DockVisibility visibility;
+
+        public DockPanel()
+        {
+            Padding = new Padding(0, CaptionHeight, 0, 0);
+            SetStyle(ControlStyles.ResizeRedraw, true);
+        }
+
+        public DockManager DockManager { get; internal set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public DockPanelOptions Options { get; } = new DockPanelOptions();
+        public Size FloatSize { get; set; }
+        public bool FloatVertical { get; set; }
+        public Point FloatLocation { get; set; }
+        public Guid ID { get; set; }
+        public Size OriginalSize { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public string Hint { get; set; }
+        public bool IsTab { get { return Parent is DockPanel; } }
+
+        public ControlContainer ControlContainer
+        {
+            get
+            {
+                foreach (Control c in Controls)
+                    if (c is ControlContainer container) return container;
+                return null;
+            }
+        }
+
+        public event DockPanelCancelEventHandler ClosingPanel;
+        public event DockPanelEventHandler ClosedPanel;
+
+        public new DockingStyle Dock
+        {
+            get { return dock; }
+            set
+            {
+                dock = value;
+                base.Dock = ToDockStyle(value);
+            }
+        }
+
+        public DockVisibility Visibility
+        {
+            get { return visibility; }
+            set
+            {
+                visibility = value;
+                base.Visible = value != DockVisibility.Hidden;
+            }
+        }
+
+        internal static DockStyle ToDockStyle(DockingStyle style)
+        {
+            switch (style)
+            {
+                case DockingStyle.Top: return DockStyle.Top;
+                case DockingStyle.Bottom: return DockStyle.Bottom;
+                case DockingStyle.Left: return DockStyle.Left;
+                case DockingStyle.Right: return DockStyle.Right;
+                case DockingStyle.Fill: return DockStyle.Fill;
+                default: return DockStyle.None;
+            }
+        }
+
+        public new void Show()
+        {
+            Visibility = DockVisibility.Visible;
+        }
+
+        public new void Hide()
+        {
+            Visibility = DockVisibility.Hidden;
+        }
+
+        public void HideImmediately()
+        {
+            Hide();
+        }
+
+        /// <summary>Asks ClosingPanel first; hides the panel unless a handler cancels.</summary>
+        public void Close()
+        {
+            var args = new DockPanelCancelEventArgs(this);
+            ClosingPanel?.Invoke(this, args);
+            if (args.Cancel) return;
+            Hide();
+            ClosedPanel?.Invoke(this, new DockPanelEventArgs(this));
+        }
+
+        public DockPanel DockAsTab(DockPanel panel)
+        {
+            panel.Dock = DockingStyle.Fill;
+            Controls.Add(panel);
+            panel.BringToFront();
+            return this;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var caption = new Rectangle(0, 0, Width, CaptionHeight);
+            e.Graphics.FillRectangle(SystemBrushes.ActiveCaption, caption);
+            TextRenderer.DrawText(e.Graphics, Text, Font, caption, SystemColors.ActiveCaptionText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            if (Options.ShowCloseButton)
+                TextRenderer.DrawText(e.Graphics, "x", Font, new Rectangle(Width - CaptionHeight, 0, CaptionHeight, CaptionHeight), SystemColors.ActiveCaptionText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (Options.ShowCloseButton && e.Y < CaptionHeight && e.X >= Width - CaptionHeight) Close();
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
+    }
+
+    public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
+
+    public class DockPanelCollection : List<DockPanel>
+    {
+    }
+
+    /// <summary>Keeps the dock panels of a form; EndInit puts the root panels on the form.</summary>
+    public class DockManager : Component, ISupportInitialize
+    {
+        int initCount;
+        bool built;
+
+        public DockManager() { }
+        public DockManager(IContainer container) { container?.Add(this); }
+
+        public ContainerControl Form { get; set; }
+        public BarAndDockingController Controller { get; set; }
+        public object Images { get; set; }
+        public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
+        public DockPanelCollection Panels { get; } = new DockPanelCollection();
+        public List<string> TopZIndexControls { get; } = new List<string>();
+
+        public void RegisterDockPanel(DockPanel panel)
+        {
+            if (!Panels.Contains(panel)) Panels.Add(panel);
+            panel.DockManager = this;
+        }
+
+        public void UnregisterDockPanel(DockPanel panel)
+        {
+            Panels.Remove(panel);
+            RootPanels.Remove(panel);
+            if (panel.DockManager == this) panel.DockManager = null;
+        }
+
+        public DockPanel AddPanel(DockingStyle dock)
+        {
+            var panel = new DockPanel { Dock = dock };
+            RegisterDockPanel(panel);
+            RootPanels.Add(panel);
+            Form?.Controls.Add(panel);
+            return panel;
+        }
+
+        public void BeginInit() { initCount++; }
+
+        public void EndInit()
+        {
+            if (--initCount > 0 || built || Form == null) return;
+            built = true;
+            foreach (var panel in RootPanels)
+            {
+                RegisterDockPanel(panel);
+                if (panel.Parent == null) Form.Controls.Add(panel);
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public enum ShowPageHeadersMode { Default, Show, Hide, ShowOnMultiplePages }
+    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+
+    public class RibbonPageGroup : Component
+    {
+        public string Name { get; set; }
+        public string Text { get; set; }
+        public string KeyTip { get; set; }
+        public bool AllowMinimize { get; set; } = true;
+        public bool ShowCaptionButton { get; set; } = true;
+        public LinksInfo ItemLinks { get; } = new LinksInfo();
+    }
+
+    public class RibbonPage : Component
+    {
+        public string Name { get; set; }
+        public string Text { get; set; }
+        public List<RibbonPageGroup> Groups { get; } = new List<RibbonPageGroup>();
+    }
+
+    public class ApplicationMenu : PopupMenu
+    {
+        public ApplicationMenu() { }
+        public ApplicationMenu(IContainer container) : base(container) { }
+        public RibbonControl Ribbon { get; set; }
+    }
+
+    /// <summary>A ribbon reduced to a tool strip with its items.</summary>
+    public class RibbonControl : ToolStrip, ISupportInitialize
+    {
+        public RibbonControl()
+        {
+            Dock = DockStyle.Top;
+        }
+
+        public PopupControl ApplicationButtonDropDownControl { get; set; }
+        public string ApplicationButtonKeyTip { get; set; }
+        public string ApplicationCaption { get; set; }
+        public Image ApplicationIcon { get; set; }
+        public int MaxItemId { get; set; }
+        public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
+        public List<RibbonPage> Pages { get; } = new List<RibbonPage>();
+        public BarItems ExpandCollapseItem { get; } = new BarItems();
+        public new BarItems Items { get; } = new BarItems();
+        public object Images { get; set; }
+        public object LargeImages { get; set; }
+        public bool ShowToolbarCustomizeItem { get; set; }
+        public bool ShowExpandCollapseButton { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class RibbonStatusBar : StatusStrip
+    {
+        public RibbonControl Ribbon { get; set; }
+    }
+
+    public class RibbonForm : Form
+    {
+        public RibbonControl Ribbon { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
+    }
+}
+
+namespace DevExpress.XtraBars.Alerter
+{
+    public class AlertControl : Component
+    {
+        public AlertControl() { }
+        public AlertControl(IContainer container) { container?.Add(this); }
+        public int AutoFormDelay { get; set; } = 7000;
+
+        public void Show(Form owner, string caption, string text)
+        {
+            new ToolTip { ToolTipTitle = caption }.Show(text, owner, owner.ClientSize.Width - 250, owner.ClientSize.Height - 80, AutoFormDelay);
+        }
+    }
+}

@@ -1,0 +1,102 @@
+// Stand-in for DevExpress: Utils, Data and LookAndFeel.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum Locations { Default, Top, Bottom, Left, Right }
+    public enum ToolTipType { Default, Standard, SuperTip }
+    public enum WordWrap { Default, Wrap, NoWrap }
+
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; } = "";
+
+        public string GetDisplayText(object value)
+        {
+            if (value == null) return "";
+            if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && value is IFormattable f)
+                return FormatString.Contains("{") ? string.Format(FormatString, value) : f.ToString(FormatString, null);
+            return value.ToString();
+        }
+    }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+        public WordWrap WordWrap { get; set; }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseBackColor { get; set; }
+        public bool UseTextOptions { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseImage { get; set; }
+    }
+
+    public class AppearanceObject
+    {
+        public Font Font { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color BorderColor { get; set; }
+        public Image Image { get; set; }
+        public TextOptions TextOptions { get; } = new TextOptions();
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+    }
+
+    public class ToolTipController : Component
+    {
+        static readonly ToolTipController defaultController = new ToolTipController();
+
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+
+        public static ToolTipController DefaultController { get { return defaultController; } }
+        public ToolTipType ToolTipType { get; set; }
+        public bool Active { get; set; } = true;
+        public int InitialDelay { get; set; }
+        public int AutoPopDelay { get; set; }
+    }
+}
+
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+
+    public class UserLookAndFeel
+    {
+        static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel();
+        public static UserLookAndFeel Default { get { return defaultLookAndFeel; } }
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Office2003;
+        public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+        public string SkinName { get; set; }
+        public void SetSkinStyle(string skinName) { SkinName = skinName; }
+    }
+
+    public class DefaultLookAndFeel : Component
+    {
+        public DefaultLookAndFeel() { }
+        public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
+        public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
+    }
+}
