@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Vrf.Core.DataClasses;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,5 +1,4 @@
 using System;
-using Vrf.Utils;
 
 namespace Vrf.Core.DataTables
 {

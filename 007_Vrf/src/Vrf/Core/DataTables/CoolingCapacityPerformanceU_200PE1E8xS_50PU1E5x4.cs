@@ -1,11 +1,4 @@
 using Talvato.CalculationObjects;
-using Talvato.CalculationObjects.Objects;
-using Vrf.DataTableBase;
-using Vrf.Utils;
-using Vrf.Utils.Globalization;
-using Vrf.Utils.LogSystem;
-using Correction = Vrf.Utils.Correction;
-using Units = Vrf.Utils.Units;
 
 namespace Vrf.Core.DataTables
 {

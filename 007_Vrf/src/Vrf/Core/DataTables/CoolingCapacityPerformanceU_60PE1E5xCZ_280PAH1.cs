@@ -1,4 +1,3 @@
-using Vrf.Utils.Interpolation.Abstractions;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,4 +1,3 @@
-using Vrf.System.Utils;
 
 namespace Vrf.Core.DataTables
 {

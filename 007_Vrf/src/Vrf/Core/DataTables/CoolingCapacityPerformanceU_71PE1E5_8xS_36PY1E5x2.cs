@@ -1,5 +1,4 @@
 using System.Windows;
-using Vrf.Utils;
 
 namespace Vrf.Core.DataTables
 {

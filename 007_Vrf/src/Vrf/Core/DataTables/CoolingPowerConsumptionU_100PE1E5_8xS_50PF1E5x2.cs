@@ -1,7 +1,5 @@
 using System;
 
-using Vrf.Utils.Math;
-using Vrf.Core.Utilities;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,4 +1,3 @@
-using Vrf.Utils;
 
 namespace Vrf.Core.DataTables
 {

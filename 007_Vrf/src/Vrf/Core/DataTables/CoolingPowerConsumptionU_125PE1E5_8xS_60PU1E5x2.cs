@@ -1,4 +1,3 @@
-using Vrf.Utils;
 using System;
 using System.Windows.Forms;
 

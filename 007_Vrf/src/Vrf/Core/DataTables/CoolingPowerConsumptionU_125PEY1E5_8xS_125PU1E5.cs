@@ -1,5 +1,3 @@
-using Vrf.Core.ViewModel;
-using Vrf.Core.ViewInterface;
 
 namespace Vrf.Core.DataTables
 {

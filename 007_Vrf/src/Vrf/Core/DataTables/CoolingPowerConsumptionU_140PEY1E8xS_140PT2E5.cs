@@ -1,4 +1,3 @@
-using Vrf.TableData;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,5 +1,3 @@
-using Vrf.System;
-using Vrf.System.CommonTypes;
 
 namespace Vrf.Core.DataTables
 {

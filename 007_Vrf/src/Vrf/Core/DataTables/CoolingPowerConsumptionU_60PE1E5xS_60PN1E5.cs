@@ -1,4 +1,3 @@
-using Vrf.Core.Domain;
 
 namespace Vrf.Core.DataTables
 {

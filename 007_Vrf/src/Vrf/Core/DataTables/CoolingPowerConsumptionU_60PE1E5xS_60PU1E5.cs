@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Vrf.Controls;
-using Vrf.System;
-using Vrf.State;
-using Vrf.UI;
 
 namespace Vrf.Core.DataTables
 {

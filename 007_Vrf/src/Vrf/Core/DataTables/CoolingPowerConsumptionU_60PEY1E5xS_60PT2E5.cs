@@ -1,6 +1,5 @@
 namespace Vrf.Core.DataTables
 {
-    using Core.DataTables;
 
     /// <summary>
     /// Cooling power draw table for this outdoor and indoor unit pairing, held as a

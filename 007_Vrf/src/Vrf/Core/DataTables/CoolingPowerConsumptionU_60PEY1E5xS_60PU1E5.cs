@@ -1,6 +1,5 @@
 namespace Vrf.Core.DataTables
 {
-    using Core.DataTables;
 
     /// <summary>
     /// Cooling power draw table for this pairing. Its values match the other pairing's table entry

@@ -1,5 +1,4 @@
 using Vrf.Core;
-using Vrf.Utils.Localization;
 
 namespace Vrf.Core.DataTables
 {

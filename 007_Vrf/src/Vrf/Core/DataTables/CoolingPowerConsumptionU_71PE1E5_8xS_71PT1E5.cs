@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AHU_for_VRF;
 
 namespace Vrf.Core.DataTables {
 	/// <summary>

@@ -1,4 +1,3 @@
-using Vrf.Core.DataObjects.Inputs;
 
 namespace Vrf.Core.DataTables
 {

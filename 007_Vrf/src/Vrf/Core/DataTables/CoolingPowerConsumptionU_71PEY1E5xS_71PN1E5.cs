@@ -1,11 +1,10 @@
-using Vrf.Core.DataTables.Interfaces;
 
 namespace Vrf.Core.DataTables
 {
     /// <summary>
     /// All five slices carry identical values, so the slice key (23-32) never changes the result.
     /// </summary>
-    internal class CoolingPowerConsumptionU_71PEY1E5xS_71PN1E5 : TableBase<float>
+    internal class CoolingPowerConsumptionU_71PEY1E5xS_71PN1E5 : TableBase
     {
         public CoolingPowerConsumptionU_71PEY1E5xS_71PN1E5()
         {

@@ -1,11 +1,10 @@
-using Vrf.Core.DataTables.Interfaces;
 
 namespace Vrf.Core.DataTables
 {
     /// <summary>
     /// Every slice repeats the same values, so only the row and column keys change the draw.
     /// </summary>
-    internal class CoolingPowerConsumptionU_71PEY1E5xS_71PT1E5 : TableBase<float>
+    internal class CoolingPowerConsumptionU_71PEY1E5xS_71PT1E5 : TableBase
     {
         public CoolingPowerConsumptionU_71PEY1E5xS_71PT1E5()
         {

@@ -1,5 +1,4 @@
 using System;
-using Vrf.Utils.Units.Base;
 using DataType = System.Nullable<float>;
 
 namespace Vrf.Core.DataTables {

@@ -1,4 +1,3 @@
-using Vrf.Core.Data;
 
 // ReSharper disable InconsistentNaming
 namespace Vrf.Core.DataTables

@@ -18,7 +18,7 @@ namespace Vrf.Core.DataTables
             // temperature headings 16, 20 and 24. For example, indoor 20 and outdoor 6 give 8.1.
             // Headings must stay in ascending order and every row must keep six cells, or the
             // rectangular initializer will not compile.
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_36PK1E5x2
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -37,7 +37,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_36PN1E5x2()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_36PN1E5x2
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -55,7 +55,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_36PT1E5x2()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_36PT1E5x2
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -73,7 +73,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_36PT2E5x2()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_36PT2E5x2
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -91,7 +91,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_36PU1E5x2()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_36PU1E5x2
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -109,7 +109,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_36PY1E5x2()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_36PY1E5x2
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -137,7 +137,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_71PF1E5()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_71PF1E5
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -155,7 +155,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_71PK1E5()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_71PK1E5
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -173,7 +173,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_71PN1E5()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_71PN1E5
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },
@@ -191,7 +191,7 @@ namespace Vrf.Core.DataTables
         public HeatingCapacityPerformanceU_71PEY1E5xS_71PT1E5()
         {
             Comment = "FROM FILE SM830211-11CE_captables.pdf";
-            this.Data = new float?[,,]
+            this.Data = new double?[,,]
             {
                 //HeatingCapacityPerformanceU_71PEY1E5xS_71PT1E5
 {{0  ,-5   ,0.0   , 6.0  , 10 , 15  },

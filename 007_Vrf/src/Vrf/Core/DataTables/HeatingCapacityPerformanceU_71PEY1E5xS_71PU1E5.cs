@@ -1,5 +1,4 @@
 using Vrf.Core;
-using Vrf.Utils;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Vrf.Utils;
 using Talvato.CalculationObjects;
 namespace Vrf.Core.DataTables
 {

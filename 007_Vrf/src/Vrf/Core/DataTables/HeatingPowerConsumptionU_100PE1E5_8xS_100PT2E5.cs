@@ -1,4 +1,3 @@
-using Vrf.Utils;
 using Talvato.CalculationObjects;
 namespace Vrf.Core.DataTables
 {

@@ -1,4 +1,3 @@
-using Vrf.Utils;
 
 //HEATING POWER CONSUMPTION KW-U [140PE1E5+8xS(71PU1E5x2)]
 namespace Vrf.Core.DataTables {

@@ -1,4 +1,3 @@
-using Vrf.Utils;
 
 //HEATING POWER CONSUMPTION KW-U [140PEY1E8xCZ+280PAH1]
 namespace Vrf.Core.DataTables {

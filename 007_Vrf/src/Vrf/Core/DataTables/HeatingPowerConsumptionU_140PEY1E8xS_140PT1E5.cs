@@ -1,4 +1,3 @@
-using Vrf.Utils;
 
 //HEATING POWER CONSUMPTION KW-U [140PEY1E8xS(140PT1E5)]
 namespace Vrf.Core.DataTables {

@@ -1,5 +1,4 @@
 using System;
-using Vrf.Exceptions;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,6 +1,5 @@
 namespace Vrf.Core.DataTables
 {
-    using Vrf.Core.DataTypes;
 
     /// <summary>
     /// OUHeatingCapacity16HPMF2。

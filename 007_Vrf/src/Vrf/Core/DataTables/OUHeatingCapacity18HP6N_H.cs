@@ -1,4 +1,3 @@
-using Vrf.Core.Common;
 
 namespace Vrf.Core.DataTables
 {

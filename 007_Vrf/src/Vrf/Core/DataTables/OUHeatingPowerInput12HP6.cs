@@ -1,4 +1,3 @@
-using CalcEngine.Utilities;
 
 namespace Vrf.Core.DataTables {
     /// <summary>

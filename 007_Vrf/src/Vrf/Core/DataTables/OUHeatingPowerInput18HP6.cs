@@ -1,4 +1,3 @@
-using HvacCore.Misc;
 namespace Vrf.Core.DataTables
 {
     /// <summary>

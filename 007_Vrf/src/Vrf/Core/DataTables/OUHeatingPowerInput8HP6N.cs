@@ -1,5 +1,4 @@
 using System;
-using Vrf.Core.Utility;
 
 namespace Vrf.Core.DataTables
 {

@@ -13,33 +13,96 @@ namespace Vrf.Core.DataTables
         private static Dictionary<System.Type, TableBase> _instanceMapping = new Dictionary<Type, TableBase>();
 
         /// <summary>
-        /// Maps a parameter name to the unit sets it supports, each paired with the table class
-        /// holding its values. The collection initializer calls Add on the inner dictionaries, so a
-        /// parameter can list several unit sets with one class.
+        /// Parameters read per unit combination: the table class name is the parameter followed by
+        /// the models, e.g. CoolingCapacityPerformanceU_71PE1E5_8xS_36PN1E5x2 is U-71PE1E5-8 with two
+        /// S-36PN1E5.
         /// </summary>
-        private static readonly Dictionary<string, Dictionary<UnitsSet, System.Type>> _parametersMapping = new Dictionary<string, Dictionary<UnitsSet, Type>>()
+        private static readonly string[] _combinationParameters =
         {
-            /* Parameter                   Unit Models              Unit Class */
-            { "AirFlow",                   Units.CubicMetresPerHour.GetReferenceTable(true),     typeof(AirFlow_SI)},
-            { "CompressorMotorPower",      Units.Watt.GetReferenceTable(),                 typeof(CompressorMotorPower)},
-            { "Efficiency",                Units.dBaWatt.GetReferenceTable(),              typeof(Efficiency)},
-            { "ExternalPowerSupply",       Units.Watt.GetReferenceTable(),                 typeof(ExternalPowerSupply)},
-            { "ExternalPressure",          Units.Pascal.GetReferenceTable(),               typeof(ExternalPressure)},
-            { "FanMotorPower",             Units.Watt.GetReferenceTable(),                 typeof(FanMotorPower)},
-            { "FanRotationSpeed",          Units.RevolutionsPerMinute.GetReferenceTable(), typeof(FanRotationSpeed)},
-            { "MaxAirConditioningCapacity",Units.Kilowatt.GetReferenceTable(),             typeof(MaxAirConditioningCapacity)},
-            { "MaxCompressorPower",        Units.Watt.GetReferenceTable(),                 typeof(MaxCompressorPower)},
-            { "NominalAirConditioningCapacity",   Units.Kilowatt.GetReferenceTable(),      typeof(NominalAirConditioningCapacity)},
-            { "NominalCompressorPower",    Units.Watt.GetReferenceTable(),                 typeof(NominalCompressorPower)},
-            { "NoTurboFanMotorPower",      Units.Watt.GetReferenceTable(),                 typeof(NoTurboFanMotorPower)},
-            { "OperationCurrent",          Units.Ampere.GetReferenceTable(),               typeof(OperationCurrent)},
-            { "OperationPower",            Units.Kilowatt.GetReferenceTable(),             typeof(OperationPower)},
-            { "Resistance",                Units.Kilopascal.GetReferenceTable(true),       typeof(Resistance)},
-            { "SoundPowerLevel",           Units.dBaWatt.GetReferenceTable(),              new UnitsSet("dB", "dBdPa"), typeof(SoundPowerLevel)},
-            { "StartingCurrent",           Units.Ampere.GetReferenceTable(),               typeof(StartingCurrent)},
-            { "TechnicalAirFlow",          Units.CubicMetresPerHour.GetReferenceTable(true), typeof(TechnicalAirFlow)},
-            { "WeightPerUnit",             Units.Kilogram.GetReferenceTable(),             typeof(WeightPerUnit)},
+            "CoolingCapacityPerformance", "HeatingCapacityPerformance", "SensibleHeatCapacity", "CoolingPowerConsumption", "HeatingPowerConsumption"
         };
+
+        /// <summary>
+        /// Parameters read per outdoor model, with the prefix of their table class names. The rest of
+        /// the class name is the unit key the table is found by.
+        /// </summary>
+        private static readonly string[,] _unitParameters =
+        {
+            /* Parameter                                                        Class name prefix */
+            { "OUCoolingCapacity",                                              "OUCoolingCapacity" },
+            { "OUHeatingCapacity",                                              "OUHeatingCapacity" },
+            { "OU_Heating_CapCorByLenHeight",                                   "OUHeatingCapCorByLenHeight" },
+            { "OU_Heating_CorrectionByFrosting",                                "OUHeatingCorrectionByFrosting" },
+            { "OUCoolingPowerInput",                                            "OUCoolingPowerInput" },
+            { "OUHeatingPowerInput",                                            "OUHeatingPowerInput" },
+            { "OUHeatingFuelGas",                                               "OUHeatingFuelGas" },
+            { "OUHeatingCapa",                                                  "OUHeatingCapa" },
+            { "OUCoolingCapa",                                                  "OUCoolingCapa" },
+            { "OUCorrectedCoolingCapacity",                                     "OUCorrectedCoolingCapacity" },
+            { "OUCorrectedHeatingCapacity",                                     "OUCorrectedHeatingCapacity" },
+            { "OUCoolingGasConsumption",                                        "OUCoolingGasConsumption" },
+            { "OUHeatingGasConsumption",                                        "OUHeatingGasConsumption" },
+            { "HeatingCapacityCorrectionCoefficientDuringOfFrostingDefrosting", "HeatingCapacityCorrectionCoefficientDuringOfFrostingDefrosting" },
+            { "CoolingHeightLengthCorrectionCoefficient",                       "CoolingHeightLengthCorrectionCoefficient" },
+            { "HeatingHeightLengthCorrectionCoefficient",                       "HeatingHeightLengthCorrectionCoefficient" },
+            { "HeatingCapacityCoefficient",                                     "HeatingCapacityCoefficient" },
+            { "CoolingInputPowerCoefficient",                                   "CoolingInputPowerCoefficient" },
+            { "HeatingInputPowerCoefficient",                                   "HeatingInputPowerCoefficient" },
+            { "CoolingPowerConsumptionRatio",                                   "CoolingPowerConsumptionRatio" },
+            { "HeatingPowerConsumptionRatio",                                   "HeatingPowerConsumptionRatio" },
+        };
+
+        /// <summary>
+        /// Maps a parameter name to the unit sets it supports, each paired with the table class
+        /// holding its values.
+        /// </summary>
+        private static readonly Dictionary<string, Dictionary<UnitsSet, System.Type>> _parametersMapping = BuildParametersMapping();
+
+        private static Dictionary<string, Dictionary<UnitsSet, Type>> BuildParametersMapping()
+        {
+            var mapping = new Dictionary<string, Dictionary<UnitsSet, Type>>();
+            foreach (Type table in typeof(TableBase).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(TableBase)) && !t.IsAbstract).OrderBy(t => t.Name))
+            {
+                string parameter = _combinationParameters.FirstOrDefault(p => table.Name.StartsWith(p + "U_", StringComparison.Ordinal));
+                UnitsSet units;
+                if (parameter != null)
+                {
+                    units = new UnitsSet(ModelsOfCombination(table.Name.Substring(parameter.Length)));
+                }
+                else
+                {
+                    // The longest prefix wins, so OUHeatingCapacity10HP is not taken for OUHeatingCapa.
+                    string prefix = null;
+                    for (int i = 0; i < _unitParameters.GetLength(0); i++)
+                        if (table.Name.StartsWith(_unitParameters[i, 1], StringComparison.Ordinal) && (prefix == null || _unitParameters[i, 1].Length > prefix.Length))
+                        {
+                            prefix = _unitParameters[i, 1];
+                            parameter = _unitParameters[i, 0];
+                        }
+                    if (parameter == null)
+                        continue;
+                    units = new UnitsSet(new[] { table.Name.Substring(prefix.Length) });
+                }
+                Dictionary<UnitsSet, Type> tables;
+                if (!mapping.TryGetValue(parameter, out tables))
+                    mapping.Add(parameter, tables = new Dictionary<UnitsSet, Type>());
+                tables.Add(units, table);
+            }
+            return mapping;
+        }
+
+        /// <summary>"U_71PE1E5_8xS_36PN1E5x2" gives U-71PE1E5-8, S-36PN1E5, S-36PN1E5.</summary>
+        private static IEnumerable<string> ModelsOfCombination(string combination)
+        {
+            var models = new List<string>();
+            foreach (string unit in System.Text.RegularExpressions.Regex.Split(combination, "x(?=[A-Z])"))
+            {
+                var match = System.Text.RegularExpressions.Regex.Match(unit, "^(.*?)(?:x([0-9]+))?$");
+                int count = match.Groups[2].Success ? int.Parse(match.Groups[2].Value) : 1;
+                models.AddRange(Enumerable.Repeat(match.Groups[1].Value.Replace('_', '-'), count));
+            }
+            return models;
+        }
 
         public static TableBase GetTableClassInstance(string parameter, string unitModel)
         {

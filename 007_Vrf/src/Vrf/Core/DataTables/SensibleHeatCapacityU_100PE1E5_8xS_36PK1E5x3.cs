@@ -1,6 +1,4 @@
-using Talvato.CalculationObjects.Common;
 using Talvato.CalculationObjects;
-using Talvato.CalculationObjects.Properties;
 
 namespace Vrf.Core.DataTables
 {

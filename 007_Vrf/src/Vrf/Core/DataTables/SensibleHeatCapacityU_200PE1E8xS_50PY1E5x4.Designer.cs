@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 using Talvato.CalculationObjects;
-using Talvato.CalculationObjects.Tables;
 using System.Resources;
 using System.Windows.Forms;
-using Vrf.Utils.VrfUnits;
 namespace Vrf.Core.DataTables
 {
   internal class SensibleHeatCapacityU_200PE1E8xS_50PY1E5x4: TableBase

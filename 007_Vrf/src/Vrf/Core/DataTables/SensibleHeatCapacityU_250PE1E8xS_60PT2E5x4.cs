@@ -1,6 +1,5 @@
 #region
 
-using Vrf.Core.DataTables.Abstract;
 
 #endregion
 

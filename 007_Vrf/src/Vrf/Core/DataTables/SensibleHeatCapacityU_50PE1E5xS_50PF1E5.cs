@@ -1,5 +1,3 @@
-using Vrf.Calculation.Wrappers;
-using VrfSystem.Wrappers;
 namespace Vrf.Core.DataTables
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Vrf.Core.DataInfo;
 
 namespace Vrf.Core.DataTables {
     internal class SensibleHeatCapacityU_71PEY1E5xCZ_280PAH1 : TableBase {

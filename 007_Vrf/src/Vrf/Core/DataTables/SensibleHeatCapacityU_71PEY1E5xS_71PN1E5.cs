@@ -1,6 +1,5 @@
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using Vrf.Utils;
 
 
 namespace Vrf.Core.DataTables

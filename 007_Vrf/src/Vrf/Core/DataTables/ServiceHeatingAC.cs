@@ -1,4 +1,3 @@
-using scco2.Tools;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,4 +1,3 @@
-using Vrf.Core.Utilities;
 
 namespace Vrf.Core.DataTables
 {

@@ -1,0 +1,49 @@
+using System;
+using Vrf.Core.DataTables;
+using Xunit;
+
+namespace Tests.VrfCore
+{
+    public class DataTablesTests
+    {
+        private static readonly string[] Pair = { "U-60PE1E5", "S-60PT1E5" };
+
+        [Fact]
+        public void SensibleCapacityBlendsBetweenKeysOnAllThreeAxes()
+        {
+            // Indoor 23: 5.5 at outdoor 30, 5.4 at 35; indoor 25: 6.3 and 6.2 (wet bulb 16).
+            Assert.True(DataTablesStorage.CanInterpolateSensibleHeatCapacity(Pair));
+            Assert.Equal(5.85f, DataTablesStorage.GetSensibleHeatCapacity(Pair, 24, 32.5f, 16), 3);
+        }
+
+        [Fact]
+        public void KeysOutsideTheTableReadAsTheNearestEnd()
+        {
+            Assert.Equal(DataTablesStorage.GetSensibleHeatCapacity(Pair, 32, 46, 22), DataTablesStorage.GetSensibleHeatCapacity(Pair, 40, 50, 30));
+            Assert.Equal(5.5f, DataTablesStorage.GetSensibleHeatCapacity(Pair, 10, 20, 10), 3);
+        }
+
+        [Fact]
+        public void UnitOrderDoesNotMatterButEveryUnitCounts()
+        {
+            Assert.True(DataTablesStorage.CanInterpolateCoolingCapacityPerformance(new[] { "S-36PF1E5", "U-71PE1E5-8", "S-36PF1E5" }));
+            Assert.False(DataTablesStorage.CanInterpolateCoolingCapacityPerformance(new[] { "U-71PE1E5-8", "S-36PF1E5" }));
+            Assert.Throws<ArgumentException>(() => DataTablesStorage.GetCoolingCapacityPerformance(new[] { "U-71PE1E5-8", "S-36PF1E5" }, 27, 35, 19));
+        }
+
+        [Fact]
+        public void TwoAxisTableTakesLengthAsColumnAndHeightAsRow()
+        {
+            // Height 10: 0.981 at length 10, 0.957 at 20.
+            Assert.Equal(0.969f, DataTablesStorage.GetCoolingHeightLengthCorrectionCoefficient("5KwPACi", 15, 10), 3);
+        }
+
+        [Fact]
+        public void OneAxisTableSkipsItsHeaderRow()
+        {
+            // Rows -15 .. 6 after the header {0, 0}: -20 reads as -15, -1 lies between -2 (.86) and 0 (.85).
+            Assert.Equal(0.94f, DataTablesStorage.GetOutdoorHeatingCapacityCorrectionByFrosting("456810HP", -20), 3);
+            Assert.Equal(0.855f, DataTablesStorage.GetOutdoorHeatingCapacityCorrectionByFrosting("456810HP", -1), 3);
+        }
+    }
+}
