@@ -1,4 +1,4 @@
-namespace Pelveza.Design
+namespace Vrf.Design
 {
 	/// <summary>
 	/// Chains two systems. Base applies first on the way to world coordinates, and child applies

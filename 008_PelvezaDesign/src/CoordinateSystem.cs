@@ -1,4 +1,4 @@
-namespace Pelveza.Design
+namespace Vrf.Design
 {
 	/// <summary>
 	/// Screen y grows downward and world y grows upward, so every y is negated. Zoom is the number

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Helper conversions built from the single-value ICoordinateSystem methods.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pelveza.Design.Snaps;
+using Vrf.Design.Snaps;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     public partial class Drawing
     {

@@ -4,11 +4,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Pelveza.Design.Indexing;
-using Pelveza.Design.Snaps;
+using Vrf.Design.Indexing;
+using Vrf.Design.Snaps;
+using Vrf.Actions;
 using Graphics = System.Drawing.Graphics;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     public partial class Drawing: IDisposable
     {
@@ -25,7 +26,7 @@ namespace Pelveza.Design
         /// <summary>
         /// Suspend refresh count.
         /// </summary>
-        private int _suspendRefreshCount;
+        protected int _suspendRefreshCount;
 
         /// <summary>
         /// Indicates is the class disposed?
@@ -67,6 +68,11 @@ namespace Pelveza.Design
         /// Gets if is drawing is disposed.
         /// </summary>
         public bool IsDisposed => _isDisposed;
+
+        /// <summary>
+        /// Gets the action manager that records the drawing's undoable actions.
+        /// </summary>
+        public ActionManager ActionManager { get; protected set; }
 
         /// <summary>
         /// Base of drawing object.
@@ -561,7 +567,7 @@ namespace Pelveza.Design
         /// <summary>
         /// Raises the Changed event.
         /// </summary>
-        private void OnChanged(EventArgs e)
+        protected void OnChanged(EventArgs e)
         {
             // Copying the delegate first means an unsubscribe between the check and the call
             // cannot null it. This matters because the capture timer calls Refresh from a

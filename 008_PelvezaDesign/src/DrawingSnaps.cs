@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading;
-using Pelveza.Design.Snaps;
+using Vrf.Design.Snaps;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     public partial class Drawing
     {

@@ -1,4 +1,4 @@
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Представляет объект, позиция которого может изменяться.

@@ -1,4 +1,4 @@
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Интерфейс, определяющий способность объекта к повороту относительно базовой точки.

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Представляет интерфейс редактора графических объектов.

@@ -1,6 +1,6 @@
-using Pelveza.Actions;
+using Vrf.Actions;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// A command looked up by an integer key and executed against an action manager.

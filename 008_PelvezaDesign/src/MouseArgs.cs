@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Предоставляет данные для событий мыши.

@@ -1,7 +1,7 @@
 using System;
 
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
 	/// <summary>
 	/// A fixed viewport with snapping turned off (distance 0) and no slow-render detection.

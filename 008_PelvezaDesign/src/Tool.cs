@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Pelveza.Actions;
-using Pelveza.Design.Actions;
-using Pelveza.Design.Snaps;
-using Pelveza.Linq;
-using Pelveza.Mathematics;
+using Vrf.Actions;
+using Vrf.Design.Actions;
+using Vrf.Design.Snaps;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Представляет класс, определяющий базовую функциональность для типа <see cref="ITool{TVisual}"/> 
@@ -203,7 +201,7 @@ namespace Pelveza.Design
         /// Первая обнаруженная контрольная точка, в которую попадает заданная точка или <c>null</c>, если такая точка
         /// не была обнаружена.
         /// </returns>
-        protected ControlPoint HitTest(Point2D worldPoint, IViewport viewport)
+        protected ControlPoint HitTestControlPoint(Point2D worldPoint, IViewport viewport)
         {
             // Points are tested in list order, and the first hit wins when points overlap.
             return ControlPoints.FirstOrDefault(controlPoint => controlPoint.HitTest(worldPoint, viewport));
@@ -212,6 +210,14 @@ namespace Pelveza.Design
         #endregion
 
         #region Overridden methods
+
+        /// <summary>
+        /// The tool is hit where one of its control points or its target is hit.
+        /// </summary>
+        public override bool HitTest(Point2D worldPoint, IViewport viewport)
+        {
+            return HitTestControlPoint(worldPoint, viewport) != null || Target != null && Target.HitTest(worldPoint, viewport);
+        }
 
         /// <summary>
         /// Отображает содержимое объекта.
@@ -265,7 +271,7 @@ namespace Pelveza.Design
 
                 // The hit test runs before the refresh, so the newly selected point is drawn
                 // highlighted.
-                SelectedControlPoint = HitTest(_worldMouseDownPoint, viewport);
+                SelectedControlPoint = HitTestControlPoint(_worldMouseDownPoint, viewport);
                 
                 Drawing.Refresh();
 
@@ -441,7 +447,7 @@ namespace Pelveza.Design
         {
             var movableTarget = Target as IMovable;
 
-            if (movableTarget != null && !Pelveza.Mathematics.MathUtils.Equals(worldMouseDownPoint, prevWorldMouseDownPoint))
+            if (movableTarget != null && !MathUtils.Equals(worldMouseDownPoint, prevWorldMouseDownPoint))
             {
                 var worldOffset = new Size2D(
                     worldMouseDownPoint.X - prevWorldMouseDownPoint.X,
@@ -512,7 +518,7 @@ namespace Pelveza.Design
 
             public bool Selected { get; internal set; }
 
-            public virtual bool HitTest(Point2D worldPoint, IViewport viewport)
+            public override bool HitTest(Point2D worldPoint, IViewport viewport)
             {
                 var dist = MathExtensions.Distance(worldPoint, Location);
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Представляет класс атрибута, определяющего тип инструмента, который является редактором графического объекта.

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Предоставляет данные для события, связанного с изменением значения.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Представляет набор методов расширения для типа <see cref="IViewport"/>.

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Pelveza.Design.Adorners;
-using Pelveza.Design.CoordinateSystem;
-using Pelveza.Design.Drawing;
-using Pelveza.Design.ElementEditing.Adorners;
-using Pelveza.Design.Indexing;
-using Pelveza.Design.ObjectHandles;
-using Pelveza.Design.Snaps;
-using Pelveza.Utils.Extensions;
-using Pelveza.Utils.MathUtils;
+using Vrf.Design.Adorners;
+using static Vrf.Design.Drawing;
+using Vrf.Design.Indexing;
+using Vrf.Design.Snaps;
 
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Base for drawn elements that the spatial index can hold; subclasses supply bounding points

@@ -1,4 +1,4 @@
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     /// Предоставляет данные для событий, связанных с графическим объектом.

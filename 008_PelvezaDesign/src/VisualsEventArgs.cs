@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-namespace Pelveza.Design
+namespace Vrf.Design
 {
     /// <summary>
     ///  Предоставляет данные для события <see cref="Drawing.VisualsAdd"/> и <see cref="Drawing.VisualsRemove"/>.

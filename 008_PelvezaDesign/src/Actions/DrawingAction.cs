@@ -1,6 +1,6 @@
-using Pelveza.Actions;
+using Vrf.Actions;
 
-namespace Pelveza.Design.Actions
+namespace Vrf.Design.Actions
 {
     /// <summary>
     /// Base for undoable actions bound to one drawing. Merge implementations compare this drawing

@@ -1,6 +1,6 @@
-using Pelveza.Actions;
+using Vrf.Actions;
 
-namespace Pelveza.Design.Actions
+namespace Vrf.Design.Actions
 {
     /// <summary>
     /// Представляет класс, определяющий действие по изменению масштаба отображения.

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Pelveza.Design.Adorners
+namespace Vrf.Design.Adorners
 {
     /// <summary>
     /// Base for overlay markers drawn over a visual. The location and visibility delegates are read

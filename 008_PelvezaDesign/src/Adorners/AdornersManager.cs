@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Pelveza.Collections;
 
-namespace Pelveza.Design.Adorners
+namespace Vrf.Design.Adorners
 {
     /// <summary>
     /// Keeps adorners in static maps keyed by drawing, then owner visual, then adorner key. Entries

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
-using Pelveza.Diagnostics;
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
     /// <summary>
     /// Timed animation driven by TimeManager through Update. Progress runs from 0 to 1 forward and

@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
     /// <summary>
     /// Maps eased progress through a transition and passes the result to ApplyValue.

@@ -1,4 +1,4 @@
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
     public interface IEasingFunction
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
     public interface IInterpolation<T>
     {

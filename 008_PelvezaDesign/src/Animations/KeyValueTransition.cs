@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Pelveza.Design.Animations.Interpolation;
+using Vrf.Design.Animations.Interpolation;
 
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
 	/// <summary>
 	/// Holds values keyed by time in ascending order and interpolates between the two keys around a

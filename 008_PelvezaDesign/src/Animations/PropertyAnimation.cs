@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
 	/// <summary>
 	/// Writes each animated value to a named property on the target through reflection.

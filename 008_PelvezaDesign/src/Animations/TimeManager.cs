@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
 	/// <summary>
 	/// One instance per thread, created on first use. Its worker thread posts clock updates back to

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Pelveza.Design.Animations
+namespace Vrf.Design.Animations
 {
     /// <summary>
     /// Turns animation progress into a value of type T through an interpolation.

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Pelveza.Design.Indexing.UniformGrid.Cells;
 
-namespace Pelveza.Design.Indexing
+namespace Vrf.Design.Indexing
 {
     public interface ISpatialIndexMethod : IEnumerable<ISpatialObject>, IDisposable
     {

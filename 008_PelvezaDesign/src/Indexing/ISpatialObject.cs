@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Design.Indexing
+namespace Vrf.Design.Indexing
 {
     public interface ISpatialObject
     {

@@ -1,8 +1,7 @@
-namespace Pelveza.Design.Indexing
+namespace Vrf.Design.Indexing
 {
    using System;
    using System.Collections.Generic;
-   using System.Drawing;
    using System.Linq;
 
    /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Pelveza.Design.Indexing
+namespace Vrf.Design.Indexing
 {
 	/// <summary>
 	/// Forwards every call to a replaceable index method and raises its own BoundingBoxChanged

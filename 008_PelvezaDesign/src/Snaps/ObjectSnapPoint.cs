@@ -1,17 +1,16 @@
-using Pelveza.Design.Drawing;
 
 
 using System.Drawing;
 using System.Reflection;
 
-namespace Pelveza.Design.Snaps
+namespace Vrf.Design.Snaps
 {
 	public class ObjectSnapPoint : SnapPoint
 	{
 		private readonly Visual _owner;
 		private readonly PropertyInfo _property;
 
-		public ObjectSnapPoint(Drawing.Drawing drawing, Point2D location, Visual owner, PropertyInfo property = null)
+		public ObjectSnapPoint(Drawing drawing, Point2D location, Visual owner, PropertyInfo property = null)
 			: base(drawing, location)
 		{
 			_owner = owner;
@@ -33,7 +32,7 @@ namespace Pelveza.Design.Snaps
 	{
 
 
-		public ObjectIntersectionSnapPoint(Drawing.Drawing drawing, Point2D location, Visual owner, PropertyInfo property = null)
+		public ObjectIntersectionSnapPoint(Drawing drawing, Point2D location, Visual owner, PropertyInfo property = null)
 			: base(drawing, location, owner, property)
 		{
 		}

@@ -1,11 +1,11 @@
-using Pelveza.Design.Drawing;
+using static Vrf.Design.Drawing;
 
 
 using System.Collections.Generic;
 using System.Drawing;
 
 
-namespace Pelveza.Design.Snaps
+namespace Vrf.Design.Snaps
 {
 	public class SnapPoint : DrawingObject
 	{
@@ -56,7 +56,7 @@ namespace Pelveza.Design.Snaps
 		}
 
 
-		public SnapPoint(Drawing.Drawing drawing, Point2D location)
+		public SnapPoint(Drawing drawing, Point2D location)
 			: base(drawing)
 		{
 			Location = location;

@@ -1,4 +1,4 @@
-namespace Pelveza.Design.Styles
+namespace Vrf.Design.Styles
 {
     public interface IMergeable<T>
     {

@@ -8,7 +8,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Pelveza.Collections;
 
-namespace Pelveza.Design.Styles
+namespace Vrf.Design.Styles
 {
     public sealed class VisualStyles
     {

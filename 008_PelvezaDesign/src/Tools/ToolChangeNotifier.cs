@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Pelveza.Design.Tools
+namespace Vrf.Design.Tools
 {
     /// <summary>
     /// Keeps one combined delegate per key. A key is present only while it has at least one

@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Design.Animations.Easing
+namespace Vrf.Design.Animations.Easing
 {
     /// <summary>
     /// Progress is eased from one curve, EaseCore, which is defined for EaseIn. The other modes are

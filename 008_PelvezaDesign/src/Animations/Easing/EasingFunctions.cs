@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Pelveza.Design.Animations.Easing
+namespace Vrf.Design.Animations.Easing
 {
     public sealed class BackEase : EasingFunction
     {

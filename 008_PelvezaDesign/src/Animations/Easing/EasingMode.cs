@@ -1,4 +1,4 @@
-namespace Pelveza.Design.Animations.Easing
+namespace Vrf.Design.Animations.Easing
 {
     /// <summary>
     /// Says which end of the animation the easing curve is applied to.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace Pelveza.Design.Animations.Interpolation
+namespace Vrf.Design.Animations.Interpolation
 {
     public sealed class ColorHslaLinear : IInterpolation<Color>
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelveza.Collections;
 
-namespace Pelveza.Design.Animations.Interpolation
+namespace Vrf.Design.Animations.Interpolation
 {
     public sealed class DoubleHermite : IInterpolation<Double>
     {

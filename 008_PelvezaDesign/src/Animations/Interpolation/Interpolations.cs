@@ -4,7 +4,7 @@ using System.Drawing;
 using Pelveza.Collections;
 
 
-namespace Pelveza.Design.Animations.Interpolation
+namespace Vrf.Design.Animations.Interpolation
 {
 	/// <summary>
 	/// Eases between a and b along a half cosine, so the value moves slowly at both ends and

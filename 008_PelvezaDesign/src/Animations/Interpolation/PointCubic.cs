@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using Pelveza.Collections;
 
-namespace Pelveza.Design.Animations.Interpolation
+namespace Vrf.Design.Animations.Interpolation
 {
     public sealed class PointCubic : IInterpolation<Point>
     {
