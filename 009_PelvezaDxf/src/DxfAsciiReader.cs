@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Represents a reader that provides facilities to read DXF groups from an DXF file

@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Dxf group property. This attribute is required in a DXF entity to marked groups.

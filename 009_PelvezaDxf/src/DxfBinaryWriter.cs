@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Writes groups in binary form: a group code as a two-byte little-endian short, then its typed

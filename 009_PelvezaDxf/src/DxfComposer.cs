@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Header;
-using Pelveza.Dxf.Tables;
-using Block = Pelveza.Dxf.Entities.Block;
-using Entity = Pelveza.Dxf.Entities.Entity;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Header;
+using Vrf.Dxf.Tables;
+using Block = Vrf.Dxf.Entities.Block;
+using Entity = Vrf.Dxf.Entities.Entity;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Loads every group up to and including EOF into memory, applies additions in place, and

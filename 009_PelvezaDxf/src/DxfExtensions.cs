@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     public static class DxfExtensions
     {

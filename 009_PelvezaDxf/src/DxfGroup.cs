@@ -1,7 +1,7 @@
 using System;
 
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     public struct DxfGroup :  IEquatable<DxfGroup>
     {

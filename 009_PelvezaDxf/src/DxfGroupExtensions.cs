@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Pelveza.Dxf.Objects;
+using Vrf.Dxf.Objects;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     internal static class DxfGroupExtensions
     {

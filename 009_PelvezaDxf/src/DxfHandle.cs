@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Base element for handles in objects fields.

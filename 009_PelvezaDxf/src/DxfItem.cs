@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// An empty marker name at the base of the item hierarchy.

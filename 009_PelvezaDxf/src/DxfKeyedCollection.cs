@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// A collection of named items keyed by their Name; KeyedCollection rejects two items with the

@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf {
+namespace Vrf.Dxf {
 	using System;
 	using System.Collections.Generic;
 	using System.IO;

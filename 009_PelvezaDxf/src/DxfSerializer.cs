@@ -6,11 +6,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Pelveza.Dxf.Builders;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Builders;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Tables;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
   [SuppressMessage("Microsoft.Design", "CA1001:TypesThatOwnDisposableFieldsShouldBeDisposable")]
   internal class DxfSerializer

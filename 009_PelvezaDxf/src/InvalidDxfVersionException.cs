@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Carries only a message describing the version problem.

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Linq;
 
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Tables;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// Converts a line type table record into a GDI+ dash style and, for plain dash records, a

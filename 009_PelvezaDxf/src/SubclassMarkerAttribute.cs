@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Dxf
+namespace Vrf.Dxf
 {
     /// <summary>
     /// One marker per class and not inherited, so each subclass must name its own marker.

@@ -1,7 +1,7 @@
 using System.IO;
-using Pelveza.Dxf.Entities;
+using Vrf.Dxf.Entities;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Парсинг блоков.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection.Emit;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Builds and caches constructor delegates with emitted code so that repeated creation avoids

@@ -4,9 +4,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using Pelveza.Dxf.Entities;
+using Vrf.Dxf.Entities;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
   internal abstract class DxfBuilder<T>
     where T : class

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Данные о типе выбора свойства, считанного из DXF.

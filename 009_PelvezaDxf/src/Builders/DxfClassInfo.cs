@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Информация об атрибутированном классе, соответствущем объекту ДХФ.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Данные о типе свойства в сложном виде.

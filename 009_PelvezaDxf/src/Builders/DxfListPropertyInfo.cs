@@ -1,6 +1,6 @@
 using System.Reflection;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>Данные о списковом свойстве объекта ДХФ.</summary>
     internal sealed class DxfListPropertyInfo : DxfPropertyInfo

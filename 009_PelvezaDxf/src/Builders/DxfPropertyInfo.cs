@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Reflection;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Информация о свойстве объекта ДХФ.

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Данные о типе свойства или выбора свойства, считанного из DXF.

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
-using Pelveza.Dxf.Entities;
+using Vrf.Dxf.Entities;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Парсинг сущностей.

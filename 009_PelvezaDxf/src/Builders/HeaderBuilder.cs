@@ -1,7 +1,7 @@
 using System.IO;
-using Pelveza.Dxf.Header;
+using Vrf.Dxf.Header;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Парсинг переменных заголовка.

@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Парсинг объектов.

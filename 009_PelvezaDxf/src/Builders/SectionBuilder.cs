@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using System.IO;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Header;
-using Pelveza.Dxf.Sections;
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Header;
+using Vrf.Dxf.Sections;
+using Vrf.Dxf.Tables;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// This class is a DXF section builder. This class provides direct read access to DXF sections.
@@ -282,7 +282,7 @@ namespace Pelveza.Dxf.Builders
                         case "AC1021":
                         case "AC1024":
                             contentBuilder = new ThumbnailImageBuilder() as DxfBuilder<T>;
-                            return new DxfSection<Image>(sectionName) as DxfSectionBase<T>;
+                            return new DxfSection<System.Drawing.Image>(sectionName) as DxfSectionBase<T>;
                     }
                     break;
             }

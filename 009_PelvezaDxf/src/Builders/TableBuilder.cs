@@ -1,7 +1,7 @@
 using System.IO;
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Tables;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// A specialized builder for the AutoCAD tables section of a DXF file (state machine).

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.IO;
 
-namespace Pelveza.Dxf.Builders
+namespace Vrf.Dxf.Builders
 {
     /// <summary>
     /// Decodes and builds a BMP image from the thumbnail image data specified in the DXF file

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Attribute definition entity that adds a prompt, a tag and options on top of TextBase.

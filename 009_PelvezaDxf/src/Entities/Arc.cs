@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// Composite entity that contains start and end angles
     /// </summary>

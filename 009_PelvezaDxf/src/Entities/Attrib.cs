@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// ATTRIB record. It takes its text members from TextBase and adds the tag, a version and the
     /// display options.

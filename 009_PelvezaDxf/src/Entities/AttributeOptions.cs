@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Attribute flags grouped into one object, written through the DxfMember attribute on

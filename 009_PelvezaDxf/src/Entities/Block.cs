@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Block that owns its shapes in file order; nested Block and BlockEnd items are refused, so

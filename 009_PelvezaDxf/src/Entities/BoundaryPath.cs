@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// One polyline boundary vertex. Bulge defaults to 0, which means a straight segment to the
     /// next vertex.
@@ -236,7 +236,7 @@ namespace Pelveza.Dxf.Entities {
         public IEnumerable<MathUtils.Spline.ControlPoint> GetControlPoints() {
             // Evaluated lazily, so a null ControlPoints list only throws once the result is
             // enumerated.
-            return ControlPoints.Select(point => new MathUtils.Spline.ControlPoint(point.Location, point.Weight));
+            return ControlPoints.Select(point => new MathUtils.Spline.ControlPoint((Point3D)point.Location, point.Weight));
         }
     }
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// CIRCLE record; the extrusion direction defaults to the Z axis, so a circle built in code
     /// lies in the XY plane unless Direction is changed.

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// ELLIPSE record. Unlike Circle, its center and major axis endpoint are in WCS, not OCS.
     /// </summary>

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     [SubclassMarker(SubclassMarkerName.Entity)]
     [DxfItem(DxfEntityType.SequenceEnd)]

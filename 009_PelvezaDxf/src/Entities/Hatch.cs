@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// HATCH record. SeedPoints and BoundaryPath are list counts followed by entries; the optional
     /// pattern and gradient parts default to null.

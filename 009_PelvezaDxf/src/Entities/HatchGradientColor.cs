@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
 
     /// <summary>
     /// One gradient color node. TrueColor and RalColor default to null so they are left out unless

@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// Gradient fill settings of a hatch. The name at code 470 starts as "LINEAR" so a new gradient
     /// always has a name.

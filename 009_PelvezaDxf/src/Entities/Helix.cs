@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// No DxfItem or SubclassMarker attribute is shown here, unlike the other entities.
     /// </summary>

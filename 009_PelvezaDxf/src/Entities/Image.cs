@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// IMAGE record. Brightness and Contrast start at 50 to match their DefaultValue, so a new
     /// image needs no 281/282 codes.

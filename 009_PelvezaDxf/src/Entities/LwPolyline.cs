@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// LWPOLYLINE record. NumberOfVertices is derived from Vertices in Refresh, so set the list,
     /// not the count.

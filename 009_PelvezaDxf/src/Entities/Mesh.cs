@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// MESH record. Vertices, face indexes, edges, crease values and sub-entities are each a
     /// counted list under their own count code.

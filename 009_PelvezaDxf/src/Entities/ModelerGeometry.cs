@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
   [SubclassMarker("AcDbModelerGeometry")]
   public abstract class ModelerGeometry : Entity

@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// One pattern definition line. Code 79 gives the dash count, followed by one 49 per dash.
     /// </summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {    
     /// <summary>
     /// Polyline registered as a polyface mesh. The Entity list holds both vertex and face record

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {    
     /// <summary>
     /// Polyline registered as a polygon mesh, made of typed VertexPolygonMesh vertices in insertion

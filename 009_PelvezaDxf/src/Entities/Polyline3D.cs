@@ -1,9 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Pelveza.Dxf.Sections;
+using Vrf.Dxf.Sections;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Представляет объект трехмерной полилинии, которая всегда имеет цветовой номер DXF FromLayer (256).

@@ -1,6 +1,6 @@
-using Pelveza.Dxf.Sections;
+using Vrf.Dxf.Sections;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Представляет объет луча.

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using Pelveza.Dxf.Builders;
+using Vrf.Dxf.Builders;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
   [SubclassMarker("AcDbText")]
   [DxfItem("TEXT")]

@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Entities {
+namespace Vrf.Dxf.Entities {
     /// <summary>
     /// One property override of a mesh. Code 90 here is the property type, unrelated to the 90
     /// count code on Mesh.SubEntity.

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Shared text members for text-like entities such as Attdef.

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using Pelveza.Dxf.Sections;
+using Vrf.Dxf.Sections;
 
-namespace Pelveza.Dxf.Entities
+namespace Vrf.Dxf.Entities
 {
     /// <summary>
     /// Представляет объект вершины <see cref="Entity"/>.

@@ -1,7 +1,7 @@
-namespace Pelveza.Dxf.Factories
+namespace Vrf.Dxf.Factories
 {
     using System.IO;
-    using Pelveza.Dxf.Entities;
+    using Vrf.Dxf.Entities;
 
     /// <summary>
     /// Yields BLOCKS section items. Each block reads its own properties, then its entities, up to

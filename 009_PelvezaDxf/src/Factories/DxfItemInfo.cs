@@ -1,13 +1,13 @@
-namespace Pelveza.Dxf.Factories
+namespace Vrf.Dxf.Factories
 {
     using System;
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.InteropServices;
-    using Pelveza.Dxf.Entities;
-    using Pelveza.Dxf.Header;
-    using Pelveza.Dxf.Tables;
+    using Vrf.Dxf.Entities;
+    using Vrf.Dxf.Header;
+    using Vrf.Dxf.Tables;
     using Pelveza.Utils.Extensions;
 
     #region infrastructure

@@ -1,4 +1,4 @@
-namespace Pelveza.Dxf.Factories
+namespace Vrf.Dxf.Factories
 {
     using System.IO;
 

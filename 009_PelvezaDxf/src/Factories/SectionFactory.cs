@@ -1,11 +1,11 @@
-namespace Pelveza.Dxf.Factories
+namespace Vrf.Dxf.Factories
 {
     using System.Drawing;
     using System.IO;
-    using Pelveza.Dxf.Entities;
-    using Pelveza.Dxf.Header;
-    using Pelveza.Dxf.Sections;
-    using Pelveza.Dxf.Tables;
+    using Vrf.Dxf.Entities;
+    using Vrf.Dxf.Header;
+    using Vrf.Dxf.Sections;
+    using Vrf.Dxf.Tables;
 
     /// <summary>
     /// Reads the file section by section and yields each finished section. The version taken from

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Pelveza.Dxf.Header;
+namespace Vrf.Dxf.Header;
 
 /// <summary>
 /// Dxf-переменная. Содержит название переменной и собственно её значение.

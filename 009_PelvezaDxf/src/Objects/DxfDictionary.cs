@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza.Dxf.Objects
+namespace Vrf.Dxf.Objects
 {
 	/// <summary>
 	/// Named references to other objects; the subclass marker is written before the dictionary's

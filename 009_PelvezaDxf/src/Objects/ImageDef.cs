@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Pelveza.Dxf.Objects
+namespace Vrf.Dxf.Objects
 {
     /// <summary>
     /// This class is a raster image definition object.

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 
-namespace Pelveza.Dxf.Objects
+namespace Vrf.Dxf.Objects
 {
     /// <summary>
     /// A multiline style object describes the appearance and capabilities of multilines.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Pelveza.Dxf.Objects
+namespace Vrf.Dxf.Objects
 {
     /// <summary>
     /// Draw-order table pairing entity handles with the handles that set their drawing order.
