@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Pelveza.Collections;
+using Vrf.Collections;
 
 namespace Vrf.Design.Styles
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Vrf
+namespace Vrf.Collections
 {
     /// <summary>
     /// Each node owns one LinkedListNode, its Container, which is the cell placed in the parent's
