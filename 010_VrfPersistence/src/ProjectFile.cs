@@ -8,7 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using Ionic.Zip;
 
-using Vrf.Collections;
+using Pelveza.Collections;
 using Vrf.IO;
 using Vrf.Persistence.Data;
 using Vrf.Persistence.dxf;

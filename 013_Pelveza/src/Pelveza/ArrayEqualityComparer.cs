@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Vrf
+namespace Pelveza.Collections
 {
     /// <summary>
     /// Provides equality comparer methods for arrays.
