@@ -6,7 +6,7 @@ using System.Linq;
 using Pelveza;
 using Pelveza.Design;
 using Layer = Pelveza.Design.Drawing.Layer;
-using Rectangle = Pelveza.Rectangle;
+using Rectangle = Vrf.Rectangle;
 using Entity = Pelveza.Dxf.Entities.Entity;
 using DxfDocument = Pelveza.Dxf.DxfDocument;
 using DxfItem = Pelveza.Dxf.DxfItem;

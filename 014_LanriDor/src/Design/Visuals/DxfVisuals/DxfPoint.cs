@@ -8,7 +8,7 @@ using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Header;
 using Pelveza.Dxf.Tables;
 using Point = Pelveza.Dxf.Entities.Point;
-using Rectangle = Pelveza.Rectangle;
+using Rectangle = Vrf.Rectangle;
 
 namespace LanriDor.Design.Visuals.DxfVisuals
 {
