@@ -159,5 +159,87 @@ namespace Tests.PelvezaDesign
             Assert.Equal(new Point2D(110, 90), viewport.ToScreen(new Point2D(5, 5)));
             Assert.Equal(new Size2D(5, -5), viewport.ToWorld(new Size2D(10, 10)));
         }
+
+        [Fact]
+        public void LockedLayerRefusesChangesAndPicksNothingButStillSnaps()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                var layer = drawing.CreateLayer();
+                layer.AddVisual(new Box(drawing, layer, 0, 0));
+                layer.Locked = true;
+
+                Assert.Throws<InvalidOperationException>(() => layer.AddVisual(new Box(drawing, layer, 5, 5)));
+                Assert.Null(layer.VisualFromPoint(new Point2D(0, 0), new SimpleViewport()));
+                Assert.Single(layer.GetObjectSnapPoints(new Point2D(0, 0), null, 1));
+            }
+        }
+
+        [Fact]
+        public void NewestVisualIsPickedFirstUntilSentToBack()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                var layer = drawing.CreateLayer();
+                var older = new Box(drawing, layer, 0, 0);
+                var newer = new Box(drawing, layer, 0.5, 0);
+                layer.AddVisual(older);
+                layer.AddVisual(newer);
+                var viewport = new SimpleViewport();
+
+                Assert.Same(newer, layer.VisualFromPoint(new Point2D(0.2, 0), viewport));
+                layer.SendToBack(newer);
+                Assert.Same(older, layer.VisualFromPoint(new Point2D(0.2, 0), viewport));
+            }
+        }
+
+        [Fact]
+        public void NestedSuspendedRefreshRaisesChangedOnceAtTheLastResume()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                int changes = 0;
+                drawing.Changed += (sender, e) => changes++;
+
+                drawing.SuspendRefresh();
+                drawing.SuspendRefresh();
+                drawing.Refresh();
+                drawing.ResumeRefresh();
+                Assert.Equal(0, changes);
+                drawing.ResumeRefresh();
+                Assert.Equal(1, changes);
+                Assert.Throws<InvalidOperationException>(() => drawing.ResumeRefresh());
+            }
+        }
+
+        [Fact]
+        public void MergedZoomsUndoToTheViewBeforeTheFirst()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                var coordinateSystem = new CoordinateSystem();
+                drawing.ActionManager.RecordAction(new OriginZoomAction(drawing, coordinateSystem, new Point2D(10, 10), 2));
+                drawing.ActionManager.RecordAction(new OriginZoomAction(drawing, coordinateSystem, 4));
+                Assert.Equal(4, coordinateSystem.Zoom);
+                Assert.Equal(new Point2D(10, 10), coordinateSystem.Origin);
+                Assert.Equal(1, drawing.ActionManager.HistoryLength);
+
+                drawing.ActionManager.Undo();
+                Assert.Equal(1, coordinateSystem.Zoom);
+                Assert.Equal(new Point2D(0, 0), coordinateSystem.Origin);
+            }
+        }
+
+        [Fact]
+        public void PolarSnapAnglesAreReducedAndKeptSortedOnce()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                drawing.AddPolarSnapAngle(450);
+                drawing.AddPolarSnapAngle(45);
+                drawing.AddPolarSnapAngle(90);
+                Assert.Equal(new[] { 45d, 90d }, drawing.PolarSnapAngles);
+            }
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace Vrf.Design.Tools
     /// Keeps one combined delegate per key. A key is present only while it has at least one
     /// handler.
     /// </summary>
-    internal sealed class ToolChangeNotifier<TEventKey>
+    public sealed class ToolChangeNotifier<TEventKey>
     {
         private readonly object _owner;
         private readonly Dictionary<TEventKey, Delegate> _events;
