@@ -24,6 +24,21 @@ namespace Vrf.Actions
         }
 
         /// <summary>
+        /// Records action for setting the value of the field.
+        /// </summary>
+        /// <param name="actionManager">The action manager.</param>
+        /// <param name="target">The target instance.</param>
+        /// <param name="field">The field name.</param>
+        /// <param name="value">The field new value.</param>
+        public static void RecordSetFieldAction(this ActionManager actionManager, object target, string field, object value)
+        {
+            // The constructor throws before anything is recorded when target is null or the field
+            // is not found.
+            var action = new SetFieldAction(target, field, value);
+            actionManager.RecordAction(action);
+        }
+
+        /// <summary>
         /// Records action for method that takes one parameter.
         /// </summary>
         /// <typeparam name="T">The paremter type.</typeparam>
@@ -46,7 +61,7 @@ namespace Vrf.Actions
         /// <param name="undoAction">The method for "undo" operation.</param>
         public static void RecordInvokeAction(this ActionManager actionManager, Action redoAction = null, Action undoAction = null)
         {
-            // Runs doMethod immediately through RecordAction; undoMethod runs on Undo.
+            // Runs redoAction immediately through RecordAction; undoAction runs on Undo.
             var action = new InvokeAction(redoAction, undoAction);
             actionManager.RecordAction(action);
         }
