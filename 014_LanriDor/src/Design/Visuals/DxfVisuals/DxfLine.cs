@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using Pelveza;
-using Pelveza.Design;
+using Vrf.Design;
 using LayerRecord = Pelveza.Dxf.Tables.LayerRecord;
 using Line = Pelveza.Dxf.Entities.Line;
 using System.Reflection;
@@ -38,7 +38,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         /// Snap priority is: crossing with the guide line, then start point, then end point, then
         /// the nearest point on the segment. Each must lie within snapDistance of the cursor.
         /// </summary>
-        protected override Pelveza.Design.Snaps.ObjectSnapPoint GetSnapPointCore (
+        protected override Vrf.Design.Snaps.ObjectSnapPoint GetSnapPointCore (
             Point2D worldPoint,
             Pair<Point2D>? worldLine,
             double snapDistance)
@@ -50,17 +50,17 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             if (worldLine.HasValue && MathUtils.GetIntersectionOfLineAndSegment (worldLine.Value, line, out intersectionPoint)
                 && intersectionPoint.Distance (worldPoint) <= snapDistance)
             {
-                return new Pelveza.Design.Snaps.ObjectIntersectionSnapPoint (Drawing, intersectionPoint, this, null);
+                return new Vrf.Design.Snaps.ObjectIntersectionSnapPoint (Drawing, intersectionPoint, this, null);
             }
 
             if (_startPoint.Distance (worldPoint) <= snapDistance)
-                return new Pelveza.Design.Snaps.ObjectSnapPoint (Drawing, _startPoint, this, GetType ().GetProperty ("StartPoint"));
+                return new Vrf.Design.Snaps.ObjectSnapPoint (Drawing, _startPoint, this, GetType ().GetProperty ("StartPoint"));
 
             if (_endPoint.Distance (worldPoint) <= snapDistance)
-                return new Pelveza.Design.Snaps.ObjectSnapPoint (Drawing, _endPoint, this, GetType ().GetProperty ("EndPoint"));
+                return new Vrf.Design.Snaps.ObjectSnapPoint (Drawing, _endPoint, this, GetType ().GetProperty ("EndPoint"));
 
             if (MathUtils.GetProjectionOnSegment (worldPoint, line, out projectionPoint) && projectionPoint.Distance (worldPoint) <= snapDistance)
-                return new Pelveza.Design.Snaps.ObjectSnapPoint (Drawing, projectionPoint, this, null);
+                return new Vrf.Design.Snaps.ObjectSnapPoint (Drawing, projectionPoint, this, null);
 
             return base.GetSnapPointCore (worldPoint, worldLine, snapDistance);
         }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pelveza;
-using Pelveza.Design;
+using Vrf.Design;
 using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Objects;
 using Pelveza.Dxf.Tables;

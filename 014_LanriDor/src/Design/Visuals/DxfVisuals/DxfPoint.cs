@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Drawing;
 using Pelveza;
-using Pelveza.Design;
-using Pelveza.Design.Snaps;
+using Vrf.Design;
+using Vrf.Design.Snaps;
 using Pelveza.Dxf;
 using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Header;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Pelveza;
-using Pelveza.Design;
+using Vrf.Design;
 using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Tables;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using Pelveza;
-using Pelveza.Design;
+using Vrf.Design;
 using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Tables;
 

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Pelveza;
-using Pelveza.Design;
-using Pelveza.Design.Snaps;
+using Vrf.Design;
+using Vrf.Design.Snaps;
 using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Tables;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Pelveza;
-using Pelveza.Design;
+using Vrf.Design;
 using Pelveza.Dxf.Entities;
 using Pelveza.Dxf.Tables;
 

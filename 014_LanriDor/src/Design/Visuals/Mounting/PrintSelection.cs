@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using Pelveza;
-using Pelveza.Design;
+using Vrf.Design;
 using Pelveza.Presentation;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Classes.structs;
@@ -19,7 +19,7 @@ namespace LanriDor.Design.Visuals.Mounting
         private SelectionArea _selection;
         private readonly string _systemPartName;
         
-        public PrintSelection(MountingDrawing drawing, Pelveza.Design.Drawing.Layer layer,string systemPartName = null)
+        public PrintSelection(MountingDrawing drawing, Vrf.Design.Drawing.Layer layer,string systemPartName = null)
             : base(drawing, layer)
         {
             _systemPartName = systemPartName;
