@@ -103,6 +103,15 @@ public class PACCalculationTests
     }
 
     [Fact]
+    public void OverConnectedCoolingBelowTheCapIsScaledAndInputRecalculated()
+    {
+        var calc = Calculate(120, 100, 35, 6, insideCoolWB: 16);
+
+        // Own run: 12/15 * 1.05 = 0.84, times 120 % = 1.008, below the 1.05 of the run at WB 19.
+        AssertResult(0.9389290, 1.008, 3.1339874, calc.CoolInputRatio, calc.CoolCapacityRatio, calc.CoolCOP);
+    }
+
+    [Fact]
     public void MissingInputsStopWithTheirErrorCode()
     {
         var calc = new PACCalculation();
