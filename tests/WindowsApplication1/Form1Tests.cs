@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using WindowsApplication1;
+using Xunit;
+
+public class Form1Tests
+{
+    const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic;
+
+    static T Control<T>(Form1 form, string name) => (T)typeof(Form1).GetProperty(name, Members).GetValue(form);
+
+    [Fact]
+    public void HeatExchangerCheckShowsCapacitiesOfTheCalculation()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "wa1-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        string current = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = folder;
+        try
+        {
+            using (var form = new Form1())
+            {
+                string Run(string outdoorHeatWB)
+                {
+                    Control<TextBox>(form, "TextBox6").Text = outdoorHeatWB;
+                    typeof(Form1).GetMethod("Button6_Click", Members).Invoke(form, new object[] { form, EventArgs.Empty });
+                    return Control<Label>(form, "HeatCapaTxt").Text;
+                }
+
+                // Rated conditions give the 10 HP unit's rated capacities.
+                Assert.Equal("31.5", Run("6"));
+                Assert.Equal("28.0", Control<Label>(form, "CoolCapaTxt").Text);
+                Assert.Equal("-> OK", Control<Label>(form, "Result_HeV").Text);
+                Assert.InRange(double.Parse(Run("-5")), 1d, 31.4);
+                Assert.True(File.Exists("Tempheat.csv"));
+            }
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+            Directory.Delete(folder, true);
+        }
+    }
+}
