@@ -414,7 +414,29 @@ namespace DevExpress.XtraBars
 
     public class BarItems : List<BarItem>
     {
+        readonly BarManager manager;
+
+        public BarItems() { }
+        internal BarItems(BarManager manager) { this.manager = manager; }
+
         public BarItem FindById(int id) { return this.FirstOrDefault(i => i.Id == id); }
+
+        /// <summary>Takes the item off the manager's bars too.</summary>
+        public new bool Remove(BarItem item)
+        {
+            if (manager != null)
+                foreach (var bar in manager.Bars)
+                {
+                    bar.ItemLinks.RemoveAll(link => link.Item == item);
+                    bar.LinksPersistInfo.RemoveAll(info => info.Item == item);
+                }
+            foreach (var view in item.Views.ToList())
+            {
+                view.Owner?.Items.Remove(view);
+                item.Views.Remove(view);
+            }
+            return base.Remove(item);
+        }
     }
 
     public class BarDockControl : Control
@@ -447,11 +469,11 @@ namespace DevExpress.XtraBars
         int initCount;
         bool built;
 
-        public BarManager() { }
-        public BarManager(IContainer container) { container?.Add(this); }
+        public BarManager() { Items = new BarItems(this); }
+        public BarManager(IContainer container) : this() { container?.Add(this); }
 
         public Bars Bars { get; } = new Bars();
-        public BarItems Items { get; } = new BarItems();
+        public BarItems Items { get; }
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }

@@ -1,0 +1,900 @@
+// Stand-in for DevExpress: XtraGrid views shown through a Windows Forms DataGridView.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridLevelNode
+    {
+        public string RelationName { get; set; }
+        public BaseView LevelTemplate { get; set; }
+        public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
+    }
+
+    public class GridLevelTree : GridLevelNode
+    {
+    }
+
+    public class ControlNavigator
+    {
+        public string Name { get; set; }
+    }
+
+    public class ViewRepositoryCollection : List<BaseView>
+    {
+    }
+
+    public class RepositoryItemCollection : List<RepositoryItem>
+    {
+    }
+
+    /// <summary>Shows the rows of DataSource (and DataMember) as laid out by MainView's columns.</summary>
+    public class GridControl : DataGridView, ISupportInitialize
+    {
+        BaseView mainView;
+
+        public GridControl()
+        {
+            AutoGenerateColumns = false;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            RowHeadersVisible = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            BackgroundColor = SystemColors.Window;
+        }
+
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public GridLevelTree LevelTree { get; } = new GridLevelTree();
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+        public BaseView MainView
+        {
+            get { return mainView; }
+            set
+            {
+                mainView = value;
+                if (value != null)
+                {
+                    if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
+                    value.GridControl = this;
+                }
+            }
+        }
+
+        public BaseView DefaultView { get { return mainView; } }
+        public BaseView FocusedView { get { return mainView; } set { } }
+
+        public void RefreshDataSource()
+        {
+            (mainView as ColumnView)?.RefreshData();
+        }
+
+        public void ForceInitialize()
+        {
+            (mainView as ColumnView)?.Attach();
+        }
+
+        public void BeginInit() { }
+
+        public void EndInit()
+        {
+            (mainView as ColumnView)?.Attach();
+        }
+
+        public void ShowPrintPreview() { }
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class OptionsColumn
+    {
+        public bool AllowEdit { get; set; } = true;
+        public bool AllowFocus { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public bool AllowSort { get; set; } = true;
+        public bool AllowMove { get; set; } = true;
+        public bool AllowSize { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+        public bool FixedWidth { get; set; }
+        public bool ShowCaption { get; set; } = true;
+        public bool ShowInCustomizationForm { get; set; } = true;
+    }
+
+    public class OptionsColumnFilter
+    {
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowAutoFilter { get; set; } = true;
+    }
+
+    public class GridColumnSummaryItem
+    {
+        public SummaryItemType SummaryType { get; set; }
+        public string DisplayFormat { get; set; }
+    }
+
+    /// <summary>A column of a view; FieldName names the data source member it shows.</summary>
+    public class GridColumn : Component
+    {
+        string caption = "";
+        bool visible;
+        int width = 75;
+
+        public string Name { get; set; }
+        public string FieldName { get; set; } = "";
+        public int VisibleIndex { get; set; } = -1;
+        public int MinWidth { get; set; } = 20;
+        public object Tag { get; set; }
+        public string ToolTip { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+        public UnboundColumnType UnboundType { get; set; }
+        public ColumnSortOrder SortOrder { get; set; }
+        public int SortIndex { get; set; } = -1;
+        public int GroupIndex { get; set; } = -1;
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
+        public ColumnView View { get; internal set; }
+        internal DataGridViewColumn GridColumnView { get; set; }
+
+        public int AbsoluteIndex { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value ?? ""; if (GridColumnView != null) GridColumnView.HeaderText = caption; }
+        }
+
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (value && VisibleIndex < 0) VisibleIndex = View == null ? 0 : View.Columns.Count(c => c != this && c.Visible);
+                if (GridColumnView != null) GridColumnView.Visible = value;
+            }
+        }
+
+        public int Width
+        {
+            get { return GridColumnView != null ? GridColumnView.Width : width; }
+            set { width = value; if (GridColumnView != null) GridColumnView.Width = value; }
+        }
+
+        public override string ToString() { return caption; }
+    }
+
+    public class GridColumnCollection : List<GridColumn>
+    {
+        readonly ColumnView view;
+
+        internal GridColumnCollection(ColumnView view) { this.view = view; }
+
+        public GridColumn this[string fieldName]
+        {
+            get { return this.FirstOrDefault(c => c.FieldName == fieldName) ?? this.FirstOrDefault(c => c.Name == fieldName); }
+        }
+
+        public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
+        public GridColumn ColumnByName(string name) { return this.FirstOrDefault(c => c.Name == name); }
+
+        public new void Add(GridColumn column)
+        {
+            column.View = view;
+            base.Add(column);
+        }
+
+        public GridColumn AddField(string fieldName)
+        {
+            var column = new GridColumn { FieldName = fieldName, Caption = fieldName, Name = "col" + fieldName };
+            Add(column);
+            return column;
+        }
+
+        public GridColumn AddVisible(string fieldName, string caption)
+        {
+            var column = AddField(fieldName);
+            column.Caption = caption;
+            column.Visible = true;
+            return column;
+        }
+
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (var column in columns) Add(column);
+        }
+    }
+
+    public class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
+        {
+            Column = column;
+            SortOrder = sortOrder;
+        }
+
+        public GridColumn Column { get; }
+        public ColumnSortOrder SortOrder { get; }
+    }
+
+    public class GridColumnSortInfoCollection : List<GridColumnSortInfo>
+    {
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            Value = value;
+        }
+
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object Value { get; }
+    }
+
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle;
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int PrevFocusedRowHandle { get; }
+        public int FocusedRowHandle { get; }
+    }
+
+    public class FocusedColumnChangedEventArgs : EventArgs
+    {
+        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        {
+            PrevFocusedColumn = prevFocusedColumn;
+            FocusedColumn = focusedColumn;
+        }
+
+        public GridColumn PrevFocusedColumn { get; }
+        public GridColumn FocusedColumn { get; }
+    }
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public GridColumn Column { get; internal set; }
+        public object Value { get; internal set; }
+        public string DisplayText { get; set; }
+        public int RowHandle { get; internal set; }
+    }
+
+    public class RowCellCustomDrawEventArgs : EventArgs
+    {
+        public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
+        {
+            Graphics = graphics;
+            Bounds = bounds;
+            Appearance = appearance;
+            RowHandle = rowHandle;
+            Column = column;
+            CellValue = cellValue;
+            DisplayText = displayText;
+        }
+
+        public Graphics Graphics { get; }
+        public Rectangle Bounds { get; }
+        public AppearanceObject Appearance { get; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public string DisplayText { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public abstract class BaseView : Component, ISupportInitialize
+    {
+        GridControl gridControl;
+
+        public string Name { get; set; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+        public GridControl GridControl
+        {
+            get { return gridControl; }
+            set
+            {
+                if (gridControl == value) return;
+                gridControl = value;
+                if (value != null && !value.ViewCollection.Contains(this)) value.ViewCollection.Add(this);
+                OnGridControlChanged();
+            }
+        }
+
+        protected virtual void OnGridControlChanged() { }
+
+        public virtual bool IsDetailView { get { return false; } }
+
+        public void BeginInit() { }
+        public virtual void EndInit() { }
+        public void BeginUpdate() { GridControl?.SuspendLayout(); }
+        public void EndUpdate() { GridControl?.ResumeLayout(); }
+        public void BeginDataUpdate() { }
+        public void EndDataUpdate() { RefreshData(); }
+        public virtual void RefreshData() { }
+        public void Invalidate() { GridControl?.Invalidate(); }
+        public void LayoutChanged() { GridControl?.Invalidate(); }
+        public void CloseEditor() { GridControl?.EndEdit(); }
+        public bool PostEditor() { return GridControl == null || GridControl.EndEdit(); }
+        public void ShowEditor() { GridControl?.BeginEdit(true); }
+        public void HideEditor() { GridControl?.CancelEdit(); }
+    }
+
+    public class ColumnViewOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public bool AllowIncrementalSearch { get; set; }
+        public bool AutoSelectAllInEditor { get; set; } = true;
+    }
+
+    public class ColumnViewOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+    }
+
+    /// <summary>A view whose columns lay out the grid; row handles are the grid's row indexes.</summary>
+    public class ColumnView : BaseView
+    {
+        public const int InvalidRowHandle = -2147483648;
+        int focusedRowHandle = InvalidRowHandle;
+        bool attached;
+
+        public ColumnView()
+        {
+            Columns = new GridColumnCollection(this);
+        }
+
+        public GridColumnCollection Columns { get; }
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+        public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
+        public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
+        public GridColumn FocusedColumn
+        {
+            get
+            {
+                var cell = GridControl?.CurrentCell;
+                return cell == null ? null : Columns.FirstOrDefault(c => c.GridColumnView == cell.OwningColumn);
+            }
+            set
+            {
+                if (GridControl == null || value?.GridColumnView == null || GridControl.CurrentRow == null) return;
+                GridControl.CurrentCell = GridControl.CurrentRow.Cells[value.GridColumnView.Index];
+            }
+        }
+
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+        public event EventHandler RowCountChanged;
+        public event EventHandler DoubleClick;
+        public event EventHandler Click;
+        public event CancelEventHandler ShowingEditor;
+        public event EventHandler ShownEditor;
+        public event EventHandler HiddenEditor;
+        public event EventHandler SelectionChanged;
+
+        public int RowCount { get { return GridControl == null ? 0 : GridControl.Rows.Count; } }
+        public int SelectedRowsCount { get { return GridControl == null ? 0 : GridControl.SelectedRows.Count; } }
+        public DataGridViewColumnCollection GridColumns { get { return GridControl?.Columns; } }
+
+        public int FocusedRowHandle
+        {
+            get { return GridControl?.CurrentRow?.Index ?? InvalidRowHandle; }
+            set
+            {
+                if (GridControl == null || value < 0 || value >= GridControl.Rows.Count) return;
+                int column = GridControl.CurrentCell?.ColumnIndex ?? FirstVisibleColumnIndex();
+                if (column < 0) return;
+                GridControl.CurrentCell = GridControl.Rows[value].Cells[column];
+            }
+        }
+
+        int FirstVisibleColumnIndex()
+        {
+            foreach (DataGridViewColumn c in GridControl.Columns)
+                if (c.Visible) return c.Index;
+            return -1;
+        }
+
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count;
+        }
+
+        public object GetRow(int rowHandle)
+        {
+            return IsValidRowHandle(rowHandle) ? GridControl.Rows[rowHandle].DataBoundItem : null;
+        }
+
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+
+        public DataRow GetDataRow(int rowHandle)
+        {
+            return (GetRow(rowHandle) as DataRowView)?.Row;
+        }
+
+        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+
+        public int[] GetSelectedRows()
+        {
+            if (GridControl == null) return new int[0];
+            var rows = GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList();
+            if (rows.Count == 0 && GridControl.CurrentRow != null) rows.Add(GridControl.CurrentRow.Index);
+            rows.Sort();
+            return rows.ToArray();
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle)) GridControl.Rows[rowHandle].Selected = true;
+        }
+
+        public void UnselectRow(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle)) GridControl.Rows[rowHandle].Selected = false;
+        }
+
+        public void ClearSelection() { GridControl?.ClearSelection(); }
+        public void SelectAll() { GridControl?.SelectAll(); }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            if (!IsValidRowHandle(rowHandle) || column == null) return null;
+            if (column.GridColumnView != null) return GridControl.Rows[rowHandle].Cells[column.GridColumnView.Index].Value;
+            return GetMemberValue(GetRow(rowHandle), column.FieldName);
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            var column = Columns.ColumnByFieldName(fieldName);
+            return column != null ? GetRowCellValue(rowHandle, column) : GetMemberValue(GetRow(rowHandle), fieldName);
+        }
+
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            return column.DisplayFormat.GetDisplayText(GetRowCellValue(rowHandle, column));
+        }
+
+        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(FocusedRowHandle, column); }
+        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
+
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            if (!IsValidRowHandle(rowHandle) || column?.GridColumnView == null) return;
+            GridControl.Rows[rowHandle].Cells[column.GridColumnView.Index].Value = value;
+        }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value)
+        {
+            SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
+        }
+
+        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(FocusedRowHandle, column, value); }
+
+        public void DeleteRow(int rowHandle)
+        {
+            var row = GetRow(rowHandle);
+            if (row is DataRowView view) view.Delete();
+            else if (IsValidRowHandle(rowHandle) && !GridControl.Rows[rowHandle].IsNewRow) GridControl.Rows.RemoveAt(rowHandle);
+        }
+
+        public void DeleteSelectedRows()
+        {
+            foreach (var handle in GetSelectedRows().Reverse()) DeleteRow(handle);
+        }
+
+        public void RefreshRow(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle)) GridControl.InvalidateRow(rowHandle);
+        }
+
+        public override void RefreshData()
+        {
+            GridControl?.Refresh();
+        }
+
+        public void UpdateCurrentRow() { GridControl?.EndEdit(); }
+        public void MoveFirst() { FocusedRowHandle = 0; }
+        public void MoveLast() { FocusedRowHandle = RowCount - 1; }
+        public void MoveNext() { FocusedRowHandle = FocusedRowHandle + 1; }
+        public void MovePrev() { FocusedRowHandle = FocusedRowHandle - 1; }
+        public void BestFitColumns() { GridControl?.AutoResizeColumns(); }
+        public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        public void ClearSorting() { SortInfo.Clear(); }
+        public int GetVisibleRowHandle(int rowVisibleIndex) { return rowVisibleIndex; }
+        public int GetRowHandle(int listSourceRowIndex) { return listSourceRowIndex; }
+        public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
+
+        internal static object GetMemberValue(object row, string member)
+        {
+            if (row == null || string.IsNullOrEmpty(member)) return null;
+            if (row is DataRowView view) return view.Row.Table.Columns.Contains(member) ? view[member] : null;
+            var property = TypeDescriptor.GetProperties(row)[member];
+            return property?.GetValue(row);
+        }
+
+        protected override void OnGridControlChanged()
+        {
+            attached = false;
+        }
+
+        public override void EndInit()
+        {
+            Attach();
+        }
+
+        /// <summary>Builds the grid's columns from Columns and routes the grid's events to this view.</summary>
+        internal void Attach()
+        {
+            var grid = GridControl;
+            if (grid == null || attached) return;
+            attached = true;
+            grid.Columns.Clear();
+            foreach (var column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Concat(Columns.Where(c => !c.Visible)))
+            {
+                DataGridViewColumn view;
+                if (column.ColumnEdit is RepositoryItemComboBox combo)
+                {
+                    var comboColumn = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+                    foreach (var item in combo.Items) comboColumn.Items.Add(item);
+                    view = comboColumn;
+                }
+                else if (column.ColumnEdit is RepositoryItemCheckEdit)
+                    view = new DataGridViewCheckBoxColumn();
+                else
+                    view = new DataGridViewTextBoxColumn();
+                view.Name = column.Name ?? column.FieldName;
+                view.DataPropertyName = column.FieldName;
+                view.HeaderText = column.Caption;
+                view.Visible = column.Visible;
+                view.Width = Math.Max(column.Width, column.MinWidth);
+                view.MinimumWidth = Math.Max(2, column.MinWidth);
+                view.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
+                view.SortMode = column.OptionsColumn.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+                if (column.AppearanceCell.Options.UseForeColor) view.DefaultCellStyle.ForeColor = column.AppearanceCell.ForeColor;
+                if (column.AppearanceCell.Options.UseBackColor) view.DefaultCellStyle.BackColor = column.AppearanceCell.BackColor;
+                if (column.AppearanceCell.Options.UseTextOptions)
+                    view.DefaultCellStyle.Alignment = column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight
+                        : column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
+                if (!string.IsNullOrEmpty(column.DisplayFormat.FormatString) && !column.DisplayFormat.FormatString.Contains("{"))
+                    view.DefaultCellStyle.Format = column.DisplayFormat.FormatString;
+                column.GridColumnView = view;
+                grid.Columns.Add(view);
+            }
+            grid.MultiSelect = OptionsSelection.MultiSelect;
+            grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
+            ConfigureGrid(grid);
+
+            int previousRow = InvalidRowHandle;
+            GridColumn previousColumn = null;
+            grid.CurrentCellChanged += (s, e) =>
+            {
+                int row = FocusedRowHandle;
+                if (row != previousRow)
+                {
+                    var args = new FocusedRowChangedEventArgs(previousRow, row);
+                    previousRow = row;
+                    FocusedRowChanged?.Invoke(this, args);
+                }
+                var column = FocusedColumn;
+                if (column != previousColumn)
+                {
+                    var args = new FocusedColumnChangedEventArgs(previousColumn, column);
+                    previousColumn = column;
+                    FocusedColumnChanged?.Invoke(this, args);
+                }
+            };
+            grid.CellValueChanged += (s, e) =>
+            {
+                if (e.RowIndex < 0) return;
+                var column = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex]);
+                CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+            };
+            grid.CurrentCellDirtyStateChanged += (s, e) =>
+            {
+                var cell = grid.CurrentCell;
+                if (cell == null || !grid.IsCurrentCellDirty) return;
+                var column = Columns.FirstOrDefault(c => c.GridColumnView == cell.OwningColumn);
+                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(cell.RowIndex, column, cell.EditedFormattedValue));
+                if (cell is DataGridViewCheckBoxCell || cell is DataGridViewComboBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
+            grid.CellFormatting += (s, e) =>
+            {
+                if (e.RowIndex < 0 || CustomColumnDisplayText == null) return;
+                var column = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex]);
+                var args = new CustomColumnDisplayTextEventArgs { Column = column, Value = e.Value, RowHandle = e.RowIndex, DisplayText = column?.DisplayFormat.GetDisplayText(e.Value) ?? e.Value?.ToString() };
+                CustomColumnDisplayText(this, args);
+                e.Value = args.DisplayText;
+                e.FormattingApplied = true;
+            };
+            grid.CellBeginEdit += (s, e) =>
+            {
+                var args = new CancelEventArgs();
+                ShowingEditor?.Invoke(this, args);
+                e.Cancel = args.Cancel;
+                if (!e.Cancel) ShownEditor?.Invoke(this, EventArgs.Empty);
+            };
+            grid.CellEndEdit += (s, e) => HiddenEditor?.Invoke(this, EventArgs.Empty);
+            grid.RowsAdded += (s, e) => RowCountChanged?.Invoke(this, EventArgs.Empty);
+            grid.RowsRemoved += (s, e) => RowCountChanged?.Invoke(this, EventArgs.Empty);
+            grid.DataBindingComplete += (s, e) => { ApplySortInfo(grid); RowCountChanged?.Invoke(this, EventArgs.Empty); };
+            grid.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+            grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
+            grid.Click += (s, e) => Click?.Invoke(this, e);
+            grid.DataError += (s, e) => e.ThrowException = false;
+        }
+
+        void ApplySortInfo(DataGridView grid)
+        {
+            var sort = SortInfo.FirstOrDefault();
+            if (sort?.Column?.GridColumnView == null || grid.DataSource == null) return;
+            try
+            {
+                grid.Sort(sort.Column.GridColumnView, sort.SortOrder == ColumnSortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        internal virtual void ConfigureGrid(DataGridView grid) { }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum NewItemRowPosition { None, Top, Bottom }
+
+    public class GridOptionsView
+    {
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowHorzLines { get; set; } = true;
+        public bool ShowVertLines { get; set; } = true;
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool ShowFooter { get; set; }
+        public bool ShowBands { get; set; } = true;
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool RowAutoHeight { get; set; }
+        public bool ShowDetailButtons { get; set; } = true;
+        public bool ShowFilterPanel { get; set; } = true;
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+    }
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowGroup { get; set; } = true;
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowBandMoving { get; set; } = true;
+        public bool AllowBandResizing { get; set; } = true;
+        public bool AllowRowSizing { get; set; }
+        public bool AllowChangeColumnParent { get; set; }
+        public bool AllowQuickHideColumns { get; set; } = true;
+    }
+
+    public class GridOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; } = true;
+        public bool EnableFooterMenu { get; set; } = true;
+        public bool EnableGroupPanelMenu { get; set; } = true;
+    }
+
+    public class GridOptionsFilter
+    {
+        public bool AllowFilterEditor { get; set; } = true;
+        public bool AllowColumnMRUFilterList { get; set; } = true;
+        public bool AllowMRUFilterList { get; set; } = true;
+    }
+
+    public class GridViewAppearances
+    {
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject EvenRow { get; } = new AppearanceObject();
+        public AppearanceObject OddRow { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject BandPanel { get; } = new AppearanceObject();
+        public AppearanceObject Empty { get; } = new AppearanceObject();
+    }
+
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            Appearance = appearance;
+        }
+
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public AppearanceObject Appearance { get; }
+    }
+
+    /// <summary>The rows-and-columns view; custom drawing and cell styles are raised from the grid's painting.</summary>
+    public class GridView : ColumnView
+    {
+        public GridView() { }
+        public GridView(GridControl grid) { GridControl = grid; }
+
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public int RowHeight { get; set; } = -1;
+        public string GroupPanelText { get; set; }
+
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowCellStyleEventHandler RowCellStyle;
+
+        internal override void ConfigureGrid(DataGridView grid)
+        {
+            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+            grid.RowHeadersVisible = OptionsView.ShowIndicator;
+            grid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
+            grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
+            grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            grid.SelectionMode = FocusRectStyle == DrawFocusRectStyle.CellFocus ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+            if (RowHeight > 0) grid.RowTemplate.Height = RowHeight;
+            if (OptionsView.ShowVertLines == false && OptionsView.ShowHorzLines == false) grid.CellBorderStyle = DataGridViewCellBorderStyle.None;
+            grid.CellPainting += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                var column = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex]);
+                if (RowCellStyle != null)
+                {
+                    var appearance = new AppearanceObject { ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor, Font = e.CellStyle.Font };
+                    RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, appearance));
+                    if (!appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = appearance.ForeColor;
+                    if (!appearance.BackColor.IsEmpty) e.CellStyle.BackColor = appearance.BackColor;
+                    if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
+                }
+                if (CustomDrawCell != null)
+                {
+                    var appearance = new AppearanceObject { ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor, Font = e.CellStyle.Font ?? grid.Font };
+                    var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, e.RowIndex, column, e.Value, e.FormattedValue?.ToString());
+                    CustomDrawCell(this, args);
+                    if (args.Handled) e.Handled = true;
+                    else
+                    {
+                        e.CellStyle.ForeColor = appearance.ForeColor;
+                        e.CellStyle.BackColor = appearance.BackColor;
+                        if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
+                        if (args.DisplayText != e.FormattedValue?.ToString())
+                        {
+                            e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                            TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+                            e.Handled = true;
+                        }
+                    }
+                }
+            };
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+    public class GridBandColumnCollection : List<BandedGridColumn>
+    {
+        public void AddRange(BandedGridColumn[] columns) { base.AddRange(columns); }
+    }
+
+    public class OptionsBand
+    {
+        public bool AllowMove { get; set; } = true;
+        public bool AllowSize { get; set; } = true;
+        public bool AllowPress { get; set; } = true;
+        public bool AllowHotTrack { get; set; } = true;
+        public bool ShowCaption { get; set; } = true;
+        public bool FixedWidth { get; set; }
+    }
+
+    /// <summary>A caption over a group of columns; the grid underneath shows its columns without the band row.</summary>
+    public class GridBand : Component
+    {
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        public bool Visible { get; set; } = true;
+        public int Width { get; set; }
+        public int VisibleIndex { get; set; }
+        public int MinWidth { get; set; }
+        public GridBandColumnCollection Columns { get; } = new GridBandColumnCollection();
+        public GridBandCollection Children { get; } = new GridBandCollection();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public OptionsBand OptionsBand { get; } = new OptionsBand();
+        public object Tag { get; set; }
+    }
+
+    public class GridBandCollection : List<GridBand>
+    {
+        public void AddRange(GridBand[] bands) { base.AddRange(bands); }
+        public GridBand AddBand(string caption)
+        {
+            var band = new GridBand { Caption = caption };
+            Add(band);
+            return band;
+        }
+    }
+
+    public class BandedGridColumn : GridColumn
+    {
+        public bool AutoFillDown { get; set; }
+        public int ColVIndex { get; set; }
+        public int RowIndex { get; set; }
+        public int RowCount { get; set; } = 1;
+        public GridBand OwnerBand { get; set; }
+    }
+
+    public class BandedGridView : GridView
+    {
+        public BandedGridView() { }
+        public BandedGridView(GridControl grid) : base(grid) { }
+
+        public GridBandCollection Bands { get; } = new GridBandCollection();
+        public OptionsBand OptionsBand { get; } = new OptionsBand();
+        public AppearanceObject AppearanceBand { get; } = new AppearanceObject();
+    }
+
+    public class AdvBandedGridView : BandedGridView
+    {
+        public AdvBandedGridView() { }
+        public AdvBandedGridView(GridControl grid) : base(grid) { }
+    }
+}
