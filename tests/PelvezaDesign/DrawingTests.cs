@@ -45,7 +45,7 @@ namespace Tests.PelvezaDesign
                 yield return Location.Add(1, 1);
             }
 
-            protected override void RenderVisual(Graphics g, IViewport viewport) { }
+            protected override void RenderVisual(Graphics g, IViewport viewport) => viewport.FillRectangle(g, Brushes.Red, BoundingBox);
 
             public override bool HitTest(Point2D worldPoint, IViewport viewport) => Location.Distance(worldPoint) <= 1;
 
@@ -239,6 +239,30 @@ namespace Tests.PelvezaDesign
                 drawing.AddPolarSnapAngle(45);
                 drawing.AddPolarSnapAngle(90);
                 Assert.Equal(new[] { 45d, 90d }, drawing.PolarSnapAngles);
+            }
+        }
+
+        [Fact]
+        public void RenderPaintsVisibleLayersAtTheScreenPlaceOfTheirVisuals()
+        {
+            using (var drawing = new TestDrawing())
+            using (var bitmap = new Bitmap(100, 100))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                var shown = drawing.CreateLayer();
+                var hidden = drawing.CreateLayer();
+                shown.AddVisual(new Box(drawing, shown, 2, 2));
+                hidden.AddVisual(new Box(drawing, hidden, -2, -2));
+                hidden.Visible = false;
+                var viewport = new SimpleViewport();
+                viewport.CoordinateSystem.Origin = new Point2D(50, 50);
+                viewport.CoordinateSystem.Zoom = 10;
+
+                drawing.Render(g, viewport);
+
+                // World (1..3, 1..3) is screen x 60..80, y 20..40.
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 30).ToArgb());
+                Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(30, 70).ToArgb());
             }
         }
     }
