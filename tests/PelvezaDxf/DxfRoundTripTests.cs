@@ -12,6 +12,7 @@ using Xunit;
 
 namespace Tests.PelvezaDxf
 {
+    [Collection("Dxf")]
     public class DxfRoundTripTests
     {
         internal const string Template =
