@@ -7,6 +7,7 @@ using Vrf;
 using Vrf.Actions;
 using Vrf.Design;
 using Vrf.Design.Actions;
+using Vrf.Design.Adorners;
 using Vrf.Design.Snaps;
 using Xunit;
 using Rectangle = Vrf.Rectangle;
@@ -63,6 +64,13 @@ namespace Tests.PelvezaDesign
                 Rotation += angle;
                 OnRotate(angle);
             }
+        }
+
+        private sealed class Marker : Adorner
+        {
+            public Marker(Drawing drawing, object key) : base(drawing, key, viewport => new Point2D(0, 0), () => true) { }
+
+            protected override void RenderCore(Graphics g, IViewport viewport) { }
         }
 
         private sealed class BoxTool : Tool<Box>
@@ -263,6 +271,47 @@ namespace Tests.PelvezaDesign
                 // World (1..3, 1..3) is screen x 60..80, y 20..40.
                 Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(70, 30).ToArgb());
                 Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(30, 70).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void CrossingOfPolarLinesFromPinnedAndCapturedPointsIsSnapped()
+        {
+            using (var drawing = new Drawing())
+            {
+                var layer = drawing.CreateLayer();
+                layer.AddVisual(new Box(drawing, layer, 0, 0));
+                layer.AddVisual(new Box(drawing, layer, 10, 10));
+                foreach (var angle in new[] { 0, 90, 180, 270 })
+                    drawing.AddPolarSnapAngle(angle);
+
+                // Resting a second on an object snap captures it.
+                drawing.GetSnapPoint(new Point2D(0.2, 0.1), 1);
+                System.Threading.Thread.Sleep(1500);
+                drawing.GetSnapPoint(new Point2D(10.2, 10.1), 1, pin: true);
+
+                var crossing = Assert.IsType<PolarIntersectionSnapPoint>(drawing.GetSnapPoint(new Point2D(0.3, 9.8), 1));
+                Assert.Equal(0, crossing.Location.X, 9);
+                Assert.Equal(10, crossing.Location.Y, 9);
+                Assert.Equal(crossing.Location, crossing.BasePolarSnap1.Location);
+            }
+        }
+
+        [Fact]
+        public void TopmostAdornersKeepTheFirstOfAKeyAndHideWithTheirLayer()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                var layer = drawing.CreateLayer();
+                var box = new Box(drawing, layer, 0, 0);
+                layer.AddVisual(box);
+                var first = new Marker(drawing, "key");
+                box.AddAdorner(first);
+                box.AddAdorner(new Marker(drawing, "key"));
+
+                Assert.Same(first, drawing.EnumerateTopmostAdorners().Single());
+                layer.Visible = false;
+                Assert.Empty(drawing.EnumerateTopmostAdorners());
             }
         }
     }
