@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using Vrf;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Dxf;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;

@@ -6,7 +6,7 @@ using System.Linq;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;

@@ -15,7 +15,7 @@ using Vrf.Actions.Input;
 using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Adorners;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.Interaction;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;

@@ -12,7 +12,7 @@ using Vrf.Actions.Input;
 using Vrf.Collections;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Dxf;
 using Vrf.Dxf.Tables;
 using Vrf.Presentation;

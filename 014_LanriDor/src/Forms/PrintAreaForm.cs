@@ -9,7 +9,7 @@ using LanriDor.Design;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Design.Visuals.Mounting;
 using LanriDor.Properties;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using LanriDor.Design;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Design.Visuals.Mounting;

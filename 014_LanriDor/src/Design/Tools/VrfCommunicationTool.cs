@@ -7,7 +7,7 @@ namespace LanriDor.Design.Tools {
     using Vrf.Core;
     using Vrf.Core.Actions;
     using Vrf.Design;
-    using Vrf.Design.Drawing;
+    using static Vrf.Design.Drawing;
     using Vrf.Design.Snaps;
     using LanriDor.Design.Visuals;
 

@@ -1,5 +1,5 @@
 using Vrf.Core;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 
 namespace LanriDor.Design.Visuals
 {

@@ -8,7 +8,6 @@ using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;

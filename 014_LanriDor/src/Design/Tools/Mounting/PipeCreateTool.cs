@@ -1,5 +1,5 @@
 using Vrf;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation.ViewModels.Mounting;
 using LanriDor.Design.Visuals.Mounting;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.Actions;

@@ -5,7 +5,6 @@ using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Core;
 using Vrf.Design.Cursors;
-using Vrf.Design.Drawing;
 using Vrf.Design.Drawing.Input;
 using Vrf.Design.Snaps;
 using Vrf.Persistence.DataConverters;

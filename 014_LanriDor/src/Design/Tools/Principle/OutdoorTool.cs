@@ -1,6 +1,5 @@
 using Vrf;
 using Vrf.Actions.Input;
-using Vrf.Design.Drawing;
 using Vrf.Design.Drawing.Input;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Visuals;

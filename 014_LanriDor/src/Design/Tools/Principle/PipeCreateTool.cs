@@ -1,7 +1,6 @@
 using Vrf;
 using Vrf.Actions.ActionManager;
 using Vrf.Design.Actions.Recorder;
-using Vrf.Design.Drawing;
 using Vrf.Design.Drawing.Input;
 using Vrf.Design.Snaps;
 using Vrf.Drawing;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Vrf.Design.Actions.Recorder;
-using Vrf.Design.Drawing;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;

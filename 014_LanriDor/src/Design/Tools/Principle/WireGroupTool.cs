@@ -7,7 +7,6 @@ using Vrf;
 using Vrf.Actions;
 using Vrf.Actions.Input;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;

@@ -5,7 +5,7 @@ namespace LanriDor.Design.Visuals.Mounting
 	using Vrf;
 	using Vrf.Core;
 	using Vrf.Design;
-	using Vrf.Design.Drawing;
+	using static Vrf.Design.Drawing;
 	using Vrf.Design.Visuals;
 	using Vrf.Persistence.Items.Mounting;
 	using Vrf.Presentation.ViewModels;

@@ -11,7 +11,7 @@ using LanriDor.Design.Tools.Mounting;
 using Vrf;
 using Vrf.Design;
 using Vrf.Design.Adorners;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Core;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;

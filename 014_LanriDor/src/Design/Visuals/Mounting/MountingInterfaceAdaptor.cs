@@ -7,7 +7,7 @@ namespace LanriDor.Design.Visuals.Mounting
     using Vrf;
     using Vrf.Core;
     using Vrf.Design;
-    using Vrf.Design.Drawing;
+    using static Vrf.Design.Drawing;
     using Vrf.Design.Visuals.InterfaceAdapter;
     using Vrf.Properties;
     using LanriDor.Design;

@@ -3,7 +3,7 @@ using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Mounting;
 using Vrf;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using System.Linq;

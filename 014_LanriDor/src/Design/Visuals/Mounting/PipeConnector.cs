@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using Vrf;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels.Mounting;

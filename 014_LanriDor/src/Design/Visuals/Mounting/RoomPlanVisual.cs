@@ -8,7 +8,7 @@ using Vrf;
 using Vrf.Design;
 using Vrf.Design.Actions;
 using Vrf.Design.Actions.Mounting;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Mounting;

@@ -1,6 +1,6 @@
 using Vrf;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;

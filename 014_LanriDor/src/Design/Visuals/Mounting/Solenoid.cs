@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Drawing.Wiring;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;

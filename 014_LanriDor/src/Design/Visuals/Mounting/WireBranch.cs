@@ -6,7 +6,7 @@ namespace LanriDor.Design.Visuals.Mounting
 	using Vrf;
 	using Vrf.Core;
 	using Vrf.Design;
-	using Vrf.Design.Drawing;
+	using static Vrf.Design.Drawing;
 	using Vrf.Design.Snaps;
 	using Vrf.Design.Visuals;
 	using Vrf.Presentation.ViewModels.Mounting;

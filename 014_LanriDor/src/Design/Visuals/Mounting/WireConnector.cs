@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Linq;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using LanriDor.Design.Tools;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels.Mounting;

@@ -3,7 +3,6 @@ using System.Drawing;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
 using Vrf.Presentation.ViewModels.Principle;
 
 namespace LanriDor.Design.Visuals.Principle

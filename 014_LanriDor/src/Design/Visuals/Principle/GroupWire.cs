@@ -6,7 +6,7 @@ namespace LanriDor.Design.Visuals.Principle {
     using Vrf;
     using Vrf.Core;
     using Vrf.Design;
-    using Vrf.Design.Drawing;
+    using static Vrf.Design.Drawing;
     using Vrf.Design.Snaps;
     using Vrf.Presentation.ViewModels;
     using Vrf.Presentation.ViewModels.Principle;

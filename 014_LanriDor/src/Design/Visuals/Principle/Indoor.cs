@@ -3,7 +3,7 @@ using System.Security.Policy;
 using Vrf;
 using Vrf.Design;
 using Vrf.Design.Adorners;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Tools;
 using System.Windows.Forms;

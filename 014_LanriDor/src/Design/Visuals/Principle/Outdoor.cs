@@ -1,6 +1,6 @@
 using Vrf;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Presentation.Resources;
 using Vrf.Presentation.SeriesParameterSelectors;
 using Vrf.Presentation.ViewModels.Principle;

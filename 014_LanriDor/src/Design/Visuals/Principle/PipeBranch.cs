@@ -5,7 +5,7 @@ using System.Drawing;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using Vrf.Design.Visuals;
 using Vrf.Presentation;

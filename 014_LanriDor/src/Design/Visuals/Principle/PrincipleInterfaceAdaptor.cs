@@ -6,7 +6,7 @@ using System.Reflection;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Tools.Principle;
 using Vrf.Design.Visuals.Principle;

@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Drawing;
+using static Vrf.Design.Drawing;
 using LanriDor.Design.Designors;
 
 namespace LanriDor.Design.Visuals.Principle
