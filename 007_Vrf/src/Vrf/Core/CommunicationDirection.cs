@@ -33,6 +33,21 @@ namespace Vrf.Core
         /// <summary>
         /// Полная поддержка связи. Комбинация внутреннего направления и внешнего.
         /// </summary>
-        All = IndoorInOut | OutdoorInOut
+        All = IndoorInOut | OutdoorInOut,
+
+        /// <summary>
+        /// The end of a link that leads to another item's side: an outdoor-side link reaches the
+        /// indoor side where the indoor pushes come in, any other link where the outdoor pushes go
+        /// out (which is also the free end of a closed run).
+        /// </summary>
+        IndoorToIndoorOrClosedEnd = IndoorIn,
+        OutdoorToIndoorOrClosedEnd = OutdoorOut,
+
+        /// <summary>
+        /// The end that leads outward: an indoor-side link where the outdoor pushes come in, the
+        /// main link and outdoor-side links where the indoor pushes go out.
+        /// </summary>
+        IndoorToOutdoor = OutdoorIn,
+        MainToBranch = IndoorOut
     }
 }

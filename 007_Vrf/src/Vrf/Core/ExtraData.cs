@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Vrf.Utils.Math;
-using VrfDll;
 using LanriDor;
 
 namespace Vrf.Core

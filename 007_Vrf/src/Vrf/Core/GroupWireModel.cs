@@ -1,4 +1,3 @@
-using Vrf.Utils.Collections;
 
 namespace Vrf.Core
 {

@@ -5,8 +5,6 @@ namespace Vrf.Core
     /// interface.
     /// </summary>
     public interface IConnection<out TCommunication, out TItem>
-        where TCommunication : VrfCommunicationModel
-        where TItem : VrfItemModel
     {
         TCommunication Communication { get; }
 

@@ -1,8 +1,6 @@
 namespace Vrf.Core
 {
     public interface IDirectedConnection<out TCommunication, out TItem> : IConnection<TCommunication, TItem>
-        where TCommunication : VrfDirectedCommunication
-        where TItem : VrfItemModel
     {
         /// <summary>
         /// Hides the base property so that directed connections return their directed counterpart.

@@ -458,6 +458,19 @@ namespace Vrf.Core
             set { LegacyModel.subController = value; }
         }
 
+        /// <summary>Catalogue id of the main controller model; 0 while none is chosen.</summary>
+        public int MainControllerModel
+        {
+            get { return LegacyModel.mainControllerModel; }
+            set { LegacyModel.mainControllerModel = value; }
+        }
+
+        public int SubControllerModel
+        {
+            get { return LegacyModel.subControllerModel; }
+            set { LegacyModel.subControllerModel = value; }
+        }
+
         public bool T10
         {
             get { return LegacyModel.T10; }

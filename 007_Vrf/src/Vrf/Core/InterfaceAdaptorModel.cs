@@ -1,6 +1,4 @@
 using System;
-using Vrf.Utils;
-using Vrf.Utils.Extensions;
 using LanriDor;
 
 namespace Vrf.Core

@@ -26,7 +26,7 @@ namespace Vrf.Core
     /// </summary>
     public class LocalizationWithDefaultStringTextAttribute : LocalizationStringIdAttribute
     {
-        public LocalizationWithDefaultStringTextAttribute(int stringId, string defaultText) : base(stringId)
+        public LocalizationWithDefaultStringTextAttribute(int stringId, string defaultText = null) : base(stringId)
         {
             DefaultText = defaultText;
         }

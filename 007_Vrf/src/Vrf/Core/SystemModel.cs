@@ -6,9 +6,7 @@ namespace Vrf.Core
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Text;
-    using Collections;
-    using Vrf.Collections;
-    using Vrf.Core.Collections.Algorithms;
+    using Pelveza.Collections;
     using LanriDor;
     using LanriDor.Classes;
     using LanriDor.Components;
@@ -616,7 +614,7 @@ namespace Vrf.Core
             // controller; then all its members are counted. Ungrouped indoors count one by one.
             // For example, a group of 3 with no main controller plus 2 ungrouped indoors without
             // one gives 5.
-            UncontrolledIndoorCount = WireGroups.Where(wireGroup => wireGroup.Items.All(indoorModel => indoorModel.MainController == ControllerType.None)).Sum(wireGroup => wireGroup.Count) + Indoors.Count(indoor => !indoor.HasGroup && indoor.MainController == ControllerType.None);
+            UncontrolledIndoorCount = WireGroups.Where(wireGroup => wireGroup.Items.All(indoorModel => indoorModel.MainController == TControllerTypes.none)).Sum(wireGroup => wireGroup.Count) + Indoors.Count(indoor => !indoor.HasGroup && indoor.MainController == TControllerTypes.none);
             PerformAhuWheCalculations();
             if (success)
             {
@@ -624,7 +622,7 @@ namespace Vrf.Core
                 // therefore stays after PerformAhuWheCalculations.
                 AddRapValves(rootOutdoor);
             }
-            _sysUtils.RecalculatePipeDiameters();
+            _sysUtils.RecalculatePipeDiameters(false);
             CheckInvalidHeaderUsage();
             RefreshDuties();
             PerformWarningsValidation();
@@ -1822,7 +1820,7 @@ namespace Vrf.Core
             bool shouldWarn = false;
             foreach (IndoorModel indoorModel in Indoors)
             {
-                if (!indoorModel.HasGroup && indoorModel.MainController == ControllerType.None && indoorModel.SubController != ControllerType.None)
+                if (!indoorModel.HasGroup && indoorModel.MainController == TControllerTypes.none && indoorModel.SubController != TControllerTypes.none)
                 {
                     VrfWarnings.AddWarning(indoorModel, 1567);
                     shouldWarn = true;
@@ -1864,7 +1862,7 @@ namespace Vrf.Core
                     indoors.ForEach(item => VrfWarnings.AddWarning(item, 965));
                     LegacyModel.AddWarning(TWarningLevels.Warning, 958, wireGroupModel.Id.ToString(), 8.ToString());
                 }
-                int numberOfMainControllers = wireGroupModel.Items.Count(item => item.MainController != ControllerType.None);
+                int numberOfMainControllers = wireGroupModel.Items.Count(item => item.MainController != TControllerTypes.none);
                 if (numberOfMainControllers == 0 && !HasCentralController)
                 {
                     indoors.ForEach(item => VrfWarnings.AddWarning(item, 1570));
@@ -1876,7 +1874,7 @@ namespace Vrf.Core
                     indoors.ForEach(item => VrfWarnings.AddWarning(item, 966));
                     LegacyModel.AddWarning(TWarningLevels.Warning, 959, wireGroupModel.Id.ToString());
                 }
-                int totalControllers = numberOfMainControllers + wireGroupModel.Items.Count(item => item.SubController != ControllerType.None);
+                int totalControllers = numberOfMainControllers + wireGroupModel.Items.Count(item => item.SubController != TControllerTypes.none);
                 // && binds tighter than ||, so more than 2 controllers always warns, while having
                 // none warns only without a central controller. For example, 1 main and 2 sub
                 // controllers give 3 and warn.
@@ -1905,7 +1903,7 @@ namespace Vrf.Core
                     wires.AddRange(connection.EnumerateGroupWires());
                 }
                 List<IndoorModel> indoors = wireGroupModel.Items.ToList();
-                int numberOfMainControllers = wireGroupModel.Items.Count(item => item.MainController != ControllerType.None);
+                int numberOfMainControllers = wireGroupModel.Items.Count(item => item.MainController != TControllerTypes.none);
                 if (numberOfMainControllers == 0 && !system.HasCentralController)
                 {
                     indoors.ForEach(item => VrfWarnings.AddWarning(item, 1570));
@@ -1916,7 +1914,7 @@ namespace Vrf.Core
                     indoors.ForEach(item => VrfWarnings.RemoveWarning(item, 1570));
                     system.LegacyModel.RemoveWarning(TWarningLevels.Warning, 1569, wireGroupModel.Id.ToString());
                 }
-                int totalControllers = numberOfMainControllers + wireGroupModel.Items.Count(item => item.SubController != ControllerType.None);
+                int totalControllers = numberOfMainControllers + wireGroupModel.Items.Count(item => item.SubController != TControllerTypes.none);
                 if (totalControllers < 1 && !system.HasCentralController || totalControllers > 2)
                 {
                     wires.ForEach(wire => VrfWarnings.AddWarning(wire, 967));
@@ -2273,7 +2271,7 @@ namespace Vrf.Core
         /// </summary>
         private Validator ValidateDifferenceOfPrincipleIndoorsHeightAfterLastBranch()
         {
-            if (SystemType == SystemType.Principal)
+            if (SystemType == SystemType.Principle)
             {
                 bool shouldShowWarning = false;
                 IEnumerable<KeyValuePair<PipeBranchModel, List<IndoorModel>>> indoorPairsConnectedToBranch = GetAllLastBranch().Where(pair => pair.Value.Count >= 2);
@@ -2281,7 +2279,7 @@ namespace Vrf.Core
                 foreach (KeyValuePair<PipeBranchModel, List<IndoorModel>> indoorPairConnectedToBranch in indoorPairsConnectedToBranch)
                 {
                     List<IndoorModel> indoorModels = indoorPairConnectedToBranch.Value;
-                    if (SystemType == SystemType.Principal)
+                    if (SystemType == SystemType.Principle)
                     {
                         double minElevation = indoorModels.Min(indoor => indoor.Elevation);
                         double maxElevation = indoorModels.Max(indoor => indoor.Elevation);

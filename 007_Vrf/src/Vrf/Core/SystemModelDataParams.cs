@@ -135,6 +135,17 @@ namespace Vrf.Core
         /// <summary>
         /// Keep new values below this one so that existing numbers do not change.
         /// </summary>
-        SplitMaxDiff1
+        SplitMaxDiff1,
+        AdditionalCharge,
+        MainRefrigerantPipe,
+        MaxIndividualRefrigerantPipe,
+        MaxIndoorPipeLength,
+        MaxPipeLength,
+        MaxCapacityRatioOfOuterDoor,
+        MinCapacityRatioOfOuterDoor,
+        ElevationUsage,
+        SplitMaxIndoorPipeLength,
+        MaxCapacityAfterWatorCoilLimits,
+        MaxSABIRConnectionsTemperatureDif
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Vrf.Core.Actions;
-using Vrf.Linq;
 using Vrf.Actions;
 
 namespace Vrf.Core {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Vrf.Utils;
 
 namespace Vrf.Core
 {

@@ -419,6 +419,21 @@ namespace Vrf.Core
             return flags != ExtensionFlags.Installation;
         }
 
+        internal static bool Contains(this ExtensionFlags flags, ExtensionFlags flag)
+        {
+            return (flags & flag) == flag;
+        }
+
+        internal static ExtensionFlags Add(this ExtensionFlags flags, ExtensionFlags flag)
+        {
+            return flags | flag;
+        }
+
+        internal static ExtensionFlags Remove(this ExtensionFlags flags, ExtensionFlags flag)
+        {
+            return flags & ~flag;
+        }
+
         public static bool IsExtension(this TPipeSegment segment)
         {
             return segment.ExtensionFlags.IsExtension();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Vrf.Actions;
 using Vrf.Core.Actions;
-using Vrf.Linq;
 
 namespace Vrf.Core {
 	/// <summary>

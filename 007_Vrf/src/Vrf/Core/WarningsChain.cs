@@ -1,4 +1,3 @@
-using Vrf.Extensions;
 
 namespace Vrf.Core
 {

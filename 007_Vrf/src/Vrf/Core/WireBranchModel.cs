@@ -1,7 +1,5 @@
-using Talvato.CalculationObjects.Validations;
 using System;
 using System.Linq;
-using Vrf.Core.Exceptions;
 using LanriDor;
 using LanriDor.Classes;
 

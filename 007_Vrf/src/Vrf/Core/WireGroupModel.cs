@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vrf.Utils.Interfaces;
 
 namespace Vrf.Core
 {

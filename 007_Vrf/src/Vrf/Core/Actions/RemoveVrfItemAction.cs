@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Vrf.Utils;
 
 namespace Vrf.Core.Actions {
 	internal sealed class RemoveVrfItemAction : RemoveModelAction {
