@@ -1,6 +1,5 @@
 using System;
 using LanguageSelector;
-using Talvato.VRF.Common.System;
 using LanriDor;
 
 namespace LanriDor

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Vrf;
-using TalvatoCalc;
 
 namespace LanriDor
 {

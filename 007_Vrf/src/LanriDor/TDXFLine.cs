@@ -1,5 +1,4 @@
 using System.Drawing;
-using Vrf.System;
 
 namespace LanriDor
 {

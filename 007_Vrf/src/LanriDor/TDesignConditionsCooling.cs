@@ -1,5 +1,4 @@
 using System;
-using Vrf.System;
 using LanriDor.Classes;
 using Vrf;
 

@@ -1,5 +1,4 @@
 using System;
-using VrfLocalization;
 
 #region TRoom
 using System.Runtime.CompilerServices;

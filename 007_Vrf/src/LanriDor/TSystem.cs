@@ -13,7 +13,6 @@ namespace LanriDor
 	using Vrf.Core.DataTables;
 	using LanriDor.Classes;
 	using LanriDor.Classes.enums;
-	using Vrf.Utils;
 
 	#endregion
 

@@ -83,17 +83,4 @@ namespace LanriDor
 		}
 	}
 
-	/// <summary>
-	/// Severities in ascending order; comparisons by numeric value rely on this order.
-	/// </summary>
-	public enum TWarningLevels
-	{ 
-		noError,
-		info,
-		suggestion,
-		warning,
-		caution,
-		error,
-		fatal
-	}
 }

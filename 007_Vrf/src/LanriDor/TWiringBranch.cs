@@ -1,4 +1,3 @@
-using VrfLocalization;
 
 namespace LanriDor
 {

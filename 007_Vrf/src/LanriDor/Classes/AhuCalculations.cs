@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Windows.Forms;
-using Talvato.Classes;
-using Talvato.Classes.Helpers;
 using Vrf;
 using Vrf.Collections;
 using Vrf.Core;
-using LanriDor.VRF_System.VRF_SystemData.CalculatedData;
-using LanriDor.VRF_System.VRF_SystemData.Interfaces;
 
 namespace LanriDor.Classes {
     /// <summary>

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Linq;
 using Talvato.CalculationObjects;
 using Vrf.Core;
-using Vrf.Utils;
-using LanriDor.Utils;
 
 namespace LanriDor.Classes
 {

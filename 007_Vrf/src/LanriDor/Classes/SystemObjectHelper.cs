@@ -3,10 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TalvatoBuildingBlocks;
 using Vrf.Core;
-using Vrf.SystemObjects;
-using Vrf.Utils.General.Math;
 
 namespace LanriDor.Classes
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 
 using Vrf.Core;
-using Vrf.Utils;
 
 namespace LanriDor.Components
 {

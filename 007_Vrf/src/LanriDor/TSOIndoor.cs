@@ -1,0 +1,66 @@
+using System.Drawing;
+
+namespace LanriDor {
+    /// <summary>
+    /// An indoor unit of the catalogue.
+    /// </summary>
+    public class TSOIndoor {
+        public TSIndoorDivision division;
+        public string model;
+        public int order;
+        public int Class;
+        public float HP;
+        public int pipeSizeID;
+        public int pipeSizeIDEU;
+        public Vrf.Rectangle? InstallationSpace;
+        public Vrf.Rectangle? MaintenanceArea;
+        public string wirelessRemoteOverride = "";
+        public string wirelessRemoteReceiverOverride = "";
+        public float nominalCooling50High;
+        public float nominalHeating50High;
+        public float nominalCooling60;
+        public float nominalHeating60;
+        public float bypass;
+        public float airflowHI;
+        public float airflowUHI;
+        public float airflowMED;
+        public float airflowLOW;
+        public float infanHI;
+        public bool OffCoilTemperatureControl;
+        public string fuse = string.Empty;
+        public float RunningAmps220;
+        public float RunningAmps230;
+        public float RunningAmps240;
+        public float PowerInput220;
+        public float PowerInput230;
+        public float PowerInput240;
+        public string panel = "";
+        public float UnitHeight;
+        public float UnitWidth;
+        public float UnitDepth;
+        public float PipeConnectionX;
+        public float PipeConnectionY;
+        public float PipeConnectionZ;
+        public float WaterFlowMax;
+        public float WaterFlowNormal;
+        public float WaterFlowMin;
+        public bool IsFormer;
+        public int MinimumWaterQuantity;
+        public int RCModelSetId;
+        public Bitmap IndoorImage;
+
+        public int BigDR { get; private set; }
+
+        public void SetBigDR(int bigDR) {
+            BigDR = bigDR;
+        }
+
+        public bool IsAHU {
+            get { return division.group.IsAirHandlingUnits(); }
+        }
+
+        public override string ToString() {
+            return model;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace LanriDor {
+    /// <summary>
+    /// An allowed set of up to three outdoor models of one division; unused slots stay null.
+    /// </summary>
+    public class TSOUCombination {
+        public int OUDivisionID;
+        public string[] OUModel = new string[3];
+        public float? CoolingCapacity;
+        public float? HeatingCapacity;
+
+        public IEnumerable<string> OutdoorModels {
+            get { return OUModel.Where(model => !string.IsNullOrEmpty(model)); }
+        }
+
+        public int NumberOfOutdoors {
+            get { return OutdoorModels.Count(); }
+        }
+
+        public IEnumerable<TSOutdoor> OutdoorDataObjects {
+            get { return OutdoorModels.Select(model => TSApplication.Instance.TALVATOData.getOutdoorFromModel(model)); }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace LanriDor {
+    /// <summary>
+    /// A solenoid valve kit of the catalogue, chosen by the downstream indoor capacity it may carry.
+    /// </summary>
+    public class TSSVK {
+        public int ID;
+        public string model;
+        public float lessThanKW;
+        public SvkVersion Version;
+
+        public override string ToString() {
+            return model;
+        }
+    }
+}
