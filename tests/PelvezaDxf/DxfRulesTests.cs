@@ -9,6 +9,7 @@ using Vrf;
 using Vrf.Dxf;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Header;
+using Vrf.Dxf.Objects;
 using Vrf.Dxf.Tables;
 using Xunit;
 using static Tests.PelvezaDxf.DxfRoundTripTests;
@@ -141,6 +142,23 @@ namespace Tests.PelvezaDxf
             Assert.Single(text.Split(new[] { "0\nTABLE\n" }, StringSplitOptions.None).Skip(1));
             Assert.Contains("2\nB\n62\n7\n6\nContinuous\n0\nENDTAB\n", text);
             Assert.True(text.IndexOf("2\nA\n", StringComparison.Ordinal) < text.IndexOf("2\nB\n", StringComparison.Ordinal));
+        }
+
+        [Fact]
+        public void MultilineStyleIsListedInTheDictionaryOfStyles()
+        {
+            var handles = new Queue<string>(new[] { "30", "31" });
+            var output = new MemoryStream();
+            using (var writer = new DxfAsciiWriter(output, Encoding.ASCII))
+            using (var composer = new DxfComposer(DxfReader.Create(Ascii(Template)), writer, handles.Dequeue))
+                composer.AddItem(new MlineStyle { Handle = "2A", OwnerId = "31", Name = "PIPE", StyleData = new DxfList<MlineStyle.Data>() });
+
+            var objects = ((IEnumerable<DxfItem>)DxfDocument.Load(new MemoryStream(output.ToArray()), null, null)["OBJECTS"]).ToList();
+            var root = (DxfDictionary)objects.Single(o => o.Handle == "C");
+            var styles = (DxfDictionary)objects.Single(o => o.Handle == "30");
+            Assert.Equal("30", root.Entries.Single(e => e.Name == "ACAD_MLINESTYLE").Handle);
+            Assert.Equal("2A", styles.Entries.Single(e => e.Name == "PIPE").Handle);
+            Assert.IsType<MlineStyle>(objects.Single(o => o.Handle == "2A"));
         }
 
         [Fact]
