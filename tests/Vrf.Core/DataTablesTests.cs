@@ -45,5 +45,15 @@ namespace Tests.VrfCore
             Assert.Equal(0.94f, DataTablesStorage.GetOutdoorHeatingCapacityCorrectionByFrosting("456810HP", -20), 3);
             Assert.Equal(0.855f, DataTablesStorage.GetOutdoorHeatingCapacityCorrectionByFrosting("456810HP", -1), 3);
         }
+
+        [Fact]
+        public void ChartGapReadsAsNaNAndSpoilsOnlyTheBlendsThatUseIt()
+        {
+            // Indoor 21: wet bulb 19 reads 10.2 everywhere, the row of wet bulb 20 has no readings.
+            var names = new[] { "U-200PE1E8", "S-200PE1E8" };
+            Assert.Equal(10.2f, DataTablesStorage.GetSensibleHeatCapacity(names, 21, 25, 19), 3);
+            Assert.True(float.IsNaN(DataTablesStorage.GetSensibleHeatCapacity(names, 21, 25, 20)));
+            Assert.True(float.IsNaN(DataTablesStorage.GetSensibleHeatCapacity(names, 21, 25, 19.5f)));
+        }
     }
 }

@@ -35,12 +35,10 @@ namespace Vrf.Core.DataTables
             return Blend(RowKeys(slice), rowKey, (r) => Blend(ColumnKeys(slice), columnKey, (c) => Cell(slice, r, c)));
         }
 
+        /// <summary>A cell left null has no reading in the source chart and reads as NaN.</summary>
         private float Cell(int slice, int row, int column)
         {
-            float? value = Data[slice, row, column];
-            if (!value.HasValue)
-                throw new InvalidOperationException(string.Format("{0} has no value at [{1}, {2}, {3}].", GetType().Name, slice, row, column));
-            return value.Value;
+            return Data[slice, row, column] ?? float.NaN;
         }
 
         private float?[] SliceKeys()
