@@ -238,6 +238,15 @@ namespace Tests.PelvezaDxf
         }
 
         [Fact]
+        public void ColorNumbersFollowTheAciPalette()
+        {
+            Assert.Equal(new short[] { 1, 5, 7, 255 }, new[] { System.Drawing.Color.Red, System.Drawing.Color.Blue, System.Drawing.Color.Black, System.Drawing.Color.White }.Select(DxfColor.ToACI));
+            Assert.Equal(System.Drawing.Color.FromArgb(204, 0, 0).ToArgb(), DxfColor.FromACI(12).ToArgb());
+            Assert.Equal(System.Drawing.Color.FromArgb(223, 255, 127).ToArgb(), DxfColor.FromACI(61).ToArgb());
+            Assert.Equal(DxfColor.FromACI(5), DxfColor.FromACI(-5));
+        }
+
+        [Fact]
         public void EscapesBecomeUnicode()
         {
             Assert.Equal("\u00D820 \u00B0C", @"%%C20 \U+00B0C".ToUnicode());
