@@ -81,7 +81,12 @@ namespace Vrf.Core.DataTables
                         }
                     if (parameter == null)
                         continue;
-                    units = new UnitsSet(new[] { table.Name.Substring(prefix.Length) });
+                    // A key written as a model code (5LE1E5) is the outdoor model U-5LE1E5; the
+                    // others name the size (8HP, 20KwPACi) that the table serves.
+                    string unit = table.Name.Substring(prefix.Length);
+                    if (System.Text.RegularExpressions.Regex.IsMatch(unit, "^[0-9]+[A-Z]+[0-9][A-Z][0-9]$"))
+                        unit = "U-" + unit;
+                    units = new UnitsSet(new[] { unit });
                 }
                 Dictionary<UnitsSet, Type> tables;
                 if (!mapping.TryGetValue(parameter, out tables))
