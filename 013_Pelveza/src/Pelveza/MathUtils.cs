@@ -64,7 +64,7 @@ namespace Vrf
     }
 
     public static Size2D ScaleRectProportionally(
-      double minSize,
+      this double minSize,
       double width,
       double height)
     {
@@ -77,12 +77,12 @@ namespace Vrf
       return new Size2D(num2, num3);
     }
 
-    public static bool IsValueInStrictRange(float value, float min, float max)
+    public static bool IsValueInStrictRange(this float value, float min, float max)
     {
       return (double) min <= (double) value && (double) value <= (double) max;
     }
 
-    public static bool IsValueInStrictRange(double value, double min, double max)
+    public static bool IsValueInStrictRange(this double value, double min, double max)
     {
       return min <= value && value <= max;
     }
@@ -117,7 +117,7 @@ namespace Vrf
       return new Point((point1.X + point2.X) / 2, (point1.Y + point2.Y) / 2);
     }
 
-    public static Point2D GetMidpoint(Point2D point1, Point2D point2)
+    public static Point2D GetMidpoint(this Point2D point1, Point2D point2)
     {
       return new Point2D((point1.X + point2.X) / 2.0, (point1.Y + point2.Y) / 2.0);
     }
@@ -132,7 +132,7 @@ namespace Vrf
       return (float) MathUtils.GetAngle((Point2D) center, (Point2D) point);
     }
 
-    public static double GetAngle(Point2D center, Point2D point)
+    public static double GetAngle(this Point2D center, Point2D point)
     {
       // Atan2 returns radians in (-pi, pi]. Adding a full turn to negative results maps every
       // direction into [0, 2pi) before the conversion, so the caller always gets degrees in [0,
@@ -176,7 +176,7 @@ namespace Vrf
     }
 
     public static IEnumerable<Point2D> InflatePoints(
-      Point2D center,
+      this Point2D center,
       IEnumerable<Point2D> points,
       double size)
     {
@@ -223,12 +223,12 @@ namespace Vrf
       return Array.ConvertAll<Point2D, Point2D>(points, (Converter<Point2D, Point2D>) (point => MathUtils.RotatePoint(point, angle)));
     }
 
-    public static Point2D RotatePoint(Point2D center, Point2D point, double angle)
+    public static Point2D RotatePoint(this Point2D center, Point2D point, double angle)
     {
       return MathExtensions.Add(MathUtils.RotatePoint(MathExtensions.Subtract(point, center), angle), center);
     }
 
-    public static Point2D[] RotatePoints(Point2D center, Point2D[] points, double angle)
+    public static Point2D[] RotatePoints(this Point2D center, Point2D[] points, double angle)
     {
       return Array.ConvertAll<Point2D, Point2D>(points, (Converter<Point2D, Point2D>) (point => MathUtils.RotatePoint(center, point, angle)));
     }
@@ -637,7 +637,7 @@ namespace Vrf
       return num3;
     }
 
-    public static Point2D GetNearestPoint(IEnumerable<Point2D> points, Point2D point)
+    public static Point2D GetNearestPoint(this IEnumerable<Point2D> points, Point2D point)
     {
       // Points that do not exist are skipped. Empty input, or input with no existing point,
       // returns InfinitePoint. On ties the first point found is kept.
@@ -736,7 +736,7 @@ namespace Vrf
       return pointOnLine >= 0.0 && pointOnLine <= 1.0;
     }
 
-    public static bool IsPointOnVerticalSegment(Pair<Point> segment, Point point)
+    public static bool IsPointOnVerticalSegment(this Pair<Point> segment, Point point)
     {
       if (!MathUtils.Equals((float) segment.First.X, (float) segment.Second.X))
         return false;
@@ -766,7 +766,7 @@ namespace Vrf
       return false;
     }
 
-    public static bool IsPointOnHorizontalSegment(Pair<Point> segment, Point point)
+    public static bool IsPointOnHorizontalSegment(this Pair<Point> segment, Point point)
     {
       if (!MathUtils.Equals((float) segment.First.Y, (float) segment.Second.Y))
         return false;

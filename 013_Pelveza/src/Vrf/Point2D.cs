@@ -125,6 +125,14 @@ namespace Vrf
         }
 
         /// <summary>
+        /// Смещает точку на размер.
+        /// </summary>
+        public static Point2D operator +(Point2D point, Size2D size)
+        {
+            return new Point2D(point.X + size.Width, point.Y + size.Height);
+        }
+
+        /// <summary>
         /// Вектор от второй точки к первой.
         /// </summary>
         public static Vector2D operator -(Point2D point1, Point2D point2)
@@ -151,19 +159,19 @@ namespace Vrf
         }
 
         /// <summary>
-        /// Точка двойной точности из точки с одинарной точностью.
+        /// Точка двойной точности из точки с одинарной точностью (без потерь).
         /// </summary>
         /// <param name="point">Исходная точка.</param>
-        public static explicit operator Point2D(PointF point)
+        public static implicit operator Point2D(PointF point)
         {
             return new Point2D(point.X, point.Y);
         }
 
         /// <summary>
-        /// Точка двойной точности из целочисленной точки.
+        /// Точка двойной точности из целочисленной точки (без потерь).
         /// </summary>
         /// <param name="point">Исходная точка.</param>
-        public static explicit operator Point2D(Point point)
+        public static implicit operator Point2D(Point point)
         {
             return new Point2D(point.X, point.Y);
         }
@@ -178,10 +186,10 @@ namespace Vrf
         }
 
         /// <summary>
-        /// Трехмерная точка с нулевой координатой Z.
+        /// Трехмерная точка с нулевой координатой Z (без потерь).
         /// </summary>
         /// <param name="point">Исходная точка.</param>
-        public static explicit operator Point3D(Point2D point)
+        public static implicit operator Point3D(Point2D point)
         {
             return new Point3D(point.X, point.Y, 0);
         }

@@ -221,6 +221,14 @@ namespace Vrf
         }
 
         /// <summary>
+        /// Смещает прямоугольник на координаты точки.
+        /// </summary>
+        public void Offset(Point2D offset)
+        {
+            Offset(offset.X, offset.Y);
+        }
+
+        /// <summary>
         /// Наименьший прямоугольник, содержащий оба прямоугольника.
         /// </summary>
         public static Rectangle Union(Rectangle rect1, Rectangle rect2)
@@ -301,17 +309,17 @@ namespace Vrf
         }
 
         /// <summary>
-        /// Прямоугольник двойной точности из прямоугольника с одинарной точностью.
+        /// Прямоугольник двойной точности из прямоугольника с одинарной точностью (без потерь).
         /// </summary>
-        public static explicit operator Rectangle(RectangleF rect)
+        public static implicit operator Rectangle(RectangleF rect)
         {
             return new Rectangle(rect.X, rect.Y, rect.Width, rect.Height);
         }
 
         /// <summary>
-        /// Прямоугольник двойной точности из целочисленного прямоугольника.
+        /// Прямоугольник двойной точности из целочисленного прямоугольника (без потерь).
         /// </summary>
-        public static explicit operator Rectangle(System.Drawing.Rectangle rect)
+        public static implicit operator Rectangle(System.Drawing.Rectangle rect)
         {
             return new Rectangle(rect.X, rect.Y, rect.Width, rect.Height);
         }
