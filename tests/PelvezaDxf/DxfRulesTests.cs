@@ -162,6 +162,33 @@ namespace Tests.PelvezaDxf
         }
 
         [Fact]
+        public void HatchEdgesReadBackAsTheirEdgeType()
+        {
+            var square = new DxfList<PolylineBoundaryVertex>();
+            foreach (var point in new[] { new Point2D(0, 0), new Point2D(1, 0), new Point2D(1, 1), new Point2D(0, 1) })
+                square.Add(new PolylineBoundaryVertex { Location = point });
+            var hatch = new Hatch
+            {
+                Handle = "2A", OwnerId = "1F", LayerName = "0", PatternName = "SOLID", FillFlag = FillFlag.SolidFill,
+                SeedPoints = new DxfList<Point2D>(), BoundaryPath = new DxfList<BoundaryPath>
+                {
+                    new BoundaryPath { Type = BoundaryPathType.Polyline | BoundaryPathType.External, PolylineBoundaryData = new PolylineBoundary { IsClosedFlag = 1, Vertices = square } },
+                    new BoundaryPath
+                    {
+                        Type = BoundaryPathType.Default,
+                        Edges = new DxfList<Edge> { new LineEdge { Start = new Point2D(2, 0), End = new Point2D(3, 0) }, new CircularArcEdge { Center = new Point2D(2, 0), Radius = 1, EndAngle = 180, IsCounterclockwise = 1 } }
+                    }
+                }
+            };
+            var text = Compose(composer => composer.AddItem(hatch));
+
+            var read = (Hatch)Assert.Single((IEnumerable<Entity>)DxfDocument.Load(Ascii(text), null, null)["ENTITIES"]);
+            Assert.Equal(4, read.BoundaryPath[0].PolylineBoundaryData.Vertices.Count);
+            Assert.Equal(new[] { typeof(LineEdge), typeof(CircularArcEdge) }, read.BoundaryPath[1].Edges.Select(e => e.GetType()));
+            Assert.Equal(180, ((CircularArcEdge)read.BoundaryPath[1].Edges[1]).EndAngle);
+        }
+
+        [Fact]
         public void EntityAfterAnInsertWithoutAttributesIsStillRead()
         {
             var insert = "0\nINSERT\n5\n2B\n330\n1F\n100\nAcDbEntity\n8\n0\n100\nAcDbBlockReference\n2\nValve\n10\n1\n20\n2\n30\n0\n";
