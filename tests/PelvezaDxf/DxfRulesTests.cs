@@ -234,6 +234,31 @@ namespace Tests.PelvezaDxf
             Assert.Equal("1C", document.HandleSeed);
         }
 
+        private sealed class CanceledListener : IProgressListener
+        {
+            public string Title { get; set; }
+            public string Line1 { get; set; }
+            public string Line2 { get; set; }
+            public string Line3 { get; set; }
+            public bool IsCanceled { get { return true; } }
+            public bool IsIndefinite { get; set; }
+            public bool IsParentDisposed { get { return false; } }
+            public uint UnitsCompleted { get; private set; }
+            public void Start(uint unitsTotal) { }
+            public void Progress(uint units) { UnitsCompleted = units; }
+            public void Stop() { }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void CanceledLoadStopsAfterTheSectionBeingRead()
+        {
+            var listener = new CanceledListener();
+
+            Assert.Throws<OperationCanceledException>(() => DxfDocument.Load(Ascii(Template), null, listener));
+            Assert.Equal((uint)Template.IndexOf("0\nSECTION\n2\nTABLES", StringComparison.Ordinal), listener.UnitsCompleted);
+        }
+
         [Fact]
         public void InvisibleLayersReportTheirChanges()
         {
