@@ -41,6 +41,15 @@ namespace Tests.Pelveza
         }
 
         [Fact]
+        public void AngleBetweenPointsIsMeasuredCounterClockwiseInDegrees()
+        {
+            var center = new PointF(0, 0);
+
+            Assert.Equal(90f, MathUtils.GetOAngle(center, new PointF(1, 0), new PointF(0, 1)), 3);
+            Assert.Equal(270f, MathUtils.GetOAngle(center, new PointF(0, 1), new PointF(1, 0)), 3);
+        }
+
+        [Fact]
         public void BoundsOfPointsSpanTheExtremes()
         {
             Rectangle bounds = new[] { new Point2D(5, -2), new Point2D(-3, 4), new Point2D(1, 1) }.GetBounds();

@@ -154,7 +154,7 @@ namespace Vrf
       float degrees = angle2 - angle1;
       if ((double) degrees > 360.0)
         degrees -= 360f;
-      return degrees.ToDegrees();
+      return degrees;
     }
 
     public static double GetShortAngleBetween(Point2D center, Point2D point1, Point2D point2)
