@@ -66,7 +66,7 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public object Tag { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
-        public Keys ItemShortcut { get; set; }
+        public BarShortcut ItemShortcut { get; set; }
         public string Description { get; set; }
 
         public string Caption
@@ -117,6 +117,11 @@ namespace DevExpress.XtraBars
             foreach (var view in Views) action(view);
         }
 
+        internal virtual BarItemLink CreateLink()
+        {
+            return new BarItemLink(this);
+        }
+
         internal ToolStripItem CreateView(BarItemLink link, bool inMenu)
         {
             var view = CreateViewCore(inMenu);
@@ -126,6 +131,8 @@ namespace DevExpress.XtraBars
             view.Visible = visibility != BarItemVisibility.Never;
             view.ToolTipText = hint;
             view.Tag = link;
+            if (inMenu && view is ToolStripMenuItem menuItem && ItemShortcut != null && ItemShortcut.Key != Keys.None)
+                menuItem.ShortcutKeyDisplayString = ItemShortcut.ToString();
             Views.Add(view);
             return view;
         }
@@ -170,6 +177,11 @@ namespace DevExpress.XtraBars
             }
         }
 
+        internal override BarItemLink CreateLink()
+        {
+            return new BarButtonItemLink(this);
+        }
+
         protected override void OnClick(BarItemLink link)
         {
             if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = !Down;
@@ -182,6 +194,7 @@ namespace DevExpress.XtraBars
             {
                 var split = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripSplitButton();
                 split.DropDown = popup.GetContextMenu();
+                if (inMenu) split.DropDownOpening += (s, e) => popup.Refill();
                 if (split is ToolStripSplitButton button) button.ButtonClick += (s, e) => OnClick((BarItemLink)split.Tag);
                 else split.Click += (s, e) => OnClick((BarItemLink)split.Tag);
                 return split;
@@ -203,24 +216,27 @@ namespace DevExpress.XtraBars
 
     public class BarSubItem : BarItem
     {
+        readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
+
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public BarItemLinkCollection ItemLinks { get { return itemLinks.Take(LinksPersistInfo); } }
 
         public event EventHandler Popup;
 
         public BarItemLink AddItem(BarItem item)
         {
-            var link = new BarItemLink(item);
-            ItemLinks.Add(link);
-            return link;
+            return ItemLinks.Add(item);
         }
 
         protected override ToolStripItem CreateViewCore(bool inMenu)
         {
             var view = new ToolStripMenuItem();
-            view.DropDownOpening += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
-            foreach (var link in LinksPersistInfo.ToLinks().Concat(ItemLinks))
-                view.DropDownItems.Add(link.Item.CreateView(link, true));
+            view.DropDownOpening += (s, e) =>
+            {
+                Popup?.Invoke(this, EventArgs.Empty);
+                BarItemLinkCollection.Fill(view.DropDownItems, ItemLinks, true);
+            };
+            BarItemLinkCollection.Fill(view.DropDownItems, ItemLinks, true);
             return view;
         }
     }
@@ -281,8 +297,53 @@ namespace DevExpress.XtraBars
         public bool Visible { get; set; } = true;
     }
 
+    public class BarButtonItemLink : BarItemLink
+    {
+        public BarButtonItemLink(BarButtonItem item) : base(item) { }
+        public new BarButtonItem Item { get { return (BarButtonItem)base.Item; } }
+    }
+
+    public class BarShortcut
+    {
+        public BarShortcut(Keys key) { Key = key; }
+        public Keys Key { get; }
+        public override string ToString() { return Key == Keys.None ? "" : new KeysConverter().ConvertToString(Key); }
+    }
+
     public class BarItemLinkCollection : List<BarItemLink>
     {
+        public BarItemLink Add(BarItem item)
+        {
+            var link = item.CreateLink();
+            Add(link);
+            return link;
+        }
+
+        internal BarItemLinkCollection Take(LinksInfo infos)
+        {
+            if (infos.Count == 0) return this;
+            foreach (var info in infos.Where(i => i.Item != null))
+            {
+                var link = info.Item.CreateLink();
+                link.BeginGroup = info.BeginGroup;
+                Add(link);
+            }
+            infos.Clear();
+            return this;
+        }
+
+        /// <summary>Replaces the tool strip items with views of the links.</summary>
+        internal static void Fill(ToolStripItemCollection items, IEnumerable<BarItemLink> links, bool inMenu)
+        {
+            foreach (ToolStripItem old in items)
+                if (old.Tag is BarItemLink oldLink) oldLink.Item.Views.Remove(old);
+            items.Clear();
+            foreach (var link in links)
+            {
+                if (link.BeginGroup && items.Count > 0) items.Add(new ToolStripSeparator());
+                items.Add(link.Item.CreateView(link, inMenu));
+            }
+        }
     }
 
     public class LinkPersistInfo
@@ -309,10 +370,6 @@ namespace DevExpress.XtraBars
 
     public class LinksInfo : List<LinkPersistInfo>
     {
-        internal IEnumerable<BarItemLink> ToLinks()
-        {
-            return this.Where(info => info.Item != null).Select(info => new BarItemLink(info.Item) { BeginGroup = info.BeginGroup });
-        }
     }
 
     public class BarOptions
@@ -353,8 +410,9 @@ namespace DevExpress.XtraBars
         public Size FloatSize { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public BarItemLinkCollection ItemLinks { get { return itemLinks.Take(LinksPersistInfo); } }
         internal ToolStrip View { get; set; }
+        readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
 
         public event EventHandler VisibleChanged;
 
@@ -378,14 +436,12 @@ namespace DevExpress.XtraBars
 
         public BarItemLink AddItem(BarItem item)
         {
-            var link = new BarItemLink(item);
-            ItemLinks.Add(link);
-            return link;
+            return ItemLinks.Add(item);
         }
 
         public BarItemLink InsertItem(BarItemLink before, BarItem item)
         {
-            var link = new BarItemLink(item);
+            var link = item.CreateLink();
             int index = before == null ? -1 : ItemLinks.IndexOf(before);
             ItemLinks.Insert(index < 0 ? ItemLinks.Count : index, link);
             if (View != null) View.Items.Insert(Math.Max(0, Math.Min(index, View.Items.Count)), item.CreateView(link, View is MenuStrip));
@@ -394,16 +450,11 @@ namespace DevExpress.XtraBars
 
         internal void Build(bool isMenu)
         {
-            ItemLinks.InsertRange(0, LinksPersistInfo.ToLinks());
             View = isMenu ? new MenuStrip() : new ToolStrip();
             View.Text = text;
             View.Visible = visible;
             View.Dock = DockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : DockStyle == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left : DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Right : System.Windows.Forms.DockStyle.Top;
-            foreach (var link in ItemLinks)
-            {
-                if (link.BeginGroup && View.Items.Count > 0) View.Items.Add(new ToolStripSeparator());
-                View.Items.Add(link.Item.CreateView(link, isMenu));
-            }
+            BarItemLinkCollection.Fill(View.Items, ItemLinks, isMenu);
         }
     }
 
@@ -529,10 +580,12 @@ namespace DevExpress.XtraBars
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
 
+        readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
+
         public BarManager Manager { get; set; }
         public string Name { get; set; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public BarItemLinkCollection ItemLinks { get { return itemLinks.Take(LinksPersistInfo); } }
         public string MenuCaption { get; set; }
         public bool ShowCaption { get; set; }
 
@@ -542,35 +595,38 @@ namespace DevExpress.XtraBars
 
         public BarItemLink AddItem(BarItem item)
         {
-            var link = new BarItemLink(item);
-            ItemLinks.Add(link);
-            menu = null;
-            return link;
+            return ItemLinks.Add(item);
         }
 
         public void ClearLinks()
         {
             ItemLinks.Clear();
-            LinksPersistInfo.Clear();
-            menu = null;
         }
 
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+
+        /// <summary>The menu is filled from ItemLinks each time it opens, after Popup handlers ran.</summary>
         internal ContextMenuStrip GetContextMenu()
         {
             if (menu != null) return menu;
             menu = new ContextMenuStrip();
+            menu.Items.Add(new ToolStripSeparator());
             menu.Opening += (s, e) =>
             {
                 BeforePopup?.Invoke(this, e);
-                if (!e.Cancel) Popup?.Invoke(this, EventArgs.Empty);
+                if (e.Cancel) return;
+                Popup?.Invoke(this, EventArgs.Empty);
+                Refill();
+                e.Cancel = menu.Items.Count == 0;
             };
             menu.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
-            foreach (var link in LinksPersistInfo.ToLinks().Concat(ItemLinks))
-            {
-                if (link.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator());
-                menu.Items.Add(link.Item.CreateView(link, true));
-            }
             return menu;
+        }
+
+        internal void Refill()
+        {
+            BarItemLinkCollection.Fill(GetContextMenu().Items, ItemLinks, true);
         }
 
         public void ShowPopup(Point screenPoint)
@@ -592,5 +648,6 @@ namespace DevExpress.XtraBars.ViewInfo
 {
     public class BarSelectionInfo
     {
+        public Timer ToolTipTimer { get; } = new Timer();
     }
 }

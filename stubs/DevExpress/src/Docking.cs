@@ -63,6 +63,24 @@ namespace DevExpress.XtraBars.Docking
         public int ImageIndex { get; set; } = -1;
         public string Hint { get; set; }
         public bool IsTab { get { return Parent is DockPanel; } }
+        public bool Tabbed { get; set; }
+        public bool TabsScroll { get; set; }
+
+        public DockPanel ActiveChild
+        {
+            get
+            {
+                foreach (Control c in Controls)
+                    if (c is DockPanel panel && panel.Visible) return panel;
+                return null;
+            }
+            set
+            {
+                if (value == null || value.Parent != this) return;
+                value.Visibility = DockVisibility.Visible;
+                value.BringToFront();
+            }
+        }
 
         public ControlContainer ControlContainer
         {
@@ -137,8 +155,14 @@ namespace DevExpress.XtraBars.Docking
 
         public DockPanel DockAsTab(DockPanel panel)
         {
+            return DockAsTab(panel, -1);
+        }
+
+        public DockPanel DockAsTab(DockPanel panel, int index)
+        {
             panel.Dock = DockingStyle.Fill;
             Controls.Add(panel);
+            if (index >= 0) Controls.SetChildIndex(panel, Math.Min(index, Controls.Count - 1));
             panel.BringToFront();
             return this;
         }

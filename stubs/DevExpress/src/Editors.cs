@@ -86,6 +86,7 @@ namespace DevExpress.XtraEditors
         string toolTip;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
 
         public string ToolTip
         {
@@ -105,6 +106,9 @@ namespace DevExpress.XtraEditors
     public class GroupControl : GroupBox, ISupportInitialize
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public Locations CaptionLocation { get; set; }
+        public BorderStyles BorderStyle { get; set; }
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
@@ -152,6 +156,26 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get { return Properties.Appearance; } }
 
         public bool IsModified { get; set; }
+        public bool EnterMoveNextControl { get; set; }
+
+        /// <summary>Runs the Validating handlers; false when one of them cancels.</summary>
+        public bool DoValidate()
+        {
+            var args = new CancelEventArgs();
+            OnValidating(args);
+            if (!args.Cancel) OnValidated(EventArgs.Empty);
+            return !args.Cancel;
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (EnterMoveNextControl && e.KeyCode == Keys.Enter && !e.Handled)
+            {
+                e.SuppressKeyPress = true;
+                Parent?.SelectNextControl(this, true, true, true, true);
+            }
+        }
 
         public override string Text
         {
@@ -314,6 +338,39 @@ namespace DevExpress.XtraEditors
 
         public bool IsModified { get; set; }
 
+        ListBoxDrawItemEventHandler drawItem;
+
+        /// <summary>Custom drawing of the list items; an item a handler leaves unhandled is drawn as text.</summary>
+        public new event ListBoxDrawItemEventHandler DrawItem
+        {
+            add { drawItem += value; DrawMode = DrawMode.OwnerDrawFixed; }
+            remove { drawItem -= value; if (drawItem == null) DrawMode = DrawMode.Normal; }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            if (drawItem == null || e.Index < 0) return;
+            e.DrawBackground();
+            var item = Items[e.Index];
+            var args = new ListBoxDrawItemEventArgs(e.Graphics, Properties.Appearance, e.Bounds, item, e.Index, e.State);
+            drawItem(this, args);
+            if (!args.Handled)
+                TextRenderer.DrawText(e.Graphics, GetItemText(item), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            e.DrawFocusRectangle();
+        }
+
+        public void DeselectAll()
+        {
+            SelectionLength = 0;
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            Properties.RaiseClosed(this, new ClosedEventArgs(PopupCloseMode.Normal));
+        }
+
         internal void ApplyTextEditStyle(TextEditStyles style)
         {
             DropDownStyle = style == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
@@ -364,7 +421,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, OK, Close, Delete, Plus, Minus }
+    public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, OK, Close, Delete, Plus, Minus, Down, Up, Left, Right }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum PopupCloseMode { Normal, Immediate, Cancel, ButtonClick, CloseUpKey }
@@ -435,6 +492,23 @@ namespace DevExpress.XtraEditors.Controls
     {
         public EditorButton() : this(ButtonPredefines.Combo) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, HorzAlignment imageAlignment, Image image)
+        {
+            Kind = kind;
+            Caption = caption;
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            ImageAlignment = imageAlignment;
+            Image = image;
+        }
+
+        public int Width { get; set; } = -1;
+        public bool IsLeft { get; set; }
+        public HorzAlignment ImageAlignment { get; set; }
+        public string ToolTip { get; set; }
 
         public ButtonPredefines Kind { get; set; }
         public bool Visible { get; set; } = true;
@@ -535,8 +609,14 @@ namespace DevExpress.XtraEditors.Repository
         public BorderStyles BorderStyle { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
+        public DefaultBoolean AllowNullInput { get; set; }
+        public AccessibleRole AccessibleRole { get; set; }
 
         public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+        public event CancelEventHandler Validating;
+        public event ConvertEditValueEventHandler ParseEditValue;
+        public event ConvertEditValueEventHandler FormatEditValue;
 
         public virtual string GetDisplayText(object value)
         {
@@ -588,6 +668,19 @@ namespace DevExpress.XtraEditors.Repository
     {
         internal ComboBoxEdit OwnerCombo { get; set; }
 
+        public int DropDownRows
+        {
+            get { return OwnerCombo?.MaxDropDownItems ?? 7; }
+            set { if (OwnerCombo != null) OwnerCombo.MaxDropDownItems = Math.Max(1, value); }
+        }
+
+        public event ClosedEventHandler Closed;
+
+        internal void RaiseClosed(object sender, ClosedEventArgs e)
+        {
+            Closed?.Invoke(sender, e);
+        }
+
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public bool AutoComplete { get; set; } = true;
 
@@ -628,6 +721,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemGridLookUpEdit : RepositoryItemButtonEdit
     {
+        public XtraGrid.Views.Grid.GridView View { get; set; }
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }

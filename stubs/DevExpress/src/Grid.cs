@@ -107,7 +107,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
@@ -561,6 +561,13 @@ namespace DevExpress.XtraGrid.Views.Base
             attached = false;
         }
 
+        internal void ResetColumns()
+        {
+            if (GridControl == null || !attached) return;
+            attached = false;
+            Attach();
+        }
+
         public override void EndInit()
         {
             Attach();
@@ -593,7 +600,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 view.Width = Math.Max(column.Width, column.MinWidth);
                 view.MinimumWidth = Math.Max(2, column.MinWidth);
                 view.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
-                view.SortMode = column.OptionsColumn.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+                view.SortMode = column.OptionsColumn.AllowSort != DefaultBoolean.False ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
                 if (column.AppearanceCell.Options.UseForeColor) view.DefaultCellStyle.ForeColor = column.AppearanceCell.ForeColor;
                 if (column.AppearanceCell.Options.UseBackColor) view.DefaultCellStyle.BackColor = column.AppearanceCell.BackColor;
                 if (column.AppearanceCell.Options.UseTextOptions)
@@ -704,6 +711,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool RowAutoHeight { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowFilterPanel { get; set; } = true;
+        public bool ShowPreviewLines { get; set; } = true;
         public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 
@@ -782,9 +790,62 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event RowCellStyleEventHandler RowCellStyle;
+        public event XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
+
+        public Rectangle CustomizationFormBounds { get; set; }
+        public int DataRowCount { get { return RowCount; } }
+
+        public int TopRowIndex
+        {
+            get { return GridControl == null ? 0 : Math.Max(0, GridControl.FirstDisplayedScrollingRowIndex); }
+            set { if (GridControl != null && value >= 0 && value < GridControl.Rows.Count) GridControl.FirstDisplayedScrollingRowIndex = value; }
+        }
+
+        /// <summary>Makes a visible column for each member of the data source.</summary>
+        public void PopulateColumns()
+        {
+            Columns.Clear();
+            var rows = GridControl?.DataSource;
+            var list = rows is IListSource source ? source.GetList() : rows as IList;
+            PropertyDescriptorCollection properties = null;
+            if (list is ITypedList typed) properties = typed.GetItemProperties(null);
+            else if (list != null && list.Count > 0) properties = TypeDescriptor.GetProperties(list[0]);
+            if (properties == null) return;
+            foreach (PropertyDescriptor property in properties) Columns.AddVisible(property.Name, property.DisplayName);
+            ResetColumns();
+        }
+
+        /// <summary>Writes the rows as tab separated text, a header line first.</summary>
+        public void ExportToXls(string filePath)
+        {
+            var visible = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+            var text = new System.Text.StringBuilder();
+            text.AppendLine(string.Join("\t", visible.Select(c => c.Caption)));
+            for (int row = 0; row < RowCount; row++)
+                text.AppendLine(string.Join("\t", visible.Select(c => GetRowCellDisplayText(row, c))));
+            System.IO.File.WriteAllText(filePath, text.ToString());
+        }
+
+        internal bool ValidateEditorValue(DataGridViewCellValidatingEventArgs e, object value)
+        {
+            if (ValidatingEditor == null) return true;
+            var args = new XtraEditors.Controls.BaseContainerValidateEditorEventArgs(value);
+            ValidatingEditor(this, args);
+            if (args.Valid) return true;
+            var invalid = new XtraEditors.Controls.InvalidValueExceptionEventArgs(args.ErrorText, value);
+            InvalidValueException?.Invoke(this, invalid);
+            if (invalid.ExceptionMode == XtraEditors.Controls.ExceptionMode.DisplayError && !string.IsNullOrEmpty(invalid.ErrorText))
+                MessageBox.Show(invalid.ErrorText, invalid.WindowCaption ?? "");
+            return invalid.ExceptionMode == XtraEditors.Controls.ExceptionMode.Ignore;
+        }
 
         internal override void ConfigureGrid(DataGridView grid)
         {
+            grid.CellValidating += (s, e) =>
+            {
+                if (grid.IsCurrentCellInEditMode && !ValidateEditorValue(e, e.FormattedValue)) e.Cancel = true;
+            };
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
             grid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;

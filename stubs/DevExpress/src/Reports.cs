@@ -19,7 +19,6 @@ namespace DevExpress.XtraReports.UI
     public enum MultiColumnMode { None, UseColumnCount, UseColumnWidth }
     public enum ColumnDirection { DownThenAcross, AcrossThenDown }
     public enum LineDirection { Horizontal, Vertical, Slant, BackSlant }
-    public enum ReportUnit { HundredthsOfAnInch, TenthsOfAMillimeter, Pixels }
 
     public delegate void PrintOnPageEventHandler(object sender, PrintOnPageEventArgs e);
 
@@ -471,6 +470,7 @@ namespace DevExpress.XtraReports.UI
     public abstract class Band : XRControl
     {
         public PageBreak PageBreak { get; set; }
+        public bool PrintOnEmptyDataSource { get; set; } = true;
         public override int Width { get { return 0; } set { } }
         public bool RepeatEveryPage { get; set; }
     }
@@ -531,7 +531,6 @@ namespace DevExpress.XtraReports.UI
         public object DataSource { get; set; }
         public string DataMember { get; set; } = "";
         public string FilterString { get; set; }
-        public bool PrintOnEmptyDataSource { get; set; } = true;
         internal object CurrentRow { get; set; }
         internal int CurrentRowIndex { get; set; } = -1;
         internal int RowCount { get; set; }
@@ -571,12 +570,10 @@ namespace DevExpress.XtraReports.UI
         public bool Landscape { get; set; }
         public string Version { get; set; }
         public string DisplayName { get; set; }
-        public ReportUnit ReportUnit { get; set; }
         public bool ShrinkSubReportIconArea { get; set; } = true;
         public bool ShowPrintMarginsWarning { get; set; } = true;
         public bool ShowPreviewMarginLines { get; set; } = true;
         public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
-        public Parameters.ParameterCollection Parameters { get; } = new Parameters.ParameterCollection();
         public PageList Pages { get { return PrintingSystem.Pages; } }
 
         public PrintingSystem PrintingSystem
@@ -1081,23 +1078,5 @@ namespace DevExpress.XtraReports.UI
             {
             }
         }
-    }
-}
-
-namespace DevExpress.XtraReports.Parameters
-{
-    public class Parameter : Component
-    {
-        public string Name { get; set; }
-        public string Description { get; set; }
-        public object Value { get; set; }
-        public Type Type { get; set; } = typeof(string);
-        public bool Visible { get; set; } = true;
-    }
-
-    public class ParameterCollection : List<Parameter>
-    {
-        public Parameter this[string name] { get { return this.FirstOrDefault(p => p.Name == name); } }
-        public void AddRange(Parameter[] parameters) { base.AddRange(parameters); }
     }
 }

@@ -52,22 +52,63 @@ namespace DevExpress.Utils
         public Color BackColor2 { get; set; }
         public Color BorderColor { get; set; }
         public Image Image { get; set; }
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public TextOptions TextOptions { get; } = new TextOptions();
         public AppearanceOptions Options { get; } = new AppearanceOptions();
     }
 
+    public class SuperToolTip
+    {
+    }
+
+    /// <summary>Shows hints through a Windows Forms tool tip.</summary>
     public class ToolTipController : Component
     {
         static readonly ToolTipController defaultController = new ToolTipController();
+        readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
+        System.Windows.Forms.IWin32Window hintWindow;
 
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
 
         public static ToolTipController DefaultController { get { return defaultController; } }
         public ToolTipType ToolTipType { get; set; }
-        public bool Active { get; set; } = true;
-        public int InitialDelay { get; set; }
-        public int AutoPopDelay { get; set; }
+        public object ImageList { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
+        public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
+        public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
+        public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
+
+        public void SetToolTip(System.Windows.Forms.Control control, string text)
+        {
+            toolTip.SetToolTip(control, text);
+        }
+
+        public void SetSuperTip(System.Windows.Forms.Control control, SuperToolTip superTip)
+        {
+        }
+
+        /// <summary>Shows the text at a screen point over the active window.</summary>
+        public void ShowHint(string text, Point screenPoint)
+        {
+            var form = System.Windows.Forms.Form.ActiveForm;
+            if (form == null) return;
+            hintWindow = form;
+            toolTip.Show(text, form, form.PointToClient(screenPoint), AutoPopDelay > 0 ? Math.Max(AutoPopDelay, 3000) : 5000);
+        }
+
+        public void HideHint()
+        {
+            if (hintWindow != null) toolTip.Hide(hintWindow);
+            hintWindow = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) toolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
 
