@@ -314,7 +314,7 @@ namespace LanriDor
          // capacities view is on at a time.
          switch (showValue)
          {
-            case Classes.enums.CapacitiesValues.HideCapacities:
+            case Classes.enums.CapacitiesValues.HideDuties:
                {
                   ActiveSystemTab.SystemViewModel.ShowDistributedCoolingValues = false;
                   ActiveSystemTab.SystemViewModel.ShowDistributedHeatingValues = false;
