@@ -490,10 +490,10 @@ namespace DevExpress.XtraBars
         }
     }
 
+    /// <summary>The place the designer reserves for docked bars; the bars are tool strips docked on the form instead.</summary>
     public class BarDockControl : Control
     {
         public BarManager Manager { get; set; }
-        public bool CausesValidation2 { get; set; }
     }
 
     public class BarAndDockingController : Component, ISupportInitialize
@@ -557,6 +557,7 @@ namespace DevExpress.XtraBars
         {
             if (--initCount > 0 || built || Form == null) return;
             built = true;
+            foreach (var dockControl in DockControls) dockControl.Visible = false;
             foreach (var bar in Bars.AsEnumerable().Reverse())
             {
                 bar.Build(bar == MainMenu);

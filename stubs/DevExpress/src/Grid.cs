@@ -201,6 +201,20 @@ namespace DevExpress.XtraGrid.Columns
         {
             column.View = view;
             base.Add(column);
+            view.ResetColumns();
+        }
+
+        public new bool Remove(GridColumn column)
+        {
+            var removed = base.Remove(column);
+            view.ResetColumns();
+            return removed;
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            view.ResetColumns();
         }
 
         public GridColumn AddField(string fieldName)
@@ -564,8 +578,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void ResetColumns()
         {
             if (GridControl == null || !attached) return;
-            attached = false;
-            Attach();
+            BuildColumns(GridControl);
         }
 
         public override void EndInit()
@@ -579,6 +592,16 @@ namespace DevExpress.XtraGrid.Views.Base
             var grid = GridControl;
             if (grid == null || attached) return;
             attached = true;
+            BuildColumns(grid);
+            if (wiredGrid == grid) return;
+            wiredGrid = grid;
+            Wire(grid);
+        }
+
+        DataGridView wiredGrid;
+
+        void BuildColumns(DataGridView grid)
+        {
             grid.Columns.Clear();
             foreach (var column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Concat(Columns.Where(c => !c.Visible)))
             {
@@ -613,7 +636,12 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             grid.MultiSelect = OptionsSelection.MultiSelect;
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
-            ConfigureGrid(grid);
+            ApplyOptions(grid);
+        }
+
+        void Wire(DataGridView grid)
+        {
+            WireView(grid);
 
             int previousRow = InvalidRowHandle;
             GridColumn previousColumn = null;
@@ -687,7 +715,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        internal virtual void ConfigureGrid(DataGridView grid) { }
+        internal virtual void ApplyOptions(DataGridView grid) { }
+        internal virtual void WireView(DataGridView grid) { }
     }
 }
 
@@ -840,12 +869,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             return invalid.ExceptionMode == XtraEditors.Controls.ExceptionMode.Ignore;
         }
 
-        internal override void ConfigureGrid(DataGridView grid)
+        internal override void ApplyOptions(DataGridView grid)
         {
-            grid.CellValidating += (s, e) =>
-            {
-                if (grid.IsCurrentCellInEditMode && !ValidateEditorValue(e, e.FormattedValue)) e.Cancel = true;
-            };
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
             grid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
@@ -854,6 +879,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.SelectionMode = FocusRectStyle == DrawFocusRectStyle.CellFocus ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
             if (RowHeight > 0) grid.RowTemplate.Height = RowHeight;
             if (OptionsView.ShowVertLines == false && OptionsView.ShowHorzLines == false) grid.CellBorderStyle = DataGridViewCellBorderStyle.None;
+        }
+
+        internal override void WireView(DataGridView grid)
+        {
+            grid.CellValidating += (s, e) =>
+            {
+                if (grid.IsCurrentCellInEditMode && !ValidateEditorValue(e, e.FormattedValue)) e.Cancel = true;
+            };
             grid.CellPainting += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;

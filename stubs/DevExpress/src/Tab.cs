@@ -85,7 +85,7 @@ namespace DevExpress.XtraTab
             if (All.Contains(page)) return;
             page.Owner = owner;
             All.Add(page);
-            if (page.PageVisible && !owner.TabPages.Contains(page)) owner.TabPages.Add(page);
+            if (page.PageVisible && !owner.ShownPages.Contains(page)) owner.ShownPages.Add(page);
         }
 
         public void AddRange(XtraTabPage[] pages)
@@ -103,13 +103,13 @@ namespace DevExpress.XtraTab
         public void Remove(XtraTabPage page)
         {
             All.Remove(page);
-            owner.TabPages.Remove(page);
+            owner.ShownPages.Remove(page);
         }
 
         public void Clear()
         {
             All.Clear();
-            owner.TabPages.Clear();
+            owner.ShownPages.Clear();
         }
 
         public bool Contains(XtraTabPage page) { return All.Contains(page); }
@@ -129,6 +129,7 @@ namespace DevExpress.XtraTab
         }
 
         public new XtraTabPageCollection TabPages { get; }
+        internal TabPageCollection ShownPages { get { return base.TabPages; } }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DefaultBoolean ShowTabHeader { get; set; } = DefaultBoolean.Default;
