@@ -378,11 +378,6 @@ namespace DevExpress.XtraReports.UI
         public XRTable() { Rows = new XRTableRowCollection(this); }
 
         public XRTableRowCollection Rows { get; }
-
-        public void BeginInit() { }
-        public void EndInit() { }
-        void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { }
     }
 
     public class XRPanel : XRControl
@@ -626,9 +621,6 @@ namespace DevExpress.XtraReports.UI
             PrintingSystem.ExportToImage(path);
         }
 
-        void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing) printingSystem?.Dispose();
@@ -796,10 +788,8 @@ namespace DevExpress.XtraReports.UI
             data.RowCount = rows.Count;
             data.CurrentRowIndex = rows.Count > 0 ? 0 : -1;
             data.CurrentRow = rows.Count > 0 ? rows[0] : null;
-            var isRoot = data == report;
 
             foreach (var band in data.Bands.OfType<ReportHeaderBand>()) RenderBand(band, x, true);
-            if (!isRoot) foreach (var band in data.Bands.OfType<PageHeaderBand>()) RenderBand(band, x, true);
 
             var detail = data.Bands.OfType<DetailBand>().FirstOrDefault();
             var detailReports = data.Bands.OfType<DetailReportBand>().OrderBy(b => b.Level).ToList();
