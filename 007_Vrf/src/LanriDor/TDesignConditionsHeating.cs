@@ -1,6 +1,7 @@
 using System;
 using LanriDor.Classes;
 using Vrf;
+using MathUtils = LanriDor.Classes.MathUtils;
 
 namespace LanriDor
 {

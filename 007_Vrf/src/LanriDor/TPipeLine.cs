@@ -43,6 +43,7 @@ namespace LanriDor
 		public PointF PipeStart;
 		public PointF PipeEnd;
 	    public bool rap_valve;
+		public Color PaintColour = Color.Black;
 		
 		public override string ToString()
 		{

@@ -12,5 +12,14 @@ namespace LanriDor
         /// </summary>
         public int? BranchesCount { get; internal set; }
         public int? RapsCount { get; internal set; }
+
+        /// <summary>
+        /// Kinds of RAP valve set, the values the unit's BigDR takes.
+        /// </summary>
+        public static class Types {
+            public const int In1 = 1;
+            public const int In2Direct = 2;
+            public const int In2To3 = 3;
+        }
     }
 }

@@ -43,6 +43,14 @@ namespace LanriDor {
       public Dictionary<String, List<AirCurtainNominalCapacity>> AirCurtainHeatingNominalCapacities = new Dictionary<String, List<AirCurtainNominalCapacity>>();
       public Dictionary<String, List<AirCurtainInstallationCondition>> AirCurtainInstallationConditions = new Dictionary<string, List<AirCurtainInstallationCondition>>();
       public List<AirCurtainPACiCombination> AirCurtainPACiCombinations = new List<AirCurtainPACiCombination>();
+      public List<TSCentralController> CentralControllers;
+      public List<TSplitWithAHUCombination> splitWithAHUCombinations;
+      public List<TSRemoteControllerType> RCTypes;
+      public List<TSRemoteControllerModel> RCModels;
+      public List<RCRemoteSensor> RCRemoteSensors;
+      public List<TSRCModelSet> RCModelSets;
+      public List<TSIndoorPanel> IndoorPanels;
+      private List<TSSVKContextMenuCombination> svkContextMenuCombinations;
       public Dictionary<AirCurtainPACiCombination, List<AirCurtainNominalCapacity>> AirCurtainPACiCombinationCapacity = new Dictionary<AirCurtainPACiCombination, List<AirCurtainNominalCapacity>>();
 
       public IEnumerable<TSOutdoorDivision> SplitOutdoorDivisions => outdoorDivisions.Cast<TSOutdoorDivision>().Where(division => division.IsSplit && !division.HasParentDivison);
@@ -107,6 +115,14 @@ namespace LanriDor {
          // constructor.
          loadBranchToBranchSizes(); loadBranches();
          loadHeaderDivisions(); loadHeaders(); loadSVKs();
+         svkContextMenuCombinations = LoadTable<TSSVKContextMenuCombination>("SVKContextMenuCombination");
+         CentralControllers = LoadTable<TSCentralController>("CentralController");
+         splitWithAHUCombinations = LoadTable<TSplitWithAHUCombination>("SplitWithAHUCombination");
+         RCTypes = LoadTable<TSRemoteControllerType>("RCType");
+         RCModels = LoadTable<TSRemoteControllerModel>("RCModel");
+         RCRemoteSensors = LoadTable<RCRemoteSensor>("RCRemoteSensor");
+         RCModelSets = LoadTable<TSRCModelSet>("RCModelSet");
+         IndoorPanels = LoadTable<TSIndoorPanel>("IndoorPanel");
          loadSplitCominations();
 
          LoadMaxIndoorUnits();
@@ -126,6 +142,30 @@ namespace LanriDor {
 
          // Runs last, after every table has been read.
          ExtraData.Initialize();
+      }
+
+      /// <summary>
+      /// One object per row: each public field or settable property takes the value of the column
+      /// of the same name; empty cells leave the default.
+      /// </summary>
+      private List<T> LoadTable<T>(string tableName) where T : new() {
+         var items = new List<T>();
+         DataTable table = dsTALVATOData.Tables[tableName];
+         foreach (DataRow row in table.Rows) {
+            var item = new T();
+            foreach (DataColumn column in table.Columns) {
+               if (row[column] == DBNull.Value) { continue; }
+               FieldInfo field = typeof(T).GetField(column.ColumnName);
+               if (field != null) {
+                  field.SetValue(item, Convert.ChangeType(row[column], field.FieldType));
+               } else {
+                  PropertyInfo property = typeof(T).GetProperty(column.ColumnName);
+                  property.SetValue(item, Convert.ChangeType(row[column], property.PropertyType), null);
+               }
+            }
+            items.Add(item);
+         }
+         return items;
       }
 
       /// <summary>
@@ -764,6 +804,30 @@ namespace LanriDor {
             return SVKs.Cast<TSSVK>().Single(svk => svk.ID == solenoid.SVKModelID &&
                svk.Version == solenoid.Version);
          }
+      }
+
+      /// <summary>
+      /// The first kit with the ID, of whichever version; null when none has it.
+      /// </summary>
+      public TSSVK getSVKFromID(int id) {
+         return SVKs.Cast<TSSVK>().FirstOrDefault(svk => svk.ID == id);
+      }
+
+      public TSSVK GetSVKDataObjectbyId(int id) {
+         return getSVKFromID(id);
+      }
+
+      public string getSVKModelFromID(int id) {
+         TSSVK svk = getSVKFromID(id);
+         return svk == null ? string.Empty : svk.model;
+      }
+
+      public TSSVK getSVKIdByCode(string model) {
+         return SVKs.Cast<TSSVK>().FirstOrDefault(svk => svk.model == model);
+      }
+
+      public IEnumerable<TSSVKContextMenuCombination> GetSvkContextMenuCombinations() {
+         return svkContextMenuCombinations;
       }
 
       public string getSVKModel(TSolenoid solenoid) {
@@ -1689,6 +1753,9 @@ namespace LanriDor {
                   if (outdoorDT["MaxCirculation"] != DBNull.Value) {
                      tso.MaxCirculation = (Int32)outdoorDT["MaxCirculation"];
                   }
+                  if (outdoorDT["SnowProtectionHoodSet"] != DBNull.Value) {
+                     tso.SnowProtectionHoodSet = (int)outdoorDT["SnowProtectionHoodSet"];
+                  }
                   tsod.outdoorUnits.Add(tso);
                   break;
                }
@@ -2260,6 +2327,9 @@ namespace LanriDor {
                      }
 
                      indoor.MinimumWaterQuantity = indoorDT["MinimumWaterQuantity"] != DBNull.Value ? (int)indoorDT["MinimumWaterQuantity"] : 0;
+                     if (indoorDT["RCModelSetId"] != DBNull.Value) {
+                        indoor.RCModelSetId = (int)indoorDT["RCModelSetId"];
+                     }
 
                      id.indoorUnits.Add(indoor);
                      found = true;

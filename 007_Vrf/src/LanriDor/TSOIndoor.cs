@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace LanriDor {
@@ -57,6 +58,40 @@ namespace LanriDor {
 
         public bool IsAHU {
             get { return division.group.IsAirHandlingUnits(); }
+        }
+
+        /// <summary>
+        /// The wireless controller of the given controller type and, when asked, its receiver. The
+        /// specialised wireless of a unit is its own override model, where the catalogue gives one.
+        /// </summary>
+        public List<TSystem.TRemoteGroup> GetWirelessRemoteControllersAndReceivers(TSApplication sa, bool isSpecialisedWireless, int controllerId, bool isIncludingReceivers) {
+            string controllerModel;
+            string receiverModel;
+            switch (controllerId) {
+                case TControllerTypes.wirelessFSMHeatingCooling:
+                    controllerModel = CompanyRelatedConstants.contFSM_CZ_RWS1;
+                    receiverModel = CompanyRelatedConstants.recFSM_CZ_RWRU1;
+                    break;
+                case TControllerTypes.wirelessFSMCoolingOnly:
+                    controllerModel = CompanyRelatedConstants.contFSM_CZ_RWC1;
+                    receiverModel = CompanyRelatedConstants.recFSM_CZ_RWRM1;
+                    break;
+                default:
+                    controllerModel = CompanyRelatedConstants.contRCS_SH80EQG_WL;
+                    receiverModel = string.Empty;
+                    break;
+            }
+            if (isSpecialisedWireless && !string.IsNullOrEmpty(wirelessRemoteOverride)) {
+                controllerModel = wirelessRemoteOverride;
+                receiverModel = wirelessRemoteReceiverOverride;
+            }
+            var remoteGroups = new List<TSystem.TRemoteGroup> {
+                new TSystem.TRemoteGroup { model = controllerModel, type = sa.translateString(209), qty = 1, Type = TSystem.RemoteControllerTypes.Controller }
+            };
+            if (isIncludingReceivers && !string.IsNullOrEmpty(receiverModel)) {
+                remoteGroups.Add(new TSystem.TRemoteGroup { model = receiverModel, type = sa.translateString(209), qty = 1, Type = TSystem.RemoteControllerTypes.Receiver });
+            }
+            return remoteGroups;
         }
 
         public override string ToString() {

@@ -1540,10 +1540,10 @@ namespace LanriDor
 			{
 				case "Mini":
 				case "Mini_H":
-					pacCalc.CalculationMode = PACCalculation.PACCalculationModeKeys.StandartMode_mini_Combinations;
+					pacCalc.CalculationMode = PACCalculation.PACCalculationModeKeys.MiniVRF;
 					break;
 				default:
-					pacCalc.CalculationMode = PACCalculation.PACCalculationModeKeys.StandartMode;
+					pacCalc.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
 					break;
 			}
 

@@ -4,7 +4,7 @@ using System.Linq;
 
 using System.Windows.Forms;
 using Vrf;
-using Vrf.Collections;
+using Pelveza.Collections;
 using Vrf.Core;
 
 namespace LanriDor.Classes {
@@ -232,7 +232,7 @@ namespace LanriDor.Classes {
         /// </summary>
         private bool ValidateSingleTemperature(IndoorModel indoorModel, float temperature, float min, float max, int errorStringId) {
             bool valid = true;
-            if (!MathUtils.IsValueInStrictRange(temperature, min, max)) {
+            if (!Vrf.MathUtils.IsValueInStrictRange(temperature, min, max)) {
                 var errStr = TSApplication.Instance.translator.getString(errorStringId, temperature.ToString(), min.ToString(), max.ToString());
                 AddAhuKitWarning(indoorModel, errStr);
                 valid = false;
@@ -475,7 +475,7 @@ namespace LanriDor.Classes {
 
             //validate air volume first
             var airVolumeLimits = ExtraData.GetParam<MinMaxValuePair<Int32>>(_systemModel, SystemModelDataParams.AhuAirVoulumeLimits);
-            if(airVolumeLimits != null && !MathUtils.IsValueInStrictRange(indoorModel.AirVolumeOfAhu, airVolumeLimits.Min, airVolumeLimits.Max)) {
+            if(airVolumeLimits != null && !Vrf.MathUtils.IsValueInStrictRange(indoorModel.AirVolumeOfAhu, airVolumeLimits.Min, airVolumeLimits.Max)) {
                 warnings.Add(TSApplication.Instance.translator.getString(1632, indoorModel.AirVolumeOfAhu.ToString(), airVolumeLimits.Min.ToString(), airVolumeLimits.Max.ToString()));
             }
 
@@ -484,7 +484,7 @@ namespace LanriDor.Classes {
             // Bounds are rounded to 2 places to match AhuFrontArea, which is itself rounded to 2
             // places.
             if (ahuFrontAreaLimits != null &&
-                !MathUtils.IsValueInStrictRange(indoorModel.AhuFrontArea, Math.Round(ahuFrontAreaLimits.Min,2), Math.Round(ahuFrontAreaLimits.Max,2))) {
+                !Vrf.MathUtils.IsValueInStrictRange(indoorModel.AhuFrontArea, Math.Round(ahuFrontAreaLimits.Min,2), Math.Round(ahuFrontAreaLimits.Max,2))) {
                 warnings.Add(TSApplication.Instance.translator.getString(1655, indoorModel.AhuFrontArea.ToString(), ahuFrontAreaLimits.Min.ToString("F"), ahuFrontAreaLimits.Max.ToString("F")));
             }
 

@@ -294,7 +294,7 @@ namespace LanriDor.Classes
         // A single combination divides by outdoor power alone. A multi combination subtracts the
         // reference indoor fan input infanHI from the outdoor power, scales the rest by the stored
         // heating multiplier, then adds every indoor unit's own input.
-        if (_systemForCalulations.SplitSystemType == (int)SplitTypesEnum.Single)
+        if (_systemForCalulations.SplitSystemType == (int)SplitSystemType.Single)
         {
           cop = ou.CorrectedHeating/outdoorPowerConsumption;
         }
@@ -330,7 +330,7 @@ namespace LanriDor.Classes
         var outdoorPowerConsumption = outdoorNominalPowerConsumption*outdoorPowerConsumptionCoefficient;
         // Same single and multi split as the COP method, but using the cooling multiplier
         // parameter.
-        if (_systemForCalulations.SplitSystemType == (int)SplitTypesEnum.Single)
+        if (_systemForCalulations.SplitSystemType == (int)SplitSystemType.Single)
         {
           eer = ou.CorrectedCooling/outdoorPowerConsumption;
         }

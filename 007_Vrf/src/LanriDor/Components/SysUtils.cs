@@ -1235,7 +1235,7 @@ namespace LanriDor.Components
             "Mini_H".Equals(system.getSystemType(sa.TALVATOData));
 
         ArrayList branchesWithMainPipeParent = system.findBranchesWithMainPipeParent(
-            threePipe: system.threePipe ? false : isGhpM2Class);
+            ghp_M_2way: system.threePipe ? false : isGhpM2Class);
 
         foreach (TBranchImageLocation TBranchImageParent in branchesWithMainPipeParent)
         {
@@ -1341,7 +1341,7 @@ namespace LanriDor.Components
           // Each flagged pipe moves up one size. Running this again would move the pipes up
           // further, which is why the flags are reset at the start.
           TPipe.pipeSizeID = TPipeUpsizing.getNextSizeUp(this.sa.TALVATOData, TPipe.pipeSizeID, is3way, TPipe,
-              TIndicationSettings.EU_Pipe_Sizes, isMainPipe, GHP_specific_upsizing, OutdoorUnitsCount: this.system.OutdoorUnits.Count, TotalIndoorsNominalCooling: this.system.GetTotalIndoorsNominalCooling());
+              TIndicationSettings.EU_Pipe_Sizes, isMainPipe, GHP_specific_upsizing, OUCount: this.system.OutdoorUnits.Count, capacity: this.system.GetTotalIndoorsNominalCooling());
         }
       }
     }
