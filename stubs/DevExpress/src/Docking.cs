@@ -37,6 +37,10 @@ namespace DevExpress.XtraBars.Docking
     /// <summary>The area inside a dock panel that holds its content.</summary>
     public class ControlContainer : Panel
     {
+        public ControlContainer()
+        {
+            Dock = DockStyle.Fill;
+        }
     }
 
     /// <summary>A captioned panel docked to a side of its form; ClosingPanel may cancel hiding it.</summary>
@@ -242,9 +246,16 @@ namespace DevExpress.XtraBars.Docking
             built = true;
             foreach (var panel in RootPanels)
             {
-                RegisterDockPanel(panel);
+                RegisterAll(panel);
                 if (panel.Parent == null) Form.Controls.Add(panel);
             }
+        }
+
+        void RegisterAll(DockPanel panel)
+        {
+            RegisterDockPanel(panel);
+            foreach (Control child in panel.Controls)
+                if (child is DockPanel nested) RegisterAll(nested);
         }
     }
 }

@@ -57,9 +57,11 @@ namespace DevExpress.XtraEditors
         public bool Handled { get; set; }
     }
 
+    /// <summary>A label; with AutoSizeMode Vertical its width stays and its height follows the wrapped text.</summary>
     public class LabelControl : Label, BaseControl
     {
         string toolTip;
+        LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
 
         public LabelControl()
         {
@@ -70,8 +72,39 @@ namespace DevExpress.XtraEditors
 
         public new LabelAutoSizeMode AutoSizeMode
         {
-            get { return AutoSize ? LabelAutoSizeMode.Horizontal : LabelAutoSizeMode.None; }
-            set { AutoSize = value == LabelAutoSizeMode.Horizontal || value == LabelAutoSizeMode.Default; }
+            get { return autoSizeMode; }
+            set
+            {
+                autoSizeMode = value;
+                AutoSize = value == LabelAutoSizeMode.Horizontal || value == LabelAutoSizeMode.Default;
+                FitHeight();
+            }
+        }
+
+        void FitHeight()
+        {
+            if (autoSizeMode != LabelAutoSizeMode.Vertical || Width <= 0) return;
+            var size = TextRenderer.MeasureText(Text ?? "", Font, new Size(Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
+            int height = Math.Max(size.Height, Font.Height) + Padding.Vertical;
+            if (Height != height) Height = height;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            FitHeight();
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            FitHeight();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitHeight();
         }
 
         public string ToolTip
@@ -114,9 +147,16 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
+    /// <summary>The content of a popup; it shows only while its edit's popup is open.</summary>
     public class PopupContainerControl : Panel, ISupportInitialize
     {
         public PopupContainerEdit OwnerEdit { get; internal set; }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            Visible = Parent is ToolStrip;
+        }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -261,6 +301,7 @@ namespace DevExpress.XtraEditors
             dropDown = new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
             dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
             dropDown.Closed += (s, e) => FinishPopup(PopupCloseMode.Normal);
+            control.Visible = true;
             dropDown.Show(this, new Point(0, Height));
         }
 
