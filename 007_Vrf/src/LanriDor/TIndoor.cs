@@ -199,6 +199,15 @@ namespace LanriDor
 	    /// </summary>
 	    public int mainController = 0;
 		public int subController = 0;
+		/// <summary>
+		/// Catalogue ids of the chosen controller models; 0 while none is chosen.
+		/// </summary>
+		public int mainControllerModel;
+		public int subControllerModel;
+		/// <summary>
+		/// True when the unit keeps the obsolete wireless controller models.
+		/// </summary>
+		public bool UseOldWirelessControllers;
 
 		public int unitNumber;
 		// These refer to 'Remote sensor', not 'Remote display'
