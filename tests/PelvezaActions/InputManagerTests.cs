@@ -144,7 +144,7 @@ namespace Tests.PelvezaActions
             public bool IsSlowRenderMode { get; set; }
             public void MoveToPoint(Point2D worldPoint, Point2D? screenPoint = null) { }
             public Size2D ToWorld(Size2D screenSize) { return new Size2D(screenSize.Width / 2, screenSize.Height / 2); }
-            public Vector2D ToWorld(Vector2D screenVector) { return screenVector / 2; }
+            public Vector2D ToWorld(Vector2D screenVector) { return screenVector * 0.5; }
             public Point2D ToWorld(Point2D screenPoint) { return new Point2D(screenPoint.X / 2, screenPoint.Y / 2); }
             public Size2D ToLocal(Size2D worldSize) { return new Size2D(worldSize.Width * 2, worldSize.Height * 2); }
             public Vector2D ToLocal(Vector2D worldVector) { return worldVector * 2; }

@@ -26,9 +26,9 @@ namespace Vrf
         /// <param name="end">Вторая точка прямой.</param>
         public Line2D(Point2D start, Point2D end)
         {
-            var direction = (end - start).Normalize();
-            _normalX = -direction.Y;
-            _normalY = direction.X;
+            var length = Math.Sqrt((end.X - start.X) * (end.X - start.X) + (end.Y - start.Y) * (end.Y - start.Y));
+            _normalX = -(end.Y - start.Y) / length;
+            _normalY = (end.X - start.X) / length;
             _distance = _normalX * start.X + _normalY * start.Y;
         }
 
@@ -46,7 +46,7 @@ namespace Vrf
         /// <summary>
         /// Единичный вектор направления прямой.
         /// </summary>
-        public Vector2D Direction
+        private Vector2D Direction
         {
             get { return new Vector2D(_normalY, -_normalX); }
         }
@@ -54,7 +54,7 @@ namespace Vrf
         /// <summary>
         /// Центр прямой: ее ближайшая к началу координат точка.
         /// </summary>
-        public Point2D Center
+        private Point2D Center
         {
             get { return new Point2D(_normalX * _distance, _normalY * _distance); }
         }
@@ -95,7 +95,7 @@ namespace Vrf
         /// Точка пересечения с другой прямой; для параллельных прямых - проекция центра другой прямой.
         /// </summary>
         /// <param name="other">Другая прямая.</param>
-        public Point2D Intersect(Line2D other)
+        private Point2D Intersect(Line2D other)
         {
             var determinant = _normalX * other._normalY - other._normalX * _normalY;
             if (Math.Abs(determinant) <= MathUtils.Epsilon)

@@ -48,14 +48,6 @@ namespace Vrf
         /// </summary>
         public double Y { get; set; }
 
-        /// <summary>
-        /// Являются ли обе координаты нулевыми.
-        /// </summary>
-        public bool IsEmpty
-        {
-            get { return X == 0 && Y == 0; }
-        }
-
         #endregion
 
         #region Методы

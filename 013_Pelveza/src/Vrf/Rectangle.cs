@@ -130,14 +130,6 @@ namespace Vrf
         }
 
         /// <summary>
-        /// Являются ли положение и размер нулевыми.
-        /// </summary>
-        public bool IsEmpty
-        {
-            get { return X == 0 && Y == 0 && Width == 0 && Height == 0; }
-        }
-
-        /// <summary>
         /// Углы прямоугольника по часовой стрелке (в экранных координатах), начиная с левого верхнего.
         /// </summary>
         public Point2D[] Corners
@@ -160,13 +152,13 @@ namespace Vrf
         /// <summary>
         /// Прямоугольник по координатам границ.
         /// </summary>
-        public static Rectangle FromLTRB(double left, double top, double right, double bottom)
+        private static Rectangle FromLTRB(double left, double top, double right, double bottom)
         {
             return new Rectangle(left, top, right - left, bottom - top);
         }
 
         /// <summary>
-        /// Находится ли точка внутри прямоугольника (границы включаются).
+        /// Находится ли точка внутри прямоугольника (левая и верхняя границы включаются, правая и нижняя - нет).
         /// </summary>
         /// <param name="point">Точка.</param>
         public bool Contains(Point2D point)
@@ -174,12 +166,9 @@ namespace Vrf
             return Contains(point.X, point.Y);
         }
 
-        /// <summary>
-        /// Находится ли точка внутри прямоугольника (границы включаются).
-        /// </summary>
-        public bool Contains(double x, double y)
+        private bool Contains(double x, double y)
         {
-            return x >= Left && x <= Right && y >= Top && y <= Bottom;
+            return x >= Left && x < Right && y >= Top && y < Bottom;
         }
 
         /// <summary>
@@ -192,12 +181,12 @@ namespace Vrf
         }
 
         /// <summary>
-        /// Пересекается ли прямоугольник с указанным (касание границами считается пересечением).
+        /// Пересекается ли прямоугольник с указанным (касание границами пересечением не считается).
         /// </summary>
         /// <param name="rect">Прямоугольник.</param>
         public bool IntersectsWith(Rectangle rect)
         {
-            return rect.Left <= Right && rect.Right >= Left && rect.Top <= Bottom && rect.Bottom >= Top;
+            return rect.Left < Right && rect.Right > Left && rect.Top < Bottom && rect.Bottom > Top;
         }
 
         /// <summary>
@@ -245,15 +234,12 @@ namespace Vrf
         /// </summary>
         public static Rectangle Intersect(Rectangle rect1, Rectangle rect2)
         {
-            if (!rect1.IntersectsWith(rect2))
-            {
-                return Empty;
-            }
-            return FromLTRB(
+            var intersection = FromLTRB(
                 Math.Max(rect1.Left, rect2.Left),
                 Math.Max(rect1.Top, rect2.Top),
                 Math.Min(rect1.Right, rect2.Right),
                 Math.Min(rect1.Bottom, rect2.Bottom));
+            return intersection.Width >= 0 && intersection.Height >= 0 ? intersection : Empty;
         }
 
         /// <inheritdoc />
@@ -272,12 +258,6 @@ namespace Vrf
         public override int GetHashCode()
         {
             return Location.GetHashCode() ^ (Size.Width.GetHashCode() * 31) ^ (Size.Height.GetHashCode() * 397);
-        }
-
-        /// <inheritdoc />
-        public override string ToString()
-        {
-            return "{X=" + X + ",Y=" + Y + ",Width=" + Width + ",Height=" + Height + "}";
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 
 namespace Vrf
 {
@@ -7,7 +6,7 @@ namespace Vrf
     /// Вектор на плоскости с координатами двойной точности.
     /// </summary>
     [Serializable]
-    public struct Vector2D : IEquatable<Vector2D>
+    public struct Vector2D
     {
         #region Конструкторы
 
@@ -81,39 +80,6 @@ namespace Vrf
             return new Point2D(point.X + vector.X, point.Y + vector.Y);
         }
 
-        /// <summary>
-        /// Вектор той же направленности единичной длины (нулевой вектор остается нулевым).
-        /// </summary>
-        public Vector2D Normalize()
-        {
-            var length = Length;
-            return length == 0 ? this : new Vector2D(X / length, Y / length);
-        }
-
-        /// <inheritdoc />
-        public bool Equals(Vector2D other)
-        {
-            return X.Equals(other.X) && Y.Equals(other.Y);
-        }
-
-        /// <inheritdoc />
-        public override bool Equals(object obj)
-        {
-            return obj is Vector2D && Equals((Vector2D)obj);
-        }
-
-        /// <inheritdoc />
-        public override int GetHashCode()
-        {
-            return X.GetHashCode() ^ (Y.GetHashCode() * 397);
-        }
-
-        /// <inheritdoc />
-        public override string ToString()
-        {
-            return X + ", " + Y;
-        }
-
         #endregion
 
         #region Операторы
@@ -127,75 +93,11 @@ namespace Vrf
         }
 
         /// <summary>
-        /// Масштабирует вектор.
-        /// </summary>
-        public static Vector2D operator *(double scalar, Vector2D vector)
-        {
-            return new Vector2D(vector.X * scalar, vector.Y * scalar);
-        }
-
-        /// <summary>
-        /// Делит вектор на число.
-        /// </summary>
-        public static Vector2D operator /(Vector2D vector, double scalar)
-        {
-            return new Vector2D(vector.X / scalar, vector.Y / scalar);
-        }
-
-        /// <summary>
-        /// Сумма векторов.
-        /// </summary>
-        public static Vector2D operator +(Vector2D vector1, Vector2D vector2)
-        {
-            return new Vector2D(vector1.X + vector2.X, vector1.Y + vector2.Y);
-        }
-
-        /// <summary>
-        /// Разность векторов.
-        /// </summary>
-        public static Vector2D operator -(Vector2D vector1, Vector2D vector2)
-        {
-            return new Vector2D(vector1.X - vector2.X, vector1.Y - vector2.Y);
-        }
-
-        /// <summary>
-        /// Противоположный вектор.
-        /// </summary>
-        public static Vector2D operator -(Vector2D vector)
-        {
-            return new Vector2D(-vector.X, -vector.Y);
-        }
-
-        /// <summary>
-        /// Сравнивает два вектора.
-        /// </summary>
-        public static bool operator ==(Vector2D vector1, Vector2D vector2)
-        {
-            return vector1.Equals(vector2);
-        }
-
-        /// <summary>
-        /// Сравнивает два вектора.
-        /// </summary>
-        public static bool operator !=(Vector2D vector1, Vector2D vector2)
-        {
-            return !vector1.Equals(vector2);
-        }
-
-        /// <summary>
         /// Точка, в которую вектор переносит начало координат.
         /// </summary>
         public static explicit operator Point2D(Vector2D vector)
         {
             return new Point2D(vector.X, vector.Y);
-        }
-
-        /// <summary>
-        /// Представление вектора точкой с одинарной точностью.
-        /// </summary>
-        public static explicit operator PointF(Vector2D vector)
-        {
-            return new PointF((float)vector.X, (float)vector.Y);
         }
 
         #endregion

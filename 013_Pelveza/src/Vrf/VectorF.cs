@@ -23,6 +23,7 @@ namespace Vrf
             Y = y;
         }
 
+
         #endregion
 
         #region Свойства
@@ -45,6 +46,7 @@ namespace Vrf
             get { return (float)new Vector2D(X, Y).Angle; }
         }
 
+
         #endregion
 
         #region Методы
@@ -58,6 +60,7 @@ namespace Vrf
             var vector = Vector2D.FromAngle(angle);
             return new VectorF((float)vector.X, (float)vector.Y);
         }
+
 
         #endregion
 
@@ -78,6 +81,7 @@ namespace Vrf
         {
             return new PointF(vector.X, vector.Y);
         }
+
 
         #endregion
     }
