@@ -436,7 +436,9 @@ namespace DevExpress.XtraBars
 
         public BarItemLink AddItem(BarItem item)
         {
-            return ItemLinks.Add(item);
+            var link = ItemLinks.Add(item);
+            View?.Items.Add(item.CreateView(link, View is MenuStrip));
+            return link;
         }
 
         public BarItemLink InsertItem(BarItemLink before, BarItem item)

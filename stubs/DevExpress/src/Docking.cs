@@ -234,7 +234,7 @@ namespace DevExpress.XtraBars.Docking
             var panel = new DockPanel { Dock = dock };
             RegisterDockPanel(panel);
             RootPanels.Add(panel);
-            Form?.Controls.Add(panel);
+            if (Form != null) AddToForm(panel);
             return panel;
         }
 
@@ -247,8 +247,20 @@ namespace DevExpress.XtraBars.Docking
             foreach (var panel in RootPanels)
             {
                 RegisterAll(panel);
-                if (panel.Parent == null) Form.Controls.Add(panel);
+                if (panel.Parent == null) AddToForm(panel);
             }
+        }
+
+        /// <summary>Docks the panel inside the form's tool bars, which stay outermost.</summary>
+        void AddToForm(DockPanel panel)
+        {
+            Form.Controls.Add(panel);
+            for (int i = 0; i < Form.Controls.Count; i++)
+                if (Form.Controls[i] is ToolStrip)
+                {
+                    Form.Controls.SetChildIndex(panel, i);
+                    break;
+                }
         }
 
         void RegisterAll(DockPanel panel)

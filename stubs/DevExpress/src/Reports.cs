@@ -1005,7 +1005,11 @@ namespace DevExpress.XtraReports.UI
             foreach (var binding in control.DataBindings)
             {
                 var value = Resolve(control, binding);
-                if (value is ReportData.Missing) continue;
+                if (value is ReportData.Missing)
+                {
+                    if (binding.PropertyName == "Text") control.Text = "";
+                    continue;
+                }
                 SetProperty(control, binding, value);
             }
         }
