@@ -23,7 +23,7 @@ namespace LanriDor
 
             //Init constants first as these values are used EARLY in startup and this line
             //has to come before everything else which should use the constants.
-            CompanyRelatedConstants.Constants = new CompanyRelatedConstants();
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
             Application.EnableVisualStyles();
             // Windows Forms accepts these settings only before the first control exists, so they
             // must precede TfrmMain.
