@@ -44,10 +44,15 @@ namespace VrfPrint
             request.LorvolinLogo = Image.FromFile("Aircon_logo.bmp");
             request.CustomerLogo = Image.FromFile("BM.jpg");
             request.SetProjectVersion("7.0.0");
+            // Every section of the report is switched on, so the sample shows them all.
+            request.PrintOptions = new MetaPrintOptions { WholeSelection = true, Selection = true, EquipmentList = true, PriceList = true,
+                CalculationResults = true, HasWarnings = true, Description = true };
             var s = new ReportSystem();
             request.Systems.Add(s);
             s.SetName("Demo System1");
             s.Id = 1;
+            s.Selection = true;
+            s.PowerWiring = true;
 
             FillTitalInfo(s);
             // InitDiagrams reads s.Id, so Id must be assigned before this call.
@@ -70,6 +75,8 @@ namespace VrfPrint
             s1.SetName("Demo System 2");
             FillTitalInfo(s1);
             s1.Id = 2;
+            s1.Selection = true;
+            s1.PowerWiring = true;
             InitOutdoors(s1.Outdoors, 3);
             // Id is set just above; diagrams for this system carry 2.
             InitDiagrams(s1.Diagrams, s1.Id);

@@ -125,7 +125,7 @@ namespace Vrf.Report.Dto {
 				// Only the first request of the tree is consulted, and page numbers are recorded
 				// only when a single report is built.
 				ReportRequest request = requests[0];
-				if(request.BuildReportMode == BuildReportMode.SingleReport) {
+				if(request.BuildReportMode == BuildLevel.InitializePage) {
 					ContentItem contentItem = request.Contents.GetContentItem(systemId, labelLocalization);
 					// Only the first page an entry is printed on is kept. pageIndex is zero-based,
 					// so a first print at index 4 records page 5, and a later print at index 6

@@ -3,16 +3,6 @@ using Vrf.Report.Internals;
 
 namespace Vrf.Report.Dto
 {
-    /// <summary>
-    /// Flat snapshot of a ReportDiagram, built afresh on each read of DiagramId.
-    /// </summary>
-    public class DiagramInfo
-    {
-        public int SystemId { get; set; }
-        public VrfLocalization DiagramType { get; set; }
-        public IDrawingDiagram DiagramDrower { get; set; }
-        public Image Diagram { get; set; }
-    } 
     public class ReportDiagram : IReportDiagram {
 
         /// <summary>
@@ -26,11 +16,14 @@ namespace Vrf.Report.Dto
         /// <summary>
         /// Holds a drawer instead of an image; Diagram stays null.
         /// </summary>
-        public ReportDiagram(DiagramType type, IDrawingDiagram diagramDrower, int systemId) {
+        public ReportDiagram(DiagramType type, IDrawingDiagram diagramDrower, int systemId, string systemPartName = null) {
             Name = new VrfLocalizedString(intoVrfLocalization(type));
             DiagramDrower = diagramDrower;
             SystemId = systemId;
+            SystemPartName = systemPartName;
         }
+
+        public string SystemPartName { get; private set; }
 
         public IDrawingDiagram DiagramDrower { get; private set; }
 

@@ -12,6 +12,9 @@ namespace Vrf.Report.Dto
         MountingWiriringDiagram,
         PipingDiagram,
         SystemWiringDiagram,
-        ProjectWiringDiagram
+        ProjectWiringDiagram,
+        CoolingCapacity,
+        HeatingCapacity,
+        SystemSchema
     }
 }

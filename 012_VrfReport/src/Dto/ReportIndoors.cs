@@ -126,6 +126,7 @@ namespace Vrf.Report.Dto
             }
         }
 
+        public VrfLocalizedString Label_controlSystem { get { return CommonStrings.Instance.Controls; } }
         public VrfLocalizedString Label_controls { get { return CommonStrings.Instance.Controls; } }
         public VrfLocalizedString Label_controlsAll { get { return CommonStrings.Instance.ControlsAll; } }
         public VrfLocalizedString Label_accessories { get { return CommonStrings.Instance.Accessories; } }
@@ -138,20 +139,8 @@ namespace Vrf.Report.Dto
     public class ReportIndoors : List<ReportIndoor>
     { }
 
-    public class VrfControlSystem
+    public partial class VrfControlSystem
     {
-        /// <summary>
-        /// Returns a fresh instance on each call, with ControlsAll set to VrfString.Empty instead
-        /// of null, so layouts bound to it still get a value.
-        /// </summary>
-        public static VrfControlSystem Empty
-        {
-            get
-            {
-                return new VrfControlSystem { ControlsAll = VrfString.Empty };
-            }
-        }
-
         public void SetControlsAll(string value)
         {
             ControlsAll = new VrfString(VrfLocalization.ControlsAll, value);

@@ -5,7 +5,6 @@ using Vrf.Report.Internals;
 
 namespace Vrf.Report.Dto
 {
-    public class ReportSystems : List<ReportSystem> { }
     /// <summary>
     /// One system in the report: its units, equipment, price list, diagrams, controllers, warnings
     /// and the on/off flags the report reads.
@@ -43,6 +42,7 @@ namespace Vrf.Report.Dto
         public bool MountingWiring { get; set; }
         public bool MountingPrincipleDiagrams { get; set; }
         public bool HasDiagrams { get; set; }
+        public bool IsSplit { get; set; }
         public List<ReportWarning> Warnings { get; set; }
 
 	    /// <summary>

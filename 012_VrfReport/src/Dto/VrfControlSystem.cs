@@ -6,7 +6,7 @@ namespace Vrf.Report.Dto
     /// Control options, each stored as a label paired with its value; values change only through
     /// the Set methods.
     /// </summary>
-    public class VrfControlSystem
+    public partial class VrfControlSystem
     {
         public void SetRc(string value)
         {
@@ -54,7 +54,8 @@ namespace Vrf.Report.Dto
                     Rc = VrfString.Empty,
                     T10 = VrfString.Empty,
                     Rs = VrfString.Empty,
-                    Ia = VrfString.Empty
+                    Ia = VrfString.Empty,
+                    ControlsAll = VrfString.Empty
                 };
             }
         }

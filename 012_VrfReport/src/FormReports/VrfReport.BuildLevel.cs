@@ -1,4 +1,4 @@
-namespace Vrf.Report.FormReports
+namespace Vrf.Report.Dto
 {
 	/// <summary>
 	/// Build stages in order, from page initialization (0) to final (1).

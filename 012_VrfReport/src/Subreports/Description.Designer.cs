@@ -147,12 +147,15 @@ namespace Vrf.Report.Subreports {
         }
 
         private void subreport_lengthHeightLimits(object sender, System.Drawing.Printing.PrintEventArgs e) {
+            ((DevExpress.XtraReports.UI.Subreport)sender).ReportSource.DataSource = this.GetCurrentRow();
         }
 
         private void subreport_electricalConnectionOutdoor(object sender, System.Drawing.Printing.PrintEventArgs e) {
+            ((DevExpress.XtraReports.UI.Subreport)sender).ReportSource.DataSource = this.GetCurrentRow();
         }
 
         private void subreport_electricalIndoor(object sender, System.Drawing.Printing.PrintEventArgs e) {
+            ((DevExpress.XtraReports.UI.Subreport)sender).ReportSource.DataSource = this.GetCurrentRow();
         }
         
         private void _description(object sender, System.Drawing.Printing.PrintEventArgs e) {

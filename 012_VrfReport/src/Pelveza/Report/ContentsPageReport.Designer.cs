@@ -4,10 +4,10 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using Pelveza.Report.Dto;
-using Pelveza.Report.Subreports;
+using Vrf.Report.Dto;
+using Vrf.Report.Subreports;
 
-namespace Pelveza.Report {
+namespace Vrf.Report {
 	partial class ContentsPageReport {
 		private IContainer components;
 		private DetailBand Detail;

@@ -1,12 +1,11 @@
 using System.Drawing.Printing;
 using System.Linq;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using Pelveza.Report.Dto;
-using Pelveza.Report.Subreports;
+using Vrf.Report.Dto;
+using Vrf.Report.Subreports;
 
-namespace Pelveza.Report {
+namespace Vrf.Report {
 	public partial class ContentsPageReport : XtraReport {
 		public ContentsPageReport() {
 			InitializeComponent();

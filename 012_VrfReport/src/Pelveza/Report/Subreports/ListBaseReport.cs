@@ -1,4 +1,4 @@
-namespace Pelveza.Report.Subreports
+namespace Vrf.Report.Subreports
 {
     public class ListBaseReport : DevExpress.XtraReports.UI.XtraReport
     {
