@@ -1,13 +1,10 @@
 using System.Drawing;
 using LanriDor.Design;
 using LanriDor.Design.Tools;
-using LanriDor.Relations;
 using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Design.Tools;
-using Vrf.Extensions.Elements;
-using Vrf.Extensions.Points;
 
 namespace LanriDor.Design
 {

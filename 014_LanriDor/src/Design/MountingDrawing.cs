@@ -15,8 +15,6 @@ using Vrf.Design.Tools;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Presentation.ViewModels.Mounting.Cooling;
-using Vrf.Presentation.ViewModels.Mounting.Heating;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Design.Visuals;

@@ -17,33 +17,18 @@ using Vrf.Design;
 using Vrf.Design.Adorners;
 using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
+using Vrf.Design.Tools;
 using Vrf.Presentation;
-using Vrf.Presentation.Interaction;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Utils.CollectionExtensions;
-using LanriDor.Bussiness;
-using LanriDor.Bussiness.Services;
-using LanriDor.Bussiness.Services.Validation;
 using LanriDor.Design.Adorners;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
-using LanriDor.Presentation;
 using LanriDor.Commands;
 using LanriDor.Design.Actions;
-using LanriDor.Design.Visuals.AccessoriesMounting;
 using LanriDor.Design.Visuals.DxfVisuals;
-using LanriDor.Design.Visuals.DxfVisuals.DimensionsVisuals;
-using LanriDor.Design.Visuals.DxfVisuals.GeoVisuals;
-using LanriDor.Main;
-using LanriDor.Main.Parameters;
-using LanriDor.Presentation.ViewModels;
-using LanriDor.Presentation.ViewModels.DxfEntities;
-using LanriDor.Presentation.ViewModels.DxfEntities.Dimensions;
-using LanriDor.Presentation.ViewModels.DxfEntities.Geo;
-using LanriDor.Presentation.ViewModels.DxfEntities.Ole2Frame;
-using LanriDor.Presentation.ViewModels.Mounting;
+using ToolEventArgs = LanriDor.Design.Tools.ToolEventArgs;
 
 namespace LanriDor.Design
 {

@@ -6,9 +6,6 @@ using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
-using Vrf.Utils.CollectionExtensions;
-using LanriDor.Bussiness.Services.Pipe;
-using LanriDor.Bussiness.Services.Wire;
 using LanriDor.Design.Visuals;
 
 namespace LanriDor.Design

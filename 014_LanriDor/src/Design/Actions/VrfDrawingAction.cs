@@ -8,7 +8,6 @@ using Keys = System.Windows.Forms.Keys;
 using Vrf;
 using Vrf.Design;
 using Vrf.Design.Actions;
-using Vrf.Design.Map;
 using Vrf.Dxf;
 
 namespace LanriDor.Design.Actions

@@ -1,6 +1,4 @@
 using System;
-using LanriDor.Design.Controls;
-using LanriDor.Presentation;
 
 namespace LanriDor.Design.Tools
 {

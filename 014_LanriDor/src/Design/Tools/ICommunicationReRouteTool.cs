@@ -1,4 +1,3 @@
-using LanriDor.Presentation;
 
 namespace LanriDor.Design.Tools
 {

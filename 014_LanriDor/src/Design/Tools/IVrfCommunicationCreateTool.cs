@@ -1,4 +1,5 @@
 using System;
+using Vrf;
 using Vrf.Design;
 
 namespace LanriDor.Design.Tools

@@ -9,8 +9,6 @@ namespace LanriDor.Design.Tools
     using Vrf.Core.Actions;
     using Vrf.Design;
     using Vrf.Design.Snaps;
-    using Vrf.Design.Visuals;
-    using Vrf.Linq;
     using LanriDor.Design.Visuals;
     using LanriDor.Design.Visuals.Mounting;
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Map;
 
 namespace LanriDor.Design.Visuals
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Map;
 
 namespace LanriDor.Design.Visuals
 {

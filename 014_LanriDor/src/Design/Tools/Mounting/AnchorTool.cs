@@ -13,7 +13,7 @@ namespace LanriDor.Design.Tools.Mounting
     /// <summary>
     /// Tool for dragging the system's anchor and for rotating it with two rotation handles.
     /// </summary>
-    internal sealed class AnchorTool : Tool<MountingDrawing.Anchor>
+    internal sealed class AnchorTool : VrfTool<MountingDrawing.Anchor>
     {
         private Point2D _startLocation;
         private double _startRotation;

@@ -10,7 +10,7 @@ namespace LanriDor.Design.Tools.Mounting
 	/// Crop tool for a background image: eight handles (four corners and four edge midpoints)
 	/// adjust the crop, and a left drag elsewhere draws a new crop rectangle.
 	/// </summary>
-	public sealed class BackgroundCropTool : Tool<BackgroundCrop>
+	public sealed class BackgroundCropTool : VrfTool<BackgroundCrop>
 	{
 		public BackgroundCropTool(Drawing drawing, BackgroundCrop target)
 			: base(drawing, target)

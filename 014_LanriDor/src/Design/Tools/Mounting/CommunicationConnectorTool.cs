@@ -8,8 +8,6 @@ using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using LanriDor.Components;
 using LanriDor.Design.Visuals.Mounting;
-using LanriDor.Design.VrfSystemDesign.VrfSystemDesignVariables;
-using LanriDor.Presentation;
 
 namespace LanriDor.Design.Tools.Mounting
 {

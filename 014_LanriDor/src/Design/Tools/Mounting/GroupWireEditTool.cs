@@ -3,7 +3,7 @@ namespace LanriDor.Design.Tools.Mounting
     using Vrf;
     using Vrf.Actions;
     using Vrf.Design;
-    using Vrf.Presentation.Extensions;
+    using Vrf.Presentation;
     using Vrf.Presentation.ViewModels;
     using Vrf.Presentation.ViewModels.Mounting;
 

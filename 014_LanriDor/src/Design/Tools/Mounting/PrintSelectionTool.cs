@@ -19,7 +19,7 @@ namespace LanriDor.Design.Tools.Mounting
 	/// <summary>
 	/// Provides a print area selection tools for the current viewport.
 	/// </summary>
-	internal sealed class PrintSelectionTool : Tool<PrintSelection>
+	internal sealed class PrintSelectionTool : VrfTool<PrintSelection>
 	{
 		#region Fields
 

@@ -7,6 +7,7 @@ using Vrf.Actions.Input;
 using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
+using IRotatable = Vrf.Presentation.IRotatable;
 using Vrf.Presentation.Actions;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;

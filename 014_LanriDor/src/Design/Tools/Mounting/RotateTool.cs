@@ -2,7 +2,7 @@ using Vrf.Design;
 
 namespace LanriDor.Design.Tools.Mounting
 {
-	public sealed class RotateTool : Tool<Visual> {
+	public sealed class RotateTool : VrfTool<Visual> {
 		/// <summary>
 		/// No target is passed, so this tool has no visual of its own.
 		/// </summary>

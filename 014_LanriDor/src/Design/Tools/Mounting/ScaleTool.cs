@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Vrf.Presentation.Actions;
-using LanriDor.Design.Tools.Actions;
 using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
 using Vrf;
@@ -47,7 +46,7 @@ namespace LanriDor.Design.Tools.Mounting
     /// Draws a reference line by two clicks or a drag. After that it offers two draggable end
     /// points and raises ScaleLengthEntering on every change so the real length can be entered.
     /// </summary>
-    internal sealed class ScaleTool : Tool<ScaleLine>
+    internal sealed class ScaleTool : VrfTool<ScaleLine>
     {
         public event EventHandler<ScaleLineEventArgs> ScaleLengthEntering;
         public event EventHandler<EventArgs> EndEntering;

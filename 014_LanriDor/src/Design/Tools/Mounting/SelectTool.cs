@@ -6,6 +6,7 @@ using Vrf.Actions.Input;
 using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
+using IMovable = Vrf.Presentation.IMovable;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 

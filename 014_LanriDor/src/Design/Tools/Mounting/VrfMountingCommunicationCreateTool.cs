@@ -5,7 +5,6 @@ using Vrf.Core;
 using LanriDor.Design.Visuals;
 using Vrf.Design;
 using Vrf.Design.Snaps;
-using Vrf.Utils;
 using System.Drawing;
 
 namespace LanriDor.Design.Tools.Mounting

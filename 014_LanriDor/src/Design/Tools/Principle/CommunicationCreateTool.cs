@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Vrf.Design;
-using Vrf.Point2DTools;
 using Vrf.Design.Snaps;
 using Vrf.Presentation.ViewModels;
 using Vrf.Actions;
@@ -11,8 +10,6 @@ using Vrf.Presentation.Actions;
 using Vrf.Presentation.Actions.Principle;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Visuals.Principle;
-using VrfCommon;
-using Vrf.Presentation.ViewModels.WastePrinciple;
 using LanriDor.Design.Visuals;
 using Vrf.Presentation;
 

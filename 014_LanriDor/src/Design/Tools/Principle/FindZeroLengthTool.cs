@@ -4,15 +4,13 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using Pelveza;
+using Vrf;
 using Vrf.Actions.Input;
-using Pelveza.Core;
+using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Tools;
-using Pelveza.Presentation;
-using Pelveza.Presentation.ViewModels.Principle;
-using LanriDor.Design.Drawing.Principle;
-using LanriDor.Presentation.Components;
+using Vrf.Presentation;
+using Vrf.Presentation.ViewModels.Principle;
 using LanguageSelector;
 
 namespace LanriDor.Design.Tools.Principle
@@ -34,7 +32,7 @@ namespace LanriDor.Design.Tools.Principle
     /// Walks the zero-length pipes or control wires one at a time, raising NeedEnterLength for
     /// each, and hands control back to the default tool once none are left at zero.
     /// </summary>
-    internal abstract class FindZeroLengthTool : Tool<Visual>
+    internal abstract class FindZeroLengthTool : VrfTool<Visual>
     {
         #region Поля
 

@@ -4,17 +4,12 @@ using System.Windows.Forms;
 using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Core;
-using Vrf.Design.Cursors;
-using Vrf.Design.Drawing.Input;
 using Vrf.Design.Snaps;
 using Vrf.Persistence.DataConverters;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Classes;
-using LanriDor.Design.ContextMenu;
-using LanriDor.Design.Items.Outdoor;
-using LanriDor.Design.Resources;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Design.Visuals.Principle;
 

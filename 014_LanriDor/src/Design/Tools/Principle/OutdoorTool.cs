@@ -1,13 +1,10 @@
 using Vrf;
 using Vrf.Actions.Input;
-using Vrf.Design.Drawing.Input;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Visuals;
-using Vrf.Design.Visuals.System;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
-using LanriDor.Design.Items.Outdoor;
 using LanriDor.Design.Visuals.Principle;
 
 namespace LanriDor.Design.Tools.Principle

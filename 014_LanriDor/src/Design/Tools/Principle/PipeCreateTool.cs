@@ -1,9 +1,5 @@
 using Vrf;
-using Vrf.Actions.ActionManager;
-using Vrf.Design.Actions.Recorder;
-using Vrf.Design.Drawing.Input;
 using Vrf.Design.Snaps;
-using Vrf.Drawing;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Visuals.Principle;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Vrf.Design.Actions.Recorder;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;

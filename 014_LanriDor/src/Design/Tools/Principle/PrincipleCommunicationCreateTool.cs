@@ -4,14 +4,13 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using Pelveza;
+using Vrf;
 using Vrf.Actions.Input;
-using Pelveza.Core;
+using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Design.Tools;
-using Pelveza.Presentation.ViewModels.Principle;
-using LanriDor.Design.Drawing.Principle;
+using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Visuals.Principle;
 using DashStyle = System.Drawing.Drawing2D.DashStyle;
 

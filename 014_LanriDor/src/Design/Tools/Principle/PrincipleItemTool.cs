@@ -10,9 +10,9 @@ using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
+using IMovable = Vrf.Presentation.IMovable;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
-using LanriDor.Design.Drawings;
 using LanriDor.Design.Visuals;
 using Rectangle = Vrf.Rectangle;
 

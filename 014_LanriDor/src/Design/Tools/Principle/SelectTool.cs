@@ -8,6 +8,7 @@ using Vrf.Actions.Input;
 using Vrf.Design;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
+using IMovable = Vrf.Presentation.IMovable;
 using Vrf.Presentation.Actions.Principle;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Visuals.Principle;

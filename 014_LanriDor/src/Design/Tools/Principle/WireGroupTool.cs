@@ -12,7 +12,6 @@ using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Principle;
-using LanriDor.Design.Visuals.Principle.Items.Units;
 using SystemViewModel = Vrf.Presentation.ViewModels.Principle.SystemViewModel;
 
 namespace LanriDor.Design.Tools.Principle;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Vrf;
 using LanriDor.Components;
-using LanriDor.Design.Snaps;
 using Arc = Vrf.Dxf.Entities.Arc;
 using DxfSnaps = Vrf.Design.Snaps;
 using Visual = Vrf.Design.Visual;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Vrf;
 using LanriDor.Components;
-using LanriDor.Design.Snaps;
 using Circle = Vrf.Dxf.Entities.Circle;
 using DxfSnaps = Vrf.Design.Snaps;
 using Visual = Vrf.Design.Visual;

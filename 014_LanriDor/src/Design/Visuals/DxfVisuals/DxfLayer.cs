@@ -3,21 +3,21 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
 using Layer = Vrf.Design.Drawing.Layer;
 using Rectangle = Vrf.Rectangle;
-using Entity = Pelveza.Dxf.Entities.Entity;
-using DxfDocument = Pelveza.Dxf.DxfDocument;
-using DxfItem = Pelveza.Dxf.DxfItem;
-using DxfSectionBase = Pelveza.Dxf.Sections.DxfSectionBase<Pelveza.Dxf.DxfItem>;
-using DxfTable = Pelveza.Dxf.Tables.DxfTable;
-using LayerRecord = Pelveza.Dxf.Tables.LayerRecord;
-using NamedItemsSection = Pelveza.Dxf.Sections.NamedItemsSection<Pelveza.Dxf.Tables.DxfTable>;
-using SortEntitiesTable = Pelveza.Dxf.Objects.SortEntitiesTable;
-using DxfDictionary = Pelveza.Dxf.Objects.DxfDictionary;
-using BlockRecord = Pelveza.Dxf.Tables.BlockRecord;
-using DxfTableRecord = Pelveza.Dxf.Tables.DxfTableRecord;
+using Entity = Vrf.Dxf.Entities.Entity;
+using DxfDocument = Vrf.Dxf.DxfDocument;
+using DxfItem = Vrf.Dxf.DxfItem;
+using DxfSectionBase = Vrf.Dxf.Sections.DxfSectionBase<Vrf.Dxf.DxfItem>;
+using DxfTable = Vrf.Dxf.Tables.DxfTable;
+using LayerRecord = Vrf.Dxf.Tables.LayerRecord;
+using NamedItemsSection = Vrf.Dxf.Sections.NamedItemsSection<Vrf.Dxf.Tables.DxfTable>;
+using SortEntitiesTable = Vrf.Dxf.Objects.SortEntitiesTable;
+using DxfDictionary = Vrf.Dxf.Objects.DxfDictionary;
+using BlockRecord = Vrf.Dxf.Tables.BlockRecord;
+using DxfTableRecord = Vrf.Dxf.Tables.DxfTableRecord;
 
 namespace LanriDor.Design.Visuals.DxfVisuals
 {
@@ -43,7 +43,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         /// Treats sort-table items as equal when their entity handles match, so that Union can drop
         /// the default entry for any entity the drawing already sorts.
         /// </summary>
-        private class SortItemEqualityComparer : IEqualityComparer<Pelveza.Dxf.Objects.SortEntitiesTable.Item>
+        private class SortItemEqualityComparer : IEqualityComparer<Vrf.Dxf.Objects.SortEntitiesTable.Item>
         {
             public bool Equals (SortEntitiesTable.Item item1, SortEntitiesTable.Item item2)
             {
@@ -122,7 +122,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
             var backgroundStyle = new DxfStyle {
                 Color = Color.White,
-                LineType = new Pelveza.Dxf.LineType (DashStyle.Solid, null),
+                LineType = new Vrf.Dxf.LineType (DashStyle.Solid, null),
                 Transparency = 0
             };
 

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
-using LayerRecord = Pelveza.Dxf.Tables.LayerRecord;
-using Line = Pelveza.Dxf.Entities.Line;
+using LayerRecord = Vrf.Dxf.Tables.LayerRecord;
+using Line = Vrf.Dxf.Entities.Line;
 using System.Reflection;
 
 namespace LanriDor.Design.Visuals.DxfVisuals

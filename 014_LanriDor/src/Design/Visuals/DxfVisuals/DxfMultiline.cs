@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Objects;
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Objects;
+using Vrf.Dxf.Tables;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -15,7 +15,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
     /// A DXF multiline drawn as one list of points per style element. Each list holds pairs of
     /// points, and each pair is one drawn piece.
     /// </summary>
-    internal class DxfMultiline : DxfVisual<Pelveza.Dxf.Entities.MLine>
+    internal class DxfMultiline : DxfVisual<Vrf.Dxf.Entities.MLine>
     {
         private readonly List<Point2D>[] _points;
         private readonly MlineStyle _style;
@@ -26,7 +26,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         {
             _points = ComputePoints ();
 
-            var objectsSection = (Pelveza.Dxf.Sections.DxfSectionBase<Pelveza.Dxf.DxfItem>)layer.DxfDocument ["OBJECTS"];
+            var objectsSection = (Vrf.Dxf.Sections.DxfSectionBase<Vrf.Dxf.DxfItem>)layer.DxfDocument ["OBJECTS"];
             // Throws when the OBJECTS section has no MlineStyle with the model's style handle.
             _style = (MlineStyle)objectsSection.First (obj => obj is MlineStyle && obj.Handle == Model.StyleId);
         }
@@ -48,7 +48,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
                     yield return point;
         }
 
-        protected override void DoRender (Graphics g, IViewport viewport, Pelveza.Dxf.Tables.LayerRecord layer, DxfStyle blockStyle)
+        protected override void DoRender (Graphics g, IViewport viewport, Vrf.Dxf.Tables.LayerRecord layer, DxfStyle blockStyle)
         {
             // Bit 1 of the style type turns on the fill between neighbouring elements.
             if (((int)Style.Type & 1) == 1)
@@ -106,7 +106,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
                     var parameter = segment.Parameters [pi];
 
-                    Pelveza.Dxf.Entities.MLine.Parameter nextParameters = null;
+                    Vrf.Dxf.Entities.MLine.Parameter nextParameters = null;
 
                     try
                     {
@@ -155,13 +155,13 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
 
         private Point3D ComputeExtremePoint (
-            Pelveza.Dxf.Entities.MLine.Segment segment,
-            Pelveza.Dxf.Entities.MLine.Parameter parameter)
+            Vrf.Dxf.Entities.MLine.Segment segment,
+            Vrf.Dxf.Entities.MLine.Parameter parameter)
         {
             // Missing distances are replaced by zeros in the model itself, so the point falls on
             // the vertex.
             if (parameter.Distances == null)
-                parameter.Distances = new Pelveza.Dxf.DxfList<double> (2) { 0.0, 0.0 };
+                parameter.Distances = new Vrf.Dxf.DxfList<double> (2) { 0.0, 0.0 };
 
             // Point = vertex + miter × d0 + direction × d1. For example d0 = 2 and d1 = 3 give
             // Location + 2·miter + 3·dir.
@@ -174,8 +174,8 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         }
 
         private IEnumerable<Point2D> ComputeSegmentPoints (
-            Pelveza.Dxf.Entities.MLine.Segment segment,
-            Pelveza.Dxf.Entities.MLine.Parameter parameter)
+            Vrf.Dxf.Entities.MLine.Segment segment,
+            Vrf.Dxf.Entities.MLine.Parameter parameter)
         {
             var result = new List<Point2D> ();
 

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
 using Vrf.Design.Snaps;
-using Pelveza.Dxf;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Header;
-using Pelveza.Dxf.Tables;
-using Point = Pelveza.Dxf.Entities.Point;
+using Vrf.Dxf;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Header;
+using Vrf.Dxf.Tables;
+using Point = Vrf.Dxf.Entities.Point;
 using Rectangle = Vrf.Rectangle;
 
 namespace LanriDor.Design.Visuals.DxfVisuals

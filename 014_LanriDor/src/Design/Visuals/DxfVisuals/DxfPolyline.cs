@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
 using Vrf.Design.Snaps;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Tables;
 
 namespace LanriDor.Design.Visuals.DxfVisuals
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
-using Pelveza.Dxf.Entities;
-using Pelveza.Dxf.Tables;
+using Vrf.Dxf.Entities;
+using Vrf.Dxf.Tables;
 
 namespace LanriDor.Design.Visuals.DxfVisuals
 {

@@ -34,6 +34,21 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
         #region Methods
         protected abstract void DoRender(Graphics g, IViewport viewport, LayerRecord layer, DxfStyle blockStyle);
+
+        /// <summary>
+        /// Drawn alone, outside its layer's pass, the entity gets its own layer record and the
+        /// style the layer passes to top-level entities.
+        /// </summary>
+        protected override void RenderVisual(Graphics g, IViewport viewport)
+        {
+            var blockStyle = new DxfStyle
+            {
+                Color = Color.White,
+                LineType = new LineType(DashStyle.Solid, null),
+                Transparency = 0
+            };
+            Render(g, viewport, Layer.DxfDocument.GetOrAddLayerByName(LayerName), blockStyle);
+        }
         #endregion
 
         #region Properties

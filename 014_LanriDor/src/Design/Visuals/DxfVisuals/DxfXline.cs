@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Vrf;
-using Vrf.Dxf.BlockBuilders;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Tables;
 

@@ -6,11 +6,8 @@ namespace LanriDor.Design.Visuals.Mounting
 	using Vrf.Core;
 	using Vrf.Design;
 	using static Vrf.Design.Drawing;
-	using Vrf.Design.Visuals;
-	using Vrf.Persistence.Items.Mounting;
 	using Vrf.Presentation.ViewModels;
 	using Vrf.Presentation.ViewModels.Mounting;
-	using Vrf.Utils;
 	using LanriDor.Design.Tools;
 
 	/// <summary>

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using Vrf;
+using Vrf.Design;
 using Vrf.Presentation.ViewModels.Mounting;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Mounting;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using LanriDor.Classes.DrawingProvider;
+using static LanriDor.Classes.DrawingProvider;
 using LanriDor.Design.Adorners;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Mounting;

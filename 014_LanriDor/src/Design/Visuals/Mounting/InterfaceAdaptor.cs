@@ -8,10 +8,8 @@ using Vrf;
 using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Snaps;
-using Vrf.Dxf.Intermediate;
 using Vrf.Persistence;
 using Vrf.Presentation.ViewModels;
-using Vrf.Presentation.ViewModels.Drawing;
 using Vrf.Presentation.ViewModels.Mounting;
 using Rectangle = Vrf.Rectangle;
 

@@ -8,10 +8,7 @@ namespace LanriDor.Design.Visuals.Mounting
     using Vrf.Core;
     using Vrf.Design;
     using static Vrf.Design.Drawing;
-    using Vrf.Design.Visuals.InterfaceAdapter;
-    using Vrf.Properties;
     using LanriDor.Design;
-    using LanriDor.Design.Drawing.Model.Controllers.DataGrid.Controllers;
     using LanriDor.Design.Tools;
 
     /// <summary>

@@ -8,7 +8,6 @@ using Vrf;
 using Vrf.Core;
 using Vrf.Design;
 using Vrf.Design.Snaps;
-using Vrf.Dxf.Intermediate;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;

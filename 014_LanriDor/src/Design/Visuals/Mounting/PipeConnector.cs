@@ -1,5 +1,4 @@
 using LanriDor.Design.Tools;
-using LanriDor.Design.Tools.CreationManagers.Mounting;
 using LanriDor.Design.Tools.Mounting;
 
 using System.Drawing;

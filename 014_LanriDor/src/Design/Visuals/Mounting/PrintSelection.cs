@@ -4,15 +4,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Pelveza;
+using Vrf;
 using Vrf.Design;
-using Pelveza.Presentation;
+using Vrf.Presentation;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Classes.structs;
 
 namespace LanriDor.Design.Visuals.Mounting
 {
-    [Tools.Tool(typeof(PrintSelectionTool))]
+    [Tool(typeof(PrintSelectionTool))]
     sealed class PrintSelection : Visual, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
@@ -102,15 +102,15 @@ namespace LanriDor.Design.Visuals.Mounting
             SelectionArea? areaToSelect=null;
             switch (selectionInfo.FitOption)
             {
-                case Pelveza.Presentation.FitOptions.AllSystems:
+                case Vrf.Presentation.FitOptions.AllSystems:
                     areaToSelect = new SelectionArea(referanceDrawing.GetBoundsForAllSystems());
                     break;
                 // The current-system case takes the caller's custom region rather than computing
                 // bounds from the drawing.
-                case Pelveza.Presentation.FitOptions.CurrentSystem:
+                case Vrf.Presentation.FitOptions.CurrentSystem:
                     areaToSelect = selectionInfo.CustomArea;
                     break;
-                case Pelveza.Presentation.FitOptions.SystemItems:
+                case Vrf.Presentation.FitOptions.SystemItems:
                     areaToSelect = new SelectionArea(referanceDrawing.GetBoundsForSystemItems());
                     break;
             }

@@ -7,7 +7,6 @@ using System.Linq;
 using Vrf;
 using Vrf.Design;
 using Vrf.Design.Actions;
-using Vrf.Design.Actions.Mounting;
 using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Tools;

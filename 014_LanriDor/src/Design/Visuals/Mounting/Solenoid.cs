@@ -12,7 +12,6 @@ using Vrf;
 using Vrf.Core;
 using Vrf.Design;
 using static Vrf.Design.Drawing;
-using Vrf.Design.Drawing.Wiring;
 using Vrf.Design.Snaps;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;

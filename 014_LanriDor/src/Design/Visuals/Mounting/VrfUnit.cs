@@ -9,12 +9,9 @@ namespace LanriDor.Design.Visuals.Mounting
 	using Vrf.Design;
 	using Vrf.Design.Adorners;
 	using static Vrf.Design.Drawing;
-	using Vrf.Design.Visuals;
-	using Vrf.Persistence.Items.Mounting;
 	using Vrf.Presentation;
 	using Vrf.Presentation.ViewModels.Mounting;
-	using Vrf.Utils;
-	using LanriDor.Classes.DrawingProvider;
+	using static LanriDor.Classes.DrawingProvider;
 	using LanriDor.Design.Adorners;
 	using Rectangle = Vrf.Rectangle;
 

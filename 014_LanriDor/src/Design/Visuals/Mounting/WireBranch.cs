@@ -8,9 +8,7 @@ namespace LanriDor.Design.Visuals.Mounting
 	using Vrf.Design;
 	using static Vrf.Design.Drawing;
 	using Vrf.Design.Snaps;
-	using Vrf.Design.Visuals;
 	using Vrf.Presentation.ViewModels.Mounting;
-	using Vrf.Utils;
 	using LanriDor.Design.Tools;
 	using Rectangle = Vrf.Rectangle;
 

@@ -13,14 +13,10 @@ using LanriDor.Design.Visuals.Principle;
 using System;
 using LanriDor.Design.Visuals;
 using System.Drawing;
-using Vrf.Presentation.SeriesParameterSelectors;
 using Vrf.Presentation.ViewModels;
-using Vrf.Presentation.Resources;
 using System.ComponentModel;
 using Vrf.Presentation;
 using LanriDor.Design.Adorners;
-using LanriDor.Design.Adorners.Principle;
-using Vrf.Presentation.ViewModels.IndoorChoice;
 using Rectangle = Vrf.Rectangle;
 using Point = System.Drawing.Point;
 

@@ -1,7 +1,6 @@
 namespace LanriDor.Design.Visuals.Principle {
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using TSApplication;
     using Vrf;
     using Vrf.Core;
     using Vrf.Design;

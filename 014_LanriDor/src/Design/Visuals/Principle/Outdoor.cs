@@ -1,11 +1,8 @@
 using Vrf;
 using Vrf.Design;
 using static Vrf.Design.Drawing;
-using Vrf.Presentation.Resources;
-using Vrf.Presentation.SeriesParameterSelectors;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Design.Adorners;
-using LanriDor.Design.Adorners.Principle;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Principle;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using Vrf.Core;
 using Vrf.Design;
 using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
-using Vrf.Design.Visuals;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;

@@ -6,7 +6,6 @@ using System.Linq;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.Map;
 
 using LanriDor.Design.Adorners;
 

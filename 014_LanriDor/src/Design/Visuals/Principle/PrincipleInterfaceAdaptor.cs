@@ -9,7 +9,6 @@ using Vrf.Design;
 using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Tools.Principle;
-using Vrf.Design.Visuals.Principle;
 using Rectangle = Vrf.Rectangle;
 
 namespace LanriDor.Design.Visuals.Principle

@@ -8,15 +8,12 @@ using Vrf;
 using Vrf.Collections;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.SmartTips;
 using Vrf.Design.Snaps;
 using Vrf.Persistence;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels.Principle;
-using Vrf.Word;
 using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
-using Vrf.Design.ItemTypes;
 using Vrf.Presentation.ViewModels;
 using GraphicsExtensions = Vrf.Design.GraphicsExtensions;
 using Layer = Vrf.Design.Drawing.Layer;
@@ -25,9 +22,7 @@ using Pen = System.Drawing.Pen;
 using Rectangle = Vrf.Rectangle;
 using Size = System.Drawing.Size;
 using VrfExtensions = Vrf.ViewportExtensions;
-using Vrf.Design.Commands;
 using Vrf.Actions;
-using Vrf.Presentation.UndoCommands;
 
 namespace LanriDor.Design.Visuals.Principle
 {

@@ -7,7 +7,6 @@ using Vrf;
 using Vrf.Core;
 using Vrf.Design;
 using static Vrf.Design.Drawing;
-using LanriDor.Design.Designors;
 
 namespace LanriDor.Design.Visuals.Principle
 {

@@ -11,7 +11,6 @@ using Vrf.Design;
 using static Vrf.Design.Drawing;
 using Vrf.Design.Snaps;
 using LanriDor.Design.Tools;
-using Vrf.Design.Visuals;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;

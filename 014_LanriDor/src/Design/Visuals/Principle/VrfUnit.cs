@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using TSApplication;
 using Vrf;
 using Vrf.Core;
 using Vrf.Design;
