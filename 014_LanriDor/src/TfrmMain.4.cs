@@ -15,24 +15,16 @@ using DevExpress.XtraPrinting;
 using ValnoVo;
 using Vrf;
 using Vrf.Actions.Input;
-using Vrf.Actions.UI;
 using Vrf.Core;
-using Vrf.Core.Dxf.Entities;
-using Vrf.Core.Model;
 using Vrf.Dxf;
-using Vrf.Dxf.Helpers;
-using Vrf.Model.Calculation.Results;
 using Vrf.Persistence;
 using Vrf.Presentation.Presenters;
-using Vrf.Presentation.Services;
 using Vrf.Presentation.ViewModels;
 using LanriDor.Classes;
 using LanriDor.Commands;
 using LanriDor.Components;
 using LanriDor.Properties;
 using LanriDor.Persistence;
-using Vrf.Presentation.Services.CalculationTable;
-using LanriDor.Classes.CalcTable;
 using Shortcut = Vrf.Actions.Input.Shortcut;
 
 namespace LanriDor

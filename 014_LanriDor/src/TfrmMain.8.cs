@@ -9,29 +9,17 @@ using System.Windows.Forms;
 using ValnoVo;
 using Vrf;
 using Vrf.Actions;
-using Vrf.AutomaticWiringAndPiping;
-using Vrf.DataBaseManager;
-using Vrf.MathUtilities;
 using Vrf.Persistence;
 using Vrf.Presentation;
-using Vrf.Presentation.Map;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Report;
-using Vrf.RevitExport;
-using Vrf.Utility;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
-using Vrf.UniqueNumberManager;
-using VrfAutomaticReportValidator.Model;
 using VrfPrintExtension;
-using LanriDor.Actions;
 using LanriDor.Commands;
-using LanriDor.Dialogs;
 using LanriDor.Persistence;
-using LanriDor.Printing;
 using LanriDor.Properties;
-using SolutionAssistant;
 
 #endregion
 
