@@ -241,28 +241,59 @@ namespace DevExpress.XtraBars
         }
     }
 
+    /// <summary>An editor on a bar; what the user changes goes through Edit's EditValueChanging, code sets EditValue silently.</summary>
     public class BarEditItem : BarItem
     {
         object editValue;
+        bool updating;
 
         public RepositoryItem Edit { get; set; }
         public int Width { get; set; } = 100;
-
-        public event EventHandler EditValueChanged;
 
         public object EditValue
         {
             get { return editValue; }
             set
             {
-                if (Equals(editValue, value)) return;
                 editValue = value;
-                foreach (var view in Views)
-                    if (view is ToolStripControlHost host && host.Control is TrackBar track && value is int i) track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, i));
-                    else if (view is ToolStripComboBox combo) combo.SelectedItem = value;
-                    else if (view is ToolStripTextBox text) text.Text = value?.ToString();
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
+                updating = true;
+                try
+                {
+                    foreach (var view in Views)
+                        if (view is ToolStripControlHost host && host.Control is TrackBar track) SetTrackValue(track, value);
+                        else if (view is ToolStripComboBox combo) combo.SelectedItem = value;
+                        else if (view is ToolStripTextBox text) text.Text = value?.ToString();
+                }
+                finally
+                {
+                    updating = false;
+                }
             }
+        }
+
+        static void SetTrackValue(TrackBar track, object value)
+        {
+            if (value == null) return;
+            int i;
+            try { i = Convert.ToInt32(value); }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException) { return; }
+            track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, i));
+        }
+
+        /// <summary>Raises Edit's EditValueChanging for a value the user entered; keeps it unless a handler cancels.</summary>
+        bool UserChange(object newValue)
+        {
+            if (updating) return true;
+            var args = new XtraEditors.Controls.ChangingEventArgs(editValue, newValue);
+            Edit?.RaiseEditValueChanging(this, args);
+            if (args.Cancel)
+            {
+                EditValue = editValue;
+                return false;
+            }
+            editValue = args.NewValue;
+            Edit?.RaiseEditValueChanged(this);
+            return true;
         }
 
         protected override ToolStripItem CreateViewCore(bool inMenu)
@@ -270,8 +301,8 @@ namespace DevExpress.XtraBars
             if (Edit is RepositoryItemTrackBar trackBar)
             {
                 var track = new TrackBar { Minimum = trackBar.Minimum, Maximum = trackBar.Maximum, TickFrequency = trackBar.TickFrequency, SmallChange = trackBar.SmallChange, LargeChange = trackBar.LargeChange, Width = Width, AutoSize = false, Height = 24 };
-                if (editValue is int i) track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, i));
-                track.ValueChanged += (s, e) => EditValue = track.Value;
+                SetTrackValue(track, editValue);
+                track.ValueChanged += (s, e) => UserChange(track.Value);
                 return new ToolStripControlHost(track);
             }
             if (Edit is RepositoryItemComboBox comboBox)
@@ -279,11 +310,11 @@ namespace DevExpress.XtraBars
                 var combo = new ToolStripComboBox { Width = Width };
                 foreach (var item in comboBox.Items) combo.Items.Add(item);
                 combo.SelectedItem = editValue;
-                combo.SelectedIndexChanged += (s, e) => EditValue = combo.SelectedItem;
+                combo.SelectedIndexChanged += (s, e) => UserChange(combo.SelectedItem);
                 return combo;
             }
             var box = new ToolStripTextBox { Width = Width, Text = editValue?.ToString() };
-            box.TextChanged += (s, e) => EditValue = box.Text;
+            box.TextChanged += (s, e) => UserChange(box.Text);
             return box;
         }
     }

@@ -669,6 +669,23 @@ namespace DevExpress.XtraEditors.Repository
             EditValueChanged?.Invoke(sender, EventArgs.Empty);
         }
 
+        internal void RaiseEditValueChanging(object sender, ChangingEventArgs e)
+        {
+            EditValueChanging?.Invoke(sender, e);
+        }
+
+        internal void RaiseValidating(object sender, CancelEventArgs e)
+        {
+            Validating?.Invoke(sender, e);
+        }
+
+        internal bool HasParseEditValue { get { return ParseEditValue != null; } }
+
+        internal void RaiseParseEditValue(object sender, ConvertEditValueEventArgs e)
+        {
+            ParseEditValue?.Invoke(sender, e);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -599,6 +599,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         DataGridView wiredGrid;
+        Point correctedCell;
+        string correctedText;
 
         void BuildColumns(DataGridView grid)
         {
@@ -700,6 +702,74 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             grid.Click += (s, e) => Click?.Invoke(this, e);
             grid.DataError += (s, e) => e.ThrowException = false;
+            grid.EditingControlShowing += (s, e) =>
+            {
+                var item = Columns.FirstOrDefault(c => c.GridColumnView == grid.CurrentCell?.OwningColumn)?.ColumnEdit;
+                if (item == null) return;
+                if (e.Control is ComboBox combo && item is RepositoryItemComboBox comboItem)
+                {
+                    combo.DropDownClosed -= OnGridComboClosed;
+                    combo.DropDownClosed += OnGridComboClosed;
+                    combo.Tag = comboItem;
+                }
+            };
+            grid.CellValidating += (s, e) =>
+            {
+                var item = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex])?.ColumnEdit as RepositoryItemTextEdit;
+                var editor = grid.EditingControl as TextBox;
+                if (item == null || editor == null || !grid.IsCurrentCellInEditMode) return;
+                // The cell's text box is shown to the item's handlers as a TextEdit; what they make of the text goes back.
+                using (var textEdit = new XtraEditors.TextEdit { Text = editor.Text })
+                {
+                    var args = new CancelEventArgs();
+                    item.RaiseValidating(textEdit, args);
+                    if (args.Cancel) e.Cancel = true;
+                    if (textEdit.Text != editor.Text)
+                    {
+                        editor.Text = textEdit.Text;
+                        correctedCell = new Point(e.ColumnIndex, e.RowIndex);
+                        correctedText = textEdit.Text;
+                    }
+                }
+            };
+            grid.CellEndEdit += (s, e) =>
+            {
+                if (correctedText == null || correctedCell != new Point(e.ColumnIndex, e.RowIndex)) return;
+                var text = correctedText;
+                correctedText = null;
+                var cell = grid[e.ColumnIndex, e.RowIndex];
+                try { cell.Value = string.IsNullOrEmpty(text) && cell.ValueType != null && cell.ValueType != typeof(string) ? (object)DBNull.Value : Convert.ChangeType(text, cell.ValueType ?? typeof(string)); }
+                catch (Exception x) when (x is FormatException || x is InvalidCastException || x is OverflowException) { }
+            };
+            grid.CellParsing += (s, e) =>
+            {
+                if (correctedText != null && correctedCell == new Point(e.ColumnIndex, e.RowIndex))
+                {
+                    e.Value = correctedText;
+                    correctedText = null;
+                    if (e.DesiredType != typeof(string) && e.DesiredType != typeof(object))
+                    {
+                        try { e.Value = string.IsNullOrEmpty((string)e.Value) ? (object)DBNull.Value : Convert.ChangeType(e.Value, e.DesiredType); }
+                        catch (Exception x) when (x is FormatException || x is InvalidCastException || x is OverflowException) { return; }
+                    }
+                    e.ParsingApplied = true;
+                    return;
+                }
+                var item = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex])?.ColumnEdit;
+                if (item == null || !item.HasParseEditValue) return;
+                object value = e.Value;
+                if (e.DesiredType == typeof(DateTime) && value is string text && DateTime.TryParse(text, out var date)) value = date;
+                var args = new XtraEditors.Controls.ConvertEditValueEventArgs(value);
+                item.RaiseParseEditValue(grid.EditingControl ?? (object)grid, args);
+                if (!args.Handled) return;
+                e.Value = args.Value;
+                e.ParsingApplied = true;
+            };
+        }
+
+        static void OnGridComboClosed(object sender, EventArgs e)
+        {
+            ((sender as ComboBox)?.Tag as RepositoryItemComboBox)?.RaiseClosed(sender, new XtraEditors.Controls.ClosedEventArgs(XtraEditors.Controls.PopupCloseMode.Normal));
         }
 
         void ApplySortInfo(DataGridView grid)
