@@ -26,6 +26,8 @@ namespace LanriDor {
             _restrictionSets["RestrictionSet7"].AttachUpdater(IndoorToIndoorRestriction);
             _restrictionSets["RestrictionSet9"].AttachUpdater(IndoorToOutdoorUpdater);
             _restrictionSets["RestrictionSet10"].AttachUpdater(LongestShortestFromFirstBranchUpdater);
+            // The sets follow the system's calculations.
+            _systemModel.CalculationsPerformed += (sender, e) => Update();
         }
 
         public IDictionary<string, Restriction> RestrictionSets {

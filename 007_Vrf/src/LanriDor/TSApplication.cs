@@ -144,7 +144,6 @@ namespace LanriDor {
       public TSystem CopySystem(TSystem system, bool copyDrawingObjects, bool copyPipes) {
          TSystem copy = (TSystem)system.Clone();
          var copies = new Dictionary<object, object>(new IdentityComparer());
-         var lists = new ArrayList();
          foreach (FieldInfo field in typeof(TSystem).GetFields(BindingFlags.Instance | BindingFlags.Public)) {
             if (field.FieldType != typeof(ArrayList)) {
                continue;
@@ -165,11 +164,11 @@ namespace LanriDor {
             }
             // Read-only lists are replaced through reflection, as a constructor would set them.
             field.SetValue(copy, list);
-            lists.Add(list);
          }
-         foreach (ArrayList list in lists) {
-            foreach (object item in list) {
-               RelinkCopy(item, copies);
+         // Only the copies are relinked: an item that could not be copied stays the original's.
+         foreach (KeyValuePair<object, object> copied in copies) {
+            if (!ReferenceEquals(copied.Key, copied.Value)) {
+               RelinkCopy(copied.Value, copies);
             }
          }
          return copy;
