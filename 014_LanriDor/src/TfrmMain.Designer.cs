@@ -1088,7 +1088,6 @@ namespace LanriDor
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1016, 734);
-            this.KeyPreview = true;
             this.Name = "TfrmMain";
             this.Text = "TfrmMain";
             this.InitializeComponentPart2();
