@@ -21,42 +21,19 @@ using Vrf.Actions;
 using Vrf.Actions.Input;
 using Vrf.Core;
 using Vrf.Design;
-using Vrf.Design.FrameworkControls;
 using Vrf.Design.Snaps;
-using Vrf.Design.Visuals.Adorners;
-using Vrf.Domain;
-using Vrf.Domain.SystemTransforms;
 using Vrf.Dxf;
-using Vrf.Persistence.Entities;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;
 using Vrf.Report;
-using Vrf.Report.Panels;
-using Vrf.Report.Tables;
-using Vrf.Report.Usecases;
-using Vrf.System;
-using Vrf.System.Calculations;
-using Vrf.System.Calculations.Fittings.Specific;
-using Vrf.Utils;
-using Vrf.Utils.Evaluation;
-using Vrf.Utils.Printable;
-using Vrf.Utils.Printable.Sheets;
-using Vrf.Utils.Views;
 
 using VrfPrintExtension;
 
 using LanriDor.Classes;
-using LanriDor.Classes.DwgModelSpaceElements;
-using LanriDor.Classes.Exports;
-using LanriDor.Classes.Prints;
-using LanriDor.Components.DesignActions.MultipleSelection;
-using LanriDor.Components.DesignActions.SingleElementSelection;
-using LanriDor.Components.PrintPreviews;
 using LanriDor.Design;
 using LanriDor.Design.Adorners;
 using LanriDor.Design.Visuals;
-using LanriDor.Utilities;
 
 #endregion
 

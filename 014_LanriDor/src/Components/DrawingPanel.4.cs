@@ -13,25 +13,15 @@ using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Core;
 using Vrf.Report;
-using Vrf.Utils.Logging;
 using LanriDor.Commands;
-using LanriDor.Dal;
 using LanriDor.Design;
-using LanriDor.Design.HitTests;
-using LanriDor.Design.ObjectInspector;
-using LanriDor.Design.Rendering;
 using LanriDor.Design.Tools;
-using LanriDor.Design.VrfIso;
 using LanriDor.Dxf;
-using LanriDor.Model;
 using LanriDor.Persistence;
 using LanriDor.Properties;
-using LanriDor.Report;
-using LanriDor.Report.Schematic.Pdf;
 using Vrf.Presentation;
 using Vrf.Presentation.Presenters;
 using Vrf.Presentation.ViewModels;
-using LanriDor.Library.RefrigerantLineSelectionService;
 
 namespace LanriDor.Components
 {

@@ -22,9 +22,6 @@ namespace LanriDor.Components {
 	using LanriDor.Design.Adorners;
 	using Vrf.Design.Actions;
 	using PresentationViewModels = Vrf.Presentation.ViewModels;
-	using LanriDor.CopyPaste;
-	using LanriDor.Extensions;
-	using Vrf.Actions.DrawAction;
 	#endregion
 
 	public abstract partial class DrawingPanel : Panel, IInputHandler, IViewport {

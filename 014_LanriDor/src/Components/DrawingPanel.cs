@@ -14,14 +14,10 @@ using Point2D = Vrf.Point2D;
 using Vrf.Presentation;
 using Vrf.Presentation.Presenters;
 using Vrf.Presentation.ViewModels;
-using Vrf.Utils;
 using LanriDor.Classes;
 using LanriDor.Commands;
-using LanriDor.Components.Widgets;
 using LanriDor.Design;
 using LanriDor.Design.Tools;
-using LanriDor.Forms.HRVModelSelector;
-using LanriDor.Utils;
 using VrfDrawing = LanriDor.Design.VrfDrawing;
 
 namespace LanriDor.Components

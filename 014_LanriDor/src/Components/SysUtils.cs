@@ -3,12 +3,10 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vrf.Components;
 using Vrf.Core;
 
 namespace LanriDor.Components
 {
-    using DrawingObjects;
 
     public class SysUtils
     {

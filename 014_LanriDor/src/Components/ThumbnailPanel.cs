@@ -7,7 +7,6 @@ using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Presentation;
 using Vrf.Design;
-using Vrf.Utils;
 using LanriDor.Design;
 using Rectangle = Vrf.Rectangle;
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Text;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Vrf.Utils;
 
 namespace LanriDor.Components
 {

@@ -12,7 +12,6 @@ using LanriDor.Classes;
 using LanriDor.Wizard;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.Wizard;
-using Vrf.Utils;
 using LanriDor.Components;
 
 namespace LanriDor.Forms

@@ -26,7 +26,6 @@ using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Design.Visuals.Mounting;
 using LanriDor.Properties;
-using Vrf.Dxf.Type;
 
 using Rectangle = Vrf.Rectangle;
 using Point = System.Drawing.Point;

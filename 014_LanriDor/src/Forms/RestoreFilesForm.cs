@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
 using LanriDor.Persistence;
-using LanriDor.Persistence.AutoSaveManager;
 
 using LanriDor.Properties;
 

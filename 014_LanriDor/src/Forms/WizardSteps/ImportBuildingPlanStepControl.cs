@@ -7,7 +7,6 @@ using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.Wizard;
 using LanriDor.Classes;
 using LanriDor.Classes.structs;
-using LanriDor.Dialogs.ImportBuildingPlan;
 using LanriDor.Wizard.Steps;
 
 namespace LanriDor.Forms.WizardSteps

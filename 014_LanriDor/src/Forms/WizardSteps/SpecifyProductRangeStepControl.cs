@@ -9,7 +9,6 @@ using LanriDor.Components;
 using Vrf.Core;
 using LanriDor.Wizard;
 using LanriDor.Wizard.Steps;
-using LanriDor.Wizard.Steps.SelectIndoorsStep;
 using Vrf.Presentation.Wizard;
 using System.Text;
 using LanriDor.Properties;
