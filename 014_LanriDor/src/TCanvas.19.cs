@@ -747,11 +747,6 @@ namespace LanriDor
         }
 
 
-        /// <summary>
-        /// Win32 WM_SETREDRAW message, used to suspend and resume painting of a window.
-        /// </summary>
-        public static uint WM_SETREDRAW = 0x000B;
-
         static int dbgIndex = 0;
 
 
