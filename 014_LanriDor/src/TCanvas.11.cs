@@ -11,7 +11,6 @@ using Vrf.Dxf;
 
 using LanriDor.Classes.enums;
 using LanriDor.Components;
-using Vrf.Controllers;
 
 
 

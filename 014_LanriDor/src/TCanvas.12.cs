@@ -12,9 +12,7 @@ namespace LanriDor {
 	using DevExpress.XtraEditors;
 	using global::Vrf.Design.Components;
 	using global::Vrf.Dxf;
-	using Vrf.Dxf.Views;
 	using global::Vrf.Dxf.Controls;
-	using Vrf.Dxf.Models;
 	using global::Vrf.Dxf.Presenters;
 	using global::Vrf.Design;
 	using global::Vrf.Dxf.Renderers;

@@ -1,23 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Vrf.Utils;
-using VrfPersistence;
 using LanriDor.Components;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraEditors;
-using Vrf.Print;
-using Vrf.Main;
-using LanriDor.Translations;
-using VrfConstants;
 using Vrf.Dxf;
-using Vrf.Linq;
-using Vrf.Utils.CrossPlatform;
 using System.Xml.Linq;
-using Vrf.Persistence.ConcreteDatatypes;
-using VrfCommon;
 using System.Xml.Serialization;
-using Vrf.Design.ProjectLibrary;
 
 namespace LanriDor
 {

@@ -5,13 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LanriDor.Components;
 using LanriDor.Classes;
-using Vrf.Core.VrfObject;
 using Vrf.Dxf;
-using Vrf.Utils;
-using Vrf.Core.Linq;
-using Vrf.Dxf.Components;
-using Vrf.Utils.Geometry;
-using Vrf.Dxf.Operations;
 
 namespace LanriDor
 {

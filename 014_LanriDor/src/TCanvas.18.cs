@@ -4,16 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using LanriDor.Components;
 using DevExpress.Utils;
-using VrfDxf;
-using LanriDor.Helpers;
-using Vrf.Models;
-using Vrf.Models.Physical;
-using VrfDxf.ACG;
-using Vrf.Models.Logical;
-using Vrf.Models.Physical.AirHandler;
-using LanriDor.Tasks;
-using LanriDor.ACG;
-using VrfDxf.ACG.Helpers;
 
 namespace LanriDor {
     public partial class TCanvas : CanvasBase {

@@ -6,16 +6,11 @@ using System.Windows.Forms;
 using Vrf.Report;
 using LanriDor;
 using Vrf.Dxf;
-using Vrf.MathLibrary;
 using System.Xml.Serialization;
-using IxroraDevComponents;
 using LanriDor.Components;
 using DevExpress.XtraEditors.Repository;
-using Vrf.OfflineVerification;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Container;
-using Vrf.PrintableData;
 
 namespace LanriDor
 {

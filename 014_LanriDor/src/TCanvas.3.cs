@@ -9,17 +9,11 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Drawing.Imaging;
 using LanriDor.Classes.enums;
-using LanriDor.ShoppingList;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using System.Diagnostics.Contracts;
 using Vrf;
-using Vrf.Reporting;
-using Vrf.Utils;
-using Vrf.Linq.DXGridView;
-using LanriDor.Components.Configuration;
-using LanriDor.Linq;
 using Vrf.Design;
 
 namespace LanriDor

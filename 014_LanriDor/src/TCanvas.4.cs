@@ -7,17 +7,9 @@ namespace LanriDor
     using System.Drawing.Design;
     using System.Linq;
     using System.Windows.Forms;
-    using VrfDxfExt2;
     using Vrf.Persistence;
-    using LanriDor.Classes.Data;
     using LanriDor.Classes.enums;
     using LanriDor.Components;
-    using LanriDor.Components.Container;
-    using LanriDor.Errors;
-    using LanriDor.Handlers;
-    using LanriDor.modules;
-    using LanriDor.NodeTree;
-    using LanriDor.Report;
 
     public partial class TCanvas : CanvasBase
     {

@@ -5,18 +5,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Printing;
-using Vrf.CustomExceptions;
 using Vrf.Dxf;
-using Vrf.PdfReader.PdfReader;
 
 using VrfPrintExtension;
 using LanriDor.Components;
-using LanriDor.Dialogs.Reports;
 using LanriDor.Dxf;
 using LanriDor.Properties;
-using VrfUtils;
-using LanriDor.Components.SerialPipeIdent;
 #endregion Using
 
 namespace LanriDor

@@ -3,12 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using LanriDor.Components;
 using LanriDor.Classes;
-using LanriDor.Common.Classes;
-using LanriDor.ModeCheck;
-using LanriDor.RefnetSize;
 using LanriDor.Classes.enums;
-using LanriDor.Classes.BusinessLogic.ModeCheck;
-using LanriDor.Forms.UserControls;
 
 namespace LanriDor
 {

@@ -7,9 +7,6 @@ using System.Collections;
 
 using LanriDor.Classes;
 using LanriDor.Classes.enums;
-using LanriDor.Classes.Language;
-using LanriDor.Classes.ProjectTemplate.Wws;
-using LanriDor.Classes.SystemControllers;
 using LanriDor.Persistence;
 
 namespace LanriDor

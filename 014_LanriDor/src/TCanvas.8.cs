@@ -6,7 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Text;
 using DevExpress.XtraBars;
-using LanriDor.Linq;
 using System.Linq;
 using LanriDor.Components;
 using LanriDor.Classes.enums;

@@ -7,10 +7,8 @@ using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using LanriDor.Components;
 using LanriDor.Classes;
-using LanriDor.CircuitControl;
 using Vrf.Design;
 using LanriDor.Classes.enums;
-using InterfaceProcessor;
 
 namespace LanriDor
 {

@@ -8,7 +8,6 @@ namespace LanriDor
 	using LanriDor;
 	using LanriDor.Classes;
 	using LanriDor.Classes.enums;
-	using LanriDor.DataObjects.Systems;
 
 	#endregion
 

@@ -2,19 +2,10 @@ using System;
 using System.Drawing;
 using System.Collections;
 
-using DesignDeveloper;
-using Triane.Core.Collections;
-using DrawingObjectsLibrary;
-using FunctionLibrary;
-using VariableLibrary;
-using SharedObjectLibrary;
-using ControllerLibrary;
 using SystemLibrary;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 using System.Resources;
-using Glass;
-using Glass.Graphics;
 
 namespace LanriDor
 {
