@@ -161,7 +161,7 @@ namespace LanriDor.Design
 
 			public override bool HitTest(Point2D worldPoint, IViewport viewport)
 			{
-				PointF mousePoint = viewport.ToScreen(worldPoint);
+				PointF mousePoint = (PointF)viewport.ToScreen(worldPoint);
 
 				PointF location;
 				GetScreenLocation(viewport, out location);
@@ -171,7 +171,7 @@ namespace LanriDor.Design
 				var vertAxesRect = new RectangleF(location.Subtract(10, AxesSize + AxesOffset), new SizeF(AxesOffset, AxesSize + AxesOffset));
 
 				// Rotate mouse point so that it can check with axes rect.
-				PointF rotatedPoint = MathUtils.RotatePoint(location, mousePoint, Rotation);
+				PointF rotatedPoint = (PointF)MathUtils.RotatePoint(location, mousePoint, Rotation);
 				return horzAxesRect.Contains(rotatedPoint) || vertAxesRect.Contains(rotatedPoint);
 			}
 
@@ -236,7 +236,7 @@ namespace LanriDor.Design
 
 			private PointF GetScreenLocation(IViewport viewport, out bool isVisible)
 			{
-				PointF location = viewport.ToScreen(Location);
+				PointF location = (PointF)viewport.ToScreen(Location);
 				isVisible = viewport.Bounds.Contains(location);
 				return location;
 			}
@@ -254,7 +254,7 @@ namespace LanriDor.Design
 					// For an off-screen origin, the marker is placed 20 units in from the
 					// bottom-left corner. It is then turned about a point 45 units in so it stays
 					// inside the view at any rotation.
-					RectangleF bounds = viewport.Bounds;
+					RectangleF bounds = (RectangleF)viewport.Bounds;
 					var originalLocation = new PointF(bounds.Left, bounds.Bottom);
 					PointF originalAxesLocation = originalLocation.Add(AxesOffset + 25, -AxesOffset - 25);
 					PointF axesLocation = originalLocation.Add(AxesOffset, -AxesOffset);
@@ -569,7 +569,7 @@ namespace LanriDor.Design
 
 				// The bar sits 10 units in from the bottom-right corner and has 6-unit end ticks.
 				// The label is placed above it in a box 1.5 font heights high.
-				PointF start = new PointF(viewport.Bounds.Right - 10, viewport.Bounds.Bottom - 10);
+				PointF start = new PointF((float)viewport.Bounds.Right - 10, (float)viewport.Bounds.Bottom - 10);
 				var corners = new[]
 				              {
 				              	new PointF(start.X, start.Y - 6),
@@ -716,7 +716,7 @@ namespace LanriDor.Design
 							printBounds = selectionArea.Value.ToArray();
 						}
 						break;
-					case FitOptions.System:
+					case FitOptions.SystemElements:
 						printBounds = GetBoundsForSystemItems();
 						break;
 				}

@@ -311,7 +311,7 @@ namespace LanriDor.Design
                 // pointF specifies where the first grid lines start on the screen.
                 var pointF = new PointF((float)(start.X % step), (float)(start.Y % step));
 
-                RectangleF rectangle = viewport.Bounds;
+                RectangleF rectangle = (RectangleF)viewport.Bounds;
                 while (pointF.Y <= rectangle.Bottom)
                 {
                     graphics.DrawLine(pen, rectangle.X, pointF.Y, rectangle.Right, pointF.Y);

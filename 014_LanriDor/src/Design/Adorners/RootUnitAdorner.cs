@@ -55,7 +55,7 @@ namespace LanriDor.Design.Adorners{
                 var bounds = _icon.GetBounds(ref unit);
                 // The destination is the world rectangle mapped back to screen, so it lands on the
                 // icon's own pixel size.
-                g.DrawImage(_icon, (System.Drawing.Rectangle) ViewportExtensions.ToScreen(viewport, GetRect(viewport)),
+                g.DrawImage(_icon, (System.Drawing.Rectangle) Vrf.ViewportExtensions.ToScreen(viewport, GetRect(viewport)),
                     bounds.X, bounds.Y, bounds.Width, bounds.Height, unit, attrs);
             }
         }

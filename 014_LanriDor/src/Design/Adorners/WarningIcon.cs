@@ -29,7 +29,7 @@ namespace LanriDor.Design.Adorners {
         }
 
         protected override void RenderCore(Graphics g, IViewport viewport){
-            g.DrawImage(Icon, (RectangleF) ViewportExtensions.ToScreen(viewport, GetRect(viewport)));
+            g.DrawImage(Icon, (RectangleF) Vrf.ViewportExtensions.ToScreen(viewport, GetRect(viewport)));
         }
 
         private Rectangle GetRect(IViewport viewport){

@@ -25,7 +25,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 		public DxfArc(MountingDrawing drawing, DxfLayer layer, Arc model)
 			: base(drawing, layer, model)
 		{
-			this._center = model.Center;
+			this._center = (Point2D)model.Center;
 			this._radius = model.Radius;
 			this._startAngle = model.StartAngle;
 			// Sweep is derived once from start and end angles and kept for bounds, snapping and
@@ -132,7 +132,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 			// original start angle.
 			startAngle = GetAngle(startAngle, isCounterclockwise);
 
-			path.AddArc(bounds, (float)startAngle, (float)sweepAngle);
+			path.AddArc((RectangleF)bounds, (float)startAngle, (float)sweepAngle);
 		}
 	}
 }

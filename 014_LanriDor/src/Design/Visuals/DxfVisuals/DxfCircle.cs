@@ -22,7 +22,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 		public DxfCircle(MountingDrawing drawing, DxfLayer layer, Circle model)
 			: base(drawing, layer, model)
 		{
-			this._center = model.Center;
+			this._center = (Point2D)model.Center;
 			this._radius = model.Radius;
 		}
 

@@ -29,8 +29,8 @@ namespace LanriDor.Design.Visuals.DxfVisuals
     public DxfEllipse(MountingDrawing drawing, DxfLayer layer, Ellipse model):
       base(drawing, layer, model)
     {      
-      _center = Model.Center;
-      Point2D endOfMajorAxis = Model.EndPointOfMajorAxis;
+      _center = (Point2D)Model.Center;
+      Point2D endOfMajorAxis = (Point2D)Model.EndPointOfMajorAxis;
 
       _boundingBox = GetBoundingBox(_center, endOfMajorAxis, Model.MinorToMajorAxisRatio);
       _angle = MathUtils.GetAngle(_center, _center.Add(endOfMajorAxis));
@@ -105,7 +105,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         // an arc.
         if (MathUtils.Equals(startAngle + endAngle, 360))
         {
-          internalPath.AddEllipse(boundingRectangle);
+          internalPath.AddEllipse((RectangleF)boundingRectangle);
         }
         else
         {
@@ -113,13 +113,13 @@ namespace LanriDor.Design.Visuals.DxfVisuals
           // The start angle is adjusted only after the sweep has been computed from the unadjusted
           // start, so the order of these two lines matters.
           startAngle = GetAngle(startAngle, isCounterclockwise);
-          internalPath.AddArc(boundingRectangle, (float) startAngle, (float) sweepAngle);
+          internalPath.AddArc((RectangleF)boundingRectangle, (float) startAngle, (float) sweepAngle);
         }
 
         using(Matrix matrix = new Matrix())
         {
           double angle = MathUtils.GetAngle(center, center.Add(endPointOfMajorAxis));
-          matrix.RotateAt((float)angle, center);
+          matrix.RotateAt((float)angle, (PointF)center);
           internalPath.Transform(matrix);
         }
         // connect is true, so the piece is joined to the figure already open in the path, which

@@ -8,6 +8,7 @@ using Vrf.Design;
 using Vrf.Dxf;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Tables;
+using HatchStyle = System.Drawing.Drawing2D.HatchStyle;
 
 namespace LanriDor.Design.Visuals.DxfVisuals
 {
@@ -39,7 +40,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             if (edge is LineEdge)
             {
               LineEdge lineEdge = (LineEdge)edge;
-              _path.AddLine(lineEdge.Start, lineEdge.End);
+              _path.AddLine((PointF)lineEdge.Start, (PointF)lineEdge.End);
             }
             else if(edge is CircularArcEdge)
             {
@@ -66,7 +67,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
               double step = (spline.Knots.Last() - spline.Knots.First()) > 500 ? 1.0 : 0.1;
 
               MathUtils.Spline.ComputePoints(step, spline.Knots, spline.GetControlPoints(), 
-                (short) spline.Degree).Aggregate((Point2D point1, Point2D point2) => {_path.AddLine(point1, point2); return point2;});
+                (short) spline.Degree).Aggregate((Point2D point1, Point2D point2) => {_path.AddLine((PointF)point1, (PointF)point2); return point2;});
             }
           }
         }
@@ -113,7 +114,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
       get
       {
         // Hatches that have any outermost boundary are hidden.
-        return !Model.BoundaryPath.Any(path => (path.Type & BoundaryPath.PathType.Outermost) == BoundaryPath.PathType.Outermost);
+        return !Model.BoundaryPath.Any(path => (path.Type & BoundaryPathType.Outermost) == BoundaryPathType.Outermost);
       }
     }
 
@@ -184,7 +185,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         else if (Model.HatchType.SolidHatchGradient == HatchGradient.Gradient)
         {
           // The gradient spans the bounds of the path points, so it covers the whole hatch area.
-          RectangleF bounds = _path.PathPoints.GetBounds();
+          RectangleF bounds = (RectangleF)_path.PathPoints.GetBounds();
 
           // Gradient colors replace the layer color and transparency; at least two gradient colors
           // are expected.

@@ -155,7 +155,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             else if (Model.ClippingBoundaryType == ClippingBoundaryType.Rectangular)
             {
               // A rectangular clip is defined by two corner vertices, the first and the second.
-              path.AddRectangle(new RectangleF(_clipBoundsPoints[0], new SizeF(_clipBoundsPoints[1].Subtract(_clipBoundsPoints[0]))));
+              path.AddRectangle(new RectangleF((PointF)_clipBoundsPoints[0], new SizeF((PointF)_clipBoundsPoints[1].Subtract(_clipBoundsPoints[0]))));
             }
 
             g.SetClip(path);

@@ -38,7 +38,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             });
             // A closed polyline needs a segment from the last vertex back to the first, carrying
             // the last vertex's bulge.
-            if ((Model.PolylineFlag & LwPolyline.PolylineFlags.Closed) == LwPolyline.PolylineFlags.Closed)
+            if ((Model.PolylineFlag & PolylineFlag.Closed) == PolylineFlag.Closed)
             {
                 LwPolyline.Vertex firstVertex = model.Vertices.First();
                 LwPolyline.Vertex lastVertex = model.Vertices.Last();
@@ -302,7 +302,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
             internal override void AddToPath(GraphicsPath path)
             {
-                path.AddLine(_startPoint, _endPoint);
+                path.AddLine((PointF)_startPoint, (PointF)_endPoint);
             }
             #endregion
         }
@@ -440,7 +440,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
             internal override void AddToPath(GraphicsPath path)
             {
-                path.AddArc(BoundingBox, (float)StartAngle, (float)SweepAngle);
+                path.AddArc((RectangleF)BoundingBox, (float)StartAngle, (float)SweepAngle);
             }
             #endregion
         }

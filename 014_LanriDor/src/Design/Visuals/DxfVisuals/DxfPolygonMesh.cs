@@ -70,12 +70,12 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
                 // Vertices of the first row join the matching vertex of the last row, e.g. with
                 // M=3 and N=4, index 1 joins index 9.
-                if (i < Model.NVertexCount && Model.Type.HasFlag(PolylineTypeFlags.CloseInMDirection))
+                if (i < Model.NVertexCount && Model.Type.HasFlag(PolylineType.Closed))
                 {
                     viewport.DrawLine(g, pen, Vertices[i], Vertices[totalVertices - Model.NVertexCount + i]);
                 }
                 // The first vertex of each row joins the last vertex of that row.
-                if (i % Model.NVertexCount == 0 && Model.Type.HasFlag(PolylineTypeFlags.CloseInNDirection))
+                if (i % Model.NVertexCount == 0 && Model.Type.HasFlag(PolylineType.NotClose))
                 {
                     viewport.DrawLine(g, pen, Vertices[i], Vertices[i + Model.NVertexCount - 1]);
                 }

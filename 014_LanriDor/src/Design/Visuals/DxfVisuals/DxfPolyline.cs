@@ -29,12 +29,12 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             // For curve-fit polylines only the spline frame control points are kept, so the frame
             // is drawn rather than the fitted curve.
             list.AddRange((IEnumerable<IVertex>)
-                          (Model.Type.HasFlag(PolylineTypeFlags.PolylineCurveFitVertices)
-                               ? Model.Where(vertex => vertex.Flag.HasFlag(VertexTypeFlags.SplineFrameControlPoint))
+                          (Model.Type.HasFlag(PolylineType.Curve)
+                               ? Model.Where(vertex => vertex.Flag.HasFlag(VertexFlag.SplineFrame))
                                : Model));
             // A closed polyline repeats its first vertex at the end so the closing segment is
             // drawn and snapped like any other; an empty vertex list throws here.
-            if (Model.Type.HasFlag(PolylineTypeFlags.ThisIsAClosedLightweightPolyline)) list.Add(list[0]);
+            if (Model.Type.HasFlag(PolylineType.Closed)) list.Add(list[0]);
             _vertices = list.ConvertAll(vertex => (Point2D)vertex.Location);
         }
         #endregion

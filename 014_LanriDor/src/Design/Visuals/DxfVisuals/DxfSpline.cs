@@ -57,7 +57,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
                 // steps gather into one visible line.
                 if (Math.Abs(previousPoint.Distance(s)) > 0.01)
                 {
-                    g.DrawLine(pen, previousPoint, s);
+                    g.DrawLine(pen, (PointF)previousPoint, (PointF)s);
                 }
                 previousPoint = s;
             }

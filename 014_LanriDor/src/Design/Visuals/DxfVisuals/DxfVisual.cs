@@ -143,7 +143,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         /// Returns the arc endpoints plus each multiple of 90 degrees strictly inside the sweep.
         /// Example: from 45 to 135 degrees this adds the 90-degree top point.
         /// </summary>
-        protected IEnumerable<Point2D> GetBoundsOfArc(double startAngle, double sweepAngle, Point2D center, double radius)
+        protected static IEnumerable<Point2D> GetBoundsOfArc(double startAngle, double sweepAngle, Point2D center, double radius)
         {
             var bounds = new List<Point2D>();
 

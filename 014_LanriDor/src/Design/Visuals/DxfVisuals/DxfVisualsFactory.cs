@@ -20,7 +20,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         {
             // Only model-space entities marked visible are considered; paper-space and hidden
             // entities never produce a visual.
-            foreach (var entity in entities.Where(e => e.SpaceMode == SpaceMode.Model && e.Visibility == Visibility.Visible))
+            foreach (var entity in entities.Where(e => e.SpaceMode == 0 && e.Visibility == 0))
             {
                 if (!VisualLayerIsVisible(entity, layer) || !Verify2DDirection(entity))
                 {
@@ -51,7 +51,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             LayerRecord tableLayer = layer.DxfDocument.GetOrAddLayerByName(entity.LayerName);
             // A layer colour of zero or below, or a layer switched off, hides the entity, and so
             // does a negative entity colour.
-            var visiable = entity.ColorNumber >= 0 && tableLayer.ColorNumber> 0 && (tableLayer.State & Layer.States.Off) != Layer.States.Off;
+            var visiable = entity.ColorNumber >= 0 && tableLayer.ColorNumber> 0 && (tableLayer.State & LayerStates.Frozen) != LayerStates.Frozen;
             return visiable;
         }
 

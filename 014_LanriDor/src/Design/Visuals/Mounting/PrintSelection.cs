@@ -102,15 +102,15 @@ namespace LanriDor.Design.Visuals.Mounting
             SelectionArea? areaToSelect=null;
             switch (selectionInfo.FitOption)
             {
-                case Vrf.Presentation.FitOptions.AllSystems:
+                case Vrf.Presentation.FitOptions.All:
                     areaToSelect = new SelectionArea(referanceDrawing.GetBoundsForAllSystems());
                     break;
                 // The current-system case takes the caller's custom region rather than computing
                 // bounds from the drawing.
-                case Vrf.Presentation.FitOptions.CurrentSystem:
+                case Vrf.Presentation.FitOptions.Custom:
                     areaToSelect = selectionInfo.CustomArea;
                     break;
-                case Vrf.Presentation.FitOptions.SystemItems:
+                case Vrf.Presentation.FitOptions.SystemElements:
                     areaToSelect = new SelectionArea(referanceDrawing.GetBoundsForSystemItems());
                     break;
             }
