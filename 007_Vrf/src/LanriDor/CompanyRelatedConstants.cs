@@ -32,6 +32,7 @@ namespace LanriDor
 		public static string contRCS_SS80BG_WL { get { return Constants.contRCS_SS80BG_WL; } }
 		public static string contRCS_SH1BG { get { return Constants.contRCS_SH1BG; } }
 		public static string contRCS_XM18BG_WL { get { return Constants.contRCS_XM18BG_WL; } }
+		public static string OldWirelessControllerModel { get { return Constants.OldWirelessControllerModel; } }
 		public static string contSHA_KC64AGB { get { return Constants.contSHA_KC64AGB; } }
 		public static string contSHA_KC64AG { get { return Constants.contSHA_KC64AG; } }
 		public static string conSHA_KW64EG { get { return Constants.conSHA_KW64EG; } }

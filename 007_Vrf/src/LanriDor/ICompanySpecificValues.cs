@@ -27,6 +27,7 @@ namespace LanriDor
         string contRCS_SS80BG_WL { get; }
         string contRCS_SH1BG { get; }
         string contRCS_XM18BG_WL { get; }
+        string OldWirelessControllerModel { get; }
 
         string contSHA_KC64AGB { get; }
         string contSHA_KC64AG { get; }

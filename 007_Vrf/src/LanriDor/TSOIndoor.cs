@@ -36,12 +36,12 @@ namespace LanriDor {
         public float PowerInput230;
         public float PowerInput240;
         public string panel = "";
-        public float UnitHeight;
-        public float UnitWidth;
-        public float UnitDepth;
-        public float PipeConnectionX;
-        public float PipeConnectionY;
-        public float PipeConnectionZ;
+        public float? UnitHeight;
+        public float? UnitWidth;
+        public float? UnitDepth;
+        public float? PipeConnectionX;
+        public float? PipeConnectionY;
+        public float? PipeConnectionZ;
         public float WaterFlowMax;
         public float WaterFlowNormal;
         public float WaterFlowMin;

@@ -39,12 +39,12 @@ namespace LanriDor {
         public double nominalHeating50;
         public double nominalCooling60;
         public double nominalHeating60;
-        public float UnitHeight;
-        public float UnitWidth;
-        public float UnitDepth;
-        public float PipeConnectionX;
-        public float PipeConnectionY;
-        public float PipeConnectionZ;
+        public float? UnitHeight;
+        public float? UnitWidth;
+        public float? UnitDepth;
+        public float? PipeConnectionX;
+        public float? PipeConnectionY;
+        public float? PipeConnectionZ;
         public float FuelConsumptionCooling;
         public float FuelConsumptionHeating;
         public bool IsFormer;

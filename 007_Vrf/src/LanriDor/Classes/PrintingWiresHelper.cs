@@ -183,7 +183,7 @@ namespace LanriDor.Classes
             if (branchDirection == BranchDirection.Horizontal)
             {
                 endPoint = AddWire(new PointF(previousOffset.X, previousOffset.Y), new PointF(nextOffset.X + DefaultColumnOffset, nextOffset.Y), wireType);
-                unitOffset = SetItemPositions(item, flowDirection, nextOffset);
+                unitOffset = SetItemPositions((ILegacyModel<TImageObject>)item, flowDirection, nextOffset);
             }
             else
             {
@@ -191,13 +191,13 @@ namespace LanriDor.Classes
                 {
                     AddSimpleWire(new PointF(previousOffset.X, previousOffset.Y), new PointF(nextOffset.X, nextOffset.Y - DefaultRowOffset));
                     endPoint = AddWire(new PointF(nextOffset.X, nextOffset.Y - DefaultRowOffset), new PointF(nextOffset.X + DefaultColumnOffset, nextOffset.Y - DefaultRowOffset), wireType);
-                    unitOffset = SetItemPositions(item, flowDirection, new Offset { X = nextOffset.X, Y = nextOffset.Y - DefaultRowOffset });
+                    unitOffset = SetItemPositions((ILegacyModel<TImageObject>)item, flowDirection, new Offset { X = nextOffset.X, Y = nextOffset.Y - DefaultRowOffset });
                 }
                 else
                 {
                     AddSimpleWire(new PointF(previousOffset.X, previousOffset.Y), new PointF(nextOffset.X, nextOffset.Y + DefaultRowOffset));
                     endPoint = AddWire(new PointF(nextOffset.X, nextOffset.Y + DefaultRowOffset), new PointF(nextOffset.X + DefaultColumnOffset, nextOffset.Y + DefaultRowOffset), wireType);
-                    unitOffset = SetItemPositions(item, flowDirection, new Offset { X = nextOffset.X, Y = nextOffset.Y + DefaultRowOffset });
+                    unitOffset = SetItemPositions((ILegacyModel<TImageObject>)item, flowDirection, new Offset { X = nextOffset.X, Y = nextOffset.Y + DefaultRowOffset });
                 }
             }
 
