@@ -151,7 +151,7 @@ namespace LanriDor.Design.Tools.Mounting
             var rightRotateControlPoint = new RotateControlPoint(this,
                     viewport =>
                         Target.Location.RotatePoint(
-                            Target.Location + viewport.ToWorldSize(new Size2D(50, 0)),
+                            Target.Location + viewport.ToWorld(new Size2D(50, 0)),
                             Target.Rotation),
                     (oldValue, newValue, viewport) =>
                     {
@@ -167,7 +167,7 @@ namespace LanriDor.Design.Tools.Mounting
             var topRotateControlPoint = new RotateControlPoint(this,
                     viewport =>
                         Target.Location.RotatePoint(
-                            Target.Location + viewport.ToWorldSize(new Size2D(0, -50)),
+                            Target.Location + viewport.ToWorld(new Size2D(0, -50)),
                             Target.Rotation),
                     (oldValue, newValue, viewport) =>
                     {

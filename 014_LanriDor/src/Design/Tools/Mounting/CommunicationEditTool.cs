@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
 using Vrf;
 using Vrf.Actions;

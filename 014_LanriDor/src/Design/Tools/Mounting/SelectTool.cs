@@ -254,7 +254,7 @@ namespace LanriDor.Design.Tools.Mounting
         }
 
         private void RecordMoveEndPointItem(IEndPoint<CommunicationViewModel, ItemViewModel> endPoint, Size2D offset,
-            Point2D distance)
+            Vector2D distance)
         {
             if (endPoint.Item == null) return;
 

@@ -65,7 +65,7 @@ namespace LanriDor.Design.Tools.Principle
         {
             // The start value is captured only for a single left click while a handle is selected.
             // The base handler still runs afterwards in every case.
-            if (SelectedControlPoint != null && mouseEventArgs.Button == Vrf.Actions.Input.MouseButtons.Left &&
+            if (SelectedControlPoint != null && mouseEventArgs.Button == System.Windows.Forms.MouseButtons.Left &&
                 mouseEventArgs.Clicks == 1)
             {
                 if (TopControlPoint.HitTest(mouseEventArgs.Location, viewport))
@@ -158,7 +158,7 @@ namespace LanriDor.Design.Tools.Principle
 
         public override bool MouseDrag(MouseDragData mouseArgs, IViewport viewport)
         {
-            if (mouseArgs.Button == Vrf.Actions.Input.MouseButtons.Left && SelectedControlPoint != null)
+            if (mouseArgs.Button == System.Windows.Forms.MouseButtons.Left && SelectedControlPoint != null)
             {
                 if (ReferenceEquals(SelectedControlPoint, TopControlPoint))
                 {

@@ -284,7 +284,7 @@ namespace LanriDor.Design.Tools.Principle
                         while (enumerator.MoveNext())
                         {
                             Point2D endPoint = enumerator.Current;
-                            g.DrawLine(viewport, pen, startPoint, endPoint);
+                            viewport.DrawLine(g, pen, startPoint, endPoint);
                             startPoint = endPoint;
                         }
                     }
@@ -302,7 +302,7 @@ namespace LanriDor.Design.Tools.Principle
                         while (enumerator.MoveNext())
                         {
                             Point2D endPoint = enumerator.Current;
-                            g.DrawLine(viewport, pen, startPoint, endPoint);
+                            viewport.DrawLine(g, pen, startPoint, endPoint);
                             startPoint = endPoint;
                         }
                     }
@@ -313,13 +313,13 @@ namespace LanriDor.Design.Tools.Principle
                 // The end point is checked first, so at most one such line is drawn.
                 if (!MathUtils.Equals(EndPointLocation, _newEndPoint))
                 {
-                    g.DrawLine(viewport, 
+                    viewport.DrawLine(g, 
                         new Pen(Color.Red, 2f) { DashStyle = DashStyle.Dot }, 
                         EndPointLocation, _newEndPoint);
                 }
                 else if(!MathUtils.Equals(StartPointLocation, _newStartPoint))
                 {
-                    g.DrawLine(viewport, 
+                    viewport.DrawLine(g, 
                         new Pen(Color.Red, 2f) { DashStyle = DashStyle.Dot }, 
                         StartPointLocation, _newStartPoint);
                 }
@@ -451,12 +451,12 @@ namespace LanriDor.Design.Tools.Principle
                 Point2D location = GetLocation(viewport);
                 using (var pen = new Pen(Owner.CommunicationPoints.GetPen(_communicationPoint).Color, 3f))
                 {
-                    g.FillCircle(viewport, new SolidBrush(pen.Color), location, WorldRadius);
-                    g.DrawCircle(viewport, pen, location, WorldRadius);
+                    viewport.FillCircle(g, new SolidBrush(pen.Color), location, WorldRadius);
+                    viewport.DrawCircle(g, pen, location, WorldRadius);
 
                     pen.Color = Color.White;
                     pen.Width = 1f;
-                    g.DrawCircle(viewport, pen, location, WorldRadius);
+                    viewport.DrawCircle(g, pen, location, WorldRadius);
                 }
             }
         }

@@ -70,7 +70,7 @@ namespace LanriDor.Design.Visuals.Principle {
                     if (connection != null) {
                         // Snapping targets the outdoor-side point of the connection, bound to the
                         // Location property.
-                        return new ObjectSnapPoint(this.Drawing, connection.OutdoorSidePoint, this, this.GetType().GetProperty(nameof(Location)));
+                        return new ObjectSnapPoint(this.Drawing, connection.OutdoorSidePoint, this, this.GetType().GetProperty("Location"));
                     }
                 }
             }

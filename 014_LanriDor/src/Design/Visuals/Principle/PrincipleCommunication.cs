@@ -275,12 +275,12 @@ namespace LanriDor.Design.Visuals.Principle
                     {
                         // Both branches shift the text 7 units left. Only the selected branch adds
                         // a white backing and bold type.
-                        g.DrawText(viewport, _textLocation.Value.Add(-7, 0), text, Brushes.Black, 10,
+                        viewport.DrawText(g, _textLocation.Value.Add(-7, 0), text, Brushes.Black, 10,
                                     style, Brushes.White, FontStyle.Bold);
                     }
                     else
                     {
-                        g.DrawText(viewport, _textLocation.Value.Add(-7, 0), text, Brushes.Black, 10,
+                        viewport.DrawText(g, _textLocation.Value.Add(-7, 0), text, Brushes.Black, 10,
                                     style, FontStyle.Regular);
                     }
                 }
@@ -334,7 +334,7 @@ namespace LanriDor.Design.Visuals.Principle
                                 current.Y += pointOutline;
                             }
                         }
-                        g.DrawLine(viewport, pen, new Pair<Point2D>(last, current));
+                        viewport.DrawLine(g, pen, new Pair<Point2D>(last, current));
                     }
                     else if (MathUtils.Equals(last.Y, current.Y))
                     {
@@ -360,7 +360,7 @@ namespace LanriDor.Design.Visuals.Principle
                                 current.X += pointOutline;
                             }
                         }
-                        g.DrawLine(viewport, pen, new Pair<Point2D>(last, current));
+                        viewport.DrawLine(g, pen, new Pair<Point2D>(last, current));
                     }
                     RenderCommunicationPoint(g, viewport, ViewModel.Points[i], pen, offset);
                     ++i;
@@ -373,8 +373,8 @@ namespace LanriDor.Design.Visuals.Principle
                     RenderCommunicationPoint(g, viewport, ViewModel.Points[i], pen, 0);
                 }
                 // The filled dots mark the two ends whatever their connection state.
-                g.DrawCircle(viewport, pen, new SolidBrush(pen.Color), ViewModel.StartPoint.Location, 3);
-                g.DrawCircle(viewport, pen, new SolidBrush(pen.Color), ViewModel.EndPoint.Location, 3);
+                viewport.DrawCircle(g, pen, new SolidBrush(pen.Color), ViewModel.StartPoint.Location, 3);
+                viewport.DrawCircle(g, pen, new SolidBrush(pen.Color), ViewModel.EndPoint.Location, 3);
             }
         }
 
@@ -400,7 +400,7 @@ namespace LanriDor.Design.Visuals.Principle
                 {
                     var radius = CommunicationPoints.GetRadius(null) * 2;
 
-                    g.RenderRoundSegment(viewport, pen,
+                    viewport.RenderRoundSegment(g, pen,
                             new Point2D(ViewModel.Points[index].Location.X + offset, ViewModel.Points[index].Location.Y + offset),
                             new Point2D(ViewModel.Points[left].Location.X + offset, ViewModel.Points[left].Location.Y + offset),
                             new Point2D(ViewModel.Points[right].Location.X + offset, ViewModel.Points[right].Location.Y + offset),
@@ -414,17 +414,17 @@ namespace LanriDor.Design.Visuals.Principle
                 // The crossing marker always uses a black outline and a white fill, so the
                 // selection pen width and the dash style do not apply to it.
                 pen = Pens.Black;
-                g.DrawCircle(viewport, pen, Brushes.White, model.Location, radius);
+                viewport.DrawCircle(g, pen, Brushes.White, model.Location, radius);
                 radius *= 2;
                 // The radius is doubled before the box is built. With a radius of 3 it becomes 6,
                 // giving a 4 by 2 box centred on the point. The four lines below draw a bow-tie
                 // inside that box.
                 var point = new Vrf.Rectangle(model.Location.X - radius / 3, model.Location.Y + offset - radius / 6, radius/1.5, radius/3);
 
-                g.DrawLine(viewport, pen, new Point2D(point.Left, point.Top), new Point2D(point.Right, point.Bottom));
-                g.DrawLine(viewport, pen, new Point2D(point.Right, point.Bottom), new Point2D(point.Right, point.Top));
-                g.DrawLine(viewport, pen, new Point2D(point.Right, point.Top), new Point2D(point.Left, point.Bottom));
-                g.DrawLine(viewport, pen, new Point2D(point.Left, point.Bottom), new Point2D(point.Left, point.Top));
+                viewport.DrawLine(g, pen, new Point2D(point.Left, point.Top), new Point2D(point.Right, point.Bottom));
+                viewport.DrawLine(g, pen, new Point2D(point.Right, point.Bottom), new Point2D(point.Right, point.Top));
+                viewport.DrawLine(g, pen, new Point2D(point.Right, point.Top), new Point2D(point.Left, point.Bottom));
+                viewport.DrawLine(g, pen, new Point2D(point.Left, point.Bottom), new Point2D(point.Left, point.Top));
             }
         }
 
@@ -647,7 +647,7 @@ namespace LanriDor.Design.Visuals.Principle
 
                     // If the label's midpoint falls within snap distance of the unit at either
                     // end, the label is moved off that unit so the unit body does not cover it.
-                    ObjectSnapPoint masterSnapPoint = unitView.GetSnapPoint(_textLocation.Value, distance: viewport.SnapDistance);
+                    ObjectSnapPoint masterSnapPoint = unitView.GetSnapPoint(_textLocation.Value, null, viewport.SnapDistance);
                     if (masterSnapPoint != null)
                     {
                         first = masterSnapPoint.Location;
