@@ -12,9 +12,8 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraBars
 {
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarDockStyle { None, Left, Top, Right, Bottom }
+    public enum BarItemVisibility { Always, Never }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -65,7 +64,6 @@ namespace DevExpress.XtraBars
         public int Id { get; set; }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public BarItemPaintStyle PaintStyle { get; set; }
         public BarShortcut ItemShortcut { get; set; }
         public string Description { get; set; }
 
@@ -100,11 +98,6 @@ namespace DevExpress.XtraBars
         }
 
         public event ItemClickEventHandler ItemClick;
-
-        public void PerformClick()
-        {
-            OnClick(null);
-        }
 
         protected virtual void OnClick(BarItemLink link)
         {
@@ -157,9 +150,6 @@ namespace DevExpress.XtraBars
         public bool ActAsDropDown { get; set; }
         public PopupControl DropDownControl { get; set; }
         public int GroupIndex { get; set; }
-        public bool AllowAllUp { get; set; }
-
-        public event ItemClickEventHandler DownChanged;
 
         public bool Down
         {
@@ -173,7 +163,6 @@ namespace DevExpress.XtraBars
                     if (view is ToolStripMenuItem menuItem) menuItem.Checked = value;
                     else if (view is ToolStripButton button) button.Checked = value;
                 }
-                DownChanged?.Invoke(this, new ItemClickEventArgs(this, null));
             }
         }
 
@@ -203,14 +192,6 @@ namespace DevExpress.XtraBars
             if (view is ToolStripMenuItem menuItem) menuItem.Checked = down;
             else if (view is ToolStripButton b) b.Checked = down;
             return view;
-        }
-    }
-
-    public class BarStaticItem : BarItem
-    {
-        protected override ToolStripItem CreateViewCore(bool inMenu)
-        {
-            return new ToolStripLabel();
         }
     }
 
@@ -300,7 +281,7 @@ namespace DevExpress.XtraBars
         {
             if (Edit is RepositoryItemTrackBar trackBar)
             {
-                var track = new TrackBar { Minimum = trackBar.Minimum, Maximum = trackBar.Maximum, TickFrequency = trackBar.TickFrequency, SmallChange = trackBar.SmallChange, LargeChange = trackBar.LargeChange, Width = Width, AutoSize = false, Height = 24 };
+                var track = new TrackBar { Minimum = trackBar.Minimum, Maximum = trackBar.Maximum, LargeChange = trackBar.LargeChange, Width = Width, AutoSize = false, Height = 24 };
                 SetTrackValue(track, editValue);
                 track.ValueChanged += (s, e) => UserChange(track.Value);
                 return new ToolStripControlHost(track);
@@ -387,17 +368,9 @@ namespace DevExpress.XtraBars
             BeginGroup = beginGroup;
         }
 
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool userWidth, int width, Image glyph, BarItemPaintStyle paintStyle)
-            : this(item, beginGroup)
-        {
-        }
-
         public BarItem Item { get; set; }
         public bool BeginGroup { get; set; }
     }
-
-    [Flags]
-    public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Glyph = 4, Width = 8 }
 
     public class LinksInfo : List<LinkPersistInfo>
     {
@@ -408,12 +381,7 @@ namespace DevExpress.XtraBars
         public bool AllowQuickCustomization { get; set; } = true;
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
-        public bool DrawDragBorder { get; set; } = true;
-        public bool DisableClose { get; set; }
         public bool DisableCustomization { get; set; }
-        public bool AllowDelete { get; set; }
-        public bool DrawSizeGrip { get; set; }
-        public bool RotateWhenVertical { get; set; } = true;
     }
 
     /// <summary>A tool bar or the main menu; shown as a tool strip on its manager's form.</summary>
@@ -445,8 +413,6 @@ namespace DevExpress.XtraBars
         internal ToolStrip View { get; set; }
         readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
 
-        public event EventHandler VisibleChanged;
-
         public string Text
         {
             get { return text; }
@@ -461,7 +427,6 @@ namespace DevExpress.XtraBars
                 if (visible == value) return;
                 visible = value;
                 if (View != null) View.Visible = value;
-                VisibleChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -503,8 +468,6 @@ namespace DevExpress.XtraBars
         public BarItems() { }
         internal BarItems(BarManager manager) { this.manager = manager; }
 
-        public BarItem FindById(int id) { return this.FirstOrDefault(i => i.Id == id); }
-
         /// <summary>Takes the item off the manager's bars too.</summary>
         public new bool Remove(BarItem item)
         {
@@ -535,16 +498,8 @@ namespace DevExpress.XtraBars
         public BarAndDockingController(IContainer container) { container?.Add(this); }
         public string PaintStyleName { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
-        public BarAndDockingControllerAppearances AppearancesBar { get; } = new BarAndDockingControllerAppearances();
         public void BeginInit() { }
         public void EndInit() { }
-    }
-
-    public class BarAndDockingControllerAppearances
-    {
-        public AppearanceObject Bar { get; } = new AppearanceObject();
-        public AppearanceObject MainMenu { get; } = new AppearanceObject();
-        public AppearanceObject StatusBar { get; } = new AppearanceObject();
     }
 
     /// <summary>Holds the bars and items of a form; EndInit puts the bars on the form as tool strips.</summary>
@@ -561,16 +516,11 @@ namespace DevExpress.XtraBars
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public Control Form { get; set; }
         public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public BarAndDockingController Controller { get; set; }
         public object Images { get; set; }
-        public object LargeImages { get; set; }
         public int MaxItemId { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
-        public bool AllowShowToolbarsPopup { get; set; } = true;
-        public bool ShowFullMenus { get; set; }
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
         public Docking.DockManager DockManager { get; set; }
 
         public event ItemClickEventHandler ItemClick;
@@ -621,20 +571,12 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarItemLinkCollection ItemLinks { get { return itemLinks.Take(LinksPersistInfo); } }
         public string MenuCaption { get; set; }
-        public bool ShowCaption { get; set; }
 
-        public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
 
         public BarItemLink AddItem(BarItem item)
         {
             return ItemLinks.Add(item);
-        }
-
-        public void ClearLinks()
-        {
-            ItemLinks.Clear();
         }
 
         public void BeginUpdate() { }
@@ -648,29 +590,16 @@ namespace DevExpress.XtraBars
             menu.Items.Add(new ToolStripSeparator());
             menu.Opening += (s, e) =>
             {
-                BeforePopup?.Invoke(this, e);
-                if (e.Cancel) return;
                 Popup?.Invoke(this, EventArgs.Empty);
                 Refill();
                 e.Cancel = menu.Items.Count == 0;
             };
-            menu.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             return menu;
         }
 
         internal void Refill()
         {
             BarItemLinkCollection.Fill(GetContextMenu().Items, ItemLinks, true);
-        }
-
-        public void ShowPopup(Point screenPoint)
-        {
-            GetContextMenu().Show(screenPoint);
-        }
-
-        public void HidePopup()
-        {
-            menu?.Close();
         }
 
         public void BeginInit() { }

@@ -9,7 +9,7 @@ using DevExpress.Utils;
 namespace DevExpress.XtraBars.Docking
 {
     public enum DockingStyle { Float, Top, Left, Bottom, Right, Fill }
-    public enum DockVisibility { Visible, Hidden, AutoHide }
+    public enum DockVisibility { Visible, Hidden }
 
     public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
 
@@ -29,9 +29,6 @@ namespace DevExpress.XtraBars.Docking
     {
         public bool ShowMaximizeButton { get; set; } = true;
         public bool ShowCloseButton { get; set; } = true;
-        public bool ShowAutoHideButton { get; set; } = true;
-        public bool AllowFloating { get; set; } = true;
-        public bool FloatOnDblClick { get; set; } = true;
     }
 
     /// <summary>The area inside a dock panel that holds its content.</summary>
@@ -63,7 +60,6 @@ namespace DevExpress.XtraBars.Docking
         public bool FloatVertical { get; set; }
         public Point FloatLocation { get; set; }
         public Guid ID { get; set; }
-        public Size OriginalSize { get; set; }
         public int ImageIndex { get; set; } = -1;
         public string Hint { get; set; }
         public bool IsTab { get { return Parent is DockPanel; } }
@@ -86,18 +82,7 @@ namespace DevExpress.XtraBars.Docking
             }
         }
 
-        public ControlContainer ControlContainer
-        {
-            get
-            {
-                foreach (Control c in Controls)
-                    if (c is ControlContainer container) return container;
-                return null;
-            }
-        }
-
         public event DockPanelCancelEventHandler ClosingPanel;
-        public event DockPanelEventHandler ClosedPanel;
 
         public new DockingStyle Dock
         {
@@ -154,7 +139,6 @@ namespace DevExpress.XtraBars.Docking
             ClosingPanel?.Invoke(this, args);
             if (args.Cancel) return;
             Hide();
-            ClosedPanel?.Invoke(this, new DockPanelEventArgs(this));
         }
 
         public DockPanel DockAsTab(DockPanel panel)
@@ -194,8 +178,6 @@ namespace DevExpress.XtraBars.Docking
         }
     }
 
-    public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
-
     public class DockPanelCollection : List<DockPanel>
     {
     }
@@ -227,15 +209,6 @@ namespace DevExpress.XtraBars.Docking
             Panels.Remove(panel);
             RootPanels.Remove(panel);
             if (panel.DockManager == this) panel.DockManager = null;
-        }
-
-        public DockPanel AddPanel(DockingStyle dock)
-        {
-            var panel = new DockPanel { Dock = dock };
-            RegisterDockPanel(panel);
-            RootPanels.Add(panel);
-            if (Form != null) AddToForm(panel);
-            return panel;
         }
 
         public void BeginInit() { initCount++; }
@@ -274,8 +247,8 @@ namespace DevExpress.XtraBars.Docking
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum ShowPageHeadersMode { Default, Show, Hide, ShowOnMultiplePages }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum ShowPageHeadersMode { Default, Show, Hide }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
 
     public class RibbonPageGroup : Component
     {
@@ -283,7 +256,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Text { get; set; }
         public string KeyTip { get; set; }
         public bool AllowMinimize { get; set; } = true;
-        public bool ShowCaptionButton { get; set; } = true;
         public LinksInfo ItemLinks { get; } = new LinksInfo();
     }
 
@@ -291,7 +263,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public string Name { get; set; }
         public string Text { get; set; }
-        public List<RibbonPageGroup> Groups { get; } = new List<RibbonPageGroup>();
     }
 
     public class ApplicationMenu : PopupMenu
@@ -309,49 +280,25 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Top;
         }
 
-        public PopupControl ApplicationButtonDropDownControl { get; set; }
         public string ApplicationButtonKeyTip { get; set; }
         public string ApplicationCaption { get; set; }
         public Image ApplicationIcon { get; set; }
-        public int MaxItemId { get; set; }
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
-        public RibbonStatusBar StatusBar { get; set; }
         public List<RibbonPage> Pages { get; } = new List<RibbonPage>();
-        public BarItems ExpandCollapseItem { get; } = new BarItems();
         public new BarItems Items { get; } = new BarItems();
         public object Images { get; set; }
-        public object LargeImages { get; set; }
-        public bool ShowToolbarCustomizeItem { get; set; }
-        public bool ShowExpandCollapseButton { get; set; }
 
         public void BeginInit() { }
         public void EndInit() { }
     }
 
-    public class RibbonStatusBar : StatusStrip
-    {
-        public RibbonControl Ribbon { get; set; }
-    }
-
     public class RibbonForm : Form
     {
         public RibbonControl Ribbon { get; set; }
-        public RibbonStatusBar StatusBar { get; set; }
     }
 }
 
 namespace DevExpress.XtraBars.Alerter
 {
-    public class AlertControl : Component
-    {
-        public AlertControl() { }
-        public AlertControl(IContainer container) { container?.Add(this); }
-        public int AutoFormDelay { get; set; } = 7000;
-
-        public void Show(Form owner, string caption, string text)
-        {
-            new ToolTip { ToolTipTitle = caption }.Show(text, owner, owner.ClientSize.Width - 250, owner.ClientSize.Height - 80, AutoFormDelay);
-        }
-    }
 }

@@ -150,8 +150,6 @@ namespace DevExpress.XtraEditors
     /// <summary>The content of a popup; it shows only while its edit's popup is open.</summary>
     public class PopupContainerControl : Panel, ISupportInitialize
     {
-        public PopupContainerEdit OwnerEdit { get; internal set; }
-
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
@@ -286,28 +284,20 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
 
-        public event EventHandler QueryPopUp;
         public event ClosedEventHandler Closed;
         public event QueryResultValueEventHandler QueryResultValue;
 
-        public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
+        bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
 
-        public void ShowPopup()
+        void ShowPopup()
         {
             var control = Properties.PopupControl;
             if (control == null || IsPopupOpen) return;
-            QueryPopUp?.Invoke(this, EventArgs.Empty);
-            control.OwnerEdit = this;
             dropDown = new ToolStripDropDown { AutoClose = Properties.CloseOnOuterMouseClick };
             dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
             dropDown.Closed += (s, e) => FinishPopup(PopupCloseMode.Normal);
             control.Visible = true;
             dropDown.Show(this, new Point(0, Height));
-        }
-
-        public void ClosePopup()
-        {
-            dropDown?.Close();
         }
 
         void FinishPopup(PopupCloseMode mode)
@@ -417,9 +407,6 @@ namespace DevExpress.XtraEditors
             DropDownStyle = style == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
         }
 
-        public void ShowPopup() { DroppedDown = true; }
-        public void ClosePopup() { DroppedDown = false; }
-
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -462,10 +449,10 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, OK, Close, Delete, Plus, Minus, Down, Up, Left, Right }
+    public enum ButtonPredefines { Glyph, Combo, DropDown, OK, Close, Delete, Down, Left, Right }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-    public enum PopupCloseMode { Normal, Immediate, Cancel, ButtonClick, CloseUpKey }
+    public enum BorderStyles { Default, Simple, Flat, UltraFlat, Style3D, Office2003 }
+    public enum PopupCloseMode { Normal, Cancel, ButtonClick }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
@@ -510,11 +497,10 @@ namespace DevExpress.XtraEditors.Controls
         public string ErrorText { get; set; }
         public object Value { get; }
         public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
-        public Exception Exception { get; set; }
         public string WindowCaption { get; set; }
     }
 
-    public enum ExceptionMode { Default, DisplayError, Ignore, NoAction, ThrowException }
+    public enum ExceptionMode { Default, DisplayError, Ignore, ThrowException }
 
     public class QueryResultValueEventArgs : EventArgs
     {
@@ -564,16 +550,12 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>Items of a combo box; kept in step with the combo box that owns them.</summary>
-    public class ComboBoxItemCollection : IList
+    public class ComboBoxItemCollection : IEnumerable
     {
         readonly ArrayList items = new ArrayList();
         internal ComboBox Owner { get; set; }
 
         public int Count { get { return items.Count; } }
-        public bool IsReadOnly { get { return false; } }
-        public bool IsFixedSize { get { return false; } }
-        public object SyncRoot { get { return this; } }
-        public bool IsSynchronized { get { return false; } }
 
         public object this[int index]
         {
@@ -618,7 +600,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public bool Contains(object item) { return items.Contains(item); }
         public int IndexOf(object item) { return items.IndexOf(item); }
-        public void CopyTo(Array array, int index) { items.CopyTo(array, index); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
         public void BeginUpdate() { Owner?.BeginUpdate(); }
         public void EndUpdate() { Owner?.EndUpdate(); }
@@ -627,13 +608,12 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple }
+    public enum MaskType { None, DateTime, Numeric, Simple }
 
     public class MaskProperties
     {
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }
 
@@ -657,7 +637,6 @@ namespace DevExpress.XtraEditors.Repository
         public event ChangingEventHandler EditValueChanging;
         public event CancelEventHandler Validating;
         public event ConvertEditValueEventHandler ParseEditValue;
-        public event ConvertEditValueEventHandler FormatEditValue;
 
         public virtual string GetDisplayText(object value)
         {
@@ -694,8 +673,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         internal TextEdit OwnerEdit { get; set; }
         public MaskProperties Mask { get; } = new MaskProperties();
-        public int MaxLength { get; set; }
-        public char PasswordChar { get; set; }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -772,8 +749,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 10;
-        public int TickFrequency { get; set; } = 1;
-        public int SmallChange { get; set; } = 1;
         public int LargeChange { get; set; } = 5;
     }
 

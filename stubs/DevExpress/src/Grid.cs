@@ -19,7 +19,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
     }
 
@@ -59,7 +58,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public bool UseEmbeddedNavigator { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
 
         public BaseView MainView
@@ -76,17 +74,9 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public BaseView DefaultView { get { return mainView; } }
-        public BaseView FocusedView { get { return mainView; } set { } }
-
         public void RefreshDataSource()
         {
             (mainView as ColumnView)?.RefreshData();
-        }
-
-        public void ForceInitialize()
-        {
-            (mainView as ColumnView)?.Attach();
         }
 
         public void BeginInit() { }
@@ -95,8 +85,6 @@ namespace DevExpress.XtraGrid
         {
             (mainView as ColumnView)?.Attach();
         }
-
-        public void ShowPrintPreview() { }
     }
 }
 
@@ -113,13 +101,11 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowGroup { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
     }
 
     public class OptionsColumnFilter
     {
         public bool AllowFilter { get; set; } = true;
-        public bool AllowAutoFilter { get; set; } = true;
     }
 
     public class GridColumnSummaryItem
@@ -143,8 +129,6 @@ namespace DevExpress.XtraGrid.Columns
         public string ToolTip { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
         public UnboundColumnType UnboundType { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
-        public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
@@ -195,7 +179,6 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
-        public GridColumn ColumnByName(string name) { return this.FirstOrDefault(c => c.Name == name); }
 
         public new void Add(GridColumn column)
         {
@@ -260,8 +243,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
-    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
     public class CellValueChangedEventArgs : EventArgs
     {
@@ -289,47 +270,19 @@ namespace DevExpress.XtraGrid.Views.Base
         public int FocusedRowHandle { get; }
     }
 
-    public class FocusedColumnChangedEventArgs : EventArgs
-    {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
-        {
-            PrevFocusedColumn = prevFocusedColumn;
-            FocusedColumn = focusedColumn;
-        }
-
-        public GridColumn PrevFocusedColumn { get; }
-        public GridColumn FocusedColumn { get; }
-    }
-
-    public class CustomColumnDisplayTextEventArgs : EventArgs
-    {
-        public GridColumn Column { get; internal set; }
-        public object Value { get; internal set; }
-        public string DisplayText { get; set; }
-        public int RowHandle { get; internal set; }
-    }
-
+    /// <summary>Lets a handler change the colours a cell is painted with.</summary>
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
+        public RowCellCustomDrawEventArgs(AppearanceObject appearance, int rowHandle, GridColumn column)
         {
-            Graphics = graphics;
-            Bounds = bounds;
             Appearance = appearance;
             RowHandle = rowHandle;
             Column = column;
-            CellValue = cellValue;
-            DisplayText = displayText;
         }
 
-        public Graphics Graphics { get; }
-        public Rectangle Bounds { get; }
         public AppearanceObject Appearance { get; }
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public object CellValue { get; }
-        public string DisplayText { get; set; }
-        public bool Handled { get; set; }
     }
 
     public abstract class BaseView : Component, ISupportInitialize
@@ -353,29 +306,20 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual void OnGridControlChanged() { }
 
-        public virtual bool IsDetailView { get { return false; } }
-
         public void BeginInit() { }
         public virtual void EndInit() { }
         public void BeginUpdate() { GridControl?.SuspendLayout(); }
         public void EndUpdate() { GridControl?.ResumeLayout(); }
-        public void BeginDataUpdate() { }
-        public void EndDataUpdate() { RefreshData(); }
         public virtual void RefreshData() { }
         public void Invalidate() { GridControl?.Invalidate(); }
-        public void LayoutChanged() { GridControl?.Invalidate(); }
-        public void CloseEditor() { GridControl?.EndEdit(); }
         public bool PostEditor() { return GridControl == null || GridControl.EndEdit(); }
         public void ShowEditor() { GridControl?.BeginEdit(true); }
-        public void HideEditor() { GridControl?.CancelEdit(); }
     }
 
     public class ColumnViewOptionsBehavior
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowIncrementalSearch { get; set; }
-        public bool AutoSelectAllInEditor { get; set; } = true;
     }
 
     public class ColumnViewOptionsSelection
@@ -383,7 +327,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool MultiSelect { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool EnableAppearanceHideSelection { get; set; } = true;
     }
 
     /// <summary>A view whose columns lay out the grid; row handles are the grid's row indexes.</summary>
@@ -419,19 +362,14 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CellValueChangedEventHandler CellValueChanged;
         public event CellValueChangedEventHandler CellValueChanging;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event EventHandler RowCountChanged;
         public event EventHandler DoubleClick;
         public event EventHandler Click;
         public event CancelEventHandler ShowingEditor;
-        public event EventHandler ShownEditor;
         public event EventHandler HiddenEditor;
-        public event EventHandler SelectionChanged;
 
         public int RowCount { get { return GridControl == null ? 0 : GridControl.Rows.Count; } }
         public int SelectedRowsCount { get { return GridControl == null ? 0 : GridControl.SelectedRows.Count; } }
-        public DataGridViewColumnCollection GridColumns { get { return GridControl?.Columns; } }
 
         public int FocusedRowHandle
         {
@@ -462,14 +400,10 @@ namespace DevExpress.XtraGrid.Views.Base
             return IsValidRowHandle(rowHandle) ? GridControl.Rows[rowHandle].DataBoundItem : null;
         }
 
-        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
-
         public DataRow GetDataRow(int rowHandle)
         {
             return (GetRow(rowHandle) as DataRowView)?.Row;
         }
-
-        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
         public int[] GetSelectedRows()
         {
@@ -479,19 +413,6 @@ namespace DevExpress.XtraGrid.Views.Base
             rows.Sort();
             return rows.ToArray();
         }
-
-        public void SelectRow(int rowHandle)
-        {
-            if (IsValidRowHandle(rowHandle)) GridControl.Rows[rowHandle].Selected = true;
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (IsValidRowHandle(rowHandle)) GridControl.Rows[rowHandle].Selected = false;
-        }
-
-        public void ClearSelection() { GridControl?.ClearSelection(); }
-        public void SelectAll() { GridControl?.SelectAll(); }
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
@@ -534,11 +455,6 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (IsValidRowHandle(rowHandle) && !GridControl.Rows[rowHandle].IsNewRow) GridControl.Rows.RemoveAt(rowHandle);
         }
 
-        public void DeleteSelectedRows()
-        {
-            foreach (var handle in GetSelectedRows().Reverse()) DeleteRow(handle);
-        }
-
         public void RefreshRow(int rowHandle)
         {
             if (IsValidRowHandle(rowHandle)) GridControl.InvalidateRow(rowHandle);
@@ -549,18 +465,9 @@ namespace DevExpress.XtraGrid.Views.Base
             GridControl?.Refresh();
         }
 
-        public void UpdateCurrentRow() { GridControl?.EndEdit(); }
-        public void MoveFirst() { FocusedRowHandle = 0; }
         public void MoveLast() { FocusedRowHandle = RowCount - 1; }
         public void MoveNext() { FocusedRowHandle = FocusedRowHandle + 1; }
-        public void MovePrev() { FocusedRowHandle = FocusedRowHandle - 1; }
-        public void BestFitColumns() { GridControl?.AutoResizeColumns(); }
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
-        public void ClearSorting() { SortInfo.Clear(); }
-        public int GetVisibleRowHandle(int rowVisibleIndex) { return rowVisibleIndex; }
         public int GetRowHandle(int listSourceRowIndex) { return listSourceRowIndex; }
-        public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
         internal static object GetMemberValue(object row, string member)
         {
@@ -646,23 +553,13 @@ namespace DevExpress.XtraGrid.Views.Base
             WireView(grid);
 
             int previousRow = InvalidRowHandle;
-            GridColumn previousColumn = null;
             grid.CurrentCellChanged += (s, e) =>
             {
                 int row = FocusedRowHandle;
-                if (row != previousRow)
-                {
-                    var args = new FocusedRowChangedEventArgs(previousRow, row);
-                    previousRow = row;
-                    FocusedRowChanged?.Invoke(this, args);
-                }
-                var column = FocusedColumn;
-                if (column != previousColumn)
-                {
-                    var args = new FocusedColumnChangedEventArgs(previousColumn, column);
-                    previousColumn = column;
-                    FocusedColumnChanged?.Invoke(this, args);
-                }
+                if (row == previousRow) return;
+                var args = new FocusedRowChangedEventArgs(previousRow, row);
+                previousRow = row;
+                FocusedRowChanged?.Invoke(this, args);
             };
             grid.CellValueChanged += (s, e) =>
             {
@@ -678,27 +575,16 @@ namespace DevExpress.XtraGrid.Views.Base
                 CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(cell.RowIndex, column, cell.EditedFormattedValue));
                 if (cell is DataGridViewCheckBoxCell || cell is DataGridViewComboBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
-            grid.CellFormatting += (s, e) =>
-            {
-                if (e.RowIndex < 0 || CustomColumnDisplayText == null) return;
-                var column = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex]);
-                var args = new CustomColumnDisplayTextEventArgs { Column = column, Value = e.Value, RowHandle = e.RowIndex, DisplayText = column?.DisplayFormat.GetDisplayText(e.Value) ?? e.Value?.ToString() };
-                CustomColumnDisplayText(this, args);
-                e.Value = args.DisplayText;
-                e.FormattingApplied = true;
-            };
             grid.CellBeginEdit += (s, e) =>
             {
                 var args = new CancelEventArgs();
                 ShowingEditor?.Invoke(this, args);
                 e.Cancel = args.Cancel;
-                if (!e.Cancel) ShownEditor?.Invoke(this, EventArgs.Empty);
             };
             grid.CellEndEdit += (s, e) => HiddenEditor?.Invoke(this, EventArgs.Empty);
             grid.RowsAdded += (s, e) => RowCountChanged?.Invoke(this, EventArgs.Empty);
             grid.RowsRemoved += (s, e) => RowCountChanged?.Invoke(this, EventArgs.Empty);
             grid.DataBindingComplete += (s, e) => { ApplySortInfo(grid); RowCountChanged?.Invoke(this, EventArgs.Empty); };
-            grid.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             grid.Click += (s, e) => Click?.Invoke(this, e);
             grid.DataError += (s, e) => e.ThrowException = false;
@@ -792,7 +678,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
     public enum NewItemRowPosition { None, Top, Bottom }
 
     public class GridOptionsView
@@ -804,12 +690,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowVertLines { get; set; } = true;
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowFooter { get; set; }
-        public bool ShowBands { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
-        public bool RowAutoHeight { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
-        public bool ShowFilterPanel { get; set; } = true;
         public bool ShowPreviewLines { get; set; } = true;
         public NewItemRowPosition NewItemRowPosition { get; set; }
     }
@@ -821,18 +703,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowColumnResizing { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowSort { get; set; } = true;
-        public bool AllowBandMoving { get; set; } = true;
-        public bool AllowBandResizing { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
-        public bool AllowChangeColumnParent { get; set; }
-        public bool AllowQuickHideColumns { get; set; } = true;
-    }
-
-    public class GridOptionsMenu
-    {
-        public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-        public bool EnableGroupPanelMenu { get; set; } = true;
     }
 
     public class GridOptionsFilter
@@ -849,27 +719,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject Row { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject BandPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
-    }
-
-    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
-
-    public class RowCellStyleEventArgs : EventArgs
-    {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
-        {
-            RowHandle = rowHandle;
-            Column = column;
-            Appearance = appearance;
-        }
-
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public AppearanceObject Appearance { get; }
     }
 
     /// <summary>The rows-and-columns view; custom drawing and cell styles are raised from the grid's painting.</summary>
@@ -880,15 +730,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
-        public int RowHeight { get; set; } = -1;
-        public string GroupPanelText { get; set; }
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
-        public event RowCellStyleEventHandler RowCellStyle;
         public event XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event XtraEditors.Controls.InvalidValueExceptionEventHandler InvalidValueException;
 
@@ -947,7 +793,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             grid.SelectionMode = FocusRectStyle == DrawFocusRectStyle.CellFocus ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
-            if (RowHeight > 0) grid.RowTemplate.Height = RowHeight;
             if (OptionsView.ShowVertLines == false && OptionsView.ShowHorzLines == false) grid.CellBorderStyle = DataGridViewCellBorderStyle.None;
         }
 
@@ -960,34 +805,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellPainting += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                if (CustomDrawCell == null) return;
                 var column = Columns.FirstOrDefault(c => c.GridColumnView == grid.Columns[e.ColumnIndex]);
-                if (RowCellStyle != null)
-                {
-                    var appearance = new AppearanceObject { ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor, Font = e.CellStyle.Font };
-                    RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, appearance));
-                    if (!appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = appearance.ForeColor;
-                    if (!appearance.BackColor.IsEmpty) e.CellStyle.BackColor = appearance.BackColor;
-                    if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
-                }
-                if (CustomDrawCell != null)
-                {
-                    var appearance = new AppearanceObject { ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor, Font = e.CellStyle.Font ?? grid.Font };
-                    var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, e.RowIndex, column, e.Value, e.FormattedValue?.ToString());
-                    CustomDrawCell(this, args);
-                    if (args.Handled) e.Handled = true;
-                    else
-                    {
-                        e.CellStyle.ForeColor = appearance.ForeColor;
-                        e.CellStyle.BackColor = appearance.BackColor;
-                        if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
-                        if (args.DisplayText != e.FormattedValue?.ToString())
-                        {
-                            e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
-                            TextRenderer.DrawText(e.Graphics, args.DisplayText, e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-                            e.Handled = true;
-                        }
-                    }
-                }
+                var appearance = new AppearanceObject { ForeColor = e.CellStyle.ForeColor, BackColor = e.CellStyle.BackColor, Font = e.CellStyle.Font ?? grid.Font };
+                CustomDrawCell(this, new RowCellCustomDrawEventArgs(appearance, e.RowIndex, column));
+                e.CellStyle.ForeColor = appearance.ForeColor;
+                e.CellStyle.BackColor = appearance.BackColor;
+                if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
             };
         }
     }
@@ -1005,7 +829,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowPress { get; set; } = true;
-        public bool AllowHotTrack { get; set; } = true;
         public bool ShowCaption { get; set; } = true;
         public bool FixedWidth { get; set; }
     }
@@ -1029,21 +852,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     public class GridBandCollection : List<GridBand>
     {
         public void AddRange(GridBand[] bands) { base.AddRange(bands); }
-        public GridBand AddBand(string caption)
-        {
-            var band = new GridBand { Caption = caption };
-            Add(band);
-            return band;
-        }
     }
 
     public class BandedGridColumn : GridColumn
     {
-        public bool AutoFillDown { get; set; }
-        public int ColVIndex { get; set; }
         public int RowIndex { get; set; }
         public int RowCount { get; set; } = 1;
-        public GridBand OwnerBand { get; set; }
     }
 
     public class BandedGridView : GridView
@@ -1053,7 +867,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public GridBandCollection Bands { get; } = new GridBandCollection();
         public OptionsBand OptionsBand { get; } = new OptionsBand();
-        public AppearanceObject AppearanceBand { get; } = new AppearanceObject();
     }
 
     public class AdvBandedGridView : BandedGridView

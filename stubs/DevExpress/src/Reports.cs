@@ -15,10 +15,10 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraReports.UI
 {
     public enum XRDockStyle { None, Top, Bottom, Fill }
-    public enum PageBreak { None, BeforeBand, AfterBand, BeforeBandExceptFirstEntry, AfterBandExceptLastEntry }
-    public enum MultiColumnMode { None, UseColumnCount, UseColumnWidth }
-    public enum ColumnDirection { DownThenAcross, AcrossThenDown }
-    public enum LineDirection { Horizontal, Vertical, Slant, BackSlant }
+    public enum PageBreak { None, BeforeBand, AfterBand, BeforeBandExceptFirstEntry }
+    public enum MultiColumnMode { None, UseColumnWidth }
+    public enum ColumnDirection { AcrossThenDown }
+    public enum LineDirection { Horizontal, Vertical }
 
     public delegate void PrintOnPageEventHandler(object sender, PrintOnPageEventArgs e);
 
@@ -56,8 +56,6 @@ namespace DevExpress.XtraReports.UI
         public bool UseBorders { get; set; } = true;
         public bool UseBorderColor { get; set; } = true;
         public bool UseBorderWidth { get; set; } = true;
-        public bool UseTextAlignment { get; set; } = true;
-        public bool UsePadding { get; set; } = true;
     }
 
     /// <summary>Binds a property of a control to a data member; the value is taken from the current row of the report.</summary>
@@ -177,8 +175,6 @@ namespace DevExpress.XtraReports.UI
         public string StyleName { get; set; }
         public string EvenStyleName { get; set; }
         public string OddStyleName { get; set; }
-        public string NavigateUrl { get; set; }
-        public string Bookmark { get; set; }
 
         public virtual string Text
         {
@@ -210,17 +206,6 @@ namespace DevExpress.XtraReports.UI
                 for (var c = Parent; c != null; c = c.Parent)
                     if (c is XtraReportBase report) return report;
                 return null;
-            }
-        }
-
-        public XtraReport RootReport
-        {
-            get
-            {
-                XtraReport root = this as XtraReport;
-                for (var c = Parent; c != null; c = c.Parent)
-                    if (c is XtraReport report) root = report;
-                return root;
             }
         }
 
@@ -301,13 +286,6 @@ namespace DevExpress.XtraReports.UI
     public class XRLabel : XRControl
     {
         public bool Multiline { get; set; }
-        public bool AutoWidth { get; set; }
-        public XRSummary Summary { get; set; } = new XRSummary();
-    }
-
-    public class XRSummary
-    {
-        public string FormatString { get; set; }
     }
 
     public class XRTableCell : XRLabel
@@ -382,13 +360,11 @@ namespace DevExpress.XtraReports.UI
 
     public class XRPanel : XRControl
     {
-        public bool CanHaveChildren { get { return true; } }
     }
 
     public class XRPictureBox : XRControl
     {
         public Image Image { get; set; }
-        public string ImageUrl { get; set; }
         public ImageSizeMode Sizing { get; set; }
 
         protected override void DrawContent(IGraphics gr, RectangleF clientBounds, ControlViewData data)
@@ -401,28 +377,16 @@ namespace DevExpress.XtraReports.UI
     {
         public int LineWidth { get; set; } = 1;
         public LineDirection LineDirection { get; set; }
-        public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
     }
 
     public class XRPageInfo : XRControl
     {
         public PageInfo PageInfo { get; set; } = PageInfo.NumberOfTotal;
         public string Format { get; set; }
-        public int StartPageNumber { get; set; } = 1;
     }
 
     public class XRPageBreak : XRControl
     {
-    }
-
-    public class XRRichText : XRLabel
-    {
-        public string Rtf { get; set; }
-    }
-
-    public class XRCheckBox : XRLabel
-    {
-        public bool Checked { get; set; }
     }
 
     public class Subreport : XRControl
@@ -449,10 +413,6 @@ namespace DevExpress.XtraReports.UI
         public void AddRange(XRControlStyle[] styles) { base.AddRange(styles); }
     }
 
-    public class XRControlStyleContainer : XRControlStyleSheet
-    {
-    }
-
     public class MultiColumn
     {
         public MultiColumnMode Mode { get; set; }
@@ -467,7 +427,6 @@ namespace DevExpress.XtraReports.UI
         public PageBreak PageBreak { get; set; }
         public bool PrintOnEmptyDataSource { get; set; } = true;
         public override int Width { get { return 0; } set { } }
-        public bool RepeatEveryPage { get; set; }
     }
 
     public class DetailBand : Band
@@ -479,8 +438,6 @@ namespace DevExpress.XtraReports.UI
     public class ReportFooterBand : Band { }
     public class PageHeaderBand : Band { }
     public class PageFooterBand : Band { }
-    public class GroupHeaderBand : Band { }
-    public class GroupFooterBand : Band { }
     public class MarginBand : Band { }
     public class TopMarginBand : MarginBand { }
     public class BottomMarginBand : MarginBand { }
@@ -525,7 +482,6 @@ namespace DevExpress.XtraReports.UI
         public BandCollection Bands { get; }
         public object DataSource { get; set; }
         public string DataMember { get; set; } = "";
-        public string FilterString { get; set; }
         internal object CurrentRow { get; set; }
         internal int CurrentRowIndex { get; set; } = -1;
         internal int RowCount { get; set; }
@@ -542,14 +498,11 @@ namespace DevExpress.XtraReports.UI
             var value = GetCurrentColumnValue(columnName);
             return value is T t ? t : default(T);
         }
-
-        public int CurrentRowIndexValue { get { return CurrentRowIndex; } }
     }
 
     public class DetailReportBand : XtraReportBase
     {
         public int Level { get; set; }
-        public XtraReportBase ReportParent { get { return Report; } }
     }
 
     /// <summary>A report; CreateDocument lays its bands on the pages of PrintingSystem.</summary>
@@ -563,11 +516,7 @@ namespace DevExpress.XtraReports.UI
         public int PageWidth { get; set; } = 850;
         public int PageHeight { get; set; } = 1100;
         public bool Landscape { get; set; }
-        public string Version { get; set; }
-        public string DisplayName { get; set; }
         public bool ShrinkSubReportIconArea { get; set; } = true;
-        public bool ShowPrintMarginsWarning { get; set; } = true;
-        public bool ShowPreviewMarginLines { get; set; } = true;
         public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
         public PageList Pages { get { return PrintingSystem.Pages; } }
 
@@ -582,14 +531,6 @@ namespace DevExpress.XtraReports.UI
         }
 
         public void CreateDocument(bool buildPagesInBackground) { CreateDocument(); }
-
-        public void ShowPreview() { ShowPreviewDialog(); }
-
-        public void ShowPreviewDialog()
-        {
-            if (PrintingSystem.Pages.Count == 0) CreateDocument();
-            PrintingSystem.ShowPreviewDialog();
-        }
 
         public void Print()
         {
@@ -607,18 +548,6 @@ namespace DevExpress.XtraReports.UI
         {
             if (PrintingSystem.Pages.Count == 0) CreateDocument();
             PrintingSystem.ExportToPdf(stream);
-        }
-
-        public void ExportToRtf(string path)
-        {
-            if (PrintingSystem.Pages.Count == 0) CreateDocument();
-            PrintingSystem.ExportToRtf(path);
-        }
-
-        public void ExportToImage(string path)
-        {
-            if (PrintingSystem.Pages.Count == 0) CreateDocument();
-            PrintingSystem.ExportToImage(path);
         }
 
         protected override void Dispose(bool disposing)

@@ -12,7 +12,7 @@ namespace DevExpress.XtraTab
 {
     [Flags]
     public enum TabButtons { None = 0, Prev = 1, Next = 2, Close = 4, Default = 8 }
-    public enum TabButtonShowMode { Default, Always, WhenNeeded, Never }
+    public enum TabButtonShowMode { Default, Always, Never }
     public enum TabHeaderLocation { Top, Bottom, Left, Right }
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
@@ -20,19 +20,17 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
 
-        public XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
     }
 
     public class TabPageChangingEventArgs : TabPageChangedEventArgs
     {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
+        public TabPageChangingEventArgs(XtraTabPage page) : base(page) { }
         public bool Cancel { get; set; }
     }
 
@@ -121,8 +119,6 @@ namespace DevExpress.XtraTab
     /// <summary>Switches its pages; SelectedPageChanging may refuse a switch.</summary>
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        XtraTabPage previous;
-
         public XtraTabControl()
         {
             TabPages = new XtraTabPageCollection(this);
@@ -178,7 +174,7 @@ namespace DevExpress.XtraTab
         {
             base.OnSelecting(e);
             if (e.Cancel) return;
-            var args = new TabPageChangingEventArgs(previous, e.TabPage as XtraTabPage);
+            var args = new TabPageChangingEventArgs(e.TabPage as XtraTabPage);
             SelectedPageChanging?.Invoke(this, args);
             e.Cancel = args.Cancel;
         }
@@ -186,14 +182,11 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            var page = SelectedTabPage;
-            var args = new TabPageChangedEventArgs(previous, page);
-            previous = page;
-            SelectedPageChanged?.Invoke(this, args);
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(SelectedTabPage));
         }
 
         public void BeginInit() { }
-        public void EndInit() { previous = SelectedTabPage; }
+        public void EndInit() { }
     }
 }
 
@@ -230,7 +223,6 @@ namespace DevExpress.XtraTabbedMdi
         public XtraBars.BarAndDockingController Controller { get; set; }
         public TabButtons HeaderButtons { get; set; }
         public TabButtonShowMode HeaderButtonsShowMode { get; set; }
-        public DefaultBoolean ShowToolTips { get; set; }
         public IList<XtraMdiTabPage> Pages { get { return pages; } }
 
         public event EventHandler SelectedPageChanged;

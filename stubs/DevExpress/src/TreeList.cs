@@ -12,12 +12,11 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
-    public enum HitInfoType { None, Cell, Button, StateImage, SelectImage, Column, Empty }
+    public enum ShowButtonModeEnum { Default }
+    public enum HitInfoType { None, Cell, Button, StateImage, Column, Empty }
 
     public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
     public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);
-    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
     public class GetStateImageEventArgs : EventArgs
     {
@@ -44,18 +43,6 @@ namespace DevExpress.XtraTreeList
         public RepositoryItem RepositoryItem { get; set; }
     }
 
-    public class FocusedNodeChangedEventArgs : EventArgs
-    {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node)
-        {
-            OldNode = oldNode;
-            Node = node;
-        }
-
-        public TreeListNode OldNode { get; }
-        public TreeListNode Node { get; }
-    }
-
     public class TreeListHitInfo
     {
         public TreeListNode Node { get; internal set; }
@@ -67,10 +54,8 @@ namespace DevExpress.XtraTreeList
     {
         public bool ShowIndicator { get; set; } = true;
         public bool ShowRoot { get; set; } = true;
-        public bool ShowColumns { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
-        public bool ShowButtons { get; set; } = true;
     }
 
     public class TreeListOptionsBehavior
@@ -83,7 +68,6 @@ namespace DevExpress.XtraTreeList
     public class TreeList : TreeView, ISupportInitialize
     {
         int nextId;
-        TreeListNode lastFocused;
 
         public TreeList()
         {
@@ -102,7 +86,6 @@ namespace DevExpress.XtraTreeList
         public event GetStateImageEventHandler GetStateImage;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
         public event CancelEventHandler ShowingEditor;
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
 
         public TreeListNode FocusedNode
         {
@@ -136,11 +119,6 @@ namespace DevExpress.XtraTreeList
                 yield return node;
                 foreach (var child in AllNodes(node.Nodes)) yield return child;
             }
-        }
-
-        public void ClearNodes()
-        {
-            Nodes.Clear();
         }
 
         public new void EndUpdate()
@@ -181,14 +159,6 @@ namespace DevExpress.XtraTreeList
             if (info.Column == null && visible.Count > 0) info.Column = visible[0];
             info.HitInfoType = info.Node == null ? HitInfoType.Empty : info.Node.Bounds.Contains(point) ? HitInfoType.Cell : HitInfoType.StateImage;
             return info;
-        }
-
-        protected override void OnAfterSelect(TreeViewEventArgs e)
-        {
-            base.OnAfterSelect(e);
-            var node = FocusedNode;
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(lastFocused, node));
-            lastFocused = node;
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
@@ -286,10 +256,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeList TreeList { get; }
         public new TreeListNodes Nodes { get; }
         public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
-        public bool HasChildren { get { return Nodes.Count > 0; } }
-        public bool Expanded { get { return IsExpanded; } set { if (value) Expand(); else Collapse(); } }
         public bool Visible { get; set; } = true;
-        public int Level { get { return base.Level; } }
 
         public TreeListNode PrevVisibleNode { get { return PrevVisibleNodeOf(this); } }
         public TreeListNode NextVisibleNode { get { return NextVisibleNodeOf(this); } }
@@ -306,18 +273,6 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             return column == null ? null : GetValue(column.AbsoluteIndex);
         }
-
-        public string GetDisplayText(int columnIndex)
-        {
-            return GetValue(columnIndex)?.ToString() ?? "";
-        }
-
-        public void SetValue(int columnIndex, object value)
-        {
-            if (columnIndex < 0 || columnIndex >= values.Length) return;
-            values[columnIndex] = value;
-            if (columnIndex == 0) Text = value?.ToString() ?? "";
-        }
     }
 
     public class TreeListNodes : IEnumerable<TreeListNode>
@@ -333,8 +288,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; }
         public int Count { get { return nodes.Count; } }
         public TreeListNode this[int index] { get { return (TreeListNode)nodes[index]; } }
-        public TreeListNode FirstNode { get { return Count > 0 ? this[0] : null; } }
-        public TreeListNode LastNode { get { return Count > 0 ? this[Count - 1] : null; } }
 
         internal void Add(TreeListNode node) { nodes.Add(node); }
         public void Remove(TreeListNode node) { nodes.Remove(node); }

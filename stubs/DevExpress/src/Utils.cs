@@ -11,7 +11,7 @@ namespace DevExpress.Utils
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum Locations { Default, Top, Bottom, Left, Right }
     public enum ToolTipType { Default, Standard, SuperTip }
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { Default }
 
     public class FormatInfo
     {
@@ -30,7 +30,6 @@ namespace DevExpress.Utils
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
         public WordWrap WordWrap { get; set; }
     }
 
@@ -41,7 +40,6 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
         public bool UseBorderColor { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class AppearanceObject
@@ -75,7 +73,6 @@ namespace DevExpress.Utils
         public ToolTipType ToolTipType { get; set; }
         public object ImageList { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
         public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
         public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
@@ -115,13 +112,13 @@ namespace DevExpress.Utils
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum SummaryItemType { Sum, Min, Max, Count, Custom, None }
+    public enum UnboundColumnType { Decimal, DateTime }
 }
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003 }
 
     public class UserLookAndFeel
     {
@@ -131,7 +128,6 @@ namespace DevExpress.LookAndFeel
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public bool UseWindowsXPTheme { get; set; }
         public string SkinName { get; set; }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 
     public class DefaultLookAndFeel : Component
