@@ -97,10 +97,8 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get; set; }
         public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
         public bool FixedWidth { get; set; }
-        public bool ShowCaption { get; set; } = true;
     }
 
     public class OptionsColumnFilter
@@ -679,7 +677,6 @@ namespace DevExpress.XtraGrid.Views.Base
 namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
-    public enum NewItemRowPosition { None, Top, Bottom }
 
     public class GridOptionsView
     {
@@ -693,7 +690,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceEvenRow { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowPreviewLines { get; set; } = true;
-        public NewItemRowPosition NewItemRowPosition { get; set; }
     }
 
     public class GridOptionsCustomization
@@ -827,9 +823,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     public class OptionsBand
     {
         public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool AllowPress { get; set; } = true;
-        public bool ShowCaption { get; set; } = true;
         public bool FixedWidth { get; set; }
     }
 

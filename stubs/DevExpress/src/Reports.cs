@@ -18,7 +18,6 @@ namespace DevExpress.XtraReports.UI
     public enum PageBreak { None, BeforeBand, AfterBand, BeforeBandExceptFirstEntry }
     public enum MultiColumnMode { None, UseColumnWidth }
     public enum ColumnDirection { AcrossThenDown }
-    public enum LineDirection { Horizontal, Vertical }
 
     public delegate void PrintOnPageEventHandler(object sender, PrintOnPageEventArgs e);
 
@@ -376,7 +375,6 @@ namespace DevExpress.XtraReports.UI
     public class XRLine : XRControl
     {
         public int LineWidth { get; set; } = 1;
-        public LineDirection LineDirection { get; set; }
     }
 
     public class XRPageInfo : XRControl
@@ -512,7 +510,6 @@ namespace DevExpress.XtraReports.UI
 
         public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
         public PaperKind PaperKind { get; set; } = PaperKind.Letter;
-        public string PaperName { get; set; }
         public int PageWidth { get; set; } = 850;
         public int PageHeight { get; set; } = 1100;
         public bool Landscape { get; set; }

@@ -8,10 +8,8 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum Locations { Default, Top, Bottom, Left, Right }
     public enum ToolTipType { Default, Standard, SuperTip }
-    public enum WordWrap { Default }
 
     public class FormatInfo
     {
@@ -30,7 +28,6 @@ namespace DevExpress.Utils
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
     }
 
     public class AppearanceOptions
@@ -49,7 +46,6 @@ namespace DevExpress.Utils
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
         public Color BorderColor { get; set; }
-        public Image Image { get; set; }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public TextOptions TextOptions { get; } = new TextOptions();
         public AppearanceOptions Options { get; } = new AppearanceOptions();
