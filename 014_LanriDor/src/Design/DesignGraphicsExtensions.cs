@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using Vrf;
 using Vrf.Design;
 using Rectangle = Vrf.Rectangle;
@@ -20,6 +21,41 @@ namespace LanriDor.Design
         public static Color Inverse(this Color color)
         {
             return Color.FromArgb(color.A, 255 - color.R, 255 - color.G, 255 - color.B);
+        }
+
+        /// <summary>
+        /// A matrix that paints every opaque pixel in the colour and keeps the pixel's alpha, as
+        /// the root unit pin is tinted.
+        /// </summary>
+        public static ColorMatrix GetColorMatrix(this Color color)
+        {
+            return new ColorMatrix(new[]
+            {
+                new float[] {0, 0, 0, 0, 0},
+                new float[] {0, 0, 0, 0, 0},
+                new float[] {0, 0, 0, 0, 0},
+                new float[] {0, 0, 0, color.A / 255f, 0},
+                new float[] {color.R / 255f, color.G / 255f, color.B / 255f, 0, 1},
+            });
+        }
+
+        /// <summary>
+        /// Bounds the text would take when drawn at location with the format's alignments.
+        /// </summary>
+        public static Rectangle GetTextBounds(this Graphics g, Point2D location, Font font, string text, StringFormat format)
+        {
+            var size = g.MeasureString(text, font, PointF.Empty, format);
+            double x = location.X;
+            double y = location.Y;
+            if (format != null)
+            {
+                if (format.Alignment == StringAlignment.Center) x -= size.Width / 2;
+                else if (format.Alignment == StringAlignment.Far) x -= size.Width;
+                if (format.LineAlignment == StringAlignment.Center) y -= size.Height / 2;
+                else if (format.LineAlignment == StringAlignment.Far) y -= size.Height;
+            }
+
+            return new Rectangle(x, y, size.Width, size.Height);
         }
 
         /// <summary>

@@ -132,7 +132,7 @@ namespace LanriDor.Design.Visuals
 				// Icon type becomes Unanimous when at least one warning can be resolved for this
 				// view model, otherwise Warning.
 				var type = this.ViewModel.Model.GetWarnings().Any(warning => Resolver.CanResolve(warning.Id, this.ViewModel)) 
-					? WarningIcon.IconType.Unanimous : WarningIcon.IconType.Warning;
+					? WarningIcon.IconType.WarningWithResolver : WarningIcon.IconType.Warning;
 
 				var icon = new WarningIcon(Drawing, viewport => warningsOwner.GetWarningLocation(viewport), type);
 				AdornersManager.AddAdorner(this, icon, true);

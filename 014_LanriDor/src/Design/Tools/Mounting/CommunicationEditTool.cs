@@ -15,6 +15,7 @@ using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.Actions.Mounting;
 using System.Windows.Forms;
 using Vrf.Presentation;
+using CommunicationConnector = LanriDor.Design.Visuals.Mounting.CommunicationConnector;
 
 #endregion
 

@@ -15,6 +15,7 @@ namespace LanriDor.Design.Tools.Mounting
     using Vrf.Presentation.ViewModels.Mounting;
 
     using LanriDor.Classes;
+    using MathUtils = Vrf.MathUtils;
     using LanriDor.Design.Visuals.Mounting;
 
     /// <summary>

@@ -10,6 +10,7 @@ using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
 using LanriDor.Classes;
+using MathUtils = Vrf.MathUtils;
 using LanriDor.Design.Tools.Mounting;
 using LanriDor.Design.Visuals.Principle;
 

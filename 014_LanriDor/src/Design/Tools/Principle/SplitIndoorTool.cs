@@ -43,7 +43,7 @@ namespace LanriDor.Design.Tools.Principle
 
                     // The view models are restored first, so the edits can then be replayed as
                     // actions that can be undone.
-                    IndoorTool.Update(original, updated);
+                    LanriDor.Design.Tools.Mounting.IndoorTool.Update(original, updated);
                 }
 
                 if (result == DialogResult.OK)
@@ -64,7 +64,7 @@ namespace LanriDor.Design.Tools.Principle
                                 Drawing.RecordSetPropertyAction(original.Model, "Data", edited.Data);
                             }
 
-                            if (IndoorTool.UpdateWithActions(Drawing, original, edited) || hasDataChanges)
+                            if (LanriDor.Design.Tools.Mounting.IndoorTool.UpdateWithActions(Drawing, original, edited) || hasDataChanges)
                             {
                                 isDirty = true;
                             }
