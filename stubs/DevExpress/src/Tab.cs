@@ -71,13 +71,6 @@ namespace DevExpress.XtraTab
         public int Count { get { return All.Count; } }
         public XtraTabPage this[int index] { get { return All[index]; } }
 
-        public XtraTabPage Add(string text)
-        {
-            var page = new XtraTabPage(text);
-            Add(page);
-            return page;
-        }
-
         public void Add(XtraTabPage page)
         {
             if (All.Contains(page)) return;
@@ -89,25 +82,6 @@ namespace DevExpress.XtraTab
         public void AddRange(XtraTabPage[] pages)
         {
             foreach (var page in pages) Add(page);
-        }
-
-        public void Insert(int index, XtraTabPage page)
-        {
-            page.Owner = owner;
-            All.Insert(index, page);
-            owner.UpdatePageVisibility(page);
-        }
-
-        public void Remove(XtraTabPage page)
-        {
-            All.Remove(page);
-            owner.ShownPages.Remove(page);
-        }
-
-        public void Clear()
-        {
-            All.Clear();
-            owner.ShownPages.Clear();
         }
 
         public bool Contains(XtraTabPage page) { return All.Contains(page); }
