@@ -14,5 +14,13 @@ namespace Vrf.Presentation.Attributes
             : base(TSApplication.Instance.translateString(categoryId))
         {
         }               
+
+        /// <summary>
+        /// A category named by a text key; a key with no text shows as itself.
+        /// </summary>
+        public LocalizedCategoryAttribute(string categoryKey)
+            : base(TSApplication.Instance.translator.GetPrintString(categoryKey) ?? categoryKey)
+        {
+        }
     }
 }

@@ -13,6 +13,12 @@ namespace Vrf.Presentation.Attributes
         public LocalizedDescriptionAttribute(int descriptionId) : base(TSApplication.Instance.translateString(descriptionId)) {
         }
 
+        /// <summary>
+        /// A description named by a text key; a key with no text shows as itself.
+        /// </summary>
+        public LocalizedDescriptionAttribute(string descriptionKey) : base(TSApplication.Instance.translator.GetPrintString(descriptionKey) ?? descriptionKey) {
+        }
+
         public override string Description { get { return base.Description; } }
     }
 }

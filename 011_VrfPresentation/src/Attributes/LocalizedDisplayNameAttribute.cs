@@ -11,6 +11,13 @@ namespace Vrf.Presentation.Attributes
         }
 
         /// <summary>
+        /// A name given by a text key; a key with no text shows as itself.
+        /// </summary>
+        public LocalizedDisplayNameAttribute(string nameKey) : base(TSApplication.Instance.translator.GetPrintString(nameKey) ?? nameKey)
+        {
+        }
+
+        /// <summary>
         /// Returns the caption translated in the constructor; this property does no lookup of its
         /// own.
         /// </summary>

@@ -7,9 +7,8 @@ namespace Vrf.Presentation.Presenters
 	using System.Windows.Forms;
 	using System.Windows.Input;
 
-	using Actions.Input;
+	using Vrf.Actions.Input;
 
-	using Utils;
 
 	#endregion
 

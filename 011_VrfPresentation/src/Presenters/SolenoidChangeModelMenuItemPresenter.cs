@@ -15,11 +15,6 @@ using SolenoidViewModel_Principle = Vrf.Presentation.ViewModels.Principle.Soleno
 using PipeViewModel_Mouting = Vrf.Presentation.ViewModels.Mounting.PipeViewModel;
 using CommunicationPointViewModel_Principle = Vrf.Presentation.ViewModels.Principle.CommunicationPointViewModel;
 using Vrf.Core;
-using Vrf.Core.Diameters;
-using Vrf.Core.ExpressionSolver;
-using Vrf.Core.Parsing.Resources;
-using Vrf.Core.QuickEditing;
-using Vrf.Utils.Wpf;
 
 namespace Vrf.Presentation.Presenters
 {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Vrf.Presentation.Properties;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Presentation.ViewModels.Mounting.SystemViewModel;
+using SystemPart = Vrf.Presentation.ViewModels.Mounting.SystemViewModel.SystemPart;
 
 namespace Vrf.Presentation.Presenters
 {

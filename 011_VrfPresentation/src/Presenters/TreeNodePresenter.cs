@@ -91,7 +91,7 @@ namespace Vrf.Presentation.Presenters
     /// <summary>
     /// Adds a caption and a tooltip text to a command executor so that bound UI can show them.
     /// </summary>
-    public abstract class UiCommandExecutor : Actions.Input.CommandExecutor
+    public abstract class UiCommandExecutor : Vrf.Actions.Input.CommandExecutor
     {
         private string _hint;
         protected UiCommandExecutor(System.Windows.Input.ICommand command, System.Func<object> commandParameterProvider)

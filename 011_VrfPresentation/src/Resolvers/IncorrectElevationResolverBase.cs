@@ -1,7 +1,6 @@
 using System.Linq;
 using Vrf.Presentation.Actions.Mounting;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Utils;
 using Vrf.Actions;
 
 namespace Vrf.Presentation.Resolvers

@@ -14,13 +14,7 @@ using System.Windows.Forms;
 using Vrf.Actions;
 using Vrf.Actions.Input;
 using Vrf.Core;
-using UnitType = Vrf.Core.UnitType;
 using Vrf.Presentation.Attributes;
-using Vrf.Presentation.ViewModels.Mounting.Transport;
-using Vrf.Presentation.ViewModels.Mounting.Outdoor;
-using Vrf.Presentation.ViewModels.Mounting.Indoor;
-using Vrf.Presentation.ViewModels.Mounting.Mapping;
-using Vrf.Presentation.ViewModels.Mounting.Secondary;
 using Vrf.Presentation.Actions;
 
 namespace Vrf.Presentation.ViewModels

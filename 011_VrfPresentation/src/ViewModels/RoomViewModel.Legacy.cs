@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Vrf.Utils;
 using Vrf.Dxf;
 
 using LanriDor;

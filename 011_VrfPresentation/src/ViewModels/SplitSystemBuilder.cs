@@ -7,7 +7,6 @@ namespace Vrf.Presentation.ViewModels
     using Vrf.Actions;
     using Vrf.Core;
     using Vrf.Presentation.ViewModels.Mounting;
-    using Vrf.Utils;
 
     using LanriDor;
     using LanriDor.Wizard;

@@ -21,11 +21,8 @@ using PrincipleIndoorViewModel = Vrf.Presentation.ViewModels.Principle.IndoorVie
 using PrincipleItemViewModel = Vrf.Presentation.ViewModels.Principle.ItemViewModel;
 using PrincipleOutdoorViewModel = Vrf.Presentation.ViewModels.Principle.OutdoorViewModel;
 using PrinciplePipeViewModel = Vrf.Presentation.ViewModels.Principle.PipeViewModel;
-using PrincipleRoomViewModel = Vrf.Presentation.ViewModels.Principle.RoomViewModel;
 using PrincipleUnitViewModel = Vrf.Presentation.ViewModels.Principle.UnitViewModel;
 using PrincipleSolenoidViewModel = Vrf.Presentation.ViewModels.Principle.SolenoidViewModel;
-using PrincipleWireViewModel = Vrf.Presentation.ViewModels.Principle.WireViewModel;
-using Vrf.Core.Enumerations;
 
 namespace Vrf.Presentation.ViewModels
 {

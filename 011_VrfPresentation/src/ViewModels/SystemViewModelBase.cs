@@ -11,10 +11,8 @@ using Vrf.Presentation.Actions;
 using Vrf.Presentation.Attributes;
 using Vrf.Presentation.TypeConverters;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Presentation.ViewModels.Mounting.Drawing;
 using Vrf.Presentation.ViewModels.Principle;
 using System.Reflection;
-using Vrf.Dxf.Drawings;
 using LanriDor;
 
 namespace Vrf.Presentation.ViewModels

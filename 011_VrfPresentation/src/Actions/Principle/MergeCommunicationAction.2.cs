@@ -4,7 +4,7 @@ using Vrf.Core;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 
-namespace Vrf.Presentation.Actions.Principle
+namespace Vrf.Presentation.Actions.Mounting
 {
     /// <summary>
     /// Joins two or three communication lines, end to end, into one new line, moving outer links
@@ -40,7 +40,7 @@ namespace Vrf.Presentation.Actions.Principle
             // Where the lines meet, the two end points overlap; one is dropped. The simple point
             // of the second line goes if it is simple; otherwise the last point of the first line
             // is dropped.
-            if (lastCommunications.First().Type == PointType.Point)
+            if (lastCommunications.First().Type == PointType.Simple)
             {
                 lastCommunications.RemoveAt(0);
             }
@@ -94,7 +94,7 @@ namespace Vrf.Presentation.Actions.Principle
 
 			// Each of the two joins drops one overlapping point by the same rule as the two-line
 			// form.
-			if (midleCommunications.First().Type == PointType.Point)
+			if (midleCommunications.First().Type == PointType.Simple)
 			{
 				midleCommunications.RemoveAt(0);
 			}
@@ -103,7 +103,7 @@ namespace Vrf.Presentation.Actions.Principle
 				firstCommunications.RemoveAt(firstCommunications.Count - 1);
 			}
 
-			if (lastCommunications.First().Type == PointType.Point)
+			if (lastCommunications.First().Type == PointType.Simple)
 			{
 				lastCommunications.RemoveAt(0);
 			}
@@ -216,7 +216,7 @@ namespace Vrf.Presentation.Actions.Principle
 			var endpoint1Type = endpoint1BreakPoint.Type;
 			var endpoint2Type = endpoint2BreakPoint.Type;
 
-			if (endpoint1Type != PointType.Point && endpoint2Type != PointType.Point)
+			if (endpoint1Type != PointType.Simple && endpoint2Type != PointType.Simple)
 			{
 				throw new InvalidOperationException("At least one point must be simple");
 			}

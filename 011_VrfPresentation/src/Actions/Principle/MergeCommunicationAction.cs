@@ -46,7 +46,7 @@ namespace Vrf.Presentation.Actions.Principle
             // Exactly one of the two joining points is dropped, so the join appears only once. The
             // second segment's elbow is dropped if it has one; otherwise the first segment's last
             // point is dropped. First() throws on an empty segment.
-            if (secondSegment.First().Type == PointType.Elbow)
+            if (secondSegment.First().Type == PointType.Simple)
             {
                 secondSegment.RemoveAt(0);
             }
@@ -58,7 +58,7 @@ namespace Vrf.Presentation.Actions.Principle
             int countToTake = firstSegment.Count;
             // If the last kept point of the first segment is an elbow lying on one straight line
             // with its neighbours, it is dropped, so no needless bend remains in a straight run.
-            if (firstSegment.Count >= 2 && firstSegment.Last().Type == PointType.Elbow && secondSegment.Count > 0)
+            if (firstSegment.Count >= 2 && firstSegment.Last().Type == PointType.Simple && secondSegment.Count > 0)
             {
                 var first = (Point2D)firstSegment[firstSegment.Count - 2].Location;
                 var second = (Point2D)firstSegment[firstSegment.Count - 1].Location;
@@ -125,7 +125,7 @@ namespace Vrf.Presentation.Actions.Principle
 
             // At each of the two joins one duplicate point is removed, using the same elbow-first
             // rule as the two-segment merge. No collinear-elbow trimming is done here.
-            if (middleSegment.First().Type == PointType.Elbow)
+            if (middleSegment.First().Type == PointType.Simple)
             {
                 middleSegment.RemoveAt(0);
             }
@@ -133,7 +133,7 @@ namespace Vrf.Presentation.Actions.Principle
             {
                 firstSegment.RemoveAt(firstSegment.Count - 1);
             }
-            if (lastSegment.First().Type == PointType.Elbow)
+            if (lastSegment.First().Type == PointType.Simple)
             {
                 lastSegment.RemoveAt(0);
             }

@@ -1,5 +1,4 @@
 using Vrf.Actions;
-using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;
 
 namespace Vrf.Presentation.Actions.Principle

@@ -78,7 +78,7 @@ namespace Vrf.Presentation.Actions.Principle
         {
 
             // Only a simple point may be split on; a break or other point type is rejected.
-            if (splitPoint.Type != PointType.Point)
+            if (splitPoint.Type != PointType.Simple)
             {
                 throw new ArgumentException("Split point must be only SimplePoint");
             }

@@ -1,5 +1,6 @@
 using System.Linq;
 using LanriDor;
+using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 
 namespace Vrf.Presentation.Resolvers.IncorrectElevationOfUnitForGroupWires

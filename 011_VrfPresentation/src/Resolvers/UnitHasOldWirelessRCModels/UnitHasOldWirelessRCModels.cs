@@ -1,5 +1,4 @@
 using Vrf.Presentation.ViewModels;
-using Vrf.Utils;
 
 namespace Vrf.Presentation.Resolvers.UnitHasOldWirelessRCModels
 {

@@ -8,9 +8,7 @@ using System.Linq;
 
 using Vrf.Core;
 using Vrf.Presentation.Actions.Mounting;
-using Vrf.Presentation.ViewModels.SystemViewModel;
-using Vrf.Utils;
-using SystemPart = Vrf.Presentation.ViewModels.SystemViewModel.SystemPart;
+using SystemPart = Vrf.Presentation.ViewModels.Mounting.SystemViewModel.SystemPart;
 
 #endregion //Using Directives
 

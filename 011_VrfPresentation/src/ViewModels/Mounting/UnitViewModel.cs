@@ -107,7 +107,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
                     _insufficientLengthOfPipe = value;
                     if (!PipeLengthIsCorrect)
                     {
-                        Model.AddWarning(new Warning(WarningId.W_1, 1517));
+                        Model.AddWarning(new Warning(WarningId.IncorrectElevationOfUnitOnPiping, 1517));
                         Model.SystemModel.LegacyModel.AddWarning(LanriDor.TWarningLevels.Critical, 1517, false);
                     }
                     NotifyPropertyChanged("InsufficientLengthOfPipe");
@@ -125,7 +125,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
                     _insufficientLengthOfWires = value;
                     if (!WiresLengthIsCorrect)
                     {
-                        Model.AddWarning(new Warning(WarningId.W_2, 1518));
+                        Model.AddWarning(new Warning(WarningId.IncorrectElevationOfUnitOnWiring, 1518));
                         Model.SystemModel.LegacyModel.AddWarning(LanriDor.TWarningLevels.Critical, 1518, false);
                     }
                     NotifyPropertyChanged("InsufficientLengthOfWires");
@@ -143,7 +143,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
                     _insufficientLengthOfGroupWires = value;
                     if (!GroupWiresLengthIsCorrect)
                     {
-                        Model.AddWarning(new Warning(WarningId.W_3, 1607));
+                        Model.AddWarning(new Warning(WarningId.IncorrectElevationOfUnitForGroupWires, 1607));
                         Model.SystemModel.LegacyModel.AddWarning(LanriDor.TWarningLevels.Critical, 1607, false);
                     }
                     NotifyPropertyChanged("InsufficientLengthOfGroupWires");

@@ -10,7 +10,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
     public sealed class WireConnectorViewModel : CommunicationConnectorViewModel
     {
         public WireConnectorViewModel()
-            : this(new CommunicationConnector(ConnectorType.Wire))
+            : this(new CommunicationConnector(ConnectorType.ControlWire))
         {
         }
 

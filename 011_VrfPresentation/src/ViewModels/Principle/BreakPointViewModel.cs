@@ -6,12 +6,12 @@ namespace Vrf.Presentation.ViewModels.Principle
 	public sealed class BreakPointViewModel : CommunicationPointViewModel
 	{
 		public BreakPointViewModel(CommunicationPointViewModel firstPoint, CommunicationPointViewModel secondPoint)
-			: base(PointType.BreakPoint, Point.Empty)
+			: base(PointType.Break, Point.Empty)
 		{
 			// The two halves copy only the locations of the given points. At this point Owner is
 			// still null, so they start unowned until the Owner setter runs.
-			FirstPoint = new CommunicationPointViewModel(PointType.BreakPoint, firstPoint.Location) { Owner = Owner };
-			SecondPoint = new CommunicationPointViewModel(PointType.BreakPoint, secondPoint.Location) { Owner = Owner };
+			FirstPoint = new CommunicationPointViewModel(PointType.Break, firstPoint.Location) { Owner = Owner };
+			SecondPoint = new CommunicationPointViewModel(PointType.Break, secondPoint.Location) { Owner = Owner };
 		}
 
 		public CommunicationPointViewModel FirstPoint { get; private set; }

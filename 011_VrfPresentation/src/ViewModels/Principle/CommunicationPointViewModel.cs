@@ -9,7 +9,7 @@ namespace Vrf.Presentation.ViewModels.Principle
 		private Point _location;
 
 		public CommunicationPointViewModel(Point location)
-			: this(PointType.Point, location)
+			: this(PointType.Simple, location)
 		{
 		}
 

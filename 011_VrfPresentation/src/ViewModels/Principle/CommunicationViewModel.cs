@@ -189,7 +189,7 @@ namespace Vrf.Presentation.ViewModels.Principle
 				// A special point, such as a break point or valve, is first replaced in place by a
 				// plain point at the same location, so the route keeps its bend while the special
 				// point is deleted.
-				if (communicationPoint.Type != PointType.Point)
+				if (communicationPoint.Type != PointType.Simple)
 				{
 					CommunicationPointViewModel newCommunicationPoint = new CommunicationPointViewModel(communicationPoint.Location);
 					System.ActionManager.RecordAction(new InsertPointAction(this, newCommunicationPoint, communicationPoint));
@@ -346,7 +346,7 @@ namespace Vrf.Presentation.ViewModels.Principle
 			// A point that lies in line with the previous two on the same horizontal or vertical
 			// line makes the middle one redundant. Only plain points are dropped, so break points
 			// and valves survive. For example, (0,0),(5,0),(9,0) becomes (0,0),(9,0).
-			if (path.Count >= 2 && path[path.Count - 1].Type == PointType.Point)
+			if (path.Count >= 2 && path[path.Count - 1].Type == PointType.Simple)
 			{
 				Point2D prevPoint2 = path[path.Count - 2].Location;
 				Point2D prevPoint1 = path[path.Count - 1].Location;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Vrf.Core;
-using Vrf.SystemLibrary;
 
 namespace Vrf.Presentation.ViewModels.Principle
 {
@@ -58,31 +57,31 @@ namespace Vrf.Presentation.ViewModels.Principle
             // was.
             switch (connection.ConnectionAnchor)
             {
-                case ConnectionAnchor.Left:
+                case ConnectionAnchor.TopRight:
                     {
                         var upperLeft = new Point2D(Location.X + gridStep/2, Location.Y + gridStep/2);
                         connection.Location = new Point2D(upperLeft.X - wireSize.Width/2, upperLeft.Y + wireSize.Height);
                     }
                     break;
-                case ConnectionAnchor.Right:
+                case ConnectionAnchor.TopLeft:
                     {
                         var upperRight = new Point2D(Location.X - gridStep/2, Location.Y + gridStep/2);
                         connection.Location = new Point2D(upperRight.X + wireSize.Width/2, upperRight.Y + wireSize.Height);
                     }
                     break;
-                case ConnectionAnchor.Up:
+                case ConnectionAnchor.TopCenter:
                     {
                         var top = new Point2D(Location.X, Location.Y + gridStep/2);
                         connection.Location = new Point2D(top.X, top.Y + wireSize.Height);
                     }
                     break;
-                case ConnectionAnchor.Down:
+                case ConnectionAnchor.BottomCenter:
                     {
                         var bottom = new Point2D(Location.X, Location.Y - gridStep/2);
                         connection.Location = new Point2D(bottom.X, bottom.Y - wireSize.Height);
                     }
                     break;
-                case ConnectionAnchor.NoAnchor:
+                case ConnectionAnchor.BottomRight:
                     {
                         var lowerRight = new Point2D(Location.X + gridStep/2, Location.Y - gridStep/2);
                         connection.Location = new Point2D(lowerRight.X - wireSize.Width/2, lowerRight.Y - wireSize.Height);

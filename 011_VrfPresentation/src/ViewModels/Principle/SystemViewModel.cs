@@ -10,7 +10,6 @@ namespace Vrf.Presentation.ViewModels.Principle
     using Vrf.Actions;
     using Vrf.Actions.Input;
     using Vrf.Core;
-    using Vrf.Core.Serialization;
     using Vrf.Presentation.Actions;
     using Vrf.Presentation.Actions.Principle;
     using Vrf.Presentation.Restrictions;

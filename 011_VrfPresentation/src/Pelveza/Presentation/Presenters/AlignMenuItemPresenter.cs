@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Pelveza.Presentation.ViewModels;
-using Pelveza.Presentation.ViewModels.Mounting;
+using Vrf.Presentation.ViewModels;
+using Vrf.Presentation.ViewModels.Mounting;
 using LanriDor;
 using System.Windows.Forms;
 using System.Windows.Input;
-using Pelveza.Presentation.Presenters;
+using Vrf.Presentation.Presenters;
 
-namespace Pelveza.Presentation.Presenters {
+namespace Vrf.Presentation.Presenters {
     /// <summary>
     /// Hides the align submenu unless more than one unit is selected, and fills it with one item
     /// per AlignType on each context-menu opening.

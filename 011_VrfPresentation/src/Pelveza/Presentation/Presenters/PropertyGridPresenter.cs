@@ -6,10 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-using Pelveza.Presentation.Helpers;
-using Pelveza.Presentation.ViewModels;
+using Vrf.Presentation.ViewModels;
 
-namespace Pelveza.Presentation.Presenters
+namespace Vrf.Presentation.Presenters
 {
     public sealed class PropertyGridPresenter : IDisposable
     {

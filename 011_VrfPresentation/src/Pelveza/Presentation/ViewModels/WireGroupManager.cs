@@ -7,14 +7,13 @@ using System.Windows.Forms;
 using TSApplicationType = LanriDor.TSApplication;
 using Vrf.Actions;
 using Vrf.Actions.Input;
-using Pelveza.Core;
-using Pelveza.Presentation.Actions;
-using Pelveza.Presentation.Actions.Mounting;
-using Pelveza.Presentation.Actions.Principle;
-using Pelveza.Presentation.ViewModels.Mounting;
-using Pelveza.Presentation.ViewModels.Principle;
+using Vrf.Presentation.Actions;
+using Vrf.Presentation.Actions.Mounting;
+using Vrf.Presentation.Actions.Principle;
+using Vrf.Presentation.ViewModels.Mounting;
+using Vrf.Presentation.ViewModels.Principle;
 
-namespace Pelveza.Presentation.ViewModels
+namespace Vrf.Presentation.ViewModels
 {
   public sealed class WireGroupManager
   {
@@ -232,7 +231,7 @@ namespace Pelveza.Presentation.ViewModels
             {
               system.RecordDisconnectAction(item, endPoints[0]);
               system.RecordDisconnectAction(item, endPoints[1]);
-              removeWireAction = new Pelveza.Presentation.Actions.Mounting.MergeCommunicationAction(system, item.ViewModelContainer,
+              removeWireAction = new Vrf.Presentation.Actions.Mounting.MergeCommunicationAction(system, item.ViewModelContainer,
                 (IEndPoint<Mounting.CommunicationViewModel, Mounting.ItemViewModel>) endPoints[0],
                 (IEndPoint<Mounting.CommunicationViewModel, Mounting.ItemViewModel>) endPoints[1]);
             }
@@ -265,7 +264,7 @@ namespace Pelveza.Presentation.ViewModels
           {
             system.RecordDisconnectAction(item, endPoints[0]);
             system.RecordDisconnectAction(item, endPoints[1]);
-            removeWireAction = new Pelveza.Presentation.Actions.Principle.MergeCommunicationAction(system,
+            removeWireAction = new Vrf.Presentation.Actions.Principle.MergeCommunicationAction(system,
               (IEndPoint<Principle.CommunicationViewModel, Principle.ItemViewModel>) endPoints[0],
               (IEndPoint<Principle.CommunicationViewModel, Principle.ItemViewModel>) endPoints[1]);
           }

@@ -1,0 +1,35 @@
+using Vrf.Core;
+
+namespace Vrf.Presentation.ViewModels.Mounting
+{
+    /// <summary>
+    /// An interface adaptor (system controller) on the mounting plan.
+    /// </summary>
+    public sealed class InterfaceAdaptorViewModel : RotatableItemViewModel
+    {
+        public InterfaceAdaptorViewModel(InterfaceAdaptorModel model)
+            : base(model)
+        {
+        }
+
+        public new InterfaceAdaptorModel Model
+        {
+            get { return (InterfaceAdaptorModel)base.Model; }
+        }
+
+        public int SCtype
+        {
+            get { return Model.SCtype; }
+            set
+            {
+                Model.SCtype = value;
+                NotifyPropertyChanged("SCtype");
+            }
+        }
+
+        public string ModelName
+        {
+            get { return Model.ModelName; }
+        }
+    }
+}
