@@ -26,6 +26,8 @@ namespace LanriDor
 
         public string InterfaceAdaptorForFSMAsRemoteControl { get { return "InterfaceAdaptorForFSMAsRemoteControl"; } }
 
+        public string OldWirelessControllerModel { get { return "OldWirelessControllerModel"; } }
+
         public string ExpansionValve56 { get { return rboxATK_SVRK56B; } }
         public string ExpansionValve160 { get { return rboxATK_SVRK160B; } }
 

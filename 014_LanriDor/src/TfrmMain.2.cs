@@ -8,14 +8,12 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
-using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 using DevExpress.XtraBars;
 using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Win32;
 using Vrf.Actions;
 using Vrf.Actions.Input;
 using Vrf.Core;
@@ -714,7 +712,7 @@ namespace LanriDor
 
 					for (int j = 0; j < system.Pipes.Count; j++) //Get a list of in use pipe sizes
 					{
-						TPipe pipe = system.Pipes[j];
+						TPipe pipe = (TPipe)system.Pipes[j];
 						bool is3Way = system.isPipe3Way(pipe);
 
 						TSPipeSize pipeSize = talvatoApp.TALVATOData.getPipeSizeFromID(Convert.ToInt32 (pipe.pipeSizeID), is3Way);
@@ -974,6 +972,19 @@ namespace LanriDor
 			}
 
 			return applayNewConfig;
+		}
+
+		/// <summary>
+		/// After the number of pipes changed, each pipe takes the kind (two- or three-way) the
+		/// system now gives it and the catalogue size of that kind for its size ID.
+		/// </summary>
+		private void PerformPipeConversions(TSystem system)
+		{
+			foreach (TPipe pipe in system.Pipes)
+			{
+				pipe.Is3Way = system.isPipe3Way(pipe);
+				pipe.PipeSize = TALVATOApplication.TALVATOData.getPipeSizeFromID(pipe.pipeSizeID, pipe.Is3Way);
+			}
 		}
 
 		/// <summary>

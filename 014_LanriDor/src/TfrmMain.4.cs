@@ -5,10 +5,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Input;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
@@ -113,7 +111,7 @@ namespace LanriDor
                 this.splash.Update();
                 // The other-parts toolbox is first built for a heat recovery system, so the header
                 // item is left out here.
-                BuildOtherList(SystemType.VRFHR);
+                BuildOtherList(SystemType.Mounting);
                 this.splash.lbEvent.Text = this.TALVATOApplication.translator.getString(435);
                 this.splash.Update();
                 BuildControlList();
@@ -585,7 +583,7 @@ namespace LanriDor
             txtItem.Top = listItem3.Bottom;
             // Only heat-type systems get a header. It goes at the top, 20 pixels down, and the
             // other items are moved below it in the same order.
-            if (systemType == SystemType.VRFHT)
+            if (systemType == SystemType.Principle)
             {
                 header.objectImage = TImages.tb_Header;
                 TListItem listItem4 = new TListItem(

@@ -174,6 +174,13 @@ namespace LanriDor {
             }
         }
 
+        /// <summary>
+        /// A split system takes the split indoor units of its own series (FS multi or not).
+        /// </summary>
+        private System.Collections.Generic.IEnumerable<TListItem> SelectAllowedIndoorUnitsForSplit(Vrf.Presentation.ViewModels.SystemViewModelBase systemViewModel) {
+            return gcIndoorUnits.Controls.Cast<TListItem>().Where((TListItem li) => ((TSIndoorDivision)li.Tag).split && ((TSIndoorDivision)li.Tag).group.IsFSMulti() == systemViewModel.Model.FsMulti);
+        }
+
         public void UpdateIndoorUnitList(Vrf.Presentation.ViewModels.SystemViewModelBase systemViewModel) {
             UpdateOutdoorUnitList(systemViewModel.Model.LegacyModel);
             bool hasItems = false;
@@ -286,7 +293,7 @@ namespace LanriDor {
             // In the pipe schema the controls group is hidden and the pipe elements follow
             // gcOther. In the wiring schema the order is reversed, with controls visible and
             // gcOther hidden.
-            if (ActiveSystemTab.SystemViewModel.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipe) {
+            if (ActiveSystemTab.SystemViewModel.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipes) {
                 ActiveSystemTab.chkWire.Checked = false;
                 ActiveSystemTab.chkPipe.Checked = true;
                 gcControls.Visible = false;
@@ -471,10 +478,10 @@ namespace LanriDor {
             // System types other than Unknown and Plumbed leave the pipe elements' visibility
             // unchanged.
             switch (systemViewModel.SystemType) {
-                case Vrf.Core.SystemType.Unknown:
+                case Vrf.Core.SystemType.Principle:
                     gcPipeElements.Visible = false;
                     break;
-                case Vrf.Core.SystemType.Plumbed:
+                case Vrf.Core.SystemType.Mounting:
                     gcPipeElements.Visible = true;
                     break;
             }
@@ -498,7 +505,7 @@ namespace LanriDor {
                 // current model.
                 Vrf.Core.SystemModelExtensions.CopyWiringGroups(ActiveSystemTab.SystemViewModel.Model);
             }
-            using (Classes.TfrmPrintOptions frmPrintOptions = new Classes.TfrmPrintOptions(TALVATOApplication, systemViewModel, CurrentProject)) {
+            using (TfrmPrintOptions frmPrintOptions = new TfrmPrintOptions(TALVATOApplication, systemViewModel, CurrentProject)) {
                 // Printing from a branch restricts the output to the active system's model.
                 if (printFromBranch != null && ActiveSystemTab != null) {
                     frmPrintOptions.forcePrintOnlyThisSystem = ActiveSystemTab.SystemViewModel.Model.LegacyModel;
@@ -512,7 +519,7 @@ namespace LanriDor {
                     // stored in the project properties for the next time.
                     LanriDor.Classes.PrintOptions.Current = printoptions;
                     CurrentProject.Properties.SetValue("SystemsToPrint", frmPrintOptions.systemsToPrint);
-                    LanriDor.Classes.TfrmPrintOptions.print(printoptions, CurrentProject.Model, frmPrintOptions.systemsToPrint, printFromBranch, sysControl.treeView1);
+                    TfrmPrintOptions.print(printoptions, CurrentProject.Model, frmPrintOptions.systemsToPrint, printFromBranch, sysControl.treeView1);
                     Refresh();
                 }
             }

@@ -35,6 +35,7 @@ using LanriDor.Design;
 using LanriDor.Design.Tools;
 using LanriDor.Properties;
 using Panel = System.Windows.Forms.Panel;
+using Rectangle = System.Drawing.Rectangle;
 using SystemViewModel = Vrf.Presentation.ViewModels.Principle.SystemViewModel;
 using MountingSystemViewModel = Vrf.Presentation.ViewModels.Mounting.SystemViewModel;
 using DevExpress.XtraPrinting;
@@ -328,14 +329,14 @@ namespace LanriDor
             // button.
             switch (model.ActiveSchema)
             {
-                case Vrf.Presentation.ActiveSchema.PrincipalPipe:
+                case Vrf.Presentation.ActiveSchema.Pipes:
                     barAutomaticPipingWiring.Hint = barAutomaticPipingWiring.Caption = TALVATOApplication.translateString(287);
                     barAutoPipingWiringDropDown.Hint = barAutoPipingWiringDropDown.Caption = TALVATOApplication.translateString(1743);
                     barSelectNextCommunicationWithZeroLength.Hint = barSelectNextCommunicationWithZeroLength.Caption = TALVATOApplication.translateString(780);
                     barDrawMode.Hint = barDrawMode.Caption = TALVATOApplication.translateString(904);
                     barHighlight.Hint = barHighlight.Caption = TALVATOApplication.translateString(778);
                     break;
-                case Vrf.Presentation.ActiveSchema.ConnectionPipe:
+                case Vrf.Presentation.ActiveSchema.Wires:
                     barAutoPipingWiringDropDown.Hint = barAutoPipingWiringDropDown.Caption = model.SplitSystem ? TALVATOApplication.translateString(289) : TALVATOApplication.translateString(1743);
                     barAutomaticPipingWiring.Hint = barAutomaticPipingWiring.Caption = TALVATOApplication.translateString(289);
                     barSelectNextCommunicationWithZeroLength.Hint = barSelectNextCommunicationWithZeroLength.Caption = TALVATOApplication.translateString(1006);

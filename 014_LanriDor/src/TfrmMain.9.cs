@@ -422,14 +422,14 @@ namespace LanriDor
             if (principleSystem.HighlightZeroLengthCommunication)
             {
                 barHighlight.Caption =
-                    TSApplication.Instance.translateString(principleSystem.ActiveSchema == ActiveSchema.Piping
+                    TSApplication.Instance.translateString(principleSystem.ActiveSchema == ActiveSchema.Pipes
                         ? 779
                         : 1010);
             }
             else
             {
                 barHighlight.Caption =
-                    TSApplication.Instance.translateString(principleSystem.ActiveSchema == ActiveSchema.Piping
+                    TSApplication.Instance.translateString(principleSystem.ActiveSchema == ActiveSchema.Pipes
                         ? 778
                         : 1008);
 

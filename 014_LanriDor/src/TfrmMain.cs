@@ -539,7 +539,7 @@ namespace LanriDor
 
 			using (var form = new TfrmSystemProperties(vm))
 			{
-                ActivateOrCreateSystemTab(vm,updateSystemProperties:true);
+                ActivateOrCreateSystemTab(vm,isSwitchToSystemTab:true);
 
 				if (form.ShowDialog() == DialogResult.OK)
 				{
