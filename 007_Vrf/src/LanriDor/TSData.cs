@@ -50,6 +50,7 @@ namespace LanriDor {
       public List<RCRemoteSensor> RCRemoteSensors;
       public List<TSRCModelSet> RCModelSets;
       public List<TSIndoorPanel> IndoorPanels;
+      public List<TSPanelToSetMapping> PanelToSetMappings = new List<TSPanelToSetMapping>();
       private List<TSSVKContextMenuCombination> svkContextMenuCombinations;
       public Dictionary<AirCurtainPACiCombination, List<AirCurtainNominalCapacity>> AirCurtainPACiCombinationCapacity = new Dictionary<AirCurtainPACiCombination, List<AirCurtainNominalCapacity>>();
 
@@ -123,6 +124,7 @@ namespace LanriDor {
          RCRemoteSensors = LoadTable<RCRemoteSensor>("RCRemoteSensor");
          RCModelSets = LoadTable<TSRCModelSet>("RCModelSet");
          IndoorPanels = LoadTable<TSIndoorPanel>("IndoorPanel");
+         LoadPanelToSetMappings();
          loadSplitCominations();
 
          LoadMaxIndoorUnits();
@@ -166,6 +168,23 @@ namespace LanriDor {
             items.Add(item);
          }
          return items;
+      }
+
+      /// <summary>
+      /// Each row puts a panel, by its ID, into a panel set.
+      /// </summary>
+      private void LoadPanelToSetMappings() {
+         DataTableReader dataReader = dsTALVATOData.Tables["PanelToSetMapping"].CreateDataReader();
+         while (dataReader.Read()) {
+            int panelId = (int)dataReader["PanelId"];
+            PanelToSetMappings.Add(new TSPanelToSetMapping {
+               Id = (int)dataReader["Id"],
+               SetId = (int)dataReader["SetId"],
+               Panel = IndoorPanels.FirstOrDefault(panel => panel.Id == panelId),
+               IsDefault = (bool)dataReader["IsDefault"],
+               IsDefaultOnLegacyLoad = (bool)dataReader["IsDefaultOnLegacyLoad"]
+            });
+         }
       }
 
       /// <summary>
@@ -1184,6 +1203,12 @@ namespace LanriDor {
                   throw new InvalidDataException("wrong svk version");
                }
                svk.Version = (SvkVersion)version;
+               if (branchDT["Code"] != DBNull.Value) { svk.Code = (string)branchDT["Code"]; }
+               if (branchDT["SlotsQty"] != DBNull.Value) { svk.SlotsQty = (int)branchDT["SlotsQty"]; }
+               if (branchDT["IndoorConnections"] != DBNull.Value) { svk.IndoorConnections = (int)branchDT["IndoorConnections"]; }
+               if (branchDT["IsComposite"] != DBNull.Value) { svk.IsComposite = (bool)branchDT["IsComposite"]; }
+               if (branchDT["IsMultiHRBox"] != DBNull.Value) { svk.IsMultiHRBox = (bool)branchDT["IsMultiHRBox"]; }
+               if (branchDT["Order"] != DBNull.Value) { svk.Order = (int)branchDT["Order"]; }
                SVKs.Add(svk);
             }
          }
@@ -2329,6 +2354,9 @@ namespace LanriDor {
                      indoor.MinimumWaterQuantity = indoorDT["MinimumWaterQuantity"] != DBNull.Value ? (int)indoorDT["MinimumWaterQuantity"] : 0;
                      if (indoorDT["RCModelSetId"] != DBNull.Value) {
                         indoor.RCModelSetId = (int)indoorDT["RCModelSetId"];
+                     }
+                     if (indoorDT["PanelSetId"] != DBNull.Value) {
+                        indoor.PanelSetId = (int)indoorDT["PanelSetId"];
                      }
 
                      id.indoorUnits.Add(indoor);

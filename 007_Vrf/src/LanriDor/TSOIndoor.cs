@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using Vrf.Core;
 
 namespace LanriDor {
     /// <summary>
@@ -48,12 +50,20 @@ namespace LanriDor {
         public bool IsFormer;
         public int MinimumWaterQuantity;
         public int RCModelSetId;
+        public int PanelSetId;
         public Bitmap IndoorImage;
 
         public int BigDR { get; private set; }
 
         public void SetBigDR(int bigDR) {
             BigDR = bigDR;
+        }
+
+        /// <summary>
+        /// The panels this unit can take, from its panel set.
+        /// </summary>
+        public IEnumerable<TSPanelToSetMapping> PanelSet {
+            get { return TSApplication.Instance.TALVATOData.PanelToSetMappings.Where(mapping => mapping.SetId == PanelSetId); }
         }
 
         public bool IsAHU {

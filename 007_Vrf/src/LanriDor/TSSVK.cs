@@ -7,6 +7,16 @@ namespace LanriDor {
         public string model;
         public float lessThanKW;
         public SvkVersion Version;
+        public string Code;
+        public int SlotsQty;
+        public int IndoorConnections;
+        public bool IsComposite;
+        public bool IsMultiHRBox;
+        public int Order;
+
+        public int Id {
+            get { return ID; }
+        }
 
         public override string ToString() {
             return model;

@@ -9,6 +9,13 @@ namespace LanriDor
         public int upstreamDoubleBranchModelID;
         public int downstreamDoubleBranchModelID;
         public SvkVersion Version { get; set; }
+
+        /// <summary>
+        /// The catalogue kit of this solenoid's kit ID and version; null when no kit is chosen.
+        /// </summary>
+        public TSSVK DataObject {
+            get { return TSApplication.Instance.TALVATOData.getSVK(this); }
+        }
         
         
         public object Clone()
