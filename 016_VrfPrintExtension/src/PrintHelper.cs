@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Export.Imaging;
 using DevExpress.XtraPrinting.Native;
-using Vrf.Core.Accessory;
 using Vrf.Presentation.ViewModels;
 using Vrf.Report;
 using Vrf.Report.Dto;

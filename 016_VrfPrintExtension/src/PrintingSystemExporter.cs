@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.BrickExporters;
 using DevExpress.XtraPrinting.Export.Imaging;
 using DevExpress.XtraPrinting.Native;
 

@@ -1,6 +1,5 @@
 using System.Text;
 using Vrf.Core;
-using Vrf.Presentation.Extensions;
 using Vrf.Report.Dto;
 using Vrf.Report.Internals;
 using VrfPrintExtension.Adapters.DataSystem;
@@ -53,7 +52,7 @@ namespace VrfPrintExtension.Adapters
             #endregion
 
             #region Sistema de control
-            var maincontr = SystemObjectHelper.GetControllerById(osys, _sa, ind, indoorModel.MainController);
+            var maincontr = SystemObjectHelper.GetControllerById(osys, _sa, ind, indoorModel.MainController, true, true);
             var subcontr  = SystemObjectHelper.GetControllerById(osys, _sa, ind, indoorModel.SubController, true, false);
             var control = new StringBuilder();
             // Only the first main controller and the first sub controller are listed; each control
@@ -130,7 +129,7 @@ namespace VrfPrintExtension.Adapters
             // Picture fallback order: a file in UnitImages first, then the unit data's image, then
             // a generated thumbnail.
             rind.Picture         = ImageManager.Instance.GetImage(ind.IndoorDataObject.model) ?? indoorModel.Data.IndoorImage;
-            rind.Picture         = rind.Picture ?? TImages.GetIndoorImageThumbnail(TSApplication.Instance.TALVATOData, indoorModel.Data.model);
+            rind.Picture         = rind.Picture ?? TImages.GetIndoorImageThumbnail(TSApplication.Instance.TALVATOData, indoorModel.Data.model, 0f);
             rind.RoomName        = ind.roomInfo != null ? ind.roomInfo.RoomName : string.Empty;
             rind.SetHeight(((TImageObject)ind).elevation.ToString("0.0"));
             rind.SetLength(indoorModel.GetEquivalentPipeLengthToFurtherOutdoor().ToString("0.0"));
@@ -173,7 +172,7 @@ namespace VrfPrintExtension.Adapters
                 }
                 else
                 {
-                    desct.SetPipingConnection(string.Format("{0} x {1} {2}", TPipe.ConvertPipeDiameter(diameter.liquid, false), TPipe.ConvertPipeDiameter(diameter.suction, false), VrfMeasureManager.GetMeasureString(VrfMeasures.Inches)));
+                    desct.SetPipingConnection(string.Format("{0} x {1} {2}", TPipe.ConvertPipeDiameter(diameter.liquid, false), TPipe.ConvertPipeDiameter(diameter.suction, false), VrfMeasureManager.GetMeasureString(VrfMeasures.Millimeter)));
                 }
             }
             rind.DescriptionTechnicalDataIndoor = desct;

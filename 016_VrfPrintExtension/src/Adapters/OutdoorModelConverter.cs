@@ -51,8 +51,8 @@ namespace VrfPrintExtension.Adapters
             report.SetDefrosting(source.correctionFactorInfo.heatingfrost.ToString());
             report.SetMaxLength(system.GetTotalPiping().ToString("0.00"));
             report.SetMaxHeight(string.Format("+{0} {1} / -{2} {3}", system.getWorstCaseAboveOU().ToString("0.00"),
-                VrfMeasureManager.GetMeasureString(VrfMeasures.Meters), system.getWorstCaseBelowOU().ToString("0.00"),
-                VrfMeasureManager.GetMeasureString(VrfMeasures.Meters)));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Meter), system.getWorstCaseBelowOU().ToString("0.00"),
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Meter)));
             report.SetModel(source.Model);
             report.SetPrice(string.Empty);
 
@@ -97,13 +97,13 @@ namespace VrfPrintExtension.Adapters
             // indoor in the group has the WHE type.
             if (systemModel.HasWhe())
             {
-                var whe = systemModel.Indoors.First(indoor => indoor.Data.division.group.GroupType == IndoorGroupType.WHE);
+                var whe = systemModel.Indoors.First(indoor => indoor.Data.division.group.GroupType == IndoorGroupType.WaterHeatExchangers);
                                 
                 double cooling = whe.CoolingWaterOutletTemperature;
                 double heating = whe.HeatingWaterOutletTemperature;
 
-                cMode.SetInsideWB(VrfLocalization.InletWaterTemperature, string.Format("{0:F2}", cooling));
-                hMode.SetInsideDB(VrfLocalization.InletWaterTemperature, string.Format("{0:F2}", heating));
+                cMode.SetInsideWB(VrfLocalization.WaterTemperature, string.Format("{0:F2}", cooling));
+                hMode.SetInsideDB(VrfLocalization.WaterTemperature, string.Format("{0:F2}", heating));
 
             }
             else
@@ -131,7 +131,7 @@ namespace VrfPrintExtension.Adapters
                 GetRunningCurrent(sourceObject, _sa.TALVATOData.getOutdoorRunningCurrent)));
             report.PowerWiring.SetInputPower(string.Format("{0} {1}",
                 GetRunningCurrent(sourceObject, _sa.TALVATOData.getOutdoorInputPower),
-                VrfMeasureManager.GetMeasureString(VrfMeasures.Amps)));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Ampere)));
             report.SetType(source.OutdoorDataObject.division.DivisionName);
             report.SetCode(source.OutdoorDataObject.division.id.ToString());
             // Image priority: the registered image for the model, then the model's own image, then
@@ -143,11 +143,11 @@ namespace VrfPrintExtension.Adapters
             VrfTextCoolingMode coolingMode = new VrfTextCoolingMode();
             coolingMode.SetNominalCoolingCapacity(source.NominalCooling.ToString());
             coolingMode.IndoorTempDBValue = string.Format("{0} {1}", system.designConditions.cooling.indoorDryBulb,
-                VrfMeasureManager.GetMeasureString(VrfMeasures.TemperatureCelsius));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Celsius));
             coolingMode.IndoorTempWBValue = string.Format("{0} {1}", system.designConditions.cooling.indoorWetBulb,
-                VrfMeasureManager.GetMeasureString(VrfMeasures.TemperatureCelsius));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Celsius));
             coolingMode.OutdoorTempDBValue = string.Format("{0} {1}", system.designConditions.cooling.outdoorDryBulb,
-                VrfMeasureManager.GetMeasureString(VrfMeasures.TemperatureCelsius));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Celsius));
 
             // Each rating is set only when the system has it, and is otherwise left at the report
             // default.
@@ -171,11 +171,11 @@ namespace VrfPrintExtension.Adapters
 
             VrfTextHeatingMode heatingMode = new VrfTextHeatingMode();
             heatingMode.IndoorTempDBValue = string.Format("{0} {1}", system.designConditions.heating.indoorDryBulb,
-                VrfMeasureManager.GetMeasureString(VrfMeasures.TemperatureCelsius));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Celsius));
             heatingMode.OutdoorTempDBValue = string.Format("{0} {1}", system.designConditions.heating.outdoorDryBulb,
-                VrfMeasureManager.GetMeasureString(VrfMeasures.TemperatureCelsius));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Celsius));
             heatingMode.OutdoorTempWBValue = string.Format("{0} {1}", system.designConditions.heating.outdoorWetBulb,
-                VrfMeasureManager.GetMeasureString(VrfMeasures.TemperatureCelsius));
+                VrfMeasureManager.GetMeasureString(VrfMeasures.Celsius));
 
             heatingMode.SetHeatingCapacity(source.NominalHeating.ToString());
             if (system.COPValue.HasValue)
@@ -215,7 +215,7 @@ namespace VrfPrintExtension.Adapters
                         parameters.RefrigerantTubingJoint =
                             string.Format("{0} x {1} x {2} {3}", TPipe.ConvertPipeDiameter(pipeSize.liquid, false),
                                 TPipe.ConvertPipeDiameter(pipeSize.suction, false), TPipe.ConvertPipeDiameter(pipeSize.discharge, false),
-                                VrfMeasureManager.GetMeasureString(VrfMeasures.Inches));
+                                VrfMeasureManager.GetMeasureString(VrfMeasures.Millimeter));
                     report.Ps_3pipes = true;
                 }
                 else
@@ -228,7 +228,7 @@ namespace VrfPrintExtension.Adapters
                         parameters.RefrigerantTubingJoint =
                             string.Format("{0} x {1} x {2}", TPipe.ConvertPipeDiameter(pipeSize.liquid, false),
                                 TPipe.ConvertPipeDiameter(pipeSize.suction, false),
-                                VrfMeasureManager.GetMeasureString(VrfMeasures.Inches));
+                                VrfMeasureManager.GetMeasureString(VrfMeasures.Millimeter));
                     report.Ps_3pipes = false;
                 }
             }
@@ -236,11 +236,11 @@ namespace VrfPrintExtension.Adapters
             parameters.SetMaxDifference(systemModel.IsSplit()
                                             ? string.Format("+{0}{1}/-{2}",
                                                 ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference1),
-                                                VrfMeasureManager.GetMeasureString(VrfMeasures.Meters),
+                                                VrfMeasureManager.GetMeasureString(VrfMeasures.Meter),
                                                 ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference2))
                                             : string.Format("+{0}{1}/-{2}",
                                                 ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference4),
-                                                VrfMeasureManager.GetMeasureString(VrfMeasures.Meters),
+                                                VrfMeasureManager.GetMeasureString(VrfMeasures.Meter),
                                                 ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference5)));
 
             parameters.SetMaxOverallTotalPipingLength(ExtraData.GetParam<float>(systemModel, SystemModelDataParams.CumulativePipingLength).ToString());
@@ -338,7 +338,7 @@ namespace VrfPrintExtension.Adapters
             outdoor.PowerWiring.SetModel(model);
             // When the combination has no value for this voltage, the field shows the NaN text
             // rather than being left empty.
-            outdoor.PowerWiring.SetInputPower(inputPower.HasValue ? $"{inputPower.Value:0.##} {VrfMeasureManager.GetMeasureString(VrfMeasures.Amps)}" : float.NaN.ToString());
+            outdoor.PowerWiring.SetInputPower(inputPower.HasValue ? $"{inputPower.Value:0.##} {VrfMeasureManager.GetMeasureString(VrfMeasures.Ampere)}" : float.NaN.ToString());
             outdoor.PowerWiring.SetRunningCurrent((runningCurrent?.ToString("0.##")) ?? float.NaN.ToString());
             outdoor.PowerWiring.SetFuse(fuse);
             outdoor.PowerWiring.Picture = TImages.GetOudoorImageThumbnail(0, TSApplication.Instance.TALVATOData, false, OutdoorCombination.CombinationModel);

@@ -61,7 +61,7 @@ namespace VrfPrintExtension.Adapters
             {
                 // The |= means a system can only switch WholeSelection on, never off. One standard
                 // system with a mounting option is enough.
-                result.PrintOptions.WholeSelection |= (viewModel.SystemType == SystemType.SystemStandard)
+                result.PrintOptions.WholeSelection |= (viewModel.SystemType == SystemType.Mounting)
                     && (result.PrintOptions.MountingPiping || result.PrintOptions.MountingWiring);
 
                 // A null warning list counts as no warnings. HasWarnings is true if at least one
@@ -95,12 +95,12 @@ namespace VrfPrintExtension.Adapters
 
                 if (PrintHeplper.DiagramProvider != null)
                 {
-                    result.ProjectWiringDiagram = new ReportDiagram(DiagramType.ProjectWiring,
+                    result.ProjectWiringDiagram = new ReportDiagram(DiagramType.ProjectWiringDiagram,
                         PrintHeplper.DiagramProvider.GetProjectWiringDiagram().Image, -1);
                 }
             }
 
-            SystemModalConverter sConverter = new SystemModalConverter(Project,isExtention:true);
+            SystemModalConverter sConverter = new SystemModalConverter(Project,isConvertAdditionalInfo:true);
 
             ConvertSystems(result, _systems, sConverter);
 
@@ -352,7 +352,7 @@ namespace VrfPrintExtension.Adapters
                 var reportSystem = new ReportSystem();
                 reportSystem.SetStaticName();
                 var items = eqList.Select(printItem => printItem.GetEquipmentItem());
-                reportSystem.SummaryEquipmentList.AddRange(items);
+                reportSystem.Equipments.AddRange(items);
                 yield return reportSystem;
             }
 
@@ -373,7 +373,7 @@ namespace VrfPrintExtension.Adapters
                 var firstElement = group.First();
                 // Only indoor unit groups look up the names of the units that use this model. The
                 // names are appended straight after the type text.
-                string allUsedIdusNames = firstElement.GroupOrder == GroupOrder.IndoorUnit
+                string allUsedIdusNames = firstElement.GroupOrder == GroupOrder.Indoor
                     ? this.Project.LegacyProject.SystemModels.GetIndoorUnitNamesInProjectByModel(
                         firstElement.Model, true, isExtensionSystem)
                     : string.Empty;
@@ -388,7 +388,7 @@ namespace VrfPrintExtension.Adapters
                     Qty = group.Sum(equipmentItem => equipmentItem.Qty),
                     Format = firstElement.Format
                 };
-                reportSystem.SummaryEquipmentList.Add(newPrintEquipmentItem.GetEquipmentItem());
+                reportSystem.Equipments.Add(newPrintEquipmentItem.GetEquipmentItem());
             }
             return reportSystem;
         }

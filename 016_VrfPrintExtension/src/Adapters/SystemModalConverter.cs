@@ -52,8 +52,8 @@ namespace VrfPrintExtension.Adapters
 
             // Errors and warnings are split by level so errors print first under their own
             // heading; every level other than ERROR counts as a warning.
-            var errors = root.Warnings.Where(warn => warn.warningLevel == TWarningLevels.ERROR).ToList();
-            var warnings = root.Warnings.Where(warn => warn.warningLevel != TWarningLevels.ERROR).ToList();
+            var errors = root.Warnings.Where(warn => warn.warningLevel == TWarningLevels.Critical).ToList();
+            var warnings = root.Warnings.Where(warn => warn.warningLevel != TWarningLevels.Critical).ToList();
 
             // RTF header with a two-colour table and Tahoma at 8.5 pt (fs17 is in half-points);
             // both sections share it, so it is written only once.
@@ -145,9 +145,9 @@ namespace VrfPrintExtension.Adapters
 
                 // One diagram style is chosen per system: principle or mounting. The wiring type
                 // below follows the same choice.
-                var diagrtype = IsPrincipleDiagram ? DiagramType.PrinciplePiping : DiagramType.MountingPiping;
-                if ((PrintHeplper.PrintOptions.MountingPiping && diagrtype == DiagramType.MountingPiping)
-                    || (PrintHeplper.PrintOptions.Piping && diagrtype == DiagramType.PrinciplePiping))
+                var diagrtype = IsPrincipleDiagram ? DiagramType.PrinciplePipingDiagram : DiagramType.MountingPipingDiagram;
+                if ((PrintHeplper.PrintOptions.MountingPiping && diagrtype == DiagramType.MountingPipingDiagram)
+                    || (PrintHeplper.PrintOptions.Piping && diagrtype == DiagramType.PrinciplePipingDiagram))
                 {
                     var diagram = PrintHeplper.DiagramProvider.GetPipingDiagrams(sourceObject, width, height);
                     foreach (var item in diagram)
@@ -157,12 +157,12 @@ namespace VrfPrintExtension.Adapters
                     reportSystem.HasDiagrams = true;
                 }
 
-                diagrtype = diagrtype == DiagramType.PrinciplePiping ? DiagramType.PrincipleWiring : DiagramType.MountingWiring;
+                diagrtype = diagrtype == DiagramType.PrinciplePipingDiagram ? DiagramType.PrincipleWiriringDiagram : DiagramType.MountingWiriringDiagram;
 
-                if ((PrintHeplper.PrintOptions.MountingWiring && diagrtype == DiagramType.MountingWiring)
-                    || (PrintHeplper.PrintOptions.Wiring && diagrtype == DiagramType.PrincipleWiring))
+                if ((PrintHeplper.PrintOptions.MountingWiring && diagrtype == DiagramType.MountingWiriringDiagram)
+                    || (PrintHeplper.PrintOptions.Wiring && diagrtype == DiagramType.PrincipleWiriringDiagram))
                 {
-                    if (diagrtype == DiagramType.PrincipleWiring)
+                    if (diagrtype == DiagramType.PrincipleWiriringDiagram)
                     {
                         var diagrams = PrintHeplper.DiagramProvider.GetWiringDiagrams(sourceObject, width - 50, height);
                         foreach (var diagram in diagrams)
@@ -190,14 +190,14 @@ namespace VrfPrintExtension.Adapters
                 // systems and mark the report as having mounting principle diagrams.
                 if (PrintHeplper.PrintOptions.Piping && !IsPrincipleDiagram)
                 {
-                    reportSystem.Diagrams.Add(new ReportDiagram(DiagramType.Piping,  PrintHeplper.DiagramProvider.GepPipingLegacyDiagram(sourceObject).DrawDiagram,
+                    reportSystem.Diagrams.Add(new ReportDiagram(DiagramType.PipingDiagram,  PrintHeplper.DiagramProvider.GepPipingLegacyDiagram(sourceObject).DrawDiagram,
                         reportSystem.Id));
                     reportSystem.MountingPrincipleDiagrams = true;
                 } 
                 if (PrintHeplper.PrintOptions.Wiring && !IsPrincipleDiagram)
                 {
                     // Passes 69 as the legend height expected by GetWiringLegacyDiagram.
-                    ReportDiagram tDiagram = new ReportDiagram(DiagramType.Wiring, PrintHeplper.DiagramProvider.GetWiringLegacyDiagram(sourceObject, 69).DrawDiagram, reportSystem.Id);
+                    ReportDiagram tDiagram = new ReportDiagram(DiagramType.SystemWiringDiagram, PrintHeplper.DiagramProvider.GetWiringLegacyDiagram(sourceObject, 69).DrawDiagram, reportSystem.Id);
                     tDiagram.Legends = sourceObject.FsMulti ? DiagramLegends.InstanceFSMulti : DiagramLegends.InstanceDefault;
                     reportSystem.Diagrams.Add(tDiagram);
                     reportSystem.MountingPrincipleDiagrams = true;

@@ -189,7 +189,7 @@ namespace VrfPrintExtension.Adapters.DataSystem
             unit.SetModel(indoorModel.ModelName);
             unit.SetRunningCurrent(indoor.RunningCurrent.ToString("0.00"));
             unit.SetInputPower(string.Format("{0} {1}", indoor.InputPower.ToString("0.00"),
-                                             VrfMeasureManager.GetMeasureString(VrfMeasures.W)));
+                                             VrfMeasureManager.GetMeasureString(VrfMeasures.Watt)));
             unit.SetFuse(indoor.FusedIsolator);
 
             // Image lookup order: the image manager by model name, then the unit's own image, then
