@@ -184,6 +184,11 @@ namespace LanriDor
             }
         }
         
+        public bool IsHydrokit
+        {
+            get { return IndoorDataObject.IsHydrokit; }
+        }
+
         public bool IsAirCurtain
         {
             get

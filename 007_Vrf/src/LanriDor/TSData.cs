@@ -373,6 +373,15 @@ namespace LanriDor {
          return 0;
       }
 
+      /// <summary>
+      /// The most indoor units a split outdoor unit takes: the largest indoor count of the split
+      /// combinations of its class; 0 when it has none.
+      /// </summary>
+      public int GetMaxIDUForSplitOutdoorModel(TOutdoor outdoor) {
+         int outdoorClass = GetClassForOU(outdoor.Model);
+         return SplitCominations.Where(combination => combination.OUClass == outdoorClass).Select(combination => combination.IDUQty).DefaultIfEmpty(0).Max();
+      }
+
       public float GetShippmentChargeForOU(string model) {
          TSOutdoor tso = getOUByModel(model);
          if (tso != null) {
@@ -1312,6 +1321,18 @@ namespace LanriDor {
             if (dataReader["OU2"] != DBNull.Value) {
                ouc.OUModel[2] = (string)dataReader["OU2"];
             }
+            if (dataReader["CombinationModel"] != DBNull.Value) { ouc.CombinationModel = (string)dataReader["CombinationModel"]; }
+            if (dataReader["CoolingCapacity"] != DBNull.Value) { ouc.CoolingCapacity = (float)dataReader["CoolingCapacity"]; }
+            if (dataReader["HeatingCapacity"] != DBNull.Value) { ouc.HeatingCapacity = (float)dataReader["HeatingCapacity"]; }
+            if (dataReader["Width"] != DBNull.Value) { ouc.Width = (float)dataReader["Width"]; }
+            if (dataReader["Height"] != DBNull.Value) { ouc.Height = (float)dataReader["Height"]; }
+            if (dataReader["Depth"] != DBNull.Value) { ouc.Depth = (float)dataReader["Depth"]; }
+            if (dataReader["RunningAmps380"] != DBNull.Value) { ouc.RunningAmps380 = (float)dataReader["RunningAmps380"]; }
+            if (dataReader["RunningAmps400"] != DBNull.Value) { ouc.RunningAmps400 = (float)dataReader["RunningAmps400"]; }
+            if (dataReader["RunningAmps415"] != DBNull.Value) { ouc.RunningAmps415 = (float)dataReader["RunningAmps415"]; }
+            if (dataReader["PowerInput380"] != DBNull.Value) { ouc.PowerInput380 = (float)dataReader["PowerInput380"]; }
+            if (dataReader["PowerInput400"] != DBNull.Value) { ouc.PowerInput400 = (float)dataReader["PowerInput400"]; }
+            if (dataReader["PowerInput415"] != DBNull.Value) { ouc.PowerInput415 = (float)dataReader["PowerInput415"]; }
             OUCombinations.Add(ouc);
             var outdoorDivision = this.getOUDivisionByID(ouc.OUDivisionID);
             if (outdoorDivision != null)

@@ -33,6 +33,20 @@ namespace LanriDor {
             return GroupType == IndoorGroupType.AirCurtain;
         }
 
+        /// <summary>
+        /// Water heat exchangers are only offered where the two-pipe system supports them.
+        /// </summary>
+        public bool AllowedFor3PipeSystem(bool isWheSupport) {
+            return !IsWheUnits() || isWheSupport;
+        }
+
+        /// <summary>
+        /// Water heat exchangers cannot join a three-pipe system.
+        /// </summary>
+        public bool IsAllowedFor3PipeSystem(bool isThreePipe) {
+            return !IsWheUnits() || !isThreePipe;
+        }
+
         public int CompareTo(object obj) {
             return OrdinalNumber.CompareTo(((TSIndoorGroup)obj).OrdinalNumber);
         }

@@ -104,6 +104,13 @@ namespace LanriDor {
             return remoteGroups;
         }
 
+        /// <summary>
+        /// Hydro kits are the units of the water heat exchanger group.
+        /// </summary>
+        public bool IsHydrokit {
+            get { return division.group.IsWheUnits(); }
+        }
+
         public override string ToString() {
             return model;
         }

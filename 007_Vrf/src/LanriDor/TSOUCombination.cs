@@ -10,6 +10,16 @@ namespace LanriDor {
         public string[] OUModel = new string[3];
         public float? CoolingCapacity;
         public float? HeatingCapacity;
+        public string CombinationModel;
+        public float? Width;
+        public float? Height;
+        public float? Depth;
+        public float? RunningAmps380;
+        public float? RunningAmps400;
+        public float? RunningAmps415;
+        public float? PowerInput380;
+        public float? PowerInput400;
+        public float? PowerInput415;
 
         public IEnumerable<string> OutdoorModels {
             get { return OUModel.Where(model => !string.IsNullOrEmpty(model)); }
