@@ -25,9 +25,9 @@ namespace LanriDor.Classes
 		{
 			// Only TOutdoor entries are used, in model order; any other items in the list are
 			// skipped.
+			calculationObject.Clear();
 			foreach (TOutdoor oo in outdoorsCollection.OfType<TOutdoor>().OrderBy(ou => ou.Model))
 			{
-				calculationObject.Clear();
 				if (oo.IsValidOUDataObject())
 				{
 					// Uses the nominal 50 values as the rated capacities passed to the
