@@ -741,7 +741,7 @@ namespace LanriDor.Components
 
             ContextMenu contextMenu = new ContextMenu();
 
-            bool isMounting = Drawing.System.ActiveSchema == ActiveSchema.Mounting;
+            bool isMounting = Drawing.System.ActiveSchema == ActiveSchema.Pipes;
             // The create item is left out only on split panels in the mounting schema. It creates
             // a device in mounting and a pipe otherwise. Group wire creation is offered only
             // outside mounting and only when a subclass supplies GroupWireCreateToolType.

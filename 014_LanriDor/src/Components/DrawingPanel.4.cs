@@ -44,7 +44,7 @@ namespace LanriDor.Components
             AddContextMenuItem(340, CommunicationCommand.RemoveBallValve, GetCommunicationPointParam, 21, TImages.RemoveBallValve);
             //communication tool ends
 
-            var currentSchemaId = this.SystemViewModel.ActiveSchema == ActiveSchema.First ? 904 : 905;
+            var currentSchemaId = this.SystemViewModel.ActiveSchema == ActiveSchema.Pipes ? 904 : 905;
             _startDrawingPresenter = AddContextMenuItem(currentSchemaId, DrawingPanelCommand.StartDrawing, GetStartDrawingParam, 0, Resources.DrawTool16, false);
             AddContextMenuItem(1414, DrawingPanelCommand.StartDrawingGroupWire, GetStartDrawingParam, 1, Resources.DrawTool16);
             AddContextMenuItem(1751, DrawingPanelCommand.GrabTool, ParameterProviders.GetActiveDrawingPanel, 2, Resources.GrabTool16);
@@ -133,7 +133,7 @@ namespace LanriDor.Components
 
         private void SystemOnActiveSchemaChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
         {
-            var currentSchemaId = this.SystemViewModel.ActiveSchema == ActiveSchema.First ? 904 : 905;
+            var currentSchemaId = this.SystemViewModel.ActiveSchema == ActiveSchema.Pipes ? 904 : 905;
 
             this._startDrawingPresenter.Text = TSApplication.Instance.translateString(currentSchemaId);
         }

@@ -89,12 +89,12 @@ namespace LanriDor.Components
             ViewModelContainer.ClearSelectedItems();
             switch (SystemViewModel.ActiveSchema)
             {
-                case ActiveSchema.HydronicPipe:
+                case ActiveSchema.Pipes:
                     // The tool types are created by reflection. Each one must have a public
                     // constructor that takes the drawing and the target layer.
                     drawing.SetTool((ITool)Activator.CreateInstance(PipeCreateToolType, new object[] { Drawing, Drawing.PipesLayer }));
                     break;
-                case ActiveSchema.HydronicControlWire:
+                case ActiveSchema.Wires:
                     drawing.SetTool((ITool)Activator.CreateInstance(ControlWireCreateToolType, new object[] { Drawing, Drawing.WiresLayer }));
                     break;
             }
@@ -113,7 +113,7 @@ namespace LanriDor.Components
 
             // A group wire tool is set only in the control wire schema and only when the subclass
             // supplies a tool type.
-            if (vm == ActiveSchema.HydronicControlWire && groupWireCreateToolType != null)
+            if (vm == ActiveSchema.Wires && groupWireCreateToolType != null)
             {
                 ViewModelContainer.ClearSelectedItems();
                 drawing.SetTool((ITool)Activator.CreateInstance(groupWireCreateToolType, new object[] { drawing, drawing.WiresLayer }));

@@ -122,7 +122,7 @@ namespace LanriDor.Components
 					// picked to fit the outdoor unit. Air curtains come from the PACi combination
 					// table, other units take the first non-former model whose class matches the
 					// split combination's IDU class.
-					var newindoorDataObj = dropedIndoorData.group.GroupType == IndoorGroupType.AirCurtainIndustrial
+					var newindoorDataObj = dropedIndoorData.group.GroupType == IndoorGroupType.AirCurtain
 						? GetDroppedIndoorDataForAirCurtainUnit(outdoorModelName)
 						: dropedIndoorData.indoorUnits.Cast<TSOIndoor>().FirstOrDefault(id => id.Class == splitCombination.IDUClass && !id.IsFormer);
 
@@ -138,12 +138,12 @@ namespace LanriDor.Components
 
 							// Fan speed is reset to 0 for AHU models, or when the old model has
 							// zero UHI airflow and speed 1 is selected.
-							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.Ahu || (MathUtils.Equals(ivm.Data.airflowUHI, 0) && ivm.FanSpeed == 1))
+							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirHandlingUnits || (MathUtils.Equals(ivm.Data.airflowUHI, 0) && ivm.FanSpeed == 1))
 							{
 								SystemViewModel.RecordSetPropertyAction(ivm, "FanSpeed", 0);
 							}
 
-							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.Ahu)
+							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirHandlingUnits)
 							{
 								// действия при изменении модели
 								ivm.Model.SetDefaultAhuValues(true);
@@ -152,7 +152,7 @@ namespace LanriDor.Components
 									indoorView.RefreshBounds();
 							}
 
-							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirCurtainIndustrial)
+							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirCurtain)
 							{
 
 								var indoorLocalModel = ivm;

@@ -129,12 +129,12 @@ namespace LanriDor.Components
 
                             // set default value of FanSpeed to "Hi" when drag and drop the AHU/HPAHU Fan coil,
                             // or when a fan coil set to 'Standard' is replaced by one without a UHI airflow.
-                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AHU || MathUtils.Equals(localIndoorModel.Data.airflowUHI, 0f) && localIndoorModel.FanSpeed == FanSpeed.Standard)
+                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits || MathUtils.Equals(localIndoorModel.Data.airflowUHI, 0f) && localIndoorModel.FanSpeed == 1)
                             {
-                                SystemViewModel.RecordSetPropertyAction(localIndoorModel, "FanSpeed", FanSpeed.hi);
+                                SystemViewModel.RecordSetPropertyAction(localIndoorModel, "FanSpeed", 0);
                             }
 
-                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AHU)
+                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits)
                             {
                                 localIndoorModel.Model.SetDefaultAhuValues(setTriggerOff: true);
                             }

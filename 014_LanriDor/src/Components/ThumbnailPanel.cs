@@ -419,7 +419,7 @@ namespace LanriDor.Components
 				graphics.TranslateTransform(_thumbnailBounds.X, _thumbnailBounds.Y);
 				graphics.ScaleTransform(zoom, zoom);
 
-				if (drawing.System.ActiveSchema == ActiveSchema.FlowSchema)
+				if (drawing.System.ActiveSchema == ActiveSchema.Pipes)
 				{
 					drawing.PipesLayer.Render(graphics, viewport);
 				}

@@ -296,9 +296,9 @@ namespace LanriDor.Forms
 			cancelBtn.Text = TSApplication.Instance.translator.getString(4);
 			cancelBtn.TextImageRelation = TextImageRelation.ImageBeforeText;
 			pipingRadioButton.Text = TSApplication.Instance.translator.getString(129);
-			pipingRadioButton.Checked = _systemSchema == ActiveSchema.Piping;
+			pipingRadioButton.Checked = _systemSchema == ActiveSchema.Pipes;
 			wiringRadioButton.Text = TSApplication.Instance.translator.getString(130);
-			wiringRadioButton.Checked = _systemSchema == ActiveSchema.Wiring;
+			wiringRadioButton.Checked = _systemSchema == ActiveSchema.Wires;
 			fitOptionsGroupBox.Text = TSApplication.Instance.translator.getString(1534);
 			fitAllObjectsRadioButton.Text = TSApplication.Instance.translator.getString(1535);
 			fitVrfSystemRadioButton.Text = TSApplication.Instance.translator.getString(1536);
@@ -565,7 +565,7 @@ namespace LanriDor.Forms
 
 		private void OnActiveSchemaChanged(object sender, EventArgs eventArgs)
 		{
-			_currentSystem.ActiveSchema = pipingRadioButton.Checked ? ActiveSchema.Piping : ActiveSchema.Wiring;
+			_currentSystem.ActiveSchema = pipingRadioButton.Checked ? ActiveSchema.Pipes : ActiveSchema.Wires;
 			_backgroundPanel.Invalidate();
 		}
 

@@ -594,7 +594,7 @@ namespace LanriDor.Forms.WizardSteps
 			string type = row["ModelType"] as string;
 			// Single throws unless exactly one indoor group has the SoftwareOnlyGroup type, so
 			// every caller fails if the catalogue lacks that group or holds two of them.
-			string phrase = TSApplication.Instance.TALVATOData.indoorGroups.OfType<TSIndoorGroup>().Single(group => group.GroupType == IndoorGroupType.SoftwareOnlyGroup).groupName;
+			string phrase = TSApplication.Instance.TALVATOData.indoorGroups.OfType<TSIndoorGroup>().Single(group => group.GroupType == IndoorGroupType.WaterHeatExchangers).groupName;
 			if (type != null && type.Equals(phrase, StringComparison.OrdinalIgnoreCase))
 			{
 				return true;

@@ -720,7 +720,7 @@ namespace LanriDor.Forms.WizardSteps
         {
             var modelType = row["ModelType"] as string;
             var wheDivisionName = TSApplication.Instance.TALVATOData.indoorGroups.OfType<TSIndoorGroup>()
-                .Single(group => @group.GroupType == IndoorGroupType.Whe).groupName;
+                .Single(group => @group.GroupType == IndoorGroupType.WaterHeatExchangers).groupName;
             if (modelType != null && modelType.Equals(wheDivisionName, StringComparison.OrdinalIgnoreCase))
             {
                 return true;

@@ -372,7 +372,7 @@ namespace LanriDor.Forms.WizardSteps
 		{
 			// Indoor divisions without a group are skipped.
 			return (from indoorData in this.WizardStep.Wizard.IndoorsData
-					select TSApplication.Instance.TALVATOData.getIndoorGroupByIndoorDivision(indoorData.IndoorDataObject.division.divisionName)).ToList<TSIndoorGroup>().Any((TSIndoorGroup indoorGroup) => indoorGroup != null && (indoorGroup.GroupType == IndoorGroupType.ODU_AHU_WHE_ODU || indoorGroup.GroupType == IndoorGroupType.DX_AHU_WHE_ODU));
+					select TSApplication.Instance.TALVATOData.getIndoorGroupByIndoorDivision(indoorData.IndoorDataObject.division.divisionName)).ToList<TSIndoorGroup>().Any((TSIndoorGroup indoorGroup) => indoorGroup != null && (indoorGroup.GroupType == IndoorGroupType.AirHandlingUnits || indoorGroup.GroupType == IndoorGroupType.WaterHeatExchangers));
 		}
 		
 		private void SelectOutdoorDivision(TSOutdoorDivision storedDivision)

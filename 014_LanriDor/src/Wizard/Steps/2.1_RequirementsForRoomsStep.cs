@@ -88,9 +88,9 @@ namespace LanriDor.Wizard.Steps
         private void CreateAndAddIndoors(IEnumerable<RoomRequirement> roomRequirements,
                                          SystemViewModelBase system, IViewModelContainer viewModelContainer)
         {
-            // Single throws unless exactly one indoor group has the Other type.
+            // Single throws unless exactly one indoor group has the water heat exchanger type.
             string other = TSApplication.Instance.TALVATOData.indoorGroups.OfType<TSIndoorGroup>()
-                .Single(group => group.GroupType == IndoorGroupType.Other).groupName;
+                .Single(group => group.GroupType == IndoorGroupType.WaterHeatExchangers).groupName;
             foreach (var data in roomRequirements)
             {
 
