@@ -91,7 +91,7 @@ namespace LanriDor.Design
 
             // The group wire layer is shown only while the group wire schema is active;
             // UpdateLayersVisibility keeps this in step later.
-            GroupWireLayer.Visible = ((SystemViewModelBase) System).ActiveSchema == ActiveSchema.GroupWire;
+            GroupWireLayer.Visible = ((SystemViewModelBase) System).ActiveSchema == ActiveSchema.Wires;
         }
 
         public Layer GroupWireLayer
@@ -181,7 +181,7 @@ namespace LanriDor.Design
         internal override void TryConnectItemToVrfCommunication(VrfSnapPoint vrfSnapPoint, ItemViewModelBase item)
         {
             PrincipleItemViewModel principleItem = item as PrincipleItemViewModel;
-            if (System.ActiveSchema == ActiveSchema.GroupWire && principleItem != null)
+            if (System.ActiveSchema == ActiveSchema.Wires && principleItem != null)
             {
                 Visual sourceVisual = GetViewFromViewModel(principleItem);
                 // Half a minor step lets an end snap to a point on either side without reaching
@@ -294,7 +294,7 @@ namespace LanriDor.Design
         protected override void UpdateLayersVisibility()
         {
             base.UpdateLayersVisibility();
-            GroupWireLayer.Visible = ((SystemViewModelBase)System).ActiveSchema == ActiveSchema.GroupWire;
+            GroupWireLayer.Visible = ((SystemViewModelBase)System).ActiveSchema == ActiveSchema.Wires;
         }
 
         private void RenderGrid(Graphics graphics, IViewport viewport, Pen pen, float step, float offset = 0)

@@ -128,8 +128,8 @@ namespace LanriDor.Design
             Vrf.NotifyPropertyChanged.Subscribe(System, "ActiveSchema", new PropertyChangedEventHandler(SystemOnActiveSchemaChanged));
             // Only the layer for the active schema is shown; with neither schema active, both
             // pipes and wires stay hidden.
-            PipesLayer.Visible = System.ActiveSchema == ActiveSchema.Piping;
-            WiresLayer.Visible = System.ActiveSchema == ActiveSchema.Wiring;
+            PipesLayer.Visible = System.ActiveSchema == ActiveSchema.Pipes;
+            WiresLayer.Visible = System.ActiveSchema == ActiveSchema.Wires;
 
             #endregion
 
@@ -421,8 +421,8 @@ namespace LanriDor.Design
 
         protected virtual void UpdateLayersVisibility()
         {
-            PipesLayer.Visible = System.ActiveSchema == ActiveSchema.Piping;
-            WiresLayer.Visible = System.ActiveSchema == ActiveSchema.Wiring;
+            PipesLayer.Visible = System.ActiveSchema == ActiveSchema.Pipes;
+            WiresLayer.Visible = System.ActiveSchema == ActiveSchema.Wires;
         }
 
         #region Event handlers

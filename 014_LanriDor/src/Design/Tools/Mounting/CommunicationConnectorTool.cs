@@ -79,7 +79,7 @@ namespace LanriDor.Design.Tools.Mounting
 						var cc = (CommunicationConnectorViewModel) firstCommunicationConnectorViewModel.OppositeItemViewModel;
 
 						var systemPart = cc.SystemPart;
-						systemPart.SystemViewModel.SwitchActiveSystemIfNeeded(systemPart, ActiveSchema.Central);
+						systemPart.SystemViewModel.SwitchActiveSystemIfNeeded(systemPart, Drawing.System.ActiveSchema);
 
 						TfrmMain.ActiveSystemTab.ActiveDrawingPanel.MoveToPoint(cc.GetWorldLocation(systemPart), viewport.ToScreen(mouseArgs.Location));
 					}

@@ -161,7 +161,7 @@ namespace LanriDor.Design.Tools.Principle
             // This checks the whole system, while the rebuilt queue holds only items in
             // CommunicationsQueue; a zero-length item missing from that cached set would make this
             // recursion never end.
-            if ((Drawing.System.ActiveSchema == ActiveSchema.FireExtinguish
+            if ((Drawing.System.ActiveSchema == ActiveSchema.Pipes
                      ? Drawing.System.ViewModels.OfType<PipeViewModel>().Cast
                            <CommunicationViewModel>()
                      : Drawing.System.ViewModels.OfType<ControlWireViewModel>()
@@ -294,7 +294,7 @@ namespace LanriDor.Design.Tools.Principle
         protected virtual IEnumerable<CommunicationViewModel> GetZeroLengthCommunications()
         {
             SystemViewModel system = Drawing.System;
-            return system.ActiveSchema == ActiveSchema.FireExtinguish
+            return system.ActiveSchema == ActiveSchema.Pipes
                        ? system.ViewModels.OfType<PipeViewModel>().Cast<CommunicationViewModel>()
                        : system.ViewModels.OfType<ControlWireViewModel>().Cast<CommunicationViewModel>();
         }

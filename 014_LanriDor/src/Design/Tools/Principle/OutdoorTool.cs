@@ -32,7 +32,7 @@ namespace LanriDor.Design.Tools.Principle
 
 		public override bool MouseDrag(MouseDragData mouseEventArgs, IViewport viewport)
 		{
-			if (Drawing.System.ActiveSchema == ActiveSchema.Principle && mouseEventArgs.Button == System.Windows.Forms.MouseButtons.Left)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Wires && mouseEventArgs.Button == System.Windows.Forms.MouseButtons.Left)
 			{
 				// The first drag event only records the start position and claims the drag.
 				if (mouseEventArgs.InitialDrag)
@@ -73,7 +73,7 @@ namespace LanriDor.Design.Tools.Principle
 
 		protected override void TryConnectViewModel(SnapPoint snapPoint, double snapDistance)
 		{
-			if (Drawing.System.ActiveSchema == ActiveSchema.Principle)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
 			{
 				// The indoor side is connected first; its snap point is moved onto the
 				// outdoor-side point, which is then tested with a second lookup.

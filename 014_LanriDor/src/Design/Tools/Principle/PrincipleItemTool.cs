@@ -53,7 +53,7 @@ namespace LanriDor.Design.Tools.Principle
 					_currentPosition = mouseEventArgs.Location;
 					var schema = Drawing.System.ActiveSchema;
 					var snapPointLocation = Drawing.SnapToMajorGrid(_currentPosition.Value);
-					if (schema == ActiveSchema.Principle)
+					if (schema == ActiveSchema.Wires)
 					{
 						var principleViewModel = ViewModel as PrincipleItemViewModel;
 						if (principleViewModel != null)
@@ -198,7 +198,7 @@ namespace LanriDor.Design.Tools.Principle
 
 		protected override bool CanConnect(SnapPoint snapPoint)
 		{
-			if (Drawing.System.ActiveSchema == ActiveSchema.Principle)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
 			{
 				return base.CanConnect(snapPoint);
 			}
@@ -210,7 +210,7 @@ namespace LanriDor.Design.Tools.Principle
 		protected override Point2D GetLocation(IViewport viewport, TVrfItemModel viewModel)
 		{
 			var location = (Point2D)viewModel.Location;
-			if (Drawing.System.ActiveSchema == ActiveSchema.Principle)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
 			{
 				var principleViewModel = viewModel as PrincipleItemViewModel;
 				if (principleViewModel != null)

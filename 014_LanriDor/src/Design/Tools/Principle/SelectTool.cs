@@ -239,7 +239,7 @@ namespace LanriDor.Design.Tools.Principle
 
 			// In the wiring schema a unit connects at its outdoor-side and indoor-side wire
 			// points. In other schemas it connects at its location.
-			if (Drawing.System.ActiveSchema == ActiveSchema.Wiring)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
 			{
 				var principleViewModel = viewModel as PrincipleItemViewModel;
 

@@ -110,7 +110,7 @@ namespace LanriDor.Design.Visuals.Mounting
 				TextLocation = TextLocation.Add(0, size.Height);
 			}
 
-			if (Drawing.System.ActiveSchema == ActiveSchema.AutoWiring)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
 			{
 				var controllers = GetControllers(ViewModel.Model);
 
@@ -137,7 +137,7 @@ namespace LanriDor.Design.Visuals.Mounting
 
 			// The cooling-only note is drawn centred above the top edge of the bounding box,
 			// separate from the stacked labels.
-			if (ViewModel.IsCoolingOnly && Drawing.System.ActiveSchema == ActiveSchema.UnitDrawing)
+			if (ViewModel.IsCoolingOnly && Drawing.System.ActiveSchema == ActiveSchema.Pipes)
 			{
 				var startingLocation = boundingBox.Location.Add(boundingBox.Width / 2, 0);
 				format = new StringFormat {Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Far};
@@ -305,7 +305,7 @@ namespace LanriDor.Design.Visuals.Mounting
 			// each axis scaled by SystemPart.Scale, and is then turned about the unit location
 			// against the unit rotation.
 			Func<IViewport, Point2D> location = viewport => MathUtils.RotatePoint(ViewModel.Location, ViewModel.Location.Add(Bounds.Width / 2, Bounds.Height / 2).Subtract(0.110 / Drawing.SystemPart.Scale, 0.110 / Drawing.SystemPart.Scale), -ViewModel.Rotation);
-            var adorner = new ExpansionValve(Drawing, location, () => 0.16 / Drawing.SystemPart.Scale, () => Drawing.System.ActiveSchema == ActiveSchema.UnitDrawing, ViewModel.ExpansionValve);
+            var adorner = new ExpansionValve(Drawing, location, () => 0.16 / Drawing.SystemPart.Scale, () => Drawing.System.ActiveSchema == ActiveSchema.Pipes, ViewModel.ExpansionValve);
 			AdornersManager.AddAdorner(this, adorner);
 		}
 
@@ -314,14 +314,14 @@ namespace LanriDor.Design.Visuals.Mounting
 			// The RAP valve sits one tenth of the width in from the left and one ninth of the
 			// height up from the bottom edge.
 			Func<IViewport, Point2D> location = viewport => MathUtils.RotatePoint(ViewModel.Location, Bounds.Location.Add(ViewModel.Location).Add(Bounds.Width / 10, Bounds.Height - (Bounds.Height / 9)), -ViewModel.Rotation);
-            var adorner = new RapValve(Drawing, location, GetSize, () => Drawing.System.ActiveSchema == ActiveSchema.UnitDrawing);
+            var adorner = new RapValve(Drawing, location, GetSize, () => Drawing.System.ActiveSchema == ActiveSchema.Pipes);
 			AdornersManager.AddAdorner(this, adorner);
 		}
 
 		private void AddAhuKitsInternalBranchesAdorner()
 		{
 			Func<IViewport, Point2D> location = viewport => MathUtils.RotatePoint(ViewModel.Location, Bounds.Location.Add(ViewModel.Location).Add(GetSize(), Bounds.Height - GetSize()), -ViewModel.Rotation);
-            var adorner = new AhuKitsInternalBranches(Drawing, location, GetSize, () => Drawing.System.ActiveSchema == ActiveSchema.UnitDrawing, ViewModel.Model);
+            var adorner = new AhuKitsInternalBranches(Drawing, location, GetSize, () => Drawing.System.ActiveSchema == ActiveSchema.Pipes, ViewModel.Model);
 			AdornersManager.AddAdorner(this, adorner);
 		}
 

@@ -65,7 +65,7 @@ namespace LanriDor.Design.Visuals.Mounting
 					return this.HighlightedColor;
 				}
 
-				if (this.Drawing.System.ActiveSchema == ActiveSchema.PipeNetwork)
+				if (this.Drawing.System.ActiveSchema == ActiveSchema.Pipes)
 				{
 					if (this.ViewModel.HasPipeConnections)
 					{
@@ -199,7 +199,7 @@ namespace LanriDor.Design.Visuals.Mounting
 			// and subclasses can continue from there.
 			this.TextLocation = modelNameLoc.Add(0, modelNameTextRect.Height);
 
-			if (this.Drawing.System.ActiveSchema == ActiveSchema.PipeNetwork && this.Drawing.System.ShowCapacities)
+			if (this.Drawing.System.ActiveSchema == ActiveSchema.Pipes && this.Drawing.System.ShowCapacities)
 			{
 				var capacityText = string.Format("{0:0.00} {1}", this.ViewModel.Capacity, TSApplication.Instance.translateString(929));
 				Brush brush = this.Drawing.System.ShowCorrectedCoolingValues 

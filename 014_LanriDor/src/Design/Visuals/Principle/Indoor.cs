@@ -117,7 +117,7 @@ namespace LanriDor.Design.Visuals.Principle
                         };
             // On FSM the label starts at the top of the bounds including connections, so it sits
             // above the group wire. On other schemas it starts at the unit's own top.
-            var textLocation = new Point2D(ViewModel.Location.X, Drawing.System.ActiveSchema == ActiveSchema.Fsm ? BoundsWithConnections.Y : Bounds.Y);
+            var textLocation = new Point2D(ViewModel.Location.X, Drawing.System.ActiveSchema == ActiveSchema.Wires ? BoundsWithConnections.Y : Bounds.Y);
             var text = ViewModel.GetIndoorUnitText();
             if (!string.IsNullOrEmpty(text))
                 viewport.DrawText(g, textLocation, text, Brushes.Black, 9, sf);
@@ -125,7 +125,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             // On FSM with a group, the unit image is shrunk and shifted so the group marker column
             // fits beside it. The text location set here is not used again before the return.
-            if(Drawing.System.ActiveSchema == ActiveSchema.Fsm)
+            if(Drawing.System.ActiveSchema == ActiveSchema.Wires)
             {
                 sf.Alignment = StringAlignment.Far;
                 sf.LineAlignment = StringAlignment.Center;
@@ -160,7 +160,7 @@ namespace LanriDor.Design.Visuals.Principle
         /// </summary>
         protected override void RenderUnit(Graphics g, Vrf.IViewport viewport, ref Vrf.Rectangle imageBounds)
         {
-			if (Drawing.System.ActiveSchema == ActiveSchema.Principle)
+			if (Drawing.System.ActiveSchema == ActiveSchema.Pipes)
 			{
 				if (ViewModel.HasExpansionValve || ViewModel.HasRapValve || ViewModel.IsCoolingOnly || ViewModel.HasGroup || ViewModel.Model.HasAhuGroup)
 				{
@@ -184,7 +184,7 @@ namespace LanriDor.Design.Visuals.Principle
         protected override void RenderVisual(Graphics g, IViewport viewport)
         {
             base.RenderVisual(g, viewport);
-            if (Drawing.System.ActiveSchema == ActiveSchema.Fsm)
+            if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
             {
                 // An empty rectangle means there is no group wire connection to draw.
                 if (_groupWireConnectionBounds != Rectangle.Empty)
@@ -208,7 +208,7 @@ namespace LanriDor.Design.Visuals.Principle
                 yield return p;
 
             // The extra points below apply to FSM only, where group wires and terminals are drawn.
-            if (Drawing.System.ActiveSchema != ActiveSchema.Fsm)
+            if (Drawing.System.ActiveSchema != ActiveSchema.Wires)
                 yield break;
 
             foreach (var point in _groupWireConnectionBounds.GetCorners())
@@ -289,7 +289,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             Func<double> size = () => MinorAdornerGridStep * 0.75;
 
-            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Principle;
+            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipes;
 
             var adorner = new Design.Adorners.ExpansionValve(Drawing, location, size, isVisible, ViewModel.ExpansionValve);
             AdornersManager.AddAdorner(this, adorner);
@@ -301,7 +301,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             Func<double> size = () => MinorAdornerGridStep * 0.75;
 
-            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Principle;
+            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipes;
 
             var adorner = new Design.Adorners.RapValve(Drawing, location, size, isVisible);
             AdornersManager.AddAdorner(this, adorner);
@@ -347,7 +347,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             Func<double> size = () => MinorAdornerGridStep * 0.75;
 
-            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Principle;
+            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipes;
 
             var adorner = new AhuKitsInternalBranches(Drawing, location, size, isVisible, ViewModel.Model);
             AdornersManager.AddAdorner(this, adorner);
@@ -364,7 +364,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             Func<double> size = () => MinorAdornerGridStep * 0.85;
 
-            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Principle;
+            Func<bool> isVisible = () => this.Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipes;
 
             var adorner = new CoolingOnly(Drawing, location, size, isVisible);
             AdornersManager.AddAdorner(this, adorner);
@@ -379,7 +379,7 @@ namespace LanriDor.Design.Visuals.Principle
                 // cooling-only only on the principle schema, because the cooling-only marker is
                 // visible only there.
                 var loc = new Point2D(Bounds.Right - adornerSize -2, Bounds.Bottom - adornerSize);
-                if (ViewModel.IsCoolingOnly && Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Principle)
+                if (ViewModel.IsCoolingOnly && Drawing.System.ActiveSchema == Vrf.Presentation.ActiveSchema.Pipes)
                     loc = loc.Subtract(0, MinorAdornerGridStep);
                 return loc;
             };
@@ -427,7 +427,7 @@ namespace LanriDor.Design.Visuals.Principle
             get
             {
                 int adornerCount = 0;
-                if (Drawing.System.ActiveSchema == ActiveSchema.Principle)
+                if (Drawing.System.ActiveSchema == ActiveSchema.Pipes)
                 {
                     if (ViewModel.HasExpansionValve)
                         adornerCount++;
@@ -437,7 +437,7 @@ namespace LanriDor.Design.Visuals.Principle
                     if (ViewModel.HasRapValve)
                         adornerCount++;
                 }
-                else if (Drawing.System.ActiveSchema == ActiveSchema.Fsm)
+                else if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
                 {
                     if (ViewModel.T10)
                     {

@@ -24,7 +24,7 @@ namespace LanriDor.Design.Visuals.Principle {
             // Outside the communication schema the box is drawn with a faint grey outline; the
             // coloured pen only replaces it in communication view.
             Pen pen = new Pen(Color.FromArgb(128, 187, 187, 187));
-            if (this.Drawing.System.ActiveSchema == ActiveSchema.Communication) {
+            if (this.Drawing.System.ActiveSchema == ActiveSchema.Wires) {
                 pen = new Pen(this.Color, this.ViewModel.Selected ? 3 : 1);
                 pen.Alignment = PenAlignment.Inset;
             }
@@ -41,7 +41,7 @@ namespace LanriDor.Design.Visuals.Principle {
             // The text is drawn in the outline's colour, so it greys out together with the frame
             // outside communication view.
             var textBounds = viewport.DrawText(g, location, this.ViewModel.ModelName, new SolidBrush(pen.Color), 11, sf);
-            if (this.Drawing.System.ActiveSchema == ActiveSchema.Communication) {
+            if (this.Drawing.System.ActiveSchema == ActiveSchema.Wires) {
                 var bounds = this.Bounds;
                 // The picture area is shrunk by the text height: pushed down by it and narrowed by
                 // half of it on each side, e.g. 100x80 bounds with 12-unit text give 88x68.
@@ -60,7 +60,7 @@ namespace LanriDor.Design.Visuals.Principle {
         /// grown by the snap distance, and only when a wire connection exists; otherwise null.
         /// </summary>
         protected override ObjectSnapPoint GetSnapPointCore(Point2D worldPoint, Pair<Point2D>? worldLine, double snapDistance) {
-            if (this.Drawing.System.ActiveSchema == ActiveSchema.Communication) {
+            if (this.Drawing.System.ActiveSchema == ActiveSchema.Wires) {
                 var bounds = this.BoundsWithConnections;
                 bounds.Inflate(snapDistance, snapDistance);
                 if (bounds.X <= worldPoint.X && worldPoint.X <= bounds.Right &&

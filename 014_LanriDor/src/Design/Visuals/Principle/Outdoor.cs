@@ -27,7 +27,7 @@ namespace LanriDor.Design.Visuals.Principle
         protected override void RenderVisual(Graphics g, IViewport viewport)
         {
             base.RenderVisual(g, viewport);
-            if (Drawing.System.ActiveSchema == ActiveSchema.Fsm)
+            if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
             {
                 // Three-phase units get the L1 to L3 and N terminals, other units get L and N. The
                 // labels are placed at the corner at index 3 of the bounds.

@@ -99,7 +99,7 @@ namespace LanriDor.Design.Visuals.Principle
                 if (Highlighted)
                     return HighlightedColor;
 
-                if (Drawing.System.ActiveSchema == ActiveSchema.Pipe)
+                if (Drawing.System.ActiveSchema == ActiveSchema.Pipes)
                 {
                     if (ViewModel.Model.HasPipeConnections())
                     {
@@ -155,7 +155,7 @@ namespace LanriDor.Design.Visuals.Principle
             var hitTestBounds = _bounds;
             // In the control wires schema a click on the connection labels also selects the item.
             // The extra unit of inflation lets clicks on the label border count as hits.
-            if (Drawing.System.ActiveSchema == ActiveSchema.ControlWires)
+            if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
             {
                 hitTestBounds = BoundsWithConnections;
                 hitTestBounds.Inflate(1, 1);
@@ -170,7 +170,7 @@ namespace LanriDor.Design.Visuals.Principle
         /// </summary>
         public override IEnumerable<Point2D> GetBoundingPoints()
         {
-            if (Drawing.System.ActiveSchema == ActiveSchema.ControlWires)
+            if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
                 return BoundsWithConnections.GetCorners();
             else
                 return _bounds.GetCorners();
@@ -222,7 +222,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             // The label corners, the corners of the square inset by two steps horizontally, and
             // the points beside the connection point are blocked only while wires are shown.
-            if (Drawing.System.ActiveSchema == ActiveSchema.ControlWires)
+            if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
             {
                 corners = _wireConnectionBounds.GetCorners();
                 foreach (var corner in corners)
@@ -260,13 +260,13 @@ namespace LanriDor.Design.Visuals.Principle
 
         protected override ObjectSnapPoint GetSnapPointCore(Point2D worldPoint, Pair<Point2D>? worldLine, double snapDistance)
         {
-            var enlargedBounds = Drawing.System.ActiveSchema == ActiveSchema.ControlWires ? BoundsWithConnections : _bounds;
+            var enlargedBounds = Drawing.System.ActiveSchema == ActiveSchema.Wires ? BoundsWithConnections : _bounds;
             enlargedBounds.Inflate(snapDistance, snapDistance);
             if (enlargedBounds.Left <= worldPoint.X && worldPoint.X <= enlargedBounds.Right && enlargedBounds.Top <= worldPoint.Y && worldPoint.Y <= enlargedBounds.Bottom)
             {
                 Point2D location = ViewModel.Location;
 
-                if (Drawing.System.ActiveSchema == ActiveSchema.ControlWires)
+                if (Drawing.System.ActiveSchema == ActiveSchema.Wires)
                 {
                     WireConnection connection = ViewModel.WireConnection;
                     // The cast to object makes this a reference null check that bypasses any
@@ -290,7 +290,7 @@ namespace LanriDor.Design.Visuals.Principle
             base.RenderVisual(g, viewport);
 
             // An empty rectangle means there are no connection bounds to draw.
-            if (Drawing.System.ActiveSchema == ActiveSchema.ControlWires && _wireConnectionBounds != Rectangle.Empty)
+            if (Drawing.System.ActiveSchema == ActiveSchema.Wires && _wireConnectionBounds != Rectangle.Empty)
             {
                 RenderWireConnection(ViewModel.WireConnection, _wireConnectionBounds, g, viewport);
             }

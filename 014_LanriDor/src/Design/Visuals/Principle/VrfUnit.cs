@@ -42,7 +42,7 @@ namespace LanriDor.Design.Visuals.Principle {
             imageBounds.Width -= textBounds.Height;
 
             // Skriv ut kapaciteter
-            if (this.Drawing.System.ActiveSchema == ActiveSchema.Refrigeration && this.Drawing.System.ShowCapacities) {
+            if (this.Drawing.System.ActiveSchema == ActiveSchema.Pipes && this.Drawing.System.ShowCapacities) {
                 // Blue marks corrected or distributed cooling values; red marks the plain value.
                 Brush color = this.Drawing.System.ShowCorrectedCoolingValues ||
                               this.Drawing.System.ShowDistributedCoolingValues
