@@ -1,4 +1,5 @@
 using Vrf.Presentation.ViewModels;
+using Vrf.Presentation.ViewModels.Principle;
 
 namespace LanriDor.Design.Tools.Principle
 {
