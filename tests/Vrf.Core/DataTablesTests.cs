@@ -29,6 +29,8 @@ namespace Tests.VrfCore
             Assert.True(DataTablesStorage.CanInterpolateCoolingCapacityPerformance(new[] { "S-36PF1E5", "U-71PE1E5-8", "S-36PF1E5" }));
             Assert.False(DataTablesStorage.CanInterpolateCoolingCapacityPerformance(new[] { "U-71PE1E5-8", "S-36PF1E5" }));
             Assert.Throws<ArgumentException>(() => DataTablesStorage.GetCoolingCapacityPerformance(new[] { "U-71PE1E5-8", "S-36PF1E5" }, 27, 35, 19));
+            // No built-in table serves cooling correction by length and height of an outdoor unit.
+            Assert.Throws<ArgumentException>(() => DataTablesStorage.GetOutdoorCoolingCapacityCorrectionByLenHeight("456HP", 10, 0));
         }
 
         [Fact]
