@@ -394,7 +394,7 @@ namespace LanriDor
 
 			ActivateOrCreateProjectOverviewTab(CurrentProject, false);
 
-			if (!PrintLocker.IsAllowPrintAndExportOrReject(ActiveSystemTab.SystemViewModel, TALVATOApplication.translator))
+			if (!PrintLocker.IsAllowPrintAndExportOrReject(ActiveSystemTab.SystemViewModel.Model.LegacyModel, TALVATOApplication.translator))
 			{
 				return;
 			}
