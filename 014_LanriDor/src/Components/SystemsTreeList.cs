@@ -29,8 +29,8 @@ namespace LanriDor.Components
         private readonly Dictionary<SystemViewModelBase, TreeListNode> _systemNodes =
             new Dictionary<SystemViewModelBase, TreeListNode>();
 
-        private readonly Dictionary<SystemViewModel.SystemPart, PrintSettings> _printSettings =
-            new Dictionary<SystemViewModel.SystemPart, PrintSettings>();
+        private readonly Dictionary<SystemViewModel.SystemPart, SystemViewModel.PrintAreaSettings> _printSettings =
+            new Dictionary<SystemViewModel.SystemPart, SystemViewModel.PrintAreaSettings>();
 
         private TreeListNode _rootNode;
         private TreeListNode _principleSystemNode;

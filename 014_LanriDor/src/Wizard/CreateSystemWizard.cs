@@ -77,6 +77,16 @@ namespace LanriDor.Wizard {
       }
     }
 
+    /// <summary>
+    /// The rooms entered for a single floor; with several floors each floor has its own copy of
+    /// this table, named "Rooms" and the floor ID.
+    /// </summary>
+    public DataTable RoomsTable {
+      get {
+        return _data.Tables["Rooms"];
+      }
+    }
+
     public DataTable OutdoorsTable {
       get {
         return _data.Tables["OutdoorUnits"];
@@ -331,6 +341,21 @@ namespace LanriDor.Wizard {
         requiredSensibleCapacity, requiredHeatingCapacity, coolingRnT, coolingRnH, heatingRnT, useRoomConditions
       });
       _data.Tables.Add(indoorUnits);
+
+      DataTable rooms = new DataTable("Rooms");
+      rooms.Columns.AddRange(new[]{
+        new DataColumn("RoomName"),
+        new DataColumn("Floor", typeof(FloorViewModel)),
+        new DataColumn("coolingRequirement", typeof(float)),
+        new DataColumn("sensibleRequirement", typeof(float)),
+        new DataColumn("heatingRequirement", typeof(float)),
+        new DataColumn("IndoorUnitQty", typeof(int)){ DefaultValue = 1 },
+        new DataColumn("ModelType"),
+        new DataColumn("RoomLength", typeof(float)),
+        new DataColumn("RoomWidth", typeof(float)),
+        new DataColumn("RoomHeight", typeof(float))
+      });
+      _data.Tables.Add(rooms);
     }
 
     private void InitializeAhuWheDefaultParameters(SystemViewModelBase systemViewModelBase) {
