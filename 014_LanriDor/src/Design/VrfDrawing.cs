@@ -26,7 +26,6 @@ using LanriDor.Design.Tools;
 using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
 using LanriDor.Commands;
-using LanriDor.Design.Actions;
 using LanriDor.Design.Visuals.DxfVisuals;
 using ToolEventArgs = LanriDor.Design.Tools.ToolEventArgs;
 

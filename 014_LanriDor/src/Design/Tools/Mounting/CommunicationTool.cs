@@ -135,7 +135,7 @@ namespace LanriDor.Design.Tools.Mounting
                     {
                         return;
                     }
-                    Drawing.System.RecordConnectAction(systemVisual.ViewModel, connection);
+                    Drawing.System.RecordConnectAction((ItemViewModel)systemVisual.ViewModel, connection);
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace LanriDor.Design.Tools.Mounting
             Drawing.SetTool(this);
             // The route is redrawn from end point 1 towards end point 2, so end point 1 seeds the
             // path.
-            CommunicationPointViewModel beforeLastPoint = Target.ViewModel.EndPoint1.CommunicationPoint;
+            CommunicationPointViewModel beforeLastPoint = (CommunicationPointViewModel)Target.ViewModel.EndPoint1.CommunicationPoint;
             _newRoutedPath = new List<CommunicationPointViewModel>{new CommunicationPointViewModel(Drawing.System, beforeLastPoint.Location)};
             _lastPoint = Target.ViewModel.EndPoint2.CommunicationPoint.Location;
         }

@@ -82,7 +82,7 @@ namespace LanriDor.Design.Tools.Principle
             }
             else if (IsUnitsSnapPoint(_segmentStartSnapPoint) || IsSnapPointOnUnit(_segmentStartSnapPoint)) // Control wire should not branch units itself.
             {
-                if (Router.FindIntermediatePoints(_segmentStartSnapPoint.Location, GetOccupiedPoints()).Any())
+                if (Router.FindIntermediatePoints((System.Drawing.Point)_segmentStartSnapPoint.Location, GetOccupiedPoints()).Any())
                 {
                     hasValidStartPoint = true; // Control wire is bypassing.
                 }

@@ -96,9 +96,9 @@ namespace LanriDor.Design.Tools.Principle
 				// The offset is corrected so the selected unit lands on a major grid point. The
 				// other units then move by that same corrected offset, which keeps their positions
 				// relative to each other.
-				Point distance = _endLocation.Subtract(_startLocation);
+				Point distance = (Point)_endLocation.Subtract(_startLocation);
 				Point location = Drawing.SnapToMajorGrid(((IMovable)SelectedVisual.ViewModel).Location.Add(distance));
-				distance = location.Subtract(_startLocation);
+				distance = location.Subtract((Point)_startLocation);
 
 				// If any unit in the group cannot drop, the whole move is rejected and nothing is
 				// recorded.
@@ -171,9 +171,9 @@ namespace LanriDor.Design.Tools.Principle
 			}
 
 			Size2D gridSize = new Size2D(Drawing.System.MajorGridStep, Drawing.System.MajorGridStep);
-			Point distance = _endLocation.Subtract(_startLocation);
+			Point distance = (Point)_endLocation.Subtract(_startLocation);
 			Point location = Drawing.SnapToMajorGrid(((IMovable)SelectedVisual.ViewModel).Location.Add(distance));
-			Point distanceToLocation = location.Subtract(_startLocation);
+			Point distanceToLocation = location.Subtract((Point)_startLocation);
 
 			foreach (var viewModel in MovableViewModels.OfType<ItemViewModel>())
 			{

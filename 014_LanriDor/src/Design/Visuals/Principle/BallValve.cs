@@ -85,7 +85,7 @@ namespace LanriDor.Design.Visuals.Principle
 
         public override IEnumerable<Point2D> GetBoundingPoints()
         {
-            return new[]
+            return new Point2D[]
                        {
                            ViewModel.Location.Subtract(Radius),
                            ViewModel.Location.Add(Radius)

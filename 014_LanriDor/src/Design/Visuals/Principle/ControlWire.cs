@@ -99,7 +99,7 @@ namespace LanriDor.Design.Visuals.Principle {
         /// </summary>
         internal override ItemViewModelBase CreateBranchViewModelInstance(Point2D location) {
             WireBranchViewModel model = new WireBranchViewModel();
-            model.Location = location;
+            model.Location = (Point)location;
 
             return model;
         }

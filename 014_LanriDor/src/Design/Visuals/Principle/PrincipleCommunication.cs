@@ -636,7 +636,7 @@ namespace LanriDor.Design.Visuals.Principle
                 int middleIndex = ViewModel.Points.Count / 2 - 1;
                 var first = ViewModel.Points.ElementAt(middleIndex).Location;
                 var second = ViewModel.Points.ElementAt(middleIndex + 1).Location;
-                _textLocation = first.GetMidpoint(second);
+                _textLocation = ((Point2D)first).GetMidpoint(second);
                 _textIsOnVerticalSegment = MathUtils.Equals(first.X, second.X);
 
                 var unitModel = (ViewModel.EndPoint1.Item as UnitViewModel) ??
@@ -650,7 +650,7 @@ namespace LanriDor.Design.Visuals.Principle
                     ObjectSnapPoint masterSnapPoint = unitView.GetSnapPoint(_textLocation.Value, null, viewport.SnapDistance);
                     if (masterSnapPoint != null)
                     {
-                        first = masterSnapPoint.Location;
+                        first = (Point)masterSnapPoint.Location;
                         // The snapped location is compared with the start point to find which end
                         // of the line touches the unit. The label then follows that end's
                         // neighbouring point.

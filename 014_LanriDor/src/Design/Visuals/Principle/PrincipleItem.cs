@@ -48,7 +48,7 @@ namespace LanriDor.Design.Visuals.Principle
             // the location.
             var radius = Drawing.System.MinorGridStep * 4.0d;
 
-            _bounds = new Rectangle(ViewModel.Location.Subtract(radius / 2), new Size2D(radius, radius));
+            _bounds = new Rectangle(((Point2D)ViewModel.Location).Subtract(radius / 2), new Size2D(radius, radius));
             _wireConnectionBounds = CalculateConnectionBounds(ViewModel.WireConnection);
         }
         #endregion
@@ -468,7 +468,7 @@ namespace LanriDor.Design.Visuals.Principle
             // This keeps the square centred on the new location, as the constructor does. The
             // connection bounds follow the location, so they are recomputed before listeners hear
             // of the change.
-            _bounds.Location = ViewModel.Location.Subtract(Bounds.Width / 2);
+            _bounds.Location = ((Point2D)ViewModel.Location).Subtract(Bounds.Width / 2);
             _wireConnectionBounds = CalculateConnectionBounds(ViewModel.WireConnection);
             OnBoundsChanged();
         }
