@@ -713,7 +713,7 @@ namespace LanriDor.Design
 						}
 						else
 						{
-							printBounds = selectionArea.Value.ToArray();
+							printBounds = (Point2D[])selectionArea.Value;
 						}
 						break;
 					case FitOptions.SystemElements:

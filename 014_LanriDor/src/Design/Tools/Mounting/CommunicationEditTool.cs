@@ -293,7 +293,7 @@ namespace LanriDor.Design.Tools.Mounting
 								var slot = model.EnumerateConnectionsToSlotsMapping().SingleOrDefault(conn => conn.Key == connection.Connection).Value;
 								Drawing.System.RecordInvokeAction(null, () => solenoid.CorrectEndPointsCoordiates());
 								Drawing.System.RecordSetPropertyAction(slot, "SlotNo", solenoid.GetSlotNo(snpointPoint.Location.X));
-								Drawing.System.RecordInvokeAction(() => solenoid.CorrectEndPointsCoordiates());
+								Drawing.System.RecordInvokeAction(() => solenoid.CorrectEndPointsCoordiates(), null);
 								// This branch returns early, so calculations are resumed and the
 								// transaction committed here. When the solenoid has no model
 								// nothing is committed.

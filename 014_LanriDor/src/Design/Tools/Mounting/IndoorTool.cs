@@ -579,8 +579,8 @@ namespace LanriDor.Design.Tools.Mounting
         {
             bool isUpdated = false;
 
-            if ((target.MainController == (int)IndoorController.Program && target.MainControllerModel != source.MainControllerModel)
-                    || (target.SubController == (int)IndoorController.Program && target.SubControllerModel != source.SubControllerModel))
+            if ((target.MainController == TControllerTypes.standard && target.MainControllerModel != source.MainControllerModel)
+                    || (target.SubController == TControllerTypes.standard && target.SubControllerModel != source.SubControllerModel))
             {
                 bool shouldRecordRemoteSensor = target.HasGroup;
             }

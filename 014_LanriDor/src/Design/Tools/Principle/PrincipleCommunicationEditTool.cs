@@ -149,7 +149,7 @@ namespace LanriDor.Design.Tools.Principle
 
                                 foreach (var skippedPoint in skippedPoints)
                                 {
-                                    Drawing.System.ActionManager.RecordAction(new InsertPointAction(Target.ViewModel, new CommunicationPointViewModel(skippedPoint)));
+                                    Drawing.System.ActionManager.RecordAction(new InsertPointAction(Target.ViewModel, new CommunicationPointViewModel(skippedPoint), null));
                                 }
                                 ViewModel.FilterPoints();
                                 OnFinishMove(EndPointLocation, viewport, Target.ViewModel.EndPoint, snapPoint);
@@ -184,7 +184,7 @@ namespace LanriDor.Design.Tools.Principle
                                     }
                                     else
                                     {
-                                        Drawing.System.ActionManager.RecordAction(new InsertPointAction(Target.ViewModel, new CommunicationPointViewModel(skippedPoint)));
+                                        Drawing.System.ActionManager.RecordAction(new InsertPointAction(Target.ViewModel, new CommunicationPointViewModel(skippedPoint), null));
                                     }
                                 }
                                 ViewModel.FilterPoints();
