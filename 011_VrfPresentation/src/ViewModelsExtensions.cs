@@ -541,7 +541,7 @@ namespace Vrf.Presentation
 					occupiedPointsY = indoorViewModel.GroupWireConnection.Location.Y + principleSystem.MinorGridStep;
 				}
 
-				pointsToReturn.AddRange(((Point)indoorViewModel.GroupWireConnection.Location).GetCornerPointsAroundPoint(principleSystem.MinorGridStep * 2)
+				pointsToReturn.AddRange(MathExtensions.GetCornerPointsAroundPoint((Point)indoorViewModel.GroupWireConnection.Location, principleSystem.MinorGridStep * 2)
 					.Where(point => MathUtils.Equals((double)point.Y, occupiedPointsY)));
 			}
 
@@ -570,7 +570,7 @@ namespace Vrf.Presentation
 
 						if (oppositeItem != null)
 						{
-							project.RecordChangePropertyAction(oppositeItem, "OppositeItemViewModel", connector);
+							project.RecordSetPropertyAction(oppositeItem, "OppositeItemViewModel", connector);
 						}
 
 						project.RecordInvokeAction(() => principleSystem.RemoveCommunicationConnector(connector), () => principleSystem.AddCommunicationConnector(connector));
@@ -588,7 +588,7 @@ namespace Vrf.Presentation
 
 						if (oppositeItem != null)
 						{
-							project.RecordChangePropertyAction(oppositeItem, "OppositeItemViewModel", connector);
+							project.RecordSetPropertyAction(oppositeItem, "OppositeItemViewModel", connector);
 						}
 
 						project.RecordInvokeAction(() => principleSystem.RemoveCommunicationConnector(connector), () => principleSystem.AddCommunicationConnector(connector));
@@ -847,7 +847,7 @@ namespace Vrf.Presentation
 			return breakpointViewModel;
 		}
 
-		public static void GenerateFakePrincipleCrossSystemConnector(IndoorViewModel indoor, bool toRightDirection)
+		public static void GenerateFakePrincipleCrossSystemConnector(this IndoorViewModel indoor, bool toRightDirection)
 		{
 			GroupWireViewModel wireViewModel = CreateBreakPointBetweenSystems(indoor, toRightDirection);
 			var communicationConnector = new GroupWireConnectorViewModel();
@@ -888,7 +888,7 @@ namespace Vrf.Presentation
 		{
 			var pointsList = new List<CommunicationPointViewModel>();
 			IEnumerable<Point> linePoints = new PathRouter(principleSystem.MinorGridStep)
-				.GetWirePathPoints((Point)indoorFrom.GroupWireConnection.Location, (Point)indoorTo.GroupWireConnection.Location, true, true, unitsOccupiedPoints);
+				.GetWirePathPoints((Point)indoorFrom.GroupWireConnection.Location, (Point)indoorTo.GroupWireConnection.Location, true, true, unitsOccupiedPoints, Direction.HorizontalFirst);
 			if (linePoints != null)
 			{
 				List<Point> points = linePoints.ToList();

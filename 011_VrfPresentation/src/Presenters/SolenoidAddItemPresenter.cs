@@ -244,7 +244,7 @@ namespace Vrf.Presentation.Presenters
                     var solenoidViewModel = (SolenoidViewModel_Principle)viewModel;
 
                     // add header
-                    var headerViewModel = new HeaderViewModel()
+                    var headerViewModel = new Vrf.Presentation.ViewModels.Principle.HeaderViewModel()
                     {
                         Location = solenoidViewModel.Location.Add(systemViewModel.MinorGridStep * 10, 0)
                     };
@@ -276,7 +276,7 @@ namespace Vrf.Presentation.Presenters
                     var solenoidViewModel = (SolenoidViewModel_Mouting)viewModel;
 
                     // add header
-                    var headerViewModel = new PipeBranchViewModel(isIncreasing: true)
+                    var headerViewModel = new Vrf.Presentation.ViewModels.Mounting.PipeBranchViewModel(isIncreasing: true)
                     {
                         Location = solenoidViewModel.Location.Add((solenoidViewModel.DataObject.SlotsQty - 1) * solenoidViewModel.SlotWidth / 100d / systemViewModel.ActiveSystemPart.Scale + length / systemViewModel.ActiveSystemPart.Scale, 0)
                     };

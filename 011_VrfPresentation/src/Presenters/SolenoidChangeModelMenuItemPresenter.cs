@@ -141,7 +141,7 @@ namespace Vrf.Presentation.Presenters
                 viewModel.System.RecordSuspendCalculationsAction();
                 viewModel.System.RecordSetPropertyAction(solenoidModel, "ModelId", svk.Id, null);
 
-                var disconnectPipes = viewModel.GetEndPoints<CommunicationViewModelBase>().Where(p => p.Communication.Model is PipeModel && !((PipeModel)p.Communication.Model).Is3Way).ToArray();
+                var disconnectPipes = ((ItemViewModelBase)viewModel).GetEndPoints<CommunicationViewModelBase>().Where(p => p.Communication.Model is PipeModel && !((PipeModel)p.Communication.Model).Is3Way).ToArray();
                 int indoorConnectionsCounter = svk.IndoorConnections;
                 for (int i = 0; i < disconnectPipes.Length; i++)
                 {

@@ -86,7 +86,7 @@ namespace Vrf.Presentation.Resolvers
                 }
             }
 
-            var connectedPointLocation = endPoint.CommunicationPoint.Location;
+            var connectedPointLocation = ((Mounting.CommunicationPointViewModel)endPoint.CommunicationPoint).Location;
             var secondPointLocation = endPoint.CommunicationPoint == communication.StartPoint ? communication.SecondFromBegin.Location : communication.SecondFromEnd.Location;
             return MathUtils.GetMidpoint(connectedPointLocation, secondPointLocation);
         }

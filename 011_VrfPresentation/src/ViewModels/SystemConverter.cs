@@ -391,7 +391,7 @@ namespace Vrf.Presentation.ViewModels
                 // The merged pipe would lose the valve, so a principle ball valve is placed before
                 // its last point at the mounting pipe's end location.
                 if (destinationSystemPipeItem != null && sourceSystemPipeItem != null && sourceSystemPipeItem.HasAnyBallValve)
-                    destinationSystemPipeItem.InsertPointBefore(new BallValveViewModel(sourceSystemPipeItem.Points.Last().Location), destinationSystemPipeItem.Points.Last());
+                    destinationSystemPipeItem.InsertPointBefore(new BallValveViewModel((System.Drawing.Point)sourceSystemPipeItem.Points.Last().Location), destinationSystemPipeItem.Points.Last());
 
                 // The merged length is the sum of the pieces plus the connector's absolute
                 // elevation. For example, pipes of 3 and 2 with an elevation of -0.5 give 5.5.

@@ -62,7 +62,7 @@ namespace Vrf.Presentation.Actions.Mounting
 			                            : this(systemModel, viewModelContainer, target)
 		{
 			// Only a simple point can be the split point, which rules out end or break points.
-			if (splitPoint.Type != PointType.SimplePoint)
+			if (splitPoint.Type != PointType.Simple)
 				throw new ArgumentException("Split point must be only SimplePoint");
 
 			var pointSpitted = false;

@@ -32,7 +32,7 @@ namespace Vrf.Presentation.Resolvers.IncorrectElevationOfUnitForGroupWires
         /// </summary>
         protected override IEndPoint<GroupWireViewModel, ItemViewModel> GetEndPointForResolve(UnitViewModel unitViewModel)
         {
-            var connections = unitViewModel.GetEndPoints<GroupWireViewModel>().ToList();
+            var connections = unitViewModel.GetEndPoints<GroupWireViewModel, ItemViewModel>().ToList();
             if (connections.Count == 1)
             {
                 var connection = connections[0];

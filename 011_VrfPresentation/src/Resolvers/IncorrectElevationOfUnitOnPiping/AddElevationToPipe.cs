@@ -31,7 +31,7 @@ namespace Vrf.Presentation.Resolvers.IncorrectElevationOfUnitOnPiping
         /// </summary>
         protected override IEndPoint<PipeViewModel, ItemViewModel> GetEndPointForResolve(UnitViewModel unitViewModel)
         {
-            return unitViewModel.GetEndPoints<PipeViewModel>().SingleOrDefault();
+            return unitViewModel.GetEndPoints<PipeViewModel, ItemViewModel>().SingleOrDefault();
         }
 
         protected override double GetInsufficientLength(UnitViewModel unitViewModel)

@@ -32,7 +32,7 @@ namespace Vrf.Presentation.Resolvers.IncorrectElevationOfUnitOnWiring
         /// </summary>
         protected override IEndPoint<ControlWireViewModel, ItemViewModel> GetEndPointForResolve(UnitViewModel unitViewModel)
         {
-            var connections = unitViewModel.GetEndPoints<ControlWireViewModel>().ToList();
+            var connections = unitViewModel.GetEndPoints<ControlWireViewModel, ItemViewModel>().ToList();
             if (connections.Count == 1)
             {
                 var connection = connections[0];

@@ -47,6 +47,14 @@ namespace Vrf.Presentation.ViewModels.Mounting
             get { return (SystemViewModel)base.System; }
         }
 
+        /// <summary>
+        /// Puts the item at the location; its route ends stay where they are.
+        /// </summary>
+        public void SetLocation(Point2D location)
+        {
+            Move(new Size2D(location.X - _location.X, location.Y - _location.Y));
+        }
+
         public void Move(Size2D offset)
         {
             _location = _location.Add(offset);

@@ -518,6 +518,49 @@ namespace Vrf.Presentation.ViewModels.Mounting
         #endregion
 
         /// <summary>
+        /// The height between the lowest and the highest indoor unit; 0 with fewer than two.
+        /// </summary>
+        public float GetMaxIDUHeightDiff()
+        {
+            var elevations = IndoorViewModels.Cast<IUnitViewModel>().Select(unit => unit.Elevation).ToList();
+            return elevations.Count < 2 ? 0f : (float)(elevations.Max() - elevations.Min());
+        }
+
+        /// <summary>
+        /// How far the highest indoor unit stands above the outdoor unit (0 when none is above).
+        /// </summary>
+        public float GetWorstCaseAboveOU()
+        {
+            double outdoorElevation;
+            if (!TryGetOutdoorElevation(out outdoorElevation))
+                return 0f;
+
+            return (float)IndoorViewModels.Cast<IUnitViewModel>().Select(unit => unit.Elevation - outdoorElevation).Concat(new[] { 0d }).Max();
+        }
+
+        /// <summary>
+        /// How far the lowest indoor unit lies below the outdoor unit (0 when none is below).
+        /// </summary>
+        public float GetWorstCaseBelowOU()
+        {
+            double outdoorElevation;
+            if (!TryGetOutdoorElevation(out outdoorElevation))
+                return 0f;
+
+            return (float)IndoorViewModels.Cast<IUnitViewModel>().Select(unit => outdoorElevation - unit.Elevation).Concat(new[] { 0d }).Max();
+        }
+
+        /// <summary>
+        /// The root unit's elevation, or the first outdoor unit's when no root is set.
+        /// </summary>
+        private bool TryGetOutdoorElevation(out double elevation)
+        {
+            var outdoor = (IUnitViewModel)(RootUnit as OutdoorViewModel) ?? OutdoorViewModels.FirstOrDefault();
+            elevation = outdoor != null ? outdoor.Elevation : 0;
+            return outdoor != null;
+        }
+
+        /// <summary>
         /// The first outdoor unit becomes the root unit.
         /// </summary>
         public void SetDefaultRootUnit()
@@ -749,6 +792,15 @@ namespace Vrf.Presentation.ViewModels.Mounting
             public IEnumerable<SystemElementViewModel> ViewModels
             {
                 get { return _systemViewModel.AllViewModels.Where(vm => vm.ViewModelContainer == this); }
+            }
+
+            /// <summary>
+            /// The room plans laid on this part.
+            /// </summary>
+            [Browsable(false)]
+            public IEnumerable<RoomPlanViewModel> Rooms
+            {
+                get { return ViewModels.OfType<RoomPlanViewModel>(); }
             }
 
             [Browsable(false)]

@@ -42,7 +42,7 @@ namespace Vrf.Presentation.ViewModels.Principle
 		public new Point2D Location
 		{
 			get { return base.Location; }
-			set { base.Location = value; }
+			set { base.Location = (System.Drawing.Point)value; }
 		}
 
 		public IEnumerable<IEndPoint<CommunicationViewModel, ItemViewModel>> GetEndPoints()

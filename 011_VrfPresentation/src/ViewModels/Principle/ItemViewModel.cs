@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -47,7 +48,7 @@ namespace Vrf.Presentation.ViewModels.Principle
         /// </summary>
         public void Move(Size2D offset)
         {
-            var delta = new Size((int)System.Math.Round(offset.Width), (int)System.Math.Round(offset.Height));
+            var delta = new Size((int)Math.Round(offset.Width), (int)Math.Round(offset.Height));
             if (delta.IsEmpty)
                 return;
 

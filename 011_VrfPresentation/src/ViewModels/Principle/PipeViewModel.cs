@@ -9,6 +9,9 @@ namespace Vrf.Presentation.ViewModels.Principle
     /// </summary>
     public sealed class PipeViewModel : CommunicationViewModel, IPipeViewModel
     {
+        private bool _isInShortPathToOutdoor;
+        private bool _isInLongPathToOutdoor;
+
         public PipeViewModel()
             : base(new PipeModel())
         {
@@ -63,6 +66,39 @@ namespace Vrf.Presentation.ViewModels.Principle
         {
             get { return Model.IsIncreasingPipe; }
             set { Model.IsIncreasingPipe = value; }
+        }
+
+        /// <summary>
+        /// Marks the pipe as part of the shortest indoor-to-first-branch path when the spread of
+        /// those paths is over its limit.
+        /// </summary>
+        public bool IsInShortPathToOutdoor
+        {
+            get { return _isInShortPathToOutdoor; }
+            set
+            {
+                if (_isInShortPathToOutdoor != value)
+                {
+                    _isInShortPathToOutdoor = value;
+                    NotifyPropertyChanged("IsInShortPathToOutdoor");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Marks the pipe as part of the longest indoor-to-first-branch path in the same case.
+        /// </summary>
+        public bool IsInLongPathToOutdoor
+        {
+            get { return _isInLongPathToOutdoor; }
+            set
+            {
+                if (_isInLongPathToOutdoor != value)
+                {
+                    _isInLongPathToOutdoor = value;
+                    NotifyPropertyChanged("IsInLongPathToOutdoor");
+                }
+            }
         }
 
         protected override void OnPointsChanged()

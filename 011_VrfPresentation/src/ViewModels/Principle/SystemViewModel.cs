@@ -117,7 +117,7 @@ namespace Vrf.Presentation.ViewModels.Principle
         public SystemViewModel(SystemModel systemModel)
             : base(systemModel)
         {
-            Model.SystemType = SystemType.Cooling;
+            Model.SystemType = SystemType.Principle;
             _backgroundColor = Color.FromArgb(255, 255, 255);
             _systemRestrictions = new PrincipleViewModelRestrictions(this);
             _convertHeaderToBranchCommand = new DelegateCommand(ConvertHeaderToBranch, CanConvertHeaderToBranch);
@@ -1049,14 +1049,14 @@ namespace Vrf.Presentation.ViewModels.Principle
                     {
                         // The segment leaves the square, so its crossing with the square border
                         // becomes the SVK position.
-                        svkPosition = intersection;
+                        svkPosition = (Point)intersection;
                     }
                     else if (i != points.Count - 1)
                     {
                         // The segment ends inside the square at an inner point; a breakpoint is
                         // used as is, otherwise the search goes on along the pipe towards the far
                         // end.
-                        if (points[i].Type == PointType.Breakpoint)
+                        if (points[i].Type == PointType.Break)
                         {
                             svkPosition = point;
                         }
@@ -1125,7 +1125,7 @@ namespace Vrf.Presentation.ViewModels.Principle
 
                 if (nextPointIndex != points.Count - 1)
                 {
-                    if (point.Type == PointType.Breakpoint && nextPointIndex != 0)
+                    if (point.Type == PointType.Break && nextPointIndex != 0)
                     {
                         svkPosition = point.Location;
                         break;
@@ -1586,6 +1586,15 @@ namespace Vrf.Presentation.ViewModels.Principle
             this.ConnectBranches(br => br.Location.X.Equals(outdoorOriginX), br => br.Location.Y);
         }
 
+        /// <summary>
+        /// Wire connection labels are placed in double coordinates; the diagram's points are whole
+        /// grid units.
+        /// </summary>
+        private static void AddPoints(CommunicationViewModel communication, params Point2D[] points)
+        {
+            AddPoints(communication, points.Select(point => (Point)point).ToArray());
+        }
+
         private static void AddPoints(CommunicationViewModel communication, params Point[] points)
         {
             foreach (var point in points)
@@ -1672,7 +1681,7 @@ namespace Vrf.Presentation.ViewModels.Principle
 
                 if (floorIsNotUnique)
                 {
-                    Model.LegacyModel.AddWarning(LanriDor.TWarningLevels.wlWarning, 1728, false);
+                    Model.LegacyModel.AddWarning(LanriDor.TWarningLevels.Warning, 1728, false);
                 }
             }
         }
@@ -1694,7 +1703,7 @@ namespace Vrf.Presentation.ViewModels.Principle
                         if (!MathUtils.Equals(location1, location2) && IsCommunicationsIntersectedOrOverlapped(wireConnections[0].Communication, wireConnections[1].Communication))
                         {
                             VrfWarnings.AddWarning(wireConnections[0].Item.Model, Warning.UnznachennaPomilkaZIndexomMarshrutyvUKompresory);
-                            Model.LegacyModel.AddWarning(LanriDor.TWarningLevels.wlWarning, 1658, false);
+                            Model.LegacyModel.AddWarning(LanriDor.TWarningLevels.Warning, 1658, false);
                         }
                     }
                 }
@@ -1711,7 +1720,7 @@ namespace Vrf.Presentation.ViewModels.Principle
                 foreach (Pair<Point2D> segment2 in segments2)
                 {
                     Point2D intersection;
-                    if (MathUtils.GetIntersectionOfSegments(segment1, segment2, out intersection) || MathUtils.IsSegmentsOverlapped(new Pair<Point>(segment1.First, segment1.Second), new Pair<Point>(segment2.First, segment2.Second)))
+                    if (MathUtils.GetIntersectionOfSegments(segment1, segment2, out intersection) || MathUtils.IsSegmentsOverlapped(new Pair<Point>((Point)segment1.First, (Point)segment1.Second), new Pair<Point>((Point)segment2.First, (Point)segment2.Second)))
                     {
                         return true;
                     }
