@@ -706,14 +706,73 @@ namespace Vrf.Presentation.ViewModels.Mounting
         #endregion
 
         /// <summary>
-        /// After each calculation the units' missing lengths are cleared; the route checks then set
-        /// them again where a unit is higher or lower than its routes can reach.
+        /// After each calculation every unit is checked against its routes: the height a route
+        /// reaches at a unit must be the unit's own height. What is missing is kept on the unit
+        /// (and warned about), for pipes, control wires and group wires separately.
         /// </summary>
         protected override void OnModelCalculationsPerformed(object sender, CalculationsPerformedEventArgs e)
         {
             foreach (var unit in ViewModels.OfType<UnitViewModel>())
             {
                 unit.ClearInsufficientLength();
+            }
+
+            CheckRouteHeights<PipeViewModel>();
+            CheckRouteHeights<ControlWireViewModel>();
+            CheckRouteHeights<GroupWireViewModel>();
+        }
+
+        /// <summary>
+        /// Walks the routes of the kind from the root unit (then from every unit not reached yet),
+        /// adding up the climb of each route and the height of each connector passed. A unit
+        /// reached at another height than its own misses the difference (positive when the unit
+        /// is higher); the walk goes on from the unit's own height.
+        /// </summary>
+        private void CheckRouteHeights<T>() where T : CommunicationViewModel
+        {
+            var reached = new HashSet<ItemViewModel>();
+            var starts = new List<UnitViewModel>();
+            if (RootUnit != null)
+                starts.Add(RootUnit);
+            starts.AddRange(ViewModels.OfType<OutdoorViewModel>());
+            starts.AddRange(ViewModels.OfType<UnitViewModel>());
+
+            foreach (var start in starts)
+            {
+                if (!start.GetEndPoints<T>().Any() || !reached.Add(start))
+                    continue;
+
+                var queue = new Queue<KeyValuePair<ItemViewModel, double>>();
+                queue.Enqueue(new KeyValuePair<ItemViewModel, double>(start, start.Elevation));
+                while (queue.Count > 0)
+                {
+                    var current = queue.Dequeue();
+                    foreach (var endPoint in current.Key.GetEndPoints<T>().ToList())
+                    {
+                        var route = (T)endPoint.Communication;
+                        var next = endPoint.OppositeEndPoint.Item as ItemViewModel;
+                        if (next == null || !reached.Add(next))
+                            continue;
+
+                        double climb = ReferenceEquals(endPoint, route.EndPoint1) ? route.Elevation : -route.Elevation;
+                        double height = current.Value + climb;
+
+                        var unit = next as UnitViewModel;
+                        if (unit != null)
+                        {
+                            unit.SetInsufficientLength<T>(unit.Elevation - height);
+                            height = unit.Elevation;
+                        }
+
+                        var connector = next as CommunicationConnectorViewModel;
+                        if (connector != null)
+                        {
+                            height += connector.Elevation;
+                        }
+
+                        queue.Enqueue(new KeyValuePair<ItemViewModel, double>(next, height));
+                    }
+                }
             }
         }
 
