@@ -29,6 +29,16 @@ namespace LanriDor
 		public bool isHeader;
 		public bool isDownstreamOfHeader;
 		public string headerModel;
+		/// <summary>
+		/// The branch point on the diagram grid.
+		/// </summary>
+		public float x;
+		public float y;
+		/// <summary>
+		/// A branch that stands for a floor of the building, with that floor's name.
+		/// </summary>
+		public bool isFloorBranch;
+		public string floorName;
 
 		//Refst2 8-bra header is paired with something
 		private bool _headerIsPaired;

@@ -29,6 +29,7 @@ namespace LanriDor
         public bool liquidUpsized;
         public bool suctionDischargeUpsized;
         public int headerNumPipes;
+        public bool isHeaderPipe;
         public bool isDownstreamOfHeader;
         public float downstreamCapacity;
         public bool indoorPipe;

@@ -44,6 +44,16 @@ namespace LanriDor
 		public PointF PipeEnd;
 	    public bool rap_valve;
 		public Color PaintColour = Color.Black;
+		public bool addedToPipe;
+		/// <summary>
+		/// False for the copies made while copying a selection.
+		/// </summary>
+		public bool IsOriginal = true;
+
+		public bool IsVertical()
+		{
+			return PipeStart.X == PipeEnd.X;
+		}
 		
 		public override string ToString()
 		{
