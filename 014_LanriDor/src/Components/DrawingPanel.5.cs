@@ -168,7 +168,14 @@ namespace LanriDor.Components {
 			public static void ShowMenu(Control control, ContextMenu menu, Point location) {
 				// TPM_NONOTIFY suppresses menu notification messages to the owner window while the
 				// call blocks until the menu closes.
-				int cmd = TrackPopupMenuEx(new HandleRef(menu, menu.Handle), TPM.TPM_RETURNCMD | TPM.TPM_NONOTIFY | TPM.TPM_VERTICAL | TPM.TPM_RIGHTBUTTON, location.X, location.Y, control.Handle, null);
+				int cmd;
+				try {
+					cmd = TrackPopupMenuEx(new HandleRef(menu, menu.Handle), TPM.TPM_RETURNCMD | TPM.TPM_NONOTIFY | TPM.TPM_VERTICAL | TPM.TPM_RIGHTBUTTON, location.X, location.Y, control.Handle, null);
+				} catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) {
+					// Without user32 (Mono) Windows Forms shows the menu itself and raises the clicks.
+					menu.Show(control, control.PointToClient(location));
+					return;
+				}
 				// TPM_RETURNCMD makes TrackPopupMenuEx return the chosen item's id instead of
 				// posting WM_COMMAND, so the click is dispatched here by id through the non-public
 				// Windows Forms command table; zero means the menu was dismissed.

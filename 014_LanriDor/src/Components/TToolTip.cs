@@ -107,6 +107,29 @@ namespace LanriDor.Components
       base.OnPaint(e);
     }
 
+    /// <summary>
+    /// Without gdi32 (Mono) the same rounded rectangle, corners of 15 pixels, is built as a path.
+    /// </summary>
+    private static Region CreateRoundRegion(int width, int height)
+    {
+      try
+      {
+        return Region.FromHrgn(CreateRoundRectRgn(0, 0, width, height, 15, 15));
+      }
+      catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+      {
+        using (var path = new GraphicsPath())
+        {
+          path.AddArc(0, 0, 15, 15, 180, 90);
+          path.AddArc(width - 15, 0, 15, 15, 270, 90);
+          path.AddArc(width - 15, height - 15, 15, 15, 0, 90);
+          path.AddArc(0, height - 15, 15, 15, 90, 90);
+          path.CloseFigure();
+          return new Region(path);
+        }
+      }
+    }
+
     public void Show(string text, Bitmap image)
     {
       // The image must be set before sizing, because it refreshes _imageWidth and _imageHeight,
@@ -131,7 +154,7 @@ namespace LanriDor.Components
         }
 
         // The window is clipped Radius pixels short of the right and bottom edges.
-        Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width - Radius, Height - Radius, 15, 15));
+        Region = CreateRoundRegion(Width - Radius, Height - Radius);
 
         Show();
         BringToFront();
