@@ -51,5 +51,20 @@ namespace Tests.LanriDor.Forms
                 Assert.Equal(string.Empty, wide.ToolTip);
             }
         }
+
+        [Fact]
+        public void ThePopupShowsItsTextInARoundedWindow()
+        {
+            using (var popup = new TToolTip())
+            {
+                // The main window keeps its popup hidden between hovers.
+                popup.Hide();
+                popup.Show("Model: RAV-SM404", null);
+
+                Assert.True(popup.Visible);
+                Assert.NotNull(popup.Region);
+                Assert.True(popup.Width > 30);
+            }
+        }
     }
 }
