@@ -11,6 +11,8 @@ namespace Vrf.Presentation.ViewModels.Mounting
     /// </summary>
     public sealed class GroupWireConnectorViewModel : CommunicationConnectorViewModel, IProjectConnector
     {
+        private ItemViewModelBase _oppositeItemViewModel;
+
         public GroupWireConnectorViewModel()
             : this(new CommunicationConnector(ConnectorType.GroupWire))
         {
@@ -21,7 +23,21 @@ namespace Vrf.Presentation.ViewModels.Mounting
         {
         }
 
-        public ItemViewModelBase OppositeItemViewModel { get; set; }
+        /// <summary>
+        /// The partner connector in the other system, null while it has none.
+        /// </summary>
+        public ItemViewModelBase OppositeItemViewModel
+        {
+            get { return _oppositeItemViewModel; }
+            set
+            {
+                if (!ReferenceEquals(_oppositeItemViewModel, value))
+                {
+                    _oppositeItemViewModel = value;
+                    NotifyPropertyChanged("OppositeItemViewModel");
+                }
+            }
+        }
 
         public override IEnumerable<IEndPoint<CommunicationViewModel, ItemViewModel>> GetEndPoints()
         {
