@@ -358,6 +358,11 @@ namespace LanriDor.Components
                 // if the call throws.
                 return GetDeviceCaps(hdc, 2) == 1;
             }
+            catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+            {
+                // Without gdi32 (Mono) the bricks are drawn only in the on-screen preview.
+                return true;
+            }
             finally
             {
                 gr.ReleaseHdc(hdc);
