@@ -385,7 +385,7 @@ namespace LanriDor.Components
 			return new InterfaceAdaptorViewModel(new InterfaceAdaptorModel(legacyModel))
 			{
 				Location = location,
-				Floor = SystemPart.DefaultFloor,
+				Rotation = -SystemPart.Rotation,
 			};
 		}
 
