@@ -55,6 +55,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
         public SystemViewModel(SystemModel systemModel, bool createSystemPart)
             : base(systemModel)
         {
+            Model.SystemType = SystemType.Mounting;
             _systemRestrictions = new MountingViewModelRestrictions(this);
             _systemParts = new ObservableCollection<SystemPart>();
             _readOnlySystemParts = new ReadOnlyObservableCollection<SystemPart>(_systemParts);
