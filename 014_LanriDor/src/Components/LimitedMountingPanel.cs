@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Input;
 using Vrf;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
@@ -16,6 +18,7 @@ namespace LanriDor.Components
 	internal abstract class LimitedMountingPanel : MountingPanel
 	{
 		private readonly Dictionary<SystemPart, VrfDrawing> _referenceSystemParts = new Dictionary<SystemPart, VrfDrawing>();
+		private int _addedMenuItems;
 
 		protected LimitedMountingPanel(IObjectStorage<IViewModelContainer, VrfDrawing> drawingStorage, SystemViewModel systemViewModel,
 		                               IViewModelContainer viewModelContainer)
@@ -29,6 +32,14 @@ namespace LanriDor.Components
 		protected IDictionary<SystemPart, VrfDrawing> ReferenceSystemParts
 		{
 			get { return _referenceSystemParts; }
+		}
+
+		/// <summary>
+		/// Adds a command of the dialog to the panel's context menu, after the ones added before it.
+		/// </summary>
+		internal void AddMenuItem(ICommand command, Func<object> parameterProvider, Image image, int textId)
+		{
+			AddContextMenuItem(textId, command, parameterProvider, _addedMenuItems++, image);
 		}
 
 		protected void AddReferenceSystemPart(SystemPart systemPart)
