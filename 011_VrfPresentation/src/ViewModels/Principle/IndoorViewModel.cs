@@ -119,6 +119,15 @@ namespace Vrf.Presentation.ViewModels.Principle
             return IndoorEquipment.GetRapValveBranches(Model);
         }
 
+        /// <summary>
+        /// The text the drawings put beside the unit for its remote sensor: the sensor's catalogue
+        /// model name (empty for an unknown sensor).
+        /// </summary>
+        public string RemoteSensorModelAbbreviation
+        {
+            get { return RCUtils.GetRemoteSensorModelNameById(RemoteSensorModel); }
+        }
+
         public string GetDxfImageKey()
         {
             return IndoorEquipment.GetDxfImageKey(Model, Panel);
