@@ -356,6 +356,37 @@ namespace LanriDor.Components
 			drgevent.Effect = CanDropConnector(connectorItem, snapPoint) ? DragDropEffects.Copy : DragDropEffects.None;
 		}
 
+		/// <summary>
+		/// A dropped connector is placed at the drop point of the part, in one undo step.
+		/// </summary>
+		protected override void OnDragDrop(DragEventArgs drgevent)
+		{
+			var connectorItem = drgevent.Data.GetData(typeof(ConnectorToolboxItem)) as ConnectorToolboxItem;
+			if (connectorItem == null || Drawing == null)
+			{
+				base.OnDragDrop(drgevent);
+				return;
+			}
+
+			drgevent.Effect = DragDropEffects.None;
+			var worldPoint = this.ToWorld((Point2D) PointToClient(new Point(drgevent.X, drgevent.Y)));
+			var snapPoint = GetSnapPoint(worldPoint, SnapDistance, drgevent.Data);
+			if (!CanDropConnector(connectorItem, snapPoint))
+				return;
+
+			var connector = (CommunicationConnectorViewModel) Activator.CreateInstance(connectorItem.ConnectorType);
+			connector.Location = SystemPart.ToLocal(worldPoint);
+			using (var transaction = Drawing.ActionManager.CreateTransaction())
+			{
+				SystemViewModel.RecordSuspendCalculationsAction();
+				SystemViewModel.RecordAddViewModelAction(SystemPart, connector);
+				SystemViewModel.RecordResumeCalculationsAction();
+				SystemViewModel.RecordSaveCurrentActiveSystemAction();
+				transaction.Commit();
+			}
+			Drawing.ClearSnapPoints();
+		}
+
 		#endregion
 
 		#region Abstract members
