@@ -224,12 +224,12 @@ namespace Vrf.Presentation
 
 		public static bool IsExtension(this CommunicationViewModelBase communicationViewModelBase)
 		{
-			return communicationViewModelBase.ExtensionFlags != ExtensionFlags.None;
+			return communicationViewModelBase.ExtensionFlags != ExtensionFlags.Installation;
 		}
 
 		public static bool IsExtension(this IItemViewModel itemViewModel)
 		{
-			return itemViewModel.ExtensionFlags != ExtensionFlags.None;
+			return itemViewModel.ExtensionFlags != ExtensionFlags.Installation;
 		}
 
 		#endregion

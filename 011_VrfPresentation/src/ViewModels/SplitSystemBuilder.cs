@@ -225,7 +225,7 @@ namespace Vrf.Presentation.ViewModels
 
         /// <summary>
         /// Adds SplitSystemType indoor units numbered 1..N, for example 3 for
-        /// SplitSystemType.Three. If no combination matches, nothing is added.
+        /// SplitSystemType.Triple. If no combination matches, nothing is added.
         /// </summary>
         public static void AddSplitIndoors(this IViewModelContainer viewModelContainer, string outdoorModelName, FloorViewModel floor)
         {
@@ -742,19 +742,19 @@ namespace Vrf.Presentation.ViewModels
         }
 
         /// <summary>
-        /// Start offset for the outdoor unit, based on the unit count. For SplitSystemType.Four
+        /// Start offset for the outdoor unit, based on the unit count. For SplitSystemType.DoubleTwin
         /// (value 4 assumed): x = ceil(4/2)*4 + 2 = 10 and y = 16 - 2 = 14.
         /// </summary>
         private static Point2D GetInitialStartPoint(SplitSystemType splitSystemType)
         {
-            int tedOffset = splitSystemType == SplitSystemType.Two || splitSystemType == SplitSystemType.Four ? 2 : 0;
+            int tedOffset = splitSystemType == SplitSystemType.Double || splitSystemType == SplitSystemType.DoubleTwin ? 2 : 0;
 
             int tunOffset = 0;
-            if (splitSystemType == SplitSystemType.Three || splitSystemType == SplitSystemType.Four)
+            if (splitSystemType == SplitSystemType.Triple || splitSystemType == SplitSystemType.DoubleTwin)
             {
                 tunOffset = -2;
             } 
-            else if (splitSystemType == SplitSystemType.One)
+            else if (splitSystemType == SplitSystemType.Single)
             {
                 tunOffset = 2;
             }
@@ -779,7 +779,7 @@ namespace Vrf.Presentation.ViewModels
             {
                 // Levels drop a full Step only for single-unit systems on one drawing. All other
                 // systems drop Step / 2.
-                int divider = systemViewModel.SplitSystemType <= SplitSystemType.One && !systemViewModel.IsSeparateDrawings() ? 1 : 2;
+                int divider = systemViewModel.SplitSystemType <= SplitSystemType.Single && !systemViewModel.IsSeparateDrawings() ? 1 : 2;
 
                 var endPoint = endPointOfCommunicationCollection.First();
                 AllocateDownstream(systemViewModel, (Mounting.ItemViewModel)endPoint.OppositeEndPoint.Item, endPoint.OppositeEndPoint.Communication, point.Add(0, -Step / divider));
@@ -854,11 +854,11 @@ namespace Vrf.Presentation.ViewModels
         {
             float multiplier = 1;
             Mounting.IndoorViewModel indoorViewModel = endPoint.OppositeEndPoint.Item as Mounting.IndoorViewModel;
-            if (splitSystemType == SplitSystemType.Four && indoorViewModel != null)
+            if (splitSystemType == SplitSystemType.DoubleTwin && indoorViewModel != null)
             {
                 multiplier = 0.5f;
             }
-            else if (splitSystemType == SplitSystemType.Four && indoorViewModel == null)
+            else if (splitSystemType == SplitSystemType.DoubleTwin && indoorViewModel == null)
             {
                 multiplier = 1.5f;
             }
@@ -1031,7 +1031,7 @@ namespace Vrf.Presentation.ViewModels
             {
                 // Integer division: an odd majorGridStep loses its remainder (for example 25 / 2 =
                 // 12).
-                int divider = viewModelContainer.System.SplitSystemType > SplitSystemType.One ? 2 : 1;
+                int divider = viewModelContainer.System.SplitSystemType > SplitSystemType.Single ? 2 : 1;
                 var endPoint = endPoints.First();
                 var nextItemPoint = point.Add(0, Convert.ToInt32(-majorGridStep / divider));
                 endPoint = TryAllocateBallValveDownstream(endPoint, nextItemPoint, minorGridStep);
@@ -1112,11 +1112,11 @@ namespace Vrf.Presentation.ViewModels
             else
             {
                 Principle.IndoorViewModel indoorViewModel = endPoint.OppositeEndPoint.Item as Principle.IndoorViewModel;
-                if (viewModelContainer.System.SplitSystemType == SplitSystemType.Four && indoorViewModel != null)
+                if (viewModelContainer.System.SplitSystemType == SplitSystemType.DoubleTwin && indoorViewModel != null)
                 {
                     multiplier = 0.5f;
                 }
-                else if (viewModelContainer.System.SplitSystemType == SplitSystemType.Four && indoorViewModel == null)
+                else if (viewModelContainer.System.SplitSystemType == SplitSystemType.DoubleTwin && indoorViewModel == null)
                 {
                     multiplier = 1.5f;
                 }

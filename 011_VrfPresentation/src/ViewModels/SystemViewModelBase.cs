@@ -815,7 +815,7 @@ namespace Vrf.Presentation.ViewModels
             // other options.
             if (options.SplitSystemType)
             {
-                ActionManager.RecordSetPropertyAction(this, "SplitSystemType", SplitSystemType.None);
+                ActionManager.RecordSetPropertyAction(this, "SplitSystemType", SplitSystemType.Undefined);
             }
         }
 
