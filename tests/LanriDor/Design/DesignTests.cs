@@ -1,5 +1,6 @@
 using System.Threading;
 using LanriDor.Design;
+using LanriDor.Design.Visuals.Mounting;
 using Vrf;
 using Vrf.Design;
 using Xunit;
@@ -29,6 +30,18 @@ namespace Tests.LanriDor.Design
         {
             var paste = new PasteViewport { BaseViewport = new SimpleViewport() };
             Assert.Throws<System.InvalidOperationException>(() => paste.MoveToPoint(new Point2D(1, 1)));
+        }
+
+        [Fact]
+        public void ScaleLineGivesTheScaleOfTheEnteredLength()
+        {
+            var drawing = new Drawing();
+            var line = new ScaleLine(drawing, drawing.CreateLayer()) { StartPoint = new Point2D(0, 0), EndPoint = new Point2D(3, 4) };
+
+            // Until a length is entered the drawn length counts, so the scale is one.
+            Assert.Equal(1, line.Scale);
+            line.ActualLength = 10;
+            Assert.Equal(2, line.Scale);
         }
 
         [Fact]
