@@ -1,0 +1,276 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Text;
+using LanriDor;
+using LanriDor.Classes;
+using Talvato.CalculationObjects;
+using Xunit;
+
+/// <summary>
+/// The catalogue (TSData on 014's XML files through TSApplication), a system's capacity correction
+/// for design conditions, and pipe sizing.
+/// </summary>
+public class CatalogueTests
+{
+    static string XmlFolder([CallerFilePath] string path = "")
+    {
+        return Path.Combine(Path.GetDirectoryName(path), "..", "..", "014_LanriDor", "XML");
+    }
+
+    static TSApplication Load(Func<string, string> editData = null)
+    {
+        string data = File.ReadAllText(Path.Combine(XmlFolder(), "DATA.XML"));
+        if (editData != null)
+        {
+            data = editData(data);
+        }
+        using (var dataStream = new MemoryStream(Encoding.UTF8.GetBytes(data)))
+        using (var schemaStream = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
+        {
+            return new TSApplication("English", null, dataStream, schemaStream);
+        }
+    }
+
+    /// <summary>
+    /// The company values the program installs at start: each value is its own name, the user
+    /// files go to a temporary folder.
+    /// </summary>
+    sealed class CompanyValues : RealProxy
+    {
+        public CompanyValues() : base(typeof(ICompanySpecificValues)) { }
+
+        public override IMessage Invoke(IMessage message)
+        {
+            var call = (IMethodCallMessage)message;
+            string name = call.MethodName.Replace("get_", "");
+            object value = name == "InternalFilesDirectory" ? Path.GetTempPath() : name;
+            return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    static readonly Lazy<TSApplication> Shared = new Lazy<TSApplication>(() =>
+    {
+        if (CompanyRelatedConstants.Constants == null)
+        {
+            CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
+        }
+        return Load();
+    });
+
+    static TSApplication App
+    {
+        get { return TSApplication.Instance = Shared.Value; }
+    }
+
+    static TDesignConditions Conditions(float outdoorCoolingDb, float outdoorHeatingWb)
+    {
+        return new TDesignConditions(
+            new TDesignConditionsCooling { indoorDryBulb = 27, indoorWetBulb = 19, indoorRH = 47, outdoorDryBulb = outdoorCoolingDb },
+            new TDesignConditionsHeating { indoorDryBulb = 20, outdoorDryBulb = outdoorHeatingWb + 1, outdoorWetBulb = outdoorHeatingWb, outdoorRH = 85 });
+    }
+
+    // Outdoor MU-10A - main pipe - branch - two pipes - indoors CS-71A and CS-56A.
+    static TSystem PipedSystem(out TPipe mainPipe, out TBranchImageLocation branch, out TPipe[] indoorPipes)
+    {
+        TSData data = App.TALVATOData;
+        var system = new TSystem();
+        var outdoor = new TOutdoor { Model = "MU-10A" };
+        system.OutdoorUnits.Add(outdoor);
+        mainPipe = new TPipe { mainPipe = true, parentObject = outdoor, pipeLength = 20 };
+        branch = new TBranchImageLocation { parentObject = mainPipe };
+        system.Pipes.Add(mainPipe);
+        system.Branches.Add(branch);
+        indoorPipes = new TPipe[2];
+        string[] models = { "CS-71A", "CS-56A" };
+        for (int i = 0; i < 2; i++)
+        {
+            indoorPipes[i] = new TPipe { parentObject = branch, indoorPipe = true, pipeLength = 5 };
+            system.Pipes.Add(indoorPipes[i]);
+            var indoor = new TIndoor { IndoorDataObject = data.getIndoorDataObjectByModel(models[i]), parentObject = indoorPipes[i], unitNumber = i + 1 };
+            system.DrawingObjects.Add(indoor);
+        }
+        return system;
+    }
+
+    [Fact]
+    public void CatalogueLoadsAndFindsUnits()
+    {
+        TSData data = App.TALVATOData;
+
+        TSOutdoor outdoor = data.getOUByModel("MU-10A");
+        Assert.Equal(10f, outdoor.HP);
+        Assert.Equal("6_1", outdoor.division.systemType);
+        Assert.Equal(new[] { "MU-8A", "MU-10A", "MU-16A" }, outdoor.division.EnumerateOutdoorUnits().Select(o => o.model));
+        Assert.True(outdoor.division.HasCombinations);
+        Assert.Equal(2, outdoor.division.OutdoorCombinations.First().NumberOfOutdoors);
+
+        TSOIndoor indoor = data.getIndoorDataObjectByModel("CS-56A");
+        Assert.Equal(5.6f, indoor.nominalCooling50High);
+        Assert.Equal(Vrf.Core.IndoorGroupType.General, indoor.division.group.GroupType);
+        Assert.Null(data.getIndoorDataObjectByModel("CS-56A", 71));
+        Assert.Equal("E", data.getPipeSizeCode(5, false));
+    }
+
+    [Fact]
+    public void CapacityIsCorrectedForDesignConditions()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+        var outdoor = (TOutdoor)system.OutdoorUnits[0];
+
+        system.refreshDuties(App, Conditions(20, 6));
+        float mild = outdoor.CorrectedCooling;
+        system.refreshDuties(App, Conditions(35, 6));
+        float hot = outdoor.CorrectedCooling;
+
+        Assert.Equal(28f, outdoor.NominalCooling);
+        Assert.Equal(12.7, hot, 1);
+        Assert.True(hot < mild);
+    }
+
+    [Fact]
+    public void EveryOutdoorUnitEntersTheCapacityCalculation()
+    {
+        TSData data = App.TALVATOData;
+        var outdoors = new System.Collections.ArrayList { new TOutdoor { Model = "MU-8A" }, new TOutdoor { Model = "MU-10A" } };
+        var calculation = new PACCalculation();
+        calculation.SetCalculationTemperatures(Conditions(35, 6));
+        calculation.SetCapacityRatios(50.4, 56.5, 40, 45);
+        calculation.SetOutdoorUnits(outdoors);
+
+        Assert.True(calculation.StartCalculation());
+        Assert.Equal(18m, calculation.WholeOutdoorUnits.HorsePower);
+    }
+
+    [Fact]
+    public void PipesAreSizedFromTheCatalogue()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+
+        App.UpdateTSystemPipeSizes(system);
+
+        Assert.Equal(5, mainPipe.pipeSizeID);
+        Assert.Equal(2, indoorPipes[0].pipeSizeID);
+        Assert.Equal("BR-22", App.TALVATOData.getBranchModelFromID(branch.branchModelID));
+        Assert.Equal(15.88f, indoorPipes[0].PipeSize.suction, 2);
+    }
+
+    [Fact]
+    public void HeadersFollowTheSystemsPipeCount()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+        branch.isHeader = true;
+        branch.headerModel = "HD-4";
+        mainPipe.headerNumPipes = 2;
+
+        system.threePipe = true;
+        App.UpdateTSystemUnitTypes(system);
+        Assert.Equal("HD3-4", branch.headerModel);
+
+        system.threePipe = false;
+        App.UpdateTSystemUnitTypes(system);
+        Assert.Equal("HD-4", branch.headerModel);
+    }
+
+    [Fact]
+    public void AnIndoorTooHighAboveTheOutdoorFailsItsRestriction()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+        var restrictions = new TRestrictions(new Vrf.Core.SystemModel(system));
+        Vrf.Core.Restriction indoorToOutdoor = restrictions.RestrictionSets["RestrictionSet9"];
+
+        ((TIndoor)system.DrawingObjects[0]).elevation = 39;
+        restrictions.Update();
+        Assert.Equal(System.Drawing.Color.Green, indoorToOutdoor.RealValueColor);
+
+        ((TIndoor)system.DrawingObjects[0]).elevation = 41;
+        restrictions.Update();
+        Assert.Equal(System.Drawing.Color.Red, indoorToOutdoor.RealValueColor);
+        Assert.False(restrictions.RestrictionSets["RestrictionSet2"].Enabled);
+    }
+
+    [Fact]
+    public void BranchPipeSizeTakesTheLastThresholdNotAboveTheRoundedLoad()
+    {
+        TSData data = App.TALVATOData;
+        Assert.Equal(2, data.getBranchPipeSize(5.54, 1, false, false).ID);
+        Assert.Equal(3, data.getBranchPipeSize(5.58, 1, false, false).ID);
+        Assert.Equal(7, data.getBranchPipeSize(500, 1, false, false).ID);
+        Assert.True(data.getBranchPipeSize(10, 1, false, true).ps_3pipes);
+        Assert.Null(data.getBranchPipeSize(10, 99, false, false));
+    }
+
+    [Fact]
+    public void BranchKitIsTheSmallestThatCarriesTheLoadOrElseTheLargest()
+    {
+        TSData data = App.TALVATOData;
+        Assert.Equal("BR-68", data.getBranchModelFromID(data.getBranch(30, 1, false, false, false)));
+        Assert.Equal("BR-200", data.getBranchModelFromID(data.getBranch(900, 1, false, false, false)));
+        Assert.Equal("BRO-68", data.getBranchModelFromID(data.getBranch(30, 1, true, false, false)));
+    }
+
+    [Fact]
+    public void SolenoidKitsFollowTheirVersionAndAnUnknownKitFails()
+    {
+        TSData data = App.TALVATOData;
+        Assert.Equal("SV-160N", data.getSolenoidValveKit(9, SvkVersion.Hr3).model);
+        Assert.Equal(-1, data.getSolenoidValveKit(100, SvkVersion.Hr2).ID);
+        Assert.Throws<InvalidOperationException>(() => data.getSVK(new TSolenoid { SVKModelID = 7, Version = SvkVersion.Hr2 }));
+    }
+
+    [Fact]
+    public void AnUndefinedSolenoidKitVersionStopsTheLoad()
+    {
+        Assert.Throws<InvalidDataException>(() => Load(d => d.Replace("<SvkVersion>1</SvkVersion>", "<SvkVersion>5</SvkVersion>")));
+    }
+
+    [Fact]
+    public void AUnitOfAnUnknownDivisionIsLeftOut()
+    {
+        TSApplication app = Load(d => d.Replace("<ShitugaikiKubunID>2</ShitugaikiKubunID>", "<ShitugaikiKubunID>9</ShitugaikiKubunID>"));
+        Assert.Null(app.TALVATOData.getOUByModel("MR-10A"));
+        Assert.NotNull(app.TALVATOData.getOUByModel("MU-10A"));
+    }
+
+    [Fact]
+    public void SystemCopyHasItsOwnLinkedPipesAndUnits()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+
+        TSystem copy = App.CopySystem(system, true, true);
+
+        var copiedBranch = (TBranchImageLocation)copy.Branches[0];
+        var copiedMain = copy.FindMainPipe();
+        Assert.NotSame(mainPipe, copiedMain);
+        Assert.Same(copy.OutdoorUnits[0], copiedMain.parentObject);
+        Assert.Same(copiedMain, copiedBranch.parentObject);
+        Assert.Same(copy.Pipes[1], ((TIndoor)copy.DrawingObjects[0]).parentObject);
+        copy.Pipes.Clear();
+        Assert.Equal(3, system.Pipes.Count);
+    }
+
+    [Fact]
+    public void NamedTextsMissingFromTheTablesReadAsTheirNames()
+    {
+        Assert.Equal("Header_WarningCapacity", App.txt.Header_WarningCapacity);
+        Assert.Equal(string.Empty, App.translateString(999999));
+    }
+}
