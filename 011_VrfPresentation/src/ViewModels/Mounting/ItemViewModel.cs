@@ -7,9 +7,9 @@ using Vrf.Presentation.Actions.Mounting;
 namespace Vrf.Presentation.ViewModels.Mounting
 {
     /// <summary>
-    /// An item of the mounting plan, placed on one part (sheet) of the system. Move shifts only the
-    /// item; MoveConnections shifts the route ends attached to it, so tools that move whole routes
-    /// can leave those out.
+    /// An item of the mounting plan, placed on one part (sheet) of the system. Moving it shifts
+    /// only the item; MoveConnections shifts the route ends attached to it, so tools that move
+    /// whole routes can leave those out.
     /// </summary>
     public abstract class ItemViewModel : ItemViewModelBase, IMountingViewModel, IMovable
     {
@@ -21,7 +21,8 @@ namespace Vrf.Presentation.ViewModels.Mounting
         }
 
         /// <summary>
-        /// Setting the location moves the item and the ends of its routes with it.
+        /// Setting the location moves only the item; callers move the route ends they want with
+        /// MoveConnections.
         /// </summary>
         public Point2D Location
         {
@@ -30,9 +31,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
             {
                 if (!MathUtils.Equals(_location, value))
                 {
-                    var offset = new Size2D(value.X - _location.X, value.Y - _location.Y);
-                    Move(offset);
-                    MoveConnections(offset);
+                    Move(new Size2D(value.X - _location.X, value.Y - _location.Y));
                 }
             }
         }
