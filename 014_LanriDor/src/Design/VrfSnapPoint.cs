@@ -47,7 +47,7 @@ namespace LanriDor.Design
         internal bool CanConnect
         {
             // Only passive points accept a connection.
-            get { return RelatedPoint != null && RelatedPoint.Type == PointType.Passive; }
+            get { return RelatedPoint != null && RelatedPoint.Type == PointType.Simple; }
         }
     }
 }

@@ -50,7 +50,7 @@ namespace LanriDor.Design.Tools.Mounting
 
 		public void AddNewCommunicationPoint(PointType newPointType, ObjectSnapPoint snapPoint, IViewport viewport)
 		{
-			if (newPointType != PointType.Undefined && snapPoint != null && Target.CanCreateNewPoint(newPointType, snapPoint, viewport))
+			if (newPointType != PointType.None && snapPoint != null && Target.CanCreateNewPoint(newPointType, snapPoint, viewport))
 			{
 				var worldClick = snapPoint.Location;
 
@@ -69,7 +69,7 @@ namespace LanriDor.Design.Tools.Mounting
 					// Choosing a connector on an existing point does not change the line here and
 					// only asks for an elevation. On a break point, the half under the cursor is
 					// used.
-					if (newPointType == PointType.Connector)
+					if (newPointType == PointType.Elevation)
 					{
 						var breakCommunicationPoint = communicationPoint as BreakPointViewModel;
 						if (breakCommunicationPoint != null)

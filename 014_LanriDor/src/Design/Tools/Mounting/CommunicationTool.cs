@@ -56,7 +56,7 @@ namespace LanriDor.Design.Tools.Mounting
         protected void CreateNewPoint(Point2D worldPoint, PointType newPointType, int indexForPoint)
         {
             CommunicationPointViewModel insertedPointViewModel = null;
-            if (newPointType == PointType.BreakPoint)
+            if (newPointType == PointType.Break)
             {
                 // A break point needs a preceding point, so at index 0 it falls through and
                 // nothing is inserted.
@@ -105,7 +105,7 @@ namespace LanriDor.Design.Tools.Mounting
                 return new BallValveViewModel(Drawing.System, location);
             }
             var result = new CommunicationPointViewModel(Drawing.System, location);
-            if (pointType == PointType.Branch)
+            if (pointType == PointType.Elevation)
             {
                 OnGetEvelation(result);
             }
@@ -122,7 +122,7 @@ namespace LanriDor.Design.Tools.Mounting
             if (snapObjectPoint != null)
             {
                 var systemVisual = snapObjectPoint.Owner as SystemVisual;
-                if (systemVisual != null && systemVisual.ViewModel.CanConnect(Target.ViewModel) && communicationPoint.Type == PointType.EndPoint && !connection.IsConnected)
+                if (systemVisual != null && systemVisual.ViewModel.CanConnect(Target.ViewModel) && communicationPoint.Type == PointType.Simple && !connection.IsConnected)
                 {
                     var pipe = systemVisual as Pipe;
                     // Increasing pipes never take a connection here.
@@ -169,14 +169,14 @@ namespace LanriDor.Design.Tools.Mounting
                     {
                         // The && binds tighter than ||: merge if the selected point is an end
                         // point, or if the snapped point is one.
-                        if (selectedPoint != null && selectedPoint.Type == PointType.EndPoint || (vrfSnap.RelatedPoint != null && vrfSnap.RelatedPoint.Type == PointType.EndPoint))
+                        if (selectedPoint != null && selectedPoint.Type == PointType.Simple || (vrfSnap.RelatedPoint != null && vrfSnap.RelatedPoint.Type == PointType.Simple))
                         {
                             result.Add(new MergeCommunicationAction(Drawing.System, Drawing.SystemPart, (IEndPoint<CommunicationViewModel, ItemViewModel>)availableEndPoint, connection));
                         }
                     }
                     // Snap on an end point with no free endpoint: split the other line at that
                     // point and join both halves and this line to a new branch item.
-                    if (availableEndPoint == null && vrfSnap.RelatedPoint != null && vrfSnap.RelatedPoint.Type == PointType.EndPoint && selectedPoint != null && selectedPoint.Type == PointType.EndPoint)
+                    if (availableEndPoint == null && vrfSnap.RelatedPoint != null && vrfSnap.RelatedPoint.Type == PointType.Simple && selectedPoint != null && selectedPoint.Type == PointType.Simple)
                     {
                         //128908 Create branching with 2 points
                         Vrf.Presentation.ViewModels.ItemViewModelBase newCommunication = Target.CreateBranchViewModelInstance(snapPoint.Location);
@@ -206,7 +206,7 @@ namespace LanriDor.Design.Tools.Mounting
                 else
                 {
                     // Without a snap point on the line, only an end point may start a branch.
-                    if (selectedPoint == null || selectedPoint.Type != PointType.EndPoint)
+                    if (selectedPoint == null || selectedPoint.Type != PointType.Simple)
                         return result;
                     Vrf.Presentation.ViewModels.ItemViewModelBase newCommunication = Target.CreateBranchViewModelInstance(snapPoint.Location);
                     if (snapPoint.Owner == Target || newCommunication == null)
@@ -274,7 +274,7 @@ namespace LanriDor.Design.Tools.Mounting
                 {
                     // A unit is highlighted only before the first point or after an end point has
                     // been placed.
-                    if ((Target.ViewModel.Points.Count == 0) || (Target.ViewModel.Points.Last().Type == PointType.EndPoint))
+                    if ((Target.ViewModel.Points.Count == 0) || (Target.ViewModel.Points.Last().Type == PointType.Simple))
                     {
                         Drawing.HighlightVisual = systemVisual;
                         return;
@@ -292,7 +292,7 @@ namespace LanriDor.Design.Tools.Mounting
                             Drawing.HighlightVisual = systemVisual;
                             return;
                         }
-                        else if (!(Target is GroupWire) && (vrfSnap.RelatedPoint == null || vrfSnap.RelatedPoint.Type == PointType.EndPoint))
+                        else if (!(Target is GroupWire) && (vrfSnap.RelatedPoint == null || vrfSnap.RelatedPoint.Type == PointType.Simple))
                         {
                             Drawing.HighlightVisual = systemVisual;
                             return;

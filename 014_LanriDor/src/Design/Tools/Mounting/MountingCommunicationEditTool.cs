@@ -79,7 +79,7 @@ namespace LanriDor.Design.Tools.Mounting
                 var pen = new Pen(Owner.CommunicationPoints.GetPen(_communicationPoint).Color, PenSize);
                 // Start points are drawn filled with white so they are distinguishable from other
                 // points, which are drawn as outlines only.
-                if (_communicationPoint.Type == PointType.Start)
+                if (_communicationPoint.Type == PointType.Elevation)
                 {
                     viewport.DrawFixedCircle(g, pen, Brushes.White, _communicationPoint.Location, Owner.CommunicationPoints.GetRadius(_communicationPoint));
                 }

@@ -129,18 +129,18 @@ namespace LanriDor.Design.Tools.Mounting
 
                 switch (pointTypeEventArgs.SelectedPointType)
                 {
-                    case PointType.Breakpoint:
+                    case PointType.Break:
                         // A break holds two points that start at the same location. The second one
                         // follows the mouse until the next click pairs it.
                         point = new BreakPointViewModel(Drawing.System, new CommunicationPointViewModel(Drawing.System, location), new CommunicationPointViewModel(Drawing.System, location));
                         HasBreakWithoutPair = true;
                         break;
 
-                    case PointType.Line:
+                    case PointType.Simple:
                         point = new CommunicationPointViewModel(Drawing.System, location);
                         break;
 
-                    case PointType.Arc:
+                    case PointType.Elevation:
                         point = new CommunicationPointViewModel(Drawing.System, location);
                         OnGetEvelation(point);
                         break;
@@ -161,7 +161,7 @@ namespace LanriDor.Design.Tools.Mounting
                 LastCreatedPoint = point;
                 // Auto-finish on a snap only applies to plain line points. A break or arc point
                 // placed on equipment keeps the drawing open.
-                if (finishDrawing || (MustEndDrawingHere(StartSnapPoint, LastSnapPoint) && point.Type == PointType.Line))
+                if (finishDrawing || (MustEndDrawingHere(StartSnapPoint, LastSnapPoint) && point.Type == PointType.Simple))
                 {
                     EndDrawing(viewport);
                 }
@@ -310,7 +310,7 @@ namespace LanriDor.Design.Tools.Mounting
                 var systemVisual = objectSnapPoint.Owner as SystemVisual;
                 if (systemVisual != null && systemVisual.ViewModel.CanConnect(Target.ViewModel))
                 {
-                    if (Target.ViewModel.Points.Count == 0 || Target.ViewModel.Points.Last().Type == PointType.Line)
+                    if (Target.ViewModel.Points.Count == 0 || Target.ViewModel.Points.Last().Type == PointType.Simple)
                     {
                         return true;
                     }

@@ -85,7 +85,7 @@ namespace LanriDor.Design.Tools.Principle
                 SystemVisual targetSystem = osp.Owner as SystemVisual;
                 bool canConnect = true;
                 if (targetSystem != null && canConnect && targetSystem.ViewModel.CanConnect(Target.ViewModel) &&
-                    communicationPoint.Type == PointType.StartPoint && !connection.IsConnected)
+                    communicationPoint.Type == PointType.Simple && !connection.IsConnected)
                 {
                     Drawing.System.RecordConnectAction((ItemViewModel)targetSystem.ViewModel, connection);
                 }
@@ -124,7 +124,7 @@ namespace LanriDor.Design.Tools.Principle
                 // The other line is only used through a start point or a free end; an intermediate
                 // point or an already connected end stops here.
                 if ((vrfSnapPoint.RelatedPoint != null
-                     && vrfSnapPoint.RelatedPoint.Type != PointType.StartPoint)
+                     && vrfSnapPoint.RelatedPoint.Type != PointType.Simple)
                     || (connectionToAnotherCommunication != null
                         && connectionToAnotherCommunication.IsConnected))
                 {
@@ -136,9 +136,9 @@ namespace LanriDor.Design.Tools.Principle
                 if (connectionToAnotherCommunication != null)
                 {
                     if ((selectedPoint != null
-                         && selectedPoint.Type == PointType.StartPoint)
+                         && selectedPoint.Type == PointType.Simple)
                         || (vrfSnapPoint.RelatedPoint != null
-                            && vrfSnapPoint.RelatedPoint.Type == PointType.StartPoint))
+                            && vrfSnapPoint.RelatedPoint.Type == PointType.Simple))
                     {
                         actions.Add(new MergeCommunicationAction(Drawing.System,
                                                                  (IEndPoint<CommunicationViewModel, ItemViewModel>)connectionToAnotherCommunication,
@@ -218,7 +218,7 @@ namespace LanriDor.Design.Tools.Principle
                     // A system is highlighted only while the line is empty or its last point is a
                     // start point.
                     if (Target.ViewModel.Points.Count == 0 ||
-                        Target.ViewModel.Points[Target.ViewModel.Points.Count - 1].Type == PointType.StartPoint)
+                        Target.ViewModel.Points[Target.ViewModel.Points.Count - 1].Type == PointType.Simple)
                     {
                         Drawing.HighlightVisual = targetSystem;
                         return;
@@ -239,7 +239,7 @@ namespace LanriDor.Design.Tools.Principle
                     if ((vrfSnapPoint.AvailableEndPoint != null
                          && !vrfSnapPoint.AvailableEndPoint.IsConnected)
                         || vrfSnapPoint.RelatedPoint == null
-                        || vrfSnapPoint.RelatedPoint.Type == PointType.StartPoint)
+                        || vrfSnapPoint.RelatedPoint.Type == PointType.Simple)
                     {
                         Drawing.HighlightVisual = targetSystem;
                     }

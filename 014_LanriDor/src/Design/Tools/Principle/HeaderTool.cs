@@ -465,7 +465,7 @@ namespace LanriDor.Design.Tools.Principle
             // Connects only to an end point that is free, not yet connected, accepted by
             // CanConnect and of type EndPoint. Snap points of ends already connected to the header
             // are filtered out first.
-            if (snapPoint != null && Target.ViewModel.CanConnect(snapPoint.Owner.ViewModel) && snapPoint.AvailableEndPoint != null && !snapPoint.AvailableEndPoint.IsConnected && snapPoint.RelatedPoint != null && snapPoint.RelatedPoint.Type == PointType.EndPoint)
+            if (snapPoint != null && Target.ViewModel.CanConnect(snapPoint.Owner.ViewModel) && snapPoint.AvailableEndPoint != null && !snapPoint.AvailableEndPoint.IsConnected && snapPoint.RelatedPoint != null && snapPoint.RelatedPoint.Type == PointType.Simple)
             {
                 using (ActionManager.Transaction transaction = Drawing.System.ActionManager.CreateTransaction())
                 {

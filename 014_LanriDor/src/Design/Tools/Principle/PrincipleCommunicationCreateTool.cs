@@ -354,7 +354,7 @@ namespace LanriDor.Design.Tools.Principle
 
                 switch (selectedPointType)
                 {
-                    case PointType.Vertex:
+                    case PointType.Simple:
                         communicationPointModel = new CommunicationPointViewModel(pipePointLocation);
                         break;
                     default:

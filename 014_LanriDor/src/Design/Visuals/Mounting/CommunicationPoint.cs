@@ -39,7 +39,7 @@ namespace LanriDor.Design.Visuals.Mounting
             }
             // Ball valves and start or middle points share the 10.0 radius; other end points get
             // 7.0 and plain points 5.5.
-            if ((model.Type == PointType.Start) || (model.Type == PointType.Middle))
+            if ((model.Type == PointType.Elevation) || (model.Type == PointType.Break))
             {
                 return 10.0;
             }
@@ -142,7 +142,7 @@ namespace LanriDor.Design.Visuals.Mounting
             }
             var pen = GetPen(model);
             var radius = GetRadius(model);
-            if (model.Type == PointType.Start)
+            if (model.Type == PointType.Elevation)
             {
                 viewport.DrawFixedCircle(g, pen, Brushes.White, model.Location, radius);
                 // World units per screen unit, used to convert the screen radius into a world
@@ -153,7 +153,7 @@ namespace LanriDor.Design.Visuals.Mounting
                 // Arrow spans the middle two thirds of the circle height.
                 DrawVerticalArrow(g, viewport, pen, new Point2D(rect.Right - rect.Width/2.0, rect.Top + rect.Height/6.0), new Point2D(rect.Right - rect.Width / 2.0, rect.Bottom - rect.Height / 6.0));
             }
-            if (model.Type == PointType.End)
+            if (model.Type == PointType.Simple)
             {
                 if (!Owner.Highlighted)
                 {

@@ -114,12 +114,12 @@ namespace LanriDor.Design.Visuals.Mounting
             var worldPoint = snapPoint.Location;
             // An anchor may go anywhere on this wire except onto a snap point whose related point
             // is not Static.
-            if (pointType == PointType.Anchor)
+            if (pointType == PointType.BallValve)
             {
                 var vrfSnapPoint = snapPoint as VrfSnapPoint;
-                return vrfSnapPoint == null || vrfSnapPoint.RelatedPoint.Type == PointType.Static;
+                return vrfSnapPoint == null || vrfSnapPoint.RelatedPoint.Type == PointType.Simple;
             }
-            if (pointType == PointType.Vertex)
+            if (pointType == PointType.Elevation)
             {
                 // The first point hit decides: a vertex may be placed over a Static, Break or
                 // Vertex point but not over any other type.
@@ -127,9 +127,9 @@ namespace LanriDor.Design.Visuals.Mounting
                 {
                     if (CommunicationPoints.HitTestCommunicationPoint(worldPoint, viewport, communicationPoint))
                     {
-                        return communicationPoint.Type == PointType.Static ||
+                        return communicationPoint.Type == PointType.Simple ||
                                communicationPoint.Type == PointType.Break ||
-                               communicationPoint.Type == PointType.Vertex;
+                               communicationPoint.Type == PointType.Elevation;
                     }
                 }
 
@@ -153,7 +153,7 @@ namespace LanriDor.Design.Visuals.Mounting
                     // so the Static/Vertex test below returns false for the first segment.
                     var lastCommunicationPointType = indexBefore - 1 >= 0
                                                          ? ViewModel.Points[indexBefore - 1].Type
-                                                         : PointType.Rack;
+                                                         : PointType.None;
                     var currentCommunicationPointType = ViewModel.Points[indexBefore].Type;
 
                     // A break is refused on the segment leaving a connected start or entering a
@@ -163,10 +163,10 @@ namespace LanriDor.Design.Visuals.Mounting
                         return false;
                     // A break point is allowed only between two points that are each Static or
                     // Vertex, so it never lands next to another break or an end point.
-                    if (currentCommunicationPointType == PointType.Static || currentCommunicationPointType == PointType.Vertex)
+                    if (currentCommunicationPointType == PointType.Simple || currentCommunicationPointType == PointType.Elevation)
                     {
-                        if (lastCommunicationPointType == PointType.Static ||
-                            lastCommunicationPointType == PointType.Vertex)
+                        if (lastCommunicationPointType == PointType.Simple ||
+                            lastCommunicationPointType == PointType.Elevation)
                             return true;
                     }
 

@@ -44,7 +44,7 @@ namespace LanriDor.Design.Visuals.Principle
 
     public double GetRadius(CommunicationPointViewModel model)
     {
-      if (model == null || (model.Type == PointType.Real))
+      if (model == null || (model.Type == PointType.Simple))
         return _radius;
       else
         return _radius*2;

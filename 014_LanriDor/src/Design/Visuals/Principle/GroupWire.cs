@@ -134,7 +134,7 @@ namespace LanriDor.Design.Visuals.Principle {
             // Only break points carry markers; other point types are left undrawn.
             switch (model.Type)
             {
-                case PointType.GroupWire:
+                case PointType.Break:
                     // Assumes every point of type GroupWire is a BreakPointViewModel; any other
                     // class here throws InvalidCastException.
                     var bpModel = (BreakPointViewModel)model;

@@ -209,11 +209,11 @@ namespace LanriDor.Design.Visuals.Principle
             // segment snap or land on an existing break point.
             if (snapPoint == null || snapPoint.Owner != this) return false;
 
-            if (pointType == PointType.Crossing)
+            if (pointType == PointType.BallValve)
             {
                 var vrfSnapPoint = snapPoint as VrfSnapPoint;
 
-                return vrfSnapPoint == null || vrfSnapPoint.RelatedPoint.Type == PointType.BreakPoint;
+                return vrfSnapPoint == null || vrfSnapPoint.RelatedPoint.Type == PointType.Simple;
             }
             return false;
         }
@@ -391,7 +391,7 @@ namespace LanriDor.Design.Visuals.Principle
         private void RenderCommunicationPoint(Graphics g, IViewport viewport, CommunicationPointViewModel model, 
             Pen pen, double offset = 0)
         {
-            if (model.Type == PointType.BreakPoint)
+            if (model.Type == PointType.Simple)
             {
                 // A rounded corner needs a neighbour on both sides. A break point at either end of
                 // the list is therefore skipped.
@@ -407,7 +407,7 @@ namespace LanriDor.Design.Visuals.Principle
                             radius);
                 }
             }
-            else if(model.Type == PointType.Crossing)
+            else if(model.Type == PointType.BallValve)
             {
                 var radius = CommunicationPoints.GetRadius(model);
 
