@@ -9,7 +9,7 @@ using DevExpress.XtraPrinting.Localization;
 
 namespace DevExpress.XtraPrinting.Control
 {
-    /// <summary>Shows the printing system's pages one under the other: a page title, then its texts and pictures.</summary>
+    /// <summary>Shows one page of the printing system at a time: a page title, then its texts and pictures.</summary>
     public class PrintControl : Panel
     {
         PrintingSystem printingSystem;
@@ -50,9 +50,10 @@ namespace DevExpress.XtraPrinting.Control
             {
                 var pageWord = PreviewLocalizer.Active.GetLocalizedString(PreviewStringId.Page);
                 if (pageWord == PreviewStringId.Page.ToString()) pageWord = "Page";
-                foreach (var page in printingSystem.Pages)
+                if (SelectedPageIndex >= printingSystem.Pages.Count) SelectedPageIndex = 0;
+                foreach (var page in printingSystem.Pages.Where(p => p.Index == SelectedPageIndex))
                 {
-                    content.Controls.Add(new Label { Text = pageWord + " " + (page.Index + 1), Font = new Font(Font, FontStyle.Bold), AutoSize = true, Margin = new Padding(8, 12, 8, 4), Tag = page });
+                    content.Controls.Add(new Label { Text = pageWord + " " + (page.Index + 1) + " / " + printingSystem.Pages.Count, Font = new Font(Font, FontStyle.Bold), AutoSize = true, Margin = new Padding(8, 12, 8, 4), Tag = page });
                     foreach (var brick in page.Bricks.OrderBy(b => b.Rect.Top).ThenBy(b => b.Rect.Left))
                     {
                         var image = brick.PreviewImage;
@@ -78,12 +79,8 @@ namespace DevExpress.XtraPrinting.Control
         {
             if (printingSystem == null || index < 0 || index >= printingSystem.Pages.Count) return;
             SelectedPageIndex = index;
-            foreach (System.Windows.Forms.Control c in content.Controls)
-                if (c.Tag is Page page && page.Index == index)
-                {
-                    ScrollControlIntoView(c);
-                    break;
-                }
+            UpdateContent();
+            AutoScrollPosition = Point.Empty;
         }
 
         public void ExecCommand(PrintingSystemCommand command)
@@ -157,6 +154,7 @@ namespace DevExpress.XtraPrinting.Preview
             Text = "Preview";
             Size = new Size(800, 700);
             Controls.Add(printControl);
+            new PrintBarManager { Form = this }.Initialize(printControl);
         }
 
         public PrintControl PrintControl { get { return printControl; } }

@@ -299,6 +299,8 @@ namespace DevExpress.XtraReports.UI
 
         internal XRTableCellCollection(XRTableRow owner) { this.owner = owner; }
 
+        public XRTableCell this[string name] { get { return this.FirstOrDefault(c => c.Name == name); } }
+
         public new void Add(XRTableCell cell)
         {
             owner.Controls.Add(cell);
@@ -569,6 +571,7 @@ namespace DevExpress.XtraReports.UI
 
         public static IList<object> GetRows(object dataSource, string dataMember)
         {
+            if (IsSchema(dataSource)) return new List<object>();
             var source = Unwrap(dataSource);
             if (source == null) return null;
             if (source is DataSet dataSet)
@@ -590,6 +593,12 @@ namespace DevExpress.XtraReports.UI
                 return rows;
             }
             return AsRows(source);
+        }
+
+        /// <summary>A binding source over a type: the designer's schema, with no rows of its own.</summary>
+        public static bool IsSchema(object dataSource)
+        {
+            return dataSource is BindingSource bindingSource && bindingSource.DataSource is Type;
         }
 
         public static IList<object> AsRows(object source)
@@ -705,7 +714,7 @@ namespace DevExpress.XtraReports.UI
         void RenderReport(XtraReportBase data, XtraReportBase parent, float x)
         {
             IList<object> rows;
-            if (data.DataSource == null && parent != null) rows = ReportData.AsRows(ReportData.GetValue(parent.CurrentRow, RelativeMember(data.DataMember, parent)));
+            if ((data.DataSource == null || ReportData.IsSchema(data.DataSource)) && parent != null) rows = ReportData.AsRows(ReportData.GetValue(parent.CurrentRow, RelativeMember(data.DataMember, parent)));
             else rows = ReportData.GetRows(data.DataSource, data.DataMember);
             if (rows != null && rows.Count > 0 && rows.All(r => r is ReportData.Missing)) rows = new List<object>();
             if (rows == null) rows = new List<object> { null };
@@ -902,7 +911,6 @@ namespace DevExpress.XtraReports.UI
 
         void RenderPageBand(Band band, float top)
         {
-            if (!band.Visible) return;
             ApplyBindings(band);
             if (!band.RaiseBeforePrint() || !band.Visible) return;
             var bricks = new Page(page.Index, pageSize);
@@ -955,6 +963,13 @@ namespace DevExpress.XtraReports.UI
             {
                 var rows = ReportData.AsRows(own);
                 if (rows.Count > 0) return ReportData.GetValue(rows[0], binding.DataMember);
+            }
+            for (var data = control as XtraReportBase ?? control.Report; data != null; data = data.Report)
+            {
+                var rows = ReportData.AsRows(ReportData.Unwrap(data.DataSource));
+                if (rows.Count == 0) continue;
+                var value = ReportData.GetValue(rows[0], binding.DataMember);
+                if (!(value is ReportData.Missing)) return value;
             }
             return ReportData.Missing.Value;
         }
