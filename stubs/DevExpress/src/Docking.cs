@@ -12,6 +12,7 @@ namespace DevExpress.XtraBars.Docking
     public enum DockVisibility { Visible, Hidden }
 
     public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
+    public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
 
     public class DockPanelEventArgs : EventArgs
     {
@@ -198,17 +199,25 @@ namespace DevExpress.XtraBars.Docking
         public DockPanelCollection Panels { get; } = new DockPanelCollection();
         public List<string> TopZIndexControls { get; } = new List<string>();
 
-        public void RegisterDockPanel(DockPanel panel)
+        /// <summary>Raised for each panel the manager takes in, and when such a panel is disposed.</summary>
+        public event DockPanelEventHandler RegisterDockPanel;
+        public event DockPanelEventHandler UnregisterDockPanel;
+
+        void Register(DockPanel panel)
         {
-            if (!Panels.Contains(panel)) Panels.Add(panel);
+            if (Panels.Contains(panel)) return;
+            Panels.Add(panel);
             panel.DockManager = this;
+            panel.Disposed += (s, e) => Unregister(panel);
+            RegisterDockPanel?.Invoke(this, new DockPanelEventArgs(panel));
         }
 
-        public void UnregisterDockPanel(DockPanel panel)
+        void Unregister(DockPanel panel)
         {
             Panels.Remove(panel);
             RootPanels.Remove(panel);
             if (panel.DockManager == this) panel.DockManager = null;
+            UnregisterDockPanel?.Invoke(this, new DockPanelEventArgs(panel));
         }
 
         public void BeginInit() { initCount++; }
@@ -238,7 +247,7 @@ namespace DevExpress.XtraBars.Docking
 
         void RegisterAll(DockPanel panel)
         {
-            RegisterDockPanel(panel);
+            Register(panel);
             foreach (Control child in panel.Controls)
                 if (child is DockPanel nested) RegisterAll(nested);
         }

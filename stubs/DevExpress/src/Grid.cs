@@ -746,8 +746,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Makes a visible column for each member of the data source.</summary>
         public void PopulateColumns()
         {
+            PopulateColumns(GridControl?.DataSource);
+        }
+
+        /// <summary>Makes a visible column for each member of the given data source (a table, a list).</summary>
+        public void PopulateColumns(object rows)
+        {
             Columns.Clear();
-            var rows = GridControl?.DataSource;
             var list = rows is IListSource source ? source.GetList() : rows as IList;
             PropertyDescriptorCollection properties = null;
             if (list is ITypedList typed) properties = typed.GetItemProperties(null);
