@@ -795,10 +795,10 @@ namespace Vrf.Presentation.ViewModels.Mounting
 
         /// <summary>
         /// One sheet of the plan, optionally over a building plan (an image or a DXF drawing).
-        /// Coordinates on the sheet are turned by Rotation against the world; Scale is metres per
+        /// The sheet is turned by Rotation about its Origin against the plan; Scale is metres per
         /// drawing unit.
         /// </summary>
-        public sealed class SystemPart : ViewModel, IViewModelContainer
+        public sealed class SystemPart : ViewModel, IViewModelContainer, ICoordinateSystem
         {
             private readonly SystemViewModel _systemViewModel;
             private readonly ObservableCollection<DrawingElementViewModel> _selectedItems = new ObservableCollection<DrawingElementViewModel>();
@@ -1110,14 +1110,42 @@ namespace Vrf.Presentation.ViewModels.Mounting
                 ClearSelectedItems();
             }
 
+            /// <summary>
+            /// The part is turned by Rotation about its Origin (the anchor); this maps a point of
+            /// the part to the plan.
+            /// </summary>
             public Point2D ToWorld(Point2D point)
             {
-                return MathUtils.RotatePoint(point, _rotation);
+                return _origin.RotatePoint(point, _rotation);
             }
 
             public Point2D ToLocal(Point2D point)
             {
-                return MathUtils.RotatePoint(point, -_rotation);
+                return _origin.RotatePoint(point, -_rotation);
+            }
+
+            public Size2D ToWorld(Size2D size)
+            {
+                var turned = MathUtils.RotatePoint(new Point2D(size.Width, size.Height), _rotation);
+                return new Size2D(turned.X, turned.Y);
+            }
+
+            public Size2D ToLocal(Size2D size)
+            {
+                var turned = MathUtils.RotatePoint(new Point2D(size.Width, size.Height), -_rotation);
+                return new Size2D(turned.X, turned.Y);
+            }
+
+            public Vector2D ToWorld(Vector2D vector)
+            {
+                var turned = MathUtils.RotatePoint(new Point2D(vector.X, vector.Y), _rotation);
+                return new Vector2D(turned.X, turned.Y);
+            }
+
+            public Vector2D ToLocal(Vector2D vector)
+            {
+                var turned = MathUtils.RotatePoint(new Point2D(vector.X, vector.Y), -_rotation);
+                return new Vector2D(turned.X, turned.Y);
             }
 
             public DrawingElementViewModel SingleSelectedItemOrDefault()
