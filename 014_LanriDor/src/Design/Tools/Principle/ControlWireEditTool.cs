@@ -59,7 +59,7 @@ namespace LanriDor.Design.Tools.Principle
                     reverseConnected,
                     IsUnitsSnapPoint(snappedClosestPoint),
                     this.GetOccupiedPoints(),
-                    IsControlDown() ? Direction.ToInside : Direction.ToOutside);
+                    IsControlDown() ? Direction.HorizontalFirst : Direction.VerticalFirst);
                 
             }
         }
@@ -94,7 +94,7 @@ namespace LanriDor.Design.Tools.Principle
                     reverseConnected,
                     IsUnitsSnapPoint(snappedClosestPoint),
                     GetOccupiedPoints(),
-                    IsControlDown() ? Direction.ToInside : Direction.ToOutside);
+                    IsControlDown() ? Direction.HorizontalFirst : Direction.VerticalFirst);
             }
         }
         /// <summary>

@@ -226,7 +226,7 @@ namespace LanriDor.Design.Tools.Principle
         protected Direction GetDirection()
         {
             // With Ctrl held the route goes horizontal, otherwise vertical.
-            return (IsControlDown()) ? Direction.Horizontal : Direction.Vertical;
+            return (IsControlDown()) ? Direction.HorizontalFirst : Direction.VerticalFirst;
         }
 
         #region Finding points on grid

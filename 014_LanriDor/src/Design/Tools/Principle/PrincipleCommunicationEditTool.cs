@@ -623,7 +623,7 @@ namespace LanriDor.Design.Tools.Principle
             // Ctrl selects the BottomToTop routing direction; otherwise TopToBottom is used.
             _routedPath =
                 _pipeRouter.GetPathPoints(fromPoint, toPoint, GetOccupiedPoints(),
-                                          IsControlDown() ? Direction.BottomToTop : Direction.TopToBottom);
+                                          IsControlDown() ? Direction.HorizontalFirst : Direction.VerticalFirst);
         }
 
         protected bool IsControlDown()

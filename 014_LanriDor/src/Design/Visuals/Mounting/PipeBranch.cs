@@ -121,7 +121,7 @@ namespace LanriDor.Design.Visuals.Mounting
             // draw circle
             GraphicsExtensions.DrawFixedCircle(viewport, g, pen, Brushes.White, ViewModel.Location, Radius);
 
-            if (branchType != PipeBranchType.PipeEnd)
+            if (branchType != PipeBranchType.Undefined)
             {
                 // Screen units per world unit; Radius/zoom turns the fixed pixel radius into world
                 // size.
@@ -133,7 +133,7 @@ namespace LanriDor.Design.Visuals.Mounting
                     var activeCyclePipeBrush = new SolidBrush(Color.FromArgb(200, Highlighted ? HighlightedColor : color));
                     // Outdoor branches draw a coloured triangle. Other branches fill the circle in
                     // colour and draw a white triangle on it, inverting the look.
-                    if (branchType == PipeBranchType.Outdoor)
+                    if (branchType == PipeBranchType.OutdoorSide)
                     {
                         GraphicsExtensions.FillPolygon(viewport, g, activeCyclePipeBrush, GetTriangle(outgoingPipe, zoom));
                     }

@@ -130,7 +130,7 @@ namespace LanriDor.Design.Visuals.Principle
 			// The white fill paints over whatever lies under the joint before the type marks are
 			// added.
 			viewport.DrawCircle(g, pen, Brushes.White, ViewModel.Location, Radius);
-			if (type != PipeBranchType.None)
+			if (type != PipeBranchType.Undefined)
 			{
 				// Headers keep only the outlined circle; the direction mark is skipped for them.
 				if (!ViewModel.IsHeader)
@@ -138,7 +138,7 @@ namespace LanriDor.Design.Visuals.Principle
 					var brush = new SolidBrush(Color.FromArgb(200, (Highlighted ? HighlightedColor : color)));
 					// Brazed joints show a coloured triangle on white. Other types invert this,
 					// with a white triangle on a filled disc.
-					if (type == PipeBranchType.Brazed)
+					if (type == PipeBranchType.OutdoorSide)
 					{
 						viewport.FillPolygon(g, brush, GetTriangle(outgoingPipe));
 					}
