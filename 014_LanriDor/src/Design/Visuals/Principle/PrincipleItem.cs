@@ -313,7 +313,7 @@ namespace LanriDor.Design.Visuals.Principle
         {
             var stepX = Drawing.System.MinorGridStep;
 
-            if (connection.ConnectionAnchor == ConnectionAnchor.West)
+            if (connection.ConnectionAnchor == ConnectionAnchor.TopCenter || connection.ConnectionAnchor == ConnectionAnchor.BottomCenter)
             {
                 // On the west side the step is based on the width of the item.
                 stepX = Convert.ToInt32(_bounds.Width / connection.ConnectionText.Count());
@@ -344,7 +344,7 @@ namespace LanriDor.Design.Visuals.Principle
 
             var connectionStep = new Size2D(Drawing.System.MinorGridStep, Drawing.System.MinorGridStep);
 
-            if (connection.ConnectionAnchor == ConnectionAnchor.West)
+            if (connection.ConnectionAnchor == ConnectionAnchor.TopCenter || connection.ConnectionAnchor == ConnectionAnchor.BottomCenter)
             {
                 // On the west side the step is based on the width of the item.
                 connectionStep.Width = bounds.Width / connection.ConnectionText.Count();
