@@ -150,13 +150,13 @@ namespace Vrf.Presentation.Presenters
                         var pipe = disconnectPipes[i].Communication as PipeViewModel_Mouting;
                         int downstreamCapacity = pipe.Model.LegacyModel.downstreamCapacity > 16 ? 2 : 1;
                         if (indoorConnectionsCounter < downstreamCapacity)
-                            viewModel.System.RecordDisconnectAction(viewModel, disconnectPipes[i]);
+                            viewModel.System.RecordDisconnectAction((ItemViewModelBase)viewModel, disconnectPipes[i]);
                         else
                             indoorConnectionsCounter -= downstreamCapacity;
 
                         // Extension pipes are disconnected whatever the budget says.
                         if (pipe.Model.IsIncreasingPipe)
-                            viewModel.System.RecordDisconnectAction(viewModel, disconnectPipes[i]);
+                            viewModel.System.RecordDisconnectAction((ItemViewModelBase)viewModel, disconnectPipes[i]);
                     }
 
                     if (disconnectPipes[i].Communication is Presentation.ViewModels.Principle.PipeViewModel)
@@ -181,7 +181,7 @@ namespace Vrf.Presentation.Presenters
                             indoorConnectionsCounter -= downstreamCapacity;
 
                         if (pipe.Model.IsIncreasingPipe)
-                            viewModel.System.RecordDisconnectAction(viewModel, disconnectPipes[i]);
+                            viewModel.System.RecordDisconnectAction((ItemViewModelBase)viewModel, disconnectPipes[i]);
                     }
                 }
 

@@ -857,7 +857,7 @@ namespace Vrf.Presentation.ViewModels
         /// </summary>
         public string GetAvailableUnitName()
         {
-            string prefix = TSApplication.Instance.translateString("Unit");
+            string prefix = TSApplication.Instance.translator.GetPrintString("Unit") ?? "Unit";
 
             string unitName;
 

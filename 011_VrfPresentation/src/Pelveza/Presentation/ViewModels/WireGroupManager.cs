@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TSApplicationType = LanriDor.TSApplication;
 using Vrf.Actions;
 using Vrf.Actions.Input;
+using Vrf.Core;
 using Vrf.Presentation.Actions;
 using Vrf.Presentation.Actions.Mounting;
 using Vrf.Presentation.Actions.Principle;
