@@ -8,7 +8,6 @@ using Vrf.Dxf;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;
-using Vrf.Utils.Extensions;
 using LanriDor.Design;
 using LanriDor.Design.Visuals.DxfVisuals;
 

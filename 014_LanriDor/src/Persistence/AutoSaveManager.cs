@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Vrf;
-using Vrf.Presentation.Utils;
 using Vrf.Presentation.ViewModels;
 using Vrf.Persistence;
 using Vrf.Persistence.Data;

@@ -8,7 +8,7 @@ using Vrf.Persistence.Data;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
-using LanriDor.Persistence.DataConverters;
+using Vrf.Persistence.DataConverters;
 
 namespace LanriDor.Persistence
 {

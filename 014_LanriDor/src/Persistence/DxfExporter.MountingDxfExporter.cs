@@ -5,7 +5,6 @@ using System.Text;
 using Vrf;
 using Vrf.Core;
 using Vrf.Dxf;
-using Vrf.Dxf.Blocks;
 using Vrf.Dxf.Entities;
 using LanriDor.Classes;
 using LanriDor.Design;
@@ -16,7 +15,6 @@ using Vrf.Presentation.ViewModels.Mounting;
 using Exception = System.Exception;
 using Unit = LanriDor.Design.Visuals.Mounting.Unit;
 using Rectangle = Vrf.Rectangle;
-using LanriDor.Exporter;
 
 namespace LanriDor.Persistence
 {

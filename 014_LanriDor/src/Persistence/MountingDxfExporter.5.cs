@@ -1,21 +1,9 @@
 using System;
 using System.Linq;
-using VrfCommon;
 using Vrf;
-using Vrf.Base.Helpers;
-using Vrf.Base.Items;
-using Vrf.Core.Base;
 using Vrf.Dxf;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Sections;
-using Vrf.Dxf.TablesSection;
-using Vrf.Draw.Mounting;
-using Vrf.Draw.Mounting.Groups;
-using Vrf.Draw.Mounting.Items;
-using Vrf.Drawing;
-using Vrf.Drawing.Groups;
-using Vrf.Drawing.Items;
-using Vrf.Vu.Transfer;
 using Color = System.Drawing.Color;
 using Line = Vrf.Draw.Mounting.Items.Line;
 

@@ -5,10 +5,6 @@ using Vrf;
 using Vrf.Dxf;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Sections;
-using LanriDor.Persistence.Entities.Mountings;
-using LanriDor.Persistence.Entities.Rooms;
-using LanriDor.Persistence.Entities.Units;
-using LanriDor.Persistence.Entities.Units.Calculations;
 using Block = Vrf.Dxf.Entities.Block;
 
 namespace LanriDor.Persistence

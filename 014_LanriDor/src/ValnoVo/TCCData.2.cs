@@ -4,13 +4,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using Vrf;
-using Vrf.IduLib;
-using Vrf.ODULib.ModelBase;
-using Vrf.Utils;
 using LanriDor.Classes;
 using LanriDor.Classes.ProjectOverviewNodes;
-using LanriDor.Delegates;
-using LanriDor.Messages;
 
 
 namespace ValnoVo

@@ -43,7 +43,7 @@ namespace ValnoVo {
     /// Uncontrolled IUs that small controllers can absorb are not counted. For example, 10
     /// uncontrolled with a small-controller capacity of 4 gives 6. It never goes below zero.
     /// </summary>
-    public override void adjustNodeStats(TCCData.statsSummary pStats, TCCNode pNode) {
+    public override void adjustNodeStats(statsSummary pStats, TCCNode pNode) {
       // adjust uncontrolled IUs to not include un-controllable
       pStats.uncontrolledIUs = Math.Max(0, pStats.numIUsUncontrolled - pStats.smallCCCapacity);
       base.adjustNodeStats(pStats, pNode);

@@ -6,7 +6,6 @@ using Vrf.Core;
 using LanriDor;
 using LanriDor.Classes.ProjectOverviewNodes;
 using LanriDor.Components;
-using LanriDor.Models.Utilities;
 using LanriDor.Properties;
 using TSApplication = LanriDor.TSApplication;
 using TSystem = LanriDor.TSystem;

@@ -1,4 +1,3 @@
-using Vrf.Utils;
 
 namespace LanriDor.Classes.structs
 {
