@@ -191,7 +191,7 @@ namespace VrfPrintExtension.Adapters
         TDesignConditions GetIndoorTemperatures(IndoorModel indoorModel)
         {
             TDesignConditions designConditions;
-            if (indoorModel.DesignConditions != null)
+            if (!ReferenceEquals(indoorModel.DesignConditions, null))
             {
                 designConditions = indoorModel.DesignConditions;
             }
