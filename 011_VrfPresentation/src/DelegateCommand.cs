@@ -13,9 +13,6 @@ namespace Vrf.Actions.Input
 
         public DelegateCommand(Action<object> execute, Func<object, bool> canExecute = null)
         {
-            if (execute == null)
-                throw new ArgumentNullException("execute");
-
             _execute = execute;
             _canExecute = canExecute;
         }

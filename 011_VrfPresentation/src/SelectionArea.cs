@@ -10,11 +10,6 @@ namespace Vrf.Presentation
         public SelectionArea(Point2D[] points)
             : this()
         {
-            if (points == null)
-                throw new ArgumentNullException("points");
-            if (points.Length != 4)
-                throw new ArgumentException("A selection area has four corners", "points");
-
             Point1 = points[0];
             Point2 = points[1];
             Point3 = points[2];

@@ -923,9 +923,6 @@ namespace Vrf.Presentation.ViewModels.Mounting
                 get { return _scale; }
                 set
                 {
-                    if (value <= 0)
-                        throw new ArgumentOutOfRangeException("value", "Scale must be positive");
-
                     if (!MathUtils.Equals(_scale, value))
                     {
                         var oldScale = _scale;
