@@ -27,6 +27,16 @@ namespace Vrf.Presentation.ViewModels.Mounting
             }
         }
 
+        public int ControllerId
+        {
+            get { return Model.ControllerId; }
+            set
+            {
+                Model.ControllerId = value;
+                NotifyPropertyChanged("ControllerId");
+            }
+        }
+
         public string ModelName
         {
             get { return Model.ModelName; }

@@ -561,6 +561,11 @@ namespace Vrf.Presentation.ViewModels.Mounting
             return outdoor != null;
         }
 
+        public void SetRootUnit(UnitViewModel unit)
+        {
+            RootUnit = unit;
+        }
+
         /// <summary>
         /// The first outdoor unit becomes the root unit.
         /// </summary>

@@ -1,3 +1,4 @@
+using System.Drawing;
 using Vrf.Core;
 
 namespace Vrf.Presentation.ViewModels.Principle
@@ -8,6 +9,11 @@ namespace Vrf.Presentation.ViewModels.Principle
     /// </summary>
     public sealed class HeaderViewModel : PipeBranchViewModel
     {
+        private Size? _top;
+        private Size? _right;
+        private Size? _bottom;
+        private Size? _left;
+
         public HeaderViewModel()
             : this(new HeaderModel())
         {
@@ -24,11 +30,49 @@ namespace Vrf.Presentation.ViewModels.Principle
         }
 
         /// <summary>
+        /// The ends of the header's four arms. Each is kept relative to the header, so the arms move
+        /// with it; an arm never placed reads as Point.Empty.
+        /// </summary>
+        public Point TopControlPoint
+        {
+            get { return GetArm(_top); }
+            set { _top = ArmTo(value); NotifyPropertyChanged("TopControlPoint"); }
+        }
+
+        public Point RightControlPoint
+        {
+            get { return GetArm(_right); }
+            set { _right = ArmTo(value); NotifyPropertyChanged("RightControlPoint"); }
+        }
+
+        public Point BottomControlPoint
+        {
+            get { return GetArm(_bottom); }
+            set { _bottom = ArmTo(value); NotifyPropertyChanged("BottomControlPoint"); }
+        }
+
+        public Point LeftControlPoint
+        {
+            get { return GetArm(_left); }
+            set { _left = ArmTo(value); NotifyPropertyChanged("LeftControlPoint"); }
+        }
+
+        /// <summary>
         /// Replaces the header by a branch at its place, as one undo step.
         /// </summary>
         public PipeBranchViewModel ConverToBranch()
         {
             return System.RecordConvertHeaderToBrancAction(this);
+        }
+
+        private Point GetArm(Size? arm)
+        {
+            return arm.HasValue ? Location + arm.Value : Point.Empty;
+        }
+
+        private Size? ArmTo(Point end)
+        {
+            return new Size(end.X - Location.X, end.Y - Location.Y);
         }
     }
 }

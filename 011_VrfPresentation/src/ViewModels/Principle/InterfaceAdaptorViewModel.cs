@@ -29,6 +29,16 @@ namespace Vrf.Presentation.ViewModels.Principle
             }
         }
 
+        public int ControllerId
+        {
+            get { return Model.ControllerId; }
+            set
+            {
+                Model.ControllerId = value;
+                NotifyPropertyChanged("ControllerId");
+            }
+        }
+
         public string ModelName
         {
             get { return Model.ModelName; }
