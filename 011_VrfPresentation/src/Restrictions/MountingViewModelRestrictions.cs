@@ -21,7 +21,7 @@ namespace Vrf.Presentation.Restrictions
         {
             restrictionSet.SetTitle(312);
 
-            float maxDistance = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.SecondPipeShort);
+            float maxDistance = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.LongestShortestDiff);
 
             IPipeSplitterViewModel firstBranch;
             IIndoorViewModel indoorWithLongestPath;
@@ -50,7 +50,7 @@ namespace Vrf.Presentation.Restrictions
             float minWithCondensate = systemViewModelBase.GetMaxIDUHeightDiff();
 
             float minWithoutCondenstae =
-                _systemViewModel.Model.GetParam<float>(SystemModelDataParams.IDU_IDU_Height);
+                _systemViewModel.Model.GetParam<float>(SystemModelDataParams.HeightBetweenIndoors);
 
             ValidateRestrictionSet(restrictionSet, minWithCondensate, minWithoutCondenstae, 332);
         }
@@ -66,9 +66,9 @@ namespace Vrf.Presentation.Restrictions
             // example -12 for a unit 12 m below.
             float desiredPipingBelowOU = -systemViewModelBase.GetWorstCaseBelowOU();
             float allowedPipingAboveOU =
-                _systemViewModel.Model.GetParam<float>(SystemModelDataParams.MaxIDUAboveODU);
+                _systemViewModel.Model.GetParam<float>(SystemModelDataParams.MaxIndoorAboveOutdoor);
             float allowedPipingBelowOU =
-                _systemViewModel.Model.GetParam<float>(SystemModelDataParams.MaxIDUBelowODU);
+                _systemViewModel.Model.GetParam<float>(SystemModelDataParams.MaxIndoorBelowOutdoor);
 
             string maximums = string.Format("(+{0}m / -{1}m)", allowedPipingAboveOU, allowedPipingBelowOU);
             bool isAboveOutdoorValid = !(desiredPipingAboveOU > allowedPipingAboveOU);

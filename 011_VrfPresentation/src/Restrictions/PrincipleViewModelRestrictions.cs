@@ -28,7 +28,7 @@ namespace Vrf.Presentation.Restrictions
 
             restrictionSet.SetTitle(312);
 
-            float limitDistance = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.SecondPipeShort);
+            float limitDistance = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.LongestShortestDiff);
 
             IPipeSplitterViewModel firstBranch;
             IIndoorViewModel indoorWithLongestPath;

@@ -27,7 +27,7 @@ namespace Vrf.Presentation.Restrictions
         {
             restrictionSet.SetTitle(789);
 
-            float maxDistance = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.FirstBranchToIDU_Length);
+            float maxDistance = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.FromFirstBranchToFarthestIU);
             IPipeSplitterViewModel firstBranch;
             IIndoorViewModel indoorWithLongestPath;
             float longestFrom1stBranch;
@@ -49,7 +49,7 @@ namespace Vrf.Presentation.Restrictions
             
                 // The configured height limit is the default and applies unchanged when there are
                 // no pipes or fewer than two indoor units.
-                minWithoutCondenstae = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.IDU_IDU_Height);
+                minWithoutCondenstae = _systemViewModel.Model.GetParam<float>(SystemModelDataParams.HeightBetweenIndoors);
 
             if (_systemViewModel.Model.Pipes.Count > 0 && _systemViewModel.Model.Indoors.Count() > 1)
             {
@@ -94,9 +94,9 @@ namespace Vrf.Presentation.Restrictions
             // The principle view holds exactly one view model per main pipe, so SingleOrDefault is
             // used there; the mounting view takes the first match.
             if (_systemViewModel is Principle.SystemViewModel)
-                pipeAboveFirstBranch = _systemViewModel.ViewModels.OfType<Principle.PipeViewModel>().SingleOrDefault(p => p.Model == _systemViewModel.Model.MainPipe);
+                pipeAboveFirstBranch = _systemViewModel.ViewModels.OfType<Principle.PipeViewModel>().SingleOrDefault(p => p.Model == _systemViewModel.Model.GetMainPipe());
             else
-                pipeAboveFirstBranch = _systemViewModel.ViewModels.OfType<Mounting.PipeViewModel>().FirstOrDefault(p => p.Model == _systemViewModel.Model.MainPipe);
+                pipeAboveFirstBranch = _systemViewModel.ViewModels.OfType<Mounting.PipeViewModel>().FirstOrDefault(p => p.Model == _systemViewModel.Model.GetMainPipe());
 
             firstBranch = FindFirstDownstreamSplitter(ref pipeAboveFirstBranch);
 

@@ -234,13 +234,13 @@ namespace Vrf.Presentation.ViewModels
         /// </summary>
         private static void CopyWeightingFactors(MountingSystemViewModel mountingSystem, SystemViewModel principleSystem)
         {
-            if (mountingSystem.EuroventProfiles.ActiveProfile == EuroventProfileNames.TendersForContemporaryRatios)
+            if (mountingSystem.EuroventProfiles.ActiveProfile == EuroventProfileNames.CustomizedUserProfile)
             {
                 var sourceProfile = mountingSystem.EuroventProfiles[mountingSystem.EuroventProfiles.ActiveProfile];
                 principleSystem.EuroventProfiles[mountingSystem.EuroventProfiles.ActiveProfile].WeightingFactors = sourceProfile.WeightingFactors.Select(f => new Vrf.Core.WeightingFactor { FactorWeightName = f.FactorWeightName, FactorValue = f.FactorValue }).ToList();
             }
 
-            if (mountingSystem.UKSCOPProfiles.ActiveProfile == UKSCOPProfileNames.Tenders)
+            if (mountingSystem.UKSCOPProfiles.ActiveProfile == UKSCOPProfileNames.CustomizedUserProfile)
             {
                 var sourceProfile = mountingSystem.UKSCOPProfiles[mountingSystem.UKSCOPProfiles.ActiveProfile];
                 principleSystem.UKSCOPProfiles[mountingSystem.UKSCOPProfiles.ActiveProfile].WeightingFactors = sourceProfile.WeightingFactors.Select(f => new Vrf.Core.WeightingFactor { FactorWeightName = f.FactorWeightName, FactorValue = f.FactorValue }).ToList();
