@@ -194,14 +194,15 @@ namespace Vrf.Presentation
 		}
 
 		/// <summary>
-		/// The state picks the direction flag: Start maps to In, any other state to Out. Null or an
+		/// The state picks the direction flag as the models do: OutdoorSide maps to
+		/// IndoorToIndoorOrClosedEnd, any other state to OutdoorToIndoorOrClosedEnd. Null or an
 		/// invalid direction gives null.
 		/// </summary>
 		public static IItemViewModel GetIndoorSideItem(this IDirectedCommunicationViewModel communication)
 		{
 			if (communication != null && communication.HasValidDirection)
 			{
-				CommunicationDirection communicationDirection = communication.State == DirectionState.Start ? CommunicationDirection.In : CommunicationDirection.Out;
+				CommunicationDirection communicationDirection = communication.State == DirectionState.OutdoorSide ? CommunicationDirection.IndoorToIndoorOrClosedEnd : CommunicationDirection.OutdoorToIndoorOrClosedEnd;
 				return GetConnectionByDirection(communication as CommunicationViewModelBase, communicationDirection);
 			}
 
@@ -209,13 +210,13 @@ namespace Vrf.Presentation
 		}
 
 		/// <summary>
-		/// Middle maps to Forward and any other state to Backward.
+		/// IndoorSide maps to IndoorToOutdoor and any other state to MainToBranch.
 		/// </summary>
 		public static IItemViewModel GetOutdoorSideItem(this IDirectedCommunicationViewModel communication)
 		{
 			if (communication != null && communication.HasValidDirection)
 			{
-				CommunicationDirection communicationDirection = communication.State == DirectionState.Middle ? CommunicationDirection.Forward : CommunicationDirection.Backward;
+				CommunicationDirection communicationDirection = communication.State == DirectionState.IndoorSide ? CommunicationDirection.IndoorToOutdoor : CommunicationDirection.MainToBranch;
 				return GetConnectionByDirection(communication as CommunicationViewModelBase, communicationDirection);
 			}
 
