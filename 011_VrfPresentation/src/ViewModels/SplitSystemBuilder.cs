@@ -15,7 +15,7 @@ namespace Vrf.Presentation.ViewModels
 
     /// <summary>
     /// Extension methods that build, refresh and lay out a split system with one outdoor unit. The
-    /// same flow runs on installation drawings (SystemType.IDU, Mounting view models with Point2D
+    /// same flow runs on installation drawings (SystemType.Mounting, Mounting view models with Point2D
     /// coordinates) and on schematic drawings (Principle view models with integer
     /// System.Drawing.Point coordinates).
     /// </summary>
@@ -54,7 +54,7 @@ namespace Vrf.Presentation.ViewModels
                 // Indoors are added before the layout is built because both layout paths do
                 // nothing unless at least one outdoor and one indoor unit already exist.
                 viewModelContainer.AddSplitIndoors(outdoorModel.ModelName);
-                if (viewModelContainer.System.SystemType == SystemType.IDU)
+                if (viewModelContainer.System.SystemType == SystemType.Mounting)
                 {
                     SystemViewModel systemViewModel = (SystemViewModel)viewModelContainer.System;
                     systemViewModel.CreateMountingSplitSystem(startPoint);
@@ -179,7 +179,7 @@ namespace Vrf.Presentation.ViewModels
             var outdoorModel = new OutdoorModel(new TOutdoor { Model = outdoorModelName });
             SystemElementViewModel outdoor;
 
-            if (systemViewModelBase.SystemType == SystemType.IDU)
+            if (systemViewModelBase.SystemType == SystemType.Mounting)
             {
                 FloorViewModel floor = outdoorFloor ?? viewModelContainer.SystemPart().DefaultFloor;
                 outdoor = new Mounting.OutdoorViewModel(outdoorModel) { Floor = floor };
@@ -260,7 +260,7 @@ namespace Vrf.Presentation.ViewModels
                     indoorModel.UnitName = systemViewModelBase.GetAvailableUnitName();
 
                     SystemElementViewModel indoorViewModel;
-                    if (systemViewModelBase.SystemType == SystemType.IDU)
+                    if (systemViewModelBase.SystemType == SystemType.Mounting)
                     {
                         // Uses the first panel marked as default, or null if there is none.
                         indoorViewModel = new Mounting.IndoorViewModel(indoorModel) { Floor = floor ?? viewModelContainer.SystemPart().DefaultFloor, Panel = indoor.PanelSet.FirstOrDefault(ps => ps.IsDefault)?.Panel };
@@ -329,7 +329,7 @@ namespace Vrf.Presentation.ViewModels
                 indoorModel.Panel = indoor.PanelSet.FirstOrDefault(ps => ps.IsDefault)?.Panel;
 
                 SystemElementViewModel indoorViewModel;
-                if (systemViewModelBase.SystemType == SystemType.IDU)
+                if (systemViewModelBase.SystemType == SystemType.Mounting)
                 {
                     indoorViewModel = new Mounting.IndoorViewModel(indoorModel) { Floor = floor ?? viewModelContainer.SystemPart().DefaultFloor };
                 }
