@@ -27,6 +27,20 @@ namespace VrfPrintExtension
                     DrawImageContent(gr, printingSystem, info.GetDocumentBounds());
                 }
             }
+            // libgdiplus (Mono) records no metafile into the stream: the same drawing goes in as
+            // a picture, at the bitmap's resolution.
+            if (stream.Length == 0)
+            {
+                RectangleF bounds = info.GetDocumentBounds();
+                using (var img = new Bitmap(Math.Max(1, (int)Math.Ceiling(bounds.Width * 96f / 300f)), Math.Max(1, (int)Math.Ceiling(bounds.Height * 96f / 300f))))
+                {
+                    using (IGraphics gr = CreateGraphics(img, ImageGraphicsFactory.OnePageImageGraphicsFactory))
+                    {
+                        DrawImageContent(gr, printingSystem, bounds);
+                    }
+                    img.Save(stream, ImageFormat.Png);
+                }
+            }
         }
 
         class DocumentInfo
