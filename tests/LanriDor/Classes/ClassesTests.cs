@@ -2,6 +2,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using LanriDor;
 using LanriDor.Classes;
 using Vrf;
 using Vrf.Dxf;
@@ -80,6 +81,44 @@ namespace Tests.LanriDor.Classes
             Assert.False(row.IsValueFloatNumber("Value"));
             row["Value"] = "-1";
             Assert.False(row.IsValuePositiveInt("Value"));
+        }
+        private static readonly string[] Square =
+        {
+            "  0", "SECTION", "  2", "ENTITIES",
+            "  0", "LINE", "  8", "0", " 10", "0.0", " 20", "0.0", " 11", "100.0", " 21", "0.0",
+            "  0", "LINE", "  8", "0", " 10", "100.0", " 20", "0.0", " 11", "100.0", " 21", "100.0",
+            "  0", "LINE", "  8", "0", " 10", "100.0", " 20", "100.0", " 11", "0.0", " 21", "100.0",
+            "  0", "LINE", "  8", "0", " 10", "0.0", " 20", "100.0", " 11", "0.0", " 21", "0.0",
+            "  0", "ENDSEC", "  0", "EOF"
+        };
+
+        [Fact]
+        public void AWiringSymbolIsScaledAndCentredOnItsPlaceInTheWrittenDrawing()
+        {
+            var autoCAD = new TAutoCAD();
+            autoCAD.addToDXF(Square, 50, 20, 0.1f, "INDOOR", "C", "C");
+            autoCAD.addTextToDXF(50, 10, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", "RC-1", "C");
+            autoCAD.endDXF(null, null, false, "Office", null, "Designer");
+            var stream = new MemoryStream();
+            autoCAD.WriteDxfToSream(stream);
+
+            var lines = Encoding.Default.GetString(stream.ToArray()).Split(new[] { "\r\n" }, System.StringSplitOptions.None);
+            int firstLine = System.Array.IndexOf(lines, "LINE");
+            Assert.Equal(new[] { "8", "INDOOR", "10", "45", "20", "15", "11", "55", "21", "15" }, lines.Skip(firstLine + 1).Take(10));
+            Assert.Contains("RC-1", lines);
+            Assert.Contains("Office   Designer", string.Join("\n", lines));
+            Assert.Equal("EOF", lines[lines.Length - 2]);
+        }
+
+        [Fact]
+        public void TheOilBalanceStubStopsAtTheLowestEdgeOfTheOutdoorSymbol()
+        {
+            var autoCAD = new TAutoCAD();
+            double minX = 0, minY = 0, maxX = 0, maxY = 0, x, y;
+
+            Assert.True(autoCAD.testminmax(Square, 0.1f, ref minX, ref minY, ref maxX, ref maxY, 50, 0, 50, 30, out x, out y, "D", 45, 15));
+            Assert.Equal(new[] { 50d, 15d }, new[] { x, y });
+            Assert.False(autoCAD.testminmax(Square, 0.1f, ref minX, ref minY, ref maxX, ref maxY, 0, 0, 10, 0, out x, out y, "D", 45, 15));
         }
     }
 }
