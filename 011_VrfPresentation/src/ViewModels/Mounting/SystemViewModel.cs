@@ -816,7 +816,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
             private Point2D _origin;
             private FloorViewModel _defaultFloor;
             private string _backgroundPath;
-            private Rectangle? _backgroundBounds;
+            private Vrf.Rectangle? _backgroundBounds;
             private Color _backgroundColor = Color.White;
             private float _backgroundImageOpacity = 1f;
             private IBackgroundRef _backgroundRef;
@@ -1029,7 +1029,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
             /// Where the building plan lies on the part; null means its own size at the origin.
             /// </summary>
             [Browsable(false)]
-            public Rectangle? BackgroundBounds
+            public Vrf.Rectangle? BackgroundBounds
             {
                 get { return _backgroundBounds; }
                 set
