@@ -1077,8 +1077,9 @@ namespace Vrf.Presentation.ViewModels.Mounting
             }
 
             /// <summary>
-            /// Puts the building plan under the part; LoadingBackground is raised first, so views
-            /// drop what they drew of the old one.
+            /// Puts the loaded building plan under the part (its file is BackgroundPath, set by the
+            /// caller); LoadingBackground is raised first, so views drop what they drew of the old
+            /// one.
             /// </summary>
             public void LoadBackground(IBackgroundRef backgroundRef)
             {
@@ -1087,12 +1088,15 @@ namespace Vrf.Presentation.ViewModels.Mounting
                     handler(this, EventArgs.Empty);
 
                 BackgroundRef = backgroundRef;
-                BackgroundPath = backgroundRef != null ? backgroundRef.PathToRealFile : null;
             }
 
+            /// <summary>
+            /// Leaves the part without a building plan: no plan, no file and no bounds.
+            /// </summary>
             public void RemoveBackground()
             {
                 LoadBackground(null);
+                BackgroundPath = null;
                 BackgroundBounds = null;
             }
 
