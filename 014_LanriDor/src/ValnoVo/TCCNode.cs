@@ -237,7 +237,7 @@ namespace ValnoVo
 							new TCCData_CA_Auto("CA " +
 												(lAutoSelectCAParentNode.Nodes.OfType<CommunicationAdapterNode>()
 													.Count() + 1),
-												isTemplate: false));
+												pIsTemplate: false));
 					lAutoSelectCAParentNode.addChild(lAutoSelectCANode);
 					moveTo(lAutoSelectCANode, treeView);
 				}

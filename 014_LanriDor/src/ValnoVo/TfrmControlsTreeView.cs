@@ -830,7 +830,7 @@ namespace ValnoVo
                 var attribute = (LocalizationStringIdAttribute)type.GetType().GetMember(type.ToString()).Single().GetCustomAttributes(typeof(LocalizationStringIdAttribute), false).Single();
                 var item = new ToolStripMenuItem(LanriDor.TSApplication.Instance.translateString(attribute.StringId));
                 // The AMY module is always present and cannot be toggled.
-                item.Enabled = (type != PAimsModuleType.AMY);
+                item.Enabled = (type != PAimsModuleType.Base);
                 item.Checked = paimsNode.ContainsModule(type);
 
                 item.Click += (sender, args) =>

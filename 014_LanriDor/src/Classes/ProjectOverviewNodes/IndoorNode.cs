@@ -71,7 +71,7 @@ namespace LanriDor.Classes.ProjectOverviewNodes
             if (indoor.mainController > 0)
             {
                 List<TSystem.TRemoteGroup> mainControllersList = TSystem
-                    .GetControllerById(TSApplication.Instance, ccData.System, indoor, true, true);
+                    .GetControllerById(TSApplication.Instance, ccData.System, indoor, indoor.mainController, true, true);
                 foreach (TSystem.TRemoteGroup rg in mainControllersList)
                 {
                     yield return ControllerNode.CreateInstance(rg.type, string.Format("{0} ({1})", rg.type, rg.model));
@@ -80,13 +80,13 @@ namespace LanriDor.Classes.ProjectOverviewNodes
             if (indoor.subController > 0)
             {
                 List<TSystem.TRemoteGroup> subControllersList = TSystem
-                    .GetControllerById(TSApplication.Instance, ccData.System, indoor, IsIncludingReceiversForSub(indoor), false);
+                    .GetControllerById(TSApplication.Instance, ccData.System, indoor, indoor.subController, IsIncludingReceiversForSub(indoor), false);
                 foreach (TSystem.TRemoteGroup rg in subControllersList)
                 {
                     yield return ControllerNode.CreateInstance(rg.type, string.Format("{0} ({1})", rg.type, rg.model));
                 }
             }
-            if (indoor.RemoteSensor)
+            if (indoor.Remote_Sensor)
             {
                 Vrf.Core.RCRemoteSensor sensor = Vrf.Core.RCUtils.GetRemoteSensorModelById(indoor.RemoteSensorModel);
                 // An unknown sensor model id gives no node.
