@@ -4,7 +4,7 @@ using Vrf.Dxf;
 using Vrf.Presentation.ViewModels;
 using Vrf.Core;
 
-namespace LanriDor.Dxf
+namespace LanriDor.Persistence
 {
     /// <summary>
     /// An abstract base class for Dxf (AutoCAD) exporters.

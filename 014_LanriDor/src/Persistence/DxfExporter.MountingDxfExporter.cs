@@ -13,7 +13,6 @@ using Vrf.Dxf.Tables;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Exception = System.Exception;
-using Unit = LanriDor.Design.Visuals.Mounting.Unit;
 using Rectangle = Vrf.Rectangle;
 
 namespace LanriDor.Persistence

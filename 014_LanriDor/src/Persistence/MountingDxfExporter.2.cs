@@ -53,8 +53,8 @@ namespace LanriDor.Persistence
                 Elevation = new Point3D(0, 0, 0),
                 Direction = new Vector3D(0, 0, 1),
                 PatternName = "SOLID",
-                FillFlag = FillFlag.Solid,
-                AssociativityFlag = AssociativityFlag.NonAssociativeBoundary,
+                FillFlag = FillFlag.SolidFill,
+                AssociativityFlag = AssociativityFlag.NonAssociative,
                 BoundaryPath = new DxfList<BoundaryPath>(1)
                 {
                     new BoundaryPath
@@ -115,8 +115,8 @@ namespace LanriDor.Persistence
                 Elevation = new Point3D(0, 0, 0),
                 Direction = new Vector3D(0, 0, 1),
                 PatternName = "SOLID",                
-                FillFlag = FillFlag.Solid,
-                AssociativityFlag = AssociativityFlag.NonAssociativeBoundary,
+                FillFlag = FillFlag.SolidFill,
+                AssociativityFlag = AssociativityFlag.NonAssociative,
                 BoundaryPath = new DxfList<BoundaryPath>(1)
                 {
                     new BoundaryPath
@@ -148,7 +148,7 @@ namespace LanriDor.Persistence
                 SeedPoints = new DxfList<Point2D>(1){ new Point2D(0, 0) },
                 HatchType = new HatchType
                 {
-                    SolidHatchGradient = HatchGradient.SolidFill,
+                    SolidHatchGradient = HatchGradient.Solid,
                     Reserved = Convert.ToInt32(true),
                     DefinedColors = DefinedColors.Two,
                     GradientColors = new DxfList<HatchGradientColor>(2)

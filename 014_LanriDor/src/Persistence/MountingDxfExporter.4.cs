@@ -93,7 +93,7 @@ namespace LanriDor.Persistence
                     {
                         SolidHatchGradient = HatchGradient.Solid,
                         Reserved = 1,
-                        DefinedColors = DefinedColors.TwoColors,
+                        DefinedColors = DefinedColors.Two,
                         GradientColors = new DxfList<HatchGradientColor>(2)
                         {
                             new HatchGradientColor {Offset = 0, Color = 5, TrueColor = 255},

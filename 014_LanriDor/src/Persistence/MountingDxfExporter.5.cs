@@ -62,7 +62,7 @@ namespace LanriDor.Persistence
 							Elevation = new Point3D(0, 0, 0),
 							Direction = new Vector3D(0, 0, 1),
 							PatternName = "SOLID",
-							FillFlag = FillFlag.Solid |
+							FillFlag = FillFlag.SolidFill |
 							           FillFlag.SolidFill,
 							AssociativityFlag = AssociativityFlag.NonAssociative,
 
@@ -75,8 +75,8 @@ namespace LanriDor.Persistence
 												// boundary without bulges, so the fill is bounded by
 												// straight edges only.
 												Type =
-													BoundaryPathType.EXTERNAL |
-													BoundaryPathType.POLYLINE,
+													BoundaryPathType.External |
+													BoundaryPathType.Polyline,
 												PolylineBoundaryData = new PolylineBoundary
 																		{
 																			HasBulgeFlag = 0,
@@ -106,8 +106,8 @@ namespace LanriDor.Persistence
 											}
 									},
 
-							Style = HatchStyle.OutermostArea,
-							PatternType = PatternType.PreDefined,
+							Style = HatchStyle.Outer,
+							PatternType = PatternType.Predefined,
 							PixelSize = 0.0032263922780137,
 							SeedPoints = new Vrf.Dxf.DxfList<Point2D>(1)
 								{
@@ -118,7 +118,7 @@ namespace LanriDor.Persistence
 
 							HatchType = new HatchType
 								{
-									SolidHatchGradient = HatchGradient.SolidFill,
+									SolidHatchGradient = HatchGradient.Solid,
 									Reserved = 1,
 									DefinedColors = DefinedColors.Two,
 									GradientColors = new Vrf.Dxf.DxfList<HatchGradientColor>(2)
@@ -154,7 +154,7 @@ namespace LanriDor.Persistence
 							Elevation = new Point3D(0, 0, 0),
 							Direction = new Vector3D(0, 0, 1),
 							PatternName = "SOLID",
-							FillFlag = FillFlag.Solid |
+							FillFlag = FillFlag.SolidFill |
 							           FillFlag.SolidFill,
 							AssociativityFlag = AssociativityFlag.NonAssociative,
 
@@ -164,8 +164,8 @@ namespace LanriDor.Persistence
 										new BoundaryPath
 											{
 												Type =
-													BoundaryPathType.EXTERNAL |
-													BoundaryPathType.POLYLINE,
+													BoundaryPathType.External |
+													BoundaryPathType.Polyline,
 												PolylineBoundaryData = new PolylineBoundary
 																		{
 																			HasBulgeFlag = 0,
@@ -195,8 +195,8 @@ namespace LanriDor.Persistence
 											}
 									},
 
-							Style = HatchStyle.OutermostArea,
-							PatternType = PatternType.PreDefined,
+							Style = HatchStyle.Outer,
+							PatternType = PatternType.Predefined,
 							PixelSize = 0.0032263922780137,
 							SeedPoints = new Vrf.Dxf.DxfList<Point2D>(1)
 								{
@@ -207,7 +207,7 @@ namespace LanriDor.Persistence
 
 							HatchType = new HatchType
 								{
-									SolidHatchGradient = HatchGradient.SolidFill,
+									SolidHatchGradient = HatchGradient.Solid,
 									Reserved = 1,
 									DefinedColors = DefinedColors.Two,
 									GradientColors = new Vrf.Dxf.DxfList<HatchGradientColor>(2)

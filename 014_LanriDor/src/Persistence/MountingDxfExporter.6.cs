@@ -46,8 +46,8 @@ namespace LanriDor.Persistence
                                   Elevation = new Point3D(0, 0, 0),
                                   Direction = new Vector3D(0, 0, 1),
                                   PatternName = "SOLID",
-                                  FillFlag = FillFlag.Fill,
-                                  AssociativityFlag = AssociativityFlag.NotAssociative,
+                                  FillFlag = FillFlag.SolidFill,
+                                  AssociativityFlag = AssociativityFlag.NonAssociative,
                                   BoundaryPath = new DxfList<BoundaryPath>(1)
                                                      {
                                                          new BoundaryPath
@@ -58,7 +58,7 @@ namespace LanriDor.Persistence
                                                                  // long, so the fill is a disc of radius 1 centered
                                                                  // at (0.25, 0.25), the same as the white circle
                                                                  // below.
-                                                                 Type = BoundaryPathType.Derived | BoundaryPathType.NotClosed,
+                                                                 Type = BoundaryPathType.Derived | BoundaryPathType.External,
                                                                  PolylineBoundaryData = new PolylineBoundary
                                                                                             {
                                                                                                 HasBulgeFlag = 1,
@@ -81,15 +81,15 @@ namespace LanriDor.Persistence
                                                                  SourceBoundaryObjects = new DxfList<string>(1) {"25D"}
                                                              }
                                                      },
-                                  Style = HatchStyle.Outward,
+                                  Style = HatchStyle.Outer,
                                   PatternType = PatternType.Predefined,
                                   PixelSize = 0.0044374009508716,
                                   SeedPoints = new DxfList<Point2D>(1) {new Point2D(-0.517507546571764, 0.7099841537047054)},
                                   HatchType = new HatchType
                                                   {
-                                                      SolidHatchGradient = HatchGradient.SolidHatch,
+                                                      SolidHatchGradient = HatchGradient.Solid,
                                                       Reserved = 1,
-                                                      DefinedColors = DefinedColors.Default,
+                                                      DefinedColors = DefinedColors.Two,
                                                       GradientColors = new DxfList<HatchGradientColor>(2)
                                                                            {
                                                                                new HatchGradientColor
@@ -139,7 +139,7 @@ namespace LanriDor.Persistence
                                   Tag = "ID",
                                   AttributeOption = new AttributeOptions
                                                         {
-                                                            AttributeFlag = AttributeFlag.VerificationIsRequiredFlag
+                                                            AttributeFlag = AttributeFlag.VerificationRequired
                                                         }
                               });
                 // The block is registered with the composer only after all three entities have

@@ -287,7 +287,7 @@ namespace LanriDor.Persistence
 						}
 					}
 				},
-				Style = HatchStyle.Outermost,
+				Style = HatchStyle.Outer,
 				PatternType = PatternType.Predefined,
 				PixelSize = 4.4374009508716E-3,
 				SeedPoints = new DxfList<Point2D>(1)
@@ -298,7 +298,7 @@ namespace LanriDor.Persistence
 				{
 					SolidHatchGradient = HatchGradient.Solid,
 					Reserved = 1,
-					DefinedColors = DefinedColors.TwoColor,
+					DefinedColors = DefinedColors.Two,
 					GradientColors = new DxfList<HatchGradientColor>(2)
 					{
 						new HatchGradientColor
