@@ -120,5 +120,42 @@ namespace Tests.LanriDor.Classes
             Assert.Equal(new[] { 50d, 15d }, new[] { x, y });
             Assert.False(autoCAD.testminmax(Square, 0.1f, ref minX, ref minY, ref maxX, ref maxY, 0, 0, 10, 0, out x, out y, "D", 45, 15));
         }
+        [Fact]
+        public void ACellErrorIsCountedOnceAndClearedWithItsRow()
+        {
+            using (var errors = new ErrorHandler())
+            {
+                var table = new DataTable();
+                table.Columns.Add("Model");
+                table.Columns.Add("Quantity");
+                var row = table.Rows.Add("RAV-1", "x");
+
+                errors.SetCellError(row, "quantity", "Not a number");
+                errors.SetCellError(row, "Quantity", "Still not a number");
+                errors.SetCellError(row, "Unknown", "Ignored");
+                Assert.Equal(1, errors.ErrorsCount);
+                Assert.True(row.HasErrors);
+
+                errors.ClearAllGridRowPossibleErrors(row);
+                Assert.False(errors.HasErrors);
+                Assert.False(row.HasErrors);
+            }
+        }
+
+        [Fact]
+        public void TheControlsTreeTotalsAddEveryCount()
+        {
+            var first = new ValnoVo.statsSummary();
+            var second = new ValnoVo.statsSummary();
+            var fields = typeof(ValnoVo.statsSummary).GetFields().Where(field => field.FieldType == typeof(int)).ToList();
+            foreach (var field in fields)
+            {
+                field.SetValue(first, 1);
+                field.SetValue(second, 2);
+            }
+
+            var sum = first + second;
+            Assert.All(fields, field => Assert.Equal(3, field.GetValue(sum)));
+        }
     }
 }
