@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using LanriDor;
+using Vrf.Actions;
+using Vrf.Core;
+using Vrf.Core.Actions;
+using Xunit;
+
+namespace Tests.VrfCore
+{
+    public class SystemModelTests
+    {
+        static SystemModelTests()
+        {
+            // The catalogue the program ships fills TSData and, through it, the built-in settings
+            // that SystemModel reads.
+            string folder = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "014_LanriDor", "XML");
+            using (var data = File.OpenRead(Path.Combine(folder, "DATA.XML")))
+            using (var schema = File.OpenRead(Path.Combine(folder, "DATASchema.XML")))
+                TSApplication.Instance = new TSApplication("English", null, data, schema);
+        }
+
+        private static string SourceFile([CallerFilePath] string path = "")
+        {
+            return path;
+        }
+
+        private static SystemModel NewSystem()
+        {
+            return new SystemModel();
+        }
+
+        private static IndoorModel NewIndoor()
+        {
+            var catalogueIndoor = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A");
+            return new IndoorModel(new TIndoor { IndoorDataObject = catalogueIndoor, unitNumber = 1 });
+        }
+
+        [Fact]
+        public void UnitsAddedAndPipedUnderSuspendedCalculationsAreUndoneInOneStep()
+        {
+            var system = NewSystem();
+            var manager = new ActionManager();
+            var outdoor = new OutdoorModel();
+            var indoor = NewIndoor();
+            var pipe = new PipeModel();
+            using (var transaction = manager.CreateTransaction())
+            {
+                manager.RecordAction(new SuspendCalculationsAction(system));
+                manager.RecordInvokeAction<OutdoorModel>(system.AddModel, system.RemoveModel, outdoor);
+                manager.RecordInvokeAction<IndoorModel>(system.AddModel, system.RemoveModel, indoor);
+                manager.RecordInvokeAction<PipeModel>(system.AddModel, system.RemoveModel, pipe);
+                manager.RecordInvokeAction(() => outdoor.Connect(pipe.StartPointConnection), () => outdoor.Disconnect(pipe.StartPointConnection));
+                manager.RecordInvokeAction(() => indoor.Connect(pipe.EndPointConnection), () => indoor.Disconnect(pipe.EndPointConnection));
+                transaction.Commit();
+            }
+
+            Assert.Same(outdoor, pipe.StartPointConnectedItem);
+            Assert.Same(indoor, pipe.EndPointConnectedItem);
+            Assert.Equal(new[] { outdoor }, system.Outdoors);
+
+            manager.Undo();
+
+            Assert.False(pipe.IsStartPointConnected || pipe.IsEndPointConnected);
+            Assert.Empty(system.Outdoors);
+            Assert.Empty(system.Indoors);
+            Assert.Empty(system.Pipes);
+        }
+
+        [Fact]
+        public void PushedDirectionsTellWhichEndLeadsIndoors()
+        {
+            var system = NewSystem();
+            system.SuspendCalculations();
+            var outdoor = new OutdoorModel();
+            var indoor = NewIndoor();
+            var pipe = new PipeModel();
+            system.AddModel(outdoor);
+            system.AddModel(indoor);
+            system.AddModel(pipe);
+            // Ends are joined against their start/end naming: the indoor unit takes the start.
+            indoor.Connect(pipe.StartPointConnection);
+            outdoor.Connect(pipe.EndPointConnection);
+
+            ((IDirectedConnection<PipeModel, VrfItemModel>)pipe.EndPointConnection).PushOutdoor();
+            ((IDirectedConnection<PipeModel, VrfItemModel>)pipe.StartPointConnection).PushIndoor();
+
+            Assert.Equal(DirectionState.Main, pipe.State);
+            Assert.Same(indoor, pipe.GetIndoorSideItem());
+            Assert.Same(outdoor, pipe.GetOutdoorSideItem());
+        }
+
+        [Fact]
+        public void AUnitTakesOnePipeAndResumeNeedsASuspend()
+        {
+            var system = NewSystem();
+            system.SuspendCalculations();
+            var indoor = NewIndoor();
+            system.AddModel(indoor);
+            indoor.Connect(new PipeModel().StartPointConnection);
+            Assert.False(indoor.CanConnect(typeof(PipeModel)));
+            Assert.True(indoor.CanConnect(typeof(ControlWireModel)));
+
+            system.ResumeCalculations();
+            Assert.Throws<InvalidOperationException>(() => system.ResumeCalculations());
+        }
+    }
+}
