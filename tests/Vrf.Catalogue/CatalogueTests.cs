@@ -115,6 +115,31 @@ public class CatalogueTests
         Assert.Equal("E", data.getPipeSizeCode(5, false));
     }
 
+    // The catalogue files and group pictures as the program reads them, beside its assemblies.
+    [Fact]
+    public void CatalogueLoadsFromTheProgramsFoldersWithItsGroupPictures()
+    {
+        var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(CatalogueTests).Assembly.Location) };
+        AppDomain program = AppDomain.CreateDomain("program", null, setup);
+        try
+        {
+            program.DoCallBack(LoadInProgramFolder);
+            Assert.Equal(new[] { true, true, true }, (bool[])program.GetData("loaded"));
+        }
+        finally
+        {
+            AppDomain.Unload(program);
+        }
+    }
+
+    static void LoadInProgramFolder()
+    {
+        CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
+        var app = new TSApplication("English", null, null, null);
+        TSIndoorGroup general = app.TALVATOData.indoorGroups.Cast<TSIndoorGroup>().First(g => g.GroupType == Vrf.Core.IndoorGroupType.General);
+        AppDomain.CurrentDomain.SetData("loaded", new[] { general.Image != null, general.DisabledImage != null, app.TALVATOData.getOUByModel("MU-10A") != null });
+    }
+
     [Fact]
     public void CapacityIsCorrectedForDesignConditions()
     {

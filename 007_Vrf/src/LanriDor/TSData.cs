@@ -1921,8 +1921,8 @@ namespace LanriDor {
 
                };
                if (isLoadImages) {
-                  tsIndoorGroup.Image = (Bitmap)Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\" + (string)idgDT["ImageFile"]);
-                  tsIndoorGroup.DisabledImage = (Bitmap)Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\" + (string)idgDT["DisabledImageFile"]);
+                  tsIndoorGroup.Image = (Bitmap)Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "ImagesBar", (string)idgDT["ImageFile"]));
+                  tsIndoorGroup.DisabledImage = (Bitmap)Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "ImagesBar", (string)idgDT["DisabledImageFile"]));
                }
                if (idgDT["OrdinalNumber"] != DBNull.Value) { tsIndoorGroup.OrdinalNumber = (int)idgDT["OrdinalNumber"]; }
                indoorGroups.Add(tsIndoorGroup);
