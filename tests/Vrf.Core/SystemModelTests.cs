@@ -106,5 +106,50 @@ namespace Tests.VrfCore
             system.ResumeCalculations();
             Assert.Throws<InvalidOperationException>(() => system.ResumeCalculations());
         }
+
+        [Fact]
+        public void ABranchJoinsOnePipeToTwo()
+        {
+            var system = NewSystem();
+            system.SuspendCalculations();
+            var branch = new PipeBranchModel();
+            system.AddModel(branch);
+            branch.Connect(new PipeModel().StartPointConnection);
+            branch.Connect(new PipeModel().StartPointConnection);
+            Assert.False(branch.ConnectionsAreValid());
+            branch.Connect(new PipeModel().StartPointConnection);
+
+            Assert.True(branch.ConnectionsAreValid());
+            Assert.False(branch.CanConnect(typeof(PipeModel)));
+            Assert.Contains(branch, system.PipeBranches);
+        }
+
+        [Fact]
+        public void AnExtensionValvesOutgoingPipeLeadsToTheOutdoorSide()
+        {
+            var system = NewSystem();
+            system.SuspendCalculations();
+            var outdoor = new OutdoorModel();
+            var valve = new ExtensionBallValveModel();
+            var indoor = NewIndoor();
+            var outdoorPipe = new PipeModel();
+            var indoorPipe = new PipeModel();
+            system.AddModel(outdoor);
+            system.AddModel(valve);
+            system.AddModel(indoor);
+            outdoor.Connect(outdoorPipe.StartPointConnection);
+            valve.Connect(outdoorPipe.EndPointConnection);
+            valve.Connect(indoorPipe.StartPointConnection);
+            indoor.Connect(indoorPipe.EndPointConnection);
+            Assert.Null(valve.GetOutgoingPipe());
+
+            // The pushes the calculation makes: outdoor units outward, indoor units inward.
+            ((IDirectedConnection<PipeModel, VrfItemModel>)outdoorPipe.StartPointConnection).PushOutdoor();
+            ((IDirectedConnection<PipeModel, VrfItemModel>)indoorPipe.StartPointConnection).PushOutdoor();
+            ((IDirectedConnection<PipeModel, VrfItemModel>)indoorPipe.EndPointConnection).PushIndoor();
+            ((IDirectedConnection<PipeModel, VrfItemModel>)outdoorPipe.EndPointConnection).PushIndoor();
+
+            Assert.Same(outdoorPipe, valve.GetOutgoingPipe());
+        }
     }
 }
