@@ -235,15 +235,15 @@ namespace VrfPrintExtension.Adapters
             // Split and non-split systems read different height-difference parameter pairs.
             parameters.SetMaxDifference(systemModel.IsSplit()
                                             ? string.Format("+{0}{1}/-{2}",
-                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference1),
+                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.SplitMaxOutdoorIndoorDiffAbove),
                                                 VrfMeasureManager.GetMeasureString(VrfMeasures.Meter),
-                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference2))
+                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.SplitMaxOutdoorIndoorDiffBelow))
                                             : string.Format("+{0}{1}/-{2}",
-                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference4),
+                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.MaxIndoorAboveOutdoor),
                                                 VrfMeasureManager.GetMeasureString(VrfMeasures.Meter),
-                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.OverallHeightDifference5)));
+                                                ExtraData.GetParam<float>(systemModel, SystemModelDataParams.MaxIndoorBelowOutdoor)));
 
-            parameters.SetMaxOverallTotalPipingLength(ExtraData.GetParam<float>(systemModel, SystemModelDataParams.CumulativePipingLength).ToString());
+            parameters.SetMaxOverallTotalPipingLength(ExtraData.GetParam<float>(systemModel, SystemModelDataParams.MaxPipeLength).ToString());
             parameters.SetMaxNumberOfConnectibleIndoorUnits(system.IsSplit()
                                                                 ? data.GetMaxIDUForSplitOutdoorModel(source).ToString()
                                                                 : data.GetMaxIDUForDivisionAndHP(source.OutdoorDataObject.division,
