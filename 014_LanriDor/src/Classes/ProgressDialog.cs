@@ -199,11 +199,36 @@ namespace LanriDor.Classes
 		#endregion
 
 		#region Private Methods
-		[DllImport("user32.dll")]
-		private static extern bool IsWindowEnabled(IntPtr hWnd);
+		[DllImport("user32.dll", EntryPoint = "IsWindowEnabled")]
+		private static extern bool NativeIsWindowEnabled(IntPtr hWnd);
 
-		[DllImport("user32.dll")]
-		private static extern bool EnableWindow(IntPtr hWnd, bool bEnable);
+		[DllImport("user32.dll", EntryPoint = "EnableWindow")]
+		private static extern bool NativeEnableWindow(IntPtr hWnd, bool bEnable);
+
+		// Without user32 (Mono) the parent is enabled and disabled through Windows Forms.
+		private static bool IsWindowEnabled(IntPtr hWnd)
+		{
+			try
+			{
+				return NativeIsWindowEnabled(hWnd);
+			}
+			catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+			{
+				return Control.FromHandle(hWnd).Enabled;
+			}
+		}
+
+		private static void EnableWindow(IntPtr hWnd, bool bEnable)
+		{
+			try
+			{
+				NativeEnableWindow(hWnd, bEnable);
+			}
+			catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+			{
+				Control.FromHandle(hWnd).Enabled = bEnable;
+			}
+		}
 
 		private void DialogProc(object parameter)
 		{

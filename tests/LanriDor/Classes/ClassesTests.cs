@@ -157,5 +157,21 @@ namespace Tests.LanriDor.Classes
             var sum = first + second;
             Assert.All(fields, field => Assert.Equal(3, field.GetValue(sum)));
         }
+        [Fact]
+        public void AModalProgressDialogDisablesItsWindowUntilItStops()
+        {
+            using (var window = new System.Windows.Forms.Form())
+            {
+                window.CreateControl();
+                var handle = window.Handle;
+                using (var progress = new ProgressDialog(window, true, false))
+                {
+                    progress.Start(10);
+                    Assert.False(window.Enabled);
+                    progress.Stop();
+                }
+                Assert.True(window.Enabled);
+            }
+        }
     }
 }
