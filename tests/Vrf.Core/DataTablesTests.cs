@@ -49,6 +49,14 @@ namespace Tests.VrfCore
         }
 
         [Fact]
+        public void OneAxisTableReadsARisingRowZeroAsTheCurvesAnchor()
+        {
+            // Ratio rows {0, 0}, {6, 0.2}, {8, 0.28}: a load of 3 lies halfway to the first key.
+            Assert.Equal(0.1f, DataTablesStorage.GetCoolingPowerConsumptionRatio("20KwPACi", 3), 3);
+            Assert.Equal(0.24f, DataTablesStorage.GetCoolingPowerConsumptionRatio("20KwPACi", 7), 3);
+        }
+
+        [Fact]
         public void ChartGapReadsAsNaNAndSpoilsOnlyTheBlendsThatUseIt()
         {
             // Indoor 21: wet bulb 19 reads 10.2 everywhere, the row of wet bulb 20 has no readings.

@@ -5,9 +5,9 @@ namespace Vrf.Core.DataTables
     /// <summary>
     /// Base of the built-in tables. Data is [slice, row, column]: cell [s,0,0] holds the slice key,
     /// [s,0,1..] the column keys and [s,1..,0] the row keys; the other cells are readings. A table
-    /// of one axis keeps its keys in column 0 and its readings in column 1 of slice 0, a table of two
-    /// axes uses slice 0 only. Between keys the readings are blended linearly; a key outside the
-    /// range reads as the nearest end key.
+    /// of one axis keeps its keys in column 0 and its readings in column 1 of slice 0 (see
+    /// OneAxisKeys for its row 0), a table of two axes uses slice 0 only. Between keys the readings
+    /// are blended linearly; a key outside the range reads as the nearest end key.
     /// </summary>
     internal abstract class TableBase
     {
@@ -17,7 +17,7 @@ namespace Vrf.Core.DataTables
 
         public float this[float rowKey]
         {
-            get { return Blend(RowKeys(0), rowKey, (r) => Cell(0, r, 1)); }
+            get { return Blend(OneAxisKeys(), rowKey, (r) => Cell(0, r, 1)); }
         }
 
         public float this[float columnKey, float rowKey]
@@ -54,6 +54,19 @@ namespace Vrf.Core.DataTables
             var keys = new float?[Data.GetLength(1)];
             for (int r = 1; r < keys.Length; r++)
                 keys[r] = Data[slice, r, 0];
+            return keys;
+        }
+
+        /// <summary>
+        /// Row 0 of a one-axis table is its header, unless its key lies below the key of row 1:
+        /// then it is the zero anchor of the curve (a ratio of 0 at a load of 0) and is read too.
+        /// </summary>
+        private float?[] OneAxisKeys()
+        {
+            var keys = RowKeys(0);
+            float? anchor = Data[0, 0, 0];
+            if (keys.Length > 1 && anchor < keys[1])
+                keys[0] = anchor;
             return keys;
         }
 
