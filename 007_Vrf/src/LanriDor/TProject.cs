@@ -33,6 +33,8 @@ namespace LanriDor
 		public ArrayList projectWiringBranches = new ArrayList();
 		public ArrayList projectSystemObjects = new ArrayList();
 		public ArrayList projectControllers = new ArrayList(); // TSystemController
+		public ArrayList Rooms = new ArrayList(); // TRoom shared by the project's systems
+		public List<WireGroupModel> WireGroups = new List<WireGroupModel>();
         public StringBuilder controlsXmlSpec = new StringBuilder("");
         public TSApplication talvatoApp;
 

@@ -2295,6 +2295,9 @@ namespace LanriDor {
                      if (indoorDT["BigDR"] != DBNull.Value) {
                         indoor.SetBigDR((int)indoorDT["BigDR"]);
                      }
+                     if (indoorDT["InterfaceAdapter"] != DBNull.Value) {
+                        indoor.InterfaceAdapter = (int)indoorDT["InterfaceAdapter"] == 1;
+                     }
                      if (indoorDT["Fuse"] != DBNull.Value) {
                         indoor.fuse = (string)indoorDT["Fuse"];
                      }

@@ -30,6 +30,7 @@ namespace LanriDor {
         public float airflowLOW;
         public float infanHI;
         public bool OffCoilTemperatureControl;
+        public bool InterfaceAdapter;
         public string fuse = string.Empty;
         public float RunningAmps220;
         public float RunningAmps230;
@@ -64,6 +65,13 @@ namespace LanriDor {
         /// </summary>
         public IEnumerable<TSPanelToSetMapping> PanelSet {
             get { return TSApplication.Instance.TALVATOData.PanelToSetMappings.Where(mapping => mapping.SetId == PanelSetId); }
+        }
+
+        /// <summary>
+        /// Whether the catalogue allows an FS multi interface adaptor on this unit.
+        /// </summary>
+        public bool CanHaveInterfaceAdapter() {
+            return InterfaceAdapter;
         }
 
         public bool IsAHU {

@@ -2761,6 +2761,27 @@ namespace LanriDor
 		}
 
 		/// <summary>
+		/// Whether the pipe lies on the way from the item up to the outdoor; pPipeLength is then the
+		/// length of the pipes between them.
+		/// </summary>
+		public bool IsPathFromItemToPipeExist(TImageObject pItem, TPipe pPipe, ref float pPipeLength)
+		{
+			pPipeLength = 0;
+			TPipe tmpPipe = pItem.parentObject;
+			while (tmpPipe != null)
+			{
+				if (tmpPipe == pPipe)
+				{
+					return true;
+				}
+				pPipeLength += tmpPipe.pipeLength;
+				TImageObject tmpParent = tmpPipe.parentObject as TImageObject;
+				tmpPipe = tmpParent == null ? null : tmpParent.parentObject;
+			}
+			return false;
+		}
+
+		/// <summary>
 		/// forwarding the input Pipe until if finds when to stop
 		/// </summary>
 		/// <param name="inputPipe">The input pipe.</param>
@@ -3020,7 +3041,7 @@ namespace LanriDor
 			return tmpOUhi - tmpOUlo;
 		}
 
-		internal float getMaxIDUHeightDiff()
+		public float getMaxIDUHeightDiff()
 		{
 			bool firstIFlag = false, firstOFlag = false;
 			float tmpIDUlo = 0, tmpIDUhi = 0;

@@ -10,9 +10,12 @@ public struct IndoorUnitControls
     /// original unchanged.
     /// </summary>
     public int MainController { get; set; }
+    public int MainControllerModel { get; set; }
     public bool SpecialisedWirelessMain { get; set; }
     public int SubController { get; set; }
+    public int SubControllerModel { get; set; }
     public bool SpecialisedWirelessSub { get; set; }
     public bool T10 { get; set; }
     public bool RemoteSensor { get; set; }
+    public int RemoteSensorModel { get; set; }
 }
