@@ -190,6 +190,21 @@ public class CatalogueTests
     }
 
     [Fact]
+    public void PathFromAnIndoorUpToAPipeCountsThePipesBetween()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+        var indoor = (TIndoor)system.DrawingObjects[0];
+        float length = 99;
+
+        Assert.True(system.IsPathFromItemToPipeExist(indoor, mainPipe, ref length));
+        Assert.Equal(5f, length);
+        Assert.False(system.IsPathFromItemToPipeExist(indoor, indoorPipes[1], ref length));
+    }
+
+    [Fact]
     public void HeadersFollowTheSystemsPipeCount()
     {
         TPipe mainPipe;

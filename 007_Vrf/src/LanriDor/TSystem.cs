@@ -2767,7 +2767,7 @@ namespace LanriDor
 		public bool IsPathFromItemToPipeExist(TImageObject pItem, TPipe pPipe, ref float pPipeLength)
 		{
 			pPipeLength = 0;
-			TPipe tmpPipe = pItem.parentObject;
+			TPipe tmpPipe = ParentPipeOf(pItem);
 			while (tmpPipe != null)
 			{
 				if (tmpPipe == pPipe)
@@ -2775,10 +2775,21 @@ namespace LanriDor
 					return true;
 				}
 				pPipeLength += tmpPipe.pipeLength;
-				TImageObject tmpParent = tmpPipe.parentObject as TImageObject;
-				tmpPipe = tmpParent == null ? null : tmpParent.parentObject;
+				tmpPipe = ParentPipeOf(tmpPipe.parentObject);
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// A branch keeps its pipe in its own parentObject, hiding the one of TImageObject.
+		/// </summary>
+		private static TPipe ParentPipeOf(object pItem)
+		{
+			if (pItem is TBranchImageLocation)
+			{
+				return ((TBranchImageLocation)pItem).parentObject as TPipe;
+			}
+			return pItem is TImageObject ? ((TImageObject)pItem).parentObject : null;
 		}
 
 		/// <summary>
