@@ -173,5 +173,31 @@ namespace Tests.LanriDor.Classes
                 Assert.True(window.Enabled);
             }
         }
+        [Fact]
+        public void AButtonRunsItsCommandWithTheCurrentParameterWhileTheCommandAllowsIt()
+        {
+            var parameters = new System.Collections.Generic.List<object>();
+            bool allowed = true;
+            var command = new Vrf.Actions.Input.DelegateCommand(parameters.Add, parameter => allowed);
+            using (var window = new System.Windows.Forms.Form())
+            {
+                var button = new System.Windows.Forms.Button();
+                window.Controls.Add(button);
+                window.Show();
+                var presenter = new global::LanriDor.Presenters.ButtonItemPresenter(command, () => "system 1", button);
+
+                button.PerformClick();
+                allowed = false;
+                command.RaiseCanExecuteChanged();
+                Assert.False(button.Enabled);
+                allowed = true;
+                command.RaiseCanExecuteChanged();
+                presenter.Dispose();
+                button.PerformClick();
+
+                Assert.Equal(new object[] { "system 1" }, parameters);
+                Assert.True(button.Enabled);
+            }
+        }
     }
 }
