@@ -27,6 +27,10 @@ namespace LanriDor
 		public int headerNumPipesDownstreamLeft = 0;
 		public int headerNumPipesDownstreamRight = 0;
 		public bool isHeader;
+		/// <summary>
+		/// The branch was placed as a header, not turned into one by the pipes joined to it.
+		/// </summary>
+		public bool IsHeaderFromCreation;
 		public bool isDownstreamOfHeader;
 		public string headerModel;
 		/// <summary>

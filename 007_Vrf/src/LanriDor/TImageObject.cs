@@ -22,6 +22,20 @@ namespace LanriDor
         public float PipeLength;
         public int NoBends;
         public ExtensionFlags ExtensionFlags;
+        /// <summary>
+        /// Whether the object belongs to an extension of the installation; set on a plain
+        /// installation object it becomes a manual extension.
+        /// </summary>
+        public bool extension
+        {
+            get { return this.IsExtension(); }
+            set
+            {
+                if (value != extension)
+                    ExtensionFlags = value ? ExtensionFlags.ManualExtension : ExtensionFlags.Installation;
+            }
+        }
+        public TWiringBlock parentWiringBlock;	// only used for units in the control wiring
         public int doubleTwinLevel;	// only used for pipelines as yet!
         
         // for Technical/Design brochure

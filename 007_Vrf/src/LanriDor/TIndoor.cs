@@ -209,6 +209,7 @@ namespace LanriDor
 		/// </summary>
 		public int mainControllerModel;
 		public int subControllerModel;
+		public int RemoteSensorModel;
 		/// <summary>
 		/// True when the unit keeps the obsolete wireless controller models.
 		/// </summary>
@@ -218,9 +219,15 @@ namespace LanriDor
 		// These refer to 'Remote sensor', not 'Remote display'
 		public bool T10;
 		public bool Remote_Sensor;
+		public bool RemoteSensor { get { return Remote_Sensor; } set { Remote_Sensor = value; } }
+		public string RemoteSensorModelAbbreviation { get { return RCUtils.GetRemoteSensorModelNameById(RemoteSensorModel); } }
 		public bool scheduleTimer;
 		public bool InterfaceAdaptorForFSM;
         public TSOIndoor IndoorDataObject { get; set; }
+		/// <summary>
+		/// The panel fitted to the unit, one of its catalogue panel set; null for none.
+		/// </summary>
+		public TSIndoorPanel Panel;
 		
 		public string Model {
 			get

@@ -30,6 +30,10 @@ namespace LanriDor
         public bool suctionDischargeUpsized;
         public int headerNumPipes;
         public bool isHeaderPipe;
+        /// <summary>
+        /// A pipe widened to join a four-slot solenoid kit; it takes no ball valve.
+        /// </summary>
+        public bool IsIncreasingPipe;
         public bool isDownstreamOfHeader;
         public float downstreamCapacity;
         public bool indoorPipe;
