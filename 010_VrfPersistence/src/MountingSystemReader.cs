@@ -7,7 +7,6 @@ using Vrf.Persistence.DataConverters;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Presentation.ViewModels.Visualization.SystemParts;
 
 namespace Vrf.Persistence
 {

@@ -9,9 +9,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Ionic.Zip;
 
 using Pelveza.Collections;
-using Vrf.IO;
 using Vrf.Persistence.Data;
-using Vrf.Persistence.dxf;
 using Vrf.Persistence.DataConverters;
 
 namespace Vrf.Persistence

@@ -1,6 +1,5 @@
 using Vrf.Persistence.Data;
 using Vrf.Presentation;
-using Vrf.Presentation.Common;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;

@@ -1,5 +1,4 @@
 using Vrf.Persistence.Data;
-using Vrf.Presentation.Common;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Vrf.Core;
-using Vrf.Core.Data.Visitors;
 using Vrf.Persistence.Data;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;

@@ -9,7 +9,6 @@ using Vrf.Presentation;
 using Vrf.Presentation.Actions.Principle;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
-using Vrf.Utils;
 
 using Point = System.Drawing.Point;
 using MountingAction = Vrf.Presentation.Actions.Mounting;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.IO;
-using Vrf.MathLib;
 
 namespace Vrf.Persistence.Data
 {

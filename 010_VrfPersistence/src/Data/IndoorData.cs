@@ -235,12 +235,12 @@ namespace Vrf.Persistence.Data
             // The assignments from here on are defaults for fields that version 0 files lack.
             // Later readers overwrite them when the file has the field, so this block must stay in
             // version 0.
-            this.CoolingWaterTemperature = ExtraData.GetParam<float>(SimpleDataParams.CoolingWaterTemperature);
-            this.HeatingWaterTemperature = ExtraData.GetParam<float>(SimpleDataParams.HeatingWaterTemperature);
-            // A file below version 4 keeps High and Wall here, and a file below version 6 keeps
+            this.CoolingWaterTemperature = ExtraData.GetParam<float>(SimpleDataParams.DefaultCoolingWaterOutletTemperature);
+            this.HeatingWaterTemperature = ExtraData.GetParam<float>(SimpleDataParams.DefaultHeatingWaterOutletTemperature);
+            // A file below version 4 keeps Standard and Good here, and a file below version 6 keeps
             // EnableRapValve true.
-            this.AirOutletTemperature = AirOutletTemperature.High;
-            this.AirCurtainInstallationCondition = InstallationCondition.Wall;
+            this.AirOutletTemperature = AirOutletTemperature.Standard;
+            this.AirCurtainInstallationCondition = InstallationCondition.Good;
             this.EnableRapValve = true;
             this.UseOldWirelessControllers = true;
             // Stays true for files up to version 8. Version 9 and later copy
@@ -303,7 +303,7 @@ namespace Vrf.Persistence.Data
         {
             ReadVersion3(info);
 
-            // Replaces the High and Wall defaults that ReadVersion0 set.
+            // Replaces the Standard and Good defaults that ReadVersion0 set.
             AirOutletTemperature = (AirOutletTemperature)info.GetValue(AirOutletTemperatureName, typeof(AirOutletTemperature));
             
             AirCurtainInstallationCondition = (InstallationCondition)info.GetValue(AirCurtainInstallationConditionName, typeof(InstallationCondition));

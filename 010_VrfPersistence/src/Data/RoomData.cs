@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.IO;
-using Vrf.Utils;
 using Ionic.Zip;
 namespace Vrf.Persistence.Data
 {

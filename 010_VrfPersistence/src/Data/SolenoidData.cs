@@ -20,7 +20,7 @@ namespace Vrf.Persistence.Data
 		{
             // New solenoids start at this version and model. Deserialized ones skip this
             // constructor, so the defaults apply only to objects created in code.
-            SvkVersion = SvkVersion.V22;
+            SvkVersion = SvkVersion.Hr3;
             Model = "561";
 		}
 
@@ -123,11 +123,11 @@ namespace Vrf.Persistence.Data
              // Any SvkVersion value other than V21 and V22 leaves Id at 0.
              switch (SvkVersion)
              {
-                 case SvkVersion.V21:
+                 case SvkVersion.Hr2:
                      Id = 10;
                      break;
 
-                 case SvkVersion.V22:
+                 case SvkVersion.Hr3:
                      Id = 1;
                      break;
              }

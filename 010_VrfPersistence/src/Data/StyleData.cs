@@ -2,7 +2,6 @@ using System;
 using System.Drawing; 
 using System.Runtime.Serialization;
 using System.IO;
-using Vrf.Utils; 
 using Ionic.Zip; 
 namespace Vrf.Persistence.Data
 {

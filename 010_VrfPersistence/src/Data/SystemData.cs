@@ -272,10 +272,10 @@ namespace Vrf.Persistence.Data
             // The contemporary-ratio defaults come from ExtraData parameters, not from constants
             // in this class, so files older than format 5 pick up whatever those parameters hold
             // when loading.
-            CoolingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.ContemporaryRatioCoolingDefValue);
-            HeatingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.ContemporaryRatioHeatingDefValue);
-            ESEERCurrentProfile = EuroventProfileNames.Dry____Net__Values;
-            UKSCOPCurrentProfile = UKSCOPProfileNames.Profile_2;
+            CoolingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.CoolingContemporaryRatio);
+            HeatingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.HeatingContemporaryRatio);
+            ESEERCurrentProfile = EuroventProfileNames.EuroventProfile;
+            UKSCOPCurrentProfile = UKSCOPProfileNames.StandardBuildingUKProfile;
             // The two paint flags were not stored before formats 6 and 4, so they default to on.
             // ReadVersion4 and ReadVersion6 overwrite them with the saved values.
             PaintIndoorUnitNames = true;
@@ -322,10 +322,10 @@ namespace Vrf.Persistence.Data
             SystemParts = (SystemPartData[])info.GetValue(SystemPartsName, typeof(SystemPartData[]));            
             Floors = (FloorData[])info.GetValue(FloorsName, typeof(FloorData[]));
             DrawingElements = (DrawingElementData[])info.GetValue(DrawingElementsName, typeof(DrawingElementData[]));
-            CoolingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.ContemporaryRatioCoolingDefValue);
-            HeatingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.ContemporaryRatioHeatingDefValue);
-            ESEERCurrentProfile = EuroventProfileNames.Dry____Net__Values;
-            UKSCOPCurrentProfile = UKSCOPProfileNames.Profile_2;
+            CoolingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.CoolingContemporaryRatio);
+            HeatingContemporaryRatio = ExtraData.GetParam<float>(SimpleDataParams.HeatingContemporaryRatio);
+            ESEERCurrentProfile = EuroventProfileNames.EuroventProfile;
+            UKSCOPCurrentProfile = UKSCOPProfileNames.StandardBuildingUKProfile;
             PaintIndoorUnitNames = true;
             PaintRoomNames = true;
         }       

@@ -11,7 +11,7 @@ namespace Vrf.Persistence.Data
     /// filled in the base fields.
     /// </summary>
     [Serializable]
-    public sealed class SystemMountingData : SystemData
+    public sealed partial class SystemMountingData : SystemData
     {
         #region Serialization
         private const Int16 Version = 3;

@@ -95,8 +95,8 @@ namespace Vrf.Persistence.Data
          this.Rotation = info.GetDouble(UnitData.RotationName);
          this.Model = info.GetString(UnitData.ModelName);
          this.Elevation = info.GetDouble(UnitData.ElevationName);
-         // Version 0 stored only a boolean "Extension". True becomes Tie and false becomes None.
-         this.ExtensionFlags = info.GetBoolean(UnitData.ExtensionName) ? ExtensionFlags.Tie : ExtensionFlags.None;
+         // Version 0 stored only a boolean "Extension". True becomes ManualExtension and false becomes Installation.
+         this.ExtensionFlags = info.GetBoolean(UnitData.ExtensionName) ? ExtensionFlags.ManualExtension : ExtensionFlags.Installation;
       }
 
       /// <summary>
