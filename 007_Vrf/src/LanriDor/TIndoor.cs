@@ -221,6 +221,21 @@ namespace LanriDor
 		public bool Remote_Sensor;
 		public bool RemoteSensor { get { return Remote_Sensor; } set { Remote_Sensor = value; } }
 		public string RemoteSensorModelAbbreviation { get { return RCUtils.GetRemoteSensorModelNameById(RemoteSensorModel); } }
+
+		public string GetRCModelNameConsideringUseOldWirelessControllers(bool isMain)
+		{
+			return RCUtils.GetRCModelNameConsideringUseOldWirelessControllers(this, isMain);
+		}
+
+		public bool IsModelDivisionWithOldController
+		{
+			get { return IndoorDataObject != null && IndoorDataObject.division.oldController; }
+		}
+
+		public bool IsAggregativeModel
+		{
+			get { return IndoorDataObject != null && IndoorDataObject.IsAggregative; }
+		}
 		public bool scheduleTimer;
 		public bool InterfaceAdaptorForFSM;
         public TSOIndoor IndoorDataObject { get; set; }

@@ -1893,6 +1893,7 @@ namespace LanriDor {
                         id.group = (TSIndoorGroup)indoorGroups[i];
                         id.BitFlg = (string)mainDT["ShitugaikiKubunBitFLG"];
                         if (mainDT["Split"] != DBNull.Value) { id.split = (int)mainDT["Split"] == 1; }
+                        if (mainDT["OldController"] != DBNull.Value) { id.oldController = (int)mainDT["OldController"] == 1; }
                         ((TSIndoorGroup)indoorGroups[i]).divisions.Add(id);
                         break;
                      }
@@ -2297,6 +2298,12 @@ namespace LanriDor {
                      }
                      if (indoorDT["InterfaceAdapter"] != DBNull.Value) {
                         indoor.InterfaceAdapter = (int)indoorDT["InterfaceAdapter"] == 1;
+                     }
+                     if (indoorDT["FreshAirIntakeMode"] != DBNull.Value) {
+                        indoor.CanUseFreshAirIntakeMode = (int)indoorDT["FreshAirIntakeMode"] == 1;
+                     }
+                     if (indoorDT["Aggregative"] != DBNull.Value) {
+                        indoor.IsAggregative = (int)indoorDT["Aggregative"] == 1;
                      }
                      if (indoorDT["Fuse"] != DBNull.Value) {
                         indoor.fuse = (string)indoorDT["Fuse"];

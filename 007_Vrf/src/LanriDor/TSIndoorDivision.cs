@@ -19,6 +19,11 @@ namespace LanriDor {
 
         public bool split;
 
+        /// <summary>
+        /// The division's units were sold with the obsolete wireless controllers.
+        /// </summary>
+        public bool oldController;
+
         public TSIndoorDivision() {
             indoorUnits = new ArrayList();
         }

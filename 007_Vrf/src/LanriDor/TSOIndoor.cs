@@ -31,6 +31,11 @@ namespace LanriDor {
         public float infanHI;
         public bool OffCoilTemperatureControl;
         public bool InterfaceAdapter;
+        public bool CanUseFreshAirIntakeMode;
+        /// <summary>
+        /// The model name joins the models of the units it is made of.
+        /// </summary>
+        public bool IsAggregative;
         public string fuse = string.Empty;
         public float RunningAmps220;
         public float RunningAmps230;
@@ -76,6 +81,10 @@ namespace LanriDor {
 
         public bool IsAHU {
             get { return division.group.IsAirHandlingUnits(); }
+        }
+
+        public bool IsAhuPAW160 {
+            get { return IsAHU && model.StartsWith("PAW-160", System.StringComparison.OrdinalIgnoreCase); }
         }
 
         /// <summary>
