@@ -5,7 +5,6 @@ using Vrf.Dxf;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Sections;
 using Color = System.Drawing.Color;
-using Line = Vrf.Draw.Mounting.Items.Line;
 
 namespace LanriDor.Persistence
 {
