@@ -233,6 +233,7 @@ namespace LanriDor
 		{
 			return this.getSystemType(TSApplication.Instance.TALVATOData);
 		}
+		public string SystemTypeName { get { return GetSystemType(); } }
 		internal WheCalculations WheCalculations { get; set; }
 
 		/// <summary>
