@@ -36,7 +36,7 @@ namespace Vrf.Persistence
         /// </summary>
         public bool IsIndoorSideConnection
         {
-            get { return Communication.State == DirectionState.Left && Item is OutdoorViewModel; }
+            get { return Communication.State == DirectionState.IndoorSide && Item is OutdoorViewModel; }
         }
 
         public IList<Point> PathPoints { get; set; }

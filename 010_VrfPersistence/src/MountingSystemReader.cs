@@ -98,7 +98,7 @@ namespace Vrf.Persistence
                     {
                         CreateProjectConnectorViewModel(mountingSystem, communicationConnectorData);
                     }
-                    else if (communicationConnectorData.ConnectorType == ConnectorType.Group)
+                    else if (communicationConnectorData.ConnectorType == ConnectorType.GroupWire)
                     {
                         CreateProjectConnectorViewModelsFromLegacyConnectorData(mountingSystemData, mountingSystem, project, communicationConnectorData);
                     }
@@ -121,7 +121,7 @@ namespace Vrf.Persistence
             // Id, so both ends of a pair keep matching each other and stop colliding with Ids from
             // other systems.
             List<IGrouping<string, CommunicationConnectorData>> previousProjectConnectors = systemMountingData.CommunicationConnectors
-                .Where(c => c.ConnectorType == ConnectorType.Group)
+                .Where(c => c.ConnectorType == ConnectorType.GroupWire)
                 .GroupBy(c => c.Id)
                 .OrderBy(g => g.Key).ToList();
             foreach (var groupedConnector in previousProjectConnectors)
@@ -242,10 +242,10 @@ namespace Vrf.Persistence
             // CreatedItems, because only one connector per legacy record is registered there. It
             // needs the Id-and-sheet lookup.
             bool firstIsNotProjectConnectorFromLegacySystem = groupWireData.FirstConnectedItem is CommunicationConnectorData && !(groupWireData.FirstConnectedItem is ProjectCommunicationConnectorData)
-                && (groupWireData.FirstConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.Group;
+                && (groupWireData.FirstConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.GroupWire;
 
             bool secondIsNotProjectConnectorFromLegacySystem = groupWireData.SecondConnectedItem is CommunicationConnectorData && !(groupWireData.SecondConnectedItem is ProjectCommunicationConnectorData)
-                && (groupWireData.SecondConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.Group;
+                && (groupWireData.SecondConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.GroupWire;
 
 
             if (firstIsNotProjectConnectorFromLegacySystem || secondIsNotProjectConnectorFromLegacySystem)
@@ -411,7 +411,7 @@ namespace Vrf.Persistence
             if (communicationData.FirstConnectedItem != null)
             {
                 if (communicationData.FirstConnectedItem is CommunicationConnectorData //lets look for project connector if first is not
-                    && (communicationData.FirstConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.Group //in the case its project connector, we already have him in dictionary (if its part of that system)
+                    && (communicationData.FirstConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.GroupWire //in the case its project connector, we already have him in dictionary (if its part of that system)
                     && !(communicationData.FirstConnectedItem is ProjectCommunicationConnectorData))
                 {
                     CommunicationConnectorData connectorData = communicationData.FirstConnectedItem as CommunicationConnectorData;
@@ -430,7 +430,7 @@ namespace Vrf.Persistence
             if (communicationData.SecondConnectedItem != null)
             {//lets look for project connector if second is not
                 if (communicationData.SecondConnectedItem is CommunicationConnectorData  //in the case its project connector, we already have him in dictionary (if its part of that system)
-                    && (communicationData.SecondConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.Group
+                    && (communicationData.SecondConnectedItem as CommunicationConnectorData).ConnectorType == ConnectorType.GroupWire
                     && !(communicationData.SecondConnectedItem is ProjectCommunicationConnectorData))
                 {
                     CommunicationConnectorData connectorData = communicationData.SecondConnectedItem as CommunicationConnectorData;

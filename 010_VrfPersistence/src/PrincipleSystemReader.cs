@@ -145,18 +145,18 @@ namespace Vrf.Persistence
         {
             // Principle items are placed directly in the system view model and not in a nested
             // container.
-            return systemViewModel;
+            return (IViewModelContainer)systemViewModel;
         }
 
         protected override ItemViewModelBase ReadHeader(HeaderData headerData)
         {
             var viewModel = new HeaderViewModel()
             {
-                Location = headerData.Location,
-                BottomControlPoint = headerData.BottomControlPoint,
-                LeftControlPoint = headerData.LeftControlPoint,
-                RightControlPoint = headerData.RightControlPoint,
-                TopControlPoint = headerData.TopControlPoint
+                Location = (System.Drawing.Point)headerData.Location,
+                BottomControlPoint = (System.Drawing.Point)headerData.BottomControlPoint,
+                LeftControlPoint = (System.Drawing.Point)headerData.LeftControlPoint,
+                RightControlPoint = (System.Drawing.Point)headerData.RightControlPoint,
+                TopControlPoint = (System.Drawing.Point)headerData.TopControlPoint
             };
             return viewModel;
 
@@ -181,7 +181,7 @@ namespace Vrf.Persistence
                 SCtype = 9,
                 ControllerId = Project.GetNextAvalibleControllerId()
             };
-            viewModel.Location = interfaceAdaptorData.Location;
+            viewModel.Location = (System.Drawing.Point)interfaceAdaptorData.Location;
             return viewModel;
         }
 

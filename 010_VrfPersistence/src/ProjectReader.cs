@@ -127,7 +127,7 @@ namespace Vrf.Persistence
                 var mountSystemData = systemData as SystemMountingData;
                 if (mountSystemData != null)
                 {
-                    var system = _mountingSystemReader.GetSystemViewModel(mountSystemData, project);
+                    var system = (Vrf.Presentation.ViewModels.Mounting.SystemViewModel)_mountingSystemReader.GetSystemViewModel(mountSystemData, project);
                     // Legacy ball valves are converted before calculations resume, so the resumed
                     // calculation runs on the upgraded valves.
                     system.ConvertLegacyBallValves();
@@ -141,7 +141,7 @@ namespace Vrf.Persistence
                 var principleSystemData = systemData as SystemPrincipleData;
                 if (principleSystemData != null)
                 {
-                    var system = _principleSystemReader.GetSystemViewModel(principleSystemData, project);
+                    var system = (Vrf.Presentation.ViewModels.Principle.SystemViewModel)_principleSystemReader.GetSystemViewModel(principleSystemData, project);
                     // The straight-to-V wire upgrade happens per system, before valve conversion
                     // and before calculations resume.
                     if (principleSystemData.ConvertStraghtWiresToVShaped) 

@@ -152,11 +152,11 @@ namespace Vrf.Persistence
             if (_systems.TryGetValue(system, out systemData))
                 return systemData;
 
-            if (system.SystemType == Vrf.Core.SystemType.MOUNTING_SYSTEM)
+            if (system.SystemType == Vrf.Core.SystemType.Mounting)
             {
                 systemData = _mountingSystemWriter.GetSystemData(system);
             }
-            else if (system.SystemType == Vrf.Core.SystemType.PRINCIPIAL_SYSTEM)
+            else if (system.SystemType == Vrf.Core.SystemType.Principle)
             {
                 systemData = _principleSystemWriter.GetSystemData(system);
             }

@@ -464,17 +464,17 @@ namespace Vrf.Persistence
             // Custom weighting factors are restored only when the user-customized profile is the
             // active one. Otherwise the profile keeps its existing factors. Each factor is copied
             // into a new WeightingFactor.
-            if(systemData.ESEERCurrentProfile == EuroventProfileNames.UserCustomized && systemData.ESEERUserCustomizedWeightingFactors != null)
+            if(systemData.ESEERCurrentProfile == EuroventProfileNames.CustomizedUserProfile && systemData.ESEERUserCustomizedWeightingFactors != null)
             {
-                system.EuroventProfiles[EuroventProfileNames.UserCustomized].WeightingFactors = systemData.ESEERUserCustomizedWeightingFactors.Select(f => new Vrf.Core.WeightingFactor{FactorWeightName = f.FactorWeightName, FactorValue = f.FactorValue}).ToList();
+                system.EuroventProfiles[EuroventProfileNames.CustomizedUserProfile].WeightingFactors = systemData.ESEERUserCustomizedWeightingFactors.Select(f => new Vrf.Core.WeightingFactor{FactorWeightName = f.FactorWeightName, FactorValue = f.FactorValue}).ToList();
             }
         }
 
         private void ReadUKSCOPUserCustomizedWeightingFactors(SystemData systemData, SystemViewModelBase system)
         {
-            if (systemData.UKSCOPCurrentProfile == UKSCOPProfileNames.UserCustomized && systemData.UKSCOPUserCustomizedWeightingFactors != null)
+            if (systemData.UKSCOPCurrentProfile == UKSCOPProfileNames.CustomizedUserProfile && systemData.UKSCOPUserCustomizedWeightingFactors != null)
             {
-                system.UKSCOPProfiles[UKSCOPProfileNames.UserCustomized].WeightingFactors = systemData.UKSCOPUserCustomizedWeightingFactors.Select(f => new Vrf.Core.WeightingFactor { FactorWeightName = f.FactorWeightName, FactorValue = f.FactorValue }).ToList();
+                system.UKSCOPProfiles[UKSCOPProfileNames.CustomizedUserProfile].WeightingFactors = systemData.UKSCOPUserCustomizedWeightingFactors.Select(f => new Vrf.Core.WeightingFactor { FactorWeightName = f.FactorWeightName, FactorValue = f.FactorValue }).ToList();
             }
         }
 

@@ -266,7 +266,7 @@ namespace Vrf.Persistence
         /// </summary>
         private WeightingFactorData[] CreateESEERCustomizedUserProfileData()
         {
-            if (SystemViewModel.EuroventProfiles.ActiveProfile == EuroventProfileNames.UserSetProfile)
+            if (SystemViewModel.EuroventProfiles.ActiveProfile == EuroventProfileNames.CustomizedUserProfile)
             {
                 return SystemViewModel.EuroventProfiles[SystemViewModel.EuroventProfiles.ActiveProfile].WeightingFactors.Select(
                     f => new WeightingFactorData()
@@ -286,7 +286,7 @@ namespace Vrf.Persistence
         /// </summary>
         private WeightingFactorData[] CreateUKSCOPCustomizedUserProfileData()
         {
-            if (SystemViewModel.UKSCOPProfiles.ActiveProfile == UKSCOPProfileNames.UserSetProfile)
+            if (SystemViewModel.UKSCOPProfiles.ActiveProfile == UKSCOPProfileNames.CustomizedUserProfile)
             {
                 return SystemViewModel.UKSCOPProfiles[SystemViewModel.UKSCOPProfiles.ActiveProfile].WeightingFactors.Select(
                     f => new WeightingFactorData()

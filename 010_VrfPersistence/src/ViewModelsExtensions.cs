@@ -225,10 +225,10 @@ namespace Vrf.Persistence
             foreach (ConvertStaraightWireInfo convertInfo in communicationConvertInfos) {
                 // Only a wire with a valid direction flowing In uses the indoor side; all others,
                 // including undirected ones, go to the outdoor side.
-                if ((convertInfo.Communication.HasValidDirection) && (convertInfo.Communication.State == DirectionState.In))
-                    convertInfo.ConnectionPoint = wireConnection.IndoorSidePoint;
+                if ((convertInfo.Communication.HasValidDirection) && (convertInfo.Communication.State == DirectionState.IndoorSide))
+                    convertInfo.ConnectionPoint = (Point)wireConnection.IndoorSidePoint;
                 else
-                    convertInfo.ConnectionPoint = wireConnection.OutdoorSidePoint;
+                    convertInfo.ConnectionPoint = (Point)wireConnection.OutdoorSidePoint;
             }
         }
 
@@ -244,9 +244,9 @@ namespace Vrf.Persistence
                 .ToList();
             Point2D startIntersectionPoint = GetIntersectionOfUnitAndCommunicationPoints(unitBounds, communicationPoints);
             int indexOfPointBeforeIntersection = communication.IndexOfCommunicationPointBeforePoint(communicationPoints,
-                startIntersectionPoint);
+                (Point)startIntersectionPoint);
             if ((startIntersectionPoint != Point2D.Empty) && (indexOfPointBeforeIntersection != -1)) {
-                CommunicationPointViewModel intersectionPoint = new CommunicationPointViewModel(startIntersectionPoint);
+                CommunicationPointViewModel intersectionPoint = new CommunicationPointViewModel((Point)startIntersectionPoint);
                 if (isOriginNearStart)
                     communication.InsertPointAfter(intersectionPoint, communicationPoints[indexOfPointBeforeIntersection]);
                 else
@@ -273,7 +273,7 @@ namespace Vrf.Persistence
             IList<Point> boundPoints = new List<Point>();
             CommunicationViewModel communication = fromPointViewModel.Owner;
             List<CommunicationPointViewModel> boundCommunicationPoints = allCorners
-                .Select(p => new CommunicationPointViewModel(p)).ToList();
+                .Select(p => new CommunicationPointViewModel((Point)p)).ToList();
             int fromIndex = communication.IndexOfCommunicationPointBeforePoint(boundCommunicationPoints,
                 fromPointViewModel.Location);
             int toIndex = communication.IndexOfCommunicationPointBeforePoint(boundCommunicationPoints,
@@ -305,7 +305,7 @@ namespace Vrf.Persistence
             // Wires are handled in descending State order so one direction picks its intermediate
             // point before the other, and occupiedPoints carries over between units.
             foreach (ConvertStaraightWireInfo convertInfo in communicationConvertInfos.OrderByDescending(c => c.Communication.State)) {
-                List<Point> pointsAroundPoint = convertInfo.ConnectionPoint.GetCornerPointsAroundPoint(step * 2).ToList();
+                List<Point> pointsAroundPoint = MathExtensions.GetCornerPointsAroundPoint(convertInfo.ConnectionPoint, step * 2).ToList();
                 // Intermediate points sit one step off the connection point, above it for top
                 // connections and below otherwise, from corners 2 steps away.
                 int appropriatePointsY = (isPositionTop) ? convertInfo.ConnectionPoint.Y + step :

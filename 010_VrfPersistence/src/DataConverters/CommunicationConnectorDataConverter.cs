@@ -23,21 +23,21 @@ namespace Vrf.Persistence.DataConverters
             case ConnectorType.Pipe:
                return new PipeConnectorViewModel()
                          {
-                            Location = connectorData.Location,
+                            Location = (Point2D)connectorData.Location,
                             Id = connectorData.Id,
                             Elevation = connectorData.Elevation
                          };
-            case ConnectorType.Wire:
+            case ConnectorType.ControlWire:
                return new WireConnectorViewModel()
                {
-                  Location = connectorData.Location,
+                  Location = (Point2D)connectorData.Location,
                   Id = connectorData.Id,
                   Elevation = connectorData.Elevation
                };
-            case ConnectorType.WireGroup:
+            case ConnectorType.GroupWire:
                return new GroupWireConnectorViewModel()
                {
-                  Location = connectorData.Location,
+                  Location = (Point2D)connectorData.Location,
                   Id = connectorData.Id,
                   Elevation = connectorData.Elevation
                };
@@ -53,11 +53,11 @@ namespace Vrf.Persistence.DataConverters
       {
          var connectorType = connectorData.ConnectorType;
 
-         if(connectorType == ConnectorType.WireGroup)
+         if(connectorType == ConnectorType.GroupWire)
          {
             return new Vrf.Presentation.ViewModels.Principle.GroupWireConnectorViewModel()
             {
-               Location = connectorData.Location,
+               Location = (Point2D)connectorData.Location,
                Id = connectorData.Id,
                Elevation = connectorData.Elevation
             };
@@ -72,11 +72,11 @@ namespace Vrf.Persistence.DataConverters
       {
          var connectorType = connectorData.ConnectorType;
 
-         if (connectorType == ConnectorType.WireGroup)
+         if (connectorType == ConnectorType.GroupWire)
          {
             return new Vrf.Presentation.ViewModels.Principle.GroupWireConnectorViewModel(model)
             {
-               Location = connectorData.Location,
+               Location = (Point2D)connectorData.Location,
                Id = connectorData.Id,
                Elevation = connectorData.Elevation
             };
@@ -93,10 +93,10 @@ namespace Vrf.Persistence.DataConverters
          var connectorType = connectorData.ConnectorType;
          switch (connectorType)
          {
-            case ConnectorType.WireGroup:
+            case ConnectorType.GroupWire:
                return new GroupWireConnectorViewModel(model)
                {
-                  Location = connectorData.Location,
+                  Location = (Point2D)connectorData.Location,
                   Id = connectorData.Id,
                   Elevation = connectorData.Elevation
                };
@@ -126,7 +126,7 @@ namespace Vrf.Persistence.DataConverters
             {
                Id = communicationConnector.Id,
                Location = communicationConnector.Location,
-               ConnectorType = ConnectorType.Wire,
+               ConnectorType = ConnectorType.ControlWire,
                Elevation = communicationConnector.Elevation
             };
          }else
@@ -137,7 +137,7 @@ namespace Vrf.Persistence.DataConverters
             {
                Id = communicationConnector.Id,
                Location = communicationConnector.Location,
-               ConnectorType = ConnectorType.WireGroup,
+               ConnectorType = ConnectorType.GroupWire,
                Elevation = communicationConnector.Elevation
             };
          }
@@ -153,7 +153,7 @@ namespace Vrf.Persistence.DataConverters
          {
             Id = communicationConnector.Id,
             Location = communicationConnector.Location,
-            ConnectorType = ConnectorType.WireGroup,
+            ConnectorType = ConnectorType.GroupWire,
             Elevation = communicationConnector.Elevation
          };
       }

@@ -154,11 +154,11 @@ namespace Vrf.Persistence.DataConverters {
         }
 
         private static MountingViewModels.CommunicationPointViewModel GetCommunicationPoint(CommunicationPointData communicationPointData, MountingViewModels.SystemViewModel systemModel) {
-            return new MountingViewModels.CommunicationPointViewModel(systemModel, communicationPointData.Location) { Elevation = communicationPointData.Elevation };
+            return new MountingViewModels.CommunicationPointViewModel(systemModel, (Point2D)communicationPointData.Location) { Elevation = communicationPointData.Elevation };
         }
 
         private static MountingViewModels.BallValveViewModel GetBallValve(BallValveData ballValveData, MountingViewModels.SystemViewModel systemModel) {
-            return new MountingViewModels.BallValveViewModel(systemModel, ballValveData.Location);
+            return new MountingViewModels.BallValveViewModel(systemModel, (Point2D)ballValveData.Location);
         }
 
         /// <summary>
@@ -351,11 +351,11 @@ namespace Vrf.Persistence.DataConverters {
         }
 
         private static PrincipleViewModels.CommunicationPointViewModel GetCommunicationPoint(CommunicationPointData communicationPointData) {
-            return new PrincipleViewModels.CommunicationPointViewModel(communicationPointData.Location);
+            return new PrincipleViewModels.CommunicationPointViewModel((System.Drawing.Point)communicationPointData.Location);
         }
 
         private static PrincipleViewModels.BallValveViewModel GetBallValve(BallValveData ballValveData) {
-            return new PrincipleViewModels.BallValveViewModel(ballValveData.Location);
+            return new PrincipleViewModels.BallValveViewModel((System.Drawing.Point)ballValveData.Location);
         }
 
         /// <summary>
@@ -406,14 +406,14 @@ namespace Vrf.Persistence.DataConverters {
 
         private static CommunicationPointData GetCommunicationItemData(PrincipleViewModels.CommunicationPointViewModel communicationPoint) {
             return new CommunicationPointData {
-                Location = communicationPoint.Location,
+                Location = (Point3D)communicationPoint.Location,
                 PointType = communicationPoint.Type
             };
         }
 
         private static BallValveData GetBallValveData(PrincipleViewModels.BallValveViewModel ballValve) {
             return new BallValveData {
-                Location = ballValve.Location,
+                Location = (Point3D)ballValve.Location,
                 PointType = ballValve.Type
             };
         }

@@ -320,10 +320,10 @@ namespace Vrf.Persistence.DataConverters
 
                     // All four control points are saved so the header shape can be restored
                     // exactly on load.
-                    headerData.BottomControlPoint = headerViewModel.BottomControlPoint;
-                    headerData.LeftControlPoint = headerViewModel.LeftControlPoint;
-                    headerData.RightControlPoint = headerViewModel.RightControlPoint;
-                    headerData.TopControlPoint = headerViewModel.TopControlPoint;
+                    headerData.BottomControlPoint = (Point3D)headerViewModel.BottomControlPoint;
+                    headerData.LeftControlPoint = (Point3D)headerViewModel.LeftControlPoint;
+                    headerData.RightControlPoint = (Point3D)headerViewModel.RightControlPoint;
+                    headerData.TopControlPoint = (Point3D)headerViewModel.TopControlPoint;
                     createdItems.Add(headerViewModel, headerData);
                     yield return headerData;
                 }
@@ -496,7 +496,7 @@ namespace Vrf.Persistence.DataConverters
                 {
                     // The adaptor is built fresh with SCtype 9 and only its location and rotation
                     // are taken from the record. The saved Type is not read here.
-                    var interfaceAdaptorViewModel = new InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController())) { SCtype = 9, Location = interfaceAdaptorData.Location, Rotation = interfaceAdaptorData.Rotation };
+                    var interfaceAdaptorViewModel = new InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController(null))) { SCtype = 9, Location = (Point2D)interfaceAdaptorData.Location, Rotation = interfaceAdaptorData.Rotation };
 
                     createdItems.Add(interfaceAdaptorData, interfaceAdaptorViewModel);
                     systemPart.AddViewModel(interfaceAdaptorViewModel);
@@ -520,7 +520,7 @@ namespace Vrf.Persistence.DataConverters
                 {
                     // A header record is restored in the layout view as a plain pipe branch at the
                     // saved location. Its control points are not used here.
-                    var headerViewModel = new PipeBranchViewModel { Location = headerData.Location };
+                    var headerViewModel = new PipeBranchViewModel { Location = (Point2D)headerData.Location };
 
                     createdItems.Add(headerData, headerViewModel);
                     systemPart.AddViewModel(headerViewModel);
@@ -656,7 +656,7 @@ namespace Vrf.Persistence.DataConverters
                 if (interfaceAdaptorData != null)
                 {
                     // Built with SCtype 9 like the layout adaptor. No rotation is restored here.
-                    var interfaceAdaptorViewModel = new Principle.InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController())) { SCtype = 9, Location = interfaceAdaptorData.Location };
+                    var interfaceAdaptorViewModel = new Principle.InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController(null))) { SCtype = 9, Location = (System.Drawing.Point)interfaceAdaptorData.Location };
 
                     createdItems.Add(interfaceAdaptorData, interfaceAdaptorViewModel);
                     system.AddViewModel(interfaceAdaptorViewModel);
@@ -670,11 +670,11 @@ namespace Vrf.Persistence.DataConverters
                     // keeps its saved shape.
                     var headerViewModel = new Principle.HeaderViewModel
                     {
-                        Location = headerData.Location,
-                        BottomControlPoint = headerData.BottomControlPoint,
-                        LeftControlPoint = headerData.LeftControlPoint,
-                        RightControlPoint = headerData.RightControlPoint,
-                        TopControlPoint = headerData.TopControlPoint,
+                        Location = (System.Drawing.Point)headerData.Location,
+                        BottomControlPoint = (System.Drawing.Point)headerData.BottomControlPoint,
+                        LeftControlPoint = (System.Drawing.Point)headerData.LeftControlPoint,
+                        RightControlPoint = (System.Drawing.Point)headerData.RightControlPoint,
+                        TopControlPoint = (System.Drawing.Point)headerData.TopControlPoint,
                     };
 
                     createdItems.Add(headerData, headerViewModel);
@@ -766,7 +766,7 @@ namespace Vrf.Persistence.DataConverters
             {
                 foreach (var endPointViewModel in pipeBranchViewModel.GetEndPoints(typeof(CommunicationViewModel)))
                 {
-                    endPointViewModel.CommunicationPoint.Location = pipeBranchViewModel.Location;
+                    ((CommunicationPointViewModel)endPointViewModel.CommunicationPoint).Location = pipeBranchViewModel.Location;
                 }
             }
         }

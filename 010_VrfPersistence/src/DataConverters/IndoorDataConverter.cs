@@ -1,4 +1,5 @@
 using Vrf.Core;
+using LanriDor;
 using Vrf.Persistence.Data;
 using Vrf.Presentation.ViewModels.Mounting;
 using PrincipleIndoorViewModel = Vrf.Presentation.ViewModels.Principle.IndoorViewModel;
@@ -24,7 +25,7 @@ namespace Vrf.Persistence.DataConverters
                         FanSpeed = indoor.FanSpeed,
                         Elevation = indoor.Elevation,
                         InterfaceAdaptorForFsm = indoor.InterfaceAdaptorForFsm,
-                        Location = indoor.Location,
+                        Location = (Point3D)indoor.Location,
                         MainController = indoor.MainController,
                         MainControllerModel = indoor.MainControllerModel,
                         Model = indoor.Data.model,
@@ -177,7 +178,7 @@ namespace Vrf.Persistence.DataConverters
         public static PrincipleIndoorViewModel GetPrincipleIndoorViewModel(IndoorData indoorData)
         {
             PrincipleIndoorViewModel principleIndoorViewModel = new PrincipleIndoorViewModel(GetIndoorModel(indoorData));
-            principleIndoorViewModel.Location = indoorData.Location;
+            principleIndoorViewModel.Location = (System.Drawing.Point)indoorData.Location;
             principleIndoorViewModel.ElevationAboveFloor = indoorData.Elevation;
             principleIndoorViewModel.UnitName = indoorData.UnitName;
             return principleIndoorViewModel;
@@ -186,7 +187,7 @@ namespace Vrf.Persistence.DataConverters
         public static IndoorViewModel GetMountingIndoorViewModel(IndoorData indoorData)
         {
             IndoorViewModel indoorViewModel = new IndoorViewModel(GetIndoorModel(indoorData));
-            indoorViewModel.Location = indoorData.Location;
+            indoorViewModel.Location = (Point2D)indoorData.Location;
             indoorViewModel.Rotation = indoorData.Rotation;
             indoorViewModel.ElevationAboveFloor = indoorData.Elevation;
             indoorViewModel.UnitName = indoorData.UnitName;
@@ -276,7 +277,7 @@ namespace Vrf.Persistence.DataConverters
             // controllers and only when a wireless RC set is the main or sub controller.
             if (indoorData.UseOldWirelessControllers && indoorModel.LegacyModel.IsModelDivisionWithOldController)
             {
-                if (indoorModel.MainController == ZoneControllerTypeID.WirelessRCSetController || indoorModel.SubController == ZoneControllerTypeID.WirelessRCSetController)
+                if (indoorModel.MainController == TControllerTypes.wireless || indoorModel.SubController == TControllerTypes.wireless)
                 {
                     indoorModel.LegacyModel.UseOldWirelessControllers = true;
                 }
@@ -375,12 +376,12 @@ namespace Vrf.Persistence.DataConverters
         /// </summary>
         private static void SetDefaultRCAndRSModelIdAfterV20(IndoorModel indoorModel)
         {
-            if (indoorModel.MainControllerModel == 0 && indoorModel.MainController != ZoneControllerTypeID.None)
+            if (indoorModel.MainControllerModel == 0 && indoorModel.MainController != TControllerTypes.none)
             {
                 int modelId;
-                if (indoorModel.MainController == ZoneControllerTypeID.WirelessRCSetController 
-                    || indoorModel.MainController == ZoneControllerTypeID.WirelessRCSetController_TSH 
-                    || indoorModel.MainController == ZoneControllerTypeID.WirelessRCSetController_CO2)
+                if (indoorModel.MainController == TControllerTypes.wireless 
+                    || indoorModel.MainController == TControllerTypes.wirelessFSMHeatingCooling 
+                    || indoorModel.MainController == TControllerTypes.wirelessFSMCoolingOnly)
                 {
                     modelId = RCUtils.GetRCDefaultModelIdBySpecialisedWireless(indoorModel.SpecialisedWirelessMain,
                         indoorModel.MainController, indoorModel, true);
@@ -400,12 +401,12 @@ namespace Vrf.Persistence.DataConverters
                 indoorModel.MainControllerModel = modelId;
             }
 
-            if (indoorModel.SubControllerModel == 0 && indoorModel.SubController != ZoneControllerTypeID.None)
+            if (indoorModel.SubControllerModel == 0 && indoorModel.SubController != TControllerTypes.none)
             {
                 int modelId;
-                if (indoorModel.SubController == ZoneControllerTypeID.WirelessRCSetController
-                    || indoorModel.SubController == ZoneControllerTypeID.WirelessRCSetController_TSH
-                    || indoorModel.SubController == ZoneControllerTypeID.WirelessRCSetController_CO2)
+                if (indoorModel.SubController == TControllerTypes.wireless
+                    || indoorModel.SubController == TControllerTypes.wirelessFSMHeatingCooling
+                    || indoorModel.SubController == TControllerTypes.wirelessFSMCoolingOnly)
                 {
                     modelId = RCUtils.GetRCDefaultModelIdBySpecialisedWireless(indoorModel.SpecialisedWirelessSub,
                         indoorModel.SubController, indoorModel, false);

@@ -27,7 +27,7 @@ namespace Vrf.Persistence.DataConverters
         {
             var itemData = new T()
                                {
-                                   Location = itemViewModel.Location
+                                   Location = (Point3D)itemViewModel.Location
                                };
             return itemData;
         }
@@ -40,14 +40,14 @@ namespace Vrf.Persistence.DataConverters
         {
             TItemModel itemViewModel = parameter != null ? (TItemModel)System.Activator.CreateInstance(typeof(TItemModel), parameter) : (TItemModel)System.Activator.CreateInstance(typeof(TItemModel));
 
-            itemViewModel.Location = systemItemData.Location;
+            itemViewModel.Location = (Point2D)systemItemData.Location;
             return itemViewModel;
         }
         public static TItemModel GetPrincipleItem<TItemModel>(SystemItemData itemData, object parameter = null) where TItemModel : PrincipleItemViewModel
         {
             TItemModel itemViewModel = parameter != null ? (TItemModel)System.Activator.CreateInstance(typeof(TItemModel), parameter) : (TItemModel)System.Activator.CreateInstance(typeof(TItemModel));
 
-            itemViewModel.Location = itemData.Location;
+            itemViewModel.Location = (System.Drawing.Point)itemData.Location;
             return itemViewModel;
         }
     }

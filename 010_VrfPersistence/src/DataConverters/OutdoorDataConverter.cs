@@ -32,7 +32,7 @@ namespace Vrf.Persistence.DataConverters
             {
                 Elevation = outdoor.Elevation,
                 ExtensionFlags = outdoor.ExtensionFlags,
-                Location = outdoor.Location,
+                Location = (Point3D)outdoor.Location,
                 Model = outdoor.ModelName,
                 SnowProtectionHoodSetId = outdoor.SnowProtectionHoodSetId
             };
@@ -44,7 +44,7 @@ namespace Vrf.Persistence.DataConverters
             OutdoorViewModel outdoorViewModel = new OutdoorViewModel();
             outdoorViewModel.ModelName = outdoorData.Model;
             outdoorViewModel.ExtensionFlags = outdoorData.ExtensionFlags;
-            outdoorViewModel.Location = outdoorData.Location;
+            outdoorViewModel.Location = (Point2D)outdoorData.Location;
             outdoorViewModel.Rotation = outdoorData.Rotation;
             outdoorViewModel.ElevationAboveFloor = outdoorData.Elevation;
             outdoorViewModel.SnowProtectionHoodSetId = outdoorData.SnowProtectionHoodSetId;
@@ -59,7 +59,7 @@ namespace Vrf.Persistence.DataConverters
             PrincipleOutdoorViewModel outdoorViewModel = new PrincipleOutdoorViewModel();
             outdoorViewModel.ModelName = outdoorData.Model;
             outdoorViewModel.ExtensionFlags = outdoorData.ExtensionFlags;
-            outdoorViewModel.Location = outdoorData.Location;
+            outdoorViewModel.Location = (System.Drawing.Point)outdoorData.Location;
             outdoorViewModel.ElevationAboveFloor = outdoorData.Elevation;
             outdoorViewModel.SnowProtectionHoodSetId = outdoorData.SnowProtectionHoodSetId;
             return outdoorViewModel;
