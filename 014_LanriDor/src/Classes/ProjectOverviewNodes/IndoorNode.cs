@@ -86,7 +86,7 @@ namespace LanriDor.Classes.ProjectOverviewNodes
                     yield return ControllerNode.CreateInstance(rg.type, string.Format("{0} ({1})", rg.type, rg.model));
                 }
             }
-            if (indoor.Remote_Sensor)
+            if (indoor.RemoteSensor)
             {
                 Vrf.Core.RCRemoteSensor sensor = Vrf.Core.RCUtils.GetRemoteSensorModelById(indoor.RemoteSensorModel);
                 // An unknown sensor model id gives no node.
