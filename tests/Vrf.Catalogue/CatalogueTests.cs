@@ -205,6 +205,23 @@ public class CatalogueTests
     }
 
     [Fact]
+    public void ASystemWithAnExtensionSeparatesIntoItsInstallationAndItsExtension()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes);
+        system.SystemBeforeExtension = App.CopySystem(system, true, true);
+        ((TIndoor)system.DrawingObjects[1]).extension = true;
+        Vrf.Core.SystemModel installation, extension;
+
+        TSystem.SeparateSystemAccordingToExtension(App, new Vrf.Core.SystemModel(system), out installation, out extension);
+
+        Assert.Equal(new[] { "CS-71A" }, installation.LegacyModel.DrawingObjects.Cast<TIndoor>().Select(i => i.Model));
+        Assert.Equal(new[] { "CS-56A" }, extension.LegacyModel.DrawingObjects.Cast<TIndoor>().Select(i => i.Model));
+    }
+
+    [Fact]
     public void HeadersFollowTheSystemsPipeCount()
     {
         TPipe mainPipe;

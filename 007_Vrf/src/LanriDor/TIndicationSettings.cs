@@ -24,6 +24,7 @@ namespace LanriDor
             public static bool EU_Pipe_Sizes = true;
             public static bool EN12735_1_Pipe_Sizes = false;
             public static bool HideGrid = false;
+            public static bool IncludeLorvolinLogo = false;
             public static bool CapacityRatioLimitationEnabled = true;
             public static int singlePhase = 230;
             public static int threePhase = 400;

@@ -326,6 +326,15 @@ namespace LanriDor
 			upperLimit = ExtraData.GetParam<float>(this, TSystemDataParams.CapacityRatioUpperLimit);
 		}
 
+		public static void SeparateSystemAccordingToExtension(TSApplication sa, SystemModel currentSystem, out SystemModel systemBeforeExtension, out SystemModel onlyExtensionSystem)
+		{
+			TSystem legacyBeforeExtension;
+			TSystem legacyOnlyExtension;
+			SeparateSystemAccordingToExtension(sa, currentSystem.LegacyModel, out legacyBeforeExtension, out legacyOnlyExtension);
+			systemBeforeExtension = new SystemModel(legacyBeforeExtension);
+			onlyExtensionSystem = new SystemModel(legacyOnlyExtension);
+		}
+
 		public static void SeparateSystemAccordingToExtension(TSApplication sa, TSystem currentSystem, out TSystem systemBeforeExtension, out TSystem onlyExtensionSystem)
 		{
 			systemBeforeExtension = sa.CopySystem(currentSystem, true, true);
