@@ -115,7 +115,7 @@ public class CatalogueTests
         Assert.Equal("E", data.getPipeSizeCode(5, false));
     }
 
-    // The catalogue files and group pictures as the program reads them, beside its assemblies.
+    // The catalogue files, group pictures and program images as the program reads them, beside its assemblies.
     [Fact]
     public void CatalogueLoadsFromTheProgramsFoldersWithItsGroupPictures()
     {
@@ -124,7 +124,7 @@ public class CatalogueTests
         try
         {
             program.DoCallBack(LoadInProgramFolder);
-            Assert.Equal(new[] { true, true, true }, (bool[])program.GetData("loaded"));
+            Assert.Equal(new[] { true, true, true, true }, (bool[])program.GetData("loaded"));
         }
         finally
         {
@@ -137,7 +137,8 @@ public class CatalogueTests
         CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
         var app = new TSApplication("English", null, null, null);
         TSIndoorGroup general = app.TALVATOData.indoorGroups.Cast<TSIndoorGroup>().First(g => g.GroupType == Vrf.Core.IndoorGroupType.General);
-        AppDomain.CurrentDomain.SetData("loaded", new[] { general.Image != null, general.DisabledImage != null, app.TALVATOData.getOUByModel("MU-10A") != null });
+        TImages.loadImages();
+        AppDomain.CurrentDomain.SetData("loaded", new[] { general.Image != null, general.DisabledImage != null, app.TALVATOData.getOUByModel("MU-10A") != null, TImages.Error != null });
     }
 
     [Fact]

@@ -26,6 +26,11 @@ namespace LanriDor
         public const int wirelessFSMCoolingOnly = 11;
         public const int InterfaceAdaptorForFSM = 12;
 
+		public static bool IsWireless(int controllerType)
+		{
+			return controllerType == wireless || controllerType == wirelessFSMHeatingCooling || controllerType == wirelessFSMCoolingOnly;
+		}
+
 		public static int[] GetAllowedControlsSetForSystem(TSystem currentSystem)
 		{
 		    // Systems with fsMulti get the FSM controller set; every other system gets the

@@ -9,6 +9,14 @@ namespace LanriDor
     public class TImages
     {
         /// <summary>
+        /// A file of the program's Images folder, its path written with Windows separators.
+        /// </summary>
+        private static string ImageFile(string path)
+        {
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.Substring(1).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+        }
+
+        /// <summary>
         /// Outdoor5N is only assigned inside loadImages, so when the type is initialized this
         /// copies null, and OutDoorUnit stays null until GetOudoorImageThumbnail first assigns it.
         /// </summary>
@@ -25,19 +33,19 @@ namespace LanriDor
         /// missing, the runtime throws a TypeInitializationException, and every later access to
         /// TImages throws as well.
         /// </summary>
-        public static Bitmap Print_Up_Branch = (Bitmap)Bitmap.FromFile(System.AppDomain.CurrentDomain.BaseDirectory+"\\Images\\branch_up_print.bmp");
-        public static Bitmap Print_Right_Branch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\branch_right_print.bmp");
-        public static Bitmap Print_Left_Branch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\branch_left_print.bmp");
-        public static Bitmap Print_Down_Branch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\branch_down_print.bmp");
+        public static Bitmap Print_Up_Branch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\branch_up_print.bmp"));
+        public static Bitmap Print_Right_Branch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\branch_right_print.bmp"));
+        public static Bitmap Print_Left_Branch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\branch_left_print.bmp"));
+        public static Bitmap Print_Down_Branch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\branch_down_print.bmp"));
 		
         /// <summary>
         /// The T-branch print images have magenta made transparent inside loadImages. The plain
         /// branch print images above are never keyed there, so they keep their background colour.
         /// </summary>
-        public static Bitmap Print_Up_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_up_print.bmp");
-        public static Bitmap Print_Right_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_right_print.bmp");
-        public static Bitmap Print_Left_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_left_print.bmp");
-        public static Bitmap Print_Down_TBranch = (Bitmap)Bitmap.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU_T_down_print.bmp");
+        public static Bitmap Print_Up_TBranch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\OU_T_up_print.bmp"));
+        public static Bitmap Print_Right_TBranch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\OU_T_right_print.bmp"));
+        public static Bitmap Print_Left_TBranch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\OU_T_left_print.bmp"));
+        public static Bitmap Print_Down_TBranch = (Bitmap)Bitmap.FromFile(ImageFile("\\Images\\OU_T_down_print.bmp"));
 
         public static Bitmap FUSE;
         public static Bitmap RapValveHiRes;
@@ -105,6 +113,8 @@ namespace LanriDor
         public static Bitmap mnu_controller_clock;
         public static Bitmap mnu_controller_wireless;
         public static Bitmap mnu_controller_sensor;
+        public static Bitmap mnu_controller_hotel;
+        public static Bitmap mnu_controller_econavi;
         public static Bitmap mnu_controller_seriPara;
         public static Bitmap mnu_text;
         
@@ -129,32 +139,27 @@ namespace LanriDor
         /// as the image lives.
         /// </summary>
         public static readonly Image WarningWithResolver
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\Process-Warning-icon.png");
+            = Image.FromFile(ImageFile("\\Images\\Process-Warning-icon.png"));
         public static readonly Image ResolveIcon
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\Tools-icon.png");
+            = Image.FromFile(ImageFile("\\Images\\Tools-icon.png"));
         public static readonly Image PinIcon
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\pin-icon.png");
+            = Image.FromFile(ImageFile("\\Images\\pin-icon.png"));
         public static readonly Image ResolveElevationOnPiping
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ResolveElevationOnPiping.png");
+            = Image.FromFile(ImageFile("\\Images\\ResolveElevationOnPiping.png"));
         public static readonly Image ResolveElevationOnWiring
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ResolveElevationOnWiring.png");
+            = Image.FromFile(ImageFile("\\Images\\ResolveElevationOnWiring.png"));
         public static readonly Image ResolveElevationOnGroupWiring
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ResolveElevationOnGroupWiring.png");
+            = Image.FromFile(ImageFile("\\Images\\ResolveElevationOnGroupWiring.png"));
 
-        public static readonly Image AddVerticalSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                           + "\\Images\\ContextMenu\\verticalSegmentAdd.png");
+        public static readonly Image AddVerticalSegment = Image.FromFile(ImageFile("\\Images\\ContextMenu\\verticalSegmentAdd.png"));
 
-        public static readonly Image EditVerticalSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                            + "\\Images\\ContextMenu\\verticalSegmentEdit.png");
+        public static readonly Image EditVerticalSegment = Image.FromFile(ImageFile("\\Images\\ContextMenu\\verticalSegmentEdit.png"));
 
-        public static readonly Image RemoveVerticalSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                              + "\\Images\\ContextMenu\\verticalSegmentRemove.png");
+        public static readonly Image RemoveVerticalSegment = Image.FromFile(ImageFile("\\Images\\ContextMenu\\verticalSegmentRemove.png"));
         
-        public static readonly Image AddBentPoint = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                    + "\\Images\\ContextMenu\\pointAdd.png");
+        public static readonly Image AddBentPoint = Image.FromFile(ImageFile("\\Images\\ContextMenu\\pointAdd.png"));
         
-        public static readonly Image RemoveBentPoint = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                    + "\\Images\\ContextMenu\\pointRemove.png");
+        public static readonly Image RemoveBentPoint = Image.FromFile(ImageFile("\\Images\\ContextMenu\\pointRemove.png"));
         
         public static Bitmap contextMenu_group_create;
         public static Bitmap contextMenu_group_add;
@@ -164,35 +169,32 @@ namespace LanriDor
         public static Bitmap contextMenu_group_set_master;
         public static Bitmap contextMenu_group_join;
         public static Bitmap contextMenu_remove;
-        public static readonly Image RegularSegment = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                        + "\\Images\\ContextMenu\\regularSegment.png");
+        public static readonly Image RegularSegment = Image.FromFile(ImageFile("\\Images\\ContextMenu\\regularSegment.png"));
 
-        public static readonly Image RemoveBallValve = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                               + "\\Images\\ContextMenu\\ballValveRemove.png");
+        public static readonly Image RemoveBallValve = Image.FromFile(ImageFile("\\Images\\ContextMenu\\ballValveRemove.png"));
 
-        public static Image HeaderPopUp = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory
-                                                        + "\\Images\\header_animation.gif");
+        public static Image HeaderPopUp = Image.FromFile(ImageFile("\\Images\\header_animation.gif"));
 
         public static Image Snowflake 
-            = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\snowflake.png");
+            = Image.FromFile(ImageFile("\\Images\\snowflake.png"));
 
         // This is the cursor as chosen just at the beginning of "Add component operation"
         // before the first click
         public static System.Windows.Forms.Cursor AddToGroupCursor
-            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\add.cur");
+            = new System.Windows.Forms.Cursor(ImageFile("\\Images\\add.cur"));
 
         /// <summary>
         /// Cursor files are also read during type initialization. A missing or invalid .cur file
         /// makes the type unusable in the same way as a missing image.
         /// </summary>
         public static System.Windows.Forms.Cursor RemoveFromGroupCursor
-            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\remove.cur");
+            = new System.Windows.Forms.Cursor(ImageFile("\\Images\\remove.cur"));
 
         public static System.Windows.Forms.Cursor openHandCursor
-            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\openHandCursor.cur");
+            = new System.Windows.Forms.Cursor(ImageFile("\\Images\\openHandCursor.cur"));
 
         public static System.Windows.Forms.Cursor closedHandCursor
-            = new System.Windows.Forms.Cursor(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\closedHandCursor.cur");  
+            = new System.Windows.Forms.Cursor(ImageFile("\\Images\\closedHandCursor.cur"));  
 
         public static Bitmap local_adapter;
 
@@ -204,118 +206,118 @@ namespace LanriDor
         /// </summary>
         public static void loadImages()
         {
-            // The folder is written as "images" here and "Images" elsewhere. This only works
-            // because the Windows file system ignores case in paths.
-            Error = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory+"\\images\\error.bmp");
-            AhuCoilExplanations = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ahu_coil_explanation.jpg");
-            IndefiniteProgressBar = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\IndefiniteProgressBar.gif");
-            talvatoDoc = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\logo_doc.png");
+            Error = new Bitmap(ImageFile("\\Images\\error.bmp"));
+            AhuCoilExplanations = new Bitmap(ImageFile("\\Images\\ahu_coil_explanation.jpg"));
+            IndefiniteProgressBar = new Bitmap(ImageFile("\\Images\\IndefiniteProgressBar.gif"));
+            talvatoDoc = new Bitmap(ImageFile("\\Images\\logo_doc.png"));
             // White is keyed out so the logo blends into document backgrounds. Any genuinely white
             // pixels in the logo become transparent too.
             talvatoDoc.MakeTransparent(Color.White);
-            sysObject_noOU = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\noOutdoor.bmp");
+            sysObject_noOU = new Bitmap(ImageFile("\\Images\\noOutdoor.bmp"));
             
 
-            controller_LONWorks = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\LONWorks.bmp");
-            controller_AMY = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\AMY.bmp");
-            controller_OnOff = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OnOff.bmp");
-            controller_InterfaceAdaptor = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\InterfaceAdaptor2.bmp");
-            mnu_controller_LONWorks = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\LONWorks_24.bmp");
-            mnu_controller_AMY = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\AMY_24.bmp");
-            mnu_controller_OnOff= new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\OnOff_24.bmp");
-            mnu_controller_commsAdapter = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\comms_adaptor_24.bmp");
-            mnu_controller_intelligent = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\intelligent_24.bmp");
-            mnu_controller_schedule = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\schedule_timer_24.bmp");
-            mnu_controller_series_parallel_OU = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\series_parallel_24_OU.bmp");
-            mnu_controller_series_parallel_IDU = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\series_parallel_24_IDU.bmp");
-            mnu_controller_system = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\system_controller_24.bmp");
-            mnu_controller_Simple = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\remote_simplified_24.bmp");
-            mnu_controller_T10 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\t10_24.bmp");
-            mnu_controller_clock = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\clock.bmp");
-            mnu_controller_wireless = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\remote_wireless_24.bmp");
-            mnu_controller_seriPara = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\seri_para_24.bmp");
-            mnu_controller_sensor = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\remote_sensor_24.bmp");
-            mnu_controller_standard = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\remote_standard_24.bmp");
-            mnu_controller_interface_adaptor_for_FSM = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\interface_adaptor_for_FSM_24.bmp");
-            mnu_controller_local_adapter = new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\local_adapter.png");
+            controller_LONWorks = new Bitmap(ImageFile("\\Images\\LONWorks.bmp"));
+            controller_AMY = new Bitmap(ImageFile("\\Images\\AMY.bmp"));
+            controller_OnOff = new Bitmap(ImageFile("\\Images\\OnOff.bmp"));
+            controller_InterfaceAdaptor = new Bitmap(ImageFile("\\Images\\InterfaceAdaptor2.bmp"));
+            mnu_controller_LONWorks = new Bitmap(ImageFile("\\Images\\ImagesBar\\LONWorks_24.bmp"));
+            mnu_controller_AMY = new Bitmap(ImageFile("\\Images\\ImagesBar\\AMY_24.bmp"));
+            mnu_controller_OnOff= new Bitmap(ImageFile("\\Images\\ImagesBar\\OnOff_24.bmp"));
+            mnu_controller_commsAdapter = new Bitmap(ImageFile("\\Images\\ImagesBar\\comms_adaptor_24.bmp"));
+            mnu_controller_intelligent = new Bitmap(ImageFile("\\Images\\ImagesBar\\intelligent_24.bmp"));
+            mnu_controller_schedule = new Bitmap(ImageFile("\\Images\\ImagesBar\\schedule_timer_24.bmp"));
+            mnu_controller_series_parallel_OU = new Bitmap(ImageFile("\\Images\\ImagesBar\\series_parallel_24_OU.bmp"));
+            mnu_controller_series_parallel_IDU = new Bitmap(ImageFile("\\Images\\ImagesBar\\series_parallel_24_IDU.bmp"));
+            mnu_controller_system = new Bitmap(ImageFile("\\Images\\ImagesBar\\system_controller_24.bmp"));
+            mnu_controller_Simple = new Bitmap(ImageFile("\\Images\\ImagesBar\\remote_simplified_24.bmp"));
+            mnu_controller_T10 = new Bitmap(ImageFile("\\Images\\ImagesBar\\t10_24.bmp"));
+            mnu_controller_clock = new Bitmap(ImageFile("\\Images\\ImagesBar\\clock.bmp"));
+            mnu_controller_wireless = new Bitmap(ImageFile("\\Images\\ImagesBar\\remote_wireless_24.bmp"));
+            mnu_controller_seriPara = new Bitmap(ImageFile("\\Images\\ImagesBar\\seri_para_24.bmp"));
+            mnu_controller_sensor = new Bitmap(ImageFile("\\Images\\ImagesBar\\remote_sensor_24.bmp"));
+            mnu_controller_standard = new Bitmap(ImageFile("\\Images\\ImagesBar\\remote_standard_24.bmp"));
+            mnu_controller_interface_adaptor_for_FSM = new Bitmap(ImageFile("\\Images\\ImagesBar\\interface_adaptor_for_FSM_24.bmp"));
+            mnu_controller_local_adapter = new Bitmap(ImageFile("\\Images\\ImagesBar\\local_adapter.png"));
+            mnu_controller_hotel = new Bitmap(ImageFile("\\Images\\ImagesBar\\remote_hotel_24.bmp"));
+            mnu_controller_econavi = new Bitmap(ImageFile("\\Images\\ImagesBar\\econavi_24.bmp"));
 
-            mnu_text = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\text_24.bmp");
+            mnu_text = new Bitmap(ImageFile("\\Images\\ImagesBar\\text_24.bmp"));
 
 
-            tb_OU_GHP = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\GHP_24.bmp");
-            tb_OU_Mini = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\mini_24.bmp");
-            tb_OU_Split = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\split_24.bmp");
-            tb_OU_4 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\OU4_24.bmp");
-            tb_OU_5 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\OU5_24.bmp");
-            tb_OU_5N = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\OU5N_24.bmp");
-            FSM_4_6 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\FSM_4_6.bmp");
-            FSM_8_10 = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\images\\ImagesBar\\FSM_8_10.bmp");
+            tb_OU_GHP = new Bitmap(ImageFile("\\Images\\ImagesBar\\GHP_24.bmp"));
+            tb_OU_Mini = new Bitmap(ImageFile("\\Images\\ImagesBar\\mini_24.bmp"));
+            tb_OU_Split = new Bitmap(ImageFile("\\Images\\ImagesBar\\split_24.bmp"));
+            tb_OU_4 = new Bitmap(ImageFile("\\Images\\ImagesBar\\OU4_24.bmp"));
+            tb_OU_5 = new Bitmap(ImageFile("\\Images\\ImagesBar\\OU5_24.bmp"));
+            tb_OU_5N = new Bitmap(ImageFile("\\Images\\ImagesBar\\OU5N_24.bmp"));
+            FSM_4_6 = new Bitmap(ImageFile("\\Images\\ImagesBar\\FSM_4_6.bmp"));
+            FSM_8_10 = new Bitmap(ImageFile("\\Images\\ImagesBar\\FSM_8_10.bmp"));
 
   
 
-            gasSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\gasdriven.jpg");
-            electricSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\electric.jpg");
-            splitSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\split.jpg");
-            vrfSystem = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\SystemTypes\\VRF.jpg");
+            gasSystem = new Bitmap(ImageFile("\\Images\\SystemTypes\\gasdriven.jpg"));
+            electricSystem = new Bitmap(ImageFile("\\Images\\SystemTypes\\electric.jpg"));
+            splitSystem = new Bitmap(ImageFile("\\Images\\SystemTypes\\split.jpg"));
+            vrfSystem = new Bitmap(ImageFile("\\Images\\SystemTypes\\VRF.jpg"));
 
-            indoor_remote = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\indoor_remote.bmp");
+            indoor_remote = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\indoor_remote.bmp"));
 
 
-            PDF = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\PDF.bmp");
+            PDF = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\PDF.bmp"));
 
-            RapValveHiRes = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\RapValve_HR.bmp");
+            RapValveHiRes = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\RapValve_HR.bmp"));
             // The high-resolution valve uses magenta as its background key, not the corner pixel
             // that MakeTransparent() with no argument would sample.
             RapValveHiRes.MakeTransparent(Color.Magenta);
 
-            Outdoor5N = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\OU5N.bmp");
-            FUSE = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\FUSE.bmp");
+            Outdoor5N = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\OU5N.bmp"));
+            FUSE = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\FUSE.bmp"));
 			
 			
-			rap_diag = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\diagram_rap.bmp");
+			rap_diag = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\diagram_rap.bmp"));
             // MakeTransparent with no colour argument takes the colour of the bottom-left pixel as
             // the transparent colour. These diagram bitmaps therefore rely on that corner being
             // background.
             rap_diag.MakeTransparent();
             
-			ball_diag = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\diagram_ball.bmp");
+			ball_diag = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\diagram_ball.bmp"));
             ball_diag.MakeTransparent();
            
-		    ball_diag_horz = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\diagram_ball_horz.bmp");
+		    ball_diag_horz = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\diagram_ball_horz.bmp"));
             ball_diag_horz.MakeTransparent();
             
 		    // solnoid_diag is never made transparent here, unlike the neighbouring diagram
 		    // bitmaps, so it draws with its background.
-		    solnoid_diag = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\solnoid_valve.bmp");
+		    solnoid_diag = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\solnoid_valve.bmp"));
             
-		    solnoid_double = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\solnoid_valve2.bmp");
+		    solnoid_double = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\solnoid_valve2.bmp"));
             solnoid_double.MakeTransparent(Color.Magenta);
             
-			ballValve_horiz = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ballValve_horiz.bmp");
+			ballValve_horiz = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ballValve_horiz.bmp"));
             ballValve_horiz.MakeTransparent(Color.Magenta);
             
-			ballValve_vert = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ballValve_vert.bmp");
+			ballValve_vert = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ballValve_vert.bmp"));
             ballValve_vert.MakeTransparent(Color.Magenta);
 			
-			externalExpansionValve = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\externalExpansionValve.bmp");
+			externalExpansionValve = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\externalExpansionValve.bmp"));
             externalExpansionValve.MakeTransparent(Color.Magenta);
 			
-			solnoid = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\solnoid.bmp");
-            solnoid_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\solnoid_disabled.bmp");
+			solnoid = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\solnoid.bmp"));
+            solnoid_disabled = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\solnoid_disabled.bmp"));
 
-            tb_BallValve = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValve_24.bmp");
+            tb_BallValve = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\BallValve_24.bmp"));
             // tb_BallValveE and tb_BallValveE_disabled are not in the MakeTransparent list below,
             // so they keep their background colour.
-            tb_BallValveE = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValveE_24.bmp");
+            tb_BallValveE = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\BallValveE_24.bmp"));
 
-            tb_BallValve_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValve_24_disabled.bmp");
-            tb_BallValveE_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\BallValveE_24_disabled.bmp");
+            tb_BallValve_disabled = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\BallValve_24_disabled.bmp"));
+            tb_BallValveE_disabled = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\BallValveE_24_disabled.bmp"));
 
-            tb_OutDoorUnit = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\OU_24.bmp");
-            tb_Branch = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\branch_24.bmp");
+            tb_OutDoorUnit = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\OU_24.bmp"));
+            tb_Branch = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\branch_24.bmp"));
 
-            tb_Header = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\header_24.bmp");
-            tb_Header_disabled = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\header_24_disabled.bmp");
+            tb_Header = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\header_24.bmp"));
+            tb_Header_disabled = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\header_24_disabled.bmp"));
 
             // The toolbar bitmaps are keyed on their bottom-left pixel. That pixel must be
             // background, or visible content will vanish.
@@ -367,23 +369,23 @@ namespace LanriDor
             mnu_text.MakeTransparent();
             mnu_controller_interface_adaptor_for_FSM.MakeTransparent();
 
-            mnu_pipe_break = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\pipe_break.png");
-            mnu_vertical_segment = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\vertical_segment.png");
+            mnu_pipe_break = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\pipe_break.png"));
+            mnu_vertical_segment = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\vertical_segment.png"));
 
-            mnu_cross_drawing_connector_control_wire = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\cdc_control_wire.png");
-            mnu_cross_drawing_connector_group_wire = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\cdc_group_wire.png");
-            mnu_cross_drawing_connector_pipe = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ImagesBar\\cdc_pipe.png");
+            mnu_cross_drawing_connector_control_wire = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\cdc_control_wire.png"));
+            mnu_cross_drawing_connector_group_wire = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\cdc_group_wire.png"));
+            mnu_cross_drawing_connector_pipe = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ImagesBar\\cdc_pipe.png"));
 
-            contextMenu_group_create = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\group.png");
-            contextMenu_group_add = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupAdd.png");
-            contextMenu_group_remove = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupRemove.png");
-            contextMenu_group_edit = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupEdit.png");
-            contextMenu_group_terminate = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupTerminate.png");
-            contextMenu_group_set_master = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupMaster.png");
-            contextMenu_group_join = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\groupJoin.png");
-            contextMenu_remove = (Bitmap)System.Drawing.Image.FromFile(System.AppDomain.CurrentDomain.BaseDirectory + "\\Images\\ContextMenu\\remove.png");
+            contextMenu_group_create = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\group.png"));
+            contextMenu_group_add = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\groupAdd.png"));
+            contextMenu_group_remove = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\groupRemove.png"));
+            contextMenu_group_edit = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\groupEdit.png"));
+            contextMenu_group_terminate = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\groupTerminate.png"));
+            contextMenu_group_set_master = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\groupMaster.png"));
+            contextMenu_group_join = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\groupJoin.png"));
+            contextMenu_remove = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\ContextMenu\\remove.png"));
 
-            local_adapter = (Bitmap)System.Drawing.Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\Images\\local_adapter_big.png");
+            local_adapter = (Bitmap)System.Drawing.Image.FromFile(ImageFile("\\Images\\local_adapter_big.png"));
 
             // Error is keyed last, after all loading has succeeded. Until this line runs, the
             // fallback image still has a white background.

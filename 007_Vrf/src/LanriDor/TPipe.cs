@@ -38,6 +38,7 @@ namespace LanriDor
         public float downstreamCapacity;
         public bool indoorPipe;
         public int IndoorsDowstream { get; set; }
+        public int downstreamIndoors { get { return IndoorsDowstream; } }
         /// <summary>
         /// Standard copper tube sizes in mm, smallest first. GetMaximumSizeDifference depends on
         /// this order.

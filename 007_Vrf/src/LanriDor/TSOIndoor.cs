@@ -87,6 +87,10 @@ namespace LanriDor {
             get { return IsAHU && model.StartsWith("PAW-160", System.StringComparison.OrdinalIgnoreCase); }
         }
 
+        public bool IsAhuPAW280 {
+            get { return IsAHU && model.StartsWith("PAW-280", System.StringComparison.OrdinalIgnoreCase); }
+        }
+
         /// <summary>
         /// The wireless controller of the given controller type and, when asked, its receiver. The
         /// specialised wireless of a unit is its own override model, where the catalogue gives one.
