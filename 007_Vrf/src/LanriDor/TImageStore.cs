@@ -321,7 +321,7 @@ namespace LanriDor
 			{
 				try
 				{
-					bmp = (Bitmap)Image.FromFile(sourceFile);
+					bmp = (Bitmap)Image.FromFile(sourceFile.Replace('\\', Path.DirectorySeparatorChar));
 					Console.WriteLine("loadBMP() loaded {0}", sourceFile);
 				}
 				catch (FileNotFoundException ex)
