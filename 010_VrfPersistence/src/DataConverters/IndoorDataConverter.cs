@@ -69,7 +69,7 @@ namespace Vrf.Persistence.DataConverters
                     };
             // Design conditions are optional: when absent the four nullable fields stay empty, and
             // loading then skips SetDesignConditions, because it needs all four values.
-            if (indoor.Model.DesignConditions != null)
+            if (!ReferenceEquals(indoor.Model.DesignConditions, null))
             {
                 indoorData.CoolingDb = indoor.Model.DesignConditions.cooling.indoorDryBulb;
                 indoorData.CoolingRh = indoor.Model.DesignConditions.cooling.indoorRH;
@@ -150,7 +150,7 @@ namespace Vrf.Persistence.DataConverters
                         UseOldWirelessControllers = indoor.Model.LegacyModel.UseOldWirelessControllers, //commit 66418. После в конвертере уже другая переменная будет отвечать за определенную логику
                         UseOldWirelessControllersFromV21 = indoor.Model.LegacyModel.UseOldWirelessControllers
                     };
-            if (indoor.Model.DesignConditions != null)
+            if (!ReferenceEquals(indoor.Model.DesignConditions, null))
             {
                 indoorData.CoolingDb = indoor.Model.DesignConditions.cooling.indoorDryBulb;
                 indoorData.CoolingRh = indoor.Model.DesignConditions.cooling.indoorRH;
