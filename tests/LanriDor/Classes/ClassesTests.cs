@@ -199,5 +199,28 @@ namespace Tests.LanriDor.Classes
                 Assert.True(button.Enabled);
             }
         }
+        [Fact]
+        public void AWireComingDownOntoAnIndoorGoesAroundItAndStillEndsWhereItDid()
+        {
+            Vrf.Core.ExtraData.Initialize();
+            var system = new TSystem();
+            var block = new TWiringBlock();
+            system.WiringBlocks.Add(block);
+            system.DrawingObjects.Add(new TIndoor { XPos = 2, YPos = 3, parentWiringBlock = block });
+            var down = new TControlWire { wireStart = new System.Drawing.PointF(2.5f, 5f), wireEnd = new System.Drawing.PointF(2.5f, 3.2f) };
+            var up = new TControlWire { wireStart = new System.Drawing.PointF(2.5f, 1f), wireEnd = new System.Drawing.PointF(2.5f, 3.2f) };
+            block.PRINTControlWires.Add(down);
+            block.PRINTControlWires.Add(up);
+
+            WiringCoordinatesTransformator.CorrectBottomConnectedWires(system);
+
+            Assert.Equal(3.74f, down.wireEnd.Y, 4);
+            Assert.Equal(3.2f, up.wireEnd.Y);
+            var detour = block.PRINTControlWires.Cast<TControlWire>().Skip(2).ToList();
+            Assert.Equal(4, detour.Count);
+            Assert.Equal(down.wireEnd, detour[0].wireStart);
+            Assert.Equal(2.5f, detour[3].wireEnd.X, 4);
+            Assert.Equal(3.2f, detour[3].wireEnd.Y, 4);
+        }
     }
 }
