@@ -41,7 +41,7 @@ namespace VrfPrintExtension.Adapters
             var accessory               = new VrfAccessories();
             // A missing panel is passed as an empty string, so the report shows a blank rather
             // than failing.
-            string panel                = indoorModel.Panel?.ModelName ?? string.Empty;
+            string panel                = ind.Panel?.ModelName ?? string.Empty;
             accessory.SetPanel(panel);
             accessory.SetTemperatureControl(indoorModel.LegacyModel.offCoilTemperatureControl
                                                 ? indoorModel.LegacyModel.offCoilTemperature.ToString()
@@ -71,7 +71,7 @@ namespace VrfPrintExtension.Adapters
             }
             if (indoorModel.RemoteSensor)
             {
-                control.AppendLine(RCUtils.GetRemoteSensorModelNameById(indoorModel.RemoteSensorModel));
+                control.AppendLine(RCUtils.GetRemoteSensorModelNameById(ind.RemoteSensorModel));
             }
             if (indoorModel.InterfaceAdaptorForFsm)
             {
