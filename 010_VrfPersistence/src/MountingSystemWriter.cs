@@ -80,7 +80,7 @@ namespace Vrf.Persistence
                     var hfd = GetSystemItemData<PipeBranchData>(hf);
                     // The header flag comes from the model's creation state, not from anything on
                     // the view model.
-                    hfd.IsHeaderFromStart = hf.Model.IsHeaderFromCreation;
+                    hfd.IsHeaderFromStart = hf.Model.LegacyModel.IsHeaderFromCreation;
                     CreatedItems.Add(hf, hfd);
                     yield return hfd;
                     continue;

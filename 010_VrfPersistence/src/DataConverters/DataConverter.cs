@@ -135,7 +135,7 @@ namespace Vrf.Persistence.DataConverters
 
                     // Keeps whether the branch was created as a header, so the record carries that
                     // flag along with its position data.
-                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.IsHeaderFromCreation;
+                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.LegacyModel.IsHeaderFromCreation;
                     createdItems.Add(pipeBranchViewModel, pipeBranchData);
                     yield return pipeBranchData;
 
@@ -249,7 +249,7 @@ namespace Vrf.Persistence.DataConverters
                 {
                     PipeBranchData pipeBranchData = ItemDataConverter.GetItemData<PipeBranchData>(pipeBranchViewModel);
 
-                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.IsHeaderFromCreation;
+                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.LegacyModel.IsHeaderFromCreation;
                     createdItems.Add(pipeBranchViewModel, pipeBranchData);
                     yield return pipeBranchData;
 
@@ -444,7 +444,7 @@ namespace Vrf.Persistence.DataConverters
 
                     // The flag is copied from the new view model onto the record here, which is
                     // the reverse of the save direction.
-                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.IsHeaderFromCreation;
+                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.LegacyModel.IsHeaderFromCreation;
                     createdItems.Add(pipeBranchData, pipeBranchViewModel);
                     systemPart.AddViewModel(pipeBranchViewModel);
                     continue;
@@ -605,7 +605,7 @@ namespace Vrf.Persistence.DataConverters
                 {
                     Principle.PipeBranchViewModel pipeBranchViewModel = ItemDataConverter.GetPrincipleItem<Principle.PipeBranchViewModel>(pipeBranchData);
 
-                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.IsHeaderFromCreation;
+                    pipeBranchData.IsHeaderFromStart = pipeBranchViewModel.Model.LegacyModel.IsHeaderFromCreation;
                     createdItems.Add(pipeBranchData, pipeBranchViewModel);
                     system.AddViewModel(pipeBranchViewModel);
                     continue;

@@ -220,7 +220,7 @@ namespace Vrf.Persistence.DataConverters
                                         OffCoilTemperature = indoorData.OffCoilTemperature,
                                         OffCoilTemperatureControl = indoorData.OffCoilTemperatureControl,
                                         RemoteSensor = indoorData.RemoteSensor,
-                                        RemoteSensorModel = indoorData.RemoteSensorModel,
+                                        LegacyModel = { RemoteSensorModel = indoorData.RemoteSensorModel },
                                         ScheduleTimer = indoorData.ScheduleTimer,
                                         SpecialisedWirelessMain = indoorData.SpecialisedWirelessMain,
                                         SpecialisedWirelessSub = indoorData.SpecialisedWirelessSub,
@@ -259,7 +259,7 @@ namespace Vrf.Persistence.DataConverters
                                                       indoorData.CoolingWb.Value, indoorData.HeatingDb.Value);
             }
             // A zero panel id means the unit had no panel when saved.
-            model.Panel = indoorData.PanelId != 0 ? TSIndoorPanel.GetIndoorPanelById(indoorData.PanelId) : null;
+            model.LegacyModel.Panel = indoorData.PanelId != 0 ? TSIndoorPanel.GetIndoorPanelById(indoorData.PanelId) : null;
 
             // Must run after the controller fields above are copied, since the conversion reads
             // and rewrites them.
@@ -425,9 +425,9 @@ namespace Vrf.Persistence.DataConverters
             }
 
             // A remote sensor with no model id gets RemoteSensor_T10.
-            if (indoorModel.RemoteSensorModel == 0 && indoorModel.RemoteSensor)
+            if (indoorModel.LegacyModel.RemoteSensorModel == 0 && indoorModel.RemoteSensor)
             {
-                indoorModel.RemoteSensorModel = (int)RCRSModelIndex.RemoteSensor_T10;
+                indoorModel.LegacyModel.RemoteSensorModel = (int)RCRSModelIndex.RemoteSensor_T10;
             }
         }
     }

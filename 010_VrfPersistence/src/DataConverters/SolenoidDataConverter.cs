@@ -19,13 +19,13 @@ namespace Vrf.Persistence.DataConverters {
     /// </summary>
     public static SolenoidData GetSolenoidData( SolenoidViewModel solenoidViewModel ) {
       SolenoidData solenoidData = ItemDataConverter.GetItemData<SolenoidData>( solenoidViewModel );
-      solenoidData.Id = solenoidViewModel.Model.DataObject.Id;
+      solenoidData.Id = solenoidViewModel.Model.LegacyModel.DataObject.Id;
       return solenoidData;
     }
 
     public static SolenoidData GetSolenoidData( Vrf.Presentation.ViewModels.Mounting.SolenoidViewModel solenoidViewModel ) {
       SolenoidData solenoidData = ItemDataConverter.GetItemData<SolenoidData>( solenoidViewModel );
-      solenoidData.Id = solenoidViewModel.Model.DataObject.Id;
+      solenoidData.Id = solenoidViewModel.Model.LegacyModel.DataObject.Id;
       return solenoidData;
     }
     #endregion
