@@ -471,6 +471,19 @@ namespace Vrf.Core
             set { LegacyModel.subControllerModel = value; }
         }
 
+        /// <summary>Catalogue id of the remote sensor model; 0 while none is chosen.</summary>
+        public int RemoteSensorModel
+        {
+            get { return LegacyModel.RemoteSensorModel; }
+            set { LegacyModel.RemoteSensorModel = value; }
+        }
+
+        public TSIndoorPanel Panel
+        {
+            get { return LegacyModel.Panel; }
+            set { LegacyModel.Panel = value; }
+        }
+
         public bool T10
         {
             get { return LegacyModel.T10; }

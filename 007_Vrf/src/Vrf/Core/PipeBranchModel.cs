@@ -40,6 +40,12 @@ namespace Vrf.Core
             get { return LegacyModel.isHeader; }
         }
 
+        public bool IsHeaderFromCreation
+        {
+            get { return LegacyModel.IsHeaderFromCreation; }
+            set { LegacyModel.IsHeaderFromCreation = value; }
+        }
+
         public bool HeaderIsPaired { get; protected set; }
 
         public bool IsTriple { get; protected set; }

@@ -39,6 +39,11 @@ namespace Vrf.Core
             get { return LegacyModel.mainRiser; }
             set { LegacyModel.mainRiser = value; }
         }
+        public bool IsIncreasingPipe
+        {
+            get { return LegacyModel.IsIncreasingPipe; }
+            set { LegacyModel.IsIncreasingPipe = value; }
+        }
 
         public override ExtensionFlags ExtensionFlags
         {

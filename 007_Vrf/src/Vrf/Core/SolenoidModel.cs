@@ -15,6 +15,10 @@ namespace Vrf.Core
         {
         }
 
+        public SolenoidModel(int modelId) : this(new TSolenoid { SVKModelID = modelId })
+        {
+        }
+
         public SolenoidModel(TSolenoid legacyModel)
         {
             _legacyModel = legacyModel;
@@ -64,6 +68,17 @@ namespace Vrf.Core
         {
             get { return LegacyModel.SVKModelID; }
             set { LegacyModel.SVKModelID = value; }
+        }
+
+        public int ModelId
+        {
+            get { return SvkModelId; }
+            set { SvkModelId = value; }
+        }
+
+        public TSSVK DataObject
+        {
+            get { return LegacyModel.DataObject; }
         }
 
         public SvkVersion Version
