@@ -223,6 +223,22 @@ public class CatalogueTests
     }
 
     [Fact]
+    public void TheOutdoorCombinationIsTheOneMadeOfExactlyTheSystemsOutdoors()
+    {
+        _ = App;
+        var system = new TSystem();
+        system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+        var model = new Vrf.Core.SystemModel(system);
+        Assert.Null(model.GetCurrentOutdoorCombination());
+
+        system.OutdoorUnits.Add(new TOutdoor { Model = "MU-8A" });
+        Assert.Equal("MU-18A", model.GetCurrentOutdoorCombination().CombinationModel);
+
+        system.OutdoorUnits.Add(new TOutdoor { Model = "MU-8A" });
+        Assert.Null(model.GetCurrentOutdoorCombination());
+    }
+
+    [Fact]
     public void HeadersFollowTheSystemsPipeCount()
     {
         TPipe mainPipe;

@@ -335,6 +335,23 @@ namespace Vrf.Core
             get { return LegacyModel.Rooms; }
             set { LegacyModel.Rooms = value; }
         }
+
+        /// <summary>
+        /// The catalogue combination of the first outdoor's division made of exactly this system's
+        /// outdoor units, in any order; null when the catalogue lists none.
+        /// </summary>
+        public TSOUCombination GetCurrentOutdoorCombination()
+        {
+            List<TOutdoor> outdoors = LegacyModel.OutdoorUnits.OfType<TOutdoor>().ToList();
+            if (outdoors.Count == 0 || outdoors[0].OutdoorDataObject == null)
+            {
+                return null;
+            }
+            int divisionId = outdoors[0].OutdoorDataObject.division.id;
+            List<string> models = outdoors.Select(outdoor => outdoor.Model).OrderBy(model => model).ToList();
+            return TSApplication.Instance.TALVATOData.OUCombinations.OfType<TSOUCombination>()
+                .FirstOrDefault(combination => combination.OUDivisionID == divisionId && combination.OutdoorModels.OrderBy(model => model).SequenceEqual(models));
+        }
         public TProject Project
         {
             get { return LegacyModel.project; }
