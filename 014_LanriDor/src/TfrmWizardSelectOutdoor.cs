@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using LanriDor.Properties;
-using LanriDor.Dxf;
 using LanriDor.Components;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
