@@ -1,7 +1,6 @@
 using Vrf.Core;
 using Vrf.Design;
 using Vrf;
-using Vrf.Design.Graphics;
 
 namespace LanriDor
 {

@@ -1,5 +1,4 @@
 using System;
-using LanriDor.Programs.VRF.Units;
 
 namespace LanriDor {
 	public class TSelectArea {

@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using LanriDor.Classes;
 using LanriDor.Components;
 using LanriDor.Properties;
-using Logger = LanriDor.Classes.Logger;
+using Logger = LanriDor.Logger;
 
 namespace LanriDor
 {
