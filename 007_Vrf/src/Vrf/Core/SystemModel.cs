@@ -543,6 +543,19 @@ namespace Vrf.Core
             add { m_BeforeCalculations += value; }
             remove { m_BeforeCalculations -= value; }
         }
+        private readonly HashSet<string> _breakIds = new HashSet<string>();
+        /// <summary>
+        /// The first free break id of this system (A to Z, then AA, AB, ...); it is taken at once.
+        /// </summary>
+        internal string GetBreakId()
+        {
+            for (var i = 0; ; i++)
+            {
+                var id = i < 26 ? ((char)('A' + i)).ToString() : string.Format("{0}{1}", (char)('A' + i / 26 - 1), (char)('A' + i % 26));
+                if (_breakIds.Add(id))
+                    return id;
+            }
+        }
         /// <summary>
         /// Any connection change triggers a full recalculation unless calculations are suspended.
         /// </summary>

@@ -213,23 +213,4 @@ namespace Vrf.Core
             };
         }
     }
-
-    /// <summary>
-    /// Flag values: combine them with |. All (15) means every flag is set.
-    /// </summary>
-    public enum CommunicationDirection
-    {
-        Undefined = 0,
-        IndoorIn = 1,
-        IndoorOut = 2,
-        OutdoorIn = 4,
-        OutdoorOut = 8,
-
-        All = 15,
-        IndoorInOut = 2 | 1,
-        OutdoorInOut = 8 | 4,
-
-        OutIn = IndoorOut | OutdoorIn,
-        InOut = IndoorIn | OutdoorOut
-    }
 }

@@ -5,14 +5,14 @@ namespace Vrf.Core.Actions
     /// </summary>
     public class RemoveModelAction : SystemModelAction
     {
-        private readonly IVrfModel _model;
+        private readonly SystemElementModel _model;
 
-        public RemoveModelAction(SystemModel systemModel, IVrfModel model) : base(systemModel)
+        public RemoveModelAction(SystemModel systemModel, SystemElementModel model) : base(systemModel)
         {
             _model = model;
         }
 
-        protected IVrfModel Model
+        protected SystemElementModel Model
         {
             get { return _model; }
         }
