@@ -49,9 +49,9 @@ namespace Tests.VrfCore
             using (var transaction = manager.CreateTransaction())
             {
                 manager.RecordAction(new SuspendCalculationsAction(system));
-                manager.RecordInvokeAction<OutdoorModel>(system.AddModel, system.RemoveModel, outdoor);
-                manager.RecordInvokeAction<IndoorModel>(system.AddModel, system.RemoveModel, indoor);
-                manager.RecordInvokeAction<PipeModel>(system.AddModel, system.RemoveModel, pipe);
+                manager.RecordAction(new AddModelAction(system, outdoor));
+                manager.RecordAction(new AddModelAction(system, indoor));
+                manager.RecordAction(new AddModelAction(system, pipe));
                 manager.RecordInvokeAction(() => outdoor.Connect(pipe.StartPointConnection), () => outdoor.Disconnect(pipe.StartPointConnection));
                 manager.RecordInvokeAction(() => indoor.Connect(pipe.EndPointConnection), () => indoor.Disconnect(pipe.EndPointConnection));
                 transaction.Commit();
