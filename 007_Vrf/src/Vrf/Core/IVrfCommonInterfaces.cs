@@ -292,4 +292,13 @@ namespace Vrf.Core {
 		new IDirectedConnection<IVrfDirectedCommunication, IVrfItemModel> StartPointConnection { get; }
 		new IDirectedConnection<IVrfDirectedCommunication, IVrfItemModel> EndPointConnection { get; }
 	}
+
+	/// <summary>
+	/// The same models tied to the type of their legacy model, as <see cref="IVrfModel{TLegacyModel}"/> ties <see cref="IVrfModel"/>.
+	/// </summary>
+	public interface IVrfEntityModel<out TLegacyModel> : IVrfModel<TLegacyModel>, IVrfEntityModel where TLegacyModel : class {}
+	public interface IVrfItemModel<out TLegacyModel> : IVrfEntityModel<TLegacyModel>, IVrfItemModel where TLegacyModel : class {}
+	public interface IVrfUnitModel<out TLegacyModel> : IVrfItemModel<TLegacyModel>, IVrfUnitModel where TLegacyModel : class {}
+	public interface IVrfCommunicationModel<out TLegacyModel> : IVrfEntityModel<TLegacyModel>, IVrfCommunicationModel where TLegacyModel : class {}
+	public interface IVrfDirectedCommunication<out TLegacyModel> : IVrfCommunicationModel<TLegacyModel>, IVrfDirectedCommunication where TLegacyModel : class {}
 }

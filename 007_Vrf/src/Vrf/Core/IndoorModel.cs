@@ -787,7 +787,7 @@ namespace Vrf.Core
 
         #region INotifyPropertyChanged
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public override event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
 

@@ -1,10 +1,14 @@
 namespace Vrf.Core
 {
     using System;
+    using System.ComponentModel;
 
     /// <summary>Base class for all system element models.</summary>
-    public abstract class SystemElementModel
+    public abstract class SystemElementModel : IVrfModel
     {
+        /// <summary>Occurs when a property of the model changed; models that raise it override it.</summary>
+        public virtual event PropertyChangedEventHandler PropertyChanged;
+
         /// <summary>Occurs when a warning was added.</summary>
         public event EventHandler<EventArgs> WarningAdded;
 

@@ -177,6 +177,17 @@ namespace Vrf.Core
             model.SystemModel = null;
         }
         /// <summary>
+        /// Adds or removes a model known only by its interface, as the add and remove actions hold it.
+        /// </summary>
+        public void AddModel(IVrfModel model)
+        {
+            AddModel((SystemElementModel)model);
+        }
+        public void RemoveModel(IVrfModel model)
+        {
+            RemoveModel((SystemElementModel)model);
+        }
+        /// <summary>
         /// Looks up by exact runtime type, so an unregistered subtype throws instead of returning
         /// false.
         /// </summary>

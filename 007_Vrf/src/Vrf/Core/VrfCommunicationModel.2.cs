@@ -24,7 +24,7 @@ namespace Vrf.Core {
 		/// One end of a communication. Setting Item raises Connected or Disconnected before the
 		/// field changes, so Disconnected handlers are given the item being released.
 		/// </summary>
-		protected class Connection : IConnection<VrfCommunicationModel<TLegacyModel>, IVrfItemModel<LanriDor.TImageObject>>, ISetConnection
+		protected class Connection : IConnection<VrfCommunicationModel<TLegacyModel>, IVrfItemModel>, ISetConnection
 		{
 			readonly VrfCommunicationModel<TLegacyModel> _owner;
 			IVrfItemModel _item;
@@ -56,7 +56,7 @@ namespace Vrf.Core {
 				get { return Item != null; }
 			}
 
-			IConnection<VrfCommunicationModel<TLegacyModel>, IVrfItemModel<LanriDor.TImageObject>> IConnection<VrfCommunicationModel<TLegacyModel>, IVrfItemModel<LanriDor.TImageObject>>.OppositeConnection {
+			IConnection<VrfCommunicationModel<TLegacyModel>, IVrfItemModel> IConnection<VrfCommunicationModel<TLegacyModel>, IVrfItemModel>.OppositeConnection {
 				get { return this.OppositeConnection; }
 			}
 

@@ -5,9 +5,9 @@ namespace Vrf.Core.Actions {
 	/// Undoable action that adds one model to the system and removes it on undo.
 	/// </summary>
 	public class AddModelAction:SystemModelAction {
-		private readonly SystemElementModel _model;
+		private readonly IVrfModel _model;
 
-		public AddModelAction(SystemModel systemModel,SystemElementModel model) : base(systemModel) {
+		public AddModelAction(SystemModel systemModel,IVrfModel model) : base(systemModel) {
 			_model=model;
 		}
 

@@ -5,14 +5,14 @@ namespace Vrf.Core.Actions
     /// </summary>
     public class RemoveModelAction : SystemModelAction
     {
-        private readonly SystemElementModel _model;
+        private readonly IVrfModel _model;
 
-        public RemoveModelAction(SystemModel systemModel, SystemElementModel model) : base(systemModel)
+        public RemoveModelAction(SystemModel systemModel, IVrfModel model) : base(systemModel)
         {
             _model = model;
         }
 
-        protected SystemElementModel Model
+        protected IVrfModel Model
         {
             get { return _model; }
         }
