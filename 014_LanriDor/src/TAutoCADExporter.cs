@@ -1,6 +1,5 @@
 #region Using Directives
 
-using Core.MessageReceiver;
 
 using System;
 using System.Collections;
@@ -13,9 +12,6 @@ using System.Linq;
 using ValnoVo;
 using System.Drawing;
 using Vrf.Core;
-using ValnoVo.ProjectSummary;
-using Vrf.Core.Services;
-using Vrf.Core.Extensions;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using LanriDor.Classes;

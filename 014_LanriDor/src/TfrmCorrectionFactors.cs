@@ -4,7 +4,6 @@ using LanriDor.Components;
 using LanriDor.Design;
 using LanriDor.Properties;
 using Vrf.Core;
-using Vrf.Core.Equipment;
 using Vrf.Presentation.ViewModels;
 
 namespace LanriDor

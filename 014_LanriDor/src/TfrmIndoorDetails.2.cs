@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Vrf.Core;
-using Vrf.Presentation.DataViewModels;
 using Vrf.Presentation.ViewModels;
 using LanriDor.Classes;
 using LanriDor.Wizard;

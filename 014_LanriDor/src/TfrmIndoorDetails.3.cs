@@ -6,14 +6,10 @@ using DevExpress.XtraTab;
 using System.Resources;
 using LanriDor.Classes;
 using Vrf.Core;
-using Vrf.Utils;
-using Vrf.Utils.WinForms;
 using LanriDor.Components;
 using Vrf.Presentation.ViewModels;
-using LanriDor.Presentation;
 using Vrf.Presentation;
 using DevExpress.XtraEditors;
-using Vrf.Utils.ExtensionMethods;
 
 namespace LanriDor
 {

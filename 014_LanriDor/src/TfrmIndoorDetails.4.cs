@@ -10,7 +10,6 @@ using Vrf;
 using Vrf.Actions;
 using Vrf.Core;
 using Vrf.Dxf;
-using Vrf.ExtensionMethods;
 using Vrf.Presentation.ViewModels;
 using VrfPrintExtension;
 using LanriDor.Properties;
@@ -20,7 +19,6 @@ using LanriDor.Properties;
 
 namespace LanriDor
 {
-    using Vrf.Presentation.Extensions;
 
     public partial class TfrmIndoorDetails : Form
     {

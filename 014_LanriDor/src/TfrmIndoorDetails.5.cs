@@ -6,20 +6,14 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList.Nodes;
 using Vrf;
 using Vrf.Actions;
 using Vrf.Core;
-using Vrf.GUI;
-using Vrf.GUI.Grids.RowHandle;
 using Vrf.Persistence;
-using Vrf.Presentation.PresentationServices.GridServices;
 using Vrf.Presentation.ViewModels;
-using VrfCommon.GUI.CommonEventHandlers;
-using VrfCommon.UsersActions;
 
 namespace LanriDor
 {

@@ -6,25 +6,16 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 using Vrf;
 using Vrf.Dxf;
 using Vrf.Persistence;
-using Vrf.Utils;
-using VrfMeta;
 using LanriDor.Design;
 using Button = System.Windows.Forms.Button;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
 using LinkLabel = System.Windows.Forms.LinkLabel;
-using LanriDor.Design.Dlg;
-using LanriDor.Design.Dlg.Ahu;
-using LanriDor.Design.Dlg.IndoorSetting;
-using VrfValidator.Model;
-using VrfValidator.Validation;
-using View = Vrf.Persistence.View;
 
 namespace LanriDor
 {

@@ -16,7 +16,6 @@ namespace LanriDor
     using LanriDor.Forms;
     using DevExpress.Utils;
     using Vrf.Presentation.Presenters;
-    using Vrf.Presentation.Helpers;
     using Vrf.Presentation.ViewModels;
     using LanriDor.Wizard;
 

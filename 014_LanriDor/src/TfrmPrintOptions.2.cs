@@ -10,7 +10,6 @@ using Vrf.Presentation;
 using Vrf.Presentation.Presenters;
 using Vrf.Presentation.ViewModels;
 using Vrf.Report.Dto;
-using Vrf.Utils.Extensions;
 using LanriDor.Classes;
 using LanriDor.Components;
 using LanriDor.Design;

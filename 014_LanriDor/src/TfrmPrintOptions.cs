@@ -9,7 +9,6 @@ using DevExpress.XtraPrinting;
 using Vrf.Core;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
-using Vrf.Presentation.ViewModels.Mounting.Accessories;
 using Vrf.Presentation.ViewModels.Principle;
 using Vrf.Report.Dto;
 using VrfPrintExtension;

@@ -9,9 +9,7 @@ using DevExpress.XtraBars;
 using DevExpress.LookAndFeel;
 using System.Drawing.Imaging;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Shape;
 using Vrf;
-using LanriDor.Actions;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 

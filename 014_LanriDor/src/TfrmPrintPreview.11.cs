@@ -4,20 +4,8 @@ namespace LanriDor
   using System.Drawing;
   using System.Windows.Forms;
   using DevExpress.XtraBars;
-  using DevExpress.XtraGrid.Printing;
-  using PrintExtension;
-  using Vrf.ClassLibrary.Cooling;
-  using Vrf.ClassLibrary.Cooling.Settings;
   using Vrf.Core;
-  using Vrf.DXFPrinter;
-  using Vrf.Extension;
-  using Vrf.Extension.Logic;
-  using Vrf.Presentation.Extensions;
-  using Vrf.Presentation.Extensions.View.Items;
-  using Vrf.Presentation.Extensions.ViewModel;
   using Vrf.Presentation.ViewModels;
-  using Vrf.Presentation.ViewModels.Printing;
-  using Vrf.Presentation.Views.Printing;
   using LanriDor.Classes;
 
   /// <summary>

@@ -7,12 +7,8 @@ using System.Windows.Forms;
 using LanriDor.Properties;
 
 using Vrf.Actions;
-using Vrf.Utils;
 
 using DevExpress.XtraPrinting;
-using Vrf.Presentation.TALVATOComboControls;
-using Vrf.TSApplicationBlocks;
-using LanriDor.AMY_Type;
 using Vrf.Presentation;
 using DevExpress.XtraEditors;
 using Apitron.PDF.Rasterizer;

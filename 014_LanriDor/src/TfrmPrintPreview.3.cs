@@ -8,12 +8,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
-using Vrf.Actions.MdiActions;
-using Vrf.MultiLanguage;
-using Vrf.Print;
 using Vrf.Report;
-using Vrf.SystemCore;
-using Vrf.Utils;
 using VrfPrintExtension;
 using Vrf.Dxf;
 

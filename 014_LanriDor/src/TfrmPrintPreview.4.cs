@@ -3,47 +3,17 @@ using System.Collections;
 using System.Collections.Generic;
 using DevExpress.XtraPrinting;
 using Vrf.Dxf;
-using Vrf.Dxf.Fsm;
-using Vrf.Dxf.Ia;
-using Vrf.Dxf.SyncReset;
 using ValnoVo;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using LanriDor.Classes;
-using Vrf.Dxf.Sdd;
 
 namespace LanriDor
 {
     public partial class TfrmPrintPreview : Form
     {
-        public TBranchImageLocation printFromBranch = null;
-        
-        public PrintOptions PrintOptions { get; set; }
-
-        private float fsmOutdoorConnectorOffsetY = 0f;
-        
-        private float fsmOutdoorConnectorHeight = 0f;
-
-        private float fsmOutdoorConnectorWidth = 0f;
-
-        public TTranslator PP_translator;
-        
-        private int pageNo;
-        private TProject _currentProject;
-        private TSApplication _sa;
-
-        private Font MainPrintFont = null;
-
-        private float projectWiringSystemHeight = 0f;
-
-        private float pageBreakTopMargin = 0f;
-
-        private float fsmOffsetBetweenOutdoorConnectors = 0f;
-
-        private string IN = string.Empty;
-        private string OUT = string.Empty;
 
         #region PRINT CONTROLLER
 

@@ -5,30 +5,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using LanriDor.Classes;
-using LanriDor.CommonClasses;
-using LanriDor.Projects;
 using System.Drawing.Printing;
 using Vrf.Core;
 using Vrf.Dxf;
-using Vrf.Dxf.Core;
-using Vrf.Dxf.Core.BaseTypes;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Drawing;
-using LanriDor.Projects.Outdoors;
-using Vrf.PrintExtension.Adapters.DataSystem;
-using LanriDor.TransferSystems.MemberModel;
 using VrfPrintExtension.Adapters.DataSystem;
-using Brush = DevExpress.XtraPrinting.Drawing.Brush;
 namespace LanriDor
 {
 	public partial class TfrmPrintPreview : Form
 	{
-        private TSApplication _sa;
-        public Classes.PrintOptions PrintOptions { get; set; }
-        DevExpress.XtraPrinting.PrintingSystem ps;
-        
-        Font TableFont;
-        Font TableFontPortrait7;
 
         /// <summary>
         /// Every Print...InEquipmentList method has two modes. With a null table it appends

@@ -18,12 +18,6 @@ namespace LanriDor
 
     public partial class TfrmPrintPreview : System.Windows.Forms.Form
     {
-        private TSApplication _sa;
-        private PrintingSystem ps;
-
-        private Font TableFont;
-        private Font TableFontPortrait7;
-        public PrintOptions PrintOptions { get; set; }
 
         /// <summary>
         /// Builds one system's priced equipment list. With a non-null table each item becomes a

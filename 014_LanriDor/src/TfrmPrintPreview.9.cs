@@ -6,14 +6,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 using DevExpress.Data;
-using DevExpress.XtraEditors.DataProcessing;
 using DevExpress.XtraPrinting;
 
-using VrfCommon.Presentation;
 using LanriDor.Classes;
 using LanriDor.Components;
 using LanriDor.Design;
-using LanriDor.Utils;
 
 
 namespace LanriDor

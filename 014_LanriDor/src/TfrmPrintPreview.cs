@@ -15,13 +15,11 @@ using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting.Control;
 
-using Vrf.Utils.Logger;
 using Vrf.Dxf;
 
 using LanriDor.Classes;
 using LanriDor.Design;
 
-using Vrf.Persistence.Options;
 
 namespace LanriDor
 {

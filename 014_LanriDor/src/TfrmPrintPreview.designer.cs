@@ -6,16 +6,11 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.BandedGrid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using Apitron.PDF.Rasterizer;
 using Vrf.Core;
 using Vrf.Dxf;
 using Vrf.Presentation;
-using Vrf.Report.Vrf;
-using Vrf.Report.Vrf.DataSources;
-using Vrf.Reports;
 using LanriDor.Properties;
 
 

@@ -14,7 +14,6 @@ namespace LanriDor
     using global::DevExpress.XtraGrid.Columns;
     using global::DevExpress.XtraGrid.Views.Base;
     using global::DevExpress.XtraGrid.Views.BandedGrid;
-    using global::DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
     using global::DevExpress.XtraGrid.Views.Grid;
     using global::Vrf.Core;
     using global::Vrf.Dxf;

@@ -12,10 +12,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using LanguageSelector;
 using Vrf.Dxf;
-using Vrf.Dxf.Utils;
 using VrfPrintExtension;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.Drawing;
 
 namespace LanriDor
 {

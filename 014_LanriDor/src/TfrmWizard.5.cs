@@ -13,8 +13,6 @@ using LanguageSelector;
 using LanriDor.Classes;
 using Vrf.Dxf;
 using Vrf.Persistence;
-using Vrf.Utils.Globalization;
-using Vrf.Utils;
 using Vrf;
 using DialogResult = System.Windows.Forms.DialogResult;
 

@@ -13,42 +13,25 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using VrfPrintExtension;
 using LanriDor.Classes;
-using LanriDor.DevExpressExtended;
-using LanriDor.Language;
 using LanriDor.Properties;
 using Vrf.Core;
 using Vrf.Core.enums;
 using Vrf.Design;
-using Vrf.Utils.MsAccess;
 using Microsoft.Win32;
 using Vrf.Dxf;
 using Vrf.Dxf.Entities;
 using Vrf.Persistence;
-using Vrf.Persistence.V6.Model;
-using Vrf.Persistence.V6;
-using Vrf.Dxf.Enums;
-using Vrf.Dxf.Geometry;
-using TNetWork = LanriDor.TNetWork;
-using LanriDor.Design.SystemDrawingExtension;
 
 namespace LanriDor
 {
     public partial class TfrmWizard : Form
     {
-        const string DefaultFloorsTableName = "Floors";
-        TSApplication talvatoApp;
-        private System.ComponentModel.IContainer components;
-        private System.Data.DataSet dataSet1;
-        public System.Data.DataSet dsSelectOutdoor;
-        private System.Windows.Forms.RadioButton rdoMultipleFloors;
-        private LanriDor.Classes.ErrorHandler _errorHandler = new LanriDor.Classes.ErrorHandler();
 
         #region Validates
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using LanriDor.Properties;
 using Vrf;
-using Vrf.DxfLinq;
 using Vrf.Persistence;
 
 namespace LanriDor
