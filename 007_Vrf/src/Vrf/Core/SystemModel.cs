@@ -567,6 +567,14 @@ namespace Vrf.Core
                     return id;
             }
         }
+        internal void ReleaseBreakId(string id)
+        {
+            _breakIds.Remove(id);
+        }
+        internal void LockBreakId(string id)
+        {
+            _breakIds.Add(id);
+        }
         /// <summary>
         /// Any connection change triggers a full recalculation unless calculations are suspended.
         /// </summary>

@@ -54,6 +54,11 @@ namespace Vrf.Core
             return vrfItem.GetConnections(typeof(T)).Cast<IConnection<T, VrfItemModel>>();
         }
 
+        public static IEnumerable<IConnection<T, IVrfItemModel>> GetConnections<T>(this IVrfItemModel vrfItem) where T : IVrfCommunicationModel
+        {
+            return vrfItem.GetConnections(typeof(T)).Cast<IConnection<T, IVrfItemModel>>();
+        }
+
         public static IEnumerable<T> GetCommunications<T>(this VrfItemModel vrfItem) where T : VrfCommunicationModel
         {
             return vrfItem.GetConnections<T>().Select(connection => connection.Communication);
