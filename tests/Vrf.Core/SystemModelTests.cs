@@ -70,6 +70,15 @@ namespace Tests.VrfCore
         }
 
         [Fact]
+        public void EachBreakOfASystemTakesTheNextFreeLetterId()
+        {
+            var system = NewSystem();
+            var point = new CommunicationPointModel(system, PointType.Simple, Vrf.Point2D.Empty);
+            var ids = Enumerable.Range(0, 28).Select(i => new BreakPointModel(system, point, point).Id).ToList();
+            Assert.Equal(new[] { "A", "B", "Z", "AA", "AB" }, new[] { ids[0], ids[1], ids[25], ids[26], ids[27] });
+        }
+
+        [Fact]
         public void PushedDirectionsTellWhichEndLeadsIndoors()
         {
             var system = NewSystem();
