@@ -294,7 +294,7 @@ namespace LanriDor
                 // branch.
                 dataRow[sa.txt.Code] = branch.branchRef != null ? branch.branchRef.branchModelID : branch.branchModelID;
                 dataRow[sa.txt.Qty] = branch.qty.ToString();
-                dataRow[GroupOrderColumnName] = GroupOrder.BranchKit;
+                dataRow[GroupOrderColumnName] = GroupOrder.Branch;
                 resultTable.Rows.Add(dataRow);
             }
 
@@ -327,7 +327,7 @@ namespace LanriDor
                 dataRow[sa.txt.Model] = group.model;
                 dataRow[sa.txt.Qty] = group.qty.ToString();
                 dataRow[_typeColumnName] = group.type;
-                dataRow[GroupOrderColumnName] = GroupOrder.Sensor;
+                dataRow[GroupOrderColumnName] = GroupOrder.RemoteSensor;
                 resultTable.Rows.Add(dataRow);
             }
 
@@ -360,7 +360,7 @@ namespace LanriDor
                 dataRow[_typeColumnName] = sa.translateString(625).ToString();
                 dataRow[sa.txt.Code] = string.Empty;
                 dataRow[sa.txt.Qty] = group.qty.ToString();
-                dataRow[GroupOrderColumnName] = GroupOrder.IndoorPanel;
+                dataRow[GroupOrderColumnName] = GroupOrder.Panel;
                 resultTable.Rows.Add(dataRow);
             }
 
@@ -375,7 +375,7 @@ namespace LanriDor
                 dataRow[sa.txt.Model] = CompanyRelatedConstants.InterfaceAdaptorForFSMAsRemoteControl;
                 dataRow[sa.txt.Qty] = fsmInterfaceAdaptors.ToString();
                 dataRow[_typeColumnName] = sa.txt.InterfaceAdaptor.ToString();
-                dataRow[GroupOrderColumnName] = GroupOrder.FSMAdaptor;
+                dataRow[GroupOrderColumnName] = GroupOrder.InterfaceAdaptor;
                 resultTable.Rows.Add(dataRow);
             }
 
@@ -406,7 +406,7 @@ namespace LanriDor
                     dataRow[_typeColumnName] = sa.translator.getString(75);
                     dataRow[sa.txt.Code] = group.branchRef != null ? group.branchRef.branchModelID : group.branchModelID;
                     dataRow[sa.txt.Qty] = group.qty.ToString();
-                    dataRow[GroupOrderColumnName] = GroupOrder.BranchKit;
+                    dataRow[GroupOrderColumnName] = GroupOrder.Branch;
                     resultTable.Rows.Add(dataRow);
                 }
 
@@ -480,18 +480,18 @@ namespace LanriDor
                     DataRow dataRow = resultTable.NewRow();
                     dataRow[_typeColumnName] = TSApplication.Instance.translateString(130);
                     dataRow[sa.txt.Qty] = string.Format("{0:N2}", system.ControlWiresLength.Value);
-                    dataRow[GroupOrderColumnName] = GroupOrder.ControlWires;
+                    dataRow[GroupOrderColumnName] = GroupOrder.ControlWire;
                     resultTable.Rows.Add(dataRow);
                 }
 
                 // Group wires are listed only for heat-recovery systems that have a group-wire
                 // length.
-                if (system.SystemType == SystemType.HeatRecovery && system.GroupWiresLength != null)
+                if (system.threePipe && system.GroupWiresLength != null)
                 {
                     DataRow dataRow = resultTable.NewRow();
                     dataRow[_typeColumnName] = TSApplication.Instance.translateString(984);
                     dataRow[sa.txt.Qty] = string.Format("{0:N2}", system.GroupWiresLength.Value);
-                    dataRow[GroupOrderColumnName] = GroupOrder.GroupWires;
+                    dataRow[GroupOrderColumnName] = GroupOrder.GroupWire;
                     resultTable.Rows.Add(dataRow);
                 }
 
@@ -515,7 +515,7 @@ namespace LanriDor
                     row[sa.txt.Model] = string.Empty;
                     row[sa.txt.Qty] = ballValveAmount;
                     row[_typeColumnName] = ballValveDescription;
-                    row[GroupOrderColumnName] = GroupOrder.DrainBallValve;
+                    row[GroupOrderColumnName] = GroupOrder.BallValve;
                     resultTable.Rows.Add(row);
                 }
 
@@ -531,7 +531,7 @@ namespace LanriDor
                     dataRow[sa.txt.Model] = group.model;
                     dataRow[sa.txt.Qty] = group.qty.ToString();
                     dataRow[_typeColumnName] = group.desc;
-                    dataRow[GroupOrderColumnName] = GroupOrder.Controller;
+                    dataRow[GroupOrderColumnName] = GroupOrder.SystemController;
                     resultTable.Rows.Add(dataRow);
                 }
             }
@@ -548,7 +548,7 @@ namespace LanriDor
                 dataRow[sa.txt.Model] = CompanyRelatedConstants.CZ_T10;
                 dataRow[sa.txt.Qty] = ctrlT10.ToString();
                 dataRow[_typeColumnName] = sa.txt.Ctrls_T10.ToString();
-                dataRow[GroupOrderColumnName] = GroupOrder.T10BackUpAgent;
+                dataRow[GroupOrderColumnName] = GroupOrder.T10;
                 resultTable.Rows.Add(dataRow);
             }
 

@@ -683,32 +683,32 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
 
         private void LkbWinterIndoorDbClick(object sender, EventArgs e)
         {
-            ShowTemperatures(TemperatureTypes.WinterIndoor);
+            ShowTemperatures(TemperatureTypes.HeatingIndoorDb);
         }
 
         private void LkbWinterOutdoorWbClick(object sender, EventArgs e)
         {
-            ShowTemperatures(TemperatureTypes.WinterOutdoorWet);
+            ShowTemperatures(TemperatureTypes.HeatingOutdoorWb);
         }
 
         private void LkbWinterOutdoorDbClick(object sender, EventArgs e)
         {
-            ShowTemperatures(TemperatureTypes.WinterOutdoorDry);
+            ShowTemperatures(TemperatureTypes.HeatingOutdoorDb);
         }
 
         private void LkbSummerOutdoorDbClick(object sender, EventArgs e)
         {
-            ShowTemperatures(TemperatureTypes.SummerOutdoorDry);
+            ShowTemperatures(TemperatureTypes.CoolingOutdoorDb);
         }
 
         private void LkbSummerIndoorWbClick(object sender, EventArgs e)
         {
-            ShowTemperatures(TemperatureTypes.SummerIndoorWet);
+            ShowTemperatures(TemperatureTypes.CoolingIndoorWb);
         }
 
         private void LkbSummerIndoorDbClick(object sender, EventArgs e)
         {
-            ShowTemperatures(TemperatureTypes.SummerIndoor);
+            ShowTemperatures(TemperatureTypes.CoolingIndoorDb);
         }
 
         private void ShowTemperatures(TemperatureTypes selectedTemperature)
@@ -718,9 +718,9 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
             // properties when the AHU uses fresh air.
             if (rdUseIndoorTempoeratures.Checked)
             {
-                if ((selectedTemperature == TemperatureTypes.SummerIndoor ||
-                     selectedTemperature == TemperatureTypes.WinterIndoor) && !rdoUseFreshAirForAHU.Checked ||
-                    selectedTemperature == TemperatureTypes.SummerIndoorWet)
+                if ((selectedTemperature == TemperatureTypes.CoolingIndoorDb ||
+                     selectedTemperature == TemperatureTypes.HeatingIndoorDb) && !rdoUseFreshAirForAHU.Checked ||
+                    selectedTemperature == TemperatureTypes.CoolingIndoorWb)
                 {
                     xtraTabControl1.SelectedTabPage = IUsConditionsTabPage;
                     return;
@@ -731,9 +731,9 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
             systemViewModel.floorTab.SelectedTabPage = systemViewModel.tabDesign;
             switch (selectedTemperature)
             {
-                case TemperatureTypes.SummerIndoor:
-                case TemperatureTypes.SummerIndoorWet:
-                case TemperatureTypes.WinterIndoor:
+                case TemperatureTypes.CoolingIndoorDb:
+                case TemperatureTypes.CoolingIndoorWb:
+                case TemperatureTypes.HeatingIndoorDb:
                     // Indoor temperatures open the Rooms tab only when the unit has a room and
                     // does not use fresh air; otherwise they open the Design tab.
                     systemViewModel.floorTab.SelectedTabPage = _indoorViewModel.Model.RoomInfo != null && !rdoUseFreshAirForAHU.Checked ? systemViewModel.tabRooms : systemViewModel.tabDesign;

@@ -10,6 +10,7 @@ using Vrf;
 using Vrf.Actions;
 using Vrf.Presentation.ViewModels;
 using LanriDor.Classes;
+using MathUtils = LanriDor.Classes.MathUtils;
 using LanriDor.Components;
 
 namespace LanriDor
