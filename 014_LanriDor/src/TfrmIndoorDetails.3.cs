@@ -205,7 +205,7 @@ namespace LanriDor
             {
                 // The forced clear comes first, so an earlier mismatch error goes away once all
                 // models agree again.
-                this._errorHandler.SetControlError(gbUnitInfo, string.Empty, force: true);
+                this._errorHandler.SetControlError(gbUnitInfo, string.Empty, isAllowSetError: true);
                 var modelOfFirstIndoor = _indoorViewModel.ModelName;
                 if (_systemViewModel.IndoorViewModels.Any(indoor => !string.Equals(modelOfFirstIndoor, indoor.ModelName, StringComparison.OrdinalIgnoreCase)))
                 {
