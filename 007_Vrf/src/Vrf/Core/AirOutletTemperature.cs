@@ -13,6 +13,11 @@ namespace Vrf.Core
         /// </summary>
         [LocalizationWithDefaultStringText(-1, "40")]Temp40Degree,
         [LocalizationWithDefaultStringText(-1, "35")]Temp35Degree,
-        [LocalizationWithDefaultStringText(-1, "30")]Temp30Degree
+        [LocalizationWithDefaultStringText(-1, "30")]Temp30Degree,
+        /// <summary>
+        /// The temperature a new air curtain starts with. It carries Standard's text, as ToString
+        /// may give either name of the shared value.
+        /// </summary>
+        [LocalizationWithDefaultStringText(1687)]C15 = Standard
     }
 }

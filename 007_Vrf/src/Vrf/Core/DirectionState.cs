@@ -9,6 +9,16 @@ namespace Vrf.Core
         Erroneous,
         OutdoorSide,
         IndoorSide,
-        Main
+        Main,
+
+        /// <summary>
+        /// Names the wire code uses for the same states: a wire leaving a branch is Outgoing
+        /// (IndoorSide), one entering it Incoming (OutdoorSide), one ending at an outdoor's indoor
+        /// side point End, and a main wire Unknown.
+        /// </summary>
+        Outgoing = IndoorSide,
+        Incoming = OutdoorSide,
+        End = IndoorSide,
+        Unknown = Main
     }
 }

@@ -592,6 +592,15 @@ namespace Vrf.Core
             set { LegacyModel.offCoilTemperature = (float)value; }
         }
 
+        /// <summary>
+        /// The system table's default; it does not depend on the system, so an indoor not yet in
+        /// one has it too.
+        /// </summary>
+        public float DefaultOffCoilTemperature
+        {
+            get { return ExtraData.GetParam<float>(SystemModel, SystemModelDataParams.DefaultOffCoilTemperature); }
+        }
+
         public bool OffCoilTemperatureControl
         {
             get { return LegacyModel.offCoilTemperatureControl; }

@@ -10,6 +10,11 @@ namespace Vrf.Core
         Undefined,
         [LocalizationWithDefaultStringText(1688)]Good,
         [LocalizationWithDefaultStringText(1689)]Normal,
-        [LocalizationWithDefaultStringText(1690)]Bad
+        [LocalizationWithDefaultStringText(1690)]Bad,
+        /// <summary>
+        /// The condition a new air curtain starts with. It carries Good's text, as ToString may
+        /// give either name of the shared value.
+        /// </summary>
+        [LocalizationWithDefaultStringText(1688)]Standard = Good
     }
 }

@@ -18,6 +18,11 @@ namespace Vrf.Core
         /// <summary>
         /// Ветка наружных блоков.
         /// </summary>
-        OutdoorSide
+        OutdoorSide,
+
+        /// <summary>
+        /// An indoor-side branch joint, the one that can become a header.
+        /// </summary>
+        RefnetJoint = IndoorSide
     }
 }

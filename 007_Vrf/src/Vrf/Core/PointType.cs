@@ -9,6 +9,7 @@ namespace Vrf.Core
         Simple,
         Elevation,
         Break,
-        BallValve
+        BallValve,
+        Connection
     }
 }

@@ -117,6 +117,16 @@ namespace Vrf.Core
         /// <summary>
         /// Matches StandardBuildingUKProfile in UKSCOPProfileNames.
         /// </summary>
-        StandardBuildingUKProfile
+        StandardBuildingUKProfile,
+
+        /// <summary>
+        /// Default length of the increasing pipe from a valve box to an added valve box.
+        /// </summary>
+        dlXEJSA,
+
+        /// <summary>
+        /// Default length of the increasing pipe from a valve box to an added header.
+        /// </summary>
+        dlZNTJSA
     }
 }

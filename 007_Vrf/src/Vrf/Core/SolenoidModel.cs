@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using LanriDor;
 
@@ -10,6 +11,8 @@ namespace Vrf.Core
     public sealed class SolenoidModel : VrfItemModel, ILegacyModel<TSolenoid>
     {
         private readonly TSolenoid _legacyModel;
+        private readonly Dictionary<IConnection<VrfCommunicationModel, VrfItemModel>, SolenoidSlotModel> _connectionsToSlots =
+            new Dictionary<IConnection<VrfCommunicationModel, VrfItemModel>, SolenoidSlotModel>();
 
         public SolenoidModel() : this(new TSolenoid())
         {
@@ -85,6 +88,39 @@ namespace Vrf.Core
         {
             get { return LegacyModel.Version; }
             set { LegacyModel.Version = value; }
+        }
+
+        public IEnumerable<PipeModel> IndoorSidePipes
+        {
+            get { return this.GetIndoorSidePipes(); }
+        }
+
+        public void MapConnectionToSlot(IConnection<VrfCommunicationModel, VrfItemModel> connection, int slotNo)
+        {
+            _connectionsToSlots[connection] = new SolenoidSlotModel { TSolenoid = LegacyModel, SlotNo = slotNo };
+        }
+
+        public void RemoveFromConnectionToSlotMapping(IConnection<VrfCommunicationModel, VrfItemModel> connection)
+        {
+            _connectionsToSlots.Remove(connection);
+        }
+
+        public IEnumerable<KeyValuePair<IConnection<VrfCommunicationModel, VrfItemModel>, SolenoidSlotModel>> EnumerateConnectionsToSlotsMapping()
+        {
+            return _connectionsToSlots;
+        }
+
+        /// <summary>
+        /// Slot 0 for a pipe that is not mapped.
+        /// </summary>
+        public int GetSlotNo(PipeModel pipe)
+        {
+            return _connectionsToSlots.Where(pair => pair.Key.Communication == pipe).Select(pair => pair.Value.SlotNo).FirstOrDefault();
+        }
+
+        public bool IsSlotFreeForIndoorSidePipe(int slotNo)
+        {
+            return IndoorSidePipes.All(pipe => GetSlotNo(pipe) != slotNo);
         }
 
         protected override int MaxPipeConnections

@@ -6,6 +6,12 @@ namespace Vrf.Core
         /// Principle is 0, so it is the default system type.
         /// </summary>
         Principle = 0,
-        Mounting
+        Mounting,
+
+        /// <summary>
+        /// Names the wire group code uses for the same two schemas.
+        /// </summary>
+        WHP = Principle,
+        WHE = Mounting
     }
 }

@@ -45,6 +45,14 @@ namespace Vrf.Core
             return new Warning(WarningId.Undefined, messageId);
         }
 
+        /// <summary>
+        /// Control wires of one outdoor crossing or overlapping; the text of legacy warning 1658.
+        /// </summary>
+        public static Warning UnznachennaPomilkaZIndexomMarshrutyvUKompresory
+        {
+            get { return 1658; }
+        }
+
         public WarningId Id
         {
             get { return _warningId; }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using LanriDor;
 
 namespace Vrf.Core
 {
@@ -14,6 +16,7 @@ namespace Vrf.Core
 		/// </summary>
 		private readonly SystemModel _system;
 		private readonly List<IndoorModel> _items;
+		private int _id;
 		
 		public WireGroupModel(SystemModel system)
 		{
@@ -21,12 +24,22 @@ namespace Vrf.Core
 			this._items = new List<IndoorModel>();
 		}
 
+		/// <summary>
+		/// A group of the whole project, which may span its systems; its owner gives it its Id.
+		/// </summary>
+		public WireGroupModel(TProject project) : this((SystemModel)null)
+		{
+		}
+
 		public int Id
 		{
 			// The id is the 1-based position in the system's list, so it shifts when an earlier
 			// group is removed. It is 0 when this group is not in the list, because IndexOf
 			// returns -1.
-			get { return this._system.WireGroups.IndexOf(this) + 1; }
+			// A project group has no system list and keeps the id it was given; a system group
+			// ignores a given id.
+			get { return this._system == null ? this._id : this._system.WireGroups.IndexOf(this) + 1; }
+			set { this._id = value; }
 		}
 
 		public List<IndoorModel> Items
@@ -46,6 +59,14 @@ namespace Vrf.Core
 		{
 			get;
 			set;
+		}
+
+		/// <summary>
+		/// The indoor holding the group's remote sensor, null if none; a group keeps at most one.
+		/// </summary>
+		public IndoorModel ItemWithRemoteSensor
+		{
+			get { return this._items.FirstOrDefault(item => item.RemoteSensor); }
 		}
 
 		public bool IsMaster(IndoorModel item)
