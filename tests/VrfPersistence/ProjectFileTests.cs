@@ -20,7 +20,6 @@ using Principle = Vrf.Presentation.ViewModels.Principle;
 
 namespace Tests.VrfPersistence
 {
-    // Builds once 011 brings its view models into its build and 010 builds whole; then it is renamed ProjectFileTests.cs.
     public class ProjectFileTests
     {
         sealed class CompanyValues : RealProxy
