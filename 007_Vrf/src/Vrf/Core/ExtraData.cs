@@ -524,6 +524,12 @@ namespace Vrf.Core
                                                                                                   new ExtraDataValueTreeNode<SystemModel, float>(DefaultValue, 4)
                                                                                               });
 
+            // The restriction views read these two limits for every system; no series values are
+            // known here, so one default each: 30 is where the GHP 2-pipe height equation
+            // (35 - spread / 2) starts to apply at a 10 m spread, 40 the first-branch limit.
+            _systemModelDataCollection.Add(SystemModelDataParams.HeightBetweenIndoors, new ExtraDataValueTreeNode<SystemModel, float>(DefaultValue, 30));
+            _systemModelDataCollection.Add(SystemModelDataParams.LongestShortestDiff, new ExtraDataValueTreeNode<SystemModel, float>(DefaultValue, 40));
+
             _systemModelDataCollection.Add(SystemModelDataParams.MaxIndoorAboveOutdoor, new ExtraDataValueTreeNode<SystemModel, float>
                                                                                         {
                                                                                             new ExtraDataValueTreeNode<SystemModel, float>(IsFsm456, 30),
