@@ -24,7 +24,6 @@ namespace Tests.VrfPrintExtension
     /// The print run on an open project: its systems converted into the report's request, which the
     /// report then shows.
     /// </summary>
-    // Builds once 011 brings SystemViewModelBase and the principle SystemViewModel into its build and 016 builds whole; then it is renamed PrintExtensionTests.cs.
     public class PrintExtensionTests
     {
         /// <summary>The company values the program installs at start: each value is its own name.</summary>
