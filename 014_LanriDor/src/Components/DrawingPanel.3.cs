@@ -23,6 +23,7 @@ using LanriDor.Design.Tools.Principle;
 using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
 using ToolEventArgs=LanriDor.Design.Tools.ToolEventArgs;
+using Point = System.Drawing.Point;
 
 namespace LanriDor.Components
 {

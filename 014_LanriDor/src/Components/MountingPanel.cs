@@ -18,6 +18,7 @@ using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
 using LanriDor.Forms;
 using Point2D = Vrf.Point2D;
+using ToolEventArgs = LanriDor.Design.Tools.ToolEventArgs;
 using SystemPart = Vrf.Presentation.ViewModels.Mounting.SystemViewModel.SystemPart;
 
 namespace LanriDor.Components

@@ -15,6 +15,7 @@ using LanriDor.Design;
 using LanriDor.Design.Tools;
 using LanriDor.Design.Tools.Principle;
 using Point2D = Vrf.Point2D;
+using ToolEventArgs = LanriDor.Design.Tools.ToolEventArgs;
 
 namespace LanriDor.Components
 {

@@ -29,6 +29,7 @@ using LanriDor.Properties;
 
 using Rectangle = Vrf.Rectangle;
 using Point = System.Drawing.Point;
+using ToolEventArgs = LanriDor.Design.Tools.ToolEventArgs;
 using Size = System.Drawing.Size;
 using SystemPart = Vrf.Presentation.ViewModels.Mounting.SystemViewModel.SystemPart;
 
