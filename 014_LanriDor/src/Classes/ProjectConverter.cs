@@ -701,10 +701,10 @@ namespace LanriDor.Classes
 
             // Water temperatures come from the global parameters rather than the legacy unit, and
             // air settings are forced to medium defaults.
-            indoorModel.CoolingWaterOutletTemperature = ExtraData.GetParam<float>(SimpleDataParams.DBD_WATER_COOLING_TEMPERATURE_DELIVERED);
-            indoorMiddleLevelViewModel.HeatingWaterOutletTemperature = ExtraData.GetParam<float>(SimpleDataParams.DBD_WATER_HEATING_TEMPERATURE_DELIVERED);
-            indoorMiddleLevelViewModel.AirOutletTemperature = AirOutletTemperature.Medium;
-            indoorMiddleLevelViewModel.AirCurtainInstallationCondition = InstallationCondition.MediumCoolability;
+            indoorModel.CoolingWaterOutletTemperature = ExtraData.GetParam<float>(SimpleDataParams.DefaultCoolingWaterOutletTemperature);
+            indoorMiddleLevelViewModel.HeatingWaterOutletTemperature = ExtraData.GetParam<float>(SimpleDataParams.DefaultHeatingWaterOutletTemperature);
+            indoorMiddleLevelViewModel.AirOutletTemperature = AirOutletTemperature.Standard;
+            indoorMiddleLevelViewModel.AirCurtainInstallationCondition = InstallationCondition.Normal;
             
             return indoorMiddleLevelViewModel;
         }
@@ -832,7 +832,7 @@ namespace LanriDor.Classes
                 }
             }
 
-            _currentSystem.GroupManager.HandleMode = WireGroupManager.Mode.Simple;
+            _currentSystem.GroupManager.HandleMode = WireGroupManager.Mode.Normal;
         }
 
         /// <summary>
