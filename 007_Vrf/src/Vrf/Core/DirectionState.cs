@@ -19,6 +19,11 @@ namespace Vrf.Core
         Outgoing = IndoorSide,
         Incoming = OutdoorSide,
         End = IndoorSide,
-        Unknown = Main
+        Unknown = Main,
+
+        /// <summary>
+        /// A suction pipe of a VG unit; the DXF pipe text adds its fixed 6.35 mm entry.
+        /// </summary>
+        SuctionVG = Main + 1
     }
 }
