@@ -30,7 +30,10 @@ namespace LanriDor.Classes
         public static ProjectViewModel ToAdvanced(this TProject oldProject)
         {
             var project = new ProjectViewModel(oldProject);
-            foreach (var oldSystem in oldProject.systems.ToList())
+            var oldSystems = oldProject.systems.ToList();
+            // The converted systems take the legacy ones' places in the same project.
+            oldProject.ClearSystemsWithDict();
+            foreach (var oldSystem in oldSystems)
             {
                 ConvertSystem(oldSystem, project);
             }
