@@ -103,6 +103,13 @@ namespace LanriDor {
       }
 
       /// <summary>
+      /// A text already translated, as one bulleted line of a list.
+      /// </summary>
+      public string GetStringWithBullet(string text) {
+         return "\u2022 " + text;
+      }
+
+      /// <summary>
       /// Logs the error and tells the user what could not be read or written.
       /// </summary>
       public static void IOExceptionHandler(IOException exception) {

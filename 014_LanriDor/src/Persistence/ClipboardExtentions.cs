@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Vrf;
+using Vrf.Core;
 using Vrf.Persistence.Data;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
@@ -270,7 +271,7 @@ namespace LanriDor.Persistence
                 {
                     // Unit and adaptor locations and rotations are made relative to the source
                     // part, so 30° on a part rotated 90° is stored as 120°.
-                    unitData.Location = (Point3D) systemPart.ToLocal(unitData.Location);
+                    unitData.Location = (Point3D) systemPart.ToLocal((Point2D) unitData.Location);
                     unitData.Rotation = systemPart.Rotation + unitData.Rotation;
                 }
                 else
@@ -278,7 +279,7 @@ namespace LanriDor.Persistence
                     var interfaceAdaptorData = data as InterfaceAdaptorData;
                     if (interfaceAdaptorData != null)
                     {
-                        interfaceAdaptorData.Location = systemPart.ToLocal(interfaceAdaptorData.Location);
+                        interfaceAdaptorData.Location = systemPart.ToLocal((Point2D) interfaceAdaptorData.Location);
                         interfaceAdaptorData.Rotation = systemPart.Rotation + interfaceAdaptorData.Rotation;
                     }
                     else
@@ -291,7 +292,7 @@ namespace LanriDor.Persistence
                             var itemData = data as SystemItemData;
                             if (itemData != null)
                             {
-                                itemData.Location = systemPart.ToLocal(itemData.Location);
+                                itemData.Location = systemPart.ToLocal((Point2D) itemData.Location);
                                 SetActiveSchema(itemData, ref activeSchema);
                             }
                             else
@@ -306,11 +307,11 @@ namespace LanriDor.Persistence
                                         {
                                             // A break point has two ends, and each is converted on
                                             // its own.
-                                            breakPoint.FirstPoint.Location = systemPart.ToLocal(breakPoint.FirstPoint.Location);
-                                            breakPoint.SecondPoint.Location = systemPart.ToLocal(breakPoint.SecondPoint.Location);
+                                            breakPoint.FirstPoint.Location = systemPart.ToLocal((Point2D) breakPoint.FirstPoint.Location);
+                                            breakPoint.SecondPoint.Location = systemPart.ToLocal((Point2D) breakPoint.SecondPoint.Location);
                                         }
                                         else
-                                            point.Location = systemPart.ToLocal(point.Location);
+                                            point.Location = systemPart.ToLocal((Point2D) point.Location);
                                     }
                                     SetActiveSchema(communicationData, ref activeSchema);
                                 }
@@ -356,17 +357,17 @@ namespace LanriDor.Persistence
 
             if (itemData is PipeBranchData || itemData is SolenoidData || itemData is HeaderData || itemData is SimpleBallValveData || itemData is ExtensionBallValveData)
             {
-                activeSchema = ActiveSchema.Piping;
+                activeSchema = ActiveSchema.Pipes;
                 return;
             }
             if (itemData is WireBranchData)
-                activeSchema = ActiveSchema.Wiring;
+                activeSchema = ActiveSchema.Wires;
         }
 
         private static void SetActiveSchema(CommunicationConnectorData connectorData, ref ActiveSchema? activeSchema)
         {
             if (activeSchema == null)
-                activeSchema = connectorData.ConnectorType == ConnectorType.Pipe ? ActiveSchema.Piping : ActiveSchema.Wiring;
+                activeSchema = connectorData.ConnectorType == ConnectorType.Pipe ? ActiveSchema.Pipes : ActiveSchema.Wires;
         }
 
         private static void SetActiveSchema(CommunicationData communicationData, ref ActiveSchema? activeSchema)
@@ -376,12 +377,12 @@ namespace LanriDor.Persistence
 
             if (communicationData is PipeData)
             {
-                activeSchema = ActiveSchema.Piping;
+                activeSchema = ActiveSchema.Pipes;
                 return;
             }
 
             if (communicationData is ControlWireData || communicationData is GroupWireData)
-                activeSchema = ActiveSchema.Wiring;
+                activeSchema = ActiveSchema.Wires;
         }
     }
 }
