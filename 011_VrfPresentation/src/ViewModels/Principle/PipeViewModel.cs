@@ -62,6 +62,26 @@ namespace Vrf.Presentation.ViewModels.Principle
             get { return Model.IsMainPipe; }
         }
 
+        public bool IsMainRiser
+        {
+            get { return Model.IsMainRiser; }
+        }
+
+        public bool Is3Way
+        {
+            get { return Model.Is3Way; }
+        }
+
+        public bool LiquidUpsized
+        {
+            get { return Model.LiquidUpsized; }
+        }
+
+        public bool SuctionDischargeUpsized
+        {
+            get { return Model.SuctionDischargeUpsized; }
+        }
+
         public bool IsIncreasingPipe
         {
             get { return Model.IsIncreasingPipe; }

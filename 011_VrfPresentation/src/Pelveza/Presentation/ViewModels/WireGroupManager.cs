@@ -22,6 +22,16 @@ namespace Vrf.Presentation.ViewModels
     {
       Unhandled = -1,
       Normal = 0,
+
+      /// <summary>
+      /// Names the tools and the coordinates calculation use for the same two modes.
+      /// </summary>
+      Disabled = Unhandled,
+      CompleteDisable = Unhandled,
+      Calculate = Unhandled,
+      Auto = Normal,
+      PartialEnable = Normal,
+      FullModelHandle = Normal,
     }
 
     private readonly ProjectViewModel _project;
