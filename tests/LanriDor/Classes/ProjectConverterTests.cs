@@ -5,6 +5,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using LanriDor;
 using LanriDor.Classes;
+using LanriDor.Persistence;
 using Vrf.Core;
 using Vrf.Presentation.ViewModels;
 using Xunit;
@@ -32,14 +33,19 @@ namespace Tests.LanriDor.Classes
             return Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "014_LanriDor", "XML");
         }
 
-        [Fact]
-        public void ALegacySystemOpensWithItsOutdoorAndIndoorAndTheDefaultWaterOutletTemperature()
+        private static void OpenApplication()
         {
             CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
             using (var data = File.OpenRead(Path.Combine(XmlFolder(), "DATA.XML")))
             using (var schema = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
                 TSApplication.Instance = new TSApplication("English", null, data, schema);
             ExtraData.Initialize();
+        }
+
+        [Fact]
+        public void ALegacySystemOpensWithItsOutdoorAndIndoorAndTheDefaultWaterOutletTemperature()
+        {
+            OpenApplication();
             TSData catalogue = TSApplication.Instance.TALVATOData;
             var legacy = new TProject { ProjectName = "Office" };
             var system = new TSystem();
@@ -53,6 +59,26 @@ namespace Tests.LanriDor.Classes
             Assert.Single(converted.OutdoorViewModels);
             IIndoorViewModel indoor = Assert.Single(converted.IndoorViewModels);
             Assert.Equal(ExtraData.GetParam<float>(SimpleDataParams.DefaultCoolingWaterOutletTemperature), indoor.Model.CoolingWaterOutletTemperature);
+        }
+    
+        [Fact]
+        public void ACopiedIndoorPastesIntoALikeSystemButNotIntoAnFsMultiOne()
+        {
+            OpenApplication();
+            var project = new ProjectViewModel(new TProject());
+            var system = new Vrf.Presentation.ViewModels.Principle.SystemViewModel(new SystemModel(new TSystem()));
+            project.AddSystem(system);
+            var indoor = new Vrf.Presentation.ViewModels.Principle.IndoorViewModel(new IndoorModel(new TIndoor { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A") }));
+            system.AddViewModel(indoor);
+
+            var copied = new SystemElementViewModel[] { indoor }.GetDataObject(system).GetCopyPasteData();
+
+            Assert.IsType<Vrf.Persistence.Data.IndoorData>(Assert.Single(copied.Data));
+            System.Text.StringBuilder message;
+            Assert.True(system.CanPaste(copied, out message));
+            copied.IsFsmSystem = !system.FsMulti;
+            Assert.False(system.CanPaste(copied, out message));
+            Assert.Contains("\u2022 ", message.ToString());
         }
     }
 }
