@@ -41,5 +41,20 @@ namespace Vrf.Presentation.ViewModels.Mounting
         {
             get { return Model.ModelName; }
         }
+
+        public double Width
+        {
+            get { return Model.Width; }
+        }
+
+        public double Height
+        {
+            get { return Model.Height; }
+        }
+
+        public bool HasControlWiresConnections
+        {
+            get { return Model.HasControlWiresConnections(); }
+        }
     }
 }

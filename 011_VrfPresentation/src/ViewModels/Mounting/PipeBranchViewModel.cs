@@ -1,3 +1,4 @@
+using System.Linq;
 using Vrf.Core;
 
 namespace Vrf.Presentation.ViewModels.Mounting
@@ -47,6 +48,17 @@ namespace Vrf.Presentation.ViewModels.Mounting
         public string Code
         {
             get { return Model.Code; }
+        }
+
+        public bool HeaderIsPaired
+        {
+            get { return Model.HeaderIsPaired; }
+        }
+
+        /// <summary>Gets the pipe towards the outdoor side, or null while it has none.</summary>
+        public PipeViewModel GetOutgoingPipe()
+        {
+            return this.GetOutdoorSidePipes().FirstOrDefault();
         }
     }
 }
