@@ -478,6 +478,11 @@ namespace Vrf.Core
             set { LegacyModel.RemoteSensorModel = value; }
         }
 
+        public string RemoteSensorModelAbbreviation
+        {
+            get { return LegacyModel.RemoteSensorModelAbbreviation; }
+        }
+
         public TSIndoorPanel Panel
         {
             get { return LegacyModel.Panel; }

@@ -83,6 +83,12 @@ namespace Vrf.Core
             set { LegacyModel.Model = value; }
         }
 
+        /// <summary>Whether the catalogue gives the model a three-phase power supply.</summary>
+        public bool Is3Phase
+        {
+            get { return TSApplication.Instance.TALVATOData.isOutdoor3Phase(null, ModelName); }
+        }
+
         public double Cooling
         {
             // Nominal ratings from the catalog data object; unlike the Corrected values, these
