@@ -141,7 +141,7 @@ namespace Tests.VrfPrintExtension
                 Application.Idle -= close;
             }
 
-            ReportRequest request = VrfReport.GetReportRequest();
+            ReportRequest request = Vrf.Report.VrfReport.GetReportRequest();
             ReportSystem printed = request.Systems.Single();
             Assert.Equal("North wing", printed.Name.Value);
             ReportOutdoor outdoor = printed.Outdoors.Single();
