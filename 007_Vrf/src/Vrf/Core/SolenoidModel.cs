@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using LanriDor;
@@ -67,10 +68,21 @@ namespace Vrf.Core
             set { LegacyModel.doubleSVK = value; }
         }
 
+        /// <summary>Raised when the SVK model changes; its slot count and size follow the model.</summary>
+        public event EventHandler ModelChanged;
+
         public int SvkModelId
         {
             get { return LegacyModel.SVKModelID; }
-            set { LegacyModel.SVKModelID = value; }
+            set
+            {
+                LegacyModel.SVKModelID = value;
+                var handler = ModelChanged;
+                if (handler != null)
+                {
+                    handler(this, EventArgs.Empty);
+                }
+            }
         }
 
         public int ModelId
