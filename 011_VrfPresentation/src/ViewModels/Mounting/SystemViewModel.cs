@@ -803,7 +803,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
         /// The sheet is turned by Rotation about its Origin against the plan; Scale is metres per
         /// drawing unit.
         /// </summary>
-        public sealed class SystemPart : ViewModel, IViewModelContainer, ICoordinateSystem
+        public sealed class SystemPart : ViewModel, IViewModelContainer, ICoordinateSystem, IMovable
         {
             private readonly SystemViewModel _systemViewModel;
             private readonly ObservableCollection<DrawingElementViewModel> _selectedItems = new ObservableCollection<DrawingElementViewModel>();
@@ -969,6 +969,20 @@ namespace Vrf.Presentation.ViewModels.Mounting
                         NotifyPropertyChanged("Origin");
                     }
                 }
+            }
+
+            /// <summary>
+            /// The part moves by its anchor.
+            /// </summary>
+            [Browsable(false)]
+            public Point2D Location
+            {
+                get { return Origin; }
+            }
+
+            public void Move(Size2D offset)
+            {
+                Origin = Origin.Add(offset);
             }
 
             [Browsable(false)]

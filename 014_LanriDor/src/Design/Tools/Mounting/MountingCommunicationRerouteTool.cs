@@ -46,7 +46,7 @@ namespace LanriDor.Design.Tools.Mounting
             // path.
             CommunicationPointViewModel beforeLastPoint = (CommunicationPointViewModel)Target.ViewModel.EndPoint1.CommunicationPoint;
             _newRoutedPath = new List<CommunicationPointViewModel>{new CommunicationPointViewModel(Drawing.System, beforeLastPoint.Location)};
-            _lastPoint = Target.ViewModel.EndPoint2.CommunicationPoint.Location;
+            _lastPoint = ((CommunicationPointViewModel)Target.ViewModel.EndPoint2.CommunicationPoint).Location;
         }
         public override bool MouseClick(MouseInputData mouseEventArgs, IViewport viewport)
         {

@@ -200,7 +200,7 @@ namespace LanriDor.Design.Tools.Mounting
                     // Connectors attached to a communication are placed on the communication
                     // point, which has already moved with the communication, instead of being
                     // shifted by the offset.
-                    item.Location = Drawing.SystemPart.ToLocal(endPoint.CommunicationPoint.Location);
+                    item.Location = Drawing.SystemPart.ToLocal(((CommunicationPointViewModel)endPoint.CommunicationPoint).Location);
                 }
                 else
                 {
@@ -268,7 +268,7 @@ namespace LanriDor.Design.Tools.Mounting
                     // converted back to local coordinates because connector locations are stored
                     // local.
                     var p1 = Drawing.SystemPart.ToWorld(item.Location) - distance;
-                    var p2 = endPoint.CommunicationPoint.Location;
+                    var p2 = ((CommunicationPointViewModel)endPoint.CommunicationPoint).Location;
                     Drawing.System.RecordMoveItemAction(item, Drawing.SystemPart.ToLocal(p1),
                         Drawing.SystemPart.ToLocal(p2), points);
                 }
