@@ -284,7 +284,7 @@ namespace LanriDor.Design.Tools.Principle
                 // it is.
                 if (min > control.Y)
                 {
-                    Target.ViewModel.TopControlPoint = control;
+                    Target.ViewModel.TopControlPoint = (Point)control;
                 }
                 else
                 {
@@ -294,12 +294,12 @@ namespace LanriDor.Design.Tools.Principle
                     // The handle goes to 30 if connectable, else to 25. It never goes below
                     // MinTop.
                     var point2 = new Point2D(control.X, Math.Max(Target.MinTop, min));
-                    Target.ViewModel.TopControlPoint = CanMoveHere(point2, viewport) ? point2 : new Point2D(control.X, Math.Max(Target.MinTop, min - Drawing.System.MinorGridStep));
+                    Target.ViewModel.TopControlPoint = (Point)(CanMoveHere(point2, viewport) ? point2 : new Point2D(control.X, Math.Max(Target.MinTop, min - Drawing.System.MinorGridStep)));
                 }
             }
             else
             {
-                Target.ViewModel.TopControlPoint = control;
+                Target.ViewModel.TopControlPoint = (Point)control;
             }
         }
 
@@ -316,17 +316,17 @@ namespace LanriDor.Design.Tools.Principle
                 int min = list.Min(point1 => point1.X);
                 if (min > control.X)
                 {
-                    Target.ViewModel.RightControlPoint = control;
+                    Target.ViewModel.RightControlPoint = (Point)control;
                 }
                 else
                 {
                     var point2 = new Point2D(Math.Max(Target.MinRight, min), control.Y);
-                    Target.ViewModel.RightControlPoint = CanMoveHere(point2, viewport) ? point2 : new Point2D(Math.Max(Target.MinRight, min - Drawing.System.MinorGridStep), control.Y);
+                    Target.ViewModel.RightControlPoint = (Point)(CanMoveHere(point2, viewport) ? point2 : new Point2D(Math.Max(Target.MinRight, min - Drawing.System.MinorGridStep), control.Y));
                 }
             }
             else
             {
-                Target.ViewModel.RightControlPoint = control;
+                Target.ViewModel.RightControlPoint = (Point)control;
             }
         }
 
@@ -343,17 +343,17 @@ namespace LanriDor.Design.Tools.Principle
                 int max = list.Max(point1 => point1.Y);
                 if (max < control.Y)
                 {
-                    Target.ViewModel.BottomControlPoint = control;
+                    Target.ViewModel.BottomControlPoint = (Point)control;
                 }
                 else
                 {
                     var point2 = new Point2D(control.X, Math.Min(Target.MaxBottom, max));
-                    Target.ViewModel.BottomControlPoint = CanMoveHere(point2, viewport) ? point2 : new Point2D(control.X, Math.Min(Target.MaxBottom, max + Drawing.System.MinorGridStep));
+                    Target.ViewModel.BottomControlPoint = (Point)(CanMoveHere(point2, viewport) ? point2 : new Point2D(control.X, Math.Min(Target.MaxBottom, max + Drawing.System.MinorGridStep)));
                 }
             }
             else
             {
-                Target.ViewModel.BottomControlPoint = control;
+                Target.ViewModel.BottomControlPoint = (Point)control;
             }
         }
 
@@ -370,17 +370,17 @@ namespace LanriDor.Design.Tools.Principle
                 int max = list.Max(point1 => point1.X);
                 if (max < control.X)
                 {
-                    Target.ViewModel.LeftControlPoint = control;
+                    Target.ViewModel.LeftControlPoint = (Point)control;
                 }
                 else
                 {
                     var point2 = new Point2D(Math.Min(Target.MaxLeft, max), control.Y);
-                    Target.ViewModel.LeftControlPoint = CanMoveHere(point2, viewport) ? point2 : new Point2D(Math.Min(Target.MaxLeft, max + Drawing.System.MinorGridStep), control.Y);
+                    Target.ViewModel.LeftControlPoint = (Point)(CanMoveHere(point2, viewport) ? point2 : new Point2D(Math.Min(Target.MaxLeft, max + Drawing.System.MinorGridStep), control.Y));
                 }
             }
             else
             {
-                Target.ViewModel.LeftControlPoint = control;
+                Target.ViewModel.LeftControlPoint = (Point)control;
             }
         }
 

@@ -211,7 +211,7 @@ namespace LanriDor.Design.Tools.Principle
 			foreach (ItemViewModel itemViewModel in itemViewModels)
 			{
 				// Group wires are left out, so they stay attached while the unit moves.
-				var endPoints = itemViewModel.GetEndPoints().Where(endPoint => !(endPoint.Communication is GroupWireViewModel)).ToArray();
+				var endPoints = itemViewModel.GetEndPoints<CommunicationViewModel, ItemViewModel>().Where(endPoint => !(endPoint.Communication is GroupWireViewModel)).ToArray();
 
 				foreach (IEndPoint<CommunicationViewModel, ItemViewModel> endPoint in endPoints)
 				{

@@ -108,19 +108,19 @@ namespace LanriDor.Design.Visuals.Principle
 
             if (HasTopControlPoint)
             {
-                result.AddRange(ViewModel.TopControlPoint.EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.TopControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
             }
             if (HasRightControlPoint)
             {
-                result.AddRange(ViewModel.RightControlPoint.EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.RightControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
             }
             if (HasBottomControlPoint)
             {
-                result.AddRange(ViewModel.BottomControlPoint.EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.BottomControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
             }
             if (HasLeftControlPoint)
             {
-                result.AddRange(ViewModel.LeftControlPoint.EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.LeftControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
             }
 
             return result;
@@ -469,11 +469,11 @@ namespace LanriDor.Design.Visuals.Principle
                 }
                 if (HasBottomControlPoint)
                 {
-                    viewport.DrawArc(g, pen, ViewModel.BottomControlPoint.Add(0, 3), 3, 180, 180);
+                    viewport.DrawArc(g, pen, ((Point2D)ViewModel.BottomControlPoint).Add(0, 3), 3, 180, 180);
                 }
                 if (HasLeftControlPoint)
                 {
-                    viewport.DrawArc(g, pen, ViewModel.LeftControlPoint.Add(3, 0), 3, 90, 180);
+                    viewport.DrawArc(g, pen, ((Point2D)ViewModel.LeftControlPoint).Add(3, 0), 3, 90, 180);
                 }
             }
             // The coloured runs are drawn after the grey base lines and arm caps, so they sit on
@@ -490,19 +490,19 @@ namespace LanriDor.Design.Visuals.Principle
                 {
                     // The line ends 3 units short of the arm tip (-|shift|), where the cap arc
                     // begins.
-                    viewport.DrawLine(g, pen, new Point2D(ViewModel.Location.X + shift, MinTop), ViewModel.TopControlPoint.Add(shift, -Math.Abs(shift)));
+                    viewport.DrawLine(g, pen, new Point2D(ViewModel.Location.X + shift, MinTop), ((Point2D)ViewModel.TopControlPoint).Add(shift, -Math.Abs(shift)));
                 }
                 if (HasRightControlPoint)
                 {
-                    viewport.DrawLine(g, pen, new Point2D(MinRight, ViewModel.Location.Y + shift), ViewModel.RightControlPoint.Add(-Math.Abs(shift), shift));
+                    viewport.DrawLine(g, pen, new Point2D(MinRight, ViewModel.Location.Y + shift), ((Point2D)ViewModel.RightControlPoint).Add(-Math.Abs(shift), shift));
                 }
                 if (HasBottomControlPoint)
                 {
-                    viewport.DrawLine(g, pen, new Point2D(ViewModel.Location.X + shift, MaxBottom), ViewModel.BottomControlPoint.Add(shift, Math.Abs(shift)));
+                    viewport.DrawLine(g, pen, new Point2D(ViewModel.Location.X + shift, MaxBottom), ((Point2D)ViewModel.BottomControlPoint).Add(shift, Math.Abs(shift)));
                 }
                 if (HasLeftControlPoint)
                 {
-                    viewport.DrawLine(g, pen, new Point2D(MaxLeft, ViewModel.Location.Y + shift), ViewModel.LeftControlPoint.Add(Math.Abs(shift), shift));
+                    viewport.DrawLine(g, pen, new Point2D(MaxLeft, ViewModel.Location.Y + shift), ((Point2D)ViewModel.LeftControlPoint).Add(Math.Abs(shift), shift));
                 }
             }
         }
