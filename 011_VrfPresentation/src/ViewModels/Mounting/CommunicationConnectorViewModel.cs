@@ -49,6 +49,14 @@ namespace Vrf.Presentation.ViewModels.Mounting
         }
 
         /// <summary>
+        /// The connector's place in world coordinates, as the given part of the plan draws it.
+        /// </summary>
+        public Point2D GetWorldLocation(SystemViewModel.SystemPart systemPart)
+        {
+            return systemPart.ToWorld(Location);
+        }
+
+        /// <summary>
         /// A connector is taken off the plan together with the routes that end on it, as one undo
         /// step.
         /// </summary>
