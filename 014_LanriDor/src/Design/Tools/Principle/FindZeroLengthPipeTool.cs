@@ -39,7 +39,7 @@ namespace LanriDor.Design.Tools.Principle
             var allPipes = viewModels.ViewModels.OfType<PipeViewModel>().ToList();
             // The main pipe is found by comparing its model with the system model's main pipe
             // reference.
-            var startPipe = allPipes.FirstOrDefault(p => p.Model == viewModels.Model.MainPipe);
+            var startPipe = allPipes.FirstOrDefault(p => p.Model == viewModels.Model.GetMainPipe());
             if (startPipe != null)
             {
                 // go through the indoor side pipe tree
