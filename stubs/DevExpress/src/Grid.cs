@@ -495,7 +495,12 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void Attach()
         {
             var grid = GridControl;
-            if (grid == null || attached) return;
+            if (grid == null || attached || grid.MainView != this) return;
+            if (grid.DataSource is ISupportInitializeNotification source && !source.IsInitialized)
+            {
+                source.Initialized += (s, e) => Attach();
+                return;
+            }
             attached = true;
             BuildColumns(grid);
             if (wiredGrid == grid) return;
