@@ -6,6 +6,17 @@ namespace Vrf.Presentation
 	public enum ActiveSchema : byte
 	{
 		Pipes,
-		Wires
+		Wires,
+		None,
+		Piping = Pipes,
+		Pipe = Pipes,
+		PipingScheme = Pipes,
+		Master = Pipes,
+		Technical = Pipes,
+		Mounting = Pipes,
+		Wiring = Wires,
+		Wire = Wires,
+		ControlWire = Wires,
+		SystemWiringScheme = Wires
 	}
 }

@@ -41,5 +41,9 @@ namespace Vrf.Presentation.Wizard {
 		[SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
 		public virtual void AcceptChanges() {
 		}
+
+		public virtual bool IsValid(bool showMessageBox = false) {
+			return true;
+		}
 	}
 }

@@ -9,7 +9,6 @@ using Vrf.Presentation;
 using LanriDor.Design;
 using LanriDor.Design.Visuals.Mounting;
 
-using ps = LanriDor.Visuals.Pipes;
 
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Export;
@@ -24,7 +23,6 @@ using DrawingRectangle = System.Drawing.Rectangle;
 using DrawingRectangleF = System.Drawing.RectangleF;
 using DrawingGraphics = System.Drawing.Graphics;
 using DrawingImage = System.Drawing.Image;
-using GdiDrawer = Vrf.Drawing.GdiDrawer;
 using DrawingPen = System.Drawing.Pen;
 using DrawingSize = System.Drawing.Size;
 using DrawingSizeF = System.Drawing.SizeF;

@@ -16,7 +16,6 @@ using Vrf.Report;
 using LanriDor.Commands;
 using LanriDor.Design;
 using LanriDor.Design.Tools;
-using LanriDor.Dxf;
 using LanriDor.Persistence;
 using LanriDor.Properties;
 using Vrf.Presentation;

@@ -21,6 +21,7 @@ namespace LanriDor.Components {
 	using Vrf.Design.Snaps;
 	using LanriDor.Design.Adorners;
 	using Vrf.Design.Actions;
+	using Vrf.Presentation.ViewModels;
 	using PresentationViewModels = Vrf.Presentation.ViewModels;
 	#endregion
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Vrf;
 using Vrf.Design;
+using Vrf.Presentation;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using LanriDor.Classes.structs;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
 using LanriDor.Persistence;
+using static LanriDor.Persistence.AutoSaveManager;
 
 using LanriDor.Properties;
 
