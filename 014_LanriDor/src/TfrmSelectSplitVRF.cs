@@ -31,8 +31,8 @@ namespace LanriDor
             split = rdSplit.Checked;
             threePipe = rd3pipe.Checked;
             isFSMulti = rbFSMulti.Checked;
-            // Any choice other than the mounting option, including neither, maps to Duct.
-            SystemType = rdbMounting.Checked ? SystemType.Floor_Ceiling : SystemType.Duct;
+            // Any choice other than the mounting option, including neither, maps to Principle.
+            SystemType = rdbMounting.Checked ? SystemType.Mounting : SystemType.Principle;
             DialogResult = DialogResult.OK;
             
         }

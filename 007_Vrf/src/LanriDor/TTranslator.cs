@@ -123,6 +123,21 @@ namespace LanriDor
 			return uiString.Replace("\\n", "\n");
 		}
 
+		/// <summary>
+		/// Get UI String from resource file by its key name.
+		/// </summary>
+		public string getString(string stringName)
+		{
+			string uiString;
+
+			if (!_uiTranslationStrings.TryGetValue(stringName, out uiString))
+			{
+				return string.Empty;
+			}
+
+			return uiString.Replace("\\n", "\n");
+		}
+
 		public DialogResult translateDialog(string stringMessage, int stringNoTitle, MessageBoxButtons buttons, MessageBoxIcon icon, string param1)
 		{
 			return translateDialog(stringMessage, stringNoTitle, buttons, icon, param1, string.Empty, string.Empty, string.Empty, string.Empty);

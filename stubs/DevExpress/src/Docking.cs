@@ -305,6 +305,7 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonForm : Form
     {
         public RibbonControl Ribbon { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 }
 
