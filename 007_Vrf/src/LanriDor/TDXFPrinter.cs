@@ -40,6 +40,31 @@ namespace LanriDor
         public static Bitmap WIRELESS;
 
         /// <summary>
+        /// Symbols of the controllers the catalogue describes, by their path under the program
+        /// folder ("\\AC\\" + DxfImage); each is converted on first use, and a missing file throws.
+        /// </summary>
+        public static readonly MappedImages DBMappedControllersImages = new MappedImages();
+
+        public sealed class MappedImages
+        {
+            private readonly System.Collections.Generic.Dictionary<string, Bitmap> _images = new System.Collections.Generic.Dictionary<string, Bitmap>(StringComparer.OrdinalIgnoreCase);
+
+            public Bitmap this[string path]
+            {
+                get
+                {
+                    Bitmap image;
+                    if (!_images.TryGetValue(path, out image))
+                    {
+                        image = DXFtoBMP(System.IO.File.ReadAllText(System.AppDomain.CurrentDomain.BaseDirectory + path));
+                        _images.Add(path, image);
+                    }
+                    return image;
+                }
+            }
+        }
+
+        /// <summary>
         /// Loads every symbol once per process, guarded by imagesLoaded. A missing or unreadable
         /// file throws out of here before imagesLoaded is set, so the next call retries the whole
         /// set.
