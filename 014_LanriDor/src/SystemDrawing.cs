@@ -23,17 +23,17 @@ namespace LanriDor
             VrfDrawing ret;
 
             // Only the first request for a model creates its drawing. A model whose SystemType is
-            // neither LifeQ nor Principle is stored with a null drawing, and later calls return
+            // neither Mounting nor Principle is stored with a null drawing, and later calls return
             // that null.
             if (!_drawings.TryGetValue(systemModel, out ret))
             {
-                if (systemModel.SystemType == SystemType.LifeQ)
+                if (systemModel.SystemType == SystemType.Mounting)
                 {
-                    ret = new MountingDrawing(systemModel);
+                    ret = new MountingDrawing(new Vrf.Presentation.ViewModels.Mounting.SystemViewModel(systemModel).SystemParts[0]);
                 }
                 else if (systemModel.SystemType == SystemType.Principle)
                 {
-                    ret = new PrincipleDrawing(systemModel);
+                    ret = new PrincipleDrawing(new Vrf.Presentation.ViewModels.Principle.SystemViewModel(systemModel));
                 }
 
                 _drawings.Add(systemModel, ret);

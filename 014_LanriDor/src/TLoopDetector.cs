@@ -45,7 +45,7 @@ namespace LanriDor {
                 // not counted.
                 ClearCoords(randomProgID);
 
-                if (cuurInputMode == InputMode.PipeAdd)
+                if (cuurInputMode == InputMode.RefrigerentPiping)
                 {
                     for (int i = 0; i < PipeLines.Count; i++)
                     {
@@ -62,7 +62,7 @@ namespace LanriDor {
                     }
                 }
                 else
-                    if (cuurInputMode == InputMode.ControlAdd)
+                    if (cuurInputMode == InputMode.ControlWiring)
                 {
                     for (int i = 0; i < PipeLines.Count; i++)
                     {

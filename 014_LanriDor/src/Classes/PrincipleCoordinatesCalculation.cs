@@ -663,7 +663,7 @@ namespace LanriDor.Classes
                     (startEndPoint.CommunicationPoint as CommunicationPointViewModel).Location,
                     endEndPoint.Item.Location,
                     places,
-                    Direction.Vertical);
+                    Direction.VerticalFirst);
 
             ((CommunicationPointViewModel)endEndPoint.CommunicationPoint).Location = endEndPoint.Item.Location;
 
@@ -1381,7 +1381,7 @@ namespace LanriDor.Classes
         {
             // The candidates are the corner points around the location, filtered to the row one
             // step towards the connection side and with occupied points removed.
-            var points = locationPoint.GetCornerPointsAroundPoint(step * 2).ToList();
+            var points = MathExtensions.GetCornerPointsAroundPoint(locationPoint, step * 2).ToList();
 
             var appropriatePointsY = isPositionTop ? locationPoint.Y + step : locationPoint.Y - step;
 
@@ -1675,10 +1675,10 @@ namespace LanriDor.Classes
             // The control points are placed at fixed 8-unit offsets from the header. The right
             // control point is offsetX × (ConnectionsCount - 2) to the right. For example, 5
             // connections give 480.
-            header.TopControlPoint = (Point2D)startPoint.Add(0, 8);
-            header.LeftControlPoint = (Point2D)startPoint.Subtract(8, 0);
-            header.BottomControlPoint = (Point2D)startPoint.Add(0, 8);
-            header.RightControlPoint = (Point2D)startPoint.Add(offsetX * (header.Model.ConnectionsCount - 2), 0);
+            header.TopControlPoint = startPoint.Add(0, 8);
+            header.LeftControlPoint = startPoint.Subtract(8, 0);
+            header.BottomControlPoint = startPoint.Add(0, 8);
+            header.RightControlPoint = startPoint.Add(offsetX * (header.Model.ConnectionsCount - 2), 0);
         }
 
         /// <summary>

@@ -57,7 +57,11 @@ namespace ValnoVo
             [Description("Indoor")]
             Indoor,
             [Description("Controller")]
-            Controller
+            Controller,
+            [Description("FSM Group")]
+            FSM_GROUP,
+            [Description("S.C Group")]
+            SC_GROUP
         }
 
         /// <summary>
@@ -250,7 +254,8 @@ namespace ValnoVo
 
         /// <summary>
         /// Builds a fresh non-template instance for the type. A PAIMS module gets a plain base
-        /// object with null stats, and UNKNOWN, Indoor and Controller return null.
+        /// object with null stats, a controller group a plain base object named by its description,
+        /// and UNKNOWN, Indoor and Controller return null.
         /// </summary>
         public static TCCData newSpecialisedTCCData(eCCType pCCType)
         {
@@ -271,6 +276,7 @@ namespace ValnoVo
             else if (eCCType.COOL_HEAT_SELECTOR == pCCType) retval = new TCCData_CHS(string.Empty, false);
             else if (eCCType.SYSTEM == pCCType) retval = new TCCData_System(string.Empty, new Vrf.Core.SystemModel());
             else if (eCCType.PAIMSModuleController == pCCType) retval = new TCCData();
+            else if (eCCType.FSM_GROUP == pCCType || eCCType.SC_GROUP == pCCType) retval = new TCCData(GetDescription(pCCType), pCCType, false) { isFSM = eCCType.FSM_GROUP == pCCType };
             return retval;
         }
     }

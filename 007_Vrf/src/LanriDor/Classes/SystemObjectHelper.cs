@@ -728,6 +728,25 @@ namespace LanriDor.Classes
             return numFSM;
         }
 
+        /// <summary>
+        /// The indoor units' remote sensors, one group per sensor model with its count.
+        /// </summary>
+        public static List<TSystem.TRemoteGroup> GetRemoteSensors(this TSystem currSystem, TSApplication sa)
+        {
+            List<TSystem.TRemoteGroup> sensorsCollection = new List<TSystem.TRemoteGroup>();
+            foreach (TIndoor tmpIndoor in currSystem.DrawingObjects.OfType<TIndoor>().Where(indoor => indoor.Remote_Sensor))
+            {
+                TSystem.TRemoteGroup rmGroup = new TSystem.TRemoteGroup();
+                rmGroup.model = tmpIndoor.RemoteSensorModelAbbreviation;
+                rmGroup.type = sa.txt.RemoteSensor;
+                rmGroup.qty = 1;
+                rmGroup.Type = TSystem.RemoteControllerTypes.Controller;
+                AddIncomeControllers(sensorsCollection, new List<TSystem.TRemoteGroup> { rmGroup });
+            }
+
+            return sensorsCollection;
+        }
+
         public static int countRemoteSensors(this TSystem system)
         {
             int numRemote = 0;

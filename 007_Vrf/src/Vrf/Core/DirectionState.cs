@@ -24,6 +24,14 @@ namespace Vrf.Core
         /// <summary>
         /// A suction pipe of a VG unit; the DXF pipe text adds its fixed 6.35 mm entry.
         /// </summary>
-        SuctionVG = Main + 1
+        SuctionVG = Main + 1,
+
+        /// <summary>
+        /// States the principle coordinates calculation tests for: a pipe joined to a branch from
+        /// neither side (walked both ways), a wire laid against its direction (joined at its indoor
+        /// side point). The direction calculation here does not assign them.
+        /// </summary>
+        Connected,
+        Opposite
     }
 }

@@ -23,6 +23,12 @@ namespace Vrf.Core
         /// <summary>
         /// An indoor-side branch joint, the one that can become a header.
         /// </summary>
-        RefnetJoint = IndoorSide
+        RefnetJoint = IndoorSide,
+
+        /// <summary>
+        /// A special equal-split branch; the principle layout doubles the row gap below it. UpdateType
+        /// does not assign it.
+        /// </summary>
+        SplitBranchSpecialEqualSplit = OutdoorSide + 1
     }
 }

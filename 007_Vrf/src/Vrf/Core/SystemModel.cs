@@ -3069,6 +3069,13 @@ namespace Vrf.Core
         {
             _ahuCalculations.RemoveAhuKitWarnings(indoorModel);
         }
+        /// <summary>
+        /// The system's models that list their parts as composite equipment, each once.
+        /// </summary>
+        public IEnumerable<ICompositeEquipmentItem> GetCompositeEquipmentItems
+        {
+            get { return _modelTypes.Values.Distinct().SelectMany(models => models.OfType<ICompositeEquipmentItem>()); }
+        }
         public IEnumerable<OutdoorModel> GetOutdoorsBeforeExtension()
         {
             return Outdoors.Where(outdoorModel => !outdoorModel.IsExtension());

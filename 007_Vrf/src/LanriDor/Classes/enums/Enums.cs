@@ -40,7 +40,11 @@ namespace LanriDor.Classes.enums {
 		/// <summary>
 		/// Editing mode for wiring at project level.
 		/// </summary>
-		ProjectWiring
+		ProjectWiring,
+		/// <summary>
+		/// Editor to add power wiring; its loop check reads the control wire lines.
+		/// </summary>
+		PowerAdd
 	}
 
 	/// <summary>
