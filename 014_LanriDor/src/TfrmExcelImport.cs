@@ -46,6 +46,11 @@ namespace LanriDor
 
         private readonly IEnumerable<string> _needlessToAdd;
 
+        /// <summary>
+        /// The floor every imported row is put on, when the dialog is opened for one floor.
+        /// </summary>
+        private readonly FloorViewModel _floor;
+
         private System.ComponentModel.IContainer components = null;
         private GridControl gcRooms;
         private BandedGridView bandedGridView1;
@@ -105,6 +110,16 @@ namespace LanriDor
                     dsMap.Tables[0].Rows.Add(row);
                 }
             }
+        }
+
+        /// <summary>
+        /// Imports into the table of the given floor (null with a single floor): the sheet's
+        /// floor column is not offered, and every imported row gets that floor.
+        /// </summary>
+        public TfrmExcelImport(DataTable dtRooms, TSApplication _talvatoApp, bool isFileNameSimpleList, bool isSetFSMultiChecked, FloorViewModel floor)
+            : this(dtRooms, _talvatoApp, isFileNameSimpleList, isSetFSMultiChecked, new[] { "Floor" })
+        {
+            _floor = floor;
         }
 
         private bool IsNeedToAddColumn(DataColumn column)
@@ -380,7 +395,11 @@ namespace LanriDor
                             }
                         }
                         if (isData)
+                        {
+                            if (_floor != null)
+                                rm["Floor"] = _floor;
                             rooms.Rows.Add(rm);
+                        }
                     }
 
                 }

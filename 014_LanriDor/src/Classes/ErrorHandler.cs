@@ -13,6 +13,11 @@ namespace LanriDor.Classes
     /// </summary>
     internal class ErrorHandler : ErrorProvider
     {
+        /// <summary>
+        /// The text id that clears an error.
+        /// </summary>
+        public const int NoError = 0;
+
         public int ErrorsCount { get { return TotalErrors.Count; } }
 
         public bool HasErrors { get { return TotalErrors.Count > 0; } }

@@ -23,7 +23,7 @@ namespace LanriDor.Forms
         /// <summary>
         /// Read once per dialog. New rooms and default temperatures use these values.
         /// </summary>
-        private readonly TDesignConditions _designConditions = ExtraData.GetParam<TDesignConditions>(SimpleDataParams.designData);
+        private readonly TDesignConditions _designConditions = ExtraData.GetParam<TDesignConditions>(SimpleDataParams.DefaultDesignConditions);
         private float _minCoolingCapacity;
         private float _maxCoolingCapacity;
         private float _minHeatingCapacity;
@@ -524,10 +524,10 @@ namespace LanriDor.Forms
 
         private void LoadIndoorTypes()
         {
-            var isFsMulti = _wizard.SystemSeries == SystemSeries.FSMulti;
-            foreach (var indoorGroup in TSApplication.Instance.TALVATOData.indoorGroups)
+            var isFsMulti = _wizard.SystemSeries == SystemSeries.FsMulti;
+            foreach (TSIndoorGroup indoorGroup in TSApplication.Instance.TALVATOData.indoorGroups)
             {
-                foreach (var division in indoorGroup.divisions)
+                foreach (TSIndoorDivision division in indoorGroup.divisions)
                 {
                     // FS Multi systems list only FS Multi groups. Other systems list only series 3
                     // divisions whose split flag matches the wizard.
@@ -544,12 +544,12 @@ namespace LanriDor.Forms
                                 {
                                     cboType.Properties.Items.Add(division);
                                 }
-                                else if (_wizard.SystemWayType == SystemWayType.HrWay && division.group.groupName == TSApplication.Instance.translateString(1811))
+                                else if (_wizard.SystemWayType == SystemWayType.ThreeWay && division.group.groupName == TSApplication.Instance.translateString(1811))
                                 {
                                     cboType.Properties.Items.Add(division);
                                 }
                             }
-                            else if (!division.group.IsAirHandlingUnits() || _wizard.SystemWayType != SystemWayType.HrWay || _wizard.SystemSeries == SystemSeries.SMini)
+                            else if (!division.group.IsAirHandlingUnits() || _wizard.SystemWayType != SystemWayType.ThreeWay || _wizard.SystemSeries == SystemSeries.Electric)
                             {
                                 cboType.Properties.Items.Add(division);
                             }
@@ -584,7 +584,7 @@ namespace LanriDor.Forms
                 // && binds tighter than ||. On an HR-way system an air-handling division shows
                 // only the models with IsAhuPAW160, and only when the series is SMini. Every other
                 // case lists all models.
-                if (!division.group.IsAirHandlingUnits() || _wizard.SystemWayType != SystemWayType.HrWay || _wizard.SystemSeries == SystemSeries.SMini && indoor.IsAhuPAW160)
+                if (!division.group.IsAirHandlingUnits() || _wizard.SystemWayType != SystemWayType.ThreeWay || _wizard.SystemSeries == SystemSeries.Electric && indoor.IsAhuPAW160)
                 {
                     cboModels.Properties.Items.Add(indoor);
                 }

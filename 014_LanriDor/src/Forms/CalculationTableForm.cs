@@ -415,8 +415,8 @@ namespace LanriDor.Forms
                 row[Model] = indoorViewModel.ModelName;
 
                 TSData tsData = TSApplication.Instance.TALVATOData;
-                float indoorNominalCooling = tsData.GetCoolingWithFanSpeed(indoorViewModel.Model.LegacyModel, indoorViewModel.FanSpeed, selectedSystem);
-                float indoorNominalHeating = tsData.GetHeatingWithFanSpeed(indoorViewModel.Model.LegacyModel, indoorViewModel.FanSpeed, selectedSystem);
+                float indoorNominalCooling = tsData.GetCoolingWithFanSpeed(indoorViewModel.Model.LegacyModel, indoorViewModel.FanSpeed, selectedSystem.Model.LegacyModel);
+                float indoorNominalHeating = tsData.GetHeatingWithFanSpeed(indoorViewModel.Model.LegacyModel, indoorViewModel.FanSpeed, selectedSystem.Model.LegacyModel);
                 row[NominalCooling] = Math.Round(indoorNominalCooling, 2);
                 row[NominalHeating] = Math.Round(indoorNominalHeating, 2);
                 row[CorrectedCooling] = Math.Round((double)indoorViewModel.CorrectedCooling, 2);

@@ -87,7 +87,7 @@ namespace LanriDor.Forms
 
             // The mounting scheme box and both merge options are enabled only when at least one
             // system is VariableRefrigerantFlow. Their Checked state is not changed here.
-            bool hasUnits = Project.Systems.Any(system => system.SystemType == SystemType.VariableRefrigerantFlow);
+            bool hasUnits = Project.Systems.Any(system => system.SystemType == SystemType.Mounting);
             exportMountingSchemeCheckBox.Enabled = hasUnits;
             mergeMaximumRadioButton.Enabled = hasUnits;
             mergeMinimumRadioButton.Enabled = hasUnits;

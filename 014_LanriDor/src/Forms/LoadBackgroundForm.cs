@@ -10,6 +10,7 @@ using Ionic.Zip;
 using Vrf;
 using Vrf.Actions.Input;
 using Vrf.Collections;
+using Pelveza.Collections;
 using Vrf.Core;
 using Vrf.Design;
 using static Vrf.Design.Drawing;
@@ -31,6 +32,7 @@ using Rectangle = Vrf.Rectangle;
 using Point = System.Drawing.Point;
 using ToolEventArgs = LanriDor.Design.Tools.ToolEventArgs;
 using Size = System.Drawing.Size;
+using MathUtils = Vrf.MathUtils;
 using SystemPart = Vrf.Presentation.ViewModels.Mounting.SystemViewModel.SystemPart;
 
 namespace LanriDor.Forms

@@ -19,6 +19,7 @@ using Vrf;
 using Vrf.Design;
 using Vrf.Presentation;
 using Vrf.Presentation.ViewModels.Mounting;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace LanriDor.Forms
 {
@@ -228,7 +229,7 @@ namespace LanriDor.Forms
 		private void ApplyFitOptions(SelectionInfo selectionInfo)
 		{
 			if (fitAllObjectsRadioButton.Checked) selectionInfo.FitOption = FitOptions.All;
-			else if (fitVrfSystemRadioButton.Checked) selectionInfo.FitOption = FitOptions.VRF;
+			else if (fitVrfSystemRadioButton.Checked) selectionInfo.FitOption = FitOptions.SystemElements;
 			else if (fitCustomRadioButton.Checked) selectionInfo.FitOption = FitOptions.Custom;
 			// Recomputes the on-screen selection for the new fit option right away, so the preview
 			// matches the radio button.
@@ -762,7 +763,7 @@ namespace LanriDor.Forms
 				case FitOptions.All:
 					fitAllObjectsRadioButton.Checked = true;
 					break;
-				case FitOptions.VRF:
+				case FitOptions.SystemElements:
 					fitVrfSystemRadioButton.Checked = true;
 					break;
 				case FitOptions.Custom:
@@ -783,10 +784,10 @@ namespace LanriDor.Forms
 				UpdateFitRadioButtons(FitOptions.All);
 				return;
 			}
-			var vrfCount = _selectionInfos.Count(info => info.FitOption == FitOptions.VRF);
+			var vrfCount = _selectionInfos.Count(info => info.FitOption == FitOptions.SystemElements);
 			if (totalCount == vrfCount)
 			{
-				UpdateFitRadioButtons(FitOptions.VRF);
+				UpdateFitRadioButtons(FitOptions.SystemElements);
 				return;
 			}
 			var customCount = _selectionInfos.Count(info => info.FitOption == FitOptions.Custom);

@@ -179,7 +179,7 @@ namespace LanriDor.Wizard {
         .Cast<TSIndoorGroup>()
         .SelectMany(ig => ig.divisions.Cast<TSIndoorDivision>())
         .Where(id => id.group.IsFSMulti() == IsFsm && id.split == IsSplit
-          && (id.group.IsAllowedFor3PipeSystem(IsThreePipe) || (IsThreePipe && SystemSeries == Core.SystemSeries.VRF)));
+          && (id.group.IsAllowedFor3PipeSystem(IsThreePipe) || (IsThreePipe && SystemSeries == Core.SystemSeries.Electric)));
     }
 
     internal SystemViewModelBase BuildSystem() {
@@ -383,13 +383,13 @@ namespace LanriDor.Wizard {
 
     public bool IsFsm {
       get {
-        return SystemSeries == Core.SystemSeries.FSMultiRotary;
+        return SystemSeries == Core.SystemSeries.FsMulti;
       }
     }
 
     public bool IsThreePipe {
       get {
-        return SystemWayType == Core.SystemWayType.ThreePipeType;
+        return SystemWayType == Core.SystemWayType.ThreeWay;
       }
     }
 
@@ -534,7 +534,7 @@ namespace LanriDor.Wizard {
             // With outdoor units outside, they go one grid step above the origin. Otherwise they
             // go one step below the last row. For example, with grid step 10 and two floor rows,
             // the loop leaves the location at y 20 and the outdoors go at y 30.
-            var outdoorLocation = OutdoorLocation == Vrf.Core.OutdoorLocation.Outside ? new Point(0, -majorGridStep)
+            var outdoorLocation = OutdoorLocation == Vrf.Core.OutdoorLocation.Roof ? new Point(0, -majorGridStep)
               : location.Add(0, majorGridStep);
             SetItemsLocation(outdoors.Cast<Principle.ItemViewModel>(), outdoorLocation, majorGridStep);
             principleSystem.DoAutomaticPiping();
@@ -844,7 +844,7 @@ namespace LanriDor.Wizard {
       double offset = 1.5;
       if (item is Mounting.OutdoorViewModel) offset = -offset;
       // Indoors in a three-pipe system get a solenoid between the unit and its branch.
-      bool isThreePipeIndoorSystem = SystemWayType == Core.SystemWayType.ThreePipeType && item is Mounting.IndoorViewModel;
+      bool isThreePipeIndoorSystem = SystemWayType == Core.SystemWayType.ThreeWay && item is Mounting.IndoorViewModel;
       List<Mounting.PipeBranchViewModel> branches = new List<Mounting.PipeBranchViewModel>();
       for (int i = 0; i <= items.Count - 1; location = location.Add(squareSize, 0), i++) {
         items[i].Location = location;

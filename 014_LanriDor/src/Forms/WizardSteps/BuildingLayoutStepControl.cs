@@ -42,7 +42,7 @@ namespace LanriDor.Forms.WizardSteps
 
             // Only indoor non-split systems ask for the outdoor location; the designer starts the
             // group hidden.
-            this.outdoorLocationGroupBox.Visible = wizardStep.Wizard.SystemType == SystemType.Indoor
+            this.outdoorLocationGroupBox.Visible = wizardStep.Wizard.SystemType == SystemType.Principle
                 && this.WizardStep.Wizard.IsSplit == false;
         }
 

@@ -22,9 +22,9 @@ namespace LanriDor.Forms.WizardSteps
             mountingRadioButton.Checked = (wizardStep.SystemType == SystemType.Mounting);
             principleRadioButton.Checked = (wizardStep.SystemType == SystemType.Principle);
 
-            vrfRadioButton.Checked = (wizardStep.ProductType == ProductType.VRF);
+            vrfRadioButton.Checked = (wizardStep.ProductType == ProductType.Vrf);
 
-            gasRadioButton.Checked = (wizardStep.SystemSeries == SystemSeries.Gas);
+            gasRadioButton.Checked = (wizardStep.SystemSeries == SystemSeries.GasDriven);
             electricRadioButton.Checked = (wizardStep.SystemSeries == SystemSeries.Electric);
             // Checking FS Multi here fires its handler, which checks Two way and hides the VRF
             // options group.
@@ -50,14 +50,14 @@ namespace LanriDor.Forms.WizardSteps
         {
             WizardStep.ProjectName = textBoxProjectName.Text;
             WizardStep.SystemType = mountingRadioButton.Checked ? SystemType.Mounting : SystemType.Principle;
-            WizardStep.ProductType = vrfRadioButton.Checked ? ProductType.VRF : ProductType.Split;
+            WizardStep.ProductType = vrfRadioButton.Checked ? ProductType.Vrf : ProductType.Split;
             if (electricRadioButton.Checked)
             {
                 WizardStep.SystemSeries = SystemSeries.Electric;
             }
             else if (gasRadioButton.Checked)
             {
-                WizardStep.SystemSeries = SystemSeries.Gas;
+                WizardStep.SystemSeries = SystemSeries.GasDriven;
             }
             else
             {

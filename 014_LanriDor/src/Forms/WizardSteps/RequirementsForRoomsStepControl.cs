@@ -298,13 +298,13 @@ namespace LanriDor.Forms.WizardSteps
 			comboModelType.Items.Clear();
 			// Only non-split divisions of the all-series set that match the series and pipe type
 			// are offered; validation rejects any style not in this list.
-			var isFSOnlySeries = WizardStep.Wizard.SystemSeries == SystemSeries.S2S;
-			var is3Pipe = WizardStep.Wizard.SystemWayType == SystemWayType.Pipe3;
+			var isFSOnlySeries = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
+			var is3Pipe = WizardStep.Wizard.SystemWayType == SystemWayType.ThreeWay;
 			foreach (TSIndoorGroup group in TSApplication.Instance.TALVATOData.indoorGroups)
 			{
 				foreach (TSIndoorDivision division in group.divisions)
 				{
-					if (division.series == (byte)SystemSeries.All && !division.split && group.IsFSMulti() == isFSOnlySeries && group.AllowedFor3PipeSystem(is3Pipe))
+					if (division.series == 3 && !division.split && group.IsFSMulti() == isFSOnlySeries && group.AllowedFor3PipeSystem(is3Pipe))
 					{
 						comboModelType.Items.Add(division.divisionName);
 					}
@@ -339,7 +339,7 @@ namespace LanriDor.Forms.WizardSteps
 
 		private void ImportFromExcelButtonOnClick(object sender, EventArgs args)
 		{
-			var isFSOnlySeries = WizardStep.Wizard.SystemSeries == SystemSeries.S2S;
+			var isFSOnlySeries = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
 			var selectedFloor = floorComboBox.SelectedItem as FloorViewModel;
 			using (var frm = new TfrmExcelImport(WizardStep.Wizard.Data.Tables[roomsGrid.DataMember], TSApplication.Instance, false, isFSOnlySeries, selectedFloor))
 			{

@@ -39,7 +39,7 @@ namespace LanriDor.Forms.WizardSteps
 
             indoorsGrid.RefreshDataSource();
 
-            _designConditions = ExtraData.GetParam<TDesignConditions>(SimpleDataParams.DesignCondition);
+            _designConditions = ExtraData.GetParam<TDesignConditions>(SimpleDataParams.DefaultDesignConditions);
         }
 
         protected SelectIndoorsStep WizardStep
@@ -330,7 +330,7 @@ namespace LanriDor.Forms.WizardSteps
 
         private void OnImportFromExcelButtonClick(object sender, EventArgs e)
         {
-            bool isSelectedThreeWaySeries = WizardStep.Wizard.SystemSeries == SystemSeries.VRF3;
+            bool isSelectedThreeWaySeries = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
 
             // This is an empty copy of the indoor table's columns (name, type and caption only),
             // which the dialog fills.
@@ -383,14 +383,13 @@ namespace LanriDor.Forms.WizardSteps
                         TrySuggestIndoorTypeAndModel(row);
                         row["UseRoomTemperatures"] = false;
 
-                        // The group must match the wizard's split setting and contain the row's
-                        // type as one of its divisions.
+                        // The group must contain the row's type as one of its divisions, with the
+                        // wizard's split setting.
                         var indoorGroup =
                             TSApplication.Instance.TALVATOData.indoorGroups.Cast<TSIndoorGroup>().SingleOrDefault(
                                 ig =>
-                                    ig.IsSplit == WizardStep.Wizard.IsSplit &&
                                     ig.divisions.Cast<TSIndoorDivision>()
-                                        .Any(div => div.divisionName.Equals(row[colType.FieldName])));
+                                        .Any(div => div.split == WizardStep.Wizard.IsSplit && div.divisionName.Equals(row[colType.FieldName])));
 
                         // When no group matches, the row is treated as a non-WHE unit and gets
                         // default temperatures.
@@ -789,11 +788,11 @@ namespace LanriDor.Forms.WizardSteps
             // exceeds it, both in IsPageValidForward and on paste.
             float maxCapacity = float.MinValue;
 
-            bool isSelectedMultiFSOutdoor = WizardStep.Wizard.SystemSeries == SystemSeries.VRF3;
+            bool isSelectedMultiFSOutdoor = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
 
-            bool isThreeWay = WizardStep.Wizard.SystemWayType == SystemWayType.Branch2to3;
+            bool isThreeWay = WizardStep.Wizard.SystemWayType == SystemWayType.ThreeWay;
 
-            // Only divisions whose 3-way flag matches the Branch2to3 way type are considered.
+            // Only divisions whose 3-way flag matches the three-way type are considered.
             foreach (TSOutdoorDivision division in TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().Where(division => division._3way == isThreeWay))
             {
                 float divisionMaxCapacity = float.MinValue;
@@ -801,15 +800,15 @@ namespace LanriDor.Forms.WizardSteps
                 // For a series not listed here the sentinel stays, so its divisions never count.
                 switch (WizardStep.Wizard.SystemSeries)
                 {
-                    case SystemSeries.MiniGAS:
+                    case SystemSeries.GasDriven:
                         if (TSupportedDivisions.isGasVRF(division))
                             divisionMaxCapacity = GetMaxCapacityWithLimitInOutdoorDivision(division);
                         break;
-                    case SystemSeries.VRF:
-                    case SystemSeries.VRF3:
+                    case SystemSeries.Electric:
+                    case SystemSeries.FsMulti:
                         // && binds tighter than ||. A two-pipe mini division qualifies whatever
                         // its FS-multi flag is. An electric one qualifies only when IsFSMulti
-                        // matches the VRF3 choice.
+                        // matches the FS Multi choice.
                         if ((WizardStep.Wizard.IsTwoPipeMini(division) ||
                              TSupportedDivisions.isElectricVRF(division) && division.IsFSMulti == isSelectedMultiFSOutdoor))
                         {

@@ -237,8 +237,8 @@ namespace LanriDor.Forms.WizardSteps
 
             comboModelType2.Items.Clear();
 
-            bool isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FS_Series;
-            bool isWheSupport = WizardStep.Wizard.SystemWayType == SystemWayType.Way2;
+            bool isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
+            bool isWheSupport = WizardStep.Wizard.SystemWayType == SystemWayType.TwoWay;
             foreach (TSIndoorGroup group in TSApplication.Instance.TALVATOData.indoorGroups)
             {
                 foreach (TSIndoorDivision division in group.divisions)
@@ -281,7 +281,7 @@ namespace LanriDor.Forms.WizardSteps
 
         private void ImportFromExcelOnClick(object sender, EventArgs args)
         {
-            var isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FS_Series;
+            var isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
             var floor = floorsComboBox.SelectedItem as FloorViewModel;
 
             using (var form = new TfrmExcelImport(WizardStep.Wizard.Data.Tables[indoorsGrid.DataMember],
@@ -514,7 +514,7 @@ namespace LanriDor.Forms.WizardSteps
                             for (int j = 0; j < TSApplication.Instance.TALVATOData.indoorGroups.Count; j++)
                             {
                                 var indoorGroup = (TSIndoorGroup) TSApplication.Instance.TALVATOData.indoorGroups[j];
-                                var isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FS_Series;
+                                var isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
                                 if (isFsMulti == indoorGroup.IsFSMulti())
                                 {
                                     for (int l = 0; l < indoorGroup.divisions.Count; l++)
@@ -613,7 +613,7 @@ namespace LanriDor.Forms.WizardSteps
         {
             foreach (var group in TSApplication.Instance.TALVATOData.indoorGroups.Cast<TSIndoorGroup>())
             {
-                var isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FS_Series;
+                var isFsMulti = WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
                 if (isFsMulti != group.IsFSMulti())
                 {
                     continue;

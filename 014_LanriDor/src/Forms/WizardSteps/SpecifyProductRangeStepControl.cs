@@ -14,6 +14,7 @@ using System.Text;
 using LanriDor.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using IndoorData = LanriDor.Wizard.Steps.SelectIndoorsStep.IndoorData;
 namespace LanriDor.Forms.WizardSteps
 {
 	public class SpecifyProductRangeStepControl : WizardStepControlBase
@@ -157,7 +158,7 @@ namespace LanriDor.Forms.WizardSteps
 			this.controllersComboBox.Items.Add(controllerType);
 			controllerType = RCUtils.GetTypeById(1);
 			this.controllersComboBox.Items.Add(controllerType);
-			if (this.WizardStep.Wizard.SystemSeries == SystemSeries.GasJapan)
+			if (this.WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti)
 			{
 				controllerType = RCUtils.GetTypeById(10);
 				this.controllersComboBox.Items.Add(controllerType);
@@ -196,9 +197,9 @@ namespace LanriDor.Forms.WizardSteps
 			this.FillHintAboutChoiceApplicability();
 			IEnumerable<TSRemoteControllerModel> items = Enumerable.Empty<TSRemoteControllerModel>();
 			TSRemoteControllerType selectedType = (TSRemoteControllerType)this.controllersComboBox.SelectedItem;
-			// Models are offered only for type 14, and for type 1 outside GasJapan. Any other type
+			// Models are offered only for type 14, and for type 1 outside FS Multi. Any other type
 			// leaves the model list empty and hidden.
-			if (selectedType != null && (selectedType.Id == 14 || (selectedType.Id == 1 && this.WizardStep.Wizard.SystemSeries != SystemSeries.GasJapan)))
+			if (selectedType != null && (selectedType.Id == 14 || (selectedType.Id == 1 && this.WizardStep.Wizard.SystemSeries != SystemSeries.FsMulti)))
 			{
 				items = (from r in 
 							 (from r in TSApplication.Instance.TALVATOData.RCModelSets
@@ -240,7 +241,7 @@ namespace LanriDor.Forms.WizardSteps
 		private void FillHintAboutChoiceApplicability()
 		{
 			this.lbDefaultController.Visible = false;
-			if (this.WizardStep.Wizard.SystemSeries == SystemSeries.Electric || this.WizardStep.Wizard.SystemSeries == SystemSeries.GasAmericas)
+			if (this.WizardStep.Wizard.SystemSeries == SystemSeries.Electric || this.WizardStep.Wizard.SystemSeries == SystemSeries.GasDriven)
 			{
 				bool hasHydrokit = false;
 				bool hasOtherIndoor = false;
@@ -312,9 +313,9 @@ namespace LanriDor.Forms.WizardSteps
 		private void LoadProductRanges()
 		{
 			this.productRangeComboBox.Properties.Items.Clear();
-			// True only for GasJapan, so GasJapan lists only FS Multi ranges and Electric lists
+			// True only for FS Multi, so FS Multi lists only FS Multi ranges and Electric lists
 			// only the others.
-			bool isInverterType = this.WizardStep.Wizard.SystemSeries == SystemSeries.GasJapan;
+			bool isInverterType = this.WizardStep.Wizard.SystemSeries == SystemSeries.FsMulti;
 			bool isThreeWay = this.WizardStep.Wizard.SystemWayType == SystemWayType.ThreeWay;
 			// Only ranges whose three-way flag matches the system's way type are considered.
 			IEnumerable<TSOutdoorDivision> divisions = 
@@ -325,13 +326,13 @@ namespace LanriDor.Forms.WizardSteps
 			{
 				switch (this.WizardStep.Wizard.SystemSeries)
 				{
-				case SystemSeries.GasAmericas:
+				case SystemSeries.GasDriven:
 					if (TSupportedDivisions.isGasVRF(outdoorDivision))
 					{
 						this.productRangeComboBox.Properties.Items.Add(outdoorDivision);
 					}
 					break;
-				case SystemSeries.GasJapan:
+				case SystemSeries.FsMulti:
 					if (TSupportedDivisions.isElectricVRF(outdoorDivision) && outdoorDivision.IsFSMulti == isInverterType)
 					{
 						this.productRangeComboBox.Properties.Items.Add(outdoorDivision);

@@ -406,7 +406,7 @@ namespace LanriDor.Forms.WizardSteps
 					// The type is first derived for whatever row is focused after the division
 					// change, preferring Single. If the stored model is found below, its stored
 					// type is applied again.
-					RecognizeSplitSystemType(this.GetFocusedOutdoorModel(), SplitSystemType.OUS);
+					RecognizeSplitSystemType(this.GetFocusedOutdoorModel(), SplitSystemType.Single);
 				}
 
 				this.SelectRespectiveOutdoorModel(outdoorModel);
@@ -710,7 +710,7 @@ namespace LanriDor.Forms.WizardSteps
 				    // The radios are re-derived for the newly focused outdoor, preferring Single.
 				    if (this.WizardStep.Wizard.IsOutdoorSelectingMode)
 				    {
-					    RecognizeSplitSystemType(this.GetFocusedOutdoorModel(), SplitSystemType.OUS);
+					    RecognizeSplitSystemType(this.GetFocusedOutdoorModel(), SplitSystemType.Single);
 				    }
 			    }
             }
@@ -974,7 +974,7 @@ namespace LanriDor.Forms.WizardSteps
 		/// <returns>Is new AHU division currently allowed to be shown.</returns>
 		private bool IsAHUDivisionCurrentlyAllowed(TSIndoorDivision incomeDivision)
 		{
-			if (incomeDivision.group.IsAirHandlingUnits() && this.GetSplitSystemType() != SplitSystemType.OUS)
+			if (incomeDivision.group.IsAirHandlingUnits() && this.GetSplitSystemType() != SplitSystemType.Single)
 			{
 				return false;
 			}
@@ -1128,8 +1128,7 @@ namespace LanriDor.Forms.WizardSteps
 			this.DisableEnableSplitRadioButton(respectiveOutdoorClassCombinations, this.rdoSplitTriple, 3, TSApplication.Instance.translateString(101));
 			this.DisableEnableSplitRadioButton(respectiveOutdoorClassCombinations, this.rdoSplitDoubleTwin, 4, TSApplication.Instance.translateString(412));
 			
-			// IDUorOUS and OUS both count as Single.
-			bool isSingleTypeSet = (splitSystemType == SplitSystemType.IDUorOUS || splitSystemType == SplitSystemType.OUS)
+			bool isSingleTypeSet = splitSystemType == SplitSystemType.Single
 								   && this.rdoSplitSingle.Enabled;
 			
 			bool isDoubleTypeSet = splitSystemType == SplitSystemType.Double && this.rdoSplitDouble.Enabled;
@@ -1141,7 +1140,7 @@ namespace LanriDor.Forms.WizardSteps
 				// Each Checked change raises OnSplitTypeChanged, once for the radio turned off and
 				// once for the one turned on. That handler reloads unit lists, so setting the type
 				// here re-enters list loading.
-				this.rdoSplitSingle.Checked = (splitSystemType == SplitSystemType.IDUorOUS || splitSystemType == SplitSystemType.OUS);
+				this.rdoSplitSingle.Checked = splitSystemType == SplitSystemType.Single;
 				this.rdoSplitDouble.Checked = splitSystemType == SplitSystemType.Double;
 				this.rdoSplitTriple.Checked = splitSystemType == SplitSystemType.Triple;
 				this.rdoSplitDoubleTwin.Checked = splitSystemType == SplitSystemType.DoubleTwin;
@@ -1233,9 +1232,8 @@ namespace LanriDor.Forms.WizardSteps
 		{
 			if (this.rdoSplitSingle.Checked)
 			{
-				// Single always reports OUS, never IDUorOUS. None is returned when no radio is
-				// checked.
-				return SplitSystemType.OUS;
+				// Undefined is returned when no radio is checked.
+				return SplitSystemType.Single;
 			}
 
 			if (this.rdoSplitDouble.Checked)
@@ -1253,7 +1251,7 @@ namespace LanriDor.Forms.WizardSteps
 				return SplitSystemType.DoubleTwin;
 			}
 
-			return SplitSystemType.None;
+			return SplitSystemType.Undefined;
 		}
 		
 		private void gvOutdoorModels_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

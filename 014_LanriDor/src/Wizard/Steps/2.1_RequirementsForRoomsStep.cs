@@ -48,11 +48,11 @@ namespace LanriDor.Wizard.Steps
 
             switch (this.Wizard.SystemType)
             {
-                case SystemType.Chiller:
+                case SystemType.Mounting:
                     // A single drawing, even for several floors, puts every unit in the first
                     // system part.
                     if (!this.Wizard.IsMultipleFloors ||
-                        (this.Wizard.IsMultipleFloors && this.Wizard.DrawingType == DrawingType.Single))
+                        (this.Wizard.IsMultipleFloors && this.Wizard.DrawingType == DrawingType.SingleDrawing))
                     {
                         viewModelContainer = ((Vrf.Presentation.ViewModels.Mounting.SystemViewModel)system).SystemParts[0];
                         CreateAndAddIndoors(Requirements, system, viewModelContainer);
@@ -73,7 +73,7 @@ namespace LanriDor.Wizard.Steps
                         }
                     }
                     break;
-                case SystemType.Heatpump:
+                case SystemType.Principle:
                     // Any other system type falls through the switch and adds nothing.
                     viewModelContainer = (IViewModelContainer)system;
 
@@ -127,7 +127,7 @@ namespace LanriDor.Wizard.Steps
                     // Chiller systems use the mounting view model and other systems use the
                     // principle view model. The container receives whichever one matches its
                     // system type.
-                    IIndoorViewModel indoorViewModel = this.Wizard.SystemType == SystemType.Chiller
+                    IIndoorViewModel indoorViewModel = this.Wizard.SystemType == SystemType.Mounting
                                                            ? (IIndoorViewModel) new Vrf.Presentation.ViewModels.Mounting.IndoorViewModel(indoorModel)
                                                            : new Vrf.Presentation.ViewModels.Principle.IndoorViewModel(indoorModel);
                     indoorViewModel.Floor = data.Floor;

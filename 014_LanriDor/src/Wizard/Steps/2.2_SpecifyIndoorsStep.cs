@@ -48,11 +48,11 @@ namespace LanriDor.Wizard.Steps
             IViewModelContainer viewModelContainer;
             switch (this.Wizard.SystemType)
             {
-                case SystemType.Chiller:
+                case SystemType.Mounting:
                     // With a single drawing, all units go to the first system part. Otherwise each
                     // floor's units go to the part whose DefaultFloor is that floor.
                     if (!this.Wizard.IsMultipleFloors ||
-                        (this.Wizard.IsMultipleFloors && this.Wizard.DrawingType == DrawingType.Single))
+                        (this.Wizard.IsMultipleFloors && this.Wizard.DrawingType == DrawingType.SingleDrawing))
                     {
                         viewModelContainer = ((Vrf.Presentation.ViewModels.Mounting.SystemViewModel)system).SystemParts[0];
                         CreateAndAddIndoors(IndoorsData, system, viewModelContainer);
@@ -72,7 +72,7 @@ namespace LanriDor.Wizard.Steps
                         }
                     }
                     break;
-                case SystemType.Heatpump:
+                case SystemType.Principle:
                     viewModelContainer = (IViewModelContainer)system;
 
                     // Create and Add Indoor
@@ -123,7 +123,7 @@ namespace LanriDor.Wizard.Steps
                 var indoorModel = new IndoorModel(indoor);
                 // The view model kind must match the system type, because the container accepts
                 // the mounting kind for chillers and the principle kind otherwise.
-                IIndoorViewModel indoorViewModel = this.Wizard.SystemType == SystemType.Chiller
+                IIndoorViewModel indoorViewModel = this.Wizard.SystemType == SystemType.Mounting
                                                        ? (IIndoorViewModel) new Vrf.Presentation.ViewModels.Mounting.IndoorViewModel(indoorModel)
                                                        : new Vrf.Presentation.ViewModels.Principle.IndoorViewModel(indoorModel);
                 indoorViewModel.Floor = data.Floor;

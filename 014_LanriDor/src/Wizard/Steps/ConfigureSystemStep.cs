@@ -28,8 +28,8 @@ namespace LanriDor.Wizard.Steps {
             // The flags are derived only from the selections made in this step, with no reference
             // to any earlier system.
             var systemModel = new SystemModel(new TSystem()) {
-                ThreePipe = this.SystemWayType == SystemWayType.ThreePipe,
-                FsMulti = this.SystemSeries == SystemSeries.FSMulti,
+                ThreePipe = this.SystemWayType == SystemWayType.ThreeWay,
+                FsMulti = this.SystemSeries == SystemSeries.FsMulti,
                 SplitSystem = this.ProductType == ProductType.Split
             };
             switch(this.SystemType) {

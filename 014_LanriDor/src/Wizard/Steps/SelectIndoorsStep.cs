@@ -67,7 +67,7 @@ namespace LanriDor.Wizard.Steps {
                     // Indoor units go into the first part unless there are multiple floors and
                     // multiple drawings. In that case each floor's units go into the part whose
                     // DefaultFloor matches.
-                    if(!this.Wizard.IsMultipleFloors || (this.Wizard.IsMultipleFloors && this.Wizard.DrawingType == DrawingType.OneDrawing)) {
+                    if(!this.Wizard.IsMultipleFloors || (this.Wizard.IsMultipleFloors && this.Wizard.DrawingType == DrawingType.SingleDrawing)) {
                         Vrf.Presentation.ViewModels.Mounting.SystemViewModel mountingSystemViewModel = (Vrf.Presentation.ViewModels.Mounting.SystemViewModel)system;
                         viewModelContainer = mountingSystemViewModel.SystemParts[0];
                         this.CreateAndAddIndoors(this.IndoorsData, viewModelContainer);
@@ -97,8 +97,8 @@ namespace LanriDor.Wizard.Steps {
                 // The pre-increment makes the first unit number 1.
                 TIndoor indoorData = new TIndoor { IndoorDataObject = indoorDataData, unitNumber = ++this._unitNamber};
                 if(indoorData.IsAirCurtain) {
-                    indoorData.AirCurtainInstallationCondition = InstallationCondition.Winter;
-                    indoorData.AirOutletTemperature = AirOutletTemperature.HighTemperature;
+                    indoorData.AirCurtainInstallationCondition = InstallationCondition.Standard;
+                    indoorData.AirOutletTemperature = AirOutletTemperature.C15;
                 }
                 IndoorModel indoorModel = new IndoorModel(indoorData){RequiredSensible = data.RequiredSensibleCapacity};
                 indoorModel.OffCoilTemperatureControl = indoorDataData.OffCoilTemperatureControl;

@@ -52,7 +52,7 @@ namespace LanriDor.Wizard.Steps {
                             indoor.MainController = indoor.MainControllerModel == 0 ? 0 : type;
                             // The specialised-wireless flag is recalculated only for wireless main
                             // controllers. For any other controller it keeps its previous value.
-                            if(indoor.MainController.IsWireless()) {
+                            if(TControllerTypes.IsWireless(indoor.MainController)) {
                                 indoor.SpecialisedWirelessMain = TSApplication.Instance.TALVATOData.RCModelSets
                                     .Where(r => r.SetId == indoor.Model.Data.RCModelSetId
                                                 && r.IsAvailableForMain && r.IsDefaultChoiceSpecialisedWireless
@@ -79,7 +79,7 @@ namespace LanriDor.Wizard.Steps {
                                 ? RCUtils.GetDefaultModelIdByType(type, indoor.Model, true)
                                 : model;
                             indoor.MainController = indoor.MainControllerModel == 0 ? 0 : type;
-                            if(indoor.MainController.IsWireless()) {
+                            if(TControllerTypes.IsWireless(indoor.MainController)) {
                                 indoor.SpecialisedWirelessMain = TSApplication.Instance.TALVATOData.RCModelSets
                                     .Where(r => r.SetId == indoor.Model.Data.RCModelSetId
                                                 && r.IsAvailableForMain && r.IsDefaultChoiceSpecialisedWireless
