@@ -66,7 +66,7 @@ namespace LanriDor
         private bool IsAHUDivisionCurrentlyAllowed(TSIndoorDivision incomeDivision)
         {
             bool isAllowed = true;
-            if (incomeDivision.group.IsAirHandlingUnits() && _indoorViewModel.System.SplitSystemType != SplitSystemType.S2)
+            if (incomeDivision.group.IsAirHandlingUnits() && _indoorViewModel.System.SplitSystemType != SplitSystemType.Single)
                 isAllowed = false;
             
             return isAllowed;

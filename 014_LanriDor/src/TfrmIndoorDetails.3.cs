@@ -260,7 +260,7 @@ namespace LanriDor
             lbNominalHeating.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(117));
             lbUnitHorsepower.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(110));
             lbCorrectedCooling.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(118));
-            lbCorrectedSensible.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(119), maxIconMargin: 9);
+            lbCorrectedSensible.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(119), correctionWidth: 9);
             lbCorrectedHeating.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(120));
             btnSchedule.Text = TSApplication.Instance.translator.getString(341);
             Text = TSApplication.Instance.translator.getString(455);
@@ -268,11 +268,11 @@ namespace LanriDor
             groupIDU.Text = TSApplication.Instance.translator.getString(458);
             lbFanSpeed.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(459));
             groupRemote.Text = TSApplication.Instance.translator.getString(400);
-            lbMain.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(460), maxIconMargin: 9);
-            lbSub.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(461), maxIconMargin: 9);
+            lbMain.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(460), correctionWidth: 9);
+            lbSub.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(461), correctionWidth: 9);
             grpOffCoil.Text = TSApplication.Instance.translator.getString(467);
             chkOffCoil.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(468));
-            lbOffCoil.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(469), maxIconMargin: 9);
+            lbOffCoil.SetTextWithAutoEllipsis(TSApplication.Instance.translator.getString(469), correctionWidth: 9);
             groupBox1.Text = TSApplication.Instance.translator.getString(470);
             rdInstallation.Text = TSApplication.Instance.translator.getString(471);
             rdExtension.Text = TSApplication.Instance.translator.getString(472);

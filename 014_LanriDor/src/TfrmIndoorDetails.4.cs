@@ -459,9 +459,9 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
                 // With defaults, the fields are read-only and filled from unit data, and any
                 // earlier error on them is cleared because the values are no longer user input.
                 runningCurrentTb.Enabled = inputPowerTb.Enabled = fusedIsolatorTb.Enabled = !useDefaultParameters;
-                runningCurrentTb.Text = ExtraData.GetParam<float>(SimpleDataParams.MaxCurrent).ToString("0.##", CultureInfo.CurrentCulture);
-                inputPowerTb.Text = ExtraData.GetParam<float>(SimpleDataParams.FANMotorOutputPower).ToString("0.##", CultureInfo.CurrentCulture);
-                fusedIsolatorTb.Text = ExtraData.GetParam<float>(SimpleDataParams.FusedIsolatorCurrent).ToString("0.##", CultureInfo.CurrentCulture);
+                runningCurrentTb.Text = ExtraData.GetParam<float>(SimpleDataParams.DefaultRunningCurrentForAhu).ToString("0.##", CultureInfo.CurrentCulture);
+                inputPowerTb.Text = ExtraData.GetParam<float>(SimpleDataParams.DefaultInputPowerForAhu).ToString("0.##", CultureInfo.CurrentCulture);
+                fusedIsolatorTb.Text = ExtraData.GetParam<float>(SimpleDataParams.DefaultFusedIsolatorForAhu).ToString("0.##", CultureInfo.CurrentCulture);
 
                 _errorHandler.SetControlError(runningCurrentTb, 0);
                 _errorHandler.SetControlError(inputPowerTb, 0);
@@ -585,7 +585,7 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
                 double newValue;
                 if (double.TryParse(textEdit.Text, out newValue))
                 {
-                    var temperatureLimits = ExtraData.GetParam<WaterOutletTemperatures>(_indoorViewModel.System.Model, SystemModelDataParams.WheAhuWaterOutletTemperatures);
+                    var temperatureLimits = ExtraData.GetParam<WaterOutletTemperatures>(_indoorViewModel.System.Model, SystemModelDataParams.WaterOutletTemperatures);
 
                     // MF2 hydrokits use fixed limits of 5 to 20 for cooling and 25 to 45 for
                     // heating, instead of the system's configured limits.

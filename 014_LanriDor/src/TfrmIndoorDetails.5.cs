@@ -288,7 +288,7 @@ namespace LanriDor
             var inValidRange = false;
             if (success)
             {
-                MinMaxValuePair<double> tbAhuLengthRange = ExtraData.GetParam<MinMaxValuePair<double>>(SimpleDataParams.apAHU_UNIT_LENGTH);
+                MinMaxValuePair<double> tbAhuLengthRange = ExtraData.GetParam<MinMaxValuePair<double>>(SimpleDataParams.DefaultLengthAhuLimits);
                 inValidRange = this.IsValidMinMax(tbAhuLengthRange, value);
             }
 
@@ -302,7 +302,7 @@ namespace LanriDor
             var inValidRange = false;
             if (success)
             {
-                MinMaxValuePair<double> tbAhuWidthRange = ExtraData.GetParam<MinMaxValuePair<double>>(SimpleDataParams.apAHU_UNIT_WIDTH);
+                MinMaxValuePair<double> tbAhuWidthRange = ExtraData.GetParam<MinMaxValuePair<double>>(SimpleDataParams.DefaultWidthAhuLimits);
                 inValidRange = this.IsValidMinMax(tbAhuWidthRange, value);
             }
 
@@ -316,7 +316,7 @@ namespace LanriDor
             var inValidRange = false;
             if (success)
             {
-                MinMaxValuePair<double> tbAhuHeightRange = ExtraData.GetParam<MinMaxValuePair<double>>(SimpleDataParams.apAHU_UNIT_HEIGHT);
+                MinMaxValuePair<double> tbAhuHeightRange = ExtraData.GetParam<MinMaxValuePair<double>>(SimpleDataParams.DefaultHeightAhuLimits);
                 inValidRange = this.IsValidMinMax(tbAhuHeightRange, value);
 
                 // Only split systems use the height in the calculation. It is stored and
@@ -372,7 +372,7 @@ namespace LanriDor
             this.ProcessError(isSuccess, elevationTextBox, VrfDataCalcErrors.FormatNotSupported);
             if (isEmpty)
             {
-                _errorHandler.SetControlError(elevationTextBox, DataValidationMessages.dVM_E_EMPTY_ELEVATION);
+                _errorHandler.SetControlError(elevationTextBox, Vrf.Core.Localization.LocalizationTextId.EmptyFieldWarning);
             }
             if (isSuccess && !isEmpty)
             {

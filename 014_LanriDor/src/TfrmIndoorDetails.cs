@@ -16,6 +16,7 @@ namespace LanriDor
     using LanriDor.Forms;
     using DevExpress.Utils;
     using Vrf.Presentation.Presenters;
+    using Vrf.Presentation;
     using Vrf.Presentation.ViewModels;
     using LanriDor.Wizard;
 

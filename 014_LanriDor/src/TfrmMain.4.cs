@@ -540,6 +540,20 @@ namespace LanriDor
             }
         }
 
+        /// <summary>
+        /// The branches and solenoid kit ports that feed the indoors are sized from the pipe type,
+        /// so a pipe type conversion that is undone sizes the system's pipes and branches again.
+        /// </summary>
+        private static void UpdateTSystemRequestedIndoorBranchPortSolenoid(TSystem system)
+        {
+            TSApplication.Instance.UpdateTSystemPipeSizes(system);
+        }
+
+        public void ShowToolbox()
+        {
+            dpToolbox.Show();
+        }
+
         private void BuildOutdoorList()
         {
             outdoor.objectImage = TImages.tb_OU_5N;

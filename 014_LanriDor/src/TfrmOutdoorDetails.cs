@@ -576,7 +576,7 @@ namespace LanriDor
                             result = false;
                             TSApplication.
                                 Instance.
-                                translator.translateDialog((int)Messages.Warning, (int)CommonDialogs.SplitSystemRatioFailed,
+                                translator.translateDialog(702, 5,
                                                            MessageBoxButtons.OK,
                                                            MessageBoxIcon.Error);            
                             // This break limits the error message to one, however many rows exceed

@@ -17,6 +17,7 @@ namespace LanriDor
     using global::DevExpress.XtraGrid.Views.Grid;
     using global::Vrf.Core;
     using global::Vrf.Dxf;
+    using global::Vrf.Presentation;
     using global::Vrf.Presentation.ViewModels;
     using LanriDor.Classes;
     using LanriDor.Components;
@@ -830,7 +831,7 @@ namespace LanriDor
                 _oldSystem.AddModel(outdoorModel);
             }
             _oldSystem.RecalculateWheNominalValues();
-            _oldSystem.PerformAhuCalculations();
+            _oldSystem.PerformAhuCalculations(null);
             var newCapacityRatio = _oldSystem.CalculateCapacityRatio();
             float minRatio, maxRatio;
             _oldSystem.GetCapacityRatioLimits(out minRatio, out maxRatio);

@@ -14,6 +14,17 @@ namespace Vrf.Core
         /// <summary>
         /// Equals 3; test it with a bitwise AND, because HasFlag(AnyExtension) needs both bits set.
         /// </summary>
-        AnyExtension = ManualExtension | AutomaticExtension
+        AnyExtension = ManualExtension | AutomaticExtension,
+        /// <summary>
+        /// An indoor of a pair whose other unit decides installation or extension; the unit's own
+        /// choice is locked.
+        /// </summary>
+        ChildPair = 4,
+        /// <summary>
+        /// An outdoor whose installation or extension choice is locked.
+        /// </summary>
+        NoExtension = 8,
+        None = Installation,
+        Extension = ManualExtension
     }
 }

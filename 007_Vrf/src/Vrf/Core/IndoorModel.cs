@@ -215,6 +215,64 @@ namespace Vrf.Core
             indoorModel.AhuHeight = AhuHeight;
         }
 
+        /// <summary>
+        /// Set by the outdoor dialog before it changes the outdoors: whether this AHU's values were
+        /// still the defaults, so the indoor dialog reloads defaults on a later model change.
+        /// </summary>
+        public bool AhuHasDefaultValues { get; set; }
+
+        public bool IsAhuPAW160 => Data.IsAhuPAW160;
+
+        /// <summary>
+        /// Puts into the given copy of this unit (taken before its type or outdoor changes) the
+        /// default AHU values of that copy, for IsDefaultValues to compare with.
+        /// </summary>
+        public void OldDefaultValues(IndoorModel indoorModel)
+        {
+            indoorModel.SetDefaultAhuValues();
+        }
+
+        /// <summary>
+        /// Whether this unit's AHU values equal those of the given model (values the user entered
+        /// are rounded to 2 places, so they are compared as floats).
+        /// </summary>
+        public bool IsDefaultValues(IndoorModel defaults)
+        {
+            Func<double, double, bool> same = (a, b) => LanriDor.Classes.MathUtils.Equals((float)a, (float)b);
+            return same(InsideDiameter, defaults.InsideDiameter) && same(DistanceBetweenTubeSheets, defaults.DistanceBetweenTubeSheets) &&
+                   same(NumberOfPaths, defaults.NumberOfPaths) && same(NumberOfSteps, defaults.NumberOfSteps) &&
+                   same(NumberOfRows, defaults.NumberOfRows) && AirVolumeOfAhu == defaults.AirVolumeOfAhu &&
+                   UseFreshAir == defaults.UseFreshAir && UseDefaultPowerParameters == defaults.UseDefaultPowerParameters &&
+                   same(AhuInputPower, defaults.AhuInputPower) && same(AhuFusedIsolator, defaults.AhuFusedIsolator) &&
+                   same(AhuRunningCurrent, defaults.AhuRunningCurrent) && same(AhuLength, defaults.AhuLength) &&
+                   same(AhuWidth, defaults.AhuWidth) && same(AhuHeight, defaults.AhuHeight);
+        }
+
+        /// <summary>
+        /// The system data holds one default off-coil temperature, used with fresh or room air.
+        /// </summary>
+        public float GetDefaultOffCoilTemperature(bool useFreshAir)
+        {
+            return DefaultOffCoilTemperature;
+        }
+
+        /// <summary>
+        /// The system's air volume limits for an AHU; null when the system has none.
+        /// </summary>
+        public MinMaxValuePair<int> GetAHULimitsAirVolume()
+        {
+            return ExtraData.GetParam<MinMaxValuePair<int>>(SystemModel, SystemModelDataParams.AhuAirVoulumeLimits);
+        }
+
+        /// <summary>
+        /// The fewest paths the coil needs for its steps, tube sheet distance and rows, as the AHU
+        /// kit check requires.
+        /// </summary>
+        public double GetAHULimitsMinimumNumberOfPaths()
+        {
+            return Math.Round(NumberOfSteps * DistanceBetweenTubeSheets * NumberOfRows * 0.00015);
+        }
+
         internal void RaiseAhuKitsInternalBranchesChanged()
         {
             // Changes made inside the branch list raise no notification, so callers must call this

@@ -149,6 +149,19 @@ namespace Vrf.Core
         public bool IsSpecialisedWireless { get; set; }
         public int SpecialisedWirelessNameTranslationId { get; set; }
         public bool IsDefaultChoiceSpecialisedWireless { get; set; }
+        /// <summary>
+        /// Order of the row in the controller lists; rows of a catalogue without the column keep
+        /// their catalogue order.
+        /// </summary>
+        public int Priority { get; set; }
+
+        /// <summary>
+        /// Whether the row belongs to the indoor's remote controller model set.
+        /// </summary>
+        public bool IsDataValidForPerfCalcs(IndoorModel indoor)
+        {
+            return SetId == indoor.Data.RCModelSetId;
+        }
 
         public override string ToString()
         {

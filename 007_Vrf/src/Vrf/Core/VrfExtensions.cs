@@ -424,12 +424,12 @@ namespace Vrf.Core
             return flags != ExtensionFlags.Installation;
         }
 
-        internal static bool Contains(this ExtensionFlags flags, ExtensionFlags flag)
+        public static bool Contains(this ExtensionFlags flags, ExtensionFlags flag)
         {
             return (flags & flag) == flag;
         }
 
-        internal static ExtensionFlags Add(this ExtensionFlags flags, ExtensionFlags flag)
+        public static ExtensionFlags Add(this ExtensionFlags flags, ExtensionFlags flag)
         {
             return flags | flag;
         }

@@ -57,6 +57,15 @@ namespace Vrf.Actions
             }
         }
         
+        /// <summary>
+        /// Gets the number of recorded actions.
+        /// </summary>
+
+        public int GetActionsCount ()
+        {
+            return _actions.Count;
+        }
+
         // List of all recorded actions.
 
         protected LinkedList<IAction> Actions
