@@ -411,17 +411,17 @@ namespace LanriDor
             {
                 _errorHandler.SetControlError(scalePopupContainerEdit,
                     TSApplication.Instance.translateString(806),//Scale Setting Error!
-                    ignoreClientErrorHighlight: true);
+                    isAllowSetError: true);
 
                 if (drawingNumericUpDown.Value <= 0)
                     _errorHandler.SetControlError(drawingNumericUpDown,
                         TSApplication.Instance.translateString(816),//Value must above 0.
-                        ignoreClientErrorHighlight: true);
+                        isAllowSetError: true);
 
                 if (pageNumericUpDown.Value <= 0)
                     _errorHandler.SetControlError(pageNumericUpDown,
                         TSApplication.Instance.translateString(816), //Value must above 0.
-                        ignoreClientErrorHighlight: true);
+                        isAllowSetError: true);
             }
 
             // Re-evaluates OK so the new error state takes effect.

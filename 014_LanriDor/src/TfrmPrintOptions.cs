@@ -25,6 +25,21 @@ namespace LanriDor
     public partial class TfrmPrintOptions : System.Windows.Forms.Form
     {
         /// <summary>
+        /// Prints the chosen systems as one report: the legacy print form draws their diagrams and
+        /// fills their lists, and the print extension builds the report from them and shows it.
+        /// </summary>
+        public static void print(PrintOptions printOptions, TProject project, IList<SystemViewModelBase> systemsToPrint,
+            TBranchImageLocation printFromBranch, System.Windows.Forms.TreeView tvControls)
+        {
+            using (var legacyPrintForm = new TfrmPrintPreview(systemsToPrint, project, printOptions, tvControls))
+            {
+                legacyPrintForm.printFromBranch = printFromBranch;
+                PrintHeplper.Execute(systemsToPrint, project, new DiagramProvider(legacyPrintForm), new PriceProvider(),
+                    new CalculationProvider(legacyPrintForm), printOptions, null, null);
+            }
+        }
+
+        /// <summary>
         /// Supplies unit, pipe and non-standard unit prices from the saved price list, loaded once
         /// at construction.
         /// </summary>
@@ -390,17 +405,17 @@ namespace LanriDor
                 var collect = _legacyPrintForm.GetProjectControllers(ValnoVo.TfrmControlsTreeView.controlsTreeView, ass);
                 switch (type)
                 {
-                    case ReportListType.EquipmentList:
+                    case ReportListType.Equipment:
                         TfrmPrintPreview.PrintProjectEquipmentList(null, 0, collect, list);
                         break;
-                    case ReportListType.PriceList:
+                    case ReportListType.Price:
                         // A new PriceProvider per call reloads the saved price list each time.
                         PriceProvider provider = new PriceProvider();
                         TfrmPrintPreview.PrintProjectPirceList(null, 0, collect, provider, list);
                         break;
-                    // Only equipment and price lists are converted; Unknown and any other value
+                    // Only equipment and price lists are converted; Undefined and any other value
                     // throw.
-                    case ReportListType.Unknown:
+                    case ReportListType.Undefined:
                     default:
                         throw new Exception(string.Format("converter doesn't implemented for type {0} "
                             , type));
@@ -414,7 +429,7 @@ namespace LanriDor
             {
                 var collect = _legacyPrintForm.GetProjectControllers(ValnoVo.TfrmControlsTreeView.controlsTreeView, systems);
                 var resultCollect = new List<string>();
-                foreach (var tsystemControllerGroup in collect)
+                foreach (TfrmPrintPreview.TSystemControllerGroup tsystemControllerGroup in collect)
                 {
                     // Each entry is desc and model joined by an underscore, e.g. "A" and "B" give
                     // "A_B". Duplicates are kept in source order.

@@ -448,7 +448,7 @@ namespace LanriDor
             this.link2.Margins.Bottom = 50;
             this.link2.CreateDocument();
         }
-        public void printImage(CreateAreaEventArgs e, Bitmap img, float x, float y, float displayWidth, bool VCentre)
+        public void printImage(CreateAreaEventArgs e, Bitmap img, float x, float y, float displayWidth, bool VCentre = false)
         {
             this.printImage(e, img, x, y, displayWidth, VCentre, Color.White);
         }

@@ -157,12 +157,12 @@ namespace LanriDor
             List<ValnoVo.TCCNode> systemPageBreakers = new List<ValnoVo.TCCNode>();
             // Each call gathers the start nodes of one controller type from _tvControls. The list
             // passed here is not the one the print methods use.
-            List<TPrintControlContainer> startAMYs = this.getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.AMY, systemPageBreakers);
-            List<TPrintControlContainer> startICs = this.getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.INTELLIGENT_CONTROLLER, systemPageBreakers);
-            List<TPrintControlContainer> startWCs = this.getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.WEB_CONTROLLER, systemPageBreakers);
-            List<TPrintControlContainer> startESs = this.getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.EMERGENCY_SHUTDOWN, systemPageBreakers);
-            List<TPrintControlContainer> startLinks = this.getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.LINK, systemPageBreakers);
-            List<TPrintControlContainer> startSystems = this.getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.SYSTEM, systemPageBreakers);
+            List<TPrintControlContainer> startAMYs = getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.AMY, systemPageBreakers);
+            List<TPrintControlContainer> startICs = getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.INTELLIGENT_CONTROLLER, systemPageBreakers);
+            List<TPrintControlContainer> startWCs = getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.WEB_CONTROLLER, systemPageBreakers);
+            List<TPrintControlContainer> startESs = getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.EMERGENCY_SHUTDOWN, systemPageBreakers);
+            List<TPrintControlContainer> startLinks = getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.LINK, systemPageBreakers);
+            List<TPrintControlContainer> startSystems = getStartControllers(_tvControls, ValnoVo.TCCData.eCCType.SYSTEM, systemPageBreakers);
 
             float y = pageBreakTopMargin;
             int pageNo = 1;

@@ -143,7 +143,7 @@ namespace LanriDor
                     DrawPageBorderWiringDiagramNextPages(e);
                     pageNo++;
                     y = pageBreakTopMargin;
-                    printProjectWiringConnectors(e, ref y, printRS485, true);
+                    printProjectWiringConnectors(e, ref y, printRS485, true, false, false);
                 }
 
                 if(printProjectSystemControllersAndSystems(e, ref y, commsLink2, true, systemPageBreakers, ref pageNo, printRS485, false, true, false, true))

@@ -106,9 +106,9 @@ namespace LanriDor
                 else
                     table.addDataRowLEVEL2(string.Format("Code=|Qty={0:N2} m|IUModelName=|Type={1}", lgth, _sa.translateString(130)), systemID);
             }
-            // Group wiring is listed only for ST_UNIT systems, even when a length is set for
+            // Group wiring is listed only for mounting systems, even when a length is set for
             // another system type.
-            if ((currSystem.GroupWiresLength != null) && (currSystem.SystemType == SystemType.ST_UNIT))
+            if ((currSystem.GroupWiresLength != null) && (currSystem.SystemType == SystemType.Mounting))
             {
                 double lgth = (double)currSystem.GroupWiresLength;
                 if (table == null)
@@ -253,11 +253,11 @@ namespace LanriDor
                 {
                     SystemModel sys112, sys16; 
                     TSystem.SeparateSystemAccordingToExtension(_sa, systemModels[Cnt], out sys112, out sys16);
-                    printPriceListSystem(e, project, systemModels[Cnt], table, priceProvider, true);
-                    printPriceListSystem(e, project, systemModels[Cnt], table, priceProvider, false);
+                    printPriceListSystem(e, project, sys112, table, priceProvider, true, new List<PrintEquipmentItem>());
+                    printPriceListSystem(e, project, sys16, table, priceProvider, false, new List<PrintEquipmentItem>());
                 }
                 else
-                    printPriceListSystem(e, project, systemModels[Cnt], table, priceProvider, true);
+                    printPriceListSystem(e, project, systemModels[Cnt], table, priceProvider, true, new List<PrintEquipmentItem>());
             }
 
             // An empty level-1 row acts as the parent for the controller rows that follow, so they

@@ -501,7 +501,7 @@ namespace LanriDor
             }
 
             // group wires
-            if (currSystem.GroupWiresLength.HasValue && currSystem.SystemType == SystemType.City) {
+            if (currSystem.GroupWiresLength.HasValue && currSystem.SystemType == SystemType.Mounting) {
                 var groupWiresTitle = _sa.translateString(984);
                 var groupWiresMeters = currSystem.GroupWiresLength.Value;
                 price = loadedFields.GetPriceForNonStandartUnit(groupWiresTitle) * groupWiresMeters;
@@ -660,10 +660,10 @@ namespace LanriDor
                 if (systemModels[i].LegacyModel.IsHasExtension()) {
                     SystemModel firstSystem, secondSystem;
                     TSystem.SeparateSystemAccordingToExtension(_sa, systemModels[i], out firstSystem, out secondSystem);
-                    printEquipmentListSystem(e, project, firstSystem, table);
-                    printEquipmentListSystem(e, project, secondSystem, table, false);
+                    printEquipmentListSystem(e, project, firstSystem, table, true, new List<PrintEquipmentItem>());
+                    printEquipmentListSystem(e, project, secondSystem, table, false, new List<PrintEquipmentItem>());
                 } else {
-                    printEquipmentListSystem(e, project, systemModels[i], table);
+                    printEquipmentListSystem(e, project, systemModels[i], table, true, new List<PrintEquipmentItem>());
                 }
             }
 

@@ -366,7 +366,7 @@ namespace LanriDor {
 
 			System.Collections.ArrayList pSizes = new System.Collections.ArrayList();
 			for (int i = 0; i < system.Pipes.Count; i++) {
-				TPipe pipe = system.Pipes[i];
+				TPipe pipe = (TPipe)system.Pipes[i];
 				// The pipe size lookup depends on whether the pipe is a three-way pipe. Sizes that
 				// are not found (null) are skipped.
 				TSPipeSize ps = _sa.TALVATOData.getPipeSizeFromID(Convert.ToInt32(pipe.pipeSizeID), system.isPipe3Way(pipe));

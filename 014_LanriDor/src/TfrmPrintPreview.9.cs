@@ -208,12 +208,12 @@ namespace LanriDor
                         // The label goes where the placement analysis found room: above, below, or
                         // to the right of the symbol. It is centred horizontally for above and
                         // below.
-                        if (TNeighbourInfo.ePlacement.ABOVE == solenoid.neighbourInfo.suggestedPos())
+                        if (TNeighbourInfo.ePlacement.eToAbove == solenoid.neighbourInfo.suggestedPos())
                         {
                             gr.DrawString(partString, Color.Black, new RectangleF(x + symWidth / 2 - textWidth / 2, y - Convert.ToInt32(Math.Round(textHeight * 1.2)), textWidth + 1, textHeight),
                                 BorderSide.All);
                         }
-                        else if (TNeighbourInfo.ePlacement.BELOW == solenoid.neighbourInfo.suggestedPos())
+                        else if (TNeighbourInfo.ePlacement.eToBelow == solenoid.neighbourInfo.suggestedPos())
                         {
                             gr.DrawString(partString, Color.Black, new RectangleF(x + symWidth / 2 - textWidth / 2, y + (Convert.ToInt32(Math.Round(textHeight * 1.3))), textWidth + 1, textHeight),
                                 BorderSide.All);
@@ -364,7 +364,7 @@ namespace LanriDor
         {
             for (Int32 pos = 0; pos < system.Pipes.Count; pos++)
             {
-                TPipe currPipe = system.Pipes[pos];
+                TPipe currPipe = (TPipe)system.Pipes[pos];
                 // Pipes below a header are skipped unless they lie downstream of a valve kit.
                 if (currPipe.isDownstreamOfHeader && !(currPipe.downStreamOfSVK))
                     continue;

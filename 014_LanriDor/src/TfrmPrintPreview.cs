@@ -536,7 +536,7 @@ namespace LanriDor
                 {
                     for (int i = 0; i < system.Pipes.Count; i++)
                     {
-                        TPipe pipe = system.Pipes[i];
+                        TPipe pipe = (TPipe)system.Pipes[i];
 
                         for (int j = 0; j < pipe.PipeLines.Count; j++)
                         {
@@ -640,7 +640,7 @@ namespace LanriDor
                 {
                     for (int i = 0; i < system.Pipes.Count; i++)
                     {
-                        TPipe pipe = system.Pipes[i];
+                        TPipe pipe = (TPipe)system.Pipes[i];
 
                         for (int j = 0; j < pipe.PipeLines.Count; j++)
                         {
@@ -753,7 +753,7 @@ namespace LanriDor
                 {
                     for (int i = 0; i < system.Pipes.Count; i++)
                     {
-                        TPipe pipe = system.Pipes[i];
+                        TPipe pipe = (TPipe)system.Pipes[i];
 
                         for (int j = 0; j < pipe.PipeLines.Count; j++)
                         {
@@ -875,7 +875,7 @@ namespace LanriDor
                 {
                     for (int i = 0; i < system.Pipes.Count; i++)
                     {
-                        TPipe pipe = system.Pipes[i];
+                        TPipe pipe = (TPipe)system.Pipes[i];
 
                         for (int j = 0; j < pipe.PipeLines.Count; j++)
                         {

@@ -17,7 +17,7 @@ using LanriDor.Properties;
 namespace LanriDor {
     public partial class TfrmPrintPreview : Form {
 
-        bool printProjectSystemControllersAndSystems(CreateAreaEventArgs e, ref float y, ValnoVo.TCCNode linkNode, bool isSNetNumberB, List<ValnoVo.TCCNode> systemPageBreakers, ref int pageNo, bool printRS485, bool printCommsAdaptorWireForSNetB, bool printSNetInWire, bool standalone, bool linkHasBigCC, bool isFSMLink) {
+        bool printProjectSystemControllersAndSystems(CreateAreaEventArgs e, ref float y, ValnoVo.TCCNode linkNode, bool isSNetNumberB, List<ValnoVo.TCCNode> systemPageBreakers, ref int pageNo, bool printRS485, bool printCommsAdaptorWireForSNetB, bool printSNetInWire, bool standalone, bool linkHasBigCC, bool isFSMLink = false) {
             var gr = GetGraphics(e);
             var LinkNumber = -1;
             if (linkNode.ccData is ValnoVo.TCCData_Link) {

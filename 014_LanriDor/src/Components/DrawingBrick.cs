@@ -343,7 +343,7 @@ namespace LanriDor.Components
 
 		private DrawingImage GetBrickImage(Rectangle rect)
 		{
-			return PSBrickPaint.GetBrickImage(this, (DrawingRectangleF)rect, ps.Graph.PageBackColor);
+			return PSBrickPaint.GetBrickImage(this, (DrawingRectangleF)rect, PrintingSystem.Graph.PageBackColor);
 		}
 
 	    private static bool IsMonitor(DrawingGraphics gr)
