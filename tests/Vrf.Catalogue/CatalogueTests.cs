@@ -73,20 +73,20 @@ public class CatalogueTests
             new TDesignConditionsHeating { indoorDryBulb = 20, outdoorDryBulb = outdoorHeatingWb + 1, outdoorWetBulb = outdoorHeatingWb, outdoorRH = 85 });
     }
 
-    // Outdoor MU-10A - main pipe - branch - two pipes - indoors CS-71A and CS-56A.
-    static TSystem PipedSystem(out TPipe mainPipe, out TBranchImageLocation branch, out TPipe[] indoorPipes)
+    // Outdoor MU-10A - 20 m main pipe - branch - 5 m pipes - indoors CS-71A and CS-56A (or the given units).
+    static TSystem PipedSystem(out TPipe mainPipe, out TBranchImageLocation branch, out TPipe[] indoorPipes, string outdoorModel = "MU-10A", string[] models = null)
     {
         TSData data = App.TALVATOData;
         var system = new TSystem();
-        var outdoor = new TOutdoor { Model = "MU-10A" };
+        var outdoor = new TOutdoor { Model = outdoorModel };
         system.OutdoorUnits.Add(outdoor);
         mainPipe = new TPipe { mainPipe = true, parentObject = outdoor, pipeLength = 20 };
         branch = new TBranchImageLocation { parentObject = mainPipe };
         system.Pipes.Add(mainPipe);
         system.Branches.Add(branch);
-        indoorPipes = new TPipe[2];
-        string[] models = { "CS-71A", "CS-56A" };
-        for (int i = 0; i < 2; i++)
+        models = models ?? new[] { "CS-71A", "CS-56A" };
+        indoorPipes = new TPipe[models.Length];
+        for (int i = 0; i < models.Length; i++)
         {
             indoorPipes[i] = new TPipe { parentObject = branch, indoorPipe = true, pipeLength = 5 };
             system.Pipes.Add(indoorPipes[i]);
@@ -158,6 +158,24 @@ public class CatalogueTests
         Assert.Equal(28f, outdoor.NominalCooling);
         Assert.Equal(12.7, hot, 1);
         Assert.True(hot < mild);
+    }
+
+    // The gas heat pump 16HP (45 kW) is corrected by its built-in table: ten CS-36A load it to
+    // 80 %; at indoor wet bulb 19 the table gives 78.8 % at outdoor 37 and 76.2 % at 39, so 77.5 %
+    // at 38. The system has no lengths or heights on its units, so no length factor takes a share.
+    [Fact]
+    public void AGasHeatPumpsCapacityIsCorrectedByItsTable()
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes, "16HP", Enumerable.Repeat("CS-36A", 10).ToArray());
+        var outdoor = (TOutdoor)system.OutdoorUnits[0];
+
+        system.refreshDuties(App, Conditions(38, 6));
+
+        Assert.Equal("GHP", system.getSystemType(App.TALVATOData));
+        Assert.Equal(45f * 0.775f, outdoor.CorrectedCooling, 2);
     }
 
     [Fact]
