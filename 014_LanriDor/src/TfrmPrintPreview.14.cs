@@ -42,16 +42,17 @@ namespace LanriDor
 
         /// <summary>
         /// The controllers of the given type at the root of the central control tree, each in its
-        /// own container; for links the root cool/heat selectors come too, and a container is an
-        /// FSM link when its node is FSM. Nodes of that type further down the tree are not start
-        /// controllers and are added to notStartControllerNodes.
+        /// own container; for links the root cool/heat selectors and controller groups come too,
+        /// and a container is an FSM link when its node is FSM. Nodes of that type further down the
+        /// tree are not start controllers and are added to notStartControllerNodes.
         /// </summary>
         public static List<TPrintControlContainer> getStartControllers(TreeView tvControls, TCCData.eCCType type, List<TCCNode> notStartControllerNodes)
         {
             var result = new List<TPrintControlContainer>();
             foreach (TCCNode node in tvControls.Nodes.OfType<TCCNode>())
             {
-                if (node.ccData.CCType == type || (type == TCCData.eCCType.LINK && node.ccData.CCType == TCCData.eCCType.COOL_HEAT_SELECTOR))
+                if (node.ccData.CCType == type || (type == TCCData.eCCType.LINK && (node.ccData.CCType == TCCData.eCCType.COOL_HEAT_SELECTOR
+                    || node.ccData.CCType == TCCData.eCCType.FSM_GROUP || node.ccData.CCType == TCCData.eCCType.SC_GROUP)))
                 {
                     result.Add(new TPrintControlContainer { mainController = node, isFSMLink = TCCData.CheckDragItemForFSM(node.ccData) });
                 }
