@@ -11,9 +11,11 @@ using LanriDor.Design;
 using LanriDor.Design.Visuals.Mounting;
 using Vrf.Dxf.Tables;
 using Vrf.Presentation.ViewModels;
+using Vrf.Presentation;
 using Vrf.Presentation.ViewModels.Mounting;
 using Exception = System.Exception;
 using Rectangle = Vrf.Rectangle;
+using MathUtils = Vrf.MathUtils;
 
 namespace LanriDor.Persistence
 {
@@ -25,7 +27,7 @@ namespace LanriDor.Persistence
             Point2D location = point.Location;
             // Pipe points get only the pipe symbol and return early. They never get elevation or
             // break labels.
-            if (point.Type == PointType.Pipe)
+            if (point.Type == PointType.Simple)
             {
                 Insert pipePoint = _blocksExporter.CreateInsert(_blocksExporter.GetBlock("Communication point", layer), layer, location, (color),  0);
                 _dxfComposer.AddItem(pipePoint);
@@ -33,7 +35,7 @@ namespace LanriDor.Persistence
             }
             Insert communicationPoint = _blocksExporter.CreateInsert(_blocksExporter.GetBlock("Default circle", layer), layer, location, (color),  0);
             _dxfComposer.AddItem(communicationPoint);
-            if(point.Type == PointType.BlockingDevice)
+            if(point.Type == PointType.BallValve)
             {
                 Insert blockValvePoint = _blocksExporter.CreateInsert(_blocksExporter.GetBlock("Block valve", layer), layer, location, (color), 0);
                 _dxfComposer.AddItem(blockValvePoint);
@@ -44,7 +46,7 @@ namespace LanriDor.Persistence
                 // zero. Break segments skip the vertical-segment symbol but still get the arrow.
                 if(!MathUtils.Equals(point.Elevation, 0))
                 {
-                    if (point.Type != PointType.BrakeSegment)
+                    if (point.Type != PointType.Break)
                     {
                         Insert breakSegmentPoint = _blocksExporter.CreateInsert(_blocksExporter.GetBlock("Vertical segment", layer), layer, location, (color),  0);
                         _dxfComposer.AddItem(breakSegmentPoint);
@@ -56,7 +58,7 @@ namespace LanriDor.Persistence
                     _blocksExporter.ExportAttribute(_blocksExporter.GetBlock("Elevation arrow text", layer), arrowElevationTextPoint, layer, "VALUE", point.Elevation.ToString("N2", _dxfFormatProvider));
                     _dxfComposer.AddItem(arrowElevationTextPoint);
                 }
-                if(point.Type == PointType.BrakeSegment)
+                if(point.Type == PointType.Break)
                 {
                     Block blockTextPoint = _blocksExporter.GetBlock("Break segment point", layer);
                     Insert breakSegmentTextPoint = _blocksExporter.CreateInsert(blockTextPoint, layer, location, (color), 0);
@@ -438,7 +440,7 @@ namespace LanriDor.Persistence
         private static string GetControllerModelById(TSystem system, IndoorModel indoorModel, int controllerId, bool isMainController)
         {
             var controllersInstance = SystemObjectHelper.GetControllerById(system, TSApplication.Instance, indoorModel.LegacyModel, controllerId, true, isMainController);
-            var primaryController = controllersInstance.FirstOrDefault(c => c.Type == TSystem.RemoteControllerTypes.Primary);
+            var primaryController = controllersInstance.FirstOrDefault(c => c.Type == TSystem.RemoteControllerTypes.Controller);
             // The lookup yields a default struct when there is no primary controller. That case
             // returns null, and the caller then appends nothing.
             if (!primaryController.Equals(default(TSystem.TRemoteGroup)))

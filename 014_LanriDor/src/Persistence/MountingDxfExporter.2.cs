@@ -181,7 +181,7 @@ namespace LanriDor.Persistence
                 Block block;
                 switch (type)
                 {
-                    case PipeBranchType.Indoor:
+                    case PipeBranchType.IndoorSide:
                         if (pipeBranch.ViewModel.IsHeader)
                         {
                             block = pipeBranch.ViewModel.HeaderIsPaired ?
@@ -196,7 +196,7 @@ namespace LanriDor.Persistence
                             block = _blocksExporter.GetBlock(BlocksExporter.IndoorSideBranchBlockName, PipesLayer);
                         }
                         break;
-                    case PipeBranchType.Outdoor:
+                    case PipeBranchType.OutdoorSide:
                         block = _blocksExporter.GetBlock(BlocksExporter.OutdoorSideBranchBlockName, PipesLayer);
                         break;
                     default:
@@ -512,9 +512,9 @@ namespace LanriDor.Persistence
             // height is 3 times globalScale.
             var groups = new[]
             {
-                new DxfGroup(DxfCodeValue.ItemType, "TEXT"),
-                new DxfGroup(DxfCodeValue.LayerName, layerName),
-                new DxfGroup(DxfCodeValue.ColorNumber, color), 
+                new DxfGroup(0, "TEXT"),
+                new DxfGroup(8, layerName),
+                new DxfGroup(62, color), 
                 new DxfGroup(10, location.X),
                 new DxfGroup(20, location.Y),
                 new DxfGroup(30, 0),

@@ -15,6 +15,8 @@ using LanriDor.Design.Visuals;
 using LanriDor.Design.Visuals.Mounting;
 using Dxf = Vrf.Dxf;
 using Presentation = Vrf.Presentation;
+using MathUtils = Vrf.MathUtils;
+using CommunicationConnector = LanriDor.Design.Visuals.Mounting.CommunicationConnector;
 
 namespace LanriDor.Persistence
 {
@@ -412,7 +414,7 @@ namespace LanriDor.Persistence
 				}
 				else
 				{
-					if (pipeViewModel.State == DirectionState.Oil)
+					if (pipeViewModel.State == DirectionState.OutdoorSide)
 					{
 						// The brown oil line is added before the normal pipe line, so the normal
 						// line is written after it in the file.
@@ -532,7 +534,7 @@ namespace LanriDor.Persistence
 					bool isConnectedEndPoint = (communicationPoint == startPoint && startPointIsConnected) || (communicationPoint == endPoint && endPointIsConnected);
 					// A point is skipped when it is a connected start or end point of type
 					// Meeting.
-					if (!isConnectedEndPoint || communicationPoint.Type != PointType.Meeting)
+					if (!isConnectedEndPoint || communicationPoint.Type != PointType.Connection)
 					{
 						// A point is also skipped when either end item is a solenoid. Otherwise a
 						// marker would be drawn where the solenoid block sits.

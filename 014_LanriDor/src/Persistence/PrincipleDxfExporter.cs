@@ -17,6 +17,7 @@ using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Principle;
 using MountingIndoor = LanriDor.Design.Visuals.Mounting.Indoor;
 using Rectangle = Vrf.Rectangle;
+using MathUtils = Vrf.MathUtils;
 
 namespace LanriDor.Persistence
 {
@@ -129,11 +130,11 @@ namespace LanriDor.Persistence
 
             foreach (Pipe pipe in this._drawing.PipesLayer.Visuals.OfType<Pipe>())
             {
-                this.ExportCommunication(pipe, this.PipesLayer);
+                this.ExportCommunication(pipe, PipesLayer);
 
                 // Oil pipes get an extra offset brown line next to the normal line written just
                 // above.
-                if (pipe.ViewModel.State == DirectionState.Oil)
+                if (pipe.ViewModel.State == DirectionState.OutdoorSide)
                 {
                     this.ExportOilPipe(pipe);
                 }
@@ -190,15 +191,15 @@ namespace LanriDor.Persistence
 
             foreach (Pipe pipe in this._drawing.PipesLayer.Visuals.OfType<Pipe>())
             {
-                this.ExportSizesCommunicationText(pipe, this.PipesSizesTextLayer);
-                this.ExportLengthCommunicationText(pipe, this.PipesLengthTextLayer);
+                this.ExportSizesCommunicationText(pipe, PipesSizesTextLayer);
+                this.ExportLengthCommunicationText(pipe, PipesLengthTextLayer);
             }
 
             // Unconnected end markers are written in a separate last pass over pipes so they sit
             // on top of everything drawn before them.
             foreach (Pipe pipe in this._drawing.PipesLayer.Visuals.OfType<Pipe>())
             {
-                this.ExportUnconnectedEndPoints(pipe, this.PipesLayer);
+                this.ExportUnconnectedEndPoints(pipe, PipesLayer);
             }
 
             foreach (Text text in this._drawing.TextLayer.Visuals)
@@ -226,16 +227,16 @@ namespace LanriDor.Persistence
 
             foreach (ControlWire wire in this._drawing.WiresLayer.Visuals.OfType<ControlWire>())
             {
-                this.ExportCommunication(wire, this.WiresLayer);
-                this.ExportLengthCommunicationText(wire, this.WiresTextLayer);
-                this.ExportUnconnectedEndPoints(wire, this.WiresLayer);
+                this.ExportCommunication(wire, WiresLayer);
+                this.ExportLengthCommunicationText(wire, WiresTextLayer);
+                this.ExportUnconnectedEndPoints(wire, WiresLayer);
             }
 
             foreach (GroupWire groupWire in this._drawing.GroupWireLayer.Visuals.OfType<GroupWire>())
             {
-                this.ExportCommunication(groupWire, this.WiresLayer);
-                this.ExportSizesCommunicationText(groupWire, this.WiresTextLayer);
-                this.ExportCommunicationItems(groupWire, this.WiresLayer);
+                this.ExportCommunication(groupWire, WiresLayer);
+                this.ExportSizesCommunicationText(groupWire, WiresTextLayer);
+                this.ExportCommunicationItems(groupWire, WiresLayer);
             }
 
             foreach (InterfaceAdaptor interfaceAdaptor in this._drawing.UnitsLayer.Visuals.OfType<InterfaceAdaptor>())
@@ -346,7 +347,7 @@ namespace LanriDor.Persistence
         /// </summary>
         private void AddCommunicationPoint(CommunicationPointViewModel point, string layer, Color color)
         {
-            if (point.Type == PointType.dot)
+            if (point.Type == PointType.Break)
             {
                 if (!this._createdBlocks.Contains(BreakPointBlockName))
                 {
@@ -653,8 +654,8 @@ namespace LanriDor.Persistence
             {
                 topText.Add(MountingIndoor.GetControllerIdentifier(indoor.ViewModel.MainController));
                 var controller = SystemObjectHelper
-                                .GetControllerById(this._systemViewModel.Model.LegacyModel, TSApplication.Instance, indoor.ViewModel.Model.LegacyModel, indoor.ViewModel.MainController, isMain: true, remoteProtocol: true)
-                                .FirstOrDefault(c => c.Type == TSystem.RemoteControllerTypes.wired);
+                                .GetControllerById(this._systemViewModel.Model.LegacyModel, TSApplication.Instance, indoor.ViewModel.Model.LegacyModel, indoor.ViewModel.MainController, true, true)
+                                .FirstOrDefault(c => c.Type == TSystem.RemoteControllerTypes.Controller);
                 if (!controller.Equals(default(TSystem.TRemoteGroup)))
                 {
                     bottomText.Add(controller.model);
@@ -665,8 +666,8 @@ namespace LanriDor.Persistence
             {
                 topText.Add(MountingIndoor.GetControllerIdentifier(indoor.ViewModel.SubController));
                 var controller = SystemObjectHelper
-                                .GetControllerById(this._systemViewModel.Model.LegacyModel, TSApplication.Instance, indoor.ViewModel.Model.LegacyModel, indoor.ViewModel.SubController, isMain: true, remoteProtocol: false)
-                                .FirstOrDefault(c => c.Type == TSystem.RemoteControllerTypes.wired);
+                                .GetControllerById(this._systemViewModel.Model.LegacyModel, TSApplication.Instance, indoor.ViewModel.Model.LegacyModel, indoor.ViewModel.SubController, true, false)
+                                .FirstOrDefault(c => c.Type == TSystem.RemoteControllerTypes.Controller);
                 if (!controller.Equals(default(TSystem.TRemoteGroup)))
                 {
                     bottomText.Add(controller.model);
@@ -812,7 +813,7 @@ namespace LanriDor.Persistence
             var blockName = default(string);
             switch (type)
             {
-                case PipeBranchType.indoor:
+                case PipeBranchType.IndoorSide:
                     // A header-type indoor branch gets no block at all; the direction reset has no
                     // effect because blockName stays null and nothing is inserted. The Header
                     // visual draws it instead.
@@ -833,7 +834,7 @@ namespace LanriDor.Persistence
                     }
 
                     break;
-                case PipeBranchType.outdoor:
+                case PipeBranchType.OutdoorSide:
                     blockName = OutdoorSideBranchBlock;
                     if (!this._createdBlocks.Contains(blockName))
                     {
@@ -1272,7 +1273,7 @@ namespace LanriDor.Persistence
         {
             foreach (var point in pipe.ViewModel.Points)
             {
-                if (point.Type == PointType.ballValve)
+                if (point.Type == PointType.BallValve)
                 {
                     if (!this._createdBlocks.Contains(BallValveBlockName))
                     {

@@ -13,6 +13,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Vrf;
 using Vrf.Collections;
+using Pelveza.Collections;
 using Vrf.Core;
 using Vrf.Persistence;
 using Vrf.Persistence.Data;
@@ -456,7 +457,7 @@ namespace LanriDor.Persistence
                                     if (getDATADataOutdoor["extension"] != DBNull.Value)
                                     {
                                         if ((bool)getDATADataOutdoor["extension"])
-                                            outdoor.ExtensionFlags = ExtensionFlags.Wide;
+                                            outdoor.ExtensionFlags = ExtensionFlags.Extension;
                                         else
                                             outdoor.ExtensionFlags = ExtensionFlags.None;
                                     }
@@ -526,7 +527,7 @@ namespace LanriDor.Persistence
                                     if (getDATADataIndoor["extension"] != DBNull.Value)
                                     {
                                         if ((bool)getDATADataIndoor["extension"])
-                                            indoor.ExtensionFlags = ExtensionFlags.Wide;
+                                            indoor.ExtensionFlags = ExtensionFlags.Extension;
                                         else
                                             indoor.ExtensionFlags = ExtensionFlags.None;
                                     }

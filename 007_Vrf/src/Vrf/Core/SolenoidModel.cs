@@ -68,6 +68,24 @@ namespace Vrf.Core
             set { LegacyModel.doubleSVK = value; }
         }
 
+        /// <summary>
+        /// The branches a double valve kit is fitted with, one line per model: its upstream and
+        /// downstream double branch, counted together when both are of one model. A single kit
+        /// has none.
+        /// </summary>
+        public IEnumerable<EquipmentInfo> GetMergedBranchEquipmentItems()
+        {
+            if (!DoubleSvk)
+                return Enumerable.Empty<EquipmentInfo>();
+            var data = TSApplication.Instance.TALVATOData;
+            return new[] { LegacyModel.upstreamDoubleBranchModelID, LegacyModel.downstreamDoubleBranchModelID }
+                .Select(data.getBranchModelFromID)
+                .Where(model => !string.IsNullOrEmpty(model))
+                .GroupBy(model => model)
+                .Select(group => new EquipmentInfo { Model = group.Key, Quantity = group.Count() })
+                .ToList();
+        }
+
         /// <summary>Raised when the SVK model changes; its slot count and size follow the model.</summary>
         public event EventHandler ModelChanged;
 

@@ -60,5 +60,24 @@ namespace Vrf.Presentation.ViewModels.Mounting
         {
             return this.GetOutdoorSidePipes().FirstOrDefault();
         }
+
+        /// <summary>
+        /// The turn in degrees, clockwise from straight up, that points the branch's mark along the
+        /// given pipe where it leaves the branch; positive infinity when there is no pipe or its
+        /// first segment has no length.
+        /// </summary>
+        public double GetDirection(PipeViewModel pipe)
+        {
+            if (pipe == null || pipe.Points.Count < 2)
+                return double.PositiveInfinity;
+            bool atStart = pipe.EndPoint1.Item == this;
+            var from = atStart ? pipe.StartPoint.Location : pipe.EndPoint.Location;
+            var next = pipe.Points[atStart ? 1 : pipe.Points.Count - 2];
+            var breakPoint = next as BreakPointViewModel;
+            var to = breakPoint == null ? next.Location : (atStart ? breakPoint.FirstPoint : breakPoint.SecondPoint).Location;
+            if (MathUtils.Equals(from, to))
+                return double.PositiveInfinity;
+            return (MathUtils.GetAngle(from, to) + 90) % 360;
+        }
     }
 }
