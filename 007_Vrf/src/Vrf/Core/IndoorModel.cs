@@ -134,6 +134,11 @@ namespace Vrf.Core
 
         public bool IsAhuUnit => GroupType == IndoorGroupType.AirHandlingUnits;
 
+        /// <summary>
+        /// An AHU of a former catalogue model, which keeps the controllers chosen for it.
+        /// </summary>
+        public bool IsAhuOldModel => IsAhuUnit && Data.IsFormer;
+
         public void ForceRunAhuCalculations()
         {
             if (IsAhuUnit)
