@@ -48,7 +48,12 @@ namespace Vrf.Actions.Input
         }
 
         /// <summary>
-        /// Runs the command when it can run; otherwise does nothing.
+        /// Raised after the command has run.
+        /// </summary>
+        public event EventHandler Executed;
+
+        /// <summary>
+        /// Runs the command when it can run, then raises Executed; otherwise does nothing.
         /// </summary>
         public void Execute()
         {
@@ -56,6 +61,7 @@ namespace Vrf.Actions.Input
             if (_command != null && _command.CanExecute(parameter))
             {
                 _command.Execute(parameter);
+                Executed?.Invoke(this, EventArgs.Empty);
             }
         }
 

@@ -172,7 +172,7 @@ namespace LanriDor.Commands
             var pointParam = param as CommunicationPointParam;
             if (pointParam != null && pointParam.CommunicationPoint.Type == Core.PointType.Simple)
             {
-                if (pointParam.SystemViewModel.SystemType == SystemType.Cooling)
+                if (pointParam.SystemViewModel.SystemType == SystemType.Mounting)
                     return pointParam.CommunicationPoint.IsOnSegmentOrUnconnected;
                 return pointParam.CommunicationPoint.IsEndPoint;
             }
@@ -234,9 +234,9 @@ namespace LanriDor.Commands
                 }
                 // A break may only replace a segment whose two ends are both simple or vertical
                 // points; valves and breaks on either side prevent it.
-                if (afterType == Core.PointType.Simple || afterType == Core.PointType.Vertical)
+                if (afterType == Core.PointType.Simple || afterType == Core.PointType.Elevation)
                 {
-                    if (beforeType == Core.PointType.Simple || beforeType == Core.PointType.Vertical)
+                    if (beforeType == Core.PointType.Simple || beforeType == Core.PointType.Elevation)
                         return true;
                 }
                 return false;
@@ -289,7 +289,7 @@ namespace LanriDor.Commands
             {
                 var point = commParam.CommunicationPoint as CommunicationPointViewModel;
                 if (point != null)
-                    return point.Type == Core.PointType.Break && !MathUtils.IsWithinEpsilon(point.Elevation) || point.Type == Core.PointType.Vertical;
+                    return point.Type == Core.PointType.Break && !MathUtils.IsWithinEpsilon(point.Elevation) || point.Type == Core.PointType.Elevation;
             }
             return false;
         }
@@ -469,7 +469,7 @@ namespace LanriDor.Commands
                 return new BallValveViewModel(system, location);
 
             CommunicationPointViewModel newPoint = new CommunicationPointViewModel(system, location);
-            if (pointType == Core.PointType.Vertical)
+            if (pointType == Core.PointType.Elevation)
             {
                 // A new vertical point asks for its height at once, and any sign is allowed.
                 newPoint.Elevation = GetElevation(0d, true);

@@ -751,7 +751,7 @@ public abstract class DrawingPanelCommand
         {
             // The lengths are compared with MathUtils.Equals rather than ==, so a length only near
             // zero still counts as zero.
-            var containsZeroLengthPipe = panel.SystemModel.Pipes.Any(pipe => MathUtils.Equals(pipe.Length, 0));
+            var containsZeroLengthPipe = panel.SystemModel.Pipes.Any(pipe => Vrf.MathUtils.Equals(pipe.Length, 0));
             if (!containsZeroLengthPipe)
             {
                 TSApplication.Instance.translator.translateDialog(791, 778,
@@ -761,7 +761,7 @@ public abstract class DrawingPanelCommand
         }
         else
         {
-            var containsZeroLengthWire = panel.SystemModel.ControlWires.Any(controlWire => MathUtils.Equals(controlWire.Length, 0));
+            var containsZeroLengthWire = panel.SystemModel.ControlWires.Any(controlWire => Vrf.MathUtils.Equals(controlWire.Length, 0));
             if (!containsZeroLengthWire)
             {
                 TSApplication.Instance.translator.translateDialog(1009, 1008,

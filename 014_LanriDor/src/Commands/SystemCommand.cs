@@ -136,7 +136,7 @@ namespace LanriDor.Commands
             // dialog and nothing is recorded.
             if(systemPart.SystemViewModel.SplitSystem)
             {
-                if (systemPart.ViewModels.OfType<UnitViewModel>().Any() || systemPart.ViewModels.OfType<PipeViewModel>().Any())
+                if (systemPart.ViewModels.OfType<Vrf.Presentation.ViewModels.Mounting.UnitViewModel>().Any() || systemPart.ViewModels.OfType<Vrf.Presentation.ViewModels.Mounting.PipeViewModel>().Any())
                 {
                     TSApplication.Instance.translator.translateDialog(1565, 5, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
@@ -313,13 +313,13 @@ namespace LanriDor.Commands
                             // This is computed before removal, while the selected indoors still
                             // report their groups.
                             var updateGroupsRoutesProject =
-                                selectedIParam.ViewModels.Any(viewModel => viewModel is GroupWireViewModel) ||
-                                selectedIParam.ViewModels.OfType<IndoorViewModel>().Any(indoor => indoor.HasGroup);
+                                selectedIParam.ViewModels.Any(viewModel => viewModel is Vrf.Presentation.ViewModels.Principle.GroupWireViewModel) ||
+                                selectedIParam.ViewModels.OfType<Vrf.Presentation.ViewModels.Principle.IndoorViewModel>().Any(indoor => indoor.HasGroup);
                             principleDrawing.System.RecordSuspendCalculationsAction();
                             // The systems touched by the affected wire groups are gathered before
                             // removal, because afterwards the indoors no longer lead to their
                             // groups.
-                            var systems = selectedIParam.ViewModels.OfType<IndoorViewModel>().Where(indoor => indoor.HasGroup).Select(i => i.WireGroup).Distinct()
+                            var systems = selectedIParam.ViewModels.OfType<Vrf.Presentation.ViewModels.Principle.IndoorViewModel>().Where(indoor => indoor.HasGroup).Select(i => i.WireGroup).Distinct()
                                 .SelectMany(g => g.GetInvolvedSystems()).Distinct().ToArray();
                             selectedIParam.ViewModelContainer.RemoveSelectedItems();
                             if (updateGroupsRoutesProject)
@@ -376,7 +376,7 @@ namespace LanriDor.Commands
                 // The principle layout is added as a new system with its own id, number and copy
                 // name, and the mounting system is kept. The central controller flag is cleared on
                 // the new system.
-                PrincipleSystemViewModel principle = mounting.ToPrinciple(ActiveSchema.Schema1, PrincipleCoordinatesCalculation.Calcucate, mounting.Project);
+                PrincipleSystemViewModel principle = mounting.ToPrinciple(ActiveSchema.Pipes, PrincipleCoordinatesCalculation.Calcucate, mounting.Project);
                 principle.Id = mounting.Project.GetNextSystemId();
                 principle.SystemNo = mounting.Project.GetNextSystemNo();
                 principle.SystemName = mounting.Project.GetNameForSystemCopy(mounting);
@@ -431,8 +431,8 @@ namespace LanriDor.Commands
             {
                 system.RecordSuspendCalculationsAction();
                 // Each indoor using old wireless controllers is switched to the new ones. A main
-                // or sub controller set to WirelessMaster becomes WirelessMain unless the indoor
-                // is marked SpecialisedWirelessMain. All of these changes form one undo step with
+                // or sub controller set to WirelessMaster becomes the set's default non-specialised
+                // wireless model unless the indoor is marked SpecialisedWirelessMain. All of these changes form one undo step with
                 // calculations suspended.
                 foreach (var indoor in system.IndoorViewModels)
                 {
@@ -441,12 +441,12 @@ namespace LanriDor.Commands
                         system.RecordSetPropertyAction(indoor.Model.LegacyModel, "UseOldWirelessControllers", false, null);
                         if (indoor.MainControllerModel == (int)ControllerModel.WirelessMaster && !indoor.SpecialisedWirelessMain)
                         {
-                            system.RecordSetPropertyAction(indoor, "MainControllerModel", (int)ControllerModel.WirelessMain, null);
+                            system.RecordSetPropertyAction(indoor, "MainControllerModel", RCUtils.GetRCDefaultModelIdBySpecialisedWireless(false, TControllerTypes.wireless, indoor.Model, true), null);
                         }
                         
                         if (indoor.SubControllerModel == (int)ControllerModel.WirelessMaster && !indoor.SpecialisedWirelessMain)
                         {
-                            system.RecordSetPropertyAction(indoor, "SubControllerModel", (int)ControllerModel.WirelessMain, null);
+                            system.RecordSetPropertyAction(indoor, "SubControllerModel", RCUtils.GetRCDefaultModelIdBySpecialisedWireless(false, TControllerTypes.wireless, indoor.Model, false), null);
                         }
                     }
                 }

@@ -432,7 +432,7 @@ namespace LanriDor.Components
                     return true;
                 }
 
-                if (imageObject is TSystemController && ((TSystemController)imageObject).SCtype == (int)TControllerTypes.VRFSystemController)
+                if (imageObject is TSystemController && ((TSystemController)imageObject).SCtype == (int)TControllerTypes.interfaceAdaptor)
                 {
                     var vrfSnapPoint = snapPoint as VrfSnapPoint;
                     // A VRF system controller is highlighted only over a free end point of a
@@ -544,20 +544,20 @@ namespace LanriDor.Components
                         {
                             // Sensor drops are decided by RCUtils alone and return before the
                             // highlight is set.
-                            case (int)TControllerTypes.SensorSystem:
+                            case (int)TControllerTypes.remoteSensor:
                             case (int)TControllerTypes.LNRemoteSensor:
 
                                 return RCUtils.CanApplyRemoteSensorOnIndoor(indoorModel, TControllerTypes.GetSensorModelId(controllerItem.cID));
 
-                            case (int)TControllerTypes.VRFRemoteControl:
-                            case (int)TControllerTypes.VRFSimpleRemoteControl:
+                            case (int)TControllerTypes.standard:
+                            case (int)TControllerTypes.simplified:
                             case (int)TControllerTypes.VRFMinPCB:
                             case (int)TControllerTypes.VRFOnOff:
                             case (int)TControllerTypes.LocalRemote:
                             case (int)TControllerTypes.LocalRemoteWith7SegmentDisplay:
                             case (int)TControllerTypes.LNLocalRemote:
                                 //check if hydrokit
-                                if (indoorModel.IsHydrokit)
+                                if (indoorModel.LegacyModel.IsHydrokit)
                                 {
                                     return false;
                                 }
@@ -599,7 +599,7 @@ namespace LanriDor.Components
                 {
                     // Only end-point drops get the pipe rules used for ball valves. Start points
                     // rely on the communication check alone.
-                    if (pipeToolboxItem.PointType == PointType.End)
+                    if (pipeToolboxItem.PointType == PointType.BallValve)
                     {
                         var itemVisual = ((ObjectSnapPoint)snapPoint).Owner as SystemVisual;
                         if (itemVisual != null && itemVisual.ViewModel.Model is VrfCommunicationModel && itemVisual.ViewModel.Model is PipeModel)
@@ -651,7 +651,7 @@ namespace LanriDor.Components
             {
                 // Over a communication end point, only the start point counts, and only while no
                 // end point is offered or the offered one is free.
-                return vrfSnapPoint.RelatedPoint.Type == PointType.Start && (vrfSnapPoint.AvailableEndPoint == null || !vrfSnapPoint.AvailableEndPoint.IsConnected);
+                return vrfSnapPoint.RelatedPoint.Type == PointType.Simple && (vrfSnapPoint.AvailableEndPoint == null || !vrfSnapPoint.AvailableEndPoint.IsConnected);
             }
             
             // when hovering on the pipe itself
@@ -687,7 +687,7 @@ namespace LanriDor.Components
             // Keeps only snap points whose owner sits at the indoor z order. Points of pipes or
             // other items under the cursor are dropped.
             return from objectSnapPoint in objectSnapPoints
-                   where objectSnapPoint.Owner.OrderNumber == ObjectSnapPoint.IndoorZOrder
+                   where objectSnapPoint.Owner is LanriDor.Design.Visuals.Principle.Indoor || objectSnapPoint.Owner is LanriDor.Design.Visuals.Mounting.Indoor
                    select objectSnapPoint;
         }
 
@@ -781,7 +781,7 @@ namespace LanriDor.Components
                     // A middle double-click resets to 100% zoom, fitted to the drawing.
                     if (mouseArgs.Button == MouseButtons.Middle && mouseArgs.Clicks == 2)
                     {
-                        this.ZoomTo100(animate:true, sizeToFit:true);
+                        this.ZoomTo100(animate:true);
                         handled = true;
                     }
                     // Repaints on every unhandled click, even one that opened no menu.
@@ -838,12 +838,12 @@ namespace LanriDor.Components
             indoor = new TIndoor();
             // Takes the first indoor in the group for this unit type that matches the system's
             // split flag.
-            indoor.IndoorDataObject = sa.TALVATOData.getFirstIndoorInGroup(unitType, (int)ModelType.INDOOR, System.splitSystem);
+            indoor.IndoorDataObject = sa.TALVATOData.getFirstIndoorInGroup(unitType, 3, System.splitSystem);
             if (indoor.IndoorDataObject != null)
             {
-                indoor.AirOutletTemperature = AirOutletTemperature.Normal;
-                indoor.AirCurtainInstallationCondition = InstallationCondition.Indoor;
-                indoor.IndoorDataObject.IndoorImage = TImages.GetIndoorImageThumbnail(sa.TALVATOData, indoor.IndoorDataObject.model);
+                indoor.AirOutletTemperature = AirOutletTemperature.Standard;
+                indoor.AirCurtainInstallationCondition = InstallationCondition.Normal;
+                indoor.IndoorDataObject.IndoorImage = TImages.GetIndoorImageThumbnail(sa.TALVATOData, indoor.IndoorDataObject.model, 0f);
                 return true;
             }
             return false;

@@ -591,9 +591,9 @@ namespace LanriDor.Components
         {
             // The HoveredCircleChanged handler attached in OnShowPopTooltipTimerTick is detached
             // here, so a connector that is no longer hovered cannot reopen the popup.
-            if (_hoverObject is CommunicationConnector)
+            if (_hoverObject is LanriDor.Design.Visuals.Mounting.CommunicationConnector)
             {
-                ((CommunicationConnector)_hoverObject).HoveredCircleChanged -= _tooltipChangedHandler;
+                ((LanriDor.Design.Visuals.Mounting.CommunicationConnector)_hoverObject).HoveredCircleChanged -= _tooltipChangedHandler;
                 _tooltipChangedHandler = null;
             }
 
@@ -626,7 +626,7 @@ namespace LanriDor.Components
                     }
 
                     // communications connector
-                    if (visualHoverObject is CommunicationConnector)
+                    if (visualHoverObject is LanriDor.Design.Visuals.Mounting.CommunicationConnector)
                     {
                         // Re-shows the hint whenever the connector's hovered circle changes.
                         // HidePopUp detaches this handler.
@@ -637,7 +637,7 @@ namespace LanriDor.Components
                                                          TfrmMain.Current.tool.Hide();
                                                          TfrmMain.Current.tool.Show(str, imageForPopUp);
                                                      };
-                        ((CommunicationConnector)visualHoverObject).HoveredCircleChanged += _tooltipChangedHandler;
+                        ((LanriDor.Design.Visuals.Mounting.CommunicationConnector)visualHoverObject).HoveredCircleChanged += _tooltipChangedHandler;
                     }
 
 

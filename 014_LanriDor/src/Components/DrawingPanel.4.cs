@@ -83,7 +83,7 @@ namespace LanriDor.Components
 
         private bool CanExecuteCommunicationCommands(object obj)
         {
-            return this.GetCommunicationPointParam() != null || this.GetCommunicationSegmentParam(PointType.SocketCommunication) != null;
+            return this.GetCommunicationPointParam() != null || this.GetCommunicationSegmentParam(PointType.Simple) != null;
         }
 
         protected virtual LineSegmentParam GetCommunicationSegmentParam(PointType pointType)
@@ -240,7 +240,7 @@ namespace LanriDor.Components
                 //Additional Charge
                 {
                     TfrmMain.Current.lbAddCharge.ForeColor = Color.Black;
-                    var allowedCharge = currentSystem.GetParam<float>(TSystemDataParams.AllowedRefrigerantCharge);
+                    var allowedCharge = currentSystem.GetParam<float>(TSystemDataParams.MaxAllowedRefrigerant);
                     if (allowedCharge > 0 && currentSystem.AdditionalCharge > allowedCharge)
                     {
                         TfrmMain.Current.lbAddCharge.ForeColor = Color.Red;
@@ -337,7 +337,7 @@ namespace LanriDor.Components
             var al = new ArrayList();
             for (int i = 0; i < System.Pipes.Count; i++)
             {
-                var p = System.Pipes[i];
+                var p = (TPipe)System.Pipes[i];
                 bool is3way = this.System.isPipe3Way(p);
                 var ps = p.PipeSize ?? (p.PipeSize = sa.TALVATOData.getPipeSizeFromID(Convert.ToInt32(p.pipeSizeID), is3way));
                 if (ps != null)

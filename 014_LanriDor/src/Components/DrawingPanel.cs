@@ -670,7 +670,7 @@ namespace LanriDor.Components
                         {
                             // On mounting plans the unit is put into the first locked room, if
                             // there is one.
-                            var roomVisual = ((MountingDrawing)Drawing).RoomsLayer.Visuals.Where(visual => visual.Locked).FirstOrDefault();
+                            var roomVisual = ((MountingDrawing)Drawing).RoomsLayer.Visuals.Where(visual => visual.HitTest(globalPoint, this)).FirstOrDefault();
                             if (roomVisual != null)
                                 indoorViewModel.Room = ((LanriDor.Design.Visuals.Mounting.RoomPlan)roomVisual).ViewModel.Model;
                         }

@@ -111,7 +111,7 @@ namespace LanriDor.Components
                     var bounds = img.GetBounds(ref unit);
                     // The source rectangle is taken in pixels from the image itself, and the whole
                     // image is stretched over the viewport bounds.
-                    e.Graphics.DrawImage(img, (Rectangle)((IViewport)this).Bounds, bounds.X, bounds.Y, bounds.Width, bounds.Height, unit, attributes);
+                    e.Graphics.DrawImage(img, (System.Drawing.Rectangle)((IViewport)this).Bounds, bounds.X, bounds.Y, bounds.Width, bounds.Height, unit, attributes);
                 }
             }
             finally

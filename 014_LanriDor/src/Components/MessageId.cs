@@ -10,5 +10,6 @@ namespace LanriDor.Components
 		public const int ToolCreateDevice = 904;
 		public const int ToolCreatePipe = 905;
 		public const int ToolCreateGroupWire = 1414;
+		public const int ToolAuxilary = 906;
 	}
 }

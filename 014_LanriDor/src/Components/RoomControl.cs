@@ -34,7 +34,7 @@ namespace LanriDor.Components
             _errorHandler = new ErrorHandler();
 
             // These design conditions become the starting values of each new room.
-            var defaultDesignCondition = ExtraData.GetParam<TDesignConditions>(SimpleDataParams.DESIGN_CONDITIONS);
+            var defaultDesignCondition = ExtraData.GetParam<TDesignConditions>(SimpleDataParams.DefaultDesignConditions);
             DefaultCoolingDb = defaultDesignCondition.cooling.indoorDryBulb;
             DefaultCoolingWb = defaultDesignCondition.cooling.indoorWetBulb;
             DefaultCoolingRh = defaultDesignCondition.cooling.indoorRH;

@@ -136,7 +136,7 @@ namespace LanriDor.Components
 
                             if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits)
                             {
-                                localIndoorModel.Model.SetDefaultAhuValues(setTriggerOff: true);
+                                localIndoorModel.Model.SetDefaultAhuValues(true);
                             }
 
                             if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirCurtain)
@@ -194,12 +194,12 @@ namespace LanriDor.Components
 
             // New-generation AHU units always get the default main and sub controllers, whether or
             // not the current choices are valid.
-            if (model.IsAhuUnit && !model.IsAhuOldModel)
+            if (model.IsAhuUnit && !model.LegacyModel.IsModelDivisionWithOldController)
             {
-                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "MainController", rcModelSetId.GetDefaultTypeId(isMain: true));
-                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "MainControllerModel", rcModelSetId.GetDefaultTypeId(isMain: true).GetDefaultModelIdByType(model, true));
-                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "SubController", rcModelSetId.GetDefaultTypeId(isMain: false));
-                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "SubControllerModel", rcModelSetId.GetDefaultTypeId(isMain: false).GetDefaultModelIdByType(model, false));
+                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "MainController", RCUtils.GetDefaultTypeId(rcModelSetId, true));
+                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "MainControllerModel", RCUtils.GetDefaultModelIdByType(RCUtils.GetDefaultTypeId(rcModelSetId, true), model, true));
+                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "SubController", RCUtils.GetDefaultTypeId(rcModelSetId, false));
+                SystemViewModel.RecordSetPropertyAction(indoorViewModel, "SubControllerModel", RCUtils.GetDefaultModelIdByType(RCUtils.GetDefaultTypeId(rcModelSetId, false), model, false));
                 return;
             }
             int defaultTypeIdForModel, defaultModelIdForModel;
@@ -260,7 +260,7 @@ namespace LanriDor.Components
                         // A point is offered when its end point is free, or when it has no end
                         // point and sits on a bend.
                         if ((p.AvailableEndPoint != null && !p.AvailableEndPoint.IsConnected)
-                                || (p.AvailableEndPoint == null && p.RelatedPoint.Type == Vrf.Core.PointType.Bend))
+                                || (p.AvailableEndPoint == null && p.RelatedPoint.Type == Vrf.Core.PointType.Simple))
                         {
                             return new CommunicationPointParam(p);
                         }

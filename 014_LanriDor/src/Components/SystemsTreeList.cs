@@ -76,7 +76,8 @@ namespace LanriDor.Components
         {
             foreach (var printSetting in _printSettings)
             {
-                printSetting.Key.PrintSettings = printSetting.Value;
+                printSetting.Key.PrintSettings.FitOption = printSetting.Value.FitOption;
+                printSetting.Key.PrintSettings.CustomArea = printSetting.Value.CustomArea;
             }
         }
 

@@ -340,7 +340,7 @@ namespace LanriDor.Components
 
 			// Screen coordinates here are in this panel's unscaled viewport space, so _zoom and
 			// the inset offset are applied by hand to match RenderScheme's transform.
-			RectangleF visibleScreenRect = (RectangleF)ViewportExtensions.ToScreen(this, _visibleRectangle);
+			RectangleF visibleScreenRect = (RectangleF)Vrf.ViewportExtensions.ToScreen(this, _visibleRectangle);
 
 			using (Pen pen = new Pen(Color.Red, 2.0f))
 			{
@@ -578,7 +578,7 @@ namespace LanriDor.Components
 			if (ClientRectangle.Contains(e.Location) && IsDrawingValid())
 			{
 				Point2D zoomedScreenPoint = GetZoomedScreenPoint(e.Location);
-				Point2D worldPoint = ViewportExtensions.ToWorld(this, zoomedScreenPoint);
+				Point2D worldPoint = Vrf.ViewportExtensions.ToWorld(this, zoomedScreenPoint);
 				MoveViewport(worldPoint);
 
 				if (e.Delta > 0)
@@ -675,7 +675,7 @@ namespace LanriDor.Components
 				worldPoint.Y += b.Bottom - rb.Bottom;
 			}
 
-			ViewportExtensions.MoveToPoint(DrawingPanel, worldPoint, null);
+			Vrf.ViewportExtensions.MoveToPoint(DrawingPanel, worldPoint, null);
 		}
 
 		private Point2D GetZoomedScreenPoint(Point screenPoint)

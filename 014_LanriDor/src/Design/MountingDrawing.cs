@@ -625,6 +625,48 @@ namespace LanriDor.Design
 			get { return _backgroundPicture; }
 		}
 
+		/// <summary>
+		/// The file of the building plan under the drawing.
+		/// </summary>
+		public string BackgroundPath
+		{
+			get { return SystemPart.BackgroundPath; }
+			set { SystemPart.BackgroundPath = value; }
+		}
+
+		/// <summary>
+		/// The bytes of the plan's file as it was imported. The plan is loaded from them when it is
+		/// set as an image, or when a DXF document set here was not loaded through the background
+		/// manager.
+		/// </summary>
+		public byte[] RawBackground { get; set; }
+
+		/// <summary>
+		/// The DXF plan under the drawing.
+		/// </summary>
+		public Vrf.Dxf.DxfDocument DxfDocument
+		{
+			get { return SystemPart.DxfDocument; }
+			set { SystemPart.LoadBackground(BackgroundManager.GetBackground(value) ?? LoadRawBackground()); }
+		}
+
+		/// <summary>
+		/// Puts the imported plan image (the bytes of its file) under the drawing.
+		/// </summary>
+		public void SetBackgroundImage(byte[] document)
+		{
+			RawBackground = document;
+			SystemPart.LoadBackground(LoadRawBackground());
+		}
+
+		private IBackgroundRef LoadRawBackground()
+		{
+			using (var stream = new System.IO.MemoryStream(RawBackground))
+			{
+				return BackgroundManager.GetBackground(stream, BackgroundPath, null);
+			}
+		}
+
 		private void LoadDxfDocument()
 		{
 			ClearBackgrounds();

@@ -849,8 +849,8 @@ namespace LanriDor.Design
 
             // The copy and remove commands depend on the selection, so their enabled state is
             // refreshed.
-            DrawingPanelCommand.Copy.RaiseCanExecuteChanged();
-            SystemCommand.RemoveSelectedItems.RaiseCanExecuteChanged();
+            ((DelegateCommand)DrawingPanelCommand.Copy).RaiseCanExecuteChanged();
+            ((DelegateCommand)SystemCommand.RemoveSelectedItems).RaiseCanExecuteChanged();
         }
 
         /// <summary>

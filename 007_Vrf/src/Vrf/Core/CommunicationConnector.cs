@@ -22,6 +22,9 @@ namespace Vrf.Core
         /// <summary>Gets or sets elevation of this connector.</summary>
         public double Elevation { get; set; }
 
+        /// <summary>Whether the pointer is over the circle that shows what this connector is connected to.</summary>
+        public bool ShowConnectedToToolTip { get; set; }
+
         protected override int MaxPipeConnections
         {
             get

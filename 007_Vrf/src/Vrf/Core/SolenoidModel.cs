@@ -62,6 +62,12 @@ namespace Vrf.Core
             }
         }
 
+        /// <summary>A solenoid with a catalogue SVK model shows its diagram when hovered.</summary>
+        public bool HasToolTip
+        {
+            get { return DataObject != null; }
+        }
+
         public bool DoubleSvk
         {
             get { return LegacyModel.doubleSVK; }

@@ -12,6 +12,11 @@ namespace Vrf.Core
         /// Names the wire group code uses for the same two schemas.
         /// </summary>
         WHP = Principle,
-        WHE = Mounting
+        WHE = Mounting,
+
+        /// <summary>
+        /// No system type: a value no system holds, which callers test for before drawing.
+        /// </summary>
+        None = -1
     }
 }

@@ -48,6 +48,49 @@ namespace Vrf.Presentation.ViewModels.Principle
             }
         }
 
+        /// <summary>
+        /// The cooling capacity written on the unit. An indoor shows its distributed or corrected
+        /// cooling while the system shows those values, its nominal cooling otherwise; an outdoor
+        /// shows its cooling.
+        /// </summary>
+        public double Capacity
+        {
+            get
+            {
+                var indoor = Model as IndoorModel;
+                if (indoor == null)
+                {
+                    var outdoor = Model as OutdoorModel;
+                    return outdoor != null ? outdoor.Cooling : 0;
+                }
+                if (System.ShowDistributedCoolingValues)
+                    return indoor.DistributedCooling;
+                return System.ShowCorrectedCoolingValues ? indoor.CorrectedCooling : indoor.NominalCooling;
+            }
+        }
+
+        /// <summary>
+        /// The unit's picture: an outdoor's thumbnail, an indoor's catalogue picture (its thumbnail
+        /// is made on first use and kept with the catalogue unit).
+        /// </summary>
+        public System.Drawing.Bitmap Image
+        {
+            get
+            {
+                var indoor = Model as IndoorModel;
+                if (indoor == null)
+                {
+                    var outdoor = Model as OutdoorModel;
+                    return outdoor != null ? outdoor.Image : null;
+                }
+                if (indoor.Data == null)
+                    return null;
+                if (indoor.Data.IndoorImage == null)
+                    indoor.Data.IndoorImage = LanriDor.TImages.GetIndoorImageThumbnail(LanriDor.TSApplication.Instance.TALVATOData, indoor.Data.model, 0f);
+                return indoor.Data.IndoorImage;
+            }
+        }
+
         public virtual string ModelName
         {
             get { return Model.ModelName; }

@@ -173,7 +173,7 @@ namespace LanriDor.Design.Tools.Mounting
                     newIndoor.UnitName = NameGenerator.GenerateUniqueName(drawing.System.IndoorViewModels.Select(indoor => indoor.UnitName).ToArray(), newIndoor.UnitName);
                     // The new unit is not marked auto-connected, even if the unit it was copied
                     // from is.
-                    newIndoor.ExtensionFlags = newIndoor.ExtensionFlags.TryRemove(ExtensionFlags.AutoConnected);
+                    newIndoor.ExtensionFlags = newIndoor.ExtensionFlags & ~ExtensionFlags.AutomaticExtension;
                     drawing.AddIndoorViewModelToSystem(drawing.ViewModelContainer, newIndoor, lastAddedIndoor);
 
                     // Attempt a snap connection

@@ -196,7 +196,7 @@ namespace LanriDor.Design.Tools.Principle
                // ignored.
                if((communicationPoint.Owner as PipeViewModel).Model.Is3Way)
                {
-                   if ((communicationPoint.Owner as PipeViewModel).Model.State != DirectionState.None)
+                   if ((communicationPoint.Owner as PipeViewModel).Model.State != DirectionState.Undefined)
                   {
                                        if (lastSnapRelatedPoint is ObjectSnapPoint)
                       {

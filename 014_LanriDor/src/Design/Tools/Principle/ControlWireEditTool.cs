@@ -117,7 +117,7 @@ namespace LanriDor.Design.Tools.Principle
                 // An end attached to an outdoor unit is routed from that unit's outdoor-side
                 // connection point, but only when the wire has a valid direction whose state is
                 // ToOutside; in every other case the point's own location is used.
-                if (IsIndoorSideConnection(communicationPointViewModel, out OutdoorViewModel connectionUnit) && owner.HasValidDirection && owner.State == DirectionState.ToOutside)
+                if (IsIndoorSideConnection(communicationPointViewModel, out OutdoorViewModel connectionUnit) && owner.HasValidDirection && owner.State == DirectionState.OutdoorSide)
                 {
                     return (Point)connectionUnit.WireConnection.OutdoorSidePoint;
                 }

@@ -123,7 +123,7 @@ namespace LanriDor.Design.Tools.Principle
 					drawing.System.RecordSuspendCalculationsAction();
 					// The new unit copies the equipment data of the unit added last, not of the
 					// one first double-clicked.
-					var indoor = lastAddedIndoor.GetIndoorData().GetMountingIndoorViewModel();
+					var indoor = IndoorDataConverter.GetMountingIndoorViewModel(IndoorDataConverter.GetIndoorData(lastAddedIndoor));
 					var location = drawing.GetNextUnitLocation(lastAddedIndoor, viewport);
 					IndoorModel legacyIndoorModel;
 					var item = drawing.CreateIndoor(indoor.Model.LegacyModel, location, out legacyIndoorModel);
@@ -137,7 +137,7 @@ namespace LanriDor.Design.Tools.Principle
 					viewModel.UnitNumber = drawing.System.Model.LegacyModel.GetNextAvalibleIDUNumber();
 					viewModel.UnitName = NameGenerator.GenerateUniqueName(drawing.System.IndoorViewModels.Select(indoor1 => indoor1.UnitName).ToArray(), viewModel.UnitName);
 					// The copy starts out unlinked.
-					viewModel.ExtensionFlags = viewModel.ExtensionFlags.TryRemove(ExtensionFlags.CanBeLinked);
+					viewModel.ExtensionFlags = viewModel.ExtensionFlags & ~ExtensionFlags.AutomaticExtension;
 
 					drawing.AddIndoorViewModelToSystem(drawing.ViewModelContainer, viewModel, lastAddedIndoor);
 					var snapPoint = drawing.GetSnapPoint(location, viewport.SnapDistance, points => points.Where(point => point is VrfSnapPoint)) as VrfSnapPoint;

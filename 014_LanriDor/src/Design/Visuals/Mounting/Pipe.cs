@@ -45,9 +45,9 @@ namespace LanriDor.Design.Visuals.Mounting
 
 				switch (this.ViewModel.State)
 				{
-					case DirectionState.Cooling:
+					case DirectionState.Undefined:
 						return Color.Orange;
-					case DirectionState.Heating:
+					case DirectionState.Erroneous:
 						return Color.Red;
 				}
 
@@ -86,6 +86,32 @@ namespace LanriDor.Design.Visuals.Mounting
 			}
 
 			return builder.ToString();
+		}
+
+		/// <summary>
+		/// The ends of the two lines beside the segment from start to end at the given distance:
+		/// start and end moved to its left side, then end and start moved to its right side. Null
+		/// for a segment of no length, which has no sides.
+		/// </summary>
+		internal Point2D[] GetPointsForParallelLines(double distance, Point2D start, Point2D end)
+		{
+			double dx = end.X - start.X;
+			double dy = end.Y - start.Y;
+			double length = Math.Sqrt(dx * dx + dy * dy);
+			if (MathUtils.Equals(length, 0d))
+			{
+				return null;
+			}
+
+			double offsetX = -dy / length * distance;
+			double offsetY = dx / length * distance;
+			return new[]
+			{
+				new Point2D(start.X + offsetX, start.Y + offsetY),
+				new Point2D(end.X + offsetX, end.Y + offsetY),
+				new Point2D(end.X - offsetX, end.Y - offsetY),
+				new Point2D(start.X - offsetX, start.Y - offsetY)
+			};
 		}
 
 		protected override System.Drawing.Pen GetMainPen()

@@ -82,9 +82,9 @@ namespace LanriDor.Design.Visuals.Mounting
             {
                 switch (pipe.State)
                 {
-                    case DirectionState.OutFromInterfaceAdaptor:
+                    case DirectionState.Undefined:
                         return Color.Orange;
-                    case DirectionState.OutFromBranch:
+                    case DirectionState.Erroneous:
                         return Color.Red;
                     default:
                         if (ViewModel.IsExtension())

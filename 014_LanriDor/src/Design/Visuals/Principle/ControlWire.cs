@@ -32,11 +32,11 @@ namespace LanriDor.Design.Visuals.Principle {
                 // Each direction state has its own colour; any state not listed falls back to lime
                 // green.
                 switch (this.ViewModel.State) {
-                    case DirectionState.LQ:
+                    case DirectionState.Erroneous:
                         return Color.Red;
-                    case DirectionState.LQR:
+                    case DirectionState.Undefined:
                         return Color.Orange;
-                    case DirectionState.MM:
+                    case DirectionState.Main:
                         return Color.DarkGreen;
                     default:
                         return Color.LimeGreen;

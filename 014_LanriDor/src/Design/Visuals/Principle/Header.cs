@@ -190,9 +190,9 @@ namespace LanriDor.Design.Visuals.Principle
             {
                 switch (pipe.State)
                 {
-                    case DirectionState.Forward:
+                    case DirectionState.Undefined:
                         return Color.Orange;
-                    case DirectionState.Backward:
+                    case DirectionState.Erroneous:
                         return Color.Red;
                 }
                 // The extension check applies only when a pipe exists but has no Forward or

@@ -33,9 +33,9 @@ namespace LanriDor.Design.Visuals.Principle
             {
                 switch (ViewModel.State)
                 {
-                    case DirectionState.Cooling:
+                    case DirectionState.Undefined:
                         return Color.Orange;
-                    case DirectionState.Heating:
+                    case DirectionState.Erroneous:
                         return Color.Red;
                 }
                 // State takes priority over role, so a cooling or heating pipe is never shown grey
@@ -101,7 +101,7 @@ namespace LanriDor.Design.Visuals.Principle
                     RenderSegments(g, viewport, new Pen(HighlightedColor, (ViewModel.Selected ? 3 : 2) + 2), true, 0);
                     RenderSegments(g, viewport, new Pen(Color.Yellow, ViewModel.Selected ? 3 : 2), false, 0);
                 }
-                else if (ViewModel.State == DirectionState.DualBalanced)
+                else if (ViewModel.State == DirectionState.OutdoorSide)
                 {
                     RenderOilPipe(g, viewport);
                     RenderSegments(g, viewport, new Pen(HighlightedColor, PenSize), false, 0);
@@ -122,15 +122,15 @@ namespace LanriDor.Design.Visuals.Principle
             {
                 switch (ViewModel.State)
                 {
-                    case DirectionState.Cooling:
+                    case DirectionState.Undefined:
                         // Only the cooling case lets the zero-length colour win; heating always
                         // draws red.
                         RenderSegments(g, viewport, new Pen(HighlightZeroLength ? ZeroLengthColor : Color.Orange, PenSize), false, 0);
                         break;
-                    case DirectionState.Heating:
+                    case DirectionState.Erroneous:
                         RenderSegments(g, viewport, new Pen(Color.Red, PenSize), false, 0);
                         break;
-                    case DirectionState.DualBalanced:
+                    case DirectionState.OutdoorSide:
                         RenderOilPipe(g, viewport);
                         RenderSegments(g, viewport, new Pen(color, PenSize), false, 0);
                         break;

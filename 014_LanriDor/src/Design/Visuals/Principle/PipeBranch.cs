@@ -100,9 +100,9 @@ namespace LanriDor.Design.Visuals.Principle
 			{
 				switch (pipe.State)
 				{
-					case DirectionState.OutOfService:
+					case DirectionState.Undefined:
 						return Color.Orange;
-					case DirectionState.Inside:
+					case DirectionState.Erroneous:
 						return Color.Red;
 				}
 			}

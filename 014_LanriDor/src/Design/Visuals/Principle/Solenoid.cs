@@ -221,7 +221,7 @@ namespace LanriDor.Design.Visuals.Principle
 		/// </summary>
 		private bool CanConnectToSlot(int slotId)
 		{
-			var points = ViewModel.GetEndPoints<PipeViewModel>().Where(p => (p.Communication != null) && !p.Communication.Is3Way && p.Communication.State != DirectionState.OutOfService).ToList();
+			var points = ViewModel.GetEndPoints<PipeViewModel>().Where(p => (p.Communication != null) && !p.Communication.Is3Way && p.Communication.State != DirectionState.Undefined).ToList();
 
 			var leftPoint = points.FirstOrDefault(p => (Math.Abs(((CommunicationPointViewModel) p.CommunicationPoint).Location.X - (ViewModel.Location.X + (slotId * 2 * Radius))) < 8));
 			var sourcePoint = slotId > 0

@@ -87,6 +87,29 @@ namespace LanriDor.Design.Visuals.Principle
 				};
 		}
 
+		/// <summary>
+		/// The colour of the branch by the state of its outgoing wire, as the principle control
+		/// wire is coloured: red when erroneous, orange when undefined, dark green for a main wire,
+		/// lime green otherwise and without a wire.
+		/// </summary>
+		internal Color GetColor(ControlWireViewModel wire)
+		{
+			if (wire == null)
+				return Color.LimeGreen;
+
+			switch (wire.State)
+			{
+				case Vrf.Core.DirectionState.Erroneous:
+					return Color.Red;
+				case Vrf.Core.DirectionState.Undefined:
+					return Color.Orange;
+				case Vrf.Core.DirectionState.Main:
+					return Color.DarkGreen;
+				default:
+					return Color.LimeGreen;
+			}
+		}
+
 		protected override void RenderVisual(Graphics g, IViewport viewport)
 		{
 			// Drawn in the default control wire colour, three times as wide when selected.
