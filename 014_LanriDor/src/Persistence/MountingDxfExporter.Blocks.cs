@@ -63,8 +63,8 @@ namespace LanriDor.Persistence
             }
 
             /// <summary>
-            /// The elevation label beside the circle: a short upward arrow and the VALUE attribute
-            /// at its foot, to the right of it.
+            /// The elevation label below and right of the circle, as an elevation point shows it:
+            /// a double-headed vertical arrow as tall as the text and the VALUE attribute right of it.
             /// </summary>
             private Block ExportElevationArrowTextBlock(string layerName, string blockName)
             {
@@ -76,19 +76,24 @@ namespace LanriDor.Persistence
 
                 block = CreateBrock(blockName, layerName);
                 const double x = 1.6;
-                const double foot = 0.7;
-                const double head = foot + 0.5;
-                block.Add(CreateLine(block, layerName, x, foot, x, head));
-                block.Add(CreateLine(block, layerName, x - 0.5 / 6d, head - 0.5 / 4d, x, head));
-                block.Add(CreateLine(block, layerName, x + 0.5 / 6d, head - 0.5 / 4d, x, head));
+                const double top = -0.7;
+                const double textHeight = 0.5;
+                const double bottom = top - textHeight;
+                const double headLength = textHeight / 4d;
+                const double headWidth = textHeight / 6d;
+                block.Add(CreateLine(block, layerName, x, top, x, bottom));
+                block.Add(CreateLine(block, layerName, x - headWidth, top - headLength, x, top));
+                block.Add(CreateLine(block, layerName, x + headWidth, top - headLength, x, top));
+                block.Add(CreateLine(block, layerName, x - headWidth, bottom + headLength, x, bottom));
+                block.Add(CreateLine(block, layerName, x + headWidth, bottom + headLength, x, bottom));
                 block.Add(new Attdef
                 {
                     Handle = _handleProvider(),
                     OwnerId = block.Handle,
                     LayerName = layerName,
                     ColorNumber = DxfColor.ByBlock,
-                    FirstAligmentPoint = new Point3D(x + 0.1, foot, 0),
-                    Height = 0.5,
+                    FirstAligmentPoint = new Point3D(x + 0.1, bottom, 0),
+                    Height = textHeight,
                     HorizontalJustification = HorizontalAlignment.Left,
                     DefaultValue = string.Empty,
                     Version = 0,

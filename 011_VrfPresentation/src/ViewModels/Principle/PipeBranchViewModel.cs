@@ -55,9 +55,10 @@ namespace Vrf.Presentation.ViewModels.Principle
         }
 
         /// <summary>
-        /// The turn in degrees, clockwise from straight up, that points the branch's mark along the
-        /// given pipe where it leaves the branch; positive infinity when there is no pipe or its
-        /// first segment has no length.
+        /// The turn in degrees, in [0, 360), that brings a mark drawn pointing to -Y onto the given
+        /// pipe where it leaves the branch (the pipe's angle plus 90, turned as
+        /// MathUtils.RotatePoints turns); positive infinity when there is no pipe or its first
+        /// segment has no length.
         /// </summary>
         public double GetDirection(PipeViewModel pipe)
         {
