@@ -25,8 +25,8 @@ namespace LanriDor.Persistence
         private void AddCommunicationPoint(Color color, CommunicationPointViewModel point, string layer, double? breakLength = null, string id = null)
         {
             Point2D location = point.Location;
-            // Pipe points get only the pipe symbol and return early. They never get elevation or
-            // break labels.
+            // Simple points get only the communication point dot and return early. They never get
+            // elevation or break labels.
             if (point.Type == PointType.Simple)
             {
                 Insert pipePoint = _blocksExporter.CreateInsert(_blocksExporter.GetBlock("Communication point", layer), layer, location, (color),  0);

@@ -533,7 +533,7 @@ namespace LanriDor.Persistence
 
 					bool isConnectedEndPoint = (communicationPoint == startPoint && startPointIsConnected) || (communicationPoint == endPoint && endPointIsConnected);
 					// A point is skipped when it is a connected start or end point of type
-					// Meeting.
+					// Connection.
 					if (!isConnectedEndPoint || communicationPoint.Type != PointType.Connection)
 					{
 						// A point is also skipped when either end item is a solenoid. Otherwise a
