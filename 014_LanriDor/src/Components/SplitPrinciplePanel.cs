@@ -194,7 +194,7 @@ namespace LanriDor.Components
 
             // New-generation AHU units always get the default main and sub controllers, whether or
             // not the current choices are valid.
-            if (model.IsAhuUnit && !model.LegacyModel.IsModelDivisionWithOldController)
+            if (model.IsAhuUnit && !model.IsAhuOldModel)
             {
                 SystemViewModel.RecordSetPropertyAction(indoorViewModel, "MainController", RCUtils.GetDefaultTypeId(rcModelSetId, true));
                 SystemViewModel.RecordSetPropertyAction(indoorViewModel, "MainControllerModel", RCUtils.GetDefaultModelIdByType(RCUtils.GetDefaultTypeId(rcModelSetId, true), model, true));

@@ -36,23 +36,6 @@ namespace Vrf.Presentation.ViewModels.Mounting
             }
         }
 
-        /// <summary>
-        /// The direction, in degrees from the X axis, in which the communication leaves this item:
-        /// from the item's location to the communication's point next to its end at the item.
-        /// Positive infinity when there is no communication or that point lies on the location.
-        /// </summary>
-        public double GetDirection(CommunicationViewModel communication)
-        {
-            if (communication == null || communication.Points.Count < 2)
-                return double.PositiveInfinity;
-            var next = communication.EndPoint1.Item == this ? communication.SecondFromBegin : communication.SecondFromEnd;
-            Point2D location = _location;
-            Point2D nextLocation = next.Location;
-            if (location == nextLocation)
-                return double.PositiveInfinity;
-            return Vrf.MathUtils.GetAngle(location, nextLocation);
-        }
-
         public SystemViewModel.SystemPart SystemPart
         {
             get { return ViewModelContainer as SystemViewModel.SystemPart; }

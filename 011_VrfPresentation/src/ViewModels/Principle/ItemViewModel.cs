@@ -34,9 +34,10 @@ namespace Vrf.Presentation.ViewModels.Principle
         }
 
         /// <summary>
-        /// The direction, in degrees from the X axis, in which the communication leaves this item:
-        /// from the item's location to the communication's point next to its end at the item.
-        /// Positive infinity when there is no communication or that point lies on the location.
+        /// The turn in degrees, in [0, 360), that brings a mark drawn pointing to -Y onto the
+        /// communication where it leaves this item (the angle from the item's location to the
+        /// communication's point next to its end at the item, plus 90), as the branches give it;
+        /// positive infinity when there is no communication or that point lies on the location.
         /// </summary>
         public double GetDirection(CommunicationViewModel communication)
         {
@@ -47,7 +48,7 @@ namespace Vrf.Presentation.ViewModels.Principle
             Point2D nextLocation = next.Location;
             if (location == nextLocation)
                 return double.PositiveInfinity;
-            return Vrf.MathUtils.GetAngle(location, nextLocation);
+            return (Vrf.MathUtils.GetAngle(location, nextLocation) + 90) % 360;
         }
 
         Point2D IMovable.Location
