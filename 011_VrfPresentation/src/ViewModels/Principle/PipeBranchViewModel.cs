@@ -55,24 +55,6 @@ namespace Vrf.Presentation.ViewModels.Principle
         }
 
         /// <summary>
-        /// The turn in degrees, in [0, 360), that brings a mark drawn pointing to -Y onto the given
-        /// pipe where it leaves the branch (the pipe's angle plus 90, turned as
-        /// MathUtils.RotatePoints turns); positive infinity when there is no pipe or its first
-        /// segment has no length.
-        /// </summary>
-        public double GetDirection(PipeViewModel pipe)
-        {
-            if (pipe == null || pipe.Points.Count < 2)
-                return double.PositiveInfinity;
-            bool atStart = pipe.EndPoint1.Item == this;
-            var from = (Point2D)(atStart ? pipe.StartPoint : pipe.EndPoint).Location;
-            var to = (Point2D)(atStart ? pipe.SecondFromBegin : pipe.SecondFromEnd).Location;
-            if (MathUtils.Equals(from, to))
-                return double.PositiveInfinity;
-            return (MathUtils.GetAngle(from, to) + 90) % 360;
-        }
-
-        /// <summary>
         /// Replaces the branch by a header at its place, as one undo step.
         /// </summary>
         public HeaderViewModel ConvertToHeader()
