@@ -3,7 +3,8 @@ namespace LanriDor.Components
 	/// <summary>
 	/// Text ids of the grab tool's menu. Its entries start the same drawing as the panel's context
 	/// menu does, so they show the same texts: drawing in the pipe schema, drawing in the wire
-	/// schema, and drawing a group wire.
+	/// schema, and drawing a group wire. The auxiliary entry goes back to the selected item's tool,
+	/// under the main window's select mode text.
 	/// </summary>
 	internal static class MessageId
 	{
