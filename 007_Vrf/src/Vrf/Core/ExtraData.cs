@@ -714,7 +714,7 @@ namespace Vrf.Core
 
             // In this condition && binds tighter than ||. It reads as ECOi 6N, or GHP that is not
             // three-pipe.
-            _systemModelDataCollection.Add(SystemModelDataParams.MaxCapacityAfterWatorCoilLimits, new ExtraDataValueTreeNode<SystemModel, MinMaxValuePair<int>>()
+            _systemModelDataCollection.Add(SystemModelDataParams.AhuAirVoulumeLimits, new ExtraDataValueTreeNode<SystemModel, MinMaxValuePair<int>>()
                                                                                                   {
                                                                                                       new ExtraDataValueTreeNode<SystemModel, MinMaxValuePair<int>>(systemModel => systemModel.IsEcoi6N() || IsGhp(systemModel) && !systemModel.ThreePipe)
                                                                                                       {
@@ -745,7 +745,7 @@ namespace Vrf.Core
 
             // Only split systems with AHUs get a range. The 8 and 10 HP entries have an upper
             // bound of 1.0.
-            _systemModelDataCollection.Add(SystemModelDataParams.MaxSABIRConnectionsTemperatureDif, new ExtraDataValueTreeNode<SystemModel, MinMaxValuePair<double>>()
+            _systemModelDataCollection.Add(SystemModelDataParams.AhuFrontAreaLimits, new ExtraDataValueTreeNode<SystemModel, MinMaxValuePair<double>>()
                                                                                                     {
                                                                                                         new ExtraDataValueTreeNode<SystemModel, MinMaxValuePair<double>>(systemModel => IsSplit(systemModel) && systemModel.HasAHUs())
                                                                                                         {
