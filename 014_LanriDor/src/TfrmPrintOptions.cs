@@ -33,6 +33,7 @@ namespace LanriDor
         {
             using (var legacyPrintForm = new TfrmPrintPreview(systemsToPrint, project, printOptions, tvControls))
             {
+                legacyPrintForm.PP_translator = TSApplication.Instance.translator;
                 legacyPrintForm.printFromBranch = printFromBranch;
                 PrintHeplper.Execute(systemsToPrint, project, new DiagramProvider(legacyPrintForm), new PriceProvider(),
                     new CalculationProvider(legacyPrintForm), printOptions, null, null);
