@@ -1,0 +1,97 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Text;
+using LanriDor;
+using LanriDor.Classes;
+using LanriDor.Persistence;
+using Vrf.Core;
+using Vrf.Dxf;
+using Vrf.Presentation.ViewModels;
+using Xunit;
+using MountingSystem = Vrf.Presentation.ViewModels.Mounting.SystemViewModel;
+using MountingBranch = Vrf.Presentation.ViewModels.Mounting.PipeBranchViewModel;
+
+namespace Tests.LanriDor.Persistence
+{
+    public class PersistenceTests
+    {
+        /// <summary>The company values the program installs at start: each value is its own name.</summary>
+        private sealed class CompanyValues : RealProxy
+        {
+            public CompanyValues() : base(typeof(ICompanySpecificValues)) { }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                var call = (IMethodCallMessage)message;
+                string name = call.MethodName.Replace("get_", "");
+                object value = name == "InternalFilesDirectory" ? Path.GetTempPath() : name;
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static string XmlFolder([CallerFilePath] string path = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "014_LanriDor", "XML");
+        }
+
+        private static ProjectViewModel CreateProject()
+        {
+            CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
+            using (var data = File.OpenRead(Path.Combine(XmlFolder(), "DATA.XML")))
+            using (var schema = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
+                TSApplication.Instance = new TSApplication("English", null, data, schema);
+            ExtraData.Initialize();
+            var legacy = new TProject { ProjectName = "Office" };
+            var system = new TSystem();
+            system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            system.DrawingObjects.Add(new TIndoor { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A"), XPos = 3, YPos = 2 });
+            legacy.AddSystem(system);
+            return legacy.ToAdvanced();
+        }
+
+        [Fact]
+        public void ASavedProjectOpensWithItsSystemAndIndoor()
+        {
+            var project = CreateProject();
+            var file = Path.Combine(Path.GetTempPath(), "lanridor-persistence-test.vrf");
+
+            SaveLoadHelper.SaveProjectToFile(file, project);
+            var loaded = SaveLoadHelper.LoadProjectFromFile(file);
+
+            var system = Assert.Single(loaded.Systems);
+            Assert.Equal("CS-71A", Assert.Single(system.IndoorViewModels).Model.LegacyModel.IndoorDataObject.model);
+        }
+
+        [Fact]
+        public void AMountingPlanExportsEachBranchAsAnInsertOfItsBlockOntoTheTemplate()
+        {
+            var project = CreateProject();
+            var system = new MountingSystem(new SystemModel(new TSystem()), true);
+            project.AddSystem(system);
+            var part = system.SystemParts[0];
+            part.AddViewModel(new MountingBranch { Location = new Vrf.Point2D(1, 1) });
+            part.AddViewModel(new MountingBranch { Location = new Vrf.Point2D(5, 1) });
+
+            var output = new MemoryStream();
+            using (var template = Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf"))
+            {
+                var document = DxfDocument.Load(template, null, null);
+                using (var writer = new DxfAsciiWriter(output, new UTF8Encoding(false, true)))
+                using (var reader = DxfReader.Create(Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf")))
+                using (var composer = new DxfComposer(reader, writer, document.GetAvailableHandle))
+                {
+                    new MountingDxfExporter(composer, part, document).Export();
+                }
+            }
+
+            var lines = Encoding.UTF8.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            Assert.Equal(2, lines.Where((line, i) => line == "INSERT" && lines[i - 1] == "0").Count());
+            Assert.Equal(1, lines.Where((line, i) => line == "BLOCK" && lines[i - 1] == "0").Count());
+            Assert.Equal("EOF", lines.Last(line => line.Length > 0));
+        }
+    }
+}
