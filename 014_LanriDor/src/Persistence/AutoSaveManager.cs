@@ -352,7 +352,14 @@ namespace LanriDor.Persistence
                 // The lock range is released before the copy and taken again over the new length
                 // afterwards.
                 _fileStream.Unlock(0, _fileStream.Length);                
-                File.Copy(sourceFile, _path, true);                
+                // Written through the held stream: copying onto the open file fails where the
+                // runtime opens the copy's target unshared (Mono).
+                using (var source = File.OpenRead(sourceFile))
+                {
+                    _fileStream.SetLength(0);
+                    source.CopyTo(_fileStream);
+                    _fileStream.Flush();
+                }
                 _fileStream.Lock(0, _fileStream.Length);
             }
 

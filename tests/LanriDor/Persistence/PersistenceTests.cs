@@ -67,6 +67,25 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AnOpenProjectsBackupIsWrittenOnSaveHiddenFromOtherSessionsAndRemovedWithItsSession()
+        {
+            var project = CreateProject();
+            var file = Path.Combine(Path.GetTempPath(), "lanridor-autosave-test.vrf");
+            SaveLoadHelper.SaveProjectToFile(file, project);
+            var backups = Path.Combine(Path.GetTempPath(), "Backups");
+            var session = new AutoSaveManager { CurrentProject = project };
+            var before = Directory.GetFiles(backups);
+
+            session.ForceAutoSave(project, file);
+
+            var backup = Assert.Single(Directory.GetFiles(backups).Except(before));
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(backup));
+            Assert.DoesNotContain(new AutoSaveManager().GetBackupsList(), b => b.Path == backup);
+            session.Dispose();
+            Assert.False(File.Exists(backup));
+        }
+
+        [Fact]
         public void AMountingPlanExportsEachBranchAsAnInsertOfItsBlockOntoTheTemplate()
         {
             var project = CreateProject();
