@@ -67,6 +67,27 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void TheProjectTreeShowsEachSystemBesideTheProjectAndTheOverviewUnderItWhileThereAreSystems()
+        {
+            var project = CreateProject();
+            using (var tree = new System.Windows.Forms.TreeView())
+            {
+                var projectNode = new System.Windows.Forms.TreeNode();
+                tree.Nodes.Add(projectNode);
+                projectNode.Tag = new global::LanriDor.Presenters.ProjectNodePresenter(new Vrf.Presentation.Presenters.TreeViewPresenter(tree), projectNode, project);
+
+                Assert.Equal(2, tree.Nodes.Count);
+                Assert.Single(projectNode.Nodes);
+                Assert.Equal(project.Systems.Single().SystemName, tree.Nodes[1].Text.Split(' ')[0]);
+
+                project.RemoveSystem(project.Systems.Single());
+
+                Assert.Empty(projectNode.Nodes);
+                Assert.Single(tree.Nodes);
+            }
+        }
+
+        [Fact]
         public void AnOpenProjectsBackupIsWrittenOnSaveHiddenFromOtherSessionsAndRemovedWithItsSession()
         {
             var project = CreateProject();
