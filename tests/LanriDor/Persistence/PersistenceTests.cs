@@ -107,6 +107,22 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void ASystemsPowerDiagramNamesItsUnitsWithTheirSupplies()
+        {
+            var project = CreateProject();
+            var stream = new MemoryStream();
+
+            TAutoCADExporter.ExportSystemPower(project, project.Systems.Single(), stream);
+
+            var lines = Encoding.ASCII.GetString(stream.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            var texts = lines.Where((line, i) => i > 0 && lines[i - 1] == "1").ToList();
+            Assert.Contains("MU-10A", texts);
+            Assert.Contains("CS-71A", texts);
+            Assert.Contains("230v ~50Hz", texts);
+            Assert.Contains("400v 3N ~50Hz", texts);
+        }
+
+        [Fact]
         public void AMountingPlanExportsEachBranchAsAnInsertOfItsBlockOntoTheTemplate()
         {
             var project = CreateProject();
