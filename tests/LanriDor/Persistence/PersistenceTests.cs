@@ -149,5 +149,31 @@ namespace Tests.LanriDor.Persistence
             Assert.Equal(1, lines.Where((line, i) => line == "BLOCK" && lines[i - 1] == "0").Count());
             Assert.Equal("EOF", lines.Last(line => line.Length > 0));
         }
+        [Fact]
+        public void TheExportTesterWritesThePlanOntoEachDxfOfAFolderTreeAndGivesThePartItsOwnPlanBack()
+        {
+            var project = CreateProject();
+            var system = new MountingSystem(new SystemModel(new TSystem()), true);
+            project.AddSystem(system);
+            var part = system.SystemParts[0];
+            part.AddViewModel(new MountingBranch { Location = new Vrf.Point2D(1, 1) });
+            var source = Path.Combine(Path.GetTempPath(), "lanridor-tester-source");
+            var destination = Path.Combine(Path.GetTempPath(), "lanridor-tester-destination");
+            foreach (var folder in new[] { source, destination }.Where(Directory.Exists))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(Path.Combine(source, "floor"));
+            Directory.CreateDirectory(destination);
+            using (var template = Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf"))
+            using (var plan = File.Create(Path.Combine(source, "floor", "plan.dxf")))
+                template.CopyTo(plan);
+
+            bool exported;
+            using (var window = new System.Windows.Forms.Form())
+                exported = new global::LanriDor.TestingTools.ExportTester(new global::LanriDor.Design.MountingDrawing(part), source, destination) { IncludeSubdirectories = true }.ExportFiles(window);
+
+            Assert.True(exported);
+            Assert.Contains("INSERT", File.ReadAllText(Path.Combine(destination, "floor", "plan.dxf")));
+            Assert.Null(part.BackgroundRef);
+        }
     }
 }
