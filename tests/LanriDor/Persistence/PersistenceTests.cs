@@ -123,6 +123,27 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AMountingBranchTurnsItsMarkOntoThePipeLeavingIt()
+        {
+            CreateProject();
+            var system = new MountingSystem(new SystemModel(new TSystem()), true);
+            var branch = new MountingBranch { Location = new Vrf.Point2D(0, 5) };
+            system.SystemParts[0].AddViewModel(branch);
+            var up = new Vrf.Presentation.ViewModels.Mounting.PipeViewModel();
+            up.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(0, 5)));
+            up.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(0, 9)));
+            var right = new Vrf.Presentation.ViewModels.Mounting.PipeViewModel();
+            right.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(4, 5)));
+            right.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(0, 5)));
+            branch.Connect(up.EndPoint1);
+            branch.Connect(right.EndPoint2);
+
+            Assert.Equal(180, branch.GetDirection(up), 6);
+            Assert.Equal(90, branch.GetDirection(right), 6);
+            Assert.True(double.IsPositiveInfinity(branch.GetDirection(null)));
+        }
+
+        [Fact]
         public void AMountingPlanExportsEachBranchAsAnInsertOfItsBlockOntoTheTemplate()
         {
             var project = CreateProject();
