@@ -412,6 +412,7 @@ namespace LanriDor
 		    // The height comes from the width and the source aspect so the picture is not
 		    // stretched. Example: width 48 with aspect 1.6 gives a height of 30.
 		    int height = Convert.ToInt32(width/aspect);
+		    FitThumbnailSize(ref width, ref height);
 		    // A new Bitmap is made from the source so that keying magenta does not change the
 		    // image held by the image store or by Error.
 		    Bitmap srcBitmap = new Bitmap(OutDoorUnit);
@@ -446,6 +447,7 @@ namespace LanriDor
 			float aspect = GetAspect(pbuf);
             int width = Convert.ToInt32(56f * zoom * pScale);
 			int height = Convert.ToInt32(width/aspect);
+			FitThumbnailSize(ref width, ref height);
             // As with the outdoor thumbnail, the work happens on a new Bitmap so the stored
             // picture is never keyed in place.
             Bitmap srcBitmap = new Bitmap(pbuf);
@@ -478,6 +480,15 @@ namespace LanriDor
 
 	        return srcBitmap;
 	    }
+
+		/// <summary>
+		/// Asked for no size (zoom 0, the callers' default), Windows' GDI+ makes a 120 by 120
+		/// thumbnail; Mono's GetThumbnailImage throws on it instead, so that size is asked for.
+		/// </summary>
+		private static void FitThumbnailSize(ref int width, ref int height)
+		{
+			if (width == 0 && height == 0) width = height = 120;
+		}
 
 		/// <summary>
 		/// Returns width divided by height, for example 120 by 80 gives 1.5. Float division keeps

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -72,6 +73,48 @@ namespace Tests.LanriDor.Main
             Assert.Equal(coolingDb - 2, system.CoolingIndoorDryBulb, 3);
             system.ActionManager.Undo();
             Assert.Equal(coolingDb, system.CoolingIndoorDryBulb, 3);
+        }
+
+        /// <summary>Runs a job where the program runs: its pictures are read beside it.</summary>
+        private static string InProgramFolder(CrossAppDomainDelegate job)
+        {
+            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(MainWindowDialogsTests).Assembly.Location) };
+            AppDomain domain = AppDomain.CreateDomain("program", null, setup);
+            try
+            {
+                domain.DoCallBack(job);
+                return (string)domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void TheIndoorDetailsDialogGivesTheUnitTheChosenModel()
+        {
+            Assert.Equal("OK CS-56A", InProgramFolder(ChooseIndoorModel));
+        }
+
+        private static void ChooseIndoorModel()
+        {
+            var system = CreateProject().Systems.Single();
+            var indoor = system.IndoorViewModels.Single();
+            // The unit pictures, as the program loads them at start.
+            TImages.loadImages();
+            // Named as a unit dropped on the drawing is.
+            indoor.UnitName = system.GetAvailableUnitName();
+
+            // As a double-click on the unit opens it.
+            using (var form = new TfrmIndoorDetails(system, indoor))
+            {
+                form.Show();
+                var models = Find<DevExpress.XtraEditors.ComboBoxEdit>(form, "cboModels");
+                models.SelectedItem = models.Properties.Items.Cast<object>().OfType<TSOIndoor>().Single(m => m.model == "CS-56A");
+                ((Button)form.AcceptButton).PerformClick();
+                AppDomain.CurrentDomain.SetData("result", form.DialogResult + " " + indoor.Data.model);
+            }
         }
     }
 }
