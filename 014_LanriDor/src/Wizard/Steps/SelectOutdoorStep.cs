@@ -51,6 +51,8 @@ namespace LanriDor.Wizard.Steps {
                 else
                     outdoorViewModel = new Vrf.Presentation.ViewModels.Mounting.OutdoorViewModel(outdoor);
                 ((VrfUnitModel)outdoorViewModel.Model).ModelName = model;
+                if(systemType==SystemType.Principle)
+                    ((Vrf.Presentation.ViewModels.Principle.OutdoorViewModel)outdoorViewModel).RefreshConnections();
                 ((IOutdoorViewModel)outdoorViewModel).SnowProtectionHoodSetId = CreateSystemWizard.SnowProtectionHood
                     ? outdoorViewModel.Model.Data.SnowProtectionHoodSet : 0;
                 viewModelContainer.AddViewModel((SystemElementViewModel)outdoorViewModel);
