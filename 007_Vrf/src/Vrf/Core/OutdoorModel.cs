@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using LanriDor;
 
@@ -8,7 +9,7 @@ namespace Vrf.Core
     /// Adapter over a TOutdoor; every value it exposes is read from or written to the wrapped
     /// object, not stored here.
     /// </summary>
-    public sealed class OutdoorModel : VrfUnitModel, ICloneable<OutdoorModel>, System.ICloneable, ILegacyModel<TOutdoor>
+    public sealed class OutdoorModel : VrfUnitModel, ICloneable<OutdoorModel>, System.ICloneable, ILegacyModel<TOutdoor>, ICompositeEquipmentItem
     {
         private readonly TOutdoor _legacyModel;
 
@@ -178,6 +179,26 @@ namespace Vrf.Core
         object System.ICloneable.Clone()
         {
             return Clone();
+        }
+
+        /// <summary>
+        /// The equipment and price lists take the outdoor as one unit of its model, under its
+        /// catalogue division's name.
+        /// </summary>
+        public IEnumerable<EquipmentInfo> GetMainEquipmentItemsInfo()
+        {
+            yield return new EquipmentInfo
+            {
+                Model = ModelName,
+                Quantity = 1,
+                Type = TSApplication.Instance.TALVATOData.getOutdoorDivisionNameFromModel(ModelName),
+                GroupOrder = GroupOrder.Outdoor
+            };
+        }
+
+        public IEnumerable<EquipmentInfo> GetAdditionalEquipmentItemsInfo()
+        {
+            yield break;
         }
     }
 }
