@@ -79,6 +79,7 @@ namespace LanriDor
                 // Images are loaded before the toolbox lists are built, because those lists take
                 // their pictures from them.
                 TImages.loadImages();
+                TDXFPrinter.LoadImages();
                 // Only the first argument is treated as a file to open. A file type the
                 // persistence manager can open skips the wizard, and an .ac4 file keeps it on.
                 if (args.Length != 0)

@@ -85,7 +85,7 @@ namespace LanriDor
                     DXFText = System.IO.File.ReadAllText(System.AppDomain.CurrentDomain.BaseDirectory + "\\AC\\INT_ADAPT.DXF");
                     // The bitmap is loaded from its file before the DXF is converted; INT_ADAPTbmp
                     // is only assigned after INT_ADAPT succeeds.
-                    Bitmap INT_ADAPTbmp_Temp = new Bitmap(System.AppDomain.CurrentDomain.BaseDirectory + "\\AC\\CZ-CAPC2.bmp");
+                    Bitmap INT_ADAPTbmp_Temp = new Bitmap(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AC", "CZ-CAPC2.bmp"));
                     INT_ADAPT = DXFtoBMP(DXFText);
                     INT_ADAPTbmp = INT_ADAPTbmp_Temp;
                     DXFText = System.IO.File.ReadAllText(System.AppDomain.CurrentDomain.BaseDirectory + "\\AC\\SCH_CON.DXF");

@@ -109,13 +109,8 @@ namespace Tests.LanriDor.Persistence
         [Fact]
         public void ASystemsPowerDiagramNamesItsUnitsWithTheirSupplies()
         {
-            var project = CreateProject();
-            var stream = new MemoryStream();
+            var texts = InProgramFolder(ExportSystemPower);
 
-            TAutoCADExporter.ExportSystemPower(project, project.Systems.Single(), stream);
-
-            var lines = Encoding.ASCII.GetString(stream.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
-            var texts = lines.Where((line, i) => i > 0 && lines[i - 1] == "1").ToList();
             Assert.Contains("MU-10A", texts);
             Assert.Contains("CS-71A", texts);
             Assert.Contains("230v ~50Hz", texts);
@@ -170,6 +165,62 @@ namespace Tests.LanriDor.Persistence
             Assert.Equal(1, lines.Where((line, i) => line == "BLOCK" && lines[i - 1] == "0").Count());
             Assert.Equal("EOF", lines.Last(line => line.Length > 0));
         }
+
+        [Fact]
+        public void APrincipleSystemExportsItsPipingDiagramWithAnInsertOfEachUnitsSymbol()
+        {
+            var inserted = InProgramFolder(ExportPipingDiagram);
+
+            Assert.Contains("MU-10A", inserted);
+            Assert.Contains("CS-71A", inserted);
+        }
+
+        /// <summary>Runs the job where the build copied the program's AC folder (the unit symbols), and gives back its result.</summary>
+        private static string[] InProgramFolder(System.CrossAppDomainDelegate job)
+        {
+            var program = System.AppDomain.CreateDomain("program", null, new System.AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(PersistenceTests).Assembly.Location) });
+            try
+            {
+                program.DoCallBack(job);
+                return (string[])program.GetData("result");
+            }
+            finally
+            {
+                System.AppDomain.Unload(program);
+            }
+        }
+
+        private static void ExportSystemPower()
+        {
+            var project = CreateProject();
+            var stream = new MemoryStream();
+
+            TAutoCADExporter.ExportSystemPower(project, project.Systems.Single(), stream);
+
+            var lines = Encoding.ASCII.GetString(stream.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            System.AppDomain.CurrentDomain.SetData("result", lines.Where((line, i) => i > 0 && lines[i - 1] == "1").ToArray());
+        }
+
+        private static void ExportPipingDiagram()
+        {
+            var project = CreateProject();
+            var output = new MemoryStream();
+            using (var writer = new DxfAsciiWriter(output, Encoding.Default))
+            using (var reader = DxfReader.Create(Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfPrincipleTemplate.dxf")))
+            using (var composer = new DxfComposer(reader, writer, () => "0"))
+                new PrincipleDxfExporter(composer, (Vrf.Presentation.ViewModels.Principle.SystemViewModel)project.Systems.Single()).ExportPipingDiagram();
+
+            var lines = Encoding.Default.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            string entity = null;
+            var inserted = new System.Collections.Generic.List<string>();
+            for (int i = 0; i + 1 < lines.Count; i += 2)
+                if (lines[i] == "0")
+                    entity = lines[i + 1];
+                else if (entity == "INSERT" && lines[i] == "2")
+                    inserted.Add(lines[i + 1]);
+            System.AppDomain.CurrentDomain.SetData("result", inserted.ToArray());
+        }
+
         [Fact]
         public void TheExportTesterWritesThePlanOntoEachDxfOfAFolderTreeAndGivesThePartItsOwnPlanBack()
         {
