@@ -63,6 +63,11 @@ namespace Tests.LanriDor.Print
                             printed = preview.PrintingSystem.Pages.SelectMany(page => page.GetTexts()).ToArray();
                             preview.Close();
                         }
+                        else
+                        {
+                            // A message (the print's error report) would wait for the user forever.
+                            form.Close();
+                        }
                     }
                 };
                 Application.Idle += user;
