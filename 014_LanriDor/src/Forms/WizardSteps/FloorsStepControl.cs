@@ -44,6 +44,8 @@ namespace LanriDor.Forms.WizardSteps
                 drawingTypeComboBox.Items.Add(drawingType);
             }
             drawingTypeComboBox.SelectedItem = WizardStep.DrawingType;
+            // Only mounting systems have drawings of their own per floor.
+            drawingTypeComboBox.Visible = backgroundGroupBox.Visible = WizardStep.Wizard.IsMountingSystemType;
         }
 
         public override bool IsPageValidForward()
