@@ -85,7 +85,8 @@ namespace LanriDor.Forms.WizardSteps
                     floor = new FloorViewModel();
                     _floorsByRow.Add(row, floor);
                 }
-                floor.Name = Convert.ToString(row["FloorName"]).Trim();
+                // The later pages match floors to the table by this very text.
+                floor.Name = Convert.ToString(row["FloorName"]);
                 floor.Elevation = Convert.IsDBNull(row["Elevation"]) ? 0 : (float) row["Elevation"];
                 floors.Add(floor);
                 BackgroundInfo backgroundInfo;
