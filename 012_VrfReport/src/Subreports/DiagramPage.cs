@@ -41,6 +41,16 @@ namespace Vrf.Report.Subreports
             ContentHelper.FillPageNumber(sender, Requests, e.PageIndex);
         }
 
+        /// <summary>
+        /// A drawn diagram learns the page it is printed on before it draws.
+        /// </summary>
+        private void diagram_BeforePrint(object sender, PrintEventArgs e)
+        {
+            DiagramInfo diagramInfo = diagram.Tag as DiagramInfo;
+            if (diagramInfo != null && diagramInfo.DiagramDrower != null)
+                diagramInfo.DiagramDrower.SetPrintSize(PageWidth, PageHeight, Margins);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -62,6 +72,7 @@ namespace Vrf.Report.Subreports
             nameLabel.PrintOnPage += new PrintOnPageEventHandler(nameLabel_PrintOnPage);
             diagram = new VrfDiagram { Location = new Point(0, 30), Size = new Size(675, 900) };
             diagram.DataBindings.Add(new XRBinding("Tag", bindingSource1, diagramsMember + ".DiagramId", ""));
+            diagram.BeforePrint += new PrintEventHandler(diagram_BeforePrint);
             Detail.Controls.AddRange(new XRControl[] { nameLabel, diagram });
             Detail.Height = 930;
             Detail.Name = "Detail";
