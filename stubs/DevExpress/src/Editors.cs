@@ -145,6 +145,16 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>
+        /// Windows parks a removed child's window out of sight; Mono keeps it shown without a
+        /// parent, where it still takes paints, so a removed child is hidden.
+        /// </summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            e.Control.Visible = false;
+        }
     }
 
     /// <summary>The content of a popup; it shows only while its edit's popup is open.</summary>
@@ -341,6 +351,29 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
+
+        object keptValue;
+        bool restoring;
+
+        /// <summary>The edit value outlives a clear of the items: it is chosen again, unannounced, when its item comes back.</summary>
+        internal void KeepValue()
+        {
+            if (SelectedIndex >= 0) keptValue = SelectedItem;
+        }
+
+        internal void Reselect(object item)
+        {
+            if (SelectedIndex >= 0 || keptValue == null || !Equals(item, keptValue)) return;
+            restoring = true;
+            SelectedItem = item;
+            restoring = false;
+            keptValue = null;
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (!restoring) base.OnSelectedIndexChanged(e);
+        }
 
         public object EditValue
         {
@@ -566,6 +599,7 @@ namespace DevExpress.XtraEditors.Controls
         public int Add(object item)
         {
             Owner?.Items.Add(item);
+            (Owner as ComboBoxEdit)?.Reselect(item);
             return items.Add(item);
         }
 
@@ -594,6 +628,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public void Clear()
         {
+            (Owner as ComboBoxEdit)?.KeepValue();
             items.Clear();
             Owner?.Items.Clear();
         }
