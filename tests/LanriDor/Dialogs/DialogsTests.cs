@@ -1,0 +1,225 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LanriDor;
+using LanriDor.Classes;
+using LanriDor.Persistence;
+using LanriDor.Presenters;
+using ValnoVo;
+using Vrf.Presentation.ViewModels;
+using Xunit;
+
+namespace Tests.LanriDor.Dialogs
+{
+    /// <summary>The options, correction factors and project overview the main window opens.</summary>
+    public class DialogsTests
+    {
+        /// <summary>Runs a job in its own domain where the program runs, beside its catalogue and pictures.</summary>
+        private static string InProgramFolder(CrossAppDomainDelegate job)
+        {
+            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(DialogsTests).Assembly.Location) };
+            AppDomain domain = AppDomain.CreateDomain("dialogs", null, setup);
+            try
+            {
+                domain.DoCallBack(job);
+                return (string)domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>The main window shown with a project of one system (outdoor MU-10A, indoor CS-71A), its overview open as a double-click on the project tree's overview does.</summary>
+        private static TfrmMain OpenOverview()
+        {
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            var main = new TfrmMain(new string[0]);
+            // The start dialog asks for a new project: this one is made below.
+            EventHandler user = (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                    form.Close();
+            };
+            Application.Idle += user;
+            main.Show();
+            Application.DoEvents();
+            Application.Idle -= user;
+            var legacy = new TProject { ProjectName = "Office" };
+            var system = new TSystem { SystemName = "North" };
+            system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A"), XPos = 3, YPos = 2 });
+            legacy.AddSystem(system);
+            main.ChangeCurrentProgect(legacy.ToAdvanced());
+            var tree = Find<TreeView>(main, "tvExplore");
+            var overview = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Tag is ProjectOverviewNodePresenter);
+            ((ProjectOverviewNodePresenter)overview.Tag).Activate();
+            Application.DoEvents();
+            return main;
+        }
+
+        [Fact]
+        public void TheProjectOverviewOpensTheControlsTreeOfTheProjectsSystems()
+        {
+            Assert.Equal("String320: North", InProgramFolder(ShowOverview));
+        }
+
+        private static void ShowOverview()
+        {
+            using (var main = OpenOverview())
+            {
+                var overview = main.MdiChildren.OfType<TfrmControlsTreeView>().Single();
+                AppDomain.CurrentDomain.SetData("result", overview.Text + ": " + string.Join(", ", overview.treeView1.Nodes.OfType<TCCNode>().Select(n => ((TCCData_System)n.ccData).systemObj.SystemName)));
+            }
+        }
+
+        [Fact]
+        public void ASystemControllerDroppedOnASystemControlsItAndIsKeptWithTheProject()
+        {
+            Assert.Equal("SC_GROUP[SYSTEM,SYSTEM_CONTROLLER] True", InProgramFolder(DropSystemController));
+        }
+
+        private static void DropSystemController()
+        {
+            using (var main = OpenOverview())
+            {
+                var overview = main.MdiChildren.OfType<TfrmControlsTreeView>().Single();
+                var palette = Find<TreeView>(overview, "treeView2");
+                var controller = palette.Nodes[0].Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.SYSTEM_CONTROLLER);
+                TreeNode systemNode = overview.treeView1.Nodes[0];
+                Point screen = overview.treeView1.PointToScreen(new Point(systemNode.Bounds.X + 2, systemNode.Bounds.Y + 2));
+                // As the user drags the palette's system controller onto the system.
+                var drop = new DragEventArgs(new DataObject(controller), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(overview.treeView1, new object[] { drop });
+                string tree = string.Join(" ", overview.treeView1.Nodes.OfType<TCCNode>().Select(n => n.ccData.CCType + "[" + string.Join(",", n.Nodes.OfType<TCCNode>().Select(c => c.ccData.CCType)) + "]"));
+                // The project saves the tree as this text.
+                string saved = main.CurrentProject.ControlsXml.ToString();
+                bool kept = saved.Contains("systemName=\"North\"") && saved.Contains("ccType=\"6\"");
+                AppDomain.CurrentDomain.SetData("result", tree + " " + kept);
+            }
+        }
+
+        [Fact]
+        public void TheOptionsAreSavedInTheProgramsFolderAndReadBackAtTheNextStart()
+        {
+            Assert.Equal("OK True 220 415 10", InProgramFolder(SaveOptions));
+        }
+
+        private static void SaveOptions()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "options-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                // The program's folder for its own files is a fresh one here.
+                CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValuesIn(folder).GetTransparentProxy();
+                using (var data = File.OpenRead(Path.Combine("XML", "DATA.XML")))
+                using (var schema = File.OpenRead(Path.Combine("XML", "DATASchema.XML")))
+                    TSApplication.Instance = new TSApplication("English", null, data, schema);
+
+                string result;
+                // As the main window's settings command opens it.
+                using (var form = new TfrmOptions(TSApplication.Instance))
+                {
+                    form.Show();
+                    Find<RadioButton>(form, "rd220v").Checked = true;
+                    Find<RadioButton>(form, "rd415v").Checked = true;
+                    Find<NumericUpDown>(form, "autoSaveNumericUpDown").Value = 10;
+                    // The language the dialog shows is confirmed by a message.
+                    EventHandler user = (s, e) =>
+                    {
+                        foreach (Form message in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                            message.Close();
+                    };
+                    Application.Idle += user;
+                    try
+                    {
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                    finally
+                    {
+                        Application.Idle -= user;
+                    }
+                    result = form.DialogResult + " " + File.Exists(Path.Combine(folder, "settings.cfg"));
+                }
+
+                AppDomain.CurrentDomain.SetData("result", result + " " + ReadBack());
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>The settings as the next start reads them (apart from SaveOptions, whose start sets the program's folder before they are first read).</summary>
+        private static string ReadBack()
+        {
+            TIndicationSettings.singlePhase = 230;
+            TIndicationSettings.threePhase = 400;
+            TIndicationSettings.AutoSaveInternal = 5;
+            SaveLoadHelper.LoadSettingsFromFile();
+            return string.Format("{0} {1} {2}", TIndicationSettings.singlePhase, TIndicationSettings.threePhase, TIndicationSettings.AutoSaveInternal);
+        }
+
+        /// <summary>The company values with the program's own files in a given folder; each other value is its own name.</summary>
+        private sealed class CompanyValuesIn : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly string _folder;
+
+            public CompanyValuesIn(string folder) : base(typeof(ICompanySpecificValues))
+            {
+                _folder = folder;
+            }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+                object value = call.MethodName == "get_InternalFilesDirectory" ? _folder : call.MethodName.Replace("get_", "");
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void TheCorrectionFactorsWindowShowsTheSystemsCalculatedFactors()
+        {
+            string result = InProgramFolder(ShowCorrectionFactors);
+            string[] shown = result.Split('|');
+            Assert.Equal(shown[0], shown[1]);
+            Assert.NotEqual("0.000 0.000 0.00 kW", shown[0]);
+        }
+
+        private static void ShowCorrectionFactors()
+        {
+            CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValuesIn(Path.GetTempPath()).GetTransparentProxy();
+            using (var data = File.OpenRead(Path.Combine("XML", "DATA.XML")))
+            using (var schema = File.OpenRead(Path.Combine("XML", "DATASchema.XML")))
+                TSApplication.Instance = new TSApplication("English", null, data, schema);
+            var legacy = new TProject { ProjectName = "Office" };
+            var legacySystem = new TSystem();
+            legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            legacySystem.DrawingObjects.Add(new TIndoor { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
+            legacy.AddSystem(legacySystem);
+            var system = legacy.ToAdvanced().Systems.Single();
+            system.Model.PerformCalculations();
+            var outdoor = system.Model.LegacyModel.OutdoorUnits.Cast<TOutdoor>().Single();
+            var indoor = system.IndoorViewModels.Single().Model;
+
+            using (var window = new TfrmCorrectionFactors())
+            {
+                // As a click on the indoor unit on the drawing updates it.
+                window.update(system.Model.LegacyModel, indoor);
+                string shown = string.Join(" ", Find<Label>(window, "lbOUCoolTemp1").Text, Find<Label>(window, "lbIDUCoolTemp").Text, Find<Label>(window, "lbOUTotalCorrectedCoolingCapacityValue").Text);
+                string calculated = string.Format("{0:0.000} {1:0.000} {2:0.00} kW", outdoor.correctionFactorInfo.coolingtemperature, indoor.CorrectionFactorInfo.coolingtemperature, outdoor.CorrectedCooling);
+                AppDomain.CurrentDomain.SetData("result", shown + "|" + calculated);
+            }
+        }
+    }
+}
