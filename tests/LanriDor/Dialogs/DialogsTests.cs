@@ -84,7 +84,7 @@ namespace Tests.LanriDor.Dialogs
         [Fact]
         public void ASystemControllerDroppedOnASystemControlsItAndIsKeptWithTheProject()
         {
-            Assert.Equal("SC_GROUP[SYSTEM,SYSTEM_CONTROLLER] True", InProgramFolder(DropSystemController));
+            Assert.Equal("SC_GROUP[SYSTEM North,SYSTEM_CONTROLLER] | SC_GROUP[SYSTEM North,SYSTEM_CONTROLLER]", InProgramFolder(DropSystemController));
         }
 
         private static void DropSystemController()
@@ -99,11 +99,11 @@ namespace Tests.LanriDor.Dialogs
                 // As the user drags the palette's system controller onto the system.
                 var drop = new DragEventArgs(new DataObject(controller), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy);
                 typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(overview.treeView1, new object[] { drop });
-                string tree = string.Join(" ", overview.treeView1.Nodes.OfType<TCCNode>().Select(n => n.ccData.CCType + "[" + string.Join(",", n.Nodes.OfType<TCCNode>().Select(c => c.ccData.CCType)) + "]"));
-                // The project saves the tree as this text.
-                string saved = main.CurrentProject.ControlsXml.ToString();
-                bool kept = saved.Contains("systemName=\"North\"") && saved.Contains("ccType=\"6\"");
-                AppDomain.CurrentDomain.SetData("result", tree + " " + kept);
+                Func<TreeView, string> describe = tree => string.Join(" ", tree.Nodes.OfType<TCCNode>().Select(n => n.ccData.CCType + "[" + string.Join(",", n.Nodes.OfType<TCCNode>().Select(c => c.ccData.CCType + (c.ccData is TCCData_System ? " " + ((TCCData_System)c.ccData).systemObj.SystemName : ""))) + "]"));
+                string shown = describe(overview.treeView1);
+                // The project keeps the tree as its controls text, from which opening the saved project builds it again.
+                using (var reopened = new TfrmControlsTreeView(main.CurrentProject.ControlsXml, main.TALVATOApplication.txt))
+                    AppDomain.CurrentDomain.SetData("result", shown + " | " + describe(reopened.treeView1));
             }
         }
 
