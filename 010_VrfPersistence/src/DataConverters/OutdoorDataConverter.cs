@@ -58,6 +58,7 @@ namespace Vrf.Persistence.DataConverters
         {
             PrincipleOutdoorViewModel outdoorViewModel = new PrincipleOutdoorViewModel();
             outdoorViewModel.ModelName = outdoorData.Model;
+            outdoorViewModel.RefreshConnections();
             outdoorViewModel.ExtensionFlags = outdoorData.ExtensionFlags;
             outdoorViewModel.Location = (System.Drawing.Point)outdoorData.Location;
             outdoorViewModel.ElevationAboveFloor = outdoorData.Elevation;

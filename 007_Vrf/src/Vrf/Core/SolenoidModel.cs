@@ -92,7 +92,7 @@ namespace Vrf.Core
                 .ToList();
         }
 
-        /// <summary>Raised when the SVK model changes; its slot count and size follow the model.</summary>
+        /// <summary>Raised when the SVK model changes to a catalogue kit; its slot count and size follow the kit (a cleared model, -1, has none to follow).</summary>
         public event EventHandler ModelChanged;
 
         public int SvkModelId
@@ -102,7 +102,7 @@ namespace Vrf.Core
             {
                 LegacyModel.SVKModelID = value;
                 var handler = ModelChanged;
-                if (handler != null)
+                if (handler != null && DataObject != null)
                 {
                     handler(this, EventArgs.Empty);
                 }
