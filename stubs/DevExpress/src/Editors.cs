@@ -146,14 +146,25 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() { }
 
+        protected override ControlCollection CreateControlsInstance()
+        {
+            return new ChildControls(this);
+        }
+
         /// <summary>
         /// Windows parks a removed child's window out of sight; Mono keeps it shown without a
-        /// parent, where it still takes paints, so a removed child is hidden.
+        /// parent, where it still takes paints (some while it is being removed), so a child is
+        /// hidden before it leaves.
         /// </summary>
-        protected override void OnControlRemoved(ControlEventArgs e)
+        class ChildControls : ControlCollection
         {
-            base.OnControlRemoved(e);
-            e.Control.Visible = false;
+            public ChildControls(Control owner) : base(owner) { }
+
+            public override void Remove(Control value)
+            {
+                value.Visible = false;
+                base.Remove(value);
+            }
         }
     }
 

@@ -8,68 +8,143 @@ using LanriDor;
 using LanriDor.Components;
 using LanriDor.Wizard;
 using LanriDor.Wizard.Steps;
+using Vrf;
 using Vrf.Core;
+using Vrf.Design;
+using Vrf.Presentation.ViewModels;
 using Xunit;
 
-namespace Tests.LanriDor.Drawing
+namespace Tests.LanriDor.DrawingPanels
 {
-    /// <summary>Editing a system on its drawing panel in the running main window.</summary>
-    public class DrawingTests
+    /// <summary>A domain based where the program runs, beside its catalogue and pictures, holding the program's one main window.</summary>
+    public sealed class MainWindowDomain : IDisposable
     {
-        /// <summary>Runs a job in the main window where the program runs, beside its catalogue and pictures.</summary>
-        private static string InMainWindow(SystemType type, Func<TfrmMain, DrawingPanel, string> job)
+        public readonly AppDomain Domain = AppDomain.CreateDomain("drawing", null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(MainWindowDomain).Assembly.Location) });
+
+        public void Dispose()
         {
-            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(DrawingTests).Assembly.Location) };
-            AppDomain domain = AppDomain.CreateDomain("drawing", null, setup);
-            try
-            {
-                domain.SetData("type", type);
-                domain.SetData("job", job);
-                domain.DoCallBack(RunJob);
-                return (string)domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            Domain.DoCallBack(DrawingTests.CloseMainWindow);
+            AppDomain.Unload(Domain);
+        }
+    }
+
+    /// <summary>Editing a system on its drawing panel in the running main window.</summary>
+    public class DrawingTests : IClassFixture<MainWindowDomain>
+    {
+        private readonly AppDomain domain;
+
+        public DrawingTests(MainWindowDomain fixture)
+        {
+            domain = fixture.Domain;
+        }
+
+        /// <summary>Runs a job in the main window on a new system the wizard made.</summary>
+        private string InMainWindow(SystemType type, Func<TfrmMain, DrawingPanel, string> job, bool withOutdoor = false)
+        {
+            domain.SetData("type", type);
+            domain.SetData("outdoor", withOutdoor);
+            domain.SetData("job", job);
+            domain.DoCallBack(RunJob);
+            return (string)domain.GetData("result");
+        }
+
+        /// <summary>The program's one main window, in the domain.</summary>
+        private static TfrmMain main;
+
+        internal static void CloseMainWindow()
+        {
+            main?.Dispose();
         }
 
         private static void RunJob()
         {
             var job = (Func<TfrmMain, DrawingPanel, string>)AppDomain.CurrentDomain.GetData("job");
-            CompanyRelatedConstants.Constants = new CompanySpecificValues();
-            // The user answers each dialog: OK in a unit's details, any other (the start dialog) closed.
-            Application.Idle += (s, e) =>
+            Application.Idle += AnswerDialogs;
+            if (main == null)
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
-                {
-                    if (form is TfrmIndoorDetails)
-                        ((Button)form.AcceptButton).PerformClick();
-                    else
-                        form.Close();
-                }
-            };
-            using (var main = new TfrmMain(new string[0]))
-            {
+                CompanyRelatedConstants.Constants = new CompanySpecificValues();
+                main = new TfrmMain(new string[0]);
                 main.Show();
                 main.CreateNewProject();
-                // The new-system wizard with its default choices but the drawing type.
-                var wizard = new CreateSystemWizard();
-                wizard.InitializeWizardTree();
-                ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
-                wizard.BuildSystem();
-                Application.DoEvents();
-                AppDomain.CurrentDomain.SetData("result", job(main, TfrmMain.ActiveSystemTab.ActiveDrawingPanel));
+            }
+            // The new-system wizard with its default choices but the drawing type.
+            var wizard = new CreateSystemWizard();
+            wizard.InitializeWizardTree();
+            ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
+            if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
+            {
+                // Through the building layout and indoor pages to the range, then the outdoor page, where the range's first unit is chosen.
+                wizard.GoNext();
+                wizard.GoNext();
+                wizard.GoNext();
+                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d.IsFSMulti && !d.IsSplit);
+                ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
+                wizard.GoNext();
+                ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
+            }
+            wizard.BuildSystem();
+            Application.DoEvents();
+            AppDomain.CurrentDomain.SetData("result", job(main, TfrmMain.ActiveSystemTab.ActiveDrawingPanel));
+            Application.Idle -= AnswerDialogs;
+        }
+
+        /// <summary>The last dialog the user answered.</summary>
+        private static string lastDialog;
+
+        /// <summary>The user answers each dialog: OK in a unit's details, any other (the start dialog, an outdoor's details) closed.</summary>
+        private static void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+            {
+                lastDialog = form.GetType().Name;
+                if (form is TfrmIndoorDetails)
+                    ((Button)form.AcceptButton).PerformClick();
+                else
+                    form.Close();
             }
         }
 
-        /// <summary>Drops the toolbox's first indoor item on the middle of the panel and presses OK in the unit's dialog.</summary>
-        private static void DropIndoor(TfrmMain main, DrawingPanel panel)
+        /// <summary>Drops a toolbox item of the group at a share of the panel's width, at mid height.</summary>
+        private static ItemViewModelBase Drop(TfrmMain main, DrawingPanel panel, string group, double across)
         {
-            var item = main.Controls.Find("gcIndoorUnits", true).Single().Controls.OfType<TListItem>().First(i => i.Visible);
-            Point screen = panel.PointToScreen(new Point(panel.Width / 2, panel.Height / 2));
-            var drop = new DragEventArgs(new DataObject(item), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy);
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { drop });
+            var item = main.Controls.Find(group, true).Single().Controls.OfType<TListItem>().First(i => i.Visible);
+            Point screen = panel.PointToScreen(new Point((int)(panel.Width * across), panel.Height / 2));
+            var before = panel.SystemViewModel.ViewModels.ToList();
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new DragEventArgs(new DataObject(item), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Wait();
+            return panel.SystemViewModel.ViewModels.Except(before).OfType<ItemViewModelBase>().SingleOrDefault(vm => vm is IIndoorViewModel || vm is IOutdoorViewModel);
+        }
+
+        /// <summary>Lets the window paint and finish its animations, as time passing does for the user.</summary>
+        private static void Wait()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+        }
+
+        /// <summary>The middle of a unit as drawn on the panel.</summary>
+        private static Point2D On(DrawingPanel panel, ItemViewModelBase unit)
+        {
+            var box = panel.Drawing.GetViewFromViewModel(unit).BoundingBox;
+            return panel.ToScreen(new Point2D(box.X + box.Width / 2, box.Y + box.Height / 2));
+        }
+
+        private static void Mouse(DrawingPanel panel, string what, Point2D at)
+        {
+            // The panel reads the pointer itself too (a press on a warning icon opens its menu).
+            Cursor.Position = panel.PointToScreen(new Point((int)at.X, (int)at.Y));
+            var args = new MouseEventArgs(what == "Move" ? MouseButtons.None : MouseButtons.Left, 1, (int)at.X, (int)at.Y, 0);
+            typeof(Control).GetMethod("OnMouse" + what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { args });
+        }
+
+        private static void Click(DrawingPanel panel, Point2D at)
+        {
+            Mouse(panel, "Move", at);
+            Mouse(panel, "Down", at);
+            Mouse(panel, "Up", at);
         }
 
         private static void ClickToolbar(TfrmMain main, int captionId)
@@ -83,13 +158,57 @@ namespace Tests.LanriDor.Drawing
         {
             Assert.Equal("1 0 1", InMainWindow(SystemType.Principle, (main, panel) =>
             {
-                DropIndoor(main, panel);
+                Drop(main, panel, "gcIndoorUnits", 0.5);
                 int added = panel.SystemViewModel.IndoorViewModels.Count();
                 ClickToolbar(main, 757);
                 int undone = panel.SystemViewModel.IndoorViewModels.Count();
                 ClickToolbar(main, 758);
                 return added + " " + undone + " " + panel.SystemViewModel.IndoorViewModels.Count();
             }));
+        }
+
+        [Fact]
+        public void AnOutdoorDroppedOnThePrincipleDiagramOpensItsDetailsAndCancelAddsNothing()
+        {
+            Assert.Equal("TfrmOutdoorDetails 0", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                Drop(main, panel, "gcOutdoor", 0.5);
+                return lastDialog + " " + panel.SystemViewModel.OutdoorViewModels.Count();
+            }));
+        }
+
+        [Fact]
+        public void AnIndoorDroppedOnTheMountingPlanIsAddedAndCtrlZTakesItAway()
+        {
+            Assert.Equal("1 0", InMainWindow(SystemType.Mounting, (main, panel) =>
+            {
+                Drop(main, panel, "gcIndoorUnits", 0.5);
+                int added = panel.SystemViewModel.IndoorViewModels.Count();
+                var message = Message.Create(panel.Handle, 0x100, (IntPtr)Keys.Z, IntPtr.Zero);
+                typeof(TfrmMain).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { message, Keys.Control | Keys.Z });
+                return added + " " + panel.SystemViewModel.IndoorViewModels.Count();
+            }));
+        }
+
+        [Fact]
+        public void APipeDrawnFromTheOutdoorToAnIndoorJoinsThemAndIsSized()
+        {
+            Assert.Equal("1 True True", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                var outdoor = (ItemViewModelBase)panel.SystemViewModel.OutdoorViewModels.Single();
+                // The diagram opens fitted to its one unit: the user zooms out to make room beside it.
+                for (int i = 0; i < 5; i++)
+                    ClickToolbar(main, 13);
+                Wait();
+                var indoor = Drop(main, panel, "gcIndoorUnits", 0.8);
+                ClickToolbar(main, 904);
+                Click(panel, On(panel, outdoor));
+                Click(panel, On(panel, indoor));
+                var pipes = panel.SystemViewModel.ViewModels.OfType<Vrf.Presentation.ViewModels.Principle.PipeViewModel>().ToList();
+                var pipe = pipes.Single();
+                // Joined at both units and sized by the calculation.
+                return pipes.Count + " " + (pipe.EndPoint1.Item == outdoor && pipe.EndPoint2.Item == indoor) + " " + (pipe.Model.PipeSizeId > 0);
+            }, withOutdoor: true));
         }
     }
 }

@@ -57,7 +57,6 @@ namespace Vrf.Presentation.ViewModels.Principle
                 ElevationAboveFloor = ElevationAboveFloor,
                 SnowProtectionHoodSetId = SnowProtectionHoodSetId
             };
-            clone.RefreshConnections();
             return clone;
         }
 
