@@ -77,7 +77,7 @@ namespace Tests.LanriDor.DrawingPanels
                 wizard.GoNext();
                 wizard.GoNext();
                 wizard.GoNext();
-                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d.IsFSMulti && !d.IsSplit);
+                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d.IsFSMulti && !d.IsSplit && !d.HasCombinations);
                 ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
                 wizard.GoNext();
                 ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
@@ -132,19 +132,29 @@ namespace Tests.LanriDor.DrawingPanels
             return panel.ToScreen(new Point2D(box.X + box.Width / 2, box.Y + box.Height / 2));
         }
 
-        private static void Mouse(DrawingPanel panel, string what, Point2D at)
+        private static void Mouse(DrawingPanel panel, string what, Point2D at, MouseButtons buttons = MouseButtons.Left)
         {
             // The panel reads the pointer itself too (a press on a warning icon opens its menu).
             Cursor.Position = panel.PointToScreen(new Point((int)at.X, (int)at.Y));
-            var args = new MouseEventArgs(what == "Move" ? MouseButtons.None : MouseButtons.Left, 1, (int)at.X, (int)at.Y, 0);
+            var args = new MouseEventArgs(buttons, 1, (int)at.X, (int)at.Y, 0);
             typeof(Control).GetMethod("OnMouse" + what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { args });
         }
 
         private static void Click(DrawingPanel panel, Point2D at)
         {
-            Mouse(panel, "Move", at);
+            Mouse(panel, "Move", at, MouseButtons.None);
             Mouse(panel, "Down", at);
             Mouse(panel, "Up", at);
+        }
+
+        /// <summary>A principle system with the wizard's outdoor and an indoor dropped beside it, the view zoomed out to show both.</summary>
+        private static ItemViewModelBase IndoorBesideOutdoor(TfrmMain main, DrawingPanel panel)
+        {
+            // The diagram opens fitted to its one unit: the user zooms out to make room beside it.
+            for (int i = 0; i < 5; i++)
+                ClickToolbar(main, 13);
+            Wait();
+            return Drop(main, panel, "gcIndoorUnits", 0.8);
         }
 
         private static void ClickToolbar(TfrmMain main, int captionId)
@@ -196,11 +206,7 @@ namespace Tests.LanriDor.DrawingPanels
             Assert.Equal("1 True True", InMainWindow(SystemType.Principle, (main, panel) =>
             {
                 var outdoor = (ItemViewModelBase)panel.SystemViewModel.OutdoorViewModels.Single();
-                // The diagram opens fitted to its one unit: the user zooms out to make room beside it.
-                for (int i = 0; i < 5; i++)
-                    ClickToolbar(main, 13);
-                Wait();
-                var indoor = Drop(main, panel, "gcIndoorUnits", 0.8);
+                var indoor = IndoorBesideOutdoor(main, panel);
                 ClickToolbar(main, 904);
                 Click(panel, On(panel, outdoor));
                 Click(panel, On(panel, indoor));
@@ -208,6 +214,21 @@ namespace Tests.LanriDor.DrawingPanels
                 var pipe = pipes.Single();
                 // Joined at both units and sized by the calculation.
                 return pipes.Count + " " + (pipe.EndPoint1.Item == outdoor && pipe.EndPoint2.Item == indoor) + " " + (pipe.Model.PipeSizeId > 0);
+            }, withOutdoor: true));
+        }
+    
+
+        [Fact]
+        public void AnIndoorClickedOnThePrincipleDiagramIsDeletedFromTheToolbar()
+        {
+            Assert.Equal("1 0", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                var indoor = IndoorBesideOutdoor(main, panel);
+                Click(panel, On(panel, indoor));
+                Wait();
+                int before = panel.SystemViewModel.IndoorViewModels.Count();
+                ClickToolbar(main, 902);
+                return before + " " + panel.SystemViewModel.IndoorViewModels.Count();
             }, withOutdoor: true));
         }
     }
