@@ -1065,9 +1065,14 @@ namespace Vrf.Presentation.ViewModels.Mounting
                     if (!ReferenceEquals(_backgroundRef, value))
                     {
                         _backgroundRef = value;
+                        // The plan is saved and found again in the project file by its file name,
+                        // so the name follows the plan.
+                        BackgroundPath = value != null ? value.FileName : null;
                         NotifyPropertyChanged("BackgroundRef");
-                        NotifyPropertyChanged("BackgroundImage");
+                        // The DXF first: a drawing clears its plan when the DXF changes, then
+                        // shows the image.
                         NotifyPropertyChanged("DxfDocument");
+                        NotifyPropertyChanged("BackgroundImage");
                     }
                 }
             }
