@@ -163,11 +163,14 @@ namespace ValnoVo
 			{
 				ccData.Remove();
 			}
-			ccData = null;
+			// Under Mono, detaching the selected expanded node collapses it first, and the
+			// AfterCollapse handler saves the tree with this node still in it, so the data is
+			// dropped only once the node is detached.
 			if (TreeView != null && !TreeView.IsDisposed)
 			{
 				base.Remove();
 			}
+			ccData = null;
 		}
 		#endregion
 

@@ -84,7 +84,7 @@ namespace Tests.LanriDor.Dialogs
         [Fact]
         public void ASystemControllerDroppedOnASystemControlsItAndIsKeptWithTheProject()
         {
-            Assert.Equal("SC_GROUP[SYSTEM North,SYSTEM_CONTROLLER] | SC_GROUP[SYSTEM North,SYSTEM_CONTROLLER]", InProgramFolder(DropSystemController));
+            Assert.Equal("SC_GROUP[SYSTEM North,SYSTEM_CONTROLLER[]] | SC_GROUP[SYSTEM North,SYSTEM_CONTROLLER[]]", InProgramFolder(DropSystemController));
         }
 
         private static void DropSystemController()
@@ -94,17 +94,53 @@ namespace Tests.LanriDor.Dialogs
                 var overview = main.MdiChildren.OfType<TfrmControlsTreeView>().Single();
                 var palette = Find<TreeView>(overview, "treeView2");
                 var controller = palette.Nodes[0].Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.SYSTEM_CONTROLLER);
-                TreeNode systemNode = overview.treeView1.Nodes[0];
-                Point screen = overview.treeView1.PointToScreen(new Point(systemNode.Bounds.X + 2, systemNode.Bounds.Y + 2));
                 // As the user drags the palette's system controller onto the system.
-                var drop = new DragEventArgs(new DataObject(controller), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy);
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(overview.treeView1, new object[] { drop });
-                Func<TreeView, string> describe = tree => string.Join(" ", tree.Nodes.OfType<TCCNode>().Select(n => n.ccData.CCType + "[" + string.Join(",", n.Nodes.OfType<TCCNode>().Select(c => c.ccData.CCType + (c.ccData is TCCData_System ? " " + ((TCCData_System)c.ccData).systemObj.SystemName : ""))) + "]"));
-                string shown = describe(overview.treeView1);
+                DropOn(overview.treeView1, controller, overview.treeView1.Nodes[0]);
+                string shown = Describe(overview.treeView1);
                 // The project keeps the tree as its controls text, from which opening the saved project builds it again.
                 using (var reopened = new TfrmControlsTreeView(main.CurrentProject.ControlsXml, main.TALVATOApplication.txt))
-                    AppDomain.CurrentDomain.SetData("result", shown + " | " + describe(reopened.treeView1));
+                    AppDomain.CurrentDomain.SetData("result", shown + " | " + Describe(reopened.treeView1));
             }
+        }
+
+        [Fact]
+        public void ASystemDroppedOnALinkOfAnIntelligentControllerIsLinkedToIt()
+        {
+            Assert.Equal("INTELLIGENT_CONTROLLER[LINK[SYSTEM North],LINK[]] | INTELLIGENT_CONTROLLER[LINK[SYSTEM North],LINK[]]", InProgramFolder(LinkSystemToIntelligentController));
+        }
+
+        private static void LinkSystemToIntelligentController()
+        {
+            using (var main = OpenOverview())
+            {
+                var overview = main.MdiChildren.OfType<TfrmControlsTreeView>().Single();
+                var palette = Find<TreeView>(overview, "treeView2");
+                var controller = palette.Nodes[0].Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.INTELLIGENT_CONTROLLER);
+                // As the user drags the palette's intelligent controller onto the tree's free space, then the system onto its first link.
+                DropOn(overview.treeView1, controller, null);
+                TCCNode system = overview.treeView1.Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.SYSTEM);
+                TCCNode ic = overview.treeView1.Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.INTELLIGENT_CONTROLLER);
+                DropOn(overview.treeView1, system, ic.Nodes[0]);
+                using (var reopened = new TfrmControlsTreeView(main.CurrentProject.ControlsXml, main.TALVATOApplication.txt))
+                    AppDomain.CurrentDomain.SetData("result", Describe(overview.treeView1) + " | " + Describe(reopened.treeView1));
+            }
+        }
+
+        private static void DropOn(TreeView tree, TCCNode dragged, TreeNode target)
+        {
+            Point screen = tree.PointToScreen(target == null ? new Point(2, tree.Height - 2) : new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+            var drop = new DragEventArgs(new DataObject(dragged), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+            // Dragging over a node selects it.
+            tree.SelectedNode = target;
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { drop });
+        }
+
+        /// <summary>The controls tree's nodes, each with its children's, systems named.</summary>
+        private static string Describe(TreeView tree)
+        {
+            Func<TCCNode, string> node = null;
+            node = n => n.ccData.CCType + (n.ccData is TCCData_System ? " " + ((TCCData_System)n.ccData).systemObj.SystemName : "") + (n.ccData is TCCData_System ? "" : "[" + string.Join(",", n.Nodes.OfType<TCCNode>().Select(node)) + "]");
+            return string.Join(" ", tree.Nodes.OfType<TCCNode>().Select(node));
         }
 
         [Fact]
