@@ -90,6 +90,32 @@ namespace Tests.LanriDor.Background
         }
 
         [Fact]
+        public void ALineDrawnWithTheScaleToolGivesThePlanTheScaleOfTheLengthEntered()
+        {
+            Assert.Equal("0.2", Run(ScaleLine));
+        }
+
+        private static void ScaleLine()
+        {
+            using (OpenMainWindow())
+            using (var form = Load("LoadBackground", WritePlanImage()))
+            {
+                var panel = form.BackgroundPanel;
+                typeof(LoadBackgroundForm).GetMethod("ActivateScaleTool", Private).Invoke(form, null);
+                var tool = (global::LanriDor.Design.Tools.Mounting.ScaleTool)panel.Drawing.Tool;
+                tool.MouseClick(new Vrf.Actions.Input.MouseInputData(MouseButtons.Left, new Vrf.Point2D(10, 10), 1), panel);
+                tool.MouseClick(new Vrf.Actions.Input.MouseInputData(MouseButtons.Left, new Vrf.Point2D(40, 50), 1), panel);
+                // The user types the line's real length, 10, in the box the panel shows, and presses OK.
+                var box = panel.Controls.OfType<global::LanriDor.Components.ScaleCtrl>().Single();
+                var length = (NumericUpDown)typeof(global::LanriDor.Components.ScaleCtrl).GetField("txtEnteredLength", Private).GetValue(box);
+                length.Value = 10;
+                length.Text = 10.ToString();
+                typeof(global::LanriDor.Components.ScaleCtrl).GetMethod("EnterData", Private).Invoke(box, null);
+                Seen(panel.Drawing.SystemPart.Scale.ToString("0.####"));
+            }
+        }
+
+        [Fact]
         public void TheDialogShowsADxfPlanScaledToItsShorterSide()
         {
             Assert.Equal("True 0.1", Run(DxfPlan));
