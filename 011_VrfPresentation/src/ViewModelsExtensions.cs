@@ -173,6 +173,42 @@ namespace Vrf.Presentation
 			return GetOutdoorSideCommunications<ViewModels.Mounting.ControlWireViewModel>(vrfItem);
 		}
 
+		/// <summary>
+		/// The wire that leaves a wire branch, from the wires on its outdoor and indoor sides. With
+		/// one wire on each side the direction states decide; with an unknown direction the outdoor
+		/// wire only if its own state is Unknown. Otherwise the single wire on one side, or null.
+		/// </summary>
+		internal static TWire GetOutgoingWire<TWire>(IEnumerable<TWire> outdoorSideWires, IEnumerable<TWire> indoorSideWires) where TWire : class, IDirectedCommunicationViewModel
+		{
+			var outdoorConnections = outdoorSideWires.ToList();
+			var indoorConnections = indoorSideWires.ToList();
+
+			if (outdoorConnections.Count == 1 && indoorConnections.Count == 1)
+			{
+				if (outdoorConnections[0].State == DirectionState.Outgoing || indoorConnections[0].State == DirectionState.Outgoing)
+				{
+					return outdoorConnections[0];
+				}
+				if (outdoorConnections[0].State == DirectionState.Incoming || indoorConnections[0].State == DirectionState.Incoming)
+				{
+					return indoorConnections[0];
+				}
+				return outdoorConnections[0].State == DirectionState.Unknown ? outdoorConnections[0] : null;
+			}
+
+			if (outdoorConnections.Count == 1)
+			{
+				return outdoorConnections[0];
+			}
+
+			if (indoorConnections.Count == 1)
+			{
+				return indoorConnections[0];
+			}
+
+			return null;
+		}
+
 		public static IEnumerable<TCommunication> GetIndoorSideCommunications<TCommunication>(this IItemViewModel vrfItem) where TCommunication : CommunicationViewModelBase, IDirectedCommunicationViewModel, ICommunicationViewModel
 		{
 			return GetCommunications<TCommunication>(vrfItem, GetIndoorSideItem);

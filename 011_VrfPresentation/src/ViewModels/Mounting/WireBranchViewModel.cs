@@ -41,33 +41,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
         /// </summary>
         public ControlWireViewModel GetOutgoingWire()
         {
-            var outdoorConnections = this.GetOutdoorSideWires().ToList();
-            var indoorConnections = this.GetIndoorSideWires().ToList();
-
-            if (outdoorConnections.Count == 1 && indoorConnections.Count == 1)
-            {
-                if (outdoorConnections[0].State == DirectionState.Outgoing || indoorConnections[0].State == DirectionState.Outgoing)
-                {
-                    return outdoorConnections[0];
-                }
-                if (outdoorConnections[0].State == DirectionState.Incoming || indoorConnections[0].State == DirectionState.Incoming)
-                {
-                    return indoorConnections[0];
-                }
-                return outdoorConnections[0].State == DirectionState.Unknown ? outdoorConnections[0] : null;
-            }
-
-            if (outdoorConnections.Count == 1)
-            {
-                return outdoorConnections[0];
-            }
-
-            if (indoorConnections.Count == 1)
-            {
-                return indoorConnections[0];
-            }
-
-            return null;
+            return ViewModelsExtensions.GetOutgoingWire(this.GetOutdoorSideWires(), this.GetIndoorSideWires());
         }
     }
 }
