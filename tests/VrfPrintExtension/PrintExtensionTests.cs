@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using LanriDor;
 using Vrf.Core;
@@ -26,20 +23,6 @@ namespace Tests.VrfPrintExtension
     /// </summary>
     public class PrintExtensionTests
     {
-        /// <summary>The company values the program installs at start: each value is its own name.</summary>
-        private sealed class CompanyValues : RealProxy
-        {
-            public CompanyValues() : base(typeof(ICompanySpecificValues)) { }
-
-            public override IMessage Invoke(IMessage message)
-            {
-                var call = (IMethodCallMessage)message;
-                string name = call.MethodName.Replace("get_", "");
-                object value = name == "InternalFilesDirectory" ? Path.GetTempPath() : name;
-                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         private sealed class Options : IPrintOptions
         {
             public bool Piping { get; set; }
@@ -71,17 +54,9 @@ namespace Tests.VrfPrintExtension
             public List<string> GetProjectControllers(ArrayList systems) { return new List<string>(); }
         }
 
-        private static string XmlFolder([CallerFilePath] string path = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "014_LanriDor", "XML");
-        }
-
         private static void OpenApplication()
         {
-            CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
-            using (var data = File.OpenRead(Path.Combine(XmlFolder(), "DATA.XML")))
-            using (var schema = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
-                TSApplication.Instance = new TSApplication("English", null, data, schema);
+            TestCatalogue.Open();
         }
 
         /// <summary>Outdoor MU-10A, a 20 m main pipe to a branch, 5 m pipes from it to CS-71A and CS-56A.</summary>

@@ -1,8 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using LanriDor;
 using LanriDor.Classes;
 using LanriDor.Persistence;
@@ -14,31 +11,9 @@ namespace Tests.LanriDor.Classes
 {
     public class ProjectConverterTests
     {
-        /// <summary>The company values the program installs at start: each value is its own name.</summary>
-        private sealed class CompanyValues : RealProxy
-        {
-            public CompanyValues() : base(typeof(ICompanySpecificValues)) { }
-
-            public override IMessage Invoke(IMessage message)
-            {
-                var call = (IMethodCallMessage)message;
-                string name = call.MethodName.Replace("get_", "");
-                object value = name == "InternalFilesDirectory" ? Path.GetTempPath() : name;
-                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private static string XmlFolder([CallerFilePath] string path = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "014_LanriDor", "XML");
-        }
-
         private static void OpenApplication()
         {
-            CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
-            using (var data = File.OpenRead(Path.Combine(XmlFolder(), "DATA.XML")))
-            using (var schema = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
-                TSApplication.Instance = new TSApplication("English", null, data, schema);
+            TestCatalogue.Open();
             ExtraData.Initialize();
         }
 

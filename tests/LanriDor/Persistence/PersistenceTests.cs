@@ -1,9 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Text;
 using LanriDor;
 using LanriDor.Classes;
@@ -19,31 +16,9 @@ namespace Tests.LanriDor.Persistence
 {
     public class PersistenceTests
     {
-        /// <summary>The company values the program installs at start: each value is its own name.</summary>
-        private sealed class CompanyValues : RealProxy
-        {
-            public CompanyValues() : base(typeof(ICompanySpecificValues)) { }
-
-            public override IMessage Invoke(IMessage message)
-            {
-                var call = (IMethodCallMessage)message;
-                string name = call.MethodName.Replace("get_", "");
-                object value = name == "InternalFilesDirectory" ? Path.GetTempPath() : name;
-                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private static string XmlFolder([CallerFilePath] string path = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "014_LanriDor", "XML");
-        }
-
         private static ProjectViewModel CreateProject()
         {
-            CompanyRelatedConstants.Constants = (ICompanySpecificValues)new CompanyValues().GetTransparentProxy();
-            using (var data = File.OpenRead(Path.Combine(XmlFolder(), "DATA.XML")))
-            using (var schema = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
-                TSApplication.Instance = new TSApplication("English", null, data, schema);
+            TestCatalogue.Open();
             ExtraData.Initialize();
             var legacy = new TProject { ProjectName = "Office" };
             var system = new TSystem();
