@@ -200,8 +200,7 @@ namespace LanriDor.Persistence
 				string fileName;
 				DxfDocument dxfDocument;
 				// The writer uses UTF-8 without a byte order mark and throws on characters it
-				// cannot encode. The principle-only exports below write with Encoding.Default
-				// instead.
+				// cannot encode.
 				using (var dxfWriter = new DxfAsciiWriter(dxfStream, new UTF8Encoding(false, true)))
 				using (var templateStream = GetMountingSchemeTemplateStream(dxfFile.Background, out dxfDocument))
 				using (var dxfTemplateWriter = DxfReader.Create(templateStream))
@@ -387,7 +386,7 @@ namespace LanriDor.Persistence
 		{
 			string name = TSApplication.Instance.translateString(1007) + ".dxf";
 			FileStream dxfStream = GetTemporaryFileStream();
-			using (var dxfWriter = new DxfAsciiWriter(dxfStream, Encoding.Default))
+			using (var dxfWriter = new DxfAsciiWriter(dxfStream, new UTF8Encoding(false, true)))
 			using (var dxfTemplateWriter = DxfReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"LanriDor.Resources.DxfPrincipleTemplate.dxf")))
 			using (var dxfComposer = new DxfComposer(dxfTemplateWriter, dxfWriter, () => "0"))
 			{
@@ -400,7 +399,7 @@ namespace LanriDor.Persistence
 		{
 			string name = TSApplication.Instance.translateString(1015) + ".dxf";
 			FileStream dxfStream = GetTemporaryFileStream();
-			using (var dxfWriter = new DxfAsciiWriter(dxfStream, Encoding.Default))
+			using (var dxfWriter = new DxfAsciiWriter(dxfStream, new UTF8Encoding(false, true)))
 			using (var dxfTemplateWriter = DxfReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"LanriDor.Resources.DxfPrincipleTemplate.dxf")))
 			using (var dxfComposer = new DxfComposer(dxfTemplateWriter, dxfWriter, () => "0"))
 			{

@@ -144,10 +144,23 @@ namespace Tests.LanriDor.Persistence
         [Fact]
         public void APrincipleSystemExportsItsPipingDiagramWithAnInsertOfEachUnitsSymbol()
         {
-            var inserted = InProgramFolder(ExportPipingDiagram);
+            var lines = InProgramFolder(ExportPipingDiagram);
 
+            string entity = null;
+            var inserted = new System.Collections.Generic.List<string>();
+            for (int i = 0; i + 1 < lines.Length; i += 2)
+                if (lines[i] == "0")
+                    entity = lines[i + 1];
+                else if (entity == "INSERT" && lines[i] == "2")
+                    inserted.Add(lines[i + 1]);
             Assert.Contains("MU-10A", inserted);
             Assert.Contains("CS-71A", inserted);
+        }
+
+        [Fact]
+        public void AnExportedPrincipleDiagramBeginsWithItsFirstGroupCode()
+        {
+            Assert.Equal("0", InProgramFolder(ExportPipingDiagram)[0]);
         }
 
         /// <summary>Runs the job where the build copied the program's AC folder (the unit symbols), and gives back its result.</summary>
@@ -176,24 +189,18 @@ namespace Tests.LanriDor.Persistence
             System.AppDomain.CurrentDomain.SetData("result", lines.Where((line, i) => i > 0 && lines[i - 1] == "1").ToArray());
         }
 
+        /// <summary>Exports the project's principle piping diagram to a folder as the export options do, and gives back its lines.</summary>
         private static void ExportPipingDiagram()
         {
             var project = CreateProject();
-            var output = new MemoryStream();
-            using (var writer = new DxfAsciiWriter(output, Encoding.Default))
-            using (var reader = DxfReader.Create(Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfPrincipleTemplate.dxf")))
-            using (var composer = new DxfComposer(reader, writer, () => "0"))
-                new PrincipleDxfExporter(composer, (Vrf.Presentation.ViewModels.Principle.SystemViewModel)project.Systems.Single()).ExportPipingDiagram();
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            using (new TfrmMain(new string[0])) // the export shows its progress over the main window
+                new ExportHelper(project, project.Systems.ToList(), new ExportOptions { ExportPiping = true }).Export(folder, false);
 
-            var lines = Encoding.Default.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
-            string entity = null;
-            var inserted = new System.Collections.Generic.List<string>();
-            for (int i = 0; i + 1 < lines.Count; i += 2)
-                if (lines[i] == "0")
-                    entity = lines[i + 1];
-                else if (entity == "INSERT" && lines[i] == "2")
-                    inserted.Add(lines[i + 1]);
-            System.AppDomain.CurrentDomain.SetData("result", inserted.ToArray());
+            var text = Encoding.UTF8.GetString(File.ReadAllBytes(Directory.GetFiles(folder, "*.dxf", SearchOption.AllDirectories).Single()));
+            Directory.Delete(folder, true);
+            System.AppDomain.CurrentDomain.SetData("result", text.Split('\n').Select(line => line.Trim(' ', '\r')).ToArray());
         }
 
         [Fact]
