@@ -20,7 +20,7 @@ namespace LanriDor
         #region printing
         /// <summary>
         /// Both page counts start at 1, so the early return for principle drawings or with
-        /// fit-to-page off always yields a single page of the given page size.
+        /// fit-to-page on always yields a single page of the given page size.
         /// </summary>
         internal RectangleF GetPrintingRectangle(VrfDrawing drawing, CreateAreaEventArgs e, SizeF pageSize, out int verticalPagesCount, out int horizontalPagesCount)
         {
@@ -29,10 +29,10 @@ namespace LanriDor
 
             // don't fit principle drawing
 
-            if (drawing is PrincipleDrawing || !this.PrintOptions.FitToPage)
+            if (drawing is PrincipleDrawing || this.PrintOptions.FitToPage)
                 return new RectangleF(PointF.Empty, pageSize);
 
-            // Only the fit-to-page path reaches this cast, and a PrincipleDrawing has already
+            // Only the scale path reaches this cast, and a PrincipleDrawing has already
             // returned, so any other drawing must be a MountingDrawing or the cast throws.
             var originalDrawingBounds = (RectangleF)DrawingBrick.GetDrawingBounds(drawing);
             // Drawing units become print units, which are hundredths of an inch: scale times 1000

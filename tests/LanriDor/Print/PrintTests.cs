@@ -5,6 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using LanriDor;
 using LanriDor.Classes;
+using LanriDor.Wizard;
+using LanriDor.Wizard.Steps;
+using Vrf.Core;
 using DevExpress.XtraPrinting;
 using Vrf.Report;
 using Xunit;
@@ -27,8 +30,24 @@ namespace Tests.LanriDor.Print
             Assert.True((int)Print("chkPipeDiagram", "drawn") > 0);
         }
 
-        /// <summary>Prints with the one option checked and gives back what the print left under the name.</summary>
-        private static object Print(string option, string result)
+        [Fact]
+        public void PrintingWithTheDefaultOptionsDrawsTheMountingSystemsDiagramOnItsPage()
+        {
+            Assert.True((int)Print(null, "mounting") > 0);
+        }
+
+        [Fact]
+        public void PrintingTheMountingDiagramToScaleSpreadsTheScaledDrawingOverPages()
+        {
+            // At 1 m to 10 cm the outdoor unit's plan is larger than a page.
+            Assert.True((int)Print("mountingPipingDiagramCheckBox", "pages", 10) > 1);
+        }
+
+        /// <summary>
+        /// Prints with the one option checked (all options as they come with none), to the scale of
+        /// 1 m to that many cm if one is given, and gives back what the print left under the name.
+        /// </summary>
+        private static object Print(string option, string result, int? scale = null)
         {
             // The main window reads its catalogue, translations and pictures beside itself.
             var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(PrintTests).Assembly.Location) };
@@ -36,6 +55,7 @@ namespace Tests.LanriDor.Print
             try
             {
                 domain.SetData("option", option);
+                domain.SetData("scale", scale);
                 domain.DoCallBack(PrintAsTheMainWindowDoes);
                 return domain.GetData(result);
             }
@@ -58,10 +78,10 @@ namespace Tests.LanriDor.Print
                 main.ChangeCurrentProgect(legacy.ToAdvanced());
                 main.ActivateOrCreateProjectOverviewTab(main.CurrentProject);
 
-                // The user asks for the one option alone and presses OK; the report's preview
-                // shows the printed pages.
+                // The user asks for the one option alone and presses OK, and OK again to print
+                // despite the systems' warnings; the report's preview shows the printed pages.
                 string[] printed = null;
-                int drawn = 0;
+                int drawn = 0, mounting = 0, pages = 0;
                 EventHandler user = (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
@@ -70,26 +90,51 @@ namespace Tests.LanriDor.Print
                         var preview = form as VrfPrintPreviewForm;
                         if (options != null)
                         {
-                            ((CheckBox)options.Controls.Find("chkCheckAll", true).Single()).Checked = false;
-                            ((CheckBox)options.Controls.Find((string)AppDomain.CurrentDomain.GetData("option"), true).Single()).Checked = true;
+                            var option = (string)AppDomain.CurrentDomain.GetData("option");
+                            var scale = (int?)AppDomain.CurrentDomain.GetData("scale");
+                            if (option != null)
+                            {
+                                ((CheckBox)options.Controls.Find("chkCheckAll", true).Single()).Checked = false;
+                                ((CheckBox)options.Controls.Find(option, true).Single()).Checked = true;
+                            }
+                            if (scale != null)
+                            {
+                                ((RadioButton)options.Controls.Find("scaleRadioButton", true).Single()).Checked = true;
+                                ((NumericUpDown)options.Controls.Find("pageNumericUpDown", true).Single()).Value = scale.Value;
+                            }
                             ((Button)options.Controls.Find("btnOk", true).Single()).PerformClick();
                         }
                         else if (preview != null)
                         {
                             printed = preview.PrintingSystem.Pages.SelectMany(page => page.GetTexts()).ToArray();
                             drawn = preview.PrintingSystem.Pages.SelectMany(page => page.Bricks).OfType<ImageBrick>().Count(brick => brick.Image != null && Drawn((Bitmap)brick.Image));
+                            // The mounting piping diagram's page, titled with its name.
+                            mounting = preview.PrintingSystem.Pages.Where(page => page.GetTexts().FirstOrDefault() == "Print_String996").SelectMany(page => page.Bricks).OfType<ImageBrick>().Count(brick => brick.Image != null && Drawn((Bitmap)brick.Image));
+                            pages = global::Vrf.Report.VrfReport.GetReportRequest().Systems.SelectMany(system => system.MountingDiagrams).Where(d => d.Name.Value == "Print_String996").Sum(d => d.DiagramDrower.HorizontalPageCount * d.DiagramDrower.VerticalPageCount);
                             preview.Close();
                         }
                         else
                         {
-                            // A message (the print's error report) would wait for the user forever.
-                            form.Close();
+                            // A message is answered OK: the question whether to print systems with
+                            // warnings, or the print's error report, which would wait forever.
+                            form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
                         }
                     }
                 };
                 Application.Idle += user;
                 try
                 {
+                    // A mounting system beside it, its outdoor unit on the plan, as the new-system
+                    // wizard makes one.
+                    var wizard = new CreateSystemWizard();
+                    wizard.InitializeWizardTree();
+                    ((ConfigureSystemStep)wizard.CurrentStep).SystemType = SystemType.Mounting;
+                    for (int step = 0; step < 4; step++) wizard.GoNext();
+                    var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d.IsFSMulti && !d.IsSplit && !d.HasCombinations);
+                    ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
+                    wizard.GoNext();
+                    ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
+                    wizard.BuildSystem();
                     main.Print(null);
                 }
                 finally
@@ -98,6 +143,8 @@ namespace Tests.LanriDor.Print
                 }
                 AppDomain.CurrentDomain.SetData("printed", printed);
                 AppDomain.CurrentDomain.SetData("drawn", drawn);
+                AppDomain.CurrentDomain.SetData("mounting", mounting);
+                AppDomain.CurrentDomain.SetData("pages", pages);
             }
         }
 
