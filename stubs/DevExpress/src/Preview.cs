@@ -93,6 +93,10 @@ namespace DevExpress.XtraPrinting.Control
                 case PrintingSystemCommand.ShowNextPage: ShowPage(SelectedPageIndex + 1); break;
                 case PrintingSystemCommand.ShowLastPage: ShowPage(printingSystem.Pages.Count - 1); break;
                 case PrintingSystemCommand.Print: printingSystem.PrintDlg(); break;
+                case PrintingSystemCommand.ExportFile:
+                    using (var dialog = new SaveFileDialog { Filter = "(*.pdf) |*.pdf", FileName = "export.pdf" })
+                        if (dialog.ShowDialog() == DialogResult.OK) printingSystem.ExportToPdf(dialog.FileName);
+                    break;
                 case PrintingSystemCommand.ClosePreview: FindForm()?.Close(); break;
             }
         }
