@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
+using ExcelOleDb;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
