@@ -1,20 +1,26 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Ionic.Zip;
 using LanriDor;
 using LanriDor.Classes;
+using LanriDor.Forms;
+using LanriDor.Forms.WizardSteps;
 using LanriDor.Persistence;
 using LanriDor.Presenters;
+using LanriDor.Wizard;
+using LanriDor.Wizard.Steps;
 using ValnoVo;
 using Vrf.Presentation.ViewModels;
 using Xunit;
 
 namespace Tests.LanriDor.Dialogs
 {
-    /// <summary>The options, correction factors and project overview the main window opens.</summary>
+    /// <summary>The options, correction factors, project overview and price list the main window opens, and the imports from workbooks.</summary>
     public class DialogsTests
     {
         /// <summary>Runs a job in its own domain where the program runs, beside its catalogue and pictures.</summary>
@@ -256,6 +262,148 @@ namespace Tests.LanriDor.Dialogs
                 string calculated = string.Format("{0:0.000} {1:0.000} {2:0.00} kW", outdoor.correctionFactorInfo.coolingtemperature, indoor.CorrectionFactorInfo.coolingtemperature, outdoor.CorrectedCooling);
                 AppDomain.CurrentDomain.SetData("result", shown + "|" + calculated);
             }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Writes a workbook of one sheet (.xlsx) in the temporary folder: a value that starts with a digit is a number cell.</summary>
+        private static string Workbook(string name, params string[][] rows)
+        {
+            const string main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main", rel = "http://schemas.openxmlformats.org/package/2006/relationships", doc = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            string path = Path.Combine(Path.GetTempPath(), name);
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("_rels/.rels", "<Relationships xmlns=\"" + rel + "\"><Relationship Id=\"r1\" Type=\"" + doc + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                zip.AddEntry("xl/workbook.xml", "<workbook xmlns=\"" + main + "\" xmlns:r=\"" + doc + "\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"r1\"/></sheets></workbook>");
+                zip.AddEntry("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + rel + "\"><Relationship Id=\"r1\" Type=\"" + doc + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+                zip.AddEntry("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + main + "\"><sheetData>" + string.Concat(rows.Select(row => "<row>" + string.Concat(row.Select(value => char.IsDigit(value[0])
+                    ? "<c><v>" + value + "</v></c>" : "<c t=\"inlineStr\"><is><t>" + value + "</t></is></c>")) + "</row>")) + "</sheetData></worksheet>");
+                zip.Save(path);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Runs the import that open starts as the user does: Browse, the file typed in the open file dialog, the sheet
+        /// offered, then done (given the import dialog). Any other question is answered OK.
+        /// </summary>
+        private static void Import(string file, Action open, Action<Form> done)
+        {
+            bool browsing = false, browsed = false, finished = false;
+            EventHandler user = (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (form is TfrmPriceImport || form is TfrmExcelImport)
+                {
+                    if (!browsing && (browsing = true))
+                    {
+                        Find<Button>(form, "btnBrowse").PerformClick();
+                        browsed = true;
+                    }
+                    else if (browsed && !finished && (finished = true))
+                        done(form);
+                    else if (finished && form.DialogResult == DialogResult.None)
+                        form.Close();
+                }
+                else if (form != null && form.GetType().Name == "DialogForm")
+                {
+                    // Mono's open file dialog: its second combo box is the file name.
+                    form.Controls.Cast<Control>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = file;
+                    form.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                }
+                else if (form != null)
+                    form.DialogResult = DialogResult.OK;
+            };
+            Application.Idle += user;
+            try
+            {
+                open();
+            }
+            finally
+            {
+                Application.Idle -= user;
+            }
+        }
+
+        /// <summary>Picks for each application field the workbook's column, as the user does in the grid, and presses OK.</summary>
+        private static void MapAndFinish(Form import, params string[] fieldAndColumn)
+        {
+            DataTable map = Field<DataSet>(import, "dsMap").Tables[0];
+            for (int i = 0; i < fieldAndColumn.Length; i += 2)
+                map.Rows.Cast<DataRow>().Single(row => (string)row["AppField"] == fieldAndColumn[i])["ExcelField"] = fieldAndColumn[i + 1];
+            Find<Button>(import, "btnFinish").PerformClick();
+        }
+
+        [Fact]
+        public void ThePriceListImportsTheModelsAndPricesOfAWorkbook()
+        {
+            Assert.Equal("CS-71A 1250.50, MU-10A 3400.00", InProgramFolder(ImportPrices));
+        }
+
+        private static void ImportPrices()
+        {
+            TestCatalogue.Open();
+            string book = Workbook("prices.xlsx", new[] { "Model", "Price" }, new[] { "CS-71A", "1250.5" }, new[] { "MU-10A", "3400" });
+            // As the main window's price list command opens it.
+            using (var list = new TfrmPriceList(TSApplication.Instance))
+            {
+                list.Show();
+                Import(book, Find<Button>(list, "btnImport").PerformClick, import => MapAndFinish(import, "ModelName", "Model", "Price", "Price"));
+                var prices = Field<DataSet>(list, "dsPriceList").Tables[0].Rows.Cast<DataRow>().Select(row => row["ModelName"] + " " + row["Price"]);
+                AppDomain.CurrentDomain.SetData("result", string.Join(", ", prices));
+            }
+        }
+
+        [Fact]
+        public void AFileThatIsNoWorkbookIsMarkedOnThePriceImportsFileBox()
+        {
+            Assert.Equal("String1775", InProgramFolder(ImportNoWorkbook));
+        }
+
+        private static void ImportNoWorkbook()
+        {
+            TestCatalogue.Open();
+            string file = Path.Combine(Path.GetTempPath(), "not-a-workbook.xlsx");
+            File.WriteAllText(file, "CS-71A 1250.5");
+            using (var list = new TfrmPriceList(TSApplication.Instance))
+            {
+                list.Show();
+                Import(file, Find<Button>(list, "btnImport").PerformClick, import =>
+                {
+                    AppDomain.CurrentDomain.SetData("result", Field<ErrorProvider>(import, "_errorHandler").GetError(Find<TextBox>(import, "tbFilename")));
+                    import.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void TheWizardsIndoorPageImportsUnitsWithTheirRoomsAndRequirementsFromAWorkbook()
+        {
+            Assert.Equal("Office 3.6/2.8/4, Meeting 5.6/4.2/6.3 | Office, Meeting", InProgramFolder(ImportRooms));
+        }
+
+        private static void ImportRooms()
+        {
+            TestCatalogue.Open();
+            var wizard = new CreateSystemWizard();
+            wizard.InitializeWizardTree();
+            wizard.GoNext(); // building layout, one floor
+            wizard.GoNext(); // indoor units
+            string book = Workbook("rooms.xlsx", new[] { "Room", "Cooling", "Sensible", "Heating" },
+                new[] { "Office", "3.6", "2.8", "4" }, new[] { "Meeting", "5.6", "4.2", "6.3" });
+            using (var form = new Form())
+            {
+                var page = new SelectIndoorsStepControl((SelectIndoorsStep)wizard.CurrentStep);
+                form.Controls.Add(page);
+                form.Show();
+                Import(book, Field<ToolStripButton>(page, "tsbImport").PerformClick, import => MapAndFinish(import,
+                    "RoomName", "Room", "RequiredTotalCapacity", "Cooling", "RequiredSensibleCapacity", "Sensible", "RequiredHeatingCapasity", "Heating"));
+            }
+            var units = wizard.IndoorsTable.Rows.Cast<DataRow>().Select(row => row["RoomName"] + " " + row["RequiredTotalCapacity"] + "/" + row["RequiredSensibleCapacity"] + "/" + row["RequiredHeatingCapasity"]);
+            AppDomain.CurrentDomain.SetData("result", string.Join(", ", units) + " | " + string.Join(", ", wizard.Rooms.Select(room => room.RoomName)));
         }
     }
 }
