@@ -84,6 +84,8 @@ namespace LanriDor
             {
                 CurrentProject.ProjectChanged = true;
             }
+            // Undo and redo follow the history.
+            SystemCommand.RefreshAll();
         }
 
         private void SystemModelOnUncontrolledIndoorCountChanged(object sender,

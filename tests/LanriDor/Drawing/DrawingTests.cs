@@ -157,10 +157,13 @@ namespace Tests.LanriDor.DrawingPanels
             return Drop(main, panel, "gcIndoorUnits", 0.8);
         }
 
+        /// <summary>Clicks a toolbar button as the mouse does: a disabled one does nothing (Mono's PerformClick would run it).</summary>
         private static void ClickToolbar(TfrmMain main, int captionId)
         {
             string caption = main.TALVATOApplication.translateString(captionId);
-            main.Controls.OfType<ToolStrip>().SelectMany(bar => bar.Items.Cast<ToolStripItem>()).First(b => b.Text == caption).PerformClick();
+            var button = main.Controls.OfType<ToolStrip>().SelectMany(bar => bar.Items.Cast<ToolStripItem>()).First(b => b.Text == caption);
+            if (button.Enabled)
+                button.PerformClick();
         }
 
         [Fact]
