@@ -48,6 +48,11 @@ namespace LanriDor.Components
 
             SystemViewModel = systemViewModel;
             _coordinateSystem = new CoordinateSystem();
+            // Zoom is screen pixels per drawing unit, and the units differ widely: a principle
+            // diagram fits at about 1, a mounting plan in metres at about 30 and shows real size at
+            // 100 (Solenoid.DefaultZoom), one in millimetres a thousand times smaller.
+            MinZoom = 0.001;
+            MaxZoom = 1000;
             // Must be assigned before ViewModelContainer below, because its setter calls
             // _drawingStorage.Get.
             _drawingStorage = drawingStorage;

@@ -181,6 +181,19 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
+        public void TheToolbarAndTheMouseWheelZoomIn()
+        {
+            Assert.Equal("True True", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                double zoom = panel.CoordinateSystem.Zoom;
+                ClickToolbar(main, 12);
+                double zoomed = panel.CoordinateSystem.Zoom;
+                typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, panel.Width / 2, panel.Height / 2, 120) });
+                return (zoomed > zoom) + " " + (panel.CoordinateSystem.Zoom > zoomed);
+            }));
+        }
+
+        [Fact]
         public void AnOutdoorDroppedOnThePrincipleDiagramOpensItsDetailsAndCancelAddsNothing()
         {
             Assert.Equal("TfrmOutdoorDetails 0", InMainWindow(SystemType.Principle, (main, panel) =>
