@@ -49,6 +49,7 @@ namespace LanriDor
                 NotifyPropertyChanged.Subscribe(systemViewModel.Model, "UncontrolledIndoorCount", SystemModelOnUncontrolledIndoorCountChanged);
                 NotifyPropertyChanged.Subscribe(systemViewModel.Model, "InterfaceAdaptersCount", SystemModelOnUncontrolledIndoorCountChanged);
                 ((ActionsList)systemViewModel.ActionManager).StateChanged += ActionManagerOnStateChanged;
+                systemViewModel.Model.CalculationsPerformed += SystemModelOnCalculationsPerformed;
             }
         }
 
@@ -62,6 +63,7 @@ namespace LanriDor
             foreach (var systemViewModel in systemViewModels)
             {
                 ((ActionsList)systemViewModel.ActionManager).StateChanged -= ActionManagerOnStateChanged;
+                systemViewModel.Model.CalculationsPerformed -= SystemModelOnCalculationsPerformed;
 
                 NotifyPropertyChanged.Unsubscribe(systemViewModel.Model, "UncontrolledIndoorCount", SystemModelOnUncontrolledIndoorCountChanged);
                 NotifyPropertyChanged.Unsubscribe(systemViewModel.Model, "InterfaceAdaptersCount", SystemModelOnUncontrolledIndoorCountChanged);
@@ -86,6 +88,18 @@ namespace LanriDor
             }
             // Undo and redo follow the history.
             SystemCommand.RefreshAll();
+        }
+
+        /// <summary>
+        /// The active system's duties, pipe sizes and branches are shown again after each of its
+        /// calculations, as on its activation.
+        /// </summary>
+        private void SystemModelOnCalculationsPerformed(object sender, Vrf.Core.CalculationsPerformedEventArgs e)
+        {
+            if (ActiveSystemTab == null || ActiveSystemTab.SystemViewModel.Model != sender)
+                return;
+            ActiveSystemTab.ActiveDrawingPanel.UpdateUserInterfaceAndWarnings(ActiveSystemTab.SystemViewModel, TALVATOApplication, ActiveSystemTab);
+            ActiveSystemTab.ActiveDrawingPanel.BuildListOfBranches();
         }
 
         private void SystemModelOnUncontrolledIndoorCountChanged(object sender,

@@ -38,11 +38,12 @@ namespace Tests.LanriDor.DrawingPanels
             domain = fixture.Domain;
         }
 
-        /// <summary>Runs a job in the main window on a new system the wizard made.</summary>
-        private string InMainWindow(SystemType type, Func<TfrmMain, DrawingPanel, string> job, bool withOutdoor = false)
+        /// <summary>Runs a job in the main window on a new system the wizard made, with the given indoor models when it has an outdoor.</summary>
+        private string InMainWindow(SystemType type, Func<TfrmMain, DrawingPanel, string> job, bool withOutdoor = false, params string[] indoors)
         {
             domain.SetData("type", type);
             domain.SetData("outdoor", withOutdoor);
+            domain.SetData("indoors", indoors);
             domain.SetData("job", job);
             domain.DoCallBack(RunJob);
             return (string)domain.GetData("result");
@@ -73,10 +74,14 @@ namespace Tests.LanriDor.DrawingPanels
             ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
-                // Through the building layout and indoor pages to the range, then the outdoor page, where the range's first unit is chosen.
-                wizard.GoNext();
-                wizard.GoNext();
-                wizard.GoNext();
+                // Through the building layout (and plan) and indoor pages to the range, then the outdoor page, where the range's first unit is chosen.
+                while (!(wizard.CurrentStep is SpecifyProductRangeStep))
+                {
+                    if (wizard.CurrentStep is SelectIndoorsStep)
+                        foreach (string model in (string[])AppDomain.CurrentDomain.GetData("indoors"))
+                            wizard.IndoorsData.Add(new SelectIndoorsStep.IndoorData { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel(model), UnitName = "IU" + wizard.IndoorsData.Count });
+                    wizard.GoNext();
+                }
                 var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d.IsFSMulti && !d.IsSplit && !d.HasCombinations);
                 ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
                 wizard.GoNext();
@@ -191,6 +196,16 @@ namespace Tests.LanriDor.DrawingPanels
                 typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, panel.Width / 2, panel.Height / 2, 120) });
                 return (zoomed > zoom) + " " + (panel.CoordinateSystem.Zoom > zoomed);
             }));
+        }
+
+        [Fact]
+        public void AfterTheWizardTheDutiesPipeSizesAndBranchesShowTheSystemAsCalculated()
+        {
+            Assert.Equal("True True True", InMainWindow(SystemType.Mounting, (main, panel) =>
+            {
+                float distributed = panel.SystemViewModel.Model.LegacyModel.DrawingObjects.OfType<TIndoor>().Sum(indoor => indoor.distributedCooling);
+                return (main.lbTotalDistrubutedCooling.Text == distributed.ToString("0.00") + " kW") + " " + (main.lstPipeDiameters.Items.Count > 0) + " " + (main.lstBranches1.Items.Count > 0);
+            }, true, "CS-22A", "CS-22A", "CS-22A", "CS-22A"));
         }
 
         [Fact]
