@@ -21,8 +21,6 @@ namespace LanriDor {
                 _restrictionSets.Add("RestrictionSet" + i, new Restriction());
             }
             _restrictionSets["RestrictionSet1"].AttachUpdater(MaxTubingLengthUpdater);
-            _restrictionSets["RestrictionSet3"].AttachUpdater(FsmFrom1stBranchToFarthestIndoor);
-            _restrictionSets["RestrictionSet6"].AttachUpdater(TotalSubTubingLengthUpdater);
             _restrictionSets["RestrictionSet7"].AttachUpdater(IndoorToIndoorRestriction);
             _restrictionSets["RestrictionSet9"].AttachUpdater(IndoorToOutdoorUpdater);
             _restrictionSets["RestrictionSet10"].AttachUpdater(LongestShortestFromFirstBranchUpdater);
@@ -55,6 +53,10 @@ namespace LanriDor {
         /// Runs every enabled set's check again.
         /// </summary>
         public void Update() {
+            // The FS Multi sets have their limits on FS Multi systems only, which a system becomes
+            // by its outdoor units.
+            _restrictionSets["RestrictionSet3"].AttachUpdater(_systemModel.IsFsm() ? FsmFrom1stBranchToFarthestIndoor : (Action<Restriction>)null);
+            _restrictionSets["RestrictionSet6"].AttachUpdater(_systemModel.IsFsm456() ? TotalSubTubingLengthUpdater : (Action<Restriction>)null);
             foreach (Restriction restrictionSet in _restrictionSets.Values) {
                 restrictionSet.Update();
             }

@@ -209,6 +209,14 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
+        public void APlainSystemShowsNoneOfTheFSMultiRestrictions()
+        {
+            Assert.Equal("False False", InMainWindow(SystemType.Principle, (main, panel) =>
+                main.Controls.Find("RestrictionsSet3", true).Single().Visible + " " + main.Controls.Find("RestrictionsSet6", true).Single().Visible,
+                true, "CS-22A", "CS-22A"));
+        }
+
+        [Fact]
         public void AnOutdoorDroppedOnThePrincipleDiagramOpensItsDetailsAndCancelAddsNothing()
         {
             Assert.Equal("TfrmOutdoorDetails 0", InMainWindow(SystemType.Principle, (main, panel) =>
