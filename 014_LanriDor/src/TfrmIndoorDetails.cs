@@ -526,9 +526,9 @@ namespace LanriDor
         protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			// Any real close, such as the window X, Alt+F4 or closing through the application,
-			// runs Cancel. This rolls back edits unless an OK or apply path has set a different
-			// close reason.
-			if (e.CloseReason != CloseReason.None)
+			// runs Cancel and rolls back the edits; OK and apply have accepted them (Mono closes a
+			// dialog ended by its DialogResult as the user's close).
+			if (e.CloseReason != CloseReason.None && DialogResult != DialogResult.OK)
 			{
 				this.Cancel();
 			}

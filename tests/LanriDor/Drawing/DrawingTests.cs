@@ -96,6 +96,9 @@ namespace Tests.LanriDor.DrawingPanels
         /// <summary>The last dialog the user answered.</summary>
         private static string lastDialog;
 
+        /// <summary>A model the user picks in a unit's details before OK, when set.</summary>
+        private static string pickModel;
+
         /// <summary>The user answers each dialog: OK in a unit's details, any other (the start dialog, an outdoor's details) closed.</summary>
         private static void AnswerDialogs(object sender, EventArgs e)
         {
@@ -103,7 +106,14 @@ namespace Tests.LanriDor.DrawingPanels
             {
                 lastDialog = form.GetType().Name;
                 if (form is TfrmIndoorDetails)
+                {
+                    if (pickModel != null)
+                    {
+                        var models = (DevExpress.XtraEditors.ComboBoxEdit)form.Controls.Find("cboModels", true).Single();
+                        models.SelectedItem = models.Properties.Items.Cast<object>().OfType<TSOIndoor>().Single(m => m.model == pickModel);
+                    }
                     ((Button)form.AcceptButton).PerformClick();
+                }
                 else
                     form.Close();
             }
@@ -182,6 +192,18 @@ namespace Tests.LanriDor.DrawingPanels
                 int undone = panel.SystemViewModel.IndoorViewModels.Count();
                 ClickToolbar(main, 758);
                 return added + " " + undone + " " + panel.SystemViewModel.IndoorViewModels.Count();
+            }));
+        }
+
+        [Fact]
+        public void AnIndoorDroppedKeepsTheModelChosenInItsDetails()
+        {
+            Assert.Equal("CS-36A", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                pickModel = "CS-36A";
+                var indoor = (IIndoorViewModel)Drop(main, panel, "gcIndoorUnits", 0.5);
+                pickModel = null;
+                return indoor.Data.model;
             }));
         }
 
