@@ -247,7 +247,7 @@ public class CatalogueTests
         var system = new TSystem();
         system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
         var model = new Vrf.Core.SystemModel(system);
-        Assert.Null(model.GetCurrentOutdoorCombination());
+        Assert.Equal("MU-10A", model.GetCurrentOutdoorCombination().CombinationModel);
 
         system.OutdoorUnits.Add(new TOutdoor { Model = "MU-8A" });
         Assert.Equal("MU-18A", model.GetCurrentOutdoorCombination().CombinationModel);

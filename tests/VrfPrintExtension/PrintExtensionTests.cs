@@ -59,14 +59,14 @@ namespace Tests.VrfPrintExtension
             TestCatalogue.Open();
         }
 
-        /// <summary>Outdoor MU-10A, a 20 m main pipe to a branch, 5 m pipes from it to CS-71A and CS-56A.</summary>
+        /// <summary>Outdoor MR-10A (of a range without combinations: a combination is printed with its picture, read beside the program), a 20 m main pipe to a branch, 5 m pipes from it to CS-71A and CS-56A.</summary>
         private static SystemModel PipedSystem(TProject project)
         {
             TSData data = TSApplication.Instance.TALVATOData;
             var system = new SystemModel { SystemName = "North wing" };
             project.AddSystem(system);
             system.SuspendCalculations();
-            var outdoor = new OutdoorModel { ModelName = "MU-10A" };
+            var outdoor = new OutdoorModel { ModelName = "MR-10A" };
             system.AddModel(outdoor);
             var mainPipe = new PipeModel { Length = 20 };
             system.AddModel(mainPipe);
@@ -120,7 +120,7 @@ namespace Tests.VrfPrintExtension
             ReportSystem printed = request.Systems.Single();
             Assert.Equal("North wing", printed.Name.Value);
             ReportOutdoor outdoor = printed.Outdoors.Single();
-            Assert.Equal("MU-10A", outdoor.Model.Value);
+            Assert.Equal("MR-10A", outdoor.Model.Value);
             // The pipes: 20 + 5 + 5 m in all, 25 m from each indoor to the outdoor (times the
             // equivalent ratio 1.2).
             Assert.Equal(30f.ToString("0.00") + " m", outdoor.MaxLength.Value);

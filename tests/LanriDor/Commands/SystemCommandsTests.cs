@@ -34,9 +34,10 @@ namespace Tests.LanriDor.Commands
         }
 
         [Fact]
-        public void ConvertingTheDrawnSystemTo3PipeAndBackPutsInItsValveBoxesAndTakesThemOut()
+        public void ConvertingTheDrawnSystemTo3PipeAndBackPutsInItsValveBoxesAndTakesThemOutAndKeepsAnOutdoor()
         {
-            Assert.Equal("True 1 CS-71A / False 0 CS-71A", Run(ConvertPipes));
+            // Each way with the range the dialog offers first: the three-pipe range's MR-10A, then MU-10A of the first range.
+            Assert.Equal("True 1 MR-10A CS-71A / False 0 MU-10A CS-71A", Run(ConvertPipes));
         }
 
         private static string Run(CrossAppDomainDelegate job)
@@ -126,9 +127,9 @@ namespace Tests.LanriDor.Commands
                 try
                 {
                     main.ConvertSystemCommand.Execute(system);
-                    string threePipe = system.ThreePipe + " " + system.Model.Solenoids.Count() + " " + string.Join(" ", system.IndoorViewModels.Select(i => i.ModelName));
+                    string threePipe = system.ThreePipe + " " + system.Model.Solenoids.Count() + " " + string.Join(" ", system.OutdoorViewModels.Concat<IUnitViewModel>(system.IndoorViewModels).Select(u => u.ModelName));
                     main.ConvertSystemCommand.Execute(system);
-                    string twoPipe = system.ThreePipe + " " + system.Model.Solenoids.Count() + " " + string.Join(" ", system.IndoorViewModels.Select(i => i.ModelName));
+                    string twoPipe = system.ThreePipe + " " + system.Model.Solenoids.Count() + " " + string.Join(" ", system.OutdoorViewModels.Concat<IUnitViewModel>(system.IndoorViewModels).Select(u => u.ModelName));
                     AppDomain.CurrentDomain.SetData("result", threePipe + " / " + twoPipe);
                 }
                 finally

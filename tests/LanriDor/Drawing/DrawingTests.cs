@@ -74,7 +74,7 @@ namespace Tests.LanriDor.DrawingPanels
             ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
-                // Through the building layout (and plan) and indoor pages to the range, then the outdoor page, where the range's first unit is chosen.
+                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one), then the outdoor page, where the range's first unit is chosen.
                 while (!(wizard.CurrentStep is SpecifyProductRangeStep))
                 {
                     if (wizard.CurrentStep is SelectIndoorsStep)
@@ -82,29 +82,30 @@ namespace Tests.LanriDor.DrawingPanels
                             wizard.IndoorsData.Add(new SelectIndoorsStep.IndoorData { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel(model), UnitName = "IU" + wizard.IndoorsData.Count });
                     wizard.GoNext();
                 }
-                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d.IsFSMulti && !d.IsSplit && !d.HasCombinations);
+                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && !d.IsFSMulti);
                 ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
                 wizard.GoNext();
                 ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
             }
             wizard.BuildSystem();
             Application.DoEvents();
+            firstDialog = null;
             AppDomain.CurrentDomain.SetData("result", job(main, TfrmMain.ActiveSystemTab.ActiveDrawingPanel));
             Application.Idle -= AnswerDialogs;
         }
 
-        /// <summary>The last dialog the user answered.</summary>
-        private static string lastDialog;
+        /// <summary>The first dialog the user answered in the job (an outdoor's details, before the selection they open).</summary>
+        private static string firstDialog;
 
         /// <summary>A model the user picks in a unit's details before OK, when set.</summary>
         private static string pickModel;
 
-        /// <summary>The user answers each dialog: OK in a unit's details, any other (the start dialog, an outdoor's details) closed.</summary>
+        /// <summary>The user answers each dialog: OK in a unit's details, any other (the start dialog, an outdoor's details and the selection they open) closed.</summary>
         private static void AnswerDialogs(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
             {
-                lastDialog = form.GetType().Name;
+                firstDialog = firstDialog ?? form.GetType().Name;
                 if (form is TfrmIndoorDetails)
                 {
                     if (pickModel != null)
@@ -244,7 +245,7 @@ namespace Tests.LanriDor.DrawingPanels
             Assert.Equal("TfrmOutdoorDetails 0", InMainWindow(SystemType.Principle, (main, panel) =>
             {
                 Drop(main, panel, "gcOutdoor", 0.5);
-                return lastDialog + " " + panel.SystemViewModel.OutdoorViewModels.Count();
+                return firstDialog + " " + panel.SystemViewModel.OutdoorViewModels.Count();
             }));
         }
 
@@ -280,16 +281,47 @@ namespace Tests.LanriDor.DrawingPanels
     
 
         [Fact]
-        public void AnIndoorClickedOnThePrincipleDiagramIsDeletedFromTheToolbar()
+        public void AnIndoorClickedOnThePrincipleDiagramIsDeletedFromTheToolbarAndTheOutdoorStays()
         {
-            Assert.Equal("1 0", InMainWindow(SystemType.Principle, (main, panel) =>
+            Assert.Equal("1 0 MU-8A", InMainWindow(SystemType.Principle, (main, panel) =>
             {
                 var indoor = IndoorBesideOutdoor(main, panel);
                 Click(panel, On(panel, indoor));
                 Wait();
                 int before = panel.SystemViewModel.IndoorViewModels.Count();
                 ClickToolbar(main, 902);
-                return before + " " + panel.SystemViewModel.IndoorViewModels.Count();
+                return before + " " + panel.SystemViewModel.IndoorViewModels.Count() + " " + string.Join(" ", panel.SystemViewModel.OutdoorViewModels.Select(o => o.ModelName));
+            }, withOutdoor: true));
+        }
+
+        [Fact]
+        public void TheOutdoorSelectionFromTheOutdoorsDetailsListsTheRangesUnits()
+        {
+            Assert.Equal("MU-8A MU-10A MU-16A", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                string offered = null;
+                bool asked = false;
+                // The outdoor's details open the selection for its row as they show (else the user double-clicks the row); the user reads it and closes both.
+                EventHandler user = (s, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                    if (form is TfrmSelectOutdoor)
+                    {
+                        offered = string.Join(" ", ((TfrmSelectOutdoor)form).dataSet1.Tables["OutdoorUnits"].Rows.Cast<System.Data.DataRow>().Select(r => r["model"]));
+                        form.Close();
+                    }
+                    else if (form is TfrmOutdoorDetails && !asked && (asked = true))
+                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls.Find("gridControl1", true).Single(), new object[] { EventArgs.Empty });
+                    else
+                        form?.Close();
+                };
+                Application.Idle -= AnswerDialogs;
+                Application.Idle += user;
+                panel.ViewModelContainer.SelectedItems.Add((DrawingElementViewModel)panel.SystemViewModel.OutdoorViewModels.Single());
+                global::LanriDor.Commands.DrawingPanelCommand.Properties.Execute(panel);
+                Application.Idle -= user;
+                Application.Idle += AnswerDialogs;
+                return offered;
             }, withOutdoor: true));
         }
     }
