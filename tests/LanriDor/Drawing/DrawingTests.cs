@@ -295,6 +295,17 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
+        public void ASystemTheWizardMakesWithinItsOutdoorsCapacityRatioHasItsCopAndEerFromTheTables()
+        {
+            // CS-71A and CS-56A (12.7 kW) load MU-8A (22.4 kW) to 56.7 %, within the range's limits.
+            Assert.Equal("56.7 True True", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                TSystem system = panel.SystemViewModel.Model.LegacyModel;
+                return system.capacityRatio.ToString("0.0") + " " + (system.COPValue > 0) + " " + (system.EERValue > 0);
+            }, true, "CS-71A", "CS-56A"));
+        }
+
+        [Fact]
         public void TheOutdoorSelectionFromTheOutdoorsDetailsListsTheRangesUnits()
         {
             Assert.Equal("MU-8A MU-10A MU-16A", InMainWindow(SystemType.Principle, (main, panel) =>

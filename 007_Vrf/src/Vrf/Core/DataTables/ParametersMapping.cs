@@ -119,12 +119,25 @@ namespace Vrf.Core.DataTables
                 // parameter.
                 System.Type selectedUnitClass = parameterCollection.Where(unitTable => unitTable.Key.Contains(unitModel))
                                                                    .Select(unitTable => unitTable.Value)
-                                                                   .SingleOrDefault();
+                                                                   .SingleOrDefault() ?? FindTableOfOutdoorSize(parameterCollection, unitModel);
                 if (selectedUnitClass == null)
                     throw new ArgumentException(string.Format("Unit model is invalid: {0}.", unitModel), "unitModel");
                 return GetOrAddTableClassInstance(selectedUnitClass);
             }
             throw new ArgumentException(string.Format("Parameter is invalid: {0}.", parameter), "parameter");
+        }
+
+        /// <summary>
+        /// A catalogue outdoor with no table of its own is served by the table that names its size
+        /// (MU-8A of 8 HP by 8HP) or, where the parameter has none, by the one that names its size
+        /// with the series its chart was read for (8HP6N). Null when neither is there.
+        /// </summary>
+        private static Type FindTableOfOutdoorSize(Dictionary<UnitsSet, Type> parameterCollection, string unitModel)
+        {
+            string size = LanriDor.TSApplication.Instance.TALVATOData.getOutdoorHP(unitModel).ToString(System.Globalization.CultureInfo.InvariantCulture) + "HP";
+            return parameterCollection.Where(unitTable => unitTable.Key.Contains(size)).Select(unitTable => unitTable.Value).SingleOrDefault()
+                ?? parameterCollection.Where(unitTable => unitTable.Key.UnitNames.Any(name => name.StartsWith(size, StringComparison.Ordinal)))
+                                      .Select(unitTable => unitTable.Value).SingleOrDefault();
         }
 
         public static TableBase GetTableClassInstance(string parameter, IEnumerable<string> unitModels)
