@@ -181,7 +181,7 @@ namespace Tests.LanriDor.Background
                 Application.Idle += user;
                 try
                 {
-                    DrawingPanelCommand.ImportBackground.Execute(system.SystemParts[0]);
+                    FileDialogs.InAFolderWithoutPictures(() => DrawingPanelCommand.ImportBackground.Execute(system.SystemParts[0]));
                 }
                 finally
                 {

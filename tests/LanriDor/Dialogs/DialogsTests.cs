@@ -320,7 +320,7 @@ namespace Tests.LanriDor.Dialogs
             Application.Idle += user;
             try
             {
-                open();
+                FileDialogs.InAFolderWithoutPictures(open);
             }
             finally
             {
