@@ -104,7 +104,7 @@ public class CatalogueTests
         TSOutdoor outdoor = data.getOUByModel("MU-10A");
         Assert.Equal(10f, outdoor.HP);
         Assert.Equal("6_1", outdoor.division.systemType);
-        Assert.Equal(new[] { "MU-8A", "MU-10A", "MU-16A" }, outdoor.division.EnumerateOutdoorUnits().Select(o => o.model));
+        Assert.Equal(new[] { "MU-8A", "MU-10A" }, outdoor.division.EnumerateOutdoorUnits().Select(o => o.model));
         Assert.True(outdoor.division.HasCombinations);
         Assert.Equal(2, outdoor.division.OutdoorCombinations.First().NumberOfOutdoors);
 

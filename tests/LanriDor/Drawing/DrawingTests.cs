@@ -308,7 +308,7 @@ namespace Tests.LanriDor.DrawingPanels
         [Fact]
         public void TheOutdoorSelectionFromTheOutdoorsDetailsListsTheRangesUnits()
         {
-            Assert.Equal("MU-8A MU-10A MU-16A", InMainWindow(SystemType.Principle, (main, panel) =>
+            Assert.Equal("MU-8A MU-10A", InMainWindow(SystemType.Principle, (main, panel) =>
             {
                 string offered = null;
                 bool asked = false;
