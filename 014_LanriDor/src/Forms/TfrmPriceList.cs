@@ -80,7 +80,7 @@ namespace LanriDor.Forms {
         }
 
         private void Close_Click(object sender, EventArgs e) {
-            this.Dispose();
+            this.Close();
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace LanriDor.Forms {
                 savedPriceList.discount = loadedFields.discount;
 
                 PriceListHelper.Save(savedPriceList);
-                this.Dispose();
+                this.Close();
             }
             else {
                 MessageBox.Show(talvatoAplication.translateString(734), talvatoAplication.translateString(6), MessageBoxButtons.OK);

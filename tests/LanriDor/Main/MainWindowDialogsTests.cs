@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LanriDor;
 using LanriDor.Classes;
+using LanriDor.Forms;
 using Vrf.Presentation.ViewModels;
 using Xunit;
 
@@ -89,6 +90,38 @@ namespace Tests.LanriDor.Main
                 models.SelectedItem = models.Properties.Items.Cast<object>().OfType<TSOIndoor>().Single(m => m.model == "CS-56A");
                 ((Button)form.AcceptButton).PerformClick();
                 AppDomain.CurrentDomain.SetData("result", form.DialogResult + " " + indoor.Data.model);
+            }
+        }
+
+        [Fact]
+        public void AfterThePriceListsOkTheMainWindowTakesClicksAgain()
+        {
+            Assert.Equal("True", InProgramFolder(PriceListOk));
+        }
+
+        private static void PriceListOk()
+        {
+            var project = CreateProject();
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            using (var main = new TfrmMain(new string[0]))
+            {
+                // The start dialog is closed; in the price list the user presses OK.
+                EventHandler user = (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                        if (form is TfrmPriceList)
+                            Find<Button>(form, "Ok").PerformClick();
+                        else
+                            form.Close();
+                };
+                Application.Idle += user;
+                main.Show();
+                main.ChangeCurrentProgect(project);
+                // The toolbar's price list button.
+                string caption = main.TALVATOApplication.translateString(738);
+                main.Controls.OfType<ToolStrip>().SelectMany(bar => bar.Items.Cast<ToolStripItem>()).First(b => b.Text == caption).PerformClick();
+                Application.Idle -= user;
+                AppDomain.CurrentDomain.SetData("result", main.Enabled.ToString());
             }
         }
     }
