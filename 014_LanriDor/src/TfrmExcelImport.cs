@@ -156,7 +156,7 @@ namespace LanriDor
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
 
-                    _errorHandler.SetError(tbFilename, String.Empty);
+                    _errorHandler.SetControlError(tbFilename, String.Empty);
                     // Cells are cleared before loading so a mapping from the previous workbook
                     // does not carry over. Only saved fields whose header exists in the new file
                     // are filled back in.

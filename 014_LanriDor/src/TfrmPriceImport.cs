@@ -87,7 +87,7 @@ namespace LanriDor
                 if (opendialog.ShowDialog() == DialogResult.OK)
                 {
                     // Removes a load error left by an earlier file before the new one is tried.
-                    _errorHandler.SetError(tbFilename, String.Empty);
+                    _errorHandler.SetControlError(tbFilename, String.Empty);
                     // Cleared before loading, so a mapping from the previous file cannot point at
                     // a column the new file lacks.
                     CleanExcelFieldCells();

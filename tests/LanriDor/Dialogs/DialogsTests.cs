@@ -288,9 +288,9 @@ namespace Tests.LanriDor.Dialogs
 
         /// <summary>
         /// Runs the import that open starts as the user does: Browse, the file typed in the open file dialog, the sheet
-        /// offered, then done (given the import dialog). Any other question is answered OK.
+        /// offered, Browse again for each file then, then done (given the import dialog). Any other question is answered OK.
         /// </summary>
-        private static void Import(string file, Action open, Action<Form> done)
+        private static void Import(string file, Action open, Action<Form> done, params string[] then)
         {
             bool browsing = false, browsed = false, finished = false;
             EventHandler user = (s, e) =>
@@ -301,6 +301,11 @@ namespace Tests.LanriDor.Dialogs
                     if (!browsing && (browsing = true))
                     {
                         Find<Button>(form, "btnBrowse").PerformClick();
+                        foreach (string next in then)
+                        {
+                            file = next;
+                            Find<Button>(form, "btnBrowse").PerformClick();
+                        }
                         browsed = true;
                     }
                     else if (browsed && !finished && (finished = true))
@@ -338,9 +343,17 @@ namespace Tests.LanriDor.Dialogs
         }
 
         [Fact]
-        public void ThePriceListImportsTheModelsAndPricesOfAWorkbook()
+        public void ThePriceListImportsTheModelsAndPricesOfAWorkbookPickedAfterAFileThatIsNoWorkbook()
         {
             Assert.Equal("CS-71A 1250.50, MU-10A 3400.00", InProgramFolder(ImportPrices));
+        }
+
+        /// <summary>A file in the temporary folder named as a workbook that is none.</summary>
+        private static string NoWorkbook()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "not-a-workbook.xlsx");
+            File.WriteAllText(file, "CS-71A 1250.5");
+            return file;
         }
 
         private static void ImportPrices()
@@ -351,7 +364,7 @@ namespace Tests.LanriDor.Dialogs
             using (var list = new TfrmPriceList(TSApplication.Instance))
             {
                 list.Show();
-                Import(book, Find<Button>(list, "btnImport").PerformClick, import => MapAndFinish(import, "ModelName", "Model", "Price", "Price"));
+                Import(NoWorkbook(), Find<Button>(list, "btnImport").PerformClick, import => MapAndFinish(import, "ModelName", "Model", "Price", "Price"), book);
                 var prices = Field<DataSet>(list, "dsPriceList").Tables[0].Rows.Cast<DataRow>().Select(row => row["ModelName"] + " " + row["Price"]);
                 AppDomain.CurrentDomain.SetData("result", string.Join(", ", prices));
             }
@@ -366,8 +379,7 @@ namespace Tests.LanriDor.Dialogs
         private static void ImportNoWorkbook()
         {
             TestCatalogue.Open();
-            string file = Path.Combine(Path.GetTempPath(), "not-a-workbook.xlsx");
-            File.WriteAllText(file, "CS-71A 1250.5");
+            string file = NoWorkbook();
             using (var list = new TfrmPriceList(TSApplication.Instance))
             {
                 list.Show();
