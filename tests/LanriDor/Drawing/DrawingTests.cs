@@ -263,6 +263,46 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
+        public void TheInstallationSpaceIsDrawnAroundEachUnitOfTheMountingPlanWhileItIsOn()
+        {
+            Assert.Equal("True False", InMainWindow(SystemType.Mounting, (main, panel) =>
+            {
+                var units = panel.SystemViewModel.ViewModels.OfType<ItemViewModelBase>().Where(vm => vm is IIndoorViewModel || vm is IOutdoorViewModel).ToList();
+                // The plan opens fitted to its units: the user zooms out to see round them.
+                ClickToolbar(main, 13);
+                Wait();
+                main.ChangeInstallationState.Execute(panel);
+                bool shown = units.All(unit => Surrounded(panel, unit));
+                main.ChangeInstallationState.Execute(panel);
+                return shown + " " + units.Any(unit => Surrounded(panel, unit));
+            }, true, "CS-22A"));
+        }
+
+        /// <summary>Whether the panel as painted has the installation space's cyan left of, right of, above and below the unit, within the unit's size of it.</summary>
+        private static bool Surrounded(DrawingPanel panel, ItemViewModelBase unit)
+        {
+            var box = panel.Drawing.GetViewFromViewModel(unit).BoundingBox;
+            Point2D a = panel.ToScreen(new Point2D(box.Left, box.Top)), b = panel.ToScreen(new Point2D(box.Right, box.Bottom));
+            int left = (int)Math.Min(a.X, b.X), right = (int)Math.Max(a.X, b.X), top = (int)Math.Min(a.Y, b.Y), bottom = (int)Math.Max(a.Y, b.Y), w = right - left, h = bottom - top;
+            using (var bitmap = new Bitmap(panel.Width, panel.Height))
+            {
+                panel.DrawToBitmap(bitmap, panel.ClientRectangle);
+                bool Cyan(int x0, int y0, int x1, int y1)
+                {
+                    for (int x = Math.Max(x0, 0); x < Math.Min(x1, bitmap.Width); x++)
+                        for (int y = Math.Max(y0, 0); y < Math.Min(y1, bitmap.Height); y++)
+                        {
+                            Color c = bitmap.GetPixel(x, y);
+                            if (c.R < 128 && c.G > 200 && c.B > 200)
+                                return true;
+                        }
+                    return false;
+                }
+                return Cyan(left - w, top, left - 2, bottom) && Cyan(right + 3, top, right + w, bottom) && Cyan(left, top - h, right, top - 2) && Cyan(left, bottom + 3, right, bottom + h);
+            }
+        }
+
+        [Fact]
         public void APipeDrawnFromTheOutdoorToAnIndoorJoinsThemAndIsSized()
         {
             Assert.Equal("1 True True", InMainWindow(SystemType.Principle, (main, panel) =>

@@ -349,7 +349,7 @@ namespace LanriDor.Design.Visuals.Mounting
 			// The area rectangle is given relative to the unit's corner, in the same units as
 			// width and depth, with Y counted upward, so its top edge is placed at Y plus height
 			// before rotation about the location.
-			var pt = point.Subtract(viewport.ToScreen(this.ViewModel.Width / 2 / scale), -viewport.ToScreen(this.ViewModel.Depth / 2 / scale))
+			var pt = point.Subtract(viewport.ToScreen(this.ViewModel.ConnectionX / scale), -viewport.ToScreen(this.ViewModel.ConnectionY / scale))
 				.Add(viewport.ToScreen(sourceRect.X / scale), -viewport.ToScreen((sourceRect.Y / scale) + (sourceRect.Height / scale)));
 			var rect = new Rectangle(pt.X, pt.Y, viewport.ToScreen(sourceRect.Width / scale), viewport.ToScreen(sourceRect.Height / scale));
 			var screenPoints = MathUtils.RotatePoints(point, rect.GetCorners(), this.ViewModel.Rotation);
