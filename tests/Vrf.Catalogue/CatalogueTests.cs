@@ -160,8 +160,8 @@ public class CatalogueTests
         Assert.True(hot < mild);
     }
 
-    // The gas heat pump 16HP (45 kW) is corrected by its built-in table: ten CS-36A load it to
-    // 80 %; at indoor wet bulb 19 the table gives 78.8 % at outdoor 37 and 76.2 % at 39, so 77.5 %
+    // The gas heat pump 25HP (71 kW) is corrected by its built-in table: eight CS-71A load it to
+    // 80 %; at indoor wet bulb 19 the table gives 78.5 % at outdoor 37 and 75.9 % at 39, so 77.2 %
     // at 38. The system has no lengths or heights on its units, so no length factor takes a share.
     [Fact]
     public void AGasHeatPumpsCapacityIsCorrectedByItsTable()
@@ -169,13 +169,13 @@ public class CatalogueTests
         TPipe mainPipe;
         TBranchImageLocation branch;
         TPipe[] indoorPipes;
-        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes, "16HP", Enumerable.Repeat("CS-36A", 10).ToArray());
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes, "25HP", Enumerable.Repeat("CS-71A", 8).ToArray());
         var outdoor = (TOutdoor)system.OutdoorUnits[0];
 
         system.refreshDuties(App, Conditions(38, 6));
 
         Assert.Equal("GHP", system.getSystemType(App.TALVATOData));
-        Assert.Equal(45f * 0.775f, outdoor.CorrectedCooling, 2);
+        Assert.Equal(71f * 0.772f, outdoor.CorrectedCooling, 2);
     }
 
     [Fact]
