@@ -72,6 +72,8 @@ namespace Tests.LanriDor.DrawingPanels
             var wizard = new CreateSystemWizard();
             wizard.InitializeWizardTree();
             ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
+            var series = (SystemSeries?)AppDomain.CurrentDomain.GetData("series") ?? SystemSeries.Electric;
+            ((ConfigureSystemStep)wizard.CurrentStep).SystemSeries = series;
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
                 // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one), then the outdoor page, where the range's first unit is chosen.
@@ -83,6 +85,9 @@ namespace Tests.LanriDor.DrawingPanels
                     wizard.GoNext();
                 }
                 var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && !d.IsFSMulti);
+                // With the gas radio button it offers the gas range.
+                if (series == SystemSeries.GasDriven)
+                    division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(TSupportedDivisions.isGasVRF);
                 ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
                 wizard.GoNext();
                 ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
@@ -334,6 +339,31 @@ namespace Tests.LanriDor.DrawingPanels
                 Application.Idle += AnswerDialogs;
                 return offered;
             }, withOutdoor: true));
+        }
+
+        /// <summary>Runs a job in the main window on a new principle system the wizard made of the series, on its first range's first unit, with the given indoor models.</summary>
+        private string InMainWindow(SystemSeries series, Func<TfrmMain, DrawingPanel, string> job, params string[] indoors)
+        {
+            domain.SetData("series", series);
+            try
+            {
+                return InMainWindow(SystemType.Principle, job, true, indoors);
+            }
+            finally
+            {
+                domain.SetData("series", null);
+            }
+        }
+
+        [Fact]
+        public void AGasDrivenSystemTheWizardMakesWithinItsOutdoorsCapacityRatioHasItsCopAndEerFromTheTables()
+        {
+            // Six CS-71A (42.6 kW) load 25HP (71 kW) to 60 %, within the gas range's limits.
+            Assert.Equal("25HP 60.0 True True", InMainWindow(SystemSeries.GasDriven, (main, panel) =>
+            {
+                TSystem system = panel.SystemViewModel.Model.LegacyModel;
+                return ((TOutdoor)system.OutdoorUnits[0]).Model + " " + system.capacityRatio.ToString("0.0") + " " + (system.COPValue > 0) + " " + (system.EERValue > 0);
+            }, Enumerable.Repeat("CS-71A", 6).ToArray()));
         }
     }
 }

@@ -93,6 +93,9 @@ namespace Vrf.Core.DataTables
                     mapping.Add(parameter, tables = new Dictionary<UnitsSet, Type>());
                 tables.Add(units, table);
             }
+            // The cooling twin of the OUHeatingFuelGas tables stands under the gas consumption's
+            // name (OUCoolingGasConsumption25HP, from the same sheet), so both names read it.
+            mapping.Add("OUCoolingFuelGas", mapping["OUCoolingGasConsumption"]);
             return mapping;
         }
 
