@@ -386,6 +386,13 @@ namespace DevExpress.XtraEditors
             if (!restoring) base.OnSelectedIndexChanged(e);
         }
 
+        /// <summary>An index past the items selects none, as in the editor (the Windows Forms combo throws).</summary>
+        public override int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { base.SelectedIndex = value < Items.Count ? value : -1; }
+        }
+
         public object EditValue
         {
             get { return SelectedIndex >= 0 ? SelectedItem : (string.IsNullOrEmpty(Text) ? null : Text); }

@@ -371,7 +371,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int FocusedRowHandle
         {
-            get { return GridControl?.CurrentRow?.Index ?? InvalidRowHandle; }
+            // Rows bound in with no current row (Mono's grid makes none for them) have the first one focused, as in the grid.
+            get { return GridControl?.CurrentRow?.Index ?? (RowCount > 0 ? 0 : InvalidRowHandle); }
             set
             {
                 if (GridControl == null || value < 0 || value >= GridControl.Rows.Count) return;
