@@ -72,6 +72,8 @@ namespace Tests.LanriDor.DrawingPanels
             var wizard = new CreateSystemWizard();
             wizard.InitializeWizardTree();
             ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
+            if ((bool?)AppDomain.CurrentDomain.GetData("split") == true)
+                ThroughTheSplitPage(wizard);
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
                 // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one), then the outdoor page, where the range's first unit is chosen.
@@ -334,6 +336,42 @@ namespace Tests.LanriDor.DrawingPanels
                 Application.Idle += AnswerDialogs;
                 return offered;
             }, withOutdoor: true));
+        }
+
+        /// <summary>Runs a job in the main window on a new split system the wizard made through its split page.</summary>
+        private string InMainWindowSplit(Func<TfrmMain, DrawingPanel, string> job)
+        {
+            domain.SetData("split", true);
+            try { return InMainWindow(SystemType.Principle, job); }
+            finally { domain.SetData("split", false); }
+        }
+
+        /// <summary>The split radio button on the first page, then the pages up to the split page, finished with the outdoor and indoor it offers first.</summary>
+        private static void ThroughTheSplitPage(CreateSystemWizard wizard)
+        {
+            ((ConfigureSystemStep)wizard.CurrentStep).ProductType = ProductType.Split;
+            while (!(wizard.CurrentStep is SplitSystemStep))
+                wizard.GoNext();
+            using (var form = new Form())
+            {
+                var page = new global::LanriDor.Forms.WizardSteps.SplitSystemStepControl((SplitSystemStep)wizard.CurrentStep);
+                form.Controls.Add(page);
+                form.Show();
+                page.AcceptChanges();
+            }
+        }
+
+        [Fact]
+        public void ASplitSystemTheWizardMakesWithinItsCapacityRatioHasItsCorrectedCapacities()
+        {
+            // The split page's first outdoor, U-50PE1E5, with its one S-50PU1E5 (5.0 kW each): 100 %, within a split's 95 to 105 %.
+            Assert.Equal("U-50PE1E5 S-50PU1E5 100.0 5.0 5.6", InMainWindowSplit((main, panel) =>
+            {
+                TSystem system = panel.SystemViewModel.Model.LegacyModel;
+                TOutdoor outdoor = system.OutdoorUnits.Cast<TOutdoor>().Single();
+                return outdoor.Model + " " + string.Join(" ", system.DrawingObjects.OfType<TIndoor>().Select(i => i.Model)) + " " + system.capacityRatio.ToString("0.0")
+                    + " " + outdoor.CorrectedCooling.ToString("0.0") + " " + outdoor.CorrectedHeating.ToString("0.0");
+            }));
         }
     }
 }
