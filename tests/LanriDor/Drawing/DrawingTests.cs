@@ -72,9 +72,11 @@ namespace Tests.LanriDor.DrawingPanels
             var wizard = new CreateSystemWizard();
             wizard.InitializeWizardTree();
             ((ConfigureSystemStep)wizard.CurrentStep).SystemType = (SystemType)AppDomain.CurrentDomain.GetData("type");
+            var series = AppDomain.CurrentDomain.GetData("series") as SystemSeries? ?? SystemSeries.Electric;
+            ((ConfigureSystemStep)wizard.CurrentStep).SystemSeries = series;
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
-                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one), then the outdoor page, where the range's first unit is chosen.
+                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one, or for FS Multi an FS Multi one), then the outdoor page, where the range's first unit is chosen.
                 while (!(wizard.CurrentStep is SpecifyProductRangeStep))
                 {
                     if (wizard.CurrentStep is SelectIndoorsStep)
@@ -82,7 +84,7 @@ namespace Tests.LanriDor.DrawingPanels
                             wizard.IndoorsData.Add(new SelectIndoorsStep.IndoorData { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel(model), UnitName = "IU" + wizard.IndoorsData.Count });
                     wizard.GoNext();
                 }
-                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && !d.IsFSMulti);
+                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && d.IsFSMulti == (series == SystemSeries.FsMulti));
                 ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
                 wizard.GoNext();
                 ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
@@ -334,6 +336,32 @@ namespace Tests.LanriDor.DrawingPanels
                 Application.Idle += AnswerDialogs;
                 return offered;
             }, withOutdoor: true));
+        }
+
+        /// <summary>Runs a job in the main window on a new system of the series the wizard made on the series' first range's first outdoor, with the given indoor models.</summary>
+        private string InMainWindow(SystemSeries series, Func<TfrmMain, DrawingPanel, string> job, params string[] indoors)
+        {
+            domain.SetData("series", series);
+            try
+            {
+                return InMainWindow(SystemType.Principle, job, true, indoors);
+            }
+            finally
+            {
+                domain.SetData("series", null);
+            }
+        }
+
+        [Fact]
+        public void AnFsMultiSystemTheWizardMakesWithinItsOutdoorsCapacityRatioHasItsCopAndEerFromTheTables()
+        {
+            // FS-56A and FS-36A (9.2 kW) load U-4LE1E5 (11.2 kW) to 82.1 %, within the FS Multi range's limits.
+            Assert.Equal("U-4LE1E5 FSM_4_5_6 82.1 True True", InMainWindow(SystemSeries.FsMulti, (main, panel) =>
+            {
+                TSystem system = panel.SystemViewModel.Model.LegacyModel;
+                return string.Join(" ", panel.SystemViewModel.OutdoorViewModels.Select(o => o.ModelName)) + " " + panel.SystemViewModel.Model.GetSystemType() + " "
+                    + system.capacityRatio.ToString("0.0") + " " + system.COPValue.HasValue + " " + system.EERValue.HasValue;
+            }, "FS-56A", "FS-36A"));
         }
     }
 }
