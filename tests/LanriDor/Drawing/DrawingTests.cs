@@ -78,7 +78,7 @@ namespace Tests.LanriDor.DrawingPanels
                 ThroughTheSplitPage(wizard);
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
-                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one), then the outdoor page, where the range's first unit is chosen.
+                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one, or for FS Multi an FS Multi one), then the outdoor page, where the range's first unit is chosen.
                 while (!(wizard.CurrentStep is SpecifyProductRangeStep))
                 {
                     if (wizard.CurrentStep is SelectIndoorsStep)
@@ -86,7 +86,7 @@ namespace Tests.LanriDor.DrawingPanels
                             wizard.IndoorsData.Add(new SelectIndoorsStep.IndoorData { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel(model), UnitName = "IU" + wizard.IndoorsData.Count });
                     wizard.GoNext();
                 }
-                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && !d.IsFSMulti);
+                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && d.IsFSMulti == (series == SystemSeries.FsMulti));
                 // With the gas radio button it offers the gas range.
                 if (series == SystemSeries.GasDriven)
                     division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(TSupportedDivisions.isGasVRF);
@@ -383,7 +383,7 @@ namespace Tests.LanriDor.DrawingPanels
             }, withOutdoor: true));
         }
 
-        /// <summary>Runs a job in the main window on a new principle system the wizard made of the series, on its first range's first unit, with the given indoor models.</summary>
+        /// <summary>Runs a job in the main window on a new system of the series the wizard made on the series' first range's first outdoor, with the given indoor models.</summary>
         private string InMainWindow(SystemSeries series, Func<TfrmMain, DrawingPanel, string> job, params string[] indoors)
         {
             domain.SetData("series", series);
@@ -442,6 +442,18 @@ namespace Tests.LanriDor.DrawingPanels
                 return outdoor.Model + " " + string.Join(" ", system.DrawingObjects.OfType<TIndoor>().Select(i => i.Model)) + " " + system.capacityRatio.ToString("0.0")
                     + " " + outdoor.CorrectedCooling.ToString("0.0") + " " + outdoor.CorrectedHeating.ToString("0.0");
             }));
+        }
+
+        [Fact]
+        public void AnFsMultiSystemTheWizardMakesWithinItsOutdoorsCapacityRatioHasItsCopAndEerFromTheTables()
+        {
+            // FS-56A and FS-36A (9.2 kW) load U-4LE1E5 (11.2 kW) to 82.1 %, within the FS Multi range's limits.
+            Assert.Equal("U-4LE1E5 FSM_4_5_6 82.1 True True", InMainWindow(SystemSeries.FsMulti, (main, panel) =>
+            {
+                TSystem system = panel.SystemViewModel.Model.LegacyModel;
+                return string.Join(" ", panel.SystemViewModel.OutdoorViewModels.Select(o => o.ModelName)) + " " + panel.SystemViewModel.Model.GetSystemType() + " "
+                    + system.capacityRatio.ToString("0.0") + " " + system.COPValue.HasValue + " " + system.EERValue.HasValue;
+            }, "FS-56A", "FS-36A"));
         }
     }
 }
