@@ -445,9 +445,10 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
-        public void AnFsMultiSystemTheWizardMakesWithinItsOutdoorsCapacityRatioHasItsCopAndEerFromTheTables()
+        public void AnFsMultiSystemTheWizardMakesWithinItsOutdoorsCapacityRatioHasItsCopAndEerCalculated()
         {
             // FS-56A and FS-36A (9.2 kW) load U-4LE1E5 (11.2 kW) to 82.1 %, within the FS Multi range's limits.
+            // Its corrected capacities stay 0: no heating capacity or cooling length and height table serves a 4 to 6 HP unit.
             Assert.Equal("U-4LE1E5 FSM_4_5_6 82.1 True True", InMainWindow(SystemSeries.FsMulti, (main, panel) =>
             {
                 TSystem system = panel.SystemViewModel.Model.LegacyModel;
