@@ -78,7 +78,7 @@ namespace Tests.LanriDor.DrawingPanels
                 ThroughTheSplitPage(wizard);
             if ((bool)AppDomain.CurrentDomain.GetData("outdoor"))
             {
-                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one, or for FS Multi an FS Multi one), then the outdoor page, where the range's first unit is chosen.
+                // Through the building layout (and plan) and indoor pages to the range the range page offers first (a two-pipe electric one, or for gas a gas one and for FS Multi an FS Multi one), then the outdoor page, where the range's first unit is chosen.
                 while (!(wizard.CurrentStep is SpecifyProductRangeStep))
                 {
                     if (wizard.CurrentStep is SelectIndoorsStep)
@@ -86,10 +86,8 @@ namespace Tests.LanriDor.DrawingPanels
                             wizard.IndoorsData.Add(new SelectIndoorsStep.IndoorData { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel(model), UnitName = "IU" + wizard.IndoorsData.Count });
                     wizard.GoNext();
                 }
-                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => !d._3way && TSupportedDivisions.isElectricVRF(d) && d.IsFSMulti == (series == SystemSeries.FsMulti));
-                // With the gas radio button it offers the gas range.
-                if (series == SystemSeries.GasDriven)
-                    division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(TSupportedDivisions.isGasVRF);
+                var division = TSApplication.Instance.TALVATOData.outdoorDivisions.Cast<TSOutdoorDivision>().First(d => series == SystemSeries.GasDriven
+                    ? TSupportedDivisions.isGasVRF(d) : !d._3way && TSupportedDivisions.isElectricVRF(d) && d.IsFSMulti == (series == SystemSeries.FsMulti));
                 ((SpecifyProductRangeStep)wizard.CurrentStep).Division = division;
                 wizard.GoNext();
                 ((SelectOutdoorStep)wizard.CurrentStep).OutdoorModels.Add(division.EnumerateOutdoorUnits().First().model);
