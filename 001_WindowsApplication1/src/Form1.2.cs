@@ -15,6 +15,10 @@ namespace WindowsApplication1
             // after both files are closed. The sweep runs synchronously on the UI thread and makes
             // 2002 calculations, 1001 per file (11 ratios × 13 rows × 7 columns).
             Button2.Enabled = false;
+            System.IO.StreamWriter s1 = null;
+            System.IO.StreamWriter s2 = null;
+            try
+            {
             int j;
             int k;
             int m;
@@ -35,13 +39,13 @@ namespace WindowsApplication1
             decimal Hfl = Conversions.ToDecimal(TextBox9.Text);
             decimal CFL = Conversions.ToDecimal(TextBox10.Text);
             // カンマ 改行コード書き込み
-            System.IO.StreamWriter s1 = new System.IO.StreamWriter("Tempcool.csv");
+            s1 = new System.IO.StreamWriter("Tempcool.csv");
 
             // Both files are opened, and so truncated, before any calculation runs. The relative
             // names resolve against the process's current working directory, and a file already
             // there is overwritten. s2 stays open through the whole cool sweep and is written only
             // after s1 is closed.
-            System.IO.StreamWriter s2 = new System.IO.StreamWriter("Tempheat.csv");
+            s2 = new System.IO.StreamWriter("Tempheat.csv");
             // The first header row lists the inside CoolWB values of the CC sweep (16 to 22 in
             // steps of 1), each above a TC/PI column pair. The leading blank field sits above the
             // outdoor dry-bulb label column. If the CC start, end or step changes, this row must
@@ -1856,8 +1860,13 @@ namespace WindowsApplication1
             s2.WriteLine();
             // Closing flushes the heat file before the button is enabled again.
             s2.Close();
-
-            Button2.Enabled = true;
+            }
+            finally
+            {
+                s1?.Close();
+                s2?.Close();
+                Button2.Enabled = true;
+            }
         }
     }
 }
