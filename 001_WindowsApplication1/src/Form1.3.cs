@@ -17,9 +17,11 @@ namespace WindowsApplication1
 		/// </summary>
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
-			// The button is turned back on only at the very end. If any parse, calculation or file
-			// step throws first, the method leaves with the button still disabled.
+			// The button is turned back on when the method leaves, whether both sweeps finish or a
+			// parse, calculation or file step throws first.
 			Button3.Enabled = false;
+			try
+			{
 			decimal outsideDryBulb;
 			decimal insideWetBulb;
 			int unitIndex;
@@ -952,8 +954,12 @@ namespace WindowsApplication1
 			// before the button comes back on.
 			heatWriter.WriteLine();
 			heatWriter.Close();
-			// Reached only when both sweeps finish and both files are closed without an exception.
+			}
+			finally
+			{
+			// Runs when both sweeps finish, and also when an exception leaves the method early.
 			Button3.Enabled = true;
+			}
 		}
 	}
 }
