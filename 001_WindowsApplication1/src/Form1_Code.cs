@@ -23,6 +23,7 @@ public partial class Form1 : Form {
 		// cannot start meanwhile.
 		Button6.Enabled = false;
 		Button4.Enabled = false;
+		try {
 
 
 
@@ -504,9 +505,9 @@ public partial class Form1 : Form {
 					sw.Write("," + CAP);
 				}
 
-				// CalOK is set only here. The break and the outer loop test stop both loops once
-				// cell j == 1, i == 1 is reached. This cell reruns the calculation with the form's
-				// heating conditions from TextBox6 and TextBox7 to fill the result boxes.
+				// CalOK is set only here, once cell j == 1, i == 1 is reached. This cell reruns
+				// the calculation with the form's heating conditions from TextBox6 and TextBox7 to
+				// fill the result boxes.
 				if (j == 1 & i == 1) {
 					var temp3 = pacCalculation1.OutsideTemperature;
 					temp3.CoolDB = Conversions.ToDecimal(TextBox1.Text);
@@ -540,11 +541,11 @@ public partial class Form1 : Form {
 						CoolCapaTxt.Text = Strings.Format(value4, "0.0").ToString();
 					}
 					CalOK = true;
-					break;
+					pacCalculation1.Clear();
 				} else {
 					// Clear runs before the next cell because the unit loops above add the whole
-					// combination again on every pass. The j == 1, i == 1 cell leaves without
-					// clearing.
+					// combination again on every pass. The j == 1, i == 1 cell clears after its
+					// rerun.
 					pacCalculation1.Clear();
 				}
 
@@ -552,12 +553,14 @@ public partial class Form1 : Form {
 			} while (i <= 6);
 			sw.WriteLine();
 			j += 1;
-		} while (!CalOK && j <= 12);
+		} while (j <= 12);
 		sw.WriteLine();
 		sw.Close();
 
+		} finally {
 		Button6.Enabled = true;
 		Button4.Enabled = true;
+		}
 
 	}
 }
