@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using CommonCalculationsCore.SavedDataRepresentation;
 
@@ -247,10 +248,10 @@ namespace CommonCalculationsCore.InternalImportData
 
                 var universalRowColumn = new UniversalRowColumn();
                 universalRowColumn.Title = ParseEnum<ColumnRowNames>(handler.Level1Title);
-                // float.Parse uses the current culture, so a decimal point in the source can fail
-                // or misread under a comma-decimal culture.
-                universalRowColumn.TitleValue = float.Parse(tableLine[0]);
-                universalRowColumn.Value = float.Parse(tableLine[1]);
+                // float.Parse uses the invariant culture, so a decimal point in the source is read
+                // the same under any culture.
+                universalRowColumn.TitleValue = float.Parse(tableLine[0], CultureInfo.InvariantCulture);
+                universalRowColumn.Value = float.Parse(tableLine[1], CultureInfo.InvariantCulture);
 
                 rowsLevelUniversalList.Add(universalRowColumn);
             }
@@ -362,9 +363,8 @@ namespace CommonCalculationsCore.InternalImportData
         public static string[] LevelSeperators = new[] { "LEVEL_3:", "LEVEL_2:", "LEVEL_1:" };
         public static string[] LevelLineSeperator = new[] { " " };
         /// <summary>
-        /// Environment.NewLine is "\r\n" on Windows, so a file with only "\n" line endings is not
-        /// split into lines.
+        /// Both "\r\n" and "\n" line endings are accepted as line breaks.
         /// </summary>
-        public static string[] NewLineSeperator = new[] { Environment.NewLine };
+        public static string[] NewLineSeperator = new[] { "\r\n", "\n" };
     }
 }
