@@ -80,8 +80,11 @@ namespace Talvato.CalculationObjects
             // Every later multiplication by _forCalcCapacityRatio expects this factor form.
             _forCalcCapacityRatio = _forCalcCapacityRatio / 100;
             // Each outdoor unit gets its own result row in all three result sets, in the same
-            // order as _parent.OutdoorUnits. Nothing here clears the lists, so each call appends
-            // another set of rows for every unit.
+            // order as _parent.OutdoorUnits. The lists are cleared first, so each call builds
+            // exactly one set of rows for every unit.
+            _resultBase1.OutdoorUnitResults.Clear();
+            _resultBase2.OutdoorUnitResults.Clear();
+            _result.OutdoorUnitResults.Clear();
             this._parent.OutdoorUnits.ForEach(delegate(PACOutdoorUnit unit)
             {
                 PACResultOutdoorUnit resultOutdoorUnit1 = new PACResultOutdoorUnit();
@@ -557,14 +560,14 @@ namespace Talvato.CalculationObjects
 
             if (executeSpecialtyEquipment)
             {
-                // This stage passes the actual outside DB, while ΔTc just above was measured from
-                // the rated DB. The shift in DeltaTc below uses the actual DB.
+                // This stage passes the rated outside DB, matching ΔTc just above. The shift in
+                // DeltaTc below also uses the rated DB.
                 _resultBase2.HighPressureSaturationTemperature = Flowchart_HighPressureSaturationTemperature2(
-                        _parent.OutsideTemperature.CoolDB, _parent.InsideTemperature.CoolWB, _resultBase2.DeltaTc, _resultBase2.DeltaTe,
+                        _defaultOutsideTemperature.CoolDB, _parent.InsideTemperature.CoolWB, _resultBase2.DeltaTc, _resultBase2.DeltaTe,
                         _resultBase2.HighPressureSaturationTemperature, _resultBase2.LowPressureSaturationTemperature);
                 if (_resultBase2.HighPressureSaturationTemperature != dTcTemp3)
                 {
-                    _resultBase2.DeltaTc = _resultBase2.HighPressureSaturationTemperature - _parent.OutsideTemperature.CoolDB;
+                    _resultBase2.DeltaTc = _resultBase2.HighPressureSaturationTemperature - _defaultOutsideTemperature.CoolDB;
                 }
                 if (_resultBase2.DeltaTcDivideDeltaTe != 0)
                 {
