@@ -222,6 +222,18 @@ namespace Talvato.CalculationObjects
 
             _maxCirculation = ou.MaxCirculation;//最大循環量
 
+            _coolCapacityWindQuantity = ou._coolCapacityWindQuantity;//冷房能力時風量
+
+            _coolFanInput = ou._coolFanInput;//冷房能力時ファン入力
+
+            _heatCapacityWindQuantity = ou._heatCapacityWindQuantity;//暖房能力時風量
+
+            _heatFanInput = ou._heatFanInput;//暖房能力時ファン入力
+
+            _renewalFlg = ou.RenewalFlg;//リニューアル機フラグ
+
+            _miniVRFFlg = ou.MiniVRFFlg;//ﾐﾆVRF対応
+
             // PiRatio is copied from the source, so a copy keeps the source's value rather than
             // the default of 130 a new unit starts with.
             _piRatio = ou.PiRatio;
