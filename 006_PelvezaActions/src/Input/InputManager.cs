@@ -116,7 +116,7 @@ namespace Vrf.Actions.Input
             _mouseDownPoint = location;
             _mouseDownLocation = viewport.ToWorld((Point2D)location);
             _clicksCount++;
-            return InputHandler.MouseDown(new MouseInputData(_activeMouseButton, _mouseDownLocation, _clicksCount), viewport);
+            return InputHandler != null && InputHandler.MouseDown(new MouseInputData(_activeMouseButton, _mouseDownLocation, _clicksCount), viewport);
         }
 
         /// <summary>
@@ -145,11 +145,11 @@ namespace Vrf.Actions.Input
                     // Only a plain click stamps the time. A drag resets it to 0, so the next press
                     // starts a new click count.
                     _lastActionTime = GetTickCount();
-                    handled = InputHandler.MouseClick(new MouseInputData(_activeMouseButton, location, _clicksCount), viewport);
+                    handled = InputHandler != null && InputHandler.MouseClick(new MouseInputData(_activeMouseButton, location, _clicksCount), viewport);
                     break;
                 case MouseState.Drag:
                     _lastActionTime = 0;
-                    handled = InputHandler.MouseEndDrag(new MouseDragData(_activeMouseButton, location, _mouseDownLocation), viewport);
+                    handled = InputHandler != null && InputHandler.MouseEndDrag(new MouseDragData(_activeMouseButton, location, _mouseDownLocation), viewport);
                     break;
             }
             _mouseState = MouseState.None;
@@ -172,7 +172,7 @@ namespace Vrf.Actions.Input
                 case MouseState.None:
                     if (args.Button == MouseButtons.None)
                     {
-                        return InputHandler.MouseMove(location, viewport);
+                        return InputHandler != null && InputHandler.MouseMove(location, viewport);
                     }
                     break;
                 case MouseState.Down:
@@ -185,7 +185,7 @@ namespace Vrf.Actions.Input
                         if (!IsPointWithinSize(point, _mouseDownPoint, GetDragSize()))
                         {
                             _mouseState = MouseState.Drag;
-                            return InputHandler.MouseDrag(new MouseDragData(_activeMouseButton, location, _mouseDownLocation, true), viewport);
+                            return InputHandler != null && InputHandler.MouseDrag(new MouseDragData(_activeMouseButton, location, _mouseDownLocation, true), viewport);
                         }
                         return false;
                     }
@@ -193,7 +193,7 @@ namespace Vrf.Actions.Input
                 case MouseState.Drag:
                     if ((args.Button & _activeMouseButton) == _activeMouseButton)
                     {
-                        return InputHandler.MouseDrag(new MouseDragData(_activeMouseButton, location, _mouseDownLocation), viewport);
+                        return InputHandler != null && InputHandler.MouseDrag(new MouseDragData(_activeMouseButton, location, _mouseDownLocation), viewport);
                     }
                     break;
             }
@@ -252,7 +252,10 @@ namespace Vrf.Actions.Input
                 _mouseState = MouseState.None;
                 MouseButtons button = _activeMouseButton;
                 _activeMouseButton = MouseButtons.None;
-                InputHandler.MouseDragCanceled(button);
+                if (InputHandler != null)
+                {
+                    InputHandler.MouseDragCanceled(button);
+                }
                 return true;
             }
             return false;
