@@ -141,9 +141,14 @@ namespace LanriDor.Classes {
 
             // if something went wrong Ahu Machine is not exist
             if (!success) {
-                // The defaults overwrite the after-extension nominals, even when the failing pass
-                // was the before-extension one.
-                SetDefaultAhuNominalCapacities(indoorModel);
+                // The defaults overwrite the nominals of the pass that failed.
+                if (calculateForAfterExtension) {
+                    SetDefaultAhuNominalCapacities(indoorModel);
+                } else {
+                    indoorModel.AhuBeforeExtensionCapacities.NominalCooling = (float)indoorModel.Data.nominalCooling50High;
+                    indoorModel.AhuBeforeExtensionCapacities.NominalHeating = (float)indoorModel.Data.nominalHeating50High;
+                    AddAhuKitWarning(indoorModel, TSApplication.Instance.translateString(1452));
+                }
             }
 
             return true;
