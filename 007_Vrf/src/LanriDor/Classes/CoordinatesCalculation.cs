@@ -324,11 +324,10 @@ namespace LanriDor.Classes
                         tempOffset2 = ProcessBranch(branchWithLessBranches, flowDirection, BranchDirection.Vertical, branchOffset2);
                     }
 
-                    // The result combines the X of the busier child with the Y of the lighter one.
-                    // This relies on the lighter child being the deepest and the busier child
-                    // being the widest.
-                    newOffset.X = tempOffset.X;
-                    newOffset.Y = tempOffset2.Y;
+                    // The result takes the larger X of the two children and the Y farther from
+                    // zero, so it covers both subtrees whichever one is deeper or wider.
+                    newOffset.X = tempOffset2.X > tempOffset.X ? tempOffset2.X : tempOffset.X;
+                    newOffset.Y = Math.Abs(tempOffset2.Y) > Math.Abs(tempOffset.Y) ? tempOffset2.Y : tempOffset.Y;
                 }
                 else
                 {
