@@ -289,14 +289,14 @@ namespace LanriDor.Classes
                 else
                 {
                     // A vertical branch does the reverse: the first subtree goes horizontal, and
-                    // the second starts at the row where the first ended. Adaptors are not matched
-                    // on this path.
+                    // the second starts at the row where the first ended. Adaptors are matched
+                    // on this path too.
                     if (first is WireBranchModel)
                     {
                         var item2 = (WireBranchModel)first;
                         firstOffset = ProcessBranch(item2, flowDirection, BranchDirection.Horizontal, offset, offset);
                     }
-                    else if (first is OutdoorModel || first is IndoorModel)
+                    else if (first is OutdoorModel || first is IndoorModel || first is InterfaceAdaptorModel)
                     {
                         var item2 = (VrfItemModel)first;
                         firstOffset = ProcessItem(item2, flowDirection, BranchDirection.Horizontal, offset, offset);
@@ -307,7 +307,7 @@ namespace LanriDor.Classes
                         var item2 = (WireBranchModel)second;
                         secondOffset = ProcessBranch(item2, flowDirection, BranchDirection.Vertical, offset, new Offset { X = offset.X, Y = firstOffset.Y });
                     }
-                    else if (second is OutdoorModel || second is IndoorModel)
+                    else if (second is OutdoorModel || second is IndoorModel || second is InterfaceAdaptorModel)
                     {
                         var item2 = (VrfItemModel)second;
                         secondOffset = ProcessItem(item2, flowDirection, BranchDirection.Vertical, offset, new Offset { X = offset.X, Y = firstOffset.Y });
