@@ -137,6 +137,10 @@ namespace LanriDor.Classes
             foreach (TPipe pipe in system.Pipes.Cast<TPipe>())
             {
                 TSPipeSize pipeSize = TSApplication.Instance.TALVATOData.getPipeSizeFromID(Convert.ToInt32(pipe.pipeSizeID), pipe.Is3Way);
+                if (pipeSize == null)
+                {
+                    continue;
+                }
 
                 // Segment lengths, when there are any, take the place of the pipe's own length.
                 // For example, segments of 2.5 and 3 give 5.5 whatever pipeLength holds.
