@@ -566,6 +566,7 @@ namespace LanriDor.Components
             {
               flag = true;
               bool flag2 = false;
+              bool flag3 = false;
               for (int k = 0; k < this.system.Pipes.Count; k++)
               {
                 TPipe TPipe = (TPipe)this.system.Pipes[k];
@@ -575,6 +576,7 @@ namespace LanriDor.Components
                   currentPipe.IndoorsDowstream += TPipe.IndoorsDowstream;
                   // Keeps only the result for the last child pipe of the SVK.
                   flag2 = this.isBigDRUnitDirectlyDownstream(TPipe);
+                  flag3 = flag3 || this.system.getDownStreamNominalCapacity(TPipe) > 16f;
 
                 }
               }
@@ -582,15 +584,16 @@ namespace LanriDor.Components
               TSPipeSize sPipeSize;
 
               // A pipe into an SVK uses the capacity table when it feeds more than one indoor unit
-              // or a big-DR unit. Otherwise it uses the fixed SVK pipe size, which depends on the
-              // double-SVK flag.
+              // or a big-DR unit. Otherwise it uses the fixed SVK pipe size, which is the double
+              // one for a double SVK or, as setDoubleSVKFlags only marks those after sizing, for
+              // an SVK feeding more than 16.
               if (currentPipe.IndoorsDowstream > 1 || flag2)
               {
                 sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, _3way);
               }
               else
               {
-                sPipeSize = this.sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, TSolenoid.doubleSVK);
+                sPipeSize = this.sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, TSolenoid.doubleSVK || flag3);
               }
               if (sPipeSize == null)
               {
