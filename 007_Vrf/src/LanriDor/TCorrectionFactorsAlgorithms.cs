@@ -125,9 +125,9 @@ namespace LanriDor
 			{
                 case "Split":
                 case "BigPACi":
-                    // Split and BigPACi call the cooling formula here, not the heating one as
+                    // Split and BigPACi call the same heating formula as
                     // indoorHeatingByTemperature does at the same place.
-                    corrTemp = TSplitCorrectionFactors.coolingByTemperature(designConditions);
+                    corrTemp = TSplitCorrectionFactors.heatingByTemperature(designConditions);
                     break;
 				case "GHP":
 

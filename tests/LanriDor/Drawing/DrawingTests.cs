@@ -433,7 +433,8 @@ namespace Tests.LanriDor.DrawingPanels
         public void ASplitSystemTheWizardMakesWithinItsCapacityRatioHasItsCorrectedCapacities()
         {
             // The split page's first outdoor, U-50PE1E5, with its one S-50PU1E5 (5.0 kW each): 100 %, within a split's 95 to 105 %.
-            Assert.Equal("U-50PE1E5 S-50PU1E5 100.0 5.0 5.6", InMainWindowSplit((main, panel) =>
+            // Its 5.6 kW of heating is corrected by the split heating formula: 93.5 % at 20 °C indoor and 6 °C outdoor wet bulb.
+            Assert.Equal("U-50PE1E5 S-50PU1E5 100.0 5.0 5.2", InMainWindowSplit((main, panel) =>
             {
                 TSystem system = panel.SystemViewModel.Model.LegacyModel;
                 TOutdoor outdoor = system.OutdoorUnits.Cast<TOutdoor>().Single();
