@@ -734,6 +734,13 @@ namespace LanriDor
                                         double tempX2 = r * Math.Cos(s1);
                                         centreX = lastX + tempX2;
                                         centreY = y1 + tempX;
+                                        if (bulge > 0)
+                                        {
+                                            // The centre above is that of a clockwise arc; a counter-clockwise
+                                            // arc mirrors across the chord, so its centre does too.
+                                            centreX = x1 + lastX - centreX;
+                                            centreY = y1 + lastY - centreY;
+                                        }
                                         double pTempRadius = 0;
                                         // Each end's angle is recovered from its chord distance to
                                         // the point at angle 0 (centre plus r along X), picking
@@ -758,7 +765,14 @@ namespace LanriDor
                                             pTempRadius = Math.Sqrt(Math.Pow(centreY - y1, 2) + Math.Pow(r - (x1 - centreX), 2));
                                             startAngle = 2 * Math.Asin(pTempRadius / 2 / r);
                                         }
-                                        ArcToLines(lines, centreX, centreY, r, startAngle, endAngle, false);
+                                        if (bulge > 0)
+                                        {
+                                            ArcToLines(lines, centreX, centreY, r, endAngle, startAngle, false);
+                                        }
+                                        else
+                                        {
+                                            ArcToLines(lines, centreX, centreY, r, startAngle, endAngle, false);
+                                        }
 
                                     }
                                     lastX = x1;
