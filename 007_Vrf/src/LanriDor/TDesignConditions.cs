@@ -56,7 +56,7 @@ namespace LanriDor
         public static bool operator ==(TDesignConditions source, TDesignConditions destination)
         {
             if (object.ReferenceEquals(source, null) || object.ReferenceEquals(destination, null))
-                return false;
+                return object.ReferenceEquals(source, destination);
             // Delegates to the part operators, so a null part makes the result false.
             return source.cooling == destination.cooling && source.heating == destination.heating;
         }
