@@ -182,9 +182,9 @@ namespace LanriDor
 			// chosen can vary.
 			foreach (TImageStoreKey key in rules.Values)
 			{
-				// Both bounds are inclusive: a rule for 10..20 matches 10 and 20. The category
-				// name is never compared, only the type and the range.
-				if (key.type == TImageStoreKey.eKeyType.byCategory && key.loVal <= pVal && key.hiVal >= pVal)
+				// Both bounds are inclusive: a rule for 10..20 matches 10 and 20. The type, the
+				// category name and the range are compared.
+				if (key.type == TImageStoreKey.eKeyType.byCategory && key.category == pCategory && key.loVal <= pVal && key.hiVal >= pVal)
 				{
 					result = key.ISImage.bmp;
 					pScale = key.scale;
@@ -206,7 +206,7 @@ namespace LanriDor
 			pScale = 1d;
 			foreach (TImageStoreKey key in rules.Values)
 			{
-				if (key.type == TImageStoreKey.eKeyType.byCategory && key.loVal <= pVal && key.hiVal >= pVal)
+				if (key.type == TImageStoreKey.eKeyType.byCategory && key.category == pCategory && key.loVal <= pVal && key.hiVal >= pVal)
 				{
 					result = key.ISImage.dxf;
 					pScale = key.scale;
