@@ -425,6 +425,8 @@ namespace LanriDor
 		        ThumbnailCallback,
 		        IntPtr.Zero);
 
+		    srcBitmap.Dispose();
+
 		    // GetThumbnailImage returns a new bitmap. It is keyed again so any pure-magenta pixels
 		    // that survive scaling are also transparent.
 		    thumbnail.MakeTransparent(Color.Magenta);
@@ -456,6 +458,7 @@ namespace LanriDor
             
 			Bitmap thumbnail = (Bitmap)srcBitmap.GetThumbnailImage(Convert.ToInt32(width), Convert.ToInt32(height), ThumbnailCallback,
 				IntPtr.Zero);
+			srcBitmap.Dispose();
             
 			thumbnail.MakeTransparent(Color.Magenta);
             
