@@ -44,14 +44,17 @@ namespace LanriDor
 		    get
 		    {
 		        // Lazy load. Unlike the Model setter, this path raises the change event even when
-		        // the lookup returns null, and then calls HandleHPChange, which reads HP from the
-		        // loaded object.
+		        // the lookup returns null, and then, when an object was found, calls HandleHPChange,
+		        // which reads HP from the loaded object.
 		        if (ReferenceEquals(_outdoorDataObject, null) && !ReferenceEquals(Model, null))
 		        {
 		            _outdoorDataObject = TSApplication.Instance.TALVATOData.getTalvatoOutdoor(Model);
 
 		            OnDataObjectChanged();
-                    HandleHPChange();
+                    if (_outdoorDataObject != null)
+                    {
+                        HandleHPChange();
+                    }
 		        }
 		        
 		        return _outdoorDataObject;
