@@ -1949,13 +1949,14 @@ namespace LanriDor {
             if (!startDigitFound) {
                if (Char.IsDigit(ch)) {
                   posStartDigit = i;
+                  posEndDigit = i + 1;
                   startDigitFound = true;
                }
             } else {
                if (!Char.IsDigit(ch)) {
                   break;
                } else {
-                  posEndDigit = i;
+                  posEndDigit = i + 1;
                }
             }
          }
