@@ -1808,19 +1808,19 @@ namespace LanriDor
 					if (indoor.IsWhe && !float.IsNaN(indoor.correctedCooling) && !float.IsNaN(indoor.correctedHeating))
 					{
 						// With more than one WHE, the combined catalog capacity is capped by one
-						// merged model and shared by each unit's nominal. The sums run over all
-						// indoors, not only WHEs. If the merged model is missing, the break still
+						// merged model and shared by each unit's nominal. The sums run over the
+						// WHEs only. If the merged model is missing, the break still
 						// skips the default assignment.
 						if (this.DrawingObjects.OfType<TIndoor>().Count(iu => iu.IsWhe) > 1)
 						{
 							TSOIndoor mergedWheDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("S-710WX2E5", null);
 							if (mergedWheDataObject != null)
 							{
-								float sumOfConnectedWheCooling = this.DrawingObjects.OfType<TIndoor>().Sum(iu => iu.IndoorDataObject.nominalCooling50High);
+								float sumOfConnectedWheCooling = this.DrawingObjects.OfType<TIndoor>().Where(iu => iu.IsWhe).Sum(iu => iu.IndoorDataObject.nominalCooling50High);
 								float distributedWheCoolingForCalc = sumOfConnectedWheCooling >= mergedWheDataObject.nominalCooling50High ? mergedWheDataObject.nominalCooling50High : sumOfConnectedWheCooling;
 								indoor.distributedCooling = (indoor.IndoorDataObject.nominalCooling50High / sumOfConnectedWheCooling) * distributedWheCoolingForCalc;
 
-								float sumOfConnectedWheHeating = this.DrawingObjects.OfType<TIndoor>().Sum(iu => iu.IndoorDataObject.nominalHeating50High);
+								float sumOfConnectedWheHeating = this.DrawingObjects.OfType<TIndoor>().Where(iu => iu.IsWhe).Sum(iu => iu.IndoorDataObject.nominalHeating50High);
 								float distributedWheHeatingForCalc = sumOfConnectedWheHeating >= mergedWheDataObject.nominalHeating50High ? mergedWheDataObject.nominalHeating50High : sumOfConnectedWheHeating;
 								indoor.distributedHeating = (indoor.IndoorDataObject.nominalHeating50High / sumOfConnectedWheHeating) * distributedWheHeatingForCalc;
 
