@@ -33,10 +33,6 @@ namespace Vrf.Core.Actions
 
             var splitedLinePoint = new CommunicationPointModel(SystemModel, PointType.Simple, splitPoint);
 
-            // End-point elevations are cleared on the target before its points are copied, so the
-            // halves copy the cleared values.
-            Target.ClearEndPointElevations();
-
             var currentNode = Target.Points.First;
             var split = false;
             while (currentNode != null)
@@ -63,6 +59,14 @@ namespace Vrf.Core.Actions
             // half and the start of the second.
             _firstVisual.AddPointLast(splitedLinePoint.Clone());
             _secondVisual.AddPointFirst(splitedLinePoint.Clone());
+
+            // End-point elevations are cleared on the halves after the points are copied, so the
+            // target keeps its own values. The halves are not connected yet, so the target's ends
+            // tell which of them sit on units.
+            if (Target.StartPointConnectedItem is IVrfUnitModel<LanriDor.TImageObject>)
+                _firstVisual.StartPoint.Elevation = 0;
+            if (Target.EndPointConnectedItem is IVrfUnitModel<LanriDor.TImageObject>)
+                _secondVisual.EndPoint.Elevation = 0;
         }
 
         /// <summary>
