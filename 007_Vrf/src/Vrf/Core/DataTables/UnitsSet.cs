@@ -36,5 +36,23 @@ namespace Vrf.Core.DataTables
             // side throws.
             return UnitNames.OrderBy(m => m).SequenceEqual(unitsKey.UnitNames.OrderBy(m => m));
         }
+
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as UnitsSet);
+        }
+
+        public override int GetHashCode()
+        {
+            int hash = 0;
+            foreach (string name in UnitNames)
+            {
+                unchecked
+                {
+                    hash += name == null ? 0 : name.GetHashCode();
+                }
+            }
+            return hash;
+        }
     }
 }
