@@ -383,7 +383,7 @@ namespace Vrf.Core.Legacy
                     cop += outdoor.OutdoorDataObject.HP / noOfhps * outdoorCOP;
                     capacities += capacity;
                 }
-                var nominalCapacity = system.DrawingObjects.OfType<TIndoor>().Sum(indoor => indoor.distributedCooling);
+                var nominalCapacity = system.DrawingObjects.OfType<TIndoor>().Sum(indoor => indoor.distributedHeating);
                 // The same rearrangement as for EER, using the HP-weighted COP and the heating
                 // capacities.
                 return nominalCapacity * HeatingPartLoadRatio / (capacities / (cop + HeatingPartLoadRatio * IDUsPowerInput));
