@@ -850,7 +850,10 @@ namespace Vrf.Core
             }
             foreach (InterfaceAdaptorModel interfaceAdaptorModel in InterfaceAdaptors)
             {
-                LegacyModel.project.projectControllers.Add(interfaceAdaptorModel.LegacyModel);
+                if (LegacyModel.project != null)
+                {
+                    LegacyModel.project.projectControllers.Add(interfaceAdaptorModel.LegacyModel);
+                }
             }
             foreach (PipeModel pipeModel in Pipes)
             {
