@@ -275,7 +275,7 @@ namespace Vrf.Core
             bool forbidden;
 
             if (indoor.HasGroup)
-                forbidden = indoor.WireGroup.Items.Any(i => i.SubControllerModel != 0);
+                forbidden = thisIndoorSubControllerModelId != 0 || indoor.WireGroup.Items.Any(i => i != indoor && i.SubControllerModel != 0);
             else
                 forbidden = thisIndoorSubControllerModelId != 0;
 
