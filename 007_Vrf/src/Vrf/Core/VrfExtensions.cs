@@ -215,14 +215,14 @@ namespace Vrf.Core
         }
         /// <summary>
         /// The equivalent length is the raw longest length times the system's equivalent ratio. For
-        /// example, 40 m at a ratio of 1.2 gives 48. The beforeExtension argument is never passed
-        /// on, so all outdoor units are always included.
+        /// example, 40 m at a ratio of 1.2 gives 48. The beforeExtension argument is passed on to
+        /// the raw longest length.
         /// </summary>
         public static double GetEquivalentPipeLengthToFurtherOutdoor(this IndoorModel indoor, bool beforeExtension = false)
         {
             SystemModel systemModel = indoor.SystemModel;
 
-            return indoor.GetPipeLengthToFurtherOutdoor(false) * systemModel.EquivalentRatio;
+            return indoor.GetPipeLengthToFurtherOutdoor(beforeExtension) * systemModel.EquivalentRatio;
         }
         /// <summary>
         /// Takes the longest pipe length from this indoor unit to any outdoor unit, and 0 when
