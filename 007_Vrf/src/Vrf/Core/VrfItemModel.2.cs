@@ -152,9 +152,11 @@ namespace Vrf.Core {
 					}
 				}
 
-				// Every location handler is dropped, including the ones for group wires still in
-				// the dictionary, so those ends no longer follow moves.
+				// Every location handler is dropped, then rebuilt for the group wires still in the
+				// dictionary, so those ends keep following moves.
 				this._updateLocationHandler = null;
+				foreach(var connection in Connections.Keys)
+					this._updateLocationHandler += connection.UpdateLocation;
 			}
 			finally {
 				NotifyPropertyChanged("Connections");
