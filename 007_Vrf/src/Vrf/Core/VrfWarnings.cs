@@ -112,9 +112,10 @@ namespace Vrf.Core
                 {
                     warnings.Remove(warning);
                     // The removed event fires only when the last warning goes. The empty list
-                    // stays as a key, so HasWarnings still reports true afterwards.
+                    // is dropped as a key, so HasWarnings reports false afterwards.
                     if (warnings.Count == 0)
                     {
+                        _warnings.Remove(vrfEntity);
                         vrfEntity.RaiseWarningRemoved();
                     }
                 }
