@@ -380,7 +380,7 @@ namespace Vrf.Core
                (ambientTemp + outletTemp < -0.0513 * Math.Pow(outletTemp, 2) + 1.6256 * outletTemp + 38.112
                 ? 0.068333 * Math.Pow(outletTemp, 3) - 2.255 * Math.Pow(outletTemp, 2) + 26.211667 * outletTemp + 3.575
                 : 0.068333 * Math.Pow(outletTemp, 3) - 2.255 * Math.Pow(outletTemp, 2) + 26.211667 * outletTemp + 3.575 -
-                    (0.1904762 * Math.Pow(ambientTemp, 3) - 7.552381 * ambientTemp + 4.6761905) +
+                    (0.1904762 * Math.Pow(ambientTemp, 2) - 7.552381 * ambientTemp + 4.6761905) +
                     (11 - outletTemp) * (-0.033 * (ambientTemp - 39) + 1.833)) / 100);
             return CalculateCorrectedHeating;
         }
