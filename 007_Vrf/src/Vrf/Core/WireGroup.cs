@@ -205,7 +205,7 @@ namespace Vrf.Core
                 for (int i = _items.Count; i > 0; i--)
                 {
                     var item = _items[i - 1];
-                    group.Remove(item);
+                    Remove(item);
                     newGroup.Add(item);
                 }
                 System.ActionManager.RecordInvokeAction(System.RemoveGroup, System.AddGroup, this);
