@@ -130,8 +130,8 @@ namespace Vrf.Design.Adorners
         }
 
         /// <summary>
-        /// As in AddAdorner, existing keys are kept. Unlike AddAdorner, this never sets Owner on
-        /// the adorners, and a null owner is not checked before owner.Drawing is used.
+        /// As in AddAdorner, existing keys are kept and Owner is set on every adorner. Unlike
+        /// AddAdorner, a null owner is not checked before owner.Drawing is used.
         /// </summary>
         public static void AddAdornerCollection(this Visual owner, IEnumerable<Adorner> adorners, Boolean topmost)
         {
@@ -142,6 +142,7 @@ namespace Vrf.Design.Adorners
                 VisualAdorners.GetOrAdd(owner.Drawing).GetOrAdd(owner);
             foreach (var adorner in adorners)
             {
+                adorner.Owner = owner;
                 if (!visualAdorners.ContainsKey(adorner.Key))
                 {
                     visualAdorners.Add(adorner.Key, adorner);
