@@ -57,7 +57,7 @@ namespace Vrf.Design
         /// <summary>
         /// Bounding box
         /// </summary>
-        public Rectangle? BoundingBox => Layers.Select(layer => layer.BoundingBox).Aggregate(MathExtensions.Union);
+        public Rectangle? BoundingBox => Layers.Select(layer => layer.BoundingBox).DefaultIfEmpty().Aggregate(MathExtensions.Union);
 
         /// <summary>
         /// Gets the layers.
