@@ -78,6 +78,8 @@ namespace Vrf.Design.Indexing
       public void Clear() {
          this.CheckDisposed();
 
+         foreach (ISpatialObject region in this.SpatialObjects.Keys)
+            region.BoundingBoxChanged -= this.HandleBoundingBoxChanged;
          this.SpatialObjects.Clear();
          this.BoundingBox = null;
       }
