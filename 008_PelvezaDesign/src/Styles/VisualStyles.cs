@@ -103,7 +103,7 @@ namespace Vrf.Design.Styles
 
             Type objType = obj.GetType();
             Style objStyle = GetStyle(objType);
-            Style parentStyle = FindStyleNode(objType).Parent.Value;
+            Style parentStyle = object.ReferenceEquals(FindStyleNode(objType).Parent, null) ? objStyle : FindStyleNode(objType).Parent.Value;
 
             StyleCase parentCase = new StyleCase();
             StyleCase outCase = new StyleCase();
@@ -123,8 +123,9 @@ namespace Vrf.Design.Styles
                         if (propertyValue != null)
                         {
                             StyleCase innerCase = objStyle.Switches[i].GetCase(propertyValue.ToString());
-                            parentCase = parentStyle.Switches[i].GetCase(propertyValue.ToString());
                             outCase = object.ReferenceEquals(innerCase, null) ? outCase : innerCase.Merge(outCase);
+                            if (i < parentStyle.Switches.Count)
+                                parentCase = parentStyle.Switches[i].GetCase(propertyValue.ToString());
                         }
                     }
                 }
