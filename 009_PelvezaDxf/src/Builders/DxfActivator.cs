@@ -36,8 +36,8 @@ namespace Vrf.Dxf.Builders
             var types = Array.ConvertAll<object, Type>(args, arg => arg != null ? arg.GetType() : typeof(object));
             var creator = GetCreator(type, types);
 
-            // A null creator is also cached, so later calls for the same type go straight to
-            // Activator.
+            // A null creator means no delegate could be built for these argument types, so the
+            // call goes to Activator.
             if (creator == null)
                 // we cannot create a creator => fallback to slow activation
                 return Activator.CreateInstance(type, args);
@@ -148,12 +148,25 @@ namespace Vrf.Dxf.Builders
         private static Delegate GetCreator(Type type, Type[] paramTypes)
         {
             Delegate creator;
-            if (!Creators.TryGetValue(type, out creator))
+            if (!Creators.TryGetValue(type, out creator) || !MatchesSignature(creator, paramTypes))
             {
                 creator = BuildCreator(type, paramTypes);
-                Creators.Add(type, creator);
+                Creators[type] = creator;
             }
             return creator;
+        }
+
+        private static bool MatchesSignature(Delegate creator, Type[] paramTypes)
+        {
+            if (creator == null)
+                return false;
+            var genericArgs = creator.GetType().GetGenericArguments();
+            if (genericArgs.Length != paramTypes.Length + 1)
+                return false;
+            for (int i = 0; i < paramTypes.Length; i++)
+                if (genericArgs[i] != paramTypes[i])
+                    return false;
+            return true;
         }
 
         private static Delegate BuildCreator(Type type, Type[] paramTypes)
