@@ -19,8 +19,8 @@ namespace Vrf.Dxf.Builders
 
     public IEnumerable<T> CreateItems(DxfReader dxfReader, IProgressListener progressListener = null)
     {
-      // CreateItems reports progress after every step, so callers must supply a listener; the
-      // default null would fail on the first report.
+      // CreateItems reports progress after every step when a listener is supplied; with the
+      // default null no progress is reported.
       ProgressListener = progressListener;
 
       var continuation = GetInitialContinuation(dxfReader);
@@ -85,9 +85,9 @@ namespace Vrf.Dxf.Builders
         if (targetType == typeof(TimeSpan)) 
           return TimeSpan.FromDays((double) value);
 
-        // Colours come in as a packed ARGB int.
+        // Colours come in as a packed 24-bit RGB int and are made opaque.
         if (targetType == typeof(Color)) 
-          return Color.FromArgb((int) value);
+          return Color.FromArgb(255, Color.FromArgb((int) value));
       }
 
       return DxfActivator.CreateInstance(targetType, values);
