@@ -141,6 +141,7 @@ namespace Vrf.Dxf.Builders
         public IDictionary<short, DxfPropertyInfo> GetProperties(Type dxfClass)
         {
             Dictionary<short, DxfPropertyInfo> dxfItemProperties;
+            lock (_itemProperties)
             if (!_itemProperties.TryGetValue(dxfClass, out dxfItemProperties))
             {
                 // Only properties declared on this exact class are mapped; inherited properties
@@ -162,6 +163,7 @@ namespace Vrf.Dxf.Builders
             string subclassMarker;
             // Classes without the attribute are not cached and are looked up again on each call;
             // null means no marker.
+            lock (_subclassMarkers)
             if (!_subclassMarkers.TryGetValue(dxfClass, out subclassMarker))
             {
                 var subclassMarkerAttribute = (SubclassMarkerAttribute)((SubclassMarkerAttribute[])dxfClass.GetCustomAttributes(typeof(SubclassMarkerAttribute), false)).SingleOrDefault();
