@@ -169,7 +169,7 @@ namespace Vrf.Dxf
                 int varIndex = _dxfGroups.GetStartOfVariable("$HANDSEED");
                 // GetStartOfVariable returns -1 when $HANDSEED is absent, so this would read index
                 // 0 instead of throwing the exception below.
-                return Convert.ToUInt64(_dxfGroups[varIndex + 1].Value);
+                return Convert.ToUInt64(Convert.ToString(_dxfGroups[varIndex + 1].Value), 16);
             }
             throw new ArgumentException("Variable $HANDSEED not found");
         }
