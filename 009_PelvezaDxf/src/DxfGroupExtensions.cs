@@ -40,9 +40,9 @@ namespace Vrf.Dxf
                         return index;
                 }
             }
-            // A missing section is appended just before EOF, and the index returned is its ENDSEC,
-            // not its SECTION marker.
-            return CreateSection(dxfGroups, sectionName);
+            // A missing section is appended just before EOF, and the index returned is its SECTION
+            // marker, two groups before its ENDSEC.
+            return CreateSection(dxfGroups, sectionName) - 2;
         }
 
         /// <summary>
