@@ -58,15 +58,15 @@ namespace Vrf.Dxf.Entities {
         }
 
         /// <summary>
-        /// The enum is not marked with Flags, and 3 is given its own name. So combined values, such
-        /// as 1 + 2, show as that name rather than as two flags.
+        /// The enum is not marked with Flags, so combined values, such as 1 + 2, show as a plain
+        /// number rather than as two flags.
         /// </summary>
         public enum AttributeFlagState : short {
             Undefined = 0,
             Invisible = 1,
             ConstantAttribute = 2,
-            RequiredAttributeVerification = 3,
-            AttributeIsPresent = 4
+            RequiredAttributeVerification = 4,
+            AttributeIsPresent = 8
         }
 
         public enum LockedFlag : short {
