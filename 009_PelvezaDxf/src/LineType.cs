@@ -40,9 +40,12 @@ namespace Vrf.Dxf
             var pattern = new List<float>();
             float value = 0;
             bool escapeDash = true;
-            // Elements before the first dash are skipped. If there is no dash, FindIndex returns
-            // -1 and the loop reads index -1, which throws.
+            // Elements before the first dash are skipped. A record with no dash is drawn solid.
             int tildaStart = lineTypeRecord.Elements.FindIndex(IsDashElement);
+            if (tildaStart < 0)
+            {
+                return new LineType(DashStyle.Solid);
+            }
             for (int id = tildaStart; id < lineTypeRecord.Elements.Count; id++)
             {
                 var item = lineTypeRecord.Elements[id];
