@@ -285,7 +285,7 @@ namespace Vrf.Persistence.Data
         {
             ReadVersion1(info);
 
-            Class = info.GetInt32(ClassName);
+            Class = (int?)info.GetValue(ClassName, typeof(int?));
         }
 
         private void ReadVersion3(SerializationInfo info)
