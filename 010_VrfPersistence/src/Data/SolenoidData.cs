@@ -161,8 +161,9 @@ namespace Vrf.Persistence.Data
          }
          private void ReadVersion3(SerializationInfo info)
          {
-             // Version 3 stores Id directly. SvkVersion and Model are also written at save time,
-             // but they are not read back here.
+             // Version 3 stores Id directly, along with SvkVersion and Model.
+             SvkVersion = (SvkVersion)info.GetValue(SvkVersionName, typeof(SvkVersion));
+             Model = (string)info.GetValue(ModelName, typeof(string));
              Id = (int)info.GetValue(IdName, typeof(int));
          }
 
