@@ -208,9 +208,8 @@ namespace Vrf.Persistence.DataConverters
                                                 indoorData.Model, indoorData.Class)
                                     })
                                     {
-                                        // ZoneControllerId is filled from the saved ZoneId, not
-                                        // from the saved ControlId.
-                                        ZoneControllerId = indoorData.ZoneId,
+                                        // ZoneControllerId is filled from the saved ControlId.
+                                        ZoneControllerId = indoorData.ControlId,
                                         ExtensionFlags = indoorData.ExtensionFlags,
                                         FanSpeed = indoorData.FanSpeed,
                                         InterfaceAdaptorForFsm = indoorData.InterfaceAdaptorForFsm,
