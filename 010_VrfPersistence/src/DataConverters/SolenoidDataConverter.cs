@@ -145,12 +145,12 @@ namespace Vrf.Persistence.DataConverters {
 
         var count = distancesSorted.Count();
         // Boxes with fewer than two connected pipes keep their slots unchanged.
-        if (!(count < 2 || (count == 2 && distancesSorted.ElementAt(0).Value - distancesSorted.ElementAt(1).Value < preciseness))) {
+        if (!(count < 2 || (count == 2 && distancesSorted.ElementAt(1).Value - distancesSorted.ElementAt(0).Value < preciseness))) {
           var svk = TSApplication.Instance.TALVATOData.GetSVKDataObjectbyId( hrBox.Id );
 
-          // The leftmost pipe is taken out before numbering, so it keeps whatever slot it already
-          // had and the remaining pipes are numbered from 0.
-          if( distancesSorted.ElementAt( 0 ).Value - distancesSorted.ElementAt( 1 ).Value < preciseness ) {
+          // When the two leftmost pipes share an X position, the leftmost pipe is taken out before
+          // numbering, so it keeps whatever slot it already had and the remaining pipes are numbered from 0.
+          if( distancesSorted.ElementAt( 1 ).Value - distancesSorted.ElementAt( 0 ).Value < preciseness ) {
             var firstPair = distancesSorted.First();
             CommunicationPointData oneOfTheFirstSlotPipesConnectionPoint = firstPair.Key;
             // Single throws if no remaining pipe holds this point, or if more than one does.
