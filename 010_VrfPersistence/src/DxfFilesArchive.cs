@@ -87,6 +87,9 @@ namespace Vrf.Persistence
             if (IsDisposed) return;
             if (disposing)
             {
+                foreach (var schemes in _systemSchemes.Values)
+                    foreach (var schemeStream in schemes.Values)
+                        schemeStream.Dispose();
                 _systemSchemes.Clear();
 
                 // Close before deleting, otherwise the open handle would block removal of the temp
