@@ -208,7 +208,7 @@ namespace Vrf.Persistence
                         var entry = GetEntry(zipFile, entryName);
 
                         var backgroundByteArray = new Byte[entry.Length];
-                        entry.Read(backgroundByteArray, 0, (Int32)entry.Length);
+                        ReadFully(entry, backgroundByteArray);
 
                         var background = new MemoryStream(backgroundByteArray);
                         AddBackground(systemPart.BackgroundDocumentPath, background);
@@ -237,7 +237,7 @@ namespace Vrf.Persistence
                         var entry = GetEntry(zipFile, entryName);
 
                         var backgroundByteArray = new Byte[entry.Length];
-                        entry.Read(backgroundByteArray, 0, (Int32)entry.Length);
+                        ReadFully(entry, backgroundByteArray);
 
                         var background = new MemoryStream(backgroundByteArray);
                         AddBackground(i.ToString(CultureInfo.InvariantCulture), background);
@@ -258,7 +258,7 @@ namespace Vrf.Persistence
                 var imageStream = entry.OpenReader();
 
                 var dxfImageByteArray = new Byte[imageStream.Length];
-                imageStream.Read(dxfImageByteArray, 0, (Int32)imageStream.Length);
+                ReadFully(imageStream, dxfImageByteArray);
 
                 var image = new MemoryStream(dxfImageByteArray);
                 internalImages.Add(entry.FileName.Replace(dxfImageNames, string.Empty), image);
@@ -270,7 +270,7 @@ namespace Vrf.Persistence
             var stream = GetTemporaryStream();
             VrfManifest.Write(stream, OriginalFile);
             stream.Position = 0;
-            _zipFile.AddEntry(ManifestName, stream);
+            _zipFile.UpdateEntry(ManifestName, stream);
         }
 
         private void SaveProjectData()
@@ -279,7 +279,7 @@ namespace Vrf.Persistence
             var binaryFormatter = new BinaryFormatter();
             binaryFormatter.Serialize(stream, ProjectData);
             stream.Position = 0;
-            _zipFile.AddEntry(VrfDataFileName, stream);
+            _zipFile.UpdateEntry(VrfDataFileName, stream);
         }
 
         private Stream GetTemporaryStream()
@@ -298,6 +298,16 @@ namespace Vrf.Persistence
         private static Stream GetEntry(ZipFile zipFile, string entryName)
         {
             return zipFile.Entries.Single(entry => entry.FileName == entryName).OpenReader();
+        }
+
+        private static void ReadFully(Stream stream, Byte[] buffer)
+        {
+            var offset = 0;
+            int read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         private void Dispose(bool disposing)
