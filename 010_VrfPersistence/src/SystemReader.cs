@@ -302,7 +302,7 @@ namespace Vrf.Persistence
                                     select i.GroupId).Distinct().OrderBy(groupId => groupId).ToList();
 
             //Simply each group should have the same id as GroupWireData id.
-            int ID = project.WireGroups.Count() + 1;
+            int ID = project.WireGroups.Select(g => g.Id).DefaultIfEmpty(0).Max() + 1;
 
             foreach (var indoor in systemData.Items.OfType<IndoorData>())
             {
