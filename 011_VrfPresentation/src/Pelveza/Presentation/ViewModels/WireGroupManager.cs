@@ -312,6 +312,7 @@ namespace Vrf.Presentation.ViewModels
       if (endPoints.Count == 1)
       {
         endPoints[0].Communication.Remove();
+        project.GroupManager.RecordActions();
         
         project.GroupManager.ValidateRemoteSensorsInProject();
         return;
