@@ -39,8 +39,9 @@ namespace Vrf.Presentation.Resolvers.IncorrectElevationOfUnitOnWiring
                 return IsRootDirection(connection.Communication, connection.OppositeEndPoint) ? connection : null;
             }
 
-            return connections.SingleOrDefault(endPoint =>
-            IsRootDirection(endPoint.Communication, endPoint.OppositeEndPoint));
+            var rootConnections = connections.Where(endPoint =>
+            IsRootDirection(endPoint.Communication, endPoint.OppositeEndPoint)).Take(2).ToList();
+            return rootConnections.Count == 1 ? rootConnections[0] : null;
         }
 
         protected override double GetInsufficientLength(UnitViewModel unitViewModel)
