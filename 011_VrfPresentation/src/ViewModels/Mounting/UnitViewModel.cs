@@ -317,6 +317,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
         private void FloorOnElevationChanged(object sender, PropertyChangedEventArgs args)
         {
             UpdateElevation();
+            NotifyPropertyChanged("Elevation");
         }
 
         private void UpdateElevation()
