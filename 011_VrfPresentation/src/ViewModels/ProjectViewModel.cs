@@ -123,7 +123,7 @@ namespace Vrf.Presentation.ViewModels
                 ProjectViewModel.LockProjectConnectorsIds(_systemViewModel);
                 ProjectViewModel.AddSystem(_systemViewModel);
                 ProjectViewModel.ActiveSystem = _systemViewModel;
-                ProjectViewModel.IsActiveOverviewTab = true;
+                ProjectViewModel.IsActiveOverviewTab = ProjectViewModel.ActiveSystem == null;
                 ProjectViewModel.ProjectChanged = true;
             }
 
@@ -333,7 +333,7 @@ namespace Vrf.Presentation.ViewModels
             {
                 foreach (var item in e.OldItems)
                 {
-                    _projectModel.Rooms.Remove(item);
+                    _projectModel.Rooms.Remove(((RoomViewModel)item).Model);
 
                     foreach (var system in Systems)
                     {
