@@ -28,9 +28,20 @@ namespace Vrf.Report.Dto
             Depth = new VrfString(VrfLocalization.Depth, value, VrfMeasures.Millimeter);
         }
         /// <summary>
-        /// Has no initializer, so it is null until assigned. Unlike the other Empty members, it
-        /// does not build an instance.
+        /// Builds a new instance on each read, with all three values set to VrfString.Empty, like
+        /// the other Empty members.
         /// </summary>
-        public static VrfDimensions Empty;
+        public static VrfDimensions Empty
+        {
+            get
+            {
+                return new VrfDimensions
+                {
+                    Length = VrfString.Empty,
+                    Height = VrfString.Empty,
+                    Depth = VrfString.Empty
+                };
+            }
+        }
     }
 }
