@@ -2,9 +2,9 @@ using System;
 
 namespace Vrf.Report.Internals {
     /// <summary>
-    /// Allowed only on enum types; pairs a resource id with a default value.
+    /// Allowed on enum types and their members; pairs a resource id with a default value.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Enum)]
+    [AttributeUsage(AttributeTargets.Enum | AttributeTargets.Field)]
     public class Resource:Attribute {
         private readonly string _defaultValue;
         private readonly string _resourceId;
