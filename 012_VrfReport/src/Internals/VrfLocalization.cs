@@ -313,7 +313,7 @@ namespace Vrf.Report.Internals
         [Resource("Print_String127", "Discharge")]
         Discharge,
         [ResourceText("Description_IndoorUnit", "Description_IndoorUnit")]
-        [Resource("Print_String1112", "Description of Outdoor Units")]
+        [Resource("Print_String1112", "Description of Indoor Units")]
         DescriptionTextAboutModelIndoor,
         [Resource("Print_String1112", "Description of Indoor Units")]
         NameDescriptionOfIndoorSection,
