@@ -110,11 +110,11 @@ namespace Vrf.Report.Internals
 
 		private static void InitTextIndexes()
 		{
-			textsLock.AcquireWriterLock(0);
+			textsLock.AcquireWriterLock(Timeout.Infinite);
 
 			try
 			{
-				_indexTexts = new Dictionary<VrfLocalization, ResourceText>();
+				var indexTexts = new Dictionary<VrfLocalization, ResourceText>();
 
 				Type type = typeof(VrfLocalization);
 
@@ -122,9 +122,11 @@ namespace Vrf.Report.Internals
 				{
 					foreach (ResourceText attributesValue in type.GetMember(resource.ToString())[0].GetCustomAttributes(typeof(ResourceText), false))
 					{
-						_indexTexts.Add(resource, attributesValue);
+						indexTexts.Add(resource, attributesValue);
 					}
 				}
+
+				_indexTexts = indexTexts;
 			}
 			finally
 			{
@@ -134,11 +136,11 @@ namespace Vrf.Report.Internals
 
 		private static void InitStringIndexes()
 		{
-			stringsLock.AcquireWriterLock(0);
+			stringsLock.AcquireWriterLock(Timeout.Infinite);
 
 			try
 			{
-				_indexStrings = new Dictionary<VrfLocalization, Resource>();
+				var indexStrings = new Dictionary<VrfLocalization, Resource>();
 
 				Type type = typeof(VrfLocalization);
 
@@ -150,10 +152,12 @@ namespace Vrf.Report.Internals
 						// check keeps those in the texts index only.
 						if (attributesValue.GetType() == typeof(Resource))
 						{
-							_indexStrings.Add(resource, attributesValue);
+							indexStrings.Add(resource, attributesValue);
 						}
 					}
 				}
+
+				_indexStrings = indexStrings;
 			}
 			finally
 			{
