@@ -10,8 +10,8 @@ namespace Vrf.Report.Internals {
 
         /// <param name="id"> имя перечесления</param>
         public VrfLocalizedText(VrfLocalization localization, string id) : base(localization) {
-            // A null id throws here, because Replace is called on it.
-            _id = id.Replace(' ', '_'); //для совместимости старых версий, в таком случае в enum используется нижний подчерк.
+            // A null id is kept as null.
+            _id = id?.Replace(' ', '_'); //для совместимости старых версий, в таком случае в enum используется нижний подчерк.
         }
 
         protected override string GetLocalizedValue() {
