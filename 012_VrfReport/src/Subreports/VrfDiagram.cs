@@ -27,7 +27,7 @@ namespace Vrf.Report.Subreports
                 using (Graphics graphics = Graphics.FromImage(bmp)) {
                     graphics.PageUnit = GraphicsUnit.Pixel;
                     RenderDiagram(diagramInfo, graphics,
-                        new RectangleF(0, 0, clientBounds.Width, clientBounds.Height));
+                        new RectangleF(0, 0, rect.Width, rect.Height));
                     gr.DrawImage(bmp, clientBounds);
                 }
             }
