@@ -35,7 +35,13 @@ namespace Pelveza.Collections
 
         public int GetHashCode(T[] obj)
         {
-            return obj.GetHashCode();
+            var comparer = EqualityComparer<T>.Default;
+            int hash = 17;
+            for (int i = 0; i < obj.Length; i++)
+            {
+                hash = unchecked(hash * 31 + comparer.GetHashCode(obj[i]));
+            }
+            return hash;
         }
 
         private static ArrayEqualityComparer<T> _default;
