@@ -23,7 +23,7 @@ namespace Vrf
 
 		public override Type ComponentType
 		{
-			get { return _property.PropertyType; }
+			get { return _property.DeclaringType; }
 		}
 
 		public override object GetValue(object component)
@@ -33,7 +33,7 @@ namespace Vrf
 
 		public override bool IsReadOnly
 		{
-			get { return false; }
+			get { return !_property.CanWrite; }
 		}
 
 		public override Type PropertyType
