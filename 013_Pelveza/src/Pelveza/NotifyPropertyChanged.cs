@@ -79,7 +79,15 @@ namespace Vrf
             {
                 var propertyName = args.PropertyName;
                 PropertyChangedEventHandler handlers;
-                if (sources.TryGetValue(propertyName, out handlers))
+                if (string.IsNullOrEmpty(propertyName))
+                {
+                    // A null or empty name means every property changed, so every handler runs.
+                    foreach (var all in new List<PropertyChangedEventHandler>(sources.Values))
+                    {
+                        all(sender, args);
+                    }
+                }
+                else if (sources.TryGetValue(propertyName, out handlers))
                 {
                     // Only handlers registered for the event's exact property name run.
                     handlers(sender, args);
