@@ -265,6 +265,16 @@ namespace Vrf.Collections
 
             treeNode.Parent = oldParent;
             treeNode.ChildNodesList = oldChildNodesList;
+
+            foreach (var childNode in ChildNodesList)
+            {
+                childNode.Parent = this;
+            }
+
+            foreach (var childNode in treeNode.ChildNodesList)
+            {
+                childNode.Parent = treeNode;
+            }
         }
 
         private LinkedListNode<TreeNode<TValue>> Container
