@@ -346,6 +346,9 @@ namespace Vrf.Collections
             // loop.
             if (IsDescendantOf(treeNode))
                 throw new ArgumentException("Specified node is ancestor of this node.", "treeNode");
+
+            if (IsSameNode(treeNode))
+                throw new ArgumentException("Specified node is this node.", "treeNode");
         }
 
         /// <summary>
