@@ -47,8 +47,8 @@ namespace LanriDor.Classes
             unitExtensionCountersTree.CountUnitsDownstream += 1;
             unitExtensionCountersTree.CountExtensionUnitsDownstream += outdoorUnit.extension ? 1 : 0;
 
-            // The leaf reuses the root pipe because the outdoor unit has no pipe of its own; if
-            // this leaf alone is extension-only, the valve goes on the root pipe.
+            // The leaf reuses the root pipe because the outdoor unit has no pipe of its own, so
+            // this leaf never receives a valve of its own.
             UnitExtensionCountersTreeNode outdoor = new UnitExtensionCountersTreeNode {
                 ParentExtensionCountersTreeNode = unitExtensionCountersTree,
                 ThisLevelPipe = rootPipe,
@@ -129,7 +129,9 @@ namespace LanriDor.Classes
 
                 // The check looks at the children, so a node qualifies only when each child branch
                 // is entirely extension.
-                if (isNodeExtensionOnly) {
+                UnitExtensionCountersTreeNode parentNode = unitExtensionCountersTreeNode.ParentExtensionCountersTreeNode;
+                bool isSharingParentPipe = !ReferenceEquals(parentNode, null) && ReferenceEquals(parentNode.ThisLevelPipe, unitExtensionCountersTreeNode.ThisLevelPipe);
+                if (isNodeExtensionOnly && !isSharingParentPipe) {
 
                     // Set the ball valve on the branch that feeds ALL these grand/great grandchildren
                     SetAutomaticBallValveOnPipe(canvas, system, unitExtensionCountersTreeNode.ThisLevelPipe);
@@ -238,14 +240,16 @@ namespace LanriDor.Classes
                 //Solenoid, and now we need to check what pipe is downstream.
                 TPipe downstreamPipe = FindChildPipeForSolenoid(inputSystem, solenoidImageObject);
 
-                // Build the node for this level of the tree
-                UnitExtensionCountersTreeNode pipeExtensionCountersTreeNode = BuildUnitExtensionCountersTree(inputSystem, downstreamPipe, thisLevelExtensionCountersTreeNode, false);
-                // If there is no downstream pipe, the recursion is given a null pipe.
-                thisLevelExtensionCountersTreeNode.ChildExtensionCountersTreeNodes.Add(pipeExtensionCountersTreeNode);
-                
-                // Add up the income
-                thisLevelExtensionCountersTreeNode.CountUnitsDownstream += pipeExtensionCountersTreeNode.CountUnitsDownstream;
-                thisLevelExtensionCountersTreeNode.CountExtensionUnitsDownstream += pipeExtensionCountersTreeNode.CountExtensionUnitsDownstream;
+                // If there is no downstream pipe, the solenoid gets no child.
+                if (!ReferenceEquals(downstreamPipe, null)) {
+                    // Build the node for this level of the tree
+                    UnitExtensionCountersTreeNode pipeExtensionCountersTreeNode = BuildUnitExtensionCountersTree(inputSystem, downstreamPipe, thisLevelExtensionCountersTreeNode, false);
+                    thisLevelExtensionCountersTreeNode.ChildExtensionCountersTreeNodes.Add(pipeExtensionCountersTreeNode);
+
+                    // Add up the income
+                    thisLevelExtensionCountersTreeNode.CountUnitsDownstream += pipeExtensionCountersTreeNode.CountUnitsDownstream;
+                    thisLevelExtensionCountersTreeNode.CountExtensionUnitsDownstream += pipeExtensionCountersTreeNode.CountExtensionUnitsDownstream;
+                }
             }
         }
 
