@@ -103,8 +103,9 @@ namespace LanriDor.Classes
                     if (String.Compare(tempModelNameToCompare, unitName, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         String getStringMoneyCost = tempRow.price;
-                        //Converting string cost to Int
-                        Double getIntCost = Convert.ToInt32(getStringMoneyCost);
+                        //Converting string cost to Double, 0 when empty or unreadable
+                        Double getIntCost;
+                        Double.TryParse(getStringMoneyCost, out getIntCost);
                         searchPriceValue = getIntCost;
                     }
                 }
