@@ -972,7 +972,7 @@ public abstract class DrawingPanelCommand
                             // delete when the background is removed. Only add rooms that don't already exist in the system.
                             // This does not mean rooms will be cascade deleted because they are still being used by outdoors.
                             if (systemPart.SystemViewModel.Rooms.Contains(newRoomPlanViewModel.Model) || 
-                                systemPart.SystemViewModel.Project.Rooms.Contains(newRoomPlanViewModel.Model))
+                                (systemPart.SystemViewModel.Project != null && systemPart.SystemViewModel.Project.Rooms.Contains(newRoomPlanViewModel.Model)))
                             {
                                 systemPart.SystemViewModel.RecordAddViewModelAction(systemPart, newRoomPlanViewModel);
                             }
