@@ -210,7 +210,7 @@ namespace LanriDor.Commands
             // skipped and removal is allowed.
             var outdoor = selectedIParam.ViewModelContainer.System.OutdoorViewModels.FirstOrDefault();
             var canRemove = true;
-            if (outdoor != null)
+            if (outdoor != null && selectedIParam.ViewModels.OfType<IOutdoorViewModel>().Any())
             {
                 var combinations = TSApplication.Instance.TALVATOData.getOutdoorDivisionFromModel(outdoor.ModelName).OutdoorCombinations;
                 if(combinations != null && combinations.Count() > 0)
