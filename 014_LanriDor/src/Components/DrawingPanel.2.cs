@@ -231,8 +231,7 @@ namespace LanriDor.Components
                     }
                 }
                 // sensor on indoor
-                else
-                    if (indoorModel.RemoteSensor)
+                if (indoorModel.RemoteSensor)
                     {
                         sourceName = indoorModel.UnitName;
                         controllerName = sa.translator.getString(RCUtils.GetRemoteSensorModelById(indoorModel.RemoteSensorModel).NameTranslationId);
