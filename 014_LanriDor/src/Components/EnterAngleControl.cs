@@ -16,6 +16,8 @@ namespace LanriDor.Components
         /// The item whose angle is edited; passed back unchanged with the result.
         /// </summary>
         private RotatableItemViewModel _itemViewModel;
+        private double? _shownAngle;
+        private string _shownText;
         private IContainer components;
         #endregion Fields
 
@@ -41,8 +43,10 @@ namespace LanriDor.Components
             _itemViewModel = e.ViewModel;
             ErrorProvider.SetError(this, string.Empty);
             // The shown value is normalised into [0, 360); no angle shows 0.
+            _shownAngle = e.Angle.HasValue ? AdjustAngle(e.Angle.Value) : (double?)null;
             txtEntereData.Value = e.Angle.HasValue ? (decimal)AdjustAngle(e.Angle.Value) : decimal.Zero;
             base.Show();
+            _shownText = txtEntereData.Text;
             ActiveControl = txtEntereData;
             // Selects the whole text so typing replaces it.
             if (!string.IsNullOrEmpty(txtEntereData.Text))
@@ -82,8 +86,9 @@ namespace LanriDor.Components
             {
                 // Hidden and reset before raising the event, so a handler sees the box closed.
                 base.Hide();
+                double enteredAngle = txtEntereData.Text == _shownText && _shownAngle.HasValue ? _shownAngle.Value : angle;
                 txtEntereData.Value = decimal.Zero;
-                OnDataEntered(new EnterAngleEventArgs(angle, _itemViewModel));
+                OnDataEntered(new EnterAngleEventArgs(enteredAngle, _itemViewModel));
             }
             else
             {
