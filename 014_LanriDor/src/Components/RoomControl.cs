@@ -156,9 +156,8 @@ namespace LanriDor.Components
 
         private void RemoveRoom(object sender, EventArgs args)
         {
-            foreach (int rowHandle in this.gvRooms.GetSelectedRows())
+            foreach (var r in this.gvRooms.GetSelectedRows().Select(h => this.gvRooms.GetDataRow(h)).ToList())
             {
-                var r = this.gvRooms.GetDataRow(rowHandle);
                 string roomName = r[RoomName].ToString();
                 int usegeCount = GetRoomUsegeCount(roomName);
                 // Removal asks for confirmation only when indoor units use the room; answering No
@@ -214,8 +213,8 @@ namespace LanriDor.Components
         {
             if (args.Column == this.colDBCool || args.Column == this.colWBCool)
             {
-                // The first selected row is taken as the row being edited.
-                var r = this.gvRooms.GetDataRow(this.gvRooms.GetSelectedRows()[0]);
+                // The row being edited is taken from the event arguments.
+                var r = this.gvRooms.GetDataRow(args.RowHandle);
 
                 if (r != null)
                 {
