@@ -138,7 +138,7 @@ namespace LanriDor.Components
                     }
                 }
             }
-            if (!anySelected)
+            if (!anySelected && treeList.Nodes.Count > 0)
             {
                 // Nodes[0] is the root, which is created lazily when the first system is appended.
                 // With no restored choice, checking it cascades down and checks every system.
