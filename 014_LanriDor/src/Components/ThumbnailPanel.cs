@@ -198,7 +198,7 @@ namespace LanriDor.Components
 
 			// Bitmap size is the fitted size rounded, e.g. a 2000x1000 world box fitted into
 			// 184x184 gives about 184x92 pixels.
-			Bitmap background = new Bitmap((int)Math.Round(fitinnedBounds.Width), (int)Math.Round(fitinnedBounds.Height));
+			Bitmap background = new Bitmap(Math.Max(1, (int)Math.Round(fitinnedBounds.Width)), Math.Max(1, (int)Math.Round(fitinnedBounds.Height)));
 
 			using (Graphics graphics = Graphics.FromImage(background))
 			{
@@ -314,7 +314,8 @@ namespace LanriDor.Components
 			{
 				if (mountingDrawing.SystemPart.DxfDocument != null)
 				{
-					RefreshBackground(mountingDrawing.DxfLayer);
+					InvalidateBackground();
+					Invalidate();
 				}
 			}
 		}
