@@ -202,9 +202,9 @@ namespace LanriDor.Design
                     as VrfSnapPoint;
                 if (snapPoint != null && snapPoint.CanConnect && snapPoint.AvailableEndPoint != null && !snapPoint.AvailableEndPoint.IsConnected && principleItem.CanConnect(snapPoint.AvailableEndPoint))
                 {
-                    // The snap point is moved to the item's outdoor-side point before this second
+                    // The snap point is moved to the item's indoor-side point before this second
                     // connection is recorded.
-                    snapPoint.Location = principleItem.WireConnection.OutdoorSidePoint;
+                    snapPoint.Location = principleItem.WireConnection.IndoorSidePoint;
                     System.RecordConnectAction(item, snapPoint.AvailableEndPoint);
                 }
             }
