@@ -119,7 +119,7 @@ namespace LanriDor.Design.Tools.Mounting
 
                                 // The end side is merged only when the start end point is already
                                 // connected, so at most one side-merge is recorded.
-                                if (!endConnection.IsConnected && startConnection.IsConnected && startConnection.Communication.GetType() == typeof(TCommunicationModel))
+                                if (!endConnection.IsConnected && startConnection.IsConnected && endConnection.Communication.GetType() == typeof(TCommunicationModel))
                                 {
                                     Drawing.ActionManager.RecordAction(new MergeCommunicationAction(Drawing.System,
                                                                                                     Drawing.SystemPart,
