@@ -174,6 +174,7 @@ namespace LanriDor.Design.Tools.Mounting
 				if (mouseArgs.InitialDrag)
 				{
 					_startLocation = mouseArgs.InitialLocation;
+					_endLocation = _startLocation;
 					// The grab offset keeps the line's location relative to the cursor. Example: a
 					// line at (100,50) grabbed at (110,60) stores (-10,-10).
 					_offset = new Size2D( Target.ViewModel.Location.X - _startLocation.X, Target.ViewModel.Location.Y - _startLocation.Y);
@@ -207,6 +208,7 @@ namespace LanriDor.Design.Tools.Mounting
 				// the whole drag distance instead of undoing actions.
 				var offset = _endLocation.Subtract(_startLocation);
 				Move(new Size2D(-offset.X, -offset.Y));
+				_endLocation = _startLocation;
 				Drawing.Refresh();
 				return true;
 			}
@@ -231,6 +233,7 @@ namespace LanriDor.Design.Tools.Mounting
 					Drawing.System.RecordSaveCurrentActiveSystemAction();
 					transaction.Commit();
 				}
+				_endLocation = _startLocation;
 				Drawing.Refresh();
 				return true;
 			}
