@@ -58,7 +58,7 @@ namespace LanriDor.Design.Tools.Mounting
             CommunicationPointViewModel insertedPointViewModel = null;
             if (newPointType == PointType.Break)
             {
-                // A break point needs a preceding point, so at index 0 it falls through and
+                // A break point needs a preceding point, so at index 0 it returns and
                 // nothing is inserted.
                 if (indexForPoint - 1 >= 0)
                 {
@@ -82,6 +82,7 @@ namespace LanriDor.Design.Tools.Mounting
                     }
                     return;
                 }
+                return;
             }
             else
             {
