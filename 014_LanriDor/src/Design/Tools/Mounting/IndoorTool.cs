@@ -203,6 +203,7 @@ namespace LanriDor.Design.Tools.Mounting
                                 // discarded unit. If no system properties changed, the transaction
                                 // is dropped uncommitted.
                                 drawing.System.RecordRemoveViewModelAction(drawing.ViewModelContainer, viewModel);
+                                drawing.System.RecordResumeCalculationsAction();
 
                                 transaction.Commit();
                             }
