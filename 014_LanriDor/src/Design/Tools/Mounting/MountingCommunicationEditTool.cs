@@ -275,10 +275,13 @@ namespace LanriDor.Design.Tools.Mounting
             {
                 if (SelectedControlPoint != null)
                 {
-                    // Restores only the main point's location, even when a break-point half was
-                    // dragged, because the half's start position was stored in _startLocation but
-                    // is written back to the owning point here.
-                    SelectedControlPoint.CommunicationPoint.Location = _startLocation;
+                    // Restores the dragged handle's start location: the half's own position for a
+                    // break-point half, otherwise the point's position.
+                    var breakPointControlPoint = SelectedControlPoint as BreakPointControlPoint;
+                    var point = breakPointControlPoint != null
+                                    ? breakPointControlPoint.PartPoint
+                                    : SelectedControlPoint.CommunicationPoint;
+                    point.Location = _startLocation;
                 }
                 Drawing.ClearSnapPoints();
                 Drawing.HighlightVisual = null;
