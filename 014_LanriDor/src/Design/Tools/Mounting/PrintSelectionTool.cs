@@ -195,6 +195,8 @@ namespace LanriDor.Design.Tools.Mounting
 
 			if (mouseArgs.Button != MouseButtons.Right) return false;
 
+			if (!_drawMode) return true;
+
 			_corner3 = mouseArgs.Location;
 
 			_drawMode = false;
@@ -231,6 +233,7 @@ namespace LanriDor.Design.Tools.Mounting
 				if (_drawMode)
 				{
 					_drawMode = false;
+					Drawing.Refresh();
 					return true;
 				}
 
