@@ -42,6 +42,8 @@ namespace LanriDor.Design.Tools.Mounting
         public override bool MouseDown(MouseInputData mouseArgs, IViewport viewport)
         {
             var result = base.MouseDown(mouseArgs, viewport);
+            _startLocation = mouseArgs.Location;
+            _endLocation = mouseArgs.Location;
 
             if (SelectedVisual != null)
             {
