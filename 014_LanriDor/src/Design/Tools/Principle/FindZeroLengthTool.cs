@@ -143,9 +143,9 @@ namespace LanriDor.Design.Tools.Principle
         }
 
         /// <summary>
-        /// Highlights the next zero-length communication; an exhausted queue is rebuilt from
-        /// CommunicationsQueue and the call repeats while any communication of the active schema
-        /// still has zero length.
+        /// Highlights the next zero-length communication; an exhausted queue is rebuilt from a fresh
+        /// CommunicationsQueue and the call repeats while that queue still holds a zero-length
+        /// communication of the active schema.
         /// </summary>
         internal void FindNextCommunication()
         {
@@ -158,15 +158,15 @@ namespace LanriDor.Design.Tools.Principle
             }
 
             _zeroCommunications = null;
-            // This checks the whole system, while the rebuilt queue holds only items in
-            // CommunicationsQueue; a zero-length item missing from that cached set would make this
-            // recursion never end.
+            // This checks the whole system; the cached set is then rebuilt, and the call repeats
+            // only when the rebuilt queue is not empty.
             if ((Drawing.System.ActiveSchema == ActiveSchema.Pipes
                      ? Drawing.System.ViewModels.OfType<PipeViewModel>().Cast
                            <CommunicationViewModel>()
                      : Drawing.System.ViewModels.OfType<ControlWireViewModel>()
                            .Cast<CommunicationViewModel>())
-                    .Any(communication => MathUtils.Equals(communication.Length, 0d)))
+                    .Any(communication => MathUtils.Equals(communication.Length, 0d))
+                && (_zeroCommunications = RebuildCommunicationsQueue()).Count > 0)
             {
                 //Если есть подключения нулевой длины, то заново создаем очередь.
                 FindNextCommunication();
@@ -267,10 +267,10 @@ namespace LanriDor.Design.Tools.Principle
         {
 
             // After the first call the cached set is reused and only filtered again for zero
-            // length, so communications added later are not picked up.
+            // length, so communications added later are not picked up until the cache is reset.
             if (CommunicationsQueue != null)
             {
-                return new Queue<CommunicationViewModel>(CommunicationsQueue.Where(communication => communication.Length.Equals(0)));
+                return new Queue<CommunicationViewModel>(CommunicationsQueue.Where(communication => MathUtils.Equals(communication.Length, 0d)));
             }
 
             IEnumerable<CommunicationViewModel> communications = GetZeroLengthCommunications();
@@ -280,11 +280,17 @@ namespace LanriDor.Design.Tools.Principle
             {
                 return
                     new Queue<CommunicationViewModel>(
-                        CommunicationsQueue.Where(communication => communication.Length.Equals(0)));
+                        CommunicationsQueue.Where(communication => MathUtils.Equals(communication.Length, 0d)));
             }
             // SkipWhile drops everything ahead of startupCommunication; if it is not in the set,
             // the queue comes out empty.
-            return new Queue<CommunicationViewModel>(CommunicationsQueue.SkipWhile(communication => communication != startupCommunication).Where(communication => communication.Length.Equals(0) || communication == startupCommunication));
+            return new Queue<CommunicationViewModel>(CommunicationsQueue.SkipWhile(communication => communication != startupCommunication).Where(communication => MathUtils.Equals(communication.Length, 0d) || communication == startupCommunication));
+        }
+
+        private Queue<CommunicationViewModel> RebuildCommunicationsQueue()
+        {
+            CommunicationsQueue = null;
+            return GetCommunicationsQueue();
         }
 
         /// <summary>
