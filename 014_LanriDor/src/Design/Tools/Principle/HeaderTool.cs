@@ -261,9 +261,8 @@ namespace LanriDor.Design.Tools.Principle
                 {
                     continue;
                 }
-                // The 270 is added without wrapping to 0..360. Any sum of 360 or more matches no
-                // handle angle and so hides nothing.
-                yield return direction + 270;
+                // The 270 is added and the sum wrapped to 0..360, so it matches a handle angle.
+                yield return (direction + 270) % 360;
             }
         }
 
