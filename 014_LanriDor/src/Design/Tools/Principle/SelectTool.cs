@@ -88,6 +88,7 @@ namespace LanriDor.Design.Tools.Principle
 		{
 			_endLocation = mouseArgs.Location;
 			bool successfulDrag = base.MouseEndDrag(mouseArgs, viewport);
+			_isDrawMode = false;
 
 			if (successfulDrag && SelectedVisual != null && SelectedVisual.ViewModel is IMovable)
 			{
