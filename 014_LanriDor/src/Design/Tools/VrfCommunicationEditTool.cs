@@ -76,9 +76,9 @@ namespace LanriDor.Design.Tools
 
                 if (communicationPoint == this.Target.Model.StartPoint || communicationPoint == this.Target.Model.EndPoint)
                 {
-                    // The connection taken is the one at the opposite end of the line from the
+                    // The connection taken is the one at the same end of the line as the
                     // moved point.
-                    var connection = communicationPoint == this.Target.Model.EndPoint ? this.Target.Model.StartPointConnection : this.Target.Model.EndPointConnection;
+                    var connection = communicationPoint == this.Target.Model.EndPoint ? this.Target.Model.EndPointConnection : this.Target.Model.StartPointConnection;
                     var visual = (connection.Item != null) ? this.Drawing.GetVisualFromModel(connection.Item) : null;
 
                     // If the connected item still offers a snap point near the new location, the
