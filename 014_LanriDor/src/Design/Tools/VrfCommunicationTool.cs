@@ -73,7 +73,7 @@ namespace LanriDor.Design.Tools {
                     // same location. The run keeps its shape and only loses the special type. A
                     // default point is simply removed.
                     if (pointToDelete.Type != PointType.Default) {
-                        var newPoint = new CommunicationPointModel(this.Target.System, PointType.Default, pointToDelete.Location);
+                        var newPoint = new CommunicationPointModel(this.Target.System, PointType.Default, pointToDelete.Location) { Elevation = pointToDelete.Elevation };
                         this.Drawing.ActionManager.RecordAction(new InsertPointAction(this.Target, newPoint, pointToDelete));
                     }
                 }
@@ -114,7 +114,7 @@ namespace LanriDor.Design.Tools {
                 newModel = this.CreateNewPointInstance(newPointType, worldPoint);
             }
             // With no anchor node, no insert is recorded.
-            if (indexForPoint != null) {
+            if (indexForPoint != null && newModel != null) {
                 this.Drawing.ActionManager.RecordAction(new InsertPointAction(this.Target, newModel, indexForPoint.Value));
             }
         }
