@@ -35,9 +35,9 @@ namespace LanriDor.Design.Visuals.DxfVisuals
       _boundingBox = GetBoundingBox(_center, endOfMajorAxis, Model.MinorToMajorAxisRatio);
       _angle = MathUtils.GetAngle(_center, _center.Add(endOfMajorAxis));
       
-      // A full ellipse is detected when the absolute start and end parameters add up to 2π, e.g. 0
+      // A full ellipse is detected when the start and end parameters differ by 2π, e.g. 0
       // and 2π; start and sweep angles then stay at zero.
-      if (MathUtils.Equals(Math.Abs(Model.StartParameter) + Math.Abs(Model.EndParameter), 2 * Math.PI)) 
+      if (MathUtils.Equals(Math.Abs(Model.EndParameter - Model.StartParameter), 2 * Math.PI)) 
       {
         _isFullEllipse = true;
       }
@@ -101,9 +101,9 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 
       using(GraphicsPath internalPath = new GraphicsPath())
       {
-        // A start and end that add up to 360 degrees are treated as a closed ellipse rather than
+        // A start and end that differ by 360 degrees are treated as a closed ellipse rather than
         // an arc.
-        if (MathUtils.Equals(startAngle + endAngle, 360))
+        if (MathUtils.Equals(Math.Abs(endAngle - startAngle), 360))
         {
           internalPath.AddEllipse((RectangleF)boundingRectangle);
         }
