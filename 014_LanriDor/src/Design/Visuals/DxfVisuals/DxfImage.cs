@@ -107,7 +107,12 @@ namespace LanriDor.Design.Visuals.DxfVisuals
     {
         if(_imageDef != null && Drawing.SystemPart.BackgroundRef != null)
         {
+            Image oldContent = _content;
             _content = SetImageProperties(Vrf.Presentation.BackgroundManager.GetImageForDxf(Drawing.SystemPart.BackgroundRef, _imageDef));
+            if (oldContent != null)
+            {
+                oldContent.Dispose();
+            }
         }        
     }
     
