@@ -77,7 +77,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 				float fontSize = (float)viewport.ToScreen(_font.Size);
 				if (fontSize > 0)
 				{
-					Font font = new Font(_font.FontFamily, fontSize, _font.Style);
+					using (Font font = new Font(_font.FontFamily, fontSize, _font.Style))
 					viewport.DrawString(g, text, font, fontBrush, GetTextLocation((float) yAxis, g.MeasureString(text, _font)), _angle, _rectangle.Location);
 					yAxis -= lineHeigth;
 				}
