@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -40,11 +41,12 @@ namespace LanriDor.Design.Visuals.DxfVisuals
                 {
                     var vertex = (VertexFaceRecord)entity;
                     // DXF face indexes are 1-based and zero means unused, so zero is skipped and
-                    // the rest are shifted to 0-based.
-                    if (vertex.FirstIndex > 0) _indexes.Add(vertex.FirstIndex - 1);
-                    if (vertex.SecondIndex > 0) _indexes.Add(vertex.SecondIndex - 1);
-                    if (vertex.ThirdIndex > 0) _indexes.Add(vertex.ThirdIndex - 1);
-                    if (vertex.FourhtIndex > 0) _indexes.Add(vertex.FourhtIndex - 1);
+                    // the rest are shifted to 0-based; a negative index (an invisible edge) counts by
+                    // its absolute value.
+                    if (vertex.FirstIndex != 0) _indexes.Add(Math.Abs(vertex.FirstIndex) - 1);
+                    if (vertex.SecondIndex != 0) _indexes.Add(Math.Abs(vertex.SecondIndex) - 1);
+                    if (vertex.ThirdIndex != 0) _indexes.Add(Math.Abs(vertex.ThirdIndex) - 1);
+                    if (vertex.FourhtIndex != 0) _indexes.Add(Math.Abs(vertex.FourhtIndex) - 1);
                 }
             }
             // The first index is appended again to close the chain; with no faces this adds a
