@@ -26,12 +26,14 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         public DxfPolyline(MountingDrawing drawing, DxfLayer layer, TPolyline model) : base(drawing, layer, model)
         {
             var list = new List<IVertex>();
-            // For curve-fit polylines only the spline frame control points are kept, so the frame
+            // For curve-fit polylines only the spline frame control points are kept, when there are
+            // any (otherwise all vertices are used), so the frame
             // is drawn rather than the fitted curve.
             list.AddRange((IEnumerable<IVertex>)
                           (Model.Type.HasFlag(PolylineType.Curve)
                                ? Model.Where(vertex => vertex.Flag.HasFlag(VertexFlag.SplineFrame))
                                : Model));
+            if (list.Count == 0) list.AddRange((IEnumerable<IVertex>)Model);
             // A closed polyline repeats its first vertex at the end so the closing segment is
             // drawn and snapped like any other; an empty vertex list throws here.
             if (Model.Type.HasFlag(PolylineType.Closed)) list.Add(list[0]);
