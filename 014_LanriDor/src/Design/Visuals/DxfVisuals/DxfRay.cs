@@ -43,9 +43,10 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         protected override void DoRender(Graphics g, IViewport viewport, LayerRecord layer, DxfStyle blockStyle)
         {
             Pen pen = GetPen(layer, blockStyle, false);
-            // The length is twice the larger side of the visible clip bounds, so on screen the
-            // line acts as unbounded.
-            g.DrawLine(pen, (PointF)_startPoint, (PointF)(Point2D)(_endVector * Math.Max(g.VisibleClipBounds.Width * 2, g.VisibleClipBounds.Height * 2)));
+            // The length is twice the larger side of the visible clip bounds, taken to world units,
+            // so on screen the line acts as unbounded.
+            double length = viewport.ToWorld(Math.Max(g.VisibleClipBounds.Width * 2, g.VisibleClipBounds.Height * 2));
+            viewport.DrawLine(g, pen, _startPoint, _startPoint + _endVector * length);
         }
         #endregion
     }
