@@ -246,7 +246,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
                 MathUtils.Equals(style.ObliqueAngle, 0.0) ? FontStyle.Regular : FontStyle.Italic);
 
             // Falls back to Arial when the named font is not installed on the system.
-            if (!font.IsSystemFont)
+            if (!string.Equals(font.Name, font.OriginalFontName, StringComparison.OrdinalIgnoreCase))
             {
                 font = new Font(
                     "Arial",
