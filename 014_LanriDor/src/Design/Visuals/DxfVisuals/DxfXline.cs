@@ -42,8 +42,10 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             var pen = GetPen(layer, blockStyle);
             // Twice the larger side of the visible clip area gives each half a length meant to
             // reach past the visible area, so it looks unbounded.
-            g.DrawLine(pen, _startPoint,(PointF) (_endVector*(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height)*2)));
-            g.DrawLine(pen, _startPoint, (PointF)(_endVector * -(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height) * 2)));
+            var forward = (PointF) (_endVector*(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height)*2));
+            var backward = (PointF)(_endVector * -(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height) * 2));
+            g.DrawLine(pen, _startPoint, new PointF(_startPoint.X + forward.X, _startPoint.Y + forward.Y));
+            g.DrawLine(pen, _startPoint, new PointF(_startPoint.X + backward.X, _startPoint.Y + backward.Y));
         }
     }
 }
