@@ -99,7 +99,7 @@ namespace LanriDor.Design.Visuals.Mounting
                 communicationPoint.Unsubscribe("Location", CommunicationPointOnLocationChanged);
             }
 
-            ViewModel.Points.Unsubscribe(ViewModelOnPointsAdded, NotifyCollectionChangedAction.Remove);
+            ViewModel.Points.Unsubscribe(ViewModelOnPointsAdded, NotifyCollectionChangedAction.Add);
             ViewModel.Points.Unsubscribe(ViewModelOnPointsRemoved, NotifyCollectionChangedAction.Remove);
             ViewModel.Points.Unsubscribe(ViewModelOnPointsReplaced, NotifyCollectionChangedAction.Replace);
         }
