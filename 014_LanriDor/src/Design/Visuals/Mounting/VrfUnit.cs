@@ -111,6 +111,7 @@ namespace LanriDor.Design.Visuals.Mounting
 
 			// Loads the imported shape only when the model name differs from the cached one.
 			this.ChangeDxfImage();
+			this.ModelName = this.ViewModel.ModelName;
 		}
 
 		public override void Deactivate()
@@ -120,7 +121,10 @@ namespace LanriDor.Design.Visuals.Mounting
 			if (this._dxfImage != null)
 			{
 				this.ReleaseOldImage();
+				this._dxfImage = null;
 			}
+
+			this._modelName = null;
 
 			this.Drawing.SystemPart.ScaleChanged -= this.ScaleChanged;
 			NotifyPropertyChanged.Unsubscribe(this.ViewModel, "ModelName", this.ViewModelOnModelNameChanged);
@@ -508,10 +512,11 @@ namespace LanriDor.Design.Visuals.Mounting
 		protected void ProcessDxfImageSwitching(string oldModelName, string newModelName)
 		{
 			// Each Get is paired with one Release under the same name; an empty new name leaves
-			// the previous image field in place.
+			// no image loaded.
 			if (this._dxfImage != null && !string.IsNullOrEmpty(oldModelName))
 			{
 				UnitsDxf.Release(oldModelName);
+				this._dxfImage = null;
 			}
 
 			if (!string.IsNullOrEmpty(newModelName))
