@@ -163,9 +163,11 @@ namespace LanriDor.Design.Visuals.Principle {
             // The white fill hides the dashed line under the marker so the group number stays
             // legible.
             viewport.DrawCircle(g, pen, Brushes.White, point.Location, radius);
-            // Reads ViewModel.Group without a null check, so a break point on a wire with no group
-            // throws here.
-            viewport.DrawText(g, point.Location, ViewModel.Group.Id.ToString(), brush, 10, new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center }, new SolidBrush(Color.FromArgb(127, 255, 255, 255)));
+            // The group number is drawn only when the wire has a group assigned.
+            if (ViewModel.Group != null)
+            {
+                viewport.DrawText(g, point.Location, ViewModel.Group.Id.ToString(), brush, 10, new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center }, new SolidBrush(Color.FromArgb(127, 255, 255, 255)));
+            }
         }
 
         #endregion
