@@ -247,9 +247,10 @@ namespace LanriDor.Design.Visuals.Principle
             }
 
             var headerCode = ViewModel.Code;
+            float headerCodeValue;
             // The code is drawn only when it parses as a number greater than zero. A non-numeric
-            // code makes Convert.ToSingle throw here.
-            if ((Drawing.System.ShowBranchModels) && (!String.IsNullOrEmpty(headerCode)) && (Convert.ToSingle(headerCode) > 0))
+            // code is not drawn.
+            if ((Drawing.System.ShowBranchModels) && (!String.IsNullOrEmpty(headerCode)) && float.TryParse(headerCode, out headerCodeValue) && (headerCodeValue > 0))
             {
                 var brush = new SolidBrush(Color.FromArgb(127, 255, 255, 255));
                 var location = new Point2D(ViewModel.Location.X + Radius, ViewModel.Location.Y + Radius);
