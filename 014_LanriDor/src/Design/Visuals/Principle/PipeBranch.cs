@@ -152,8 +152,9 @@ namespace LanriDor.Design.Visuals.Principle
 				if (Drawing.System.ShowBranchModels)
 				{
 					// The code is drawn only when it parses as a number above zero. A non-numeric
-					// code makes Convert.ToSingle throw here.
-					if (!String.IsNullOrEmpty(optionId) && Convert.ToSingle(optionId) > 0)
+					// code is not drawn.
+					float codeValue;
+					if (!String.IsNullOrEmpty(optionId) && Single.TryParse(optionId, out codeValue) && codeValue > 0)
 					{
 						var shadowBrush = new SolidBrush(Color.FromArgb((int)(0.5 *255), 255,255,255));
 						// Offset by radius/1.25 toward +X/+Y; with radius 10 the label centre sits
