@@ -87,7 +87,7 @@ namespace LanriDor.Design.Visuals.Principle
             {
                 NotifyPropertyChanged.Unsubscribe(pointModel, "Location", CommunicationPointOnLocationChanged);
             }
-            NotifyCollectionChanged.Unsubscribe(ViewModel.Points, ViewModelOnPointsAdded, NotifyCollectionChangedAction.Remove);
+            NotifyCollectionChanged.Unsubscribe(ViewModel.Points, ViewModelOnPointsAdded, NotifyCollectionChangedAction.Add);
             NotifyCollectionChanged.Unsubscribe(ViewModel.Points, ViewModelOnPointsRemoved, NotifyCollectionChangedAction.Remove);
             NotifyCollectionChanged.Unsubscribe(ViewModel.Points, ViewModelOnPointsReplaced, NotifyCollectionChangedAction.Replace);
 
