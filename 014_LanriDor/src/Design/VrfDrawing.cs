@@ -694,7 +694,7 @@ namespace LanriDor.Design
 
             var success = CurrentTool != null && CurrentTool.MouseDown(mouseEventArgs, viewport);
             // If the press is on the explicit tool, that tool's result wins over CurrentTool's.
-            if (Tool != null && Tool.HitTest(mouseEventArgs.Location, viewport))
+            if (Tool != null && Tool != CurrentTool && Tool.HitTest(mouseEventArgs.Location, viewport))
             {
                 success = Tool.MouseDown(mouseEventArgs, viewport);
             }
