@@ -47,8 +47,10 @@ namespace LanriDor.Forms
 
         private void AhuCoilExplanation_FormClosing(object sender, FormClosingEventArgs e)
         {
-          // Closing is cancelled and the window is hidden instead, so the instance stays alive for
-          // reuse.
+          // A close requested by the user is cancelled and the window is hidden instead, so the
+          // instance stays alive for reuse.
+          if (e.CloseReason != CloseReason.UserClosing)
+            return;
           e.Cancel = true;
           _isShown = false;
           Hide();
