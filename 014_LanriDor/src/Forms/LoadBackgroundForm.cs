@@ -184,16 +184,24 @@ namespace LanriDor.Forms
         }
 
         /// <summary>
-        /// Either returns true or throws; it never returns false. A wrong password reaches the
-        /// caller as an exception from the Apitron document constructor, which LoadPdf catches.
+        /// Returns false when the password is rejected. Any other failure reaches the caller as an
+        /// exception from the Apitron document constructor, which LoadPdf catches.
         /// </summary>
         private bool TryOpenPdf(string filePath, string password)
         {
             bool wasSuccessfullyOpened = false;
             using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
-                _pdfDocument = new Apitron.PDF.Rasterizer.Document(stream, password);
-                wasSuccessfullyOpened = true;
+                try
+                {
+                    _pdfDocument = new Apitron.PDF.Rasterizer.Document(stream, password);
+                    wasSuccessfullyOpened = true;
+                }
+                catch (Apitron.PDF.Rasterizer.ErrorHandling.DocumentLoadException exception)
+                    when (string.Equals(exception.Message, "Specified password is invalid"))
+                {
+                    wasSuccessfullyOpened = false;
+                }
             }
             return wasSuccessfullyOpened;
         }
