@@ -98,8 +98,10 @@ namespace LanriDor.Forms
 		/// </summary>
 		private void RenderedForTheFirstTime(object sender, EventArgs args)
 		{
-			_activePanel.ZoomTo100(false, false);
-			((MountingDrawing) ActiveDrawingPanel.Drawing).Rendered -= RenderedForTheFirstTime;
+			((MountingDrawing) sender).Rendered -= RenderedForTheFirstTime;
+			var renderedPanel = _mountingPanels.Values.FirstOrDefault(p => (object) p.Drawing == sender);
+			if (renderedPanel != null)
+				renderedPanel.ZoomTo100(false, false);
 		}
 
 		protected override void OnActivated(EventArgs e)
@@ -150,10 +152,10 @@ namespace LanriDor.Forms
 			};
 			tabPage.Controls.Add(drawingPanel);
 
-			// Insert before adding to the dictionary; the selection handler may run on insert and
+			// Add to the dictionary before inserting; the selection handler may run on insert and
 			// looks the tab up, so an early selection change would throw if this order changed.
-			_tabControl.TabPages.Insert(index, tabPage);
 			_mountingPanels.Add(tabPage, drawingPanel);
+			_tabControl.TabPages.Insert(index, tabPage);
 
 			// Trigger rerendering to make sure the connectors/sockets are located at the correct position:
 			drawingPanel.Drawing.SystemPart.Activate();
@@ -206,9 +208,15 @@ namespace LanriDor.Forms
 			{
 				NotifyCollectionChanged.Unsubscribe(SystemViewModel.SystemParts, SystemViewModelOnSystemPartsAdded, NotifyCollectionChangedAction.Add);
 				NotifyCollectionChanged.Unsubscribe(SystemViewModel.SystemParts, SystemViewModelOnSystemPartsRemoved, NotifyCollectionChangedAction.Remove);
+				NotifyPropertyChanged.Unsubscribe(SystemViewModel, "ActiveSystemPart", SystemOnActiveSystemPartChanged);
 
 				if (_activePanel != null)
+				{
 					_activePanel.Drawing.ToolChanged -= MountingDrawingOnToolChanged;
+					NotifyPropertyChanged.Unsubscribe(_activePanel.Drawing.SystemPart, "BackgroundImageOpacity", UpdateCaptionForOpacityTracker);
+					NotifyPropertyChanged.Unsubscribe(_activePanel.Drawing.SystemPart, "BackgroundImage", UpdateCaptionForOpacityTracker);
+					NotifyPropertyChanged.Unsubscribe(_activePanel.Drawing.SystemPart, "DxfDocument", UpdateCaptionForOpacityTracker);
+				}
 
 				foreach (var drawingPanel in _mountingPanels.Values)
 				{
