@@ -689,7 +689,7 @@ namespace LanriDor.Forms.WizardSteps
             var value = dataRow[columnName].ToString();
 
             if (string.IsNullOrEmpty(value) &&
-                TSApplication.Instance.TALVATOData.indoorGroups.Cast<TSIndoorGroup>().First(ig => ig.groupName.Equals(dataRow[colType.FieldName])).IsWheUnits()
+                TSApplication.Instance.TALVATOData.indoorGroups.Cast<TSIndoorGroup>().Any(ig => ig.groupName.Equals(dataRow[colType.FieldName]) && ig.IsWheUnits())
                 )
                 return true; //WHE's units has not required sensible capacity
 
