@@ -82,7 +82,7 @@ namespace LanriDor.Forms.WizardSteps
 		}
 		
 		/// <summary>
-		/// Expects a range to be selected and its name to be a key in OutdoorCapacityByDivisions.
+		/// Fails when no range is selected; otherwise expects its name to be a key in OutdoorCapacityByDivisions.
 		/// Equal capacity passes. For example, indoors 28 against outdoor 22.4 fails, and every
 		/// range whose capacity is at least 28 is listed as a suggestion.
 		/// </summary>
@@ -91,6 +91,10 @@ namespace LanriDor.Forms.WizardSteps
 			bool result = true;
 			float indoorsCapacity = this.WizardStep.Wizard.IndoorsCapacity;
 			TSOutdoorDivision division = (TSOutdoorDivision)this.productRangeComboBox.SelectedItem;
+			if (division == null)
+			{
+				return false;
+			}
 			float outdoorCapacity = this.WizardStep.Wizard.OutdoorCapacityByDivisions[division.DivisionName];
 			if (outdoorCapacity < indoorsCapacity)
 			{
