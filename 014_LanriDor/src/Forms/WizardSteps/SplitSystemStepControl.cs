@@ -164,10 +164,10 @@ namespace LanriDor.Forms.WizardSteps
 			this.WizardStep.IndoorUnitControls = new IndoorUnitControls
 				 {
 					 MainController =                            ((TSRemoteControllerType)cboMainRemote.SelectedItem).Id,
-					 MainControllerModel =                       comboMainModel.Properties.Items.Count == 0 ? 0 : ((TSRemoteControllerModel)comboMainModel.SelectedItem).Id,
+					 MainControllerModel =                       comboMainModel.SelectedItem == null ? 0 : ((TSRemoteControllerModel)comboMainModel.SelectedItem).Id,
 					 SpecialisedWirelessMain =                   comboMainWirelessType.Properties.Items.Count != 0 && ((RCSpecialisedWireless)comboMainWirelessType.SelectedItem).IsSpecialisedWireless,
 					 SubController =                             ((TSRemoteControllerType)cboSubRemote.SelectedItem).Id,
-					 SubControllerModel =                        comboSubModel.Properties.Items.Count == 0 ? 0 : ((TSRemoteControllerModel)comboSubModel.SelectedItem).Id,
+					 SubControllerModel =                        comboSubModel.SelectedItem == null ? 0 : ((TSRemoteControllerModel)comboSubModel.SelectedItem).Id,
 					 SpecialisedWirelessSub =                    comboSubWirelessType.Properties.Items.Count != 0 && ((RCSpecialisedWireless)comboSubWirelessType.SelectedItem).IsSpecialisedWireless,
 					 T10 =                                       chkT10.Checked,
 					 RemoteSensor =                              ((RCRemoteSensor)comboRemoteSensor.SelectedItem).Id == 0 ? false : true,
