@@ -70,10 +70,10 @@ namespace LanriDor.Persistence
 
         public void AttachToExistingBackupFile(ProjectViewModel projectViewModel, BackupFile backupFileFile)
         {
-            // Assigned before CurrentProject so that later saves overwrite this existing backup
-            // instead of creating a new GUID-named file.
-            _activeBackupFile = new LockedFile(backupFileFile.Path);
+            // Assigned after CurrentProject so that Stop for the previous project does not delete it,
+            // and later saves overwrite this existing backup instead of creating a new GUID-named file.
             CurrentProject = projectViewModel;
+            _activeBackupFile = new LockedFile(backupFileFile.Path);
         }
 
         public void ForceAutoSave(ProjectViewModel projectViewModel, string pathToSavedFile)
@@ -139,11 +139,13 @@ namespace LanriDor.Persistence
             {
                 if (_autoSaveEnabled != value)
                 {
-                    // Turning auto-save off goes through Stop, which deletes the backup and clears
-                    // the current project.
+                    // Turning auto-save off goes through Stop, which deletes the backup; the current
+                    // project is kept so that turning it on again resumes saving it.
                     if (_autoSaveEnabled)
                     {
+                        ProjectViewModel project = _currentProject;
                         Stop();    
+                        _currentProject = project;
                     }
                     _autoSaveEnabled = value;                    
                     if (_autoSaveEnabled)
@@ -202,15 +204,18 @@ namespace LanriDor.Persistence
             // project was set.
             if (_currentProject != null)
             {
-                try
+                lock (_backupLock)
                 {
-                    ActiveBackupFile.Delete();
-                }
-                finally
-                {
-                    Application.Idle -= ApplicationOnIdle;
-                    _activeBackupFile = null;
-                    _currentProject = null;
+                    try
+                    {
+                        ActiveBackupFile.Delete();
+                    }
+                    finally
+                    {
+                        Application.Idle -= ApplicationOnIdle;
+                        _activeBackupFile = null;
+                        _currentProject = null;
+                    }
                 }
             }
         }
@@ -239,7 +244,7 @@ namespace LanriDor.Persistence
                 // The project is serialized on the UI thread inside the Idle handler. Only the
                 // file writing runs on the worker thread.
                 ProjectData projectData = ProjectWriter.Write(_currentProject);
-                new System.Threading.Thread(InternalSave).Start(projectData);                
+                new System.Threading.Thread(InternalSave).Start(Tuple.Create(_currentProject, ActiveBackupFile, projectData));                
             }
         }
 
@@ -247,11 +252,18 @@ namespace LanriDor.Persistence
         {
             try
             {
-                var projectData = (ProjectData) param;
+                var args = (Tuple<ProjectViewModel, LockedFile, ProjectData>) param;
                 // Written to a temporary file first and then copied over the locked backup, so the
                 // backup is only replaced by a finished file.
-                string filePath = SaveLoadHelper.SaveProjectToTmpFile(_currentProject, projectData, _currentProject.FileName);
-                ActiveBackupFile.CopyFromFile(filePath);
+                string filePath = SaveLoadHelper.SaveProjectToTmpFile(args.Item1, args.Item3, args.Item1.FileName);
+                lock (_backupLock)
+                {
+                    // Skipped when the project was closed or switched while the file was written.
+                    if (args.Item2 == _activeBackupFile)
+                    {
+                        args.Item2.CopyFromFile(filePath);
+                    }
+                }
                 VrfFile.SafelyDelete(filePath);
             }
             catch (IOException e)
@@ -343,7 +355,7 @@ namespace LanriDor.Persistence
                 
                 // FileShare.ReadWrite lets File.Copy overwrite the file while this handle stays
                 // open.
-                _fileStream = new FileStream(_path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                _fileStream = new FileStream(_path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
                 _fileStream.Lock(0, _fileStream.Length);
             }
 
@@ -538,6 +550,7 @@ namespace LanriDor.Persistence
         private bool _autoSaveEnabled;
         private ProjectViewModel _currentProject;
         private LockedFile _activeBackupFile;
+        private readonly object _backupLock = new object();
         private DateTime _lastSave;
         private bool _isDisposed;
     }
