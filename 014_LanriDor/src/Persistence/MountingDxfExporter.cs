@@ -569,7 +569,7 @@ namespace LanriDor.Persistence
 				{
 					Handle = _handleProvider(),
 					OwnerId = "0",
-					LayerName = PipesLengthTextLayer,
+					LayerName = textLayer == PipesTextLayer ? PipesLengthTextLayer : textLayer,
 					DefaultValue = lengthInfo,
 					StyleName = VrfTextStyleName,
 					ColorNumber = DxfColor.ByLayer,
@@ -592,7 +592,7 @@ namespace LanriDor.Persistence
 				{
 					Handle = _handleProvider(),
 					OwnerId = "0",
-					LayerName = PipesSizesTextLayer,
+					LayerName = textLayer == PipesTextLayer ? PipesSizesTextLayer : textLayer,
 					DefaultValue = sizeInfo,
 					StyleName = VrfTextStyleName,
 					ColorNumber = DxfColor.ByLayer,
