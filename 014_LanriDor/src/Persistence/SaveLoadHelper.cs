@@ -268,7 +268,8 @@ namespace LanriDor.Persistence
 
                                     // A value of 1 adds a schedule controller of type 3 to this
                                     // controller.
-                                    if ((int)getDataProjectControllers["schedualControl"] == 1)
+                                    if (getDataProjectControllers["schedualControl"] != DBNull.Value &&
+                                        (int)getDataProjectControllers["schedualControl"] == 1)
                                     {
                                         TSystemController theSchedualController = new TSystemController(project);
                                         theSchedualController.SCtype = 3;
@@ -758,7 +759,10 @@ namespace LanriDor.Persistence
                             theController.y = (int)getDataProjectLebelControllers["y"];
                             theController.SCtype = (int)getDataProjectLebelControllers["type"];
                             theController.model = getDataProjectLebelControllers["model"].ToString();
-                            theController.ControllerID = (int)getDataProjectLebelControllers["ControlID"];
+                            if (getDataProjectLebelControllers["ControlID"] != DBNull.Value)
+                            {
+                                theController.ControllerID = (int)getDataProjectLebelControllers["ControlID"];
+                            }
 
                             // Extra options are read only for rows with a non-null isSystem that
                             // is false. Other rows are added with their basic fields only.
@@ -912,7 +916,7 @@ namespace LanriDor.Persistence
             {
                 // FileMode.Open throws IOException when the file is missing. That is handled below
                 // by logging and returning null.
-                using (var stream = new FileStream(fileName, FileMode.Open))
+                using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     var unitsValidator = new UnitsValidator();
                     var project = LoadSpwProject(stream, unitsValidator);
