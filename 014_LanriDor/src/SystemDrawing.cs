@@ -55,9 +55,8 @@ namespace LanriDor
 
             if (!_systems.TryGetValue(system, out systemModel))
             {
-                // A system the project does not know gets a fresh SystemModel. That model is not
-                // cached here, so each such call builds a new model and adds another drawing entry
-                // for it.
+                // A system the project does not know gets a fresh SystemModel. That model is
+                // cached here, so later calls reuse it and its drawing entry.
                 systemModel = TSApplication.Instance.ActiveProject.GetSystemModel(system);
 
                 if (systemModel != null)
@@ -67,6 +66,7 @@ namespace LanriDor
                 else
                 {
                     systemModel = new SystemModel(system);
+                    _systems.Add(system, systemModel);
                 }
             }
 
