@@ -440,8 +440,8 @@ namespace LanriDor
                                 {
                                     if (tempPipeline.wireEnd.Y < tempPipeline.wireStart.Y)
                                     {
-                                        PointF pipe1Start = originalWire.wireEnd;
-                                        PointF pipe1End = originalWire.wireStart;
+                                        PointF pipe1Start = (originalWire.wireEnd.Y < originalWire.wireStart.Y) ? originalWire.wireStart : originalWire.wireEnd;
+                                        PointF pipe1End = (originalWire.wireEnd.Y < originalWire.wireStart.Y) ? originalWire.wireEnd : originalWire.wireStart;
 
                                         pipe1.wireStart = tempPipeline.wireStart;
                                         pipe1.wireEnd = pipe1Start;
@@ -457,8 +457,8 @@ namespace LanriDor
                                     }
                                     else
                                     {
-                                        PointF pipe1Start = originalWire.wireStart;
-                                        PointF pipe1End = originalWire.wireEnd;
+                                        PointF pipe1Start = (originalWire.wireEnd.Y < originalWire.wireStart.Y) ? originalWire.wireEnd : originalWire.wireStart;
+                                        PointF pipe1End = (originalWire.wireEnd.Y < originalWire.wireStart.Y) ? originalWire.wireStart : originalWire.wireEnd;
 
                                         pipe1.wireStart = tempPipeline.wireStart;
                                         pipe1.wireEnd = pipe1Start;
