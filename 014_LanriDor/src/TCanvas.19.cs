@@ -335,6 +335,8 @@ namespace LanriDor
                         if (System.DrawingObjects[i] is TIndoor)
                         {
                             TIndoor cIndoor = (TIndoor)System.DrawingObjects[i];
+                            if (cIndoor.group == null)
+                                continue;
                             if (cIndoor.group != null && tmpIndoor.group != null)
                             {
                                 if (cIndoor != tmpIndoor && cIndoor.group.groupID == tmpIndoor.group.groupID)
