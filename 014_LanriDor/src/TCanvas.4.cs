@@ -477,12 +477,13 @@ namespace LanriDor
                     }
                 }
 
-                // Every selected unit joins the group even when no controller is added. A single
-                // right-clicked unit with an empty selection joins nothing.
+                // Every selected unit joins the group even when no controller is added. The master
+                // unit joins as well, even with an empty selection.
                 foreach (var indoorControl in multiSelectionIndoorsList.Cast<TMultiSelectionObject>())
                 {
                     indoorControl.indoorObject.group = indoorsGroup;
                 }
+                definedMasterIndoor.group = indoorsGroup;
             }
         }
 
@@ -700,17 +701,17 @@ namespace LanriDor
                         wire2 = (TControlWire)wire3.Clone();
                         wire2.wireEnd = this.TranslateXY(wire2.wireEnd.X, wire2.wireEnd.Y);
                         wire2.wireStart = this.TranslateXY(wire2.wireStart.X, wire2.wireStart.Y);
-                        // Only this first probe subtracts the scroll offsets, so the horizontal
-                        // probe and the vertical probe below are tested in different coordinate
-                        // frames.
+                        // Only this first probe subtracts the scroll offsets, from both the wire
+                        // and the probe points, so both probes still match clicks in the same
+                        // coordinate frame.
                         wire2.wireEnd.X = wire2.wireEnd.X - base.HorizontalScroll.Value;
                         wire2.wireEnd.Y = wire2.wireEnd.Y - base.VerticalScroll.Value;
                         wire2.wireStart.X = wire2.wireStart.X - base.HorizontalScroll.Value;
                         wire2.wireStart.Y = wire2.wireStart.Y - base.VerticalScroll.Value;
                         // An 8 px horizontal segment centred on the click. Any overlap or crossing
                         // with the wire counts as a hit.
-                        wire.wireEnd = new PointF((float)(x + 4), (float)y);
-                        wire.wireStart = new PointF((float)(x - 4), (float)y);
+                        wire.wireEnd = new PointF((float)(x + 4 - base.HorizontalScroll.Value), (float)(y - base.VerticalScroll.Value));
+                        wire.wireStart = new PointF((float)(x - 4 - base.HorizontalScroll.Value), (float)(y - base.VerticalScroll.Value));
                         if (this.System.wiresOverLapOrCross(wire2, wire))
                         {
                             block = block2;
