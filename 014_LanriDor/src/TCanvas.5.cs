@@ -250,7 +250,12 @@ namespace LanriDor
         /// </summary>
         protected override void OnDragOver(DragEventArgs drgevent)
         {
-            TListItem item = (TListItem)drgevent.Data.GetData(typeof(TListItem));
+            TListItem item = drgevent.Data.GetData(typeof(TListItem)) as TListItem;
+            if (item == null)
+            {
+                drgevent.Effect = DragDropEffects.None;
+                return;
+            }
             // Any object other than a valve snaps to the grid cell under the pointer.
             if (!(item.pipingObject is TSolenoid))
             {
@@ -283,7 +288,7 @@ namespace LanriDor
                     {
                         if (area.AreaType == TSelectArea.TSelectAreaType.pipeLine)
                         {
-                            Rectangle r = new System.Drawing.Rectangle(
+                            Rectangle r = new global::System.Drawing.Rectangle(
                                 Convert.ToInt32(area.XPos) - MarginBuffer,
                                 Convert.ToInt32(area.YPos) - MarginBuffer,
                                 8, 8);
