@@ -154,9 +154,9 @@ namespace LanriDor
                                     LPLOperatingPoint = lastPL.PipeStart;
                             }
                         }
-                        // The drop is rejected only when the location equals both the first and
+                        // The drop is rejected when the location equals either the first or
                         // the last operating point.
-                        if (pointsSame(FPLOperatingPoint, loc) && pointsSame(LPLOperatingPoint, loc))
+                        if (pointsSame(FPLOperatingPoint, loc) || pointsSame(LPLOperatingPoint, loc))
                         {
                             return false;
                         }
@@ -217,16 +217,16 @@ namespace LanriDor
                     // A single-segment pipe is compared against its start point first, then its
                     // end point.
                     TPipeLine tpl = (TPipeLine)p.PipeLines[0];
-                    if (solnoid.XPos.ToString("0.0") != tpl.PipeStart.X.ToString("0.0"))
+                    if (solnoid.XPos.ToString("0.0") == tpl.PipeStart.X.ToString("0.0"))
                     {
-                        if (solnoid.YPos.ToString("0.0") != tpl.PipeStart.Y.ToString("0.0"))
+                        if (solnoid.YPos.ToString("0.0") == tpl.PipeStart.Y.ToString("0.0"))
                         {
                             result = true;
                         }
                     }
-                    else if (solnoid.XPos.ToString("0.0") != tpl.PipeEnd.X.ToString("0.0"))
+                    if (solnoid.XPos.ToString("0.0") == tpl.PipeEnd.X.ToString("0.0"))
                     {
-                        if (solnoid.YPos.ToString("0.0") != tpl.PipeEnd.Y.ToString("0.0"))
+                        if (solnoid.YPos.ToString("0.0") == tpl.PipeEnd.Y.ToString("0.0"))
                         {
                             result = true;
                         }
