@@ -326,8 +326,8 @@ namespace LanriDor
             for (int i = 0; i < System.DrawingObjects.Count; i++)
             {
                 TImageObject obj = (TImageObject)System.DrawingObjects[i];
-                MAX_X = Convert.ToInt32(obj.XPos * (GRID_SPACE_X * Zoom.Zoom) + GRID_SPACE_X * Zoom.Zoom);
-                MAX_Y = Convert.ToInt32(obj.YPos * (GRID_SPACE_Y * Zoom.Zoom) + GRID_SPACE_Y * Zoom.Zoom);
+                MAX_X = Math.Max(MAX_X, Convert.ToInt32(obj.XPos * (GRID_SPACE_X * Zoom.Zoom) + GRID_SPACE_X * Zoom.Zoom));
+                MAX_Y = Math.Max(MAX_Y, Convert.ToInt32(obj.YPos * (GRID_SPACE_Y * Zoom.Zoom) + GRID_SPACE_Y * Zoom.Zoom));
             }
             return MAX_X;
         }
