@@ -174,7 +174,7 @@ namespace LanriDor
                         // componentAtXY takes pixel coordinates, so the grid cell is scaled by the
                         // grid spacing and the zoom. For example, cell 3 with a spacing of 40 at
                         // zoom 1.5 becomes 180.
-                        TImageObject imObject2 = this.componentAtXY(Convert.ToInt32(prinX * (GRID_SPACE_X * this.Zoom.Zoom)), Convert.ToInt32(prinY * (GRID_SPACE_Y * this.Zoom.Zoom)));
+                        TImageObject imObject2 = this.componentAtXY(Convert.ToInt32((srcX + prinX - this.getSmmalestIndoorCopyX(MultiSelectionCopyList)) * (GRID_SPACE_X * this.Zoom.Zoom)), Convert.ToInt32((scrY + prinY - this.getSmmalestIndoorCopyY(MultiSelectionCopyList)) * (GRID_SPACE_Y * this.Zoom.Zoom)));
                         if (imObject2 != null)
                         {
                             indoor.XPos = mso.originalX;
@@ -525,7 +525,7 @@ namespace LanriDor
                         // minus min Y, plus one extra cell sized by GRID_SPACE_X.
                         e.FloorBoundry = new Rectangle(Convert.ToInt32(returnvalue[0] * (GRID_SPACE_X * this.Zoom.Zoom)) - MarginBuffer,
                            Convert.ToInt32(returnvalue[1] * GRID_SPACE_Y * this.Zoom.Zoom) - MarginBuffer,
-                           Convert.ToInt32(max[0] * GRID_SPACE_X * this.Zoom.Zoom),
+                           Convert.ToInt32((max[0] - returnvalue[0]) * (GRID_SPACE_X * this.Zoom.Zoom) + (GRID_SPACE_X * this.Zoom.Zoom)),
                            Convert.ToInt32((max[1] - returnvalue[1]) * (GRID_SPACE_Y * this.Zoom.Zoom) + (GRID_SPACE_X * this.Zoom.Zoom)));
 
                         this.System.Floors.Add(e);
