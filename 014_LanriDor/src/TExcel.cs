@@ -39,10 +39,11 @@ namespace LanriDor
             }
             else
             {
-                // Every non-.xlsx file goes to the Jet provider, and firstRow is ignored on this
-                // path, so the provider's default header setting applies.
+                // Every non-.xlsx file goes to the Jet provider, and firstRow picks the header
+                // setting on this path as above.
                 this._connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filename +
-                                         ";Extended Properties=\"Excel 8.0" + additionalSettings + "\";";
+                                         ";Extended Properties=\"Excel 8.0;HDR=" + (firstRow ? "YES" : "NO") +
+                                         additionalSettings + "\";";
             }
             // ToArray runs the iterator fully here, so the schema connection is closed before the
             // dialog opens.
