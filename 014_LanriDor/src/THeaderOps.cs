@@ -1321,7 +1321,7 @@ namespace LanriDor
                         // can also be D<>D or U<>U or R<>R or L<>L
                         if (dir1 == "U" || dir1 == "L")
                         {
-                            for (int i = 0; i < pipe1.headerNumPipes; i++)
+                            for (int i = 0; i < (reverse ? pipe2.headerNumPipes : pipe1.headerNumPipes); i++)
                             {
                                 if (reverse == true)
                                 {
@@ -1333,7 +1333,7 @@ namespace LanriDor
                                 }
                             }
 
-                            for (int i = pipe1.headerNumPipes; i < newHeaderPipes.Count; i++)
+                            for (int i = (reverse ? pipe2.headerNumPipes : pipe1.headerNumPipes); i < newHeaderPipes.Count; i++)
                             {
                                 if (reverse == true)
                                 {
@@ -1347,7 +1347,7 @@ namespace LanriDor
                         }
                         else if (dir1 == "D" || dir1 == "R")
                         {
-                            for (int i = 0; i < pipe2.headerNumPipes; i++)
+                            for (int i = 0; i < (reverse ? pipe1.headerNumPipes : pipe2.headerNumPipes); i++)
                             {
                                 if (reverse == true)
                                 {
@@ -1359,7 +1359,7 @@ namespace LanriDor
                                 }
                             }
 
-                            for (int i = pipe2.headerNumPipes; i < newHeaderPipes.Count; i++)
+                            for (int i = (reverse ? pipe1.headerNumPipes : pipe2.headerNumPipes); i < newHeaderPipes.Count; i++)
                             {
                                 if (reverse == true)
                                 {
