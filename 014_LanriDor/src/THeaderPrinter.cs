@@ -52,6 +52,7 @@ namespace LanriDor {
 						new PointF(xstart + headerWidth / 2f, ystart - headerHeight / 2f + headerHeight), Color.Black, 0.5f);
 				}
 				string str = sanyodata.getHeaderCodeFromModel(branch.headerModel);
+				e.Graph.Font = printFont;
 				SizeF sizeText = e.Graph.MeasureString(str);
 				RectangleF labelRect = new RectangleF(xstart,
 					ystart - sizeText.Height * 1.25f,
