@@ -427,9 +427,9 @@ namespace LanriDor
                     }
                     else
                     {
-                        // Each later value replaces s instead of being appended, so the new row
-                        // keeps only the last data value.
-                        s = "|" + (string)(level1Item.dataValues[i]);
+                        // Each later value is appended after a "|", so the new row keeps every
+                        // data value.
+                        s = s + "|" + (string)(level1Item.dataValues[i]);
                     }
                 }
 
