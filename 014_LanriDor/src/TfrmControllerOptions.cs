@@ -89,8 +89,8 @@ namespace LanriDor
         private void SetControllerOptions()
         {
             // MaintenceCentralControl uses pnlIndoor and the i-prefixed options. MethodControl
-            // uses pnlOutdoor and the o-prefixed options. For any other type this method changes
-            // nothing, so controlOptions can still be null when OK is pressed.
+            // uses pnlOutdoor and the o-prefixed options. For any other type this method only loads
+            // existing options, so controlOptions can still be null when OK is pressed.
             if (controller.SCtype == ControllerIndexType.MaintenceCentralControl)
             {
                 pnlIndoor.Visible = true;
@@ -115,6 +115,10 @@ namespace LanriDor
                     controller.controlOptions = new TSystemControllerOptions();
                 else
                     LoadOptions();
+            }
+            else if (controller.controlOptions != null)
+            {
+                LoadOptions();
             }
         }
 
