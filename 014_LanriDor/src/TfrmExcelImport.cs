@@ -466,7 +466,7 @@ namespace LanriDor
         /// <summary>
         /// The model is returned as spelled in the catalog, so the case of the input does not
         /// matter. It returns empty when the model is unknown, belongs to the other FSMulti set, or
-        /// its group name differs from a non-empty currentIndoorDivision. The empty result is still
+        /// its division name differs from a non-empty currentIndoorDivision. The empty result is still
         /// written to the row.
         /// </summary>
         private String ValidateIndoorModel(String excelValue, String currentIndoorDivision)
@@ -487,7 +487,7 @@ namespace LanriDor
                             TSOIndoor ind = (TSOIndoor)div.indoorUnits[k];
                             if (ind.model.Equals(excelValue, StringComparison.InvariantCultureIgnoreCase))
                             {
-                                if (String.IsNullOrEmpty(currentIndoorDivision) || IndoorGroups.groupName.Equals(currentIndoorDivision, StringComparison.InvariantCultureIgnoreCase))
+                                if (String.IsNullOrEmpty(currentIndoorDivision) || div.divisionName.Equals(currentIndoorDivision, StringComparison.InvariantCultureIgnoreCase))
                                 {
                                     strModel = ind.model;
                                     found = true;
