@@ -466,6 +466,7 @@ namespace LanriDor
             if (!this._isFormLoad && ValidateElevation(sender as TextEdit))
             {
                 RecalculateElevation();
+                ValidateElevation(tbElevation);
             }
         }
 
