@@ -53,6 +53,7 @@ namespace LanriDor
             ((ISupportInitialize)this.gridControl1).BeginInit();
             ((ISupportInitialize)this.gridView1).BeginInit();
             this.SuspendLayout();
+            this.btnOk.DialogResult = DialogResult.OK;
             this.btnOk.Location = new Point(593, 479);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new Size(75, 23);
