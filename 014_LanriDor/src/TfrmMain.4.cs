@@ -65,7 +65,7 @@ namespace LanriDor
             
             // All the start-up work below, including the splash screen, the toolboxes, the
             // commands and the shortcuts, only runs when the data checks pass. The tree view, the
-            // property grid and the dock panel handlers further down are set up either way.
+            // property grid and the dock panel handlers further down are set up only then too.
             if (TALVATOApplication.TALVATOData.dataMD5ChecksOK)
             {
                 // Show & initiate splash.
@@ -266,6 +266,10 @@ namespace LanriDor
                     DrawingPanelCommand.GrabTool,
                     ParameterProviders.GetActiveDrawingPanel,
                     new Shortcut(Keys.G | Keys.Control)));
+            }
+            else
+            {
+                return;
             }
 
             // The tree view presenter gets its commands here, so the commands used by its menus
