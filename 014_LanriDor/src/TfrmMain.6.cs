@@ -518,9 +518,9 @@ namespace LanriDor
 
         private void mnuNewProject_Click(object sender, EventArgs e)
         {
-            // The new project is created only when a project was open and its close was confirmed
-            // and succeeded; with no open project, or any answer other than Yes, nothing happens.
-            var r = false;
+            // The new project is created when no project was open, or when the open one's close was
+            // confirmed and succeeded; any answer other than Yes leaves things as they are.
+            var r = TALVATOApplication.ActiveProject == null;
             if (TALVATOApplication.ActiveProject != null)
             {
                 if (
@@ -663,6 +663,8 @@ namespace LanriDor
 
             loadingProject = true;
 
+            try
+            {
             Cursor.Current = Cursors.WaitCursor;
             // The current project is cleared before loading so nothing refers to the previous one
             // during the load.
@@ -679,7 +681,11 @@ namespace LanriDor
               CurrentProject = null;
             }
 
+            }
+            finally
+            {
             loadingProject = false;
+            ControlRedrawLock(dpToolbox, true);
             ControlRedrawLock(informationDockPanel, true);
             ControlRedrawLock(dutiesDockPanel, true);
             ControlRedrawLock(lengthRestrictionsDockPanel, true);
@@ -696,6 +702,7 @@ namespace LanriDor
             lengthRestrictionsDockPanel.Invalidate(true);
             thumbnailDockPanel.Invalidate(true);
             dpToolbox.Invalidate(true);
+            }
 
             if (opened)
             {
