@@ -86,7 +86,9 @@ namespace LanriDor
                 return;
             }
 
-            var newSystem = (e.Page.MdiChild as TfrmSystem).Drawing.System;
+            var systemForm = e.Page.MdiChild as TfrmSystem;
+            if (systemForm == null) return;
+            var newSystem = systemForm.Drawing.System;
             // Systems are ordered by Id, so a system's tab lands just after the tab holding the
             // system before it in Id order, not in creation order.
             int index = CurrentProject.Systems.OrderBy(s => s.Id).ToList().IndexOf(newSystem);
@@ -103,7 +105,7 @@ namespace LanriDor
             mdiManager.Pages.Remove(e.Page);
             // Clamp the target index after the page is removed, so Insert never gets an index past
             // the end of the page list.
-            if (index > mdiManager.Pages.Count) index--;
+            if (index > mdiManager.Pages.Count) index = mdiManager.Pages.Count;
             mdiManager.Pages.Insert(index, e.Page);
         }
 
@@ -489,11 +491,16 @@ namespace LanriDor
         {
         }
 
+        private void OnPopUpTimerTick(object s, EventArgs e)
+        {
+            ActiveSystemTab.ActiveDrawingPanel.OnShowPopTooltipTimerTick();
+        }
+
         private void ProjectOnActiveSystemChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
         {
-            // A fresh lambda is created on every call, so the Tick -= below cannot match the
-            // handler added by an earlier call; each activation adds one more timer subscription.
-            EventHandler handler = (s,e) => ActiveSystemTab.ActiveDrawingPanel.OnShowPopTooltipTimerTick();
+            // The handler refers to the same method on every call, so the Tick -= below removes
+            // the subscription added by an earlier call.
+            EventHandler handler = OnPopUpTimerTick;
 
             // Detach from the previous tab before ActiveSystemTab is replaced, so its schema and
             // three-pipe events no longer update the toolbar.
