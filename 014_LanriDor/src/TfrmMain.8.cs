@@ -156,12 +156,14 @@ namespace LanriDor
                 switch (dr)
                 {
                     case DialogResult.Yes:
+                        bClose = false;
                         // A project that has never been saved has no file name, so the user is
                         // asked for one instead.
                         if (string.IsNullOrEmpty(projectViewModel.FileName))
                             PersistenceManager.SaveProjectAs(projectViewModel);
                         else
                             PersistenceManager.SaveProject(projectViewModel.FileName, projectViewModel);
+                        bClose = !projectViewModel.ProjectChanged;
                         break;
                     case DialogResult.No:
                         break;
@@ -172,9 +174,9 @@ namespace LanriDor
             }
             finally
             {
-                // Runs even when the save path returned early or threw, so a confirmed close
-                // always tears down the forms; Cancel (or any result other than Yes/No) leaves
-                // bClose false and skips teardown.
+                // Runs even when the method returned early; a save that threw or was not
+                // completed, Cancel (or any result other than Yes/No) leaves bClose false and
+                // skips teardown.
                 if (bClose && projectViewModel!=null)
                 {
                     // Only clears the active project and system tab when the closing project is
