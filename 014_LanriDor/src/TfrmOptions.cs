@@ -37,7 +37,7 @@ namespace LanriDor
             // The list is bound in the constructor, before Load, so Items is already filled when
             // Load looks up the stored currency.
             cboCurrency.DataSource = GetCurrencyList();
-            cboCurrency.DisplayMember = nameof(Vrf.Core.CurrencyInfo.ToString);
+            cboCurrency.DisplayMember = string.Empty;
         }
         #endregion
 
