@@ -129,6 +129,8 @@ namespace LanriDor
             catch (Exception ex)
             {
                 Logger.Log(ex);
+                excelObject = null;
+                Headers = new List<string>();
 
                 _errorHandler.SetIconAlignment(tbFilename, ErrorIconAlignment.MiddleRight);
                 _errorHandler.SetIconPadding(tbFilename, -18);
