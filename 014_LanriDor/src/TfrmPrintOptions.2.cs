@@ -405,7 +405,11 @@ namespace LanriDor
 
             // Scale values are checked only when the scale option is chosen and a mounting diagram
             // is selected.
-            if (fitToPageRadioButton.Checked || !scalePopupContainerEdit.Enabled) return;
+            if (fitToPageRadioButton.Checked || !scalePopupContainerEdit.Enabled)
+            {
+                UpdateOkButton();
+                return;
+            }
 
             if (drawingNumericUpDown.Value <= 0 || pageNumericUpDown.Value <= 0)
             {
