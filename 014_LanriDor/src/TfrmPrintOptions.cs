@@ -155,7 +155,7 @@ namespace LanriDor
                 var printingSystem = printDagram.GetPrintSystem();
 
                 Image img;
-                using (var stream = new MemoryStream())
+                var stream = new MemoryStream();
                 {
                     PrintingSystemExporter.ExportToMetafile(printingSystem, stream);
                     // Writing leaves the stream positioned after the data; rewinding lets
