@@ -115,7 +115,7 @@ namespace LanriDor
                     img.MakeTransparent(Color.Magenta);
                     g.BackColor = Color.Transparent;
 
-                    float aspectRatio = System.Convert.ToSingle(img.Height) / System.Convert.ToSingle(img.Width);
+                    float aspectRatio = System.Convert.ToSingle(img.Width) / System.Convert.ToSingle(img.Height);
 
                     // draw image
                     g.DrawImage(img,
