@@ -502,12 +502,11 @@ namespace LanriDor
             // print methods below update the pageNo field.
             pageNo = 1;
             y = pageBreakTopMargin;
-            // The print calls run in a different order from the measuring loops: web controllers
-            // are measured before intelligent controllers but printed after them. A break recorded
+            // The print calls run in the same order as the measuring loops. A break recorded
             // during measuring fires when its node is reached here, not at a fixed height.
             printAMYs(e, procSystemPageBreakers, startAMYs, ref y);
-            printICs(e, procSystemPageBreakers, startICs, ref y);
             printWCs(e, procSystemPageBreakers, startWCs, ref y);
+            printICs(e, procSystemPageBreakers, startICs, ref y);
             printESs(e, procSystemPageBreakers, startESs, ref y);
             printLinks(e, procSystemPageBreakers, startLinks, ref y);
             printSystems(e, procSystemPageBreakers, startSystems, ref y);
