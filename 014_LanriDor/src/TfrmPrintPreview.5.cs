@@ -307,15 +307,15 @@ namespace LanriDor
 
                 DrawString(e, qty, Color.Black, qtyRectString, BorderSide.None);
 
-                // cTopPos is moved to the top of the quantity column, not its bottom.
-                cTopPos = qtyRectString.Top;
+                // cTopPos is moved to the bottom of the quantity column.
+                cTopPos = qtyRectString.Bottom;
 
 
                 
 
             }
 
-            RectangleF branchSocketSizeString = new RectangleF(new PointF(pipingRect.X, branchPosition + 5), new SizeF(width - offset, cTopPos + 5));
+            RectangleF branchSocketSizeString = new RectangleF(new PointF(pipingRect.X, branchPosition + 5), new SizeF(width - offset, cTopPos - branchPosition));
 
             gr.DrawRect(branchSocketSizeString, BorderSide.All, Color.Transparent, Color.Black);
         }
