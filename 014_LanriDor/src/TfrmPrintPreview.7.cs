@@ -393,8 +393,8 @@ namespace LanriDor
             #endregion
 
             #region Print equipment items from composite equipment items
-            // Composite items only touch priceList, never the table, so in table mode their prices
-            // reach the total row but have no rows of their own.
+            // Composite items are merged into priceList without a table, and get rows of their own
+            // in the table otherwise.
             foreach (var compositeEquipmentItem in systemModel.GetCompositeEquipmentItems)
             {
                 foreach (EquipmentInfo itemInfo in compositeEquipmentItem.GetMainEquipmentItemsInfo()) {
@@ -404,12 +404,12 @@ namespace LanriDor
                     // increased instead of a second row. The match uses eq.Model, so an entry with
                     // a null Model, such as a total row from an earlier system in the same list,
                     // throws here.
-                    var equipmentToAdd = priceList.FirstOrDefault(eq => eq.Model.Equals(itemInfo.Model));
+                    var equipmentToAdd = table == null ? priceList.FirstOrDefault(eq => eq.Model.Equals(itemInfo.Model)) : null;
                     if (equipmentToAdd != null) {
                         equipmentToAdd.Qty = equipmentToAdd.Qty + itemInfo.Quantity;
                         equipmentToAdd.Price = string.Format("{0:F}",
                                                              Convert.ToDouble(equipmentToAdd.Price) + additionalPrice);
-                    } else {
+                    } else if (table == null) {
                         priceList.Add(new PrintEquipmentItem {
                                                                   Model = itemInfo.Model,
                                                                   Code = itemInfo.Code,
@@ -418,6 +418,9 @@ namespace LanriDor
                                                                   GroupOrder = itemInfo.GroupOrder,
                                                                   Price = string.Format("{0:F}", additionalPrice)
                                                               });
+                    } else {
+                        table.addDataRowLEVEL2(string.Format("Qty={0}|IUModelName={1}|Type={2}|Code={3}|Sum={4:F}", itemInfo.Quantity, itemInfo.Model,
+                                                             itemInfo.Type, itemInfo.Code, additionalPrice), systemID);
                     }
                     // The total grows whether the price was merged into an existing entry or added
                     // as a new one, so each composite price is counted once.
@@ -426,12 +429,12 @@ namespace LanriDor
 
                 foreach (EquipmentInfo additionalItemInfo in compositeEquipmentItem.GetAdditionalEquipmentItemsInfo()) {
                     float additionalPrice = loadedFields.GetPriceForUnit(additionalItemInfo.Model) * additionalItemInfo.Quantity;
-                    var equipmentToAdd = priceList.FirstOrDefault(eq => eq.Model.Equals(additionalItemInfo.Model));
+                    var equipmentToAdd = table == null ? priceList.FirstOrDefault(eq => eq.Model.Equals(additionalItemInfo.Model)) : null;
                     if (equipmentToAdd != null) {
                         equipmentToAdd.Qty = equipmentToAdd.Qty + additionalItemInfo.Quantity;
                         equipmentToAdd.Price = string.Format("{0:F}",
                                                              Convert.ToDouble(equipmentToAdd.Price) + additionalPrice);
-                    } else {
+                    } else if (table == null) {
                         priceList.Add(new PrintEquipmentItem {
                                                                   Model = additionalItemInfo.Model,
                                                                   Code = additionalItemInfo.Code,
@@ -440,6 +443,9 @@ namespace LanriDor
                                                                   GroupOrder = additionalItemInfo.GroupOrder,
                                                                   Price = string.Format("{0:F}", additionalPrice)
                                                               });
+                    } else {
+                        table.addDataRowLEVEL2(string.Format("Qty={0}|IUModelName={1}|Type={2}|Code={3}|Sum={4:F}", additionalItemInfo.Quantity, additionalItemInfo.Model,
+                                                             additionalItemInfo.Type, additionalItemInfo.Code, additionalPrice), systemID);
                     }
                     totalPrice += additionalPrice;
                 }
