@@ -20,6 +20,8 @@ namespace WindowsApplication1
 			// The button is turned back on when the method leaves, whether both sweeps finish or a
 			// parse, calculation or file step throws first.
 			Button3.Enabled = false;
+			System.IO.StreamWriter coolWriter = null;
+			System.IO.StreamWriter heatWriter = null;
 			try
 			{
 			decimal outsideDryBulb;
@@ -39,8 +41,8 @@ namespace WindowsApplication1
 			// Both files are opened, and replaced if present, in the current working directory
 			// before any calculation runs. PLheat.csv is therefore emptied even if the cooling
 			// sweep fails.
-			System.IO.StreamWriter coolWriter = new System.IO.StreamWriter("PLcool.csv");
-			System.IO.StreamWriter heatWriter = new System.IO.StreamWriter("PLheat.csv");
+			coolWriter = new System.IO.StreamWriter("PLcool.csv");
+			heatWriter = new System.IO.StreamWriter("PLheat.csv");
 
 			// Header for the rows below: an empty lead column, the load ratio in percent, then TC
 			// and PI, which take the capacity and input percentages.
@@ -957,7 +959,10 @@ namespace WindowsApplication1
 			}
 			finally
 			{
-			// Runs when both sweeps finish, and also when an exception leaves the method early.
+			// Runs when both sweeps finish, and also when an exception leaves the method early, so
+			// both files are closed.
+			coolWriter?.Close();
+			heatWriter?.Close();
 			Button3.Enabled = true;
 			}
 		}
