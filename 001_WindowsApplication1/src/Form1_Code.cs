@@ -23,6 +23,7 @@ public partial class Form1 : Form {
 		// cannot start meanwhile.
 		Button6.Enabled = false;
 		Button4.Enabled = false;
+		StreamWriter sw = null;
 		try {
 
 
@@ -232,7 +233,7 @@ public partial class Form1 : Form {
 		}
 
 		// Written to the working directory under a fixed name, overwriting any existing file.
-		StreamWriter sw = new("Tempheat.csv");
+		sw = new("Tempheat.csv");
 		sw.WriteLine("System capacity: " + Strings.Format(SystemCapacity, "0").ToString() + " HP" + ",,,,,,,Ver1.00  Apr 2012");
 		sw.WriteLine("Inside diameter of HEX: " + Tube_size_TB.Text + " mm");
 		sw.WriteLine("Distance between tube sheets: " + Tube_sheet_TB.Text + " mm");
@@ -558,6 +559,7 @@ public partial class Form1 : Form {
 		sw.Close();
 
 		} finally {
+		sw?.Close();
 		Button6.Enabled = true;
 		Button4.Enabled = true;
 		}
