@@ -74,10 +74,12 @@ namespace WindowsApplication1
             decimal[] indoorWBs = new decimal[] {
                 14M, 15M, 16M, 17M, 18M, 19M, 20M, 21M, 22M, 23M
             };
-            // Blocks a second click while the table is built. The button is re-enabled only at the
-            // end of this method, so any exception before then (bad text, a locked output file)
-            // leaves it disabled.
+            // Blocks a second click while the table is built. The button is re-enabled when this
+            // method leaves, also when an exception (bad text, a locked output file) ends it early.
             this.Button5.Enabled = false;
+            StreamWriter writer = null;
+            try
+            {
             PACCalculation calculation = new PACCalculation();
             // Starts from an empty calculation. Units are added per cell and cleared again at the
             // end of each cell.
@@ -88,7 +90,7 @@ namespace WindowsApplication1
             decimal capacityRatio = Conversions.ToDecimal(this.TextBox9.Text);
             decimal textBox10Value = Conversions.ToDecimal(this.TextBox10.Text);
             // Relative to the current directory. An existing file is overwritten, not appended to.
-            StreamWriter writer = new StreamWriter("Temptcool.csv");
+            writer = new StreamWriter("Temptcool.csv");
             // Header row: a blank corner cell, then one column for each indoor wet bulb in
             // indoorWBs. The next row labels every column TC.
             writer.WriteLine(" ,14,15,16,17,18,19,20,21,22,23");
@@ -556,7 +558,12 @@ namespace WindowsApplication1
             // be incomplete until this line runs.
             writer.WriteLine();
             writer.Close();
-            this.Button5.Enabled = true;
+            }
+            finally
+            {
+                writer?.Close();
+                this.Button5.Enabled = true;
+            }
         }
     }
 }
