@@ -269,7 +269,7 @@ namespace CommonCalculationsCore.InternalImportData
             {
                 var universalRowColumn = new UniversalRowColumn();
                 universalRowColumn.Title = ParseEnum<ColumnRowNames>(handler.Level2Title);
-                universalRowColumn.TitleValue = float.Parse(level2Axe[i]);
+                universalRowColumn.TitleValue = float.Parse(level2Axe[i], CultureInfo.InvariantCulture);
                 universalRowColumn.ChildUniversalRowColumns = new List<UniversalRowColumn>();
 
                 for (var j = 0; j < handler.TableLines.Count; j++)
@@ -278,11 +278,11 @@ namespace CommonCalculationsCore.InternalImportData
 
                     var innerUniversalRowColumn = new UniversalRowColumn();
                     innerUniversalRowColumn.Title = ParseEnum<ColumnRowNames>(handler.Level1Title);
-                    innerUniversalRowColumn.TitleValue = float.Parse(tableLine[0]);
+                    innerUniversalRowColumn.TitleValue = float.Parse(tableLine[0], CultureInfo.InvariantCulture);
                     // Column i+1 belongs to the i-th axis value because column 0 holds the row
                     // key; for the axis "10 20" and the row "5 1.1 1.2", axis value 20 gets (5,
                     // 1.2).
-                    innerUniversalRowColumn.Value = float.Parse(tableLine[i+1]);
+                    innerUniversalRowColumn.Value = float.Parse(tableLine[i+1], CultureInfo.InvariantCulture);
                     universalRowColumn.ChildUniversalRowColumns.Add(innerUniversalRowColumn);
                 }
 
@@ -300,7 +300,7 @@ namespace CommonCalculationsCore.InternalImportData
             // values are added as siblings by the caller.
             var universalRowColumnLevel3 = new UniversalRowColumn();
             universalRowColumnLevel3.Title = ParseEnum<ColumnRowNames>(level3[0]);
-            universalRowColumnLevel3.TitleValue = float.Parse(level3[1]);
+            universalRowColumnLevel3.TitleValue = float.Parse(level3[1], CultureInfo.InvariantCulture);
             universalRowColumnLevel3.ChildUniversalRowColumns = new List<UniversalRowColumn>();
             
             var level2Axe = SplitByDelimiter(handler.Level2AxeValues, LevelLineSeperator);
@@ -309,7 +309,7 @@ namespace CommonCalculationsCore.InternalImportData
             {
                 var universalRowColumnLevel2 = new UniversalRowColumn();
                 universalRowColumnLevel2.Title = ParseEnum<ColumnRowNames>(handler.Level2Title);
-                universalRowColumnLevel2.TitleValue = float.Parse(level2Axe[i]);
+                universalRowColumnLevel2.TitleValue = float.Parse(level2Axe[i], CultureInfo.InvariantCulture);
                 universalRowColumnLevel2.ChildUniversalRowColumns = new List<UniversalRowColumn>();
 
                 for (var j = 0; j < handler.TableLines.Count; j++)
@@ -318,8 +318,8 @@ namespace CommonCalculationsCore.InternalImportData
 
                     var innerUniversalRowColumn = new UniversalRowColumn();
                     innerUniversalRowColumn.Title = ParseEnum<ColumnRowNames>(handler.Level1Title);
-                    innerUniversalRowColumn.TitleValue = float.Parse(tableLine[0]);
-                    innerUniversalRowColumn.Value = float.Parse(tableLine[i + 1]);
+                    innerUniversalRowColumn.TitleValue = float.Parse(tableLine[0], CultureInfo.InvariantCulture);
+                    innerUniversalRowColumn.Value = float.Parse(tableLine[i + 1], CultureInfo.InvariantCulture);
                     universalRowColumnLevel2.ChildUniversalRowColumns.Add(innerUniversalRowColumn);
                 }
 
