@@ -47,8 +47,8 @@ namespace Talvato.CalculationObjects
 		/// <summary>
 		/// Computes the heating capacity ratio, input ratio and COP in stages: the rated baseline,
 		/// then the correction values, then the default-outside stage, and finally the actual
-		/// outside temperature if needed. The per-unit lists are added to on every call, so the
-		/// object is set up for a single calculation.
+		/// outside temperature if needed. The per-unit lists are cleared and filled again on every
+		/// call, so each call builds exactly one set of rows for every unit.
 		/// </summary>
 		public override bool Calculation()
 		{
@@ -74,6 +74,9 @@ namespace Talvato.CalculationObjects
 			_forCalcCapacityRatio = _forCalcCapacityRatio / 100;
 
 			//計算冷却能力初期化（送風量の設定のためここで行う）
+			_resultBase1.OutdoorUnitResults.Clear();
+			_resultBase2.OutdoorUnitResults.Clear();
+			_result.OutdoorUnitResults.Clear();
 			foreach (PACOutdoorUnit item in _parent.OutdoorUnits)
 			{
 				// Each of the three result sets gets its own PACResultOutdoorUnit per outdoor
