@@ -112,6 +112,17 @@ public class PACCalculationTests
     }
 
     [Fact]
+    public void ASecondRunOnTheSameCalculationGivesTheSameResults()
+    {
+        var calc = Calculate(100, 100, 30, 10);
+        Assert.True(calc.StartCalculation());
+
+        // Each unit is counted once, so the figures of OutdoorTemperaturesBelowRatedLowerTheInputOnly hold.
+        AssertResult(0.8371311, 1, 3.4871931, calc.CoolInputRatio, calc.CoolCapacityRatio, calc.CoolCOP);
+        AssertResult(0.8517396, 1, 3.8069472, calc.HeatInputRatio, calc.HeatCapacityRatio, calc.HeatCOP);
+    }
+
+    [Fact]
     public void MissingInputsStopWithTheirErrorCode()
     {
         var calc = new PACCalculation();
