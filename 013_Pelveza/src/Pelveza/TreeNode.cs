@@ -340,6 +340,11 @@ namespace Vrf.Collections
             {
                 throw new ArgumentException("Specified node is ancestor of this node.", "treeNode");
             }
+
+            if (IsSameNode(treeNode))
+            {
+                throw new ArgumentException("Specified node is this node.", "treeNode");
+            }
         }
 
         private void ValidateChildNode (TreeNode<TValue> treeNode)
