@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WindowsApplication1;
@@ -36,6 +37,34 @@ public class Form1Tests
                 Assert.InRange(double.Parse(Run("-5")), 1d, 31.4);
                 Assert.True(File.Exists("Tempheat.csv"));
             }
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
+    public void HeatExchangerCheckWritesTheWholeHeatingTable()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "wa1-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        string current = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = folder;
+        try
+        {
+            using (var form = new Form1())
+            {
+                typeof(Form1).GetMethod("Button6_Click", Members).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+
+            // 12 outdoor rows (-20 to 15), each with its outdoor value and the 7 indoor columns.
+            string[] rows = File.ReadAllLines("Tempheat.csv").SkipWhile(line => line != ",,15,17,19,20,21,23,25").Skip(1).TakeWhile(line => line != "").ToArray();
+            Assert.Equal(12, rows.Length);
+            Assert.StartsWith("Outdoor,-20,", rows[0]);
+            Assert.StartsWith(",15,", rows[11]);
+            Assert.All(rows, row => Assert.Equal(9, row.Split(',').Length));
         }
         finally
         {
