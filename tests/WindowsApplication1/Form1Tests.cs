@@ -72,4 +72,39 @@ public class Form1Tests
             Directory.Delete(folder, true);
         }
     }
+
+    [Fact]
+    public void TableButtonsComeBackAfterAnEntryThatIsNotANumber()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "wa1-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        string current = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = folder;
+        try
+        {
+            using (var form = new Form1())
+            {
+                Control<TextBox>(form, "TextBox6").Text = "six";
+                foreach (string button in new[] { "Button2", "Button3", "Button5", "Button6" })
+                {
+                    var error = Assert.Throws<TargetInvocationException>(() =>
+                        typeof(Form1).GetMethod(button + "_Click", Members).Invoke(form, new object[] { form, EventArgs.Empty }));
+                    Assert.IsType<InvalidCastException>(error.InnerException);
+                }
+
+                foreach (string button in new[] { "Button2", "Button3", "Button4", "Button5", "Button6" })
+                {
+                    Assert.True(Control<Button>(form, button).Enabled, button);
+                }
+            }
+
+            // The cooling file was closed, so its two header rows reached the disk.
+            Assert.Equal(2, File.ReadAllLines("Tempcool.csv").Length);
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+            Directory.Delete(folder, true);
+        }
+    }
 }
