@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using CommonCalculationsCore;
 using CommonCalculationsCore.InternalImportData;
 using CommonCalculationsCore.SavedDataRepresentation;
@@ -102,6 +104,30 @@ public class CommonCalculationsCoreTests
         Assert.Throws<ApplicationException>(() => CommonCalculationsDataManager.GetRequestDataFromStorage(storage, otherParameter));
         var ex = Assert.Throws<ApplicationException>(() => CommonCalculationsDataManager.GetRequestDataFromStorage(storage, otherTitle));
         Assert.Equal("Title value: PipeLength doesn't match any level in request data", ex.Message);
+    }
+
+    [Fact]
+    public void ImportReadsDecimalPointsUnderACommaDecimalCulture()
+    {
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        List<UnitParameterInfo> storage;
+        try
+        {
+            storage = Import(LenHeightTable, FrostingTable);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+
+        var lenHeight = CommonCalculationsDataManager.CreateRequestData(UnitNames.U10EA1E8, UnitParameterNames.OU_Cooling_CapCorByLenHeight,
+            ColumnRowNames.PipeLength, 15f, ColumnRowNames.Height, 25f);
+        var frosting = CommonCalculationsDataManager.CreateRequestData(UnitNames.CorrectionByFrosting,
+            UnitParameterNames.OU_Heating_CorrectionByFrosting, ColumnRowNames.OutdoorWB, -4f);
+
+        Assert.Equal(0.85f, CommonCalculationsDataManager.GetRequestDataFromStorage(storage, lenHeight), 4);
+        Assert.Equal(0.85f, CommonCalculationsDataManager.GetRequestDataFromStorage(storage, frosting), 4);
     }
 
     [Fact]
