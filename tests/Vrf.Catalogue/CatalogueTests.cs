@@ -359,6 +359,24 @@ public class CatalogueTests
         Assert.Equal(3, system.Pipes.Count);
     }
 
+    // A half circle from (10, 0) to (0, 0) on a symbol's closed polyline: a positive bulge turns
+    // counter-clockwise, over its chord, a negative one under it. The chord closing the polyline
+    // then runs along the picture's bottom or top edge.
+    [Theory]
+    [InlineData("1", true)]
+    [InlineData("-1", false)]
+    public void ASymbolsPolylineArcBulgesToTheSideOfItsSign(string bulge, bool overTheChord)
+    {
+        string dxf = string.Join("\n", "  0", "POLYLINE", " 70", "1", "  0", "VERTEX", " 10", "10", " 20", "0", " 30", "0", " 42", bulge,
+            "  0", "VERTEX", " 10", "0", " 20", "0", " 30", "0", "  0", "SEQEND", "  0", "EOF", "");
+
+        using (System.Drawing.Bitmap symbol = TDXFPrinter.DXFtoBMP(dxf))
+        {
+            int row = overTheChord ? symbol.Height - 2 : 1;
+            Assert.All(Enumerable.Range(symbol.Width / 4, symbol.Width / 2), x => Assert.True(symbol.GetPixel(x, row).R < 128));
+        }
+    }
+
     [Fact]
     public void NamedTextsMissingFromTheTablesReadAsTheirNames()
     {
