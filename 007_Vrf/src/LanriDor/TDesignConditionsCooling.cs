@@ -37,13 +37,12 @@ namespace LanriDor
         #region Operators
 
         /// <summary>
-        /// Either side null gives false, even when both are null, so "x != null" is always true.
-        /// Test null with ReferenceEquals instead.
+        /// One side null gives false and both null give true, so "x != null" tests for null.
         /// </summary>
         public static bool operator ==(TDesignConditionsCooling source, TDesignConditionsCooling dest)
         {
             if (object.ReferenceEquals(source, null) || object.ReferenceEquals(dest, null))
-                return false;
+                return object.ReferenceEquals(source, dest);
 
             // Float fields are compared through MathUtils.Equals, not plain ==.
             return
