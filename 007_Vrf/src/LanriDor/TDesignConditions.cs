@@ -57,7 +57,7 @@ namespace LanriDor
         {
             if (object.ReferenceEquals(source, null) || object.ReferenceEquals(destination, null))
                 return object.ReferenceEquals(source, destination);
-            // Delegates to the part operators, so a null part makes the result false.
+            // Delegates to the part operators, so a part null on one side only makes the result false.
             return source.cooling == destination.cooling && source.heating == destination.heating;
         }
 

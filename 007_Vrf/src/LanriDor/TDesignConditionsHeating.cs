@@ -37,12 +37,12 @@ namespace LanriDor
         #region Operators
 
         /// <summary>
-        /// A null on either side, or on both, gives false. Check for null with ReferenceEquals.
+        /// A null on one side gives false, and on both sides true. "x != null" tests for null.
         /// </summary>
         public static bool operator ==(TDesignConditionsHeating source, TDesignConditionsHeating dest)
         {
             if (object.ReferenceEquals(source, null) || object.ReferenceEquals(dest, null))
-                return false;
+                return object.ReferenceEquals(source, dest);
 
             // Float fields go through MathUtils.Equals rather than plain ==.
             return
