@@ -134,6 +134,20 @@ namespace Tests.VrfCore
         }
 
         [Fact]
+        public void ASystemOutsideAProjectCalculatesWithItsInterfaceAdaptor()
+        {
+            var system = NewSystem();
+            system.SuspendCalculations();
+            var adaptor = new InterfaceAdaptorModel(new TSystemController(null));
+            system.AddModel(adaptor);
+
+            system.ResumeCalculations();
+
+            Assert.Null(system.LegacyModel.project);
+            Assert.Equal(new[] { adaptor }, system.InterfaceAdaptors);
+        }
+
+        [Fact]
         public void AnExtensionValvesOutgoingPipeLeadsToTheOutdoorSide()
         {
             var system = NewSystem();
