@@ -256,6 +256,16 @@ public class CatalogueTests
         Assert.Null(model.GetCurrentOutdoorCombination());
     }
 
+    // A project saved with an outdoor model that the catalogue no longer lists.
+    [Fact]
+    public void AnOutdoorTheCatalogueDoesNotListMakesNoCombination()
+    {
+        _ = App;
+        var system = new TSystem();
+        system.OutdoorUnits.Add(new TOutdoor { Model = "MU-99A" });
+        Assert.Null(new Vrf.Core.SystemModel(system).GetCurrentOutdoorCombination());
+    }
+
     [Fact]
     public void HeadersFollowTheSystemsPipeCount()
     {
