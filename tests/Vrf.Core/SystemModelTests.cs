@@ -148,6 +148,24 @@ namespace Tests.VrfCore
         }
 
         [Fact]
+        public void AGroupedIndoorsRemoteSensorFollowsTheSubControllerChosenForIt()
+        {
+            var indoor = NewIndoor();
+            var other = NewIndoor();
+            var group = new WireGroupModel(NewSystem());
+            group.Items.Add(indoor);
+            group.Items.Add(other);
+            indoor.WireGroup = other.WireGroup = group;
+
+            // As the indoor's dialog asks while a sub controller model is chosen: taking the one
+            // it has off allows a sensor, giving it one forbids it.
+            indoor.SubControllerModel = 7;
+            Assert.False(RCUtils.IsRemoteSensorForbiddenDueToSub(indoor, 0));
+            indoor.SubControllerModel = 0;
+            Assert.True(RCUtils.IsRemoteSensorForbiddenDueToSub(indoor, 7));
+        }
+
+        [Fact]
         public void AnExtensionValvesOutgoingPipeLeadsToTheOutdoorSide()
         {
             var system = NewSystem();
