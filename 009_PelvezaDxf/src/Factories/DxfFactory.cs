@@ -96,7 +96,7 @@ namespace Vrf.Dxf.Factories
                 }
                 if (targetType == typeof(Color))
                 {
-                    return Color.FromArgb((int) value);
+                    return Color.FromArgb(255, Color.FromArgb((int) value));
                 }
             }
 
