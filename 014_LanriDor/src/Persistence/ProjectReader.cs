@@ -394,7 +394,7 @@ namespace LanriDor.Persistence
         systemModel.ActionManager.Clear();
       }
 
-      indoorModel.ZoneControllerId = indoorData.ZoneId;
+      indoorModel.ZoneControllerId = indoorData.ControlId;
       indoorModel.IsExtension = indoorData.Extension;
       indoorModel.FanSpeed = indoorData.FanSpeed;
       indoorModel.Elevation = indoorData.Elevation;
