@@ -151,6 +151,48 @@ namespace Tests.VrfPersistence
             }
         }
 
+        static Principle.IndoorViewModel SaveAndOpenOneIndoor(IndoorModel model, Action<ProjectData> change = null)
+        {
+            var project = NewProject();
+            var system = new Principle.SystemViewModel(NewSystemModel()) { SystemName = "S1" };
+            project.AddSystem(system);
+            system.AddViewModel(new Principle.IndoorViewModel(model) { Location = new Point(0, 160) });
+
+            var data = ProjectWriter.Write(project);
+            change?.Invoke(data);
+            string path = Save(data);
+            try
+            {
+                using (var file = ProjectFile.Load(path))
+                    return Assert.Single(Assert.Single(ProjectReader.Read(file.ProjectData).Systems).ViewModels.OfType<Principle.IndoorViewModel>());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void IndoorKeepsItsZoneControllerApartFromItsZone()
+        {
+            var model = Indoor("CS-56A");
+            model.ZoneId = 1;
+            model.ZoneControllerId = 2;
+
+            var read = SaveAndOpenOneIndoor(model);
+
+            Assert.Equal(1, read.ZoneId);
+            Assert.Equal(2, read.ZoneControllerId);
+        }
+
+        [Fact]
+        public void IndoorSavedWithoutAClassOpens()
+        {
+            var read = SaveAndOpenOneIndoor(Indoor("CS-56A"), data => Assert.Single(data.Systems[0].Items.OfType<IndoorData>()).Class = null);
+
+            Assert.Equal("CS-56A", read.Model.ModelName);
+        }
+
         [Fact]
         public void ManifestOfAnotherApplicationIsNoProject()
         {
