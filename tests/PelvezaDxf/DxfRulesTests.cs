@@ -290,6 +290,16 @@ namespace Tests.PelvezaDxf
         }
 
         [Fact]
+        public void LineTypeOfGapsOnlyIsDrawnSolid()
+        {
+            var record = new LineTypeRecord { Elements = new DxfList<LineTypeRecord.Element>() };
+            foreach (var length in new[] { -0.25, -0.5 })
+                record.Elements.Add(new LineTypeRecord.Element { DashOrDotOrSpaceLength = length });
+
+            Assert.Equal(System.Drawing.Drawing2D.DashStyle.Solid, LineType.Create(record).DashStyle);
+        }
+
+        [Fact]
         public void ColorNumbersFollowTheAciPalette()
         {
             Assert.Equal(new short[] { 1, 5, 7, 255 }, new[] { System.Drawing.Color.Red, System.Drawing.Color.Blue, System.Drawing.Color.Black, System.Drawing.Color.White }.Select(DxfColor.ToACI));
