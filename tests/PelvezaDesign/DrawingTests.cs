@@ -103,6 +103,23 @@ namespace Tests.PelvezaDesign
         }
 
         [Fact]
+        public void VisualMovedAfterItsLayerIsClearedStaysOutOfTheIndex()
+        {
+            using (var drawing = new TestDrawing())
+            {
+                var layer = drawing.CreateLayer();
+                var box = new Box(drawing, layer, 0, 0);
+                layer.AddVisual(box);
+
+                layer.Clear();
+                box.Move(new Size2D(5, 0));
+
+                Assert.Null(drawing.BoundingBox);
+                Assert.Empty(layer.GetObjectSnapPoints(new Point2D(5, 0), null, 1));
+            }
+        }
+
+        [Fact]
         public void PointSnapsToTheNearestObjectThenAlongAPolarAngle()
         {
             using (var drawing = new TestDrawing())
