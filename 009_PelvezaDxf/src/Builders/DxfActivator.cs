@@ -148,6 +148,7 @@ namespace Vrf.Dxf.Builders
         private static Delegate GetCreator(Type type, Type[] paramTypes)
         {
             Delegate creator;
+            lock (Creators)
             if (!Creators.TryGetValue(type, out creator) || !MatchesSignature(creator, paramTypes))
             {
                 creator = BuildCreator(type, paramTypes);
