@@ -28,7 +28,7 @@ namespace Vrf.Report.Internals {
     /// Carries the same data as Resource; the distinct type lets text resources be told apart from
     /// plain ones.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Enum)]
+    [AttributeUsage(AttributeTargets.Enum | AttributeTargets.Field)]
     public class ResourceText : Resource {
         public ResourceText(string resourceId, string defaultValue) : base(resourceId, defaultValue) { }
     }
