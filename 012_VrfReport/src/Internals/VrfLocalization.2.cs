@@ -241,11 +241,10 @@ namespace Vrf.Report.Internals {
 		[Resource("Print_String127", "Discharge")]
 		Discharge,
 		/// <summary>
-		/// The fallback says "Outdoor" while the companion NameDescriptionOfIndoorSection uses the
-		/// same key with "Indoor". Whichever text the resource actually holds is what both members
-		/// print.
+		/// Shares its key and its fallback with NameDescriptionOfIndoorSection. Whichever text the
+		/// resource actually holds is what both members print.
 		/// </summary>
-		[Resource("Print_String1112", "Description of Outdoor Units")]
+		[Resource("Print_String1112", "Description of Indoor Units")]
 		[ResourceText("Description_IndoorUnit", "Description_IndoorUnit")]
 		DescriptionTextAboutModelIndoor,
 		[Resource("Print_String1112", "Description of Indoor Units")]
