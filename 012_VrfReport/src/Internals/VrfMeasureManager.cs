@@ -49,11 +49,11 @@ namespace Vrf.Report.Internals
 
 		private static void InitMeasureIndexes()
 		{
-			rwl.AcquireWriterLock(0);
+			rwl.AcquireWriterLock(Timeout.Infinite);
 			
 			try
 			{
-				_indexMeasures = new Dictionary<VrfMeasures, MeasureAttribute>();
+				var indexMeasures = new Dictionary<VrfMeasures, MeasureAttribute>();
 
 				Type type = typeof(VrfMeasures);
 
@@ -61,9 +61,11 @@ namespace Vrf.Report.Internals
 				{
 					foreach (MeasureAttribute attributesValue in type.GetMember(resource.ToString())[0].GetCustomAttributes(typeof(MeasureAttribute), false))
 					{
-						_indexMeasures.Add(resource, attributesValue);
+						indexMeasures.Add(resource, attributesValue);
 					}
 				}
+
+				_indexMeasures = indexMeasures;
 			}
 			finally
 			{
