@@ -35,11 +35,10 @@ namespace Pelveza.Report.Internals
 
         private static void InitMeasureIndexes()
         {
-            // A timeout of zero means the call does not wait if the lock is held.
-            rwl.AcquireWriterLock(0);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
-                _indexMeasures = new Dictionary<PelvezaMeasures, MeasureAttribute>();
+                var indexMeasures = new Dictionary<PelvezaMeasures, MeasureAttribute>();
 
                 Type type = typeof(PelvezaMeasures);
 
@@ -53,9 +52,11 @@ namespace Pelveza.Report.Internals
                     // duplicate key.
                     foreach (MeasureAttribute attr in attrs)
                     {
-                        _indexMeasures.Add((PelvezaMeasures) e, attr);
+                        indexMeasures.Add((PelvezaMeasures) e, attr);
                     }
                 }
+
+                _indexMeasures = indexMeasures;
             }
             finally
             {
