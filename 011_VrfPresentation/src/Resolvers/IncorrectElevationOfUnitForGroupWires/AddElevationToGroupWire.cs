@@ -39,8 +39,9 @@ namespace Vrf.Presentation.Resolvers.IncorrectElevationOfUnitForGroupWires
                 return IsDirectionToMaster(connection.Communication, connection.OppositeEndPoint) ? connection : null;
             }
 
-            return connections.SingleOrDefault(endPoint =>
-            IsDirectionToMaster(endPoint.Communication, endPoint.OppositeEndPoint));
+            var masterConnections = connections.Where(endPoint =>
+            IsDirectionToMaster(endPoint.Communication, endPoint.OppositeEndPoint)).Take(2).ToList();
+            return masterConnections.Count == 1 ? masterConnections[0] : null;
         }
 
         protected override double GetInsufficientLength(UnitViewModel unitViewModel)
