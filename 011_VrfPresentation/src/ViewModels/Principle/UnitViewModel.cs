@@ -147,6 +147,7 @@ namespace Vrf.Presentation.ViewModels.Principle
         private void FloorOnElevationChanged(object sender, PropertyChangedEventArgs args)
         {
             UpdateElevation();
+            NotifyPropertyChanged("Elevation");
         }
 
         private void UpdateElevation()
