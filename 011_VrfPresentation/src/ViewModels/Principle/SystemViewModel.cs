@@ -942,12 +942,13 @@ namespace Vrf.Presentation.ViewModels.Principle
         /// </param>
         protected override void RemoveIndoorFromGroup(IIndoorViewModel indoorViewModel)
         {
-            // An indoor with a single group wire removes that wire; otherwise the group manager
-            // takes the indoor out and records the changes.
+            // An indoor with a single group wire removes that wire and records the group changes
+            // its removal queues; otherwise the group manager takes the indoor out and records them.
             var endPoints = ((IItemViewModel)indoorViewModel).GetEndPoints(typeof(GroupWireViewModel)).ToList();
             if (endPoints.Count == 1)
             {
                 endPoints[0].Communication.Remove();
+                GroupManager.RecordActions();
             }
             else
             {
