@@ -694,6 +694,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
             if (endPoints.Count == 1)
             {
                 endPoints[0].Communication.Remove();
+                GroupManager.RecordActions();
             }
             else
             {
