@@ -278,6 +278,33 @@ namespace Tests.VrfPresentation
         }
 
         [Fact]
+        public void AnIndoorAtTheEndOfItsGroupWireLeavesTheGroupItIsTakenOutOf()
+        {
+            var project = new ProjectViewModel(new TProject());
+            var system = new Principle.SystemViewModel(NewSystemModel());
+            project.AddSystem(system);
+            var indoors = new[] { 0, 160, 320 }.Select(x => new Principle.IndoorViewModel(Indoor("CS-56A")) { Location = new Point(x, 0) }).ToArray();
+            foreach (var indoor in indoors)
+                system.AddViewModel(indoor);
+            for (var i = 0; i < 2; i++)
+            {
+                var wire = new Principle.GroupWireViewModel();
+                wire.AddPointLast(new Principle.CommunicationPointViewModel(indoors[i].Location));
+                wire.AddPointLast(new Principle.CommunicationPointViewModel(indoors[i + 1].Location));
+                system.AddViewModel(wire);
+                indoors[i].Connect(wire.EndPoint1);
+                indoors[i + 1].Connect(wire.EndPoint2);
+                project.GroupManager.RecordActions();
+            }
+            Assert.Equal(3, indoors[0].WireGroup.Items.Count);
+
+            project.GroupManager.RemoveIndoorFromGroup(indoors[2]);
+
+            Assert.False(indoors[2].HasGroup);
+            Assert.Equal(new[] { indoors[0], indoors[1] }, indoors[0].WireGroup.Items);
+        }
+
+        [Fact]
         public void APartTurnsAboutItsAnchor()
         {
             var part = new Mounting.SystemViewModel(NewSystemModel(), true).ActiveSystemPart;
