@@ -305,6 +305,20 @@ namespace Tests.VrfPresentation
         }
 
         [Fact]
+        public void ARoomTakenFromTheProjectLeavesItsModel()
+        {
+            var project = new ProjectViewModel(new TProject());
+            var kept = new RoomViewModel();
+            var removed = new RoomViewModel();
+            project.AddRoom(kept);
+            project.AddRoom(removed);
+
+            project.RemoveRoom(removed);
+
+            Assert.Equal(new[] { kept.Model }, project.Model.Rooms.Cast<TRoom>());
+        }
+
+        [Fact]
         public void APartTurnsAboutItsAnchor()
         {
             var part = new Mounting.SystemViewModel(NewSystemModel(), true).ActiveSystemPart;
