@@ -319,6 +319,18 @@ namespace Tests.VrfPresentation
         }
 
         [Fact]
+        public void ANewSystemOpensOnItsOwnTabNotTheOverview()
+        {
+            var project = new ProjectViewModel(new TProject()) { IsActiveOverviewTab = true };
+            var system = new Principle.SystemViewModel(NewSystemModel());
+
+            project.RecordAddNewSystemAction(system);
+
+            Assert.Same(system, project.ActiveSystem);
+            Assert.False(project.IsActiveOverviewTab);
+        }
+
+        [Fact]
         public void APartTurnsAboutItsAnchor()
         {
             var part = new Mounting.SystemViewModel(NewSystemModel(), true).ActiveSystemPart;
