@@ -207,6 +207,8 @@ namespace LanriDor
             catch (Exception ex)
             {
                 Logger.Log(ex);
+                excelObject = null;
+                Headers = new List<String>();
                 _errorHandler.SetIconAlignment(tbFilename, ErrorIconAlignment.MiddleLeft);
                 _errorHandler.SetIconPadding(tbFilename, -18);
                 // Only these two exception types put an error on the file box, which the HasErrors
