@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LanriDor;
 using LanriDor.Classes;
@@ -145,6 +146,83 @@ namespace Tests.LanriDor.Print
                 AppDomain.CurrentDomain.SetData("drawn", drawn);
                 AppDomain.CurrentDomain.SetData("mounting", mounting);
                 AppDomain.CurrentDomain.SetData("pages", pages);
+            }
+        }
+
+        [Fact]
+        public void ChoosingFitToPageAfterAScaleOfNothingTakesTheOkButtonBack()
+        {
+            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(PrintTests).Assembly.Location) };
+            AppDomain domain = AppDomain.CreateDomain("print", null, setup);
+            try
+            {
+                domain.DoCallBack(FitToPageAfterAScaleOfNothing);
+                // OK greyed by the scale of nothing, and OK again once fit to page is chosen.
+                Assert.Equal("False True", domain.GetData("ok"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void FitToPageAfterAScaleOfNothing()
+        {
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            using (var main = new TfrmMain(new string[0]))
+            {
+                var legacy = new TProject { ProjectName = "Office" };
+                var system = new TSystem();
+                system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+                system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
+                legacy.AddSystem(system);
+                main.ChangeCurrentProgect(legacy.ToAdvanced());
+
+                string ok = null;
+                EventHandler user = (s, e) =>
+                {
+                    var options = Application.OpenForms.OfType<TfrmPrintOptions>().FirstOrDefault(f => f.Visible);
+                    if (options == null || ok != null) return;
+                    var button = (Button)options.Controls.Find("btnOk", true).Single();
+                    var scale = (RadioButton)options.Controls.Find("scaleRadioButton", true).Single();
+                    var fitToPage = (RadioButton)options.Controls.Find("fitToPageRadioButton", true).Single();
+                    var drawing = (NumericUpDown)options.Controls.Find("drawingNumericUpDown", true).Single();
+                    // The scale box opens its choices on a double click and takes them when they close.
+                    var edit = options.Controls.Find("scalePopupContainerEdit", true).Single();
+                    Action open = () => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { EventArgs.Empty });
+                    // Each opening makes a drop-down of its own; they are disposed with the dialog, as
+                    // Mono's finalizer fails on one left to it when the domain unloads.
+                    var dropDowns = new System.Collections.Generic.List<ToolStripDropDown>();
+                    Action close = () =>
+                    {
+                        var dropDown = (ToolStripDropDown)edit.GetType().GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(edit);
+                        dropDown.Close();
+                        dropDowns.Add(dropDown);
+                    };
+                    // The user asks for a scale of 0 m to the page, then for fit to page instead,
+                    // and closes the dialog.
+                    open();
+                    scale.Checked = true;
+                    drawing.Value = 0;
+                    close();
+                    ok = button.Enabled.ToString();
+                    open();
+                    fitToPage.Checked = true;
+                    ok += " " + button.Enabled;
+                    close();
+                    options.Close();
+                    dropDowns.ForEach(dropDown => dropDown.Dispose());
+                };
+                Application.Idle += user;
+                try
+                {
+                    main.Print(null);
+                }
+                finally
+                {
+                    Application.Idle -= user;
+                }
+                AppDomain.CurrentDomain.SetData("ok", ok);
             }
         }
 
