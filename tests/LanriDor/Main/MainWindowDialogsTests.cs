@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LanriDor;
 using LanriDor.Classes;
+using LanriDor.Commands;
 using LanriDor.Forms;
 using Vrf.Presentation.ViewModels;
 using Xunit;
@@ -122,6 +123,55 @@ namespace Tests.LanriDor.Main
                 main.Controls.OfType<ToolStrip>().SelectMany(bar => bar.Items.Cast<ToolStripItem>()).First(b => b.Text == caption).PerformClick();
                 Application.Idle -= user;
                 AppDomain.CurrentDomain.SetData("result", main.Enabled.ToString());
+            }
+        }
+
+        [Fact]
+        public void AChangedProjectStaysOpenWhenTheSaveItsCloseAsksForIsCancelledOrFails()
+        {
+            Assert.Equal("Office True, Office True", InProgramFolder(CloseAndCancelTheSave));
+        }
+
+        private static void CloseAndCancelTheSave()
+        {
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            using (var main = new TfrmMain(new string[0]))
+            {
+                // The project of CreateProject on the catalogue the main window reads beside itself.
+                var legacy = new TProject { ProjectName = "Office" };
+                var system = new TSystem();
+                system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+                system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
+                legacy.AddSystem(system);
+                var project = legacy.ToAdvanced();
+                // The start dialog is closed; asked whether to save the changes the user says Yes,
+                // then cancels Mono's save file dialog, or takes note of the failed save.
+                EventHandler user = (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                        if (form.GetType().Name == "MessageBoxForm")
+                            form.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
+                        else if (form.GetType().Name == "DialogForm")
+                            form.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                        else
+                            form.Close();
+                };
+                Application.Idle += user;
+                main.Show();
+                main.ChangeCurrentProgect(project);
+                project.ProjectChanged = true;
+                Func<string> close = () =>
+                {
+                    // The main window's close project command.
+                    ProjectCommand.Close.Execute(project);
+                    return (main.CurrentProject == null ? "closed" : main.CurrentProject.ProjectName) + " " + project.ProjectChanged;
+                };
+                string cancelled = close();
+                // Saved before in a folder that is gone now.
+                project.FileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Office.pva");
+                string failed = close();
+                Application.Idle -= user;
+                AppDomain.CurrentDomain.SetData("result", cancelled + ", " + failed);
             }
         }
     }
