@@ -95,6 +95,32 @@ namespace Tests.LanriDor.Main
         }
 
         [Fact]
+        public void AnElevationTypedAboveTheGroundOnAFloorIsTheUnitsElevation()
+        {
+            Assert.Equal("5 2.0", InProgramFolder(TypeElevationAboveTheGround));
+        }
+
+        private static void TypeElevationAboveTheGround()
+        {
+            var system = CreateProject().Systems.Single();
+            var indoor = system.IndoorViewModels.Single();
+            TImages.loadImages();
+            indoor.UnitName = system.GetAvailableUnitName();
+            // The unit stands on a floor 3 m above the ground.
+            var floor = new FloorViewModel { Name = "First", Elevation = 3 };
+            system.AddFloor(floor);
+            indoor.UpdateFloorAndElevationAboveGround(floor, 3);
+
+            using (var form = new TfrmIndoorDetails(system, indoor))
+            {
+                form.Show();
+                // The user types the unit's elevation above the ground; the box above the floor follows.
+                Find<DevExpress.XtraEditors.TextEdit>(form, "tbElevation").Text = "5.0";
+                AppDomain.CurrentDomain.SetData("result", indoor.Elevation + " " + Find<DevExpress.XtraEditors.TextEdit>(form, "relativeElevationTextBox").Text);
+            }
+        }
+
+        [Fact]
         public void AfterThePriceListsOkTheMainWindowTakesClicksAgain()
         {
             Assert.Equal("True", InProgramFolder(PriceListOk));
