@@ -371,6 +371,28 @@ namespace Tests.LanriDor.Dialogs
         }
 
         [Fact]
+        public void APriceListFileThatCannotBeOpenedImportsNothingOfTheWorkbookPickedBeforeIt()
+        {
+            Assert.Equal("", InProgramFolder(ImportAfterAFileWithoutExtension));
+        }
+
+        private static void ImportAfterAFileWithoutExtension()
+        {
+            TestCatalogue.Open();
+            string book = Workbook("prices.xlsx", new[] { "Model", "Price" }, new[] { "CS-71A", "1250.5" }, new[] { "MU-10A", "3400" });
+            // The same workbook under a name without an extension, which the import cannot open.
+            string unnamed = Path.Combine(Path.GetTempPath(), "prices-without-extension");
+            File.Copy(book, unnamed, true);
+            using (var list = new TfrmPriceList(TSApplication.Instance))
+            {
+                list.Show();
+                Import(book, Find<Button>(list, "btnImport").PerformClick, import => MapAndFinish(import, "ModelName", "Model", "Price", "Price"), unnamed);
+                var prices = Field<DataSet>(list, "dsPriceList").Tables[0].Rows.Cast<DataRow>().Select(row => row["ModelName"] + " " + row["Price"]);
+                AppDomain.CurrentDomain.SetData("result", string.Join(", ", prices));
+            }
+        }
+
+        [Fact]
         public void AFileThatIsNoWorkbookIsMarkedOnThePriceImportsFileBox()
         {
             Assert.Equal("String1775", InProgramFolder(ImportNoWorkbook));
