@@ -393,6 +393,32 @@ namespace Tests.LanriDor.Dialogs
         }
 
         [Fact]
+        public void TheWizardsIndoorImportImportsNothingOfTheWorkbookPickedBeforeAFileThatCannotBeOpened()
+        {
+            Assert.Equal("", InProgramFolder(ImportRoomsAfterAFileWithoutExtension));
+        }
+
+        private static void ImportRoomsAfterAFileWithoutExtension()
+        {
+            TestCatalogue.Open();
+            var wizard = new CreateSystemWizard();
+            wizard.InitializeWizardTree();
+            wizard.GoNext(); // building layout, one floor
+            wizard.GoNext(); // indoor units
+            string book = Workbook("rooms.xlsx", new[] { "Room", "Cooling" }, new[] { "Office", "3.6" });
+            string unnamed = Path.Combine(Path.GetTempPath(), "rooms-without-extension");
+            File.Copy(book, unnamed, true);
+            using (var form = new Form())
+            {
+                var page = new SelectIndoorsStepControl((SelectIndoorsStep)wizard.CurrentStep);
+                form.Controls.Add(page);
+                form.Show();
+                Import(book, Field<ToolStripButton>(page, "tsbImport").PerformClick, import => MapAndFinish(import, "RoomName", "Room", "RequiredTotalCapacity", "Cooling"), unnamed);
+            }
+            AppDomain.CurrentDomain.SetData("result", string.Join(", ", wizard.IndoorsTable.Rows.Cast<DataRow>().Select(row => row["RoomName"])));
+        }
+
+        [Fact]
         public void AFileThatIsNoWorkbookIsMarkedOnThePriceImportsFileBox()
         {
             Assert.Equal("String1775", InProgramFolder(ImportNoWorkbook));
