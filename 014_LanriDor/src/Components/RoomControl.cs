@@ -237,7 +237,7 @@ namespace LanriDor.Components
             }
             else if (args.Column == this.colRHCool)
             {
-                var r = this.gvRooms.GetDataRow(this.gvRooms.GetSelectedRows()[0]);
+                var r = this.gvRooms.GetDataRow(args.RowHandle);
 
                 // If DB or RH is empty, WB keeps its previous value.
                 if (r != null && r[CoolingDb] != DBNull.Value && r[CoolingRH] != DBNull.Value)
