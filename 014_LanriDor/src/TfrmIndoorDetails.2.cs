@@ -444,10 +444,10 @@ namespace LanriDor
             _indoorViewModel.PipeLength = result;
 
             _indoorViewModel.MainController = ((TSRemoteControllerType)cboMainRemote.SelectedItem).Id;
-            _indoorViewModel.MainControllerModel = comboMainModel.Properties.Items.Count == 0 ? 0 : ((TSRemoteControllerModel)comboMainModel.SelectedItem).Id;
+            _indoorViewModel.MainControllerModel = comboMainModel.SelectedItem == null ? 0 : ((TSRemoteControllerModel)comboMainModel.SelectedItem).Id;
             _indoorViewModel.SpecialisedWirelessMain = (comboMainWirelessType.Properties.Items.Count != 0) && (((RCSpecialisedWireless)comboMainWirelessType.SelectedItem).IsSpecialisedWireless);
             _indoorViewModel.SubController = ((TSRemoteControllerType)cboSubRemote.SelectedItem).Id;
-            _indoorViewModel.SubControllerModel = comboSubModel.Properties.Items.Count == 0 ? 0 : ((TSRemoteControllerModel)comboSubModel.SelectedItem).Id;
+            _indoorViewModel.SubControllerModel = comboSubModel.SelectedItem == null ? 0 : ((TSRemoteControllerModel)comboSubModel.SelectedItem).Id;
             _indoorViewModel.SpecialisedWirelessSub = ((comboSubWirelessType.Properties.Items.Count != 0) && (((RCSpecialisedWireless)comboSubWirelessType.SelectedItem).IsSpecialisedWireless));
             // A remote sensor counts as fitted whenever the selected sensor id is not 0.
             _indoorViewModel.RemoteSensor = ((RCRemoteSensor)comboRemoteSensor.SelectedItem).Id != 0;
