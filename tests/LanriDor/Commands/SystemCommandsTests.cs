@@ -40,6 +40,12 @@ namespace Tests.LanriDor.Commands
             Assert.Equal("True 1 MR-10A CS-71A / False 0 MU-10A CS-71A", Run(ConvertPipes));
         }
 
+        [Fact]
+        public void DeletingAnIndoorOfASystemWhoseOutdoorsFitNoCombinationRemovesJustTheIndoor()
+        {
+            Assert.Equal("MU-10A MU-10A / ", Run(RemoveIndoor));
+        }
+
         private static string Run(CrossAppDomainDelegate job)
         {
             // The main window reads its catalogue, translations and pictures beside itself.
@@ -105,6 +111,27 @@ namespace Tests.LanriDor.Commands
             // As the copy's tab shows it.
             bool drawn = DrawingProvider.Drawings.Get((PrincipleSystem)clone) != null;
             AppDomain.CurrentDomain.SetData("result", system.Project.Systems.Count + " " + Describe(clone) + (drawn ? " drawn" : " not drawn"));
+        }
+
+        private static void RemoveIndoor()
+        {
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            TImages.loadImages();
+            var indoor = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A");
+            var legacy = new TProject { ProjectName = "Office" };
+            var legacySystem = new TSystem();
+            // Two MU-10A: no outdoor combination of their range lists that pair.
+            legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            legacySystem.DrawingObjects.Add(new TIndoor { IndoorDataObject = indoor, XPos = 3, YPos = 2 });
+            legacy.AddSystem(legacySystem);
+            var system = (PrincipleSystem)legacy.ToAdvanced().Systems.Single();
+            system.Project.ActiveSystem = system;
+            // The user selects the indoor on the system's drawing and presses Delete.
+            var drawing = DrawingProvider.Drawings.Get(system);
+            ((DrawingElementViewModel)system.IndoorViewModels.Single()).Selected = true;
+            SystemCommand.RemoveSelectedItems.Execute(new SelectedItemsParam(drawing, system, system.SelectedItems));
+            AppDomain.CurrentDomain.SetData("result", string.Join(" ", system.OutdoorViewModels.Select(o => o.ModelName)) + " / " + string.Join(" ", system.IndoorViewModels.Select(i => i.ModelName)));
         }
 
         private static void ConvertPipes()
