@@ -82,6 +82,36 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AnOpenProjectIsAutoSavedAgainAfterAutoSaveIsTurnedOffAndOnInTheOptions()
+        {
+            var project = CreateProject();
+            var backups = Path.Combine(Path.GetTempPath(), "Backups");
+            var session = new AutoSaveManager { CurrentProject = project };
+            var before = Directory.GetFiles(backups);
+            TIndicationSettings.AutoSaveInternal = 0;
+            try
+            {
+                TIndicationSettings.AutoSaveEnabled = false;
+                TIndicationSettings.AutoSaveEnabled = true;
+                project.ProjectChanged = true;
+
+                // The next idle moment of the program saves the changed project in the background.
+                System.Threading.Thread.Sleep(20);
+                System.Windows.Forms.Application.RaiseIdle(System.EventArgs.Empty);
+                for (int i = 0; session.Saving && i < 200; i++)
+                    System.Threading.Thread.Sleep(50);
+
+                var backup = Assert.Single(Directory.GetFiles(backups).Except(before));
+                Assert.NotEqual(0, new FileInfo(backup).Length);
+            }
+            finally
+            {
+                TIndicationSettings.AutoSaveInternal = 5;
+                session.Dispose();
+            }
+        }
+
+        [Fact]
         public void ASystemsPowerDiagramNamesItsUnitsWithTheirSupplies()
         {
             var texts = InProgramFolder(ExportSystemPower);
