@@ -75,6 +75,22 @@ namespace Tests.LanriDor.Wizard
         }
 
         [Fact]
+        public void TheProductRangePageHoldsTheWizardBackWhenNoRangeFitsTheSeriesAndPipeType()
+        {
+            CreateSystemWizard wizard = OpenWizard();
+            // A gas-driven three-pipe system: no range of the catalogue is both.
+            ((ConfigureSystemStep)wizard.CurrentStep).SystemSeries = SystemSeries.GasDriven;
+            ((ConfigureSystemStep)wizard.CurrentStep).SystemWayType = SystemWayType.ThreeWay;
+            wizard.GoNext(); // building layout, one floor
+            wizard.GoNext(); // indoor units
+            wizard.GoNext(); // product range
+            var step = Assert.IsType<SpecifyProductRangeStep>(wizard.CurrentStep);
+
+            using (var form = new Form())
+                Assert.False(Show(form, new SpecifyProductRangeStepControl(step)).IsPageValidForward());
+        }
+
+        [Fact]
         public void TheFloorsPageKeepsEachFloorItsOwnObjectAcrossVisitsAndSetsTheDrawingType()
         {
             CreateSystemWizard wizard = OpenWizard();
