@@ -91,6 +91,44 @@ namespace Tests.LanriDor.Wizard
         }
 
         [Fact]
+        public void TheIndoorPageMarksAnEmptySensibleCapacityOfARowGivenByItsRequirements()
+        {
+            CreateSystemWizard wizard = OpenWizard();
+            // The range names come from the program's texts, which the page matches the rows' types against.
+            var texts = new MemoryStream();
+            var writer = new System.Resources.ResourceWriter(texts);
+            using (var program = new System.Resources.ResXResourceReader(Path.Combine(Path.GetDirectoryName(typeof(WizardPagesTests).Assembly.Location), "Resources", "Translations", "UI", "English.resx")))
+                foreach (System.Collections.DictionaryEntry text in program)
+                    writer.AddResource((string)text.Key, (string)text.Value);
+            writer.Generate();
+            texts.Position = 0;
+            using (var data = File.OpenRead(Path.Combine(XmlFolder(), "DATA.XML")))
+            using (var schema = File.OpenRead(Path.Combine(XmlFolder(), "DATASchema.XML")))
+                TSApplication.Instance = new TSApplication("English", texts, data, schema);
+            wizard.GoNext(); // building layout, one floor
+            wizard.GoNext(); // indoor units
+            var step = Assert.IsType<SelectIndoorsStep>(wizard.CurrentStep);
+            // A row of the first indoor range with its total and heating needs, the sensible need left empty.
+            TSIndoorDivision division = wizard.GetAllowedIndoorDivisions().First();
+            float minTotal, maxTotal, minHeating, maxHeating;
+            division.GetMinMaxNominals(out minTotal, out maxTotal, out minHeating, out maxHeating);
+            DataRow row = wizard.IndoorsTable.NewRow();
+            row["UnitName"] = "IU1";
+            row["IndoorType"] = division.divisionName;
+            row["RequiredTotalCapacity"] = minTotal;
+            row["RequiredHeatingCapasity"] = minHeating;
+            row["CoolingDBT"] = 27;
+            row["CoolingRH"] = 50;
+            row["HeatingDBT"] = 20;
+            wizard.IndoorsTable.Rows.Add(row);
+            wizard.IndoorsTable.AcceptChanges();
+
+            using (var form = new Form())
+                Assert.False(Show(form, new SelectIndoorsStepControl(step)).IsPageValidForward());
+            Assert.NotEqual(string.Empty, row.GetColumnError("RequiredSensibleCapacity"));
+        }
+
+        [Fact]
         public void TheFloorsPageKeepsEachFloorItsOwnObjectAcrossVisitsAndSetsTheDrawingType()
         {
             CreateSystemWizard wizard = OpenWizard();
