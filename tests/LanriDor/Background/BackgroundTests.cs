@@ -152,6 +152,43 @@ namespace Tests.LanriDor.Background
         }
 
         [Fact]
+        public void TheDialogAsksForThePasswordOfAProtectedPdfPlan()
+        {
+            Assert.Equal("InputPasswordForm", Run(ProtectedPdfPlan));
+        }
+
+        private static void ProtectedPdfPlan()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "lanridor-protected-plan.pdf");
+            File.WriteAllText(path, "%PDF-1.4\n1 0 obj << /Type /Catalog /Pages 2 0 R >> endobj\n2 0 obj << /Type /Pages /Kids [3 0 R] /Count 1 >> endobj\n" +
+                "3 0 obj << /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] >> endobj\n4 0 obj << /Filter /Standard /V 1 /R 2 >> endobj\n" +
+                "trailer << /Root 1 0 R /Encrypt 4 0 R >>\n%%EOF\n");
+            // The user closes each window that comes up.
+            var shown = new System.Collections.Generic.List<string>();
+            EventHandler user = (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    shown.Add(form.GetType().Name);
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            Application.Idle += user;
+            try
+            {
+                using (OpenMainWindow())
+                using (Load("LoadPdf", path))
+                {
+                }
+            }
+            finally
+            {
+                Application.Idle -= user;
+            }
+            Seen(string.Join(" ", shown.Distinct()));
+        }
+
+        [Fact]
         public void TheLoadBackgroundCommandPutsThePlanUnderThePartAndASavedProjectOpensWithIt()
         {
             Assert.Equal("400 300", Run(CommandAndSave));
