@@ -518,6 +518,8 @@ namespace LanriDor.Components
                         if (currentSVK.parentObject == currentPipe)
                         {
                             foundParentBranch = true;
+                            bool doubleSVK = currentSVK.doubleSVK;
+                            bool firstDownStreamPipe = true;
                             for (int j = 0; j < system.Pipes.Count; j++)
                             {
                                 TPipe downStreamPipe = (TPipe)system.Pipes[j];
@@ -525,13 +527,18 @@ namespace LanriDor.Components
                                 {
                                     //Call itself recursively sizing all downstream pipes and adding their capacities together.
                                     capacity += sizePipes(downStreamPipe, pipeSizeTableNum, true, _3way, GHP);
+                                    // setDoubleSVKFlags marks a double SVK only after sizing, so its
+                                    // test on the SVK's first pipe is made here too.
+                                    if (firstDownStreamPipe)
+                                        doubleSVK |= isBigDRUnitDirectlyDownstream(downStreamPipe) && system.getDownStreamNominalCapacity(downStreamPipe) > 16.0f;
+                                    firstDownStreamPipe = false;
                                 }
                             }
                             currentPipe.downstreamCapacity = capacity;
                             // A pipe feeding an SVK is sized from the SVK kind (single or double)
                             // and not from capacity, although downstreamCapacity is still
                             // recorded.
-                            TSPipeSize newPipeSize = sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, currentSVK.doubleSVK);
+                            TSPipeSize newPipeSize = sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, doubleSVK);
                             if (newPipeSize == null)
                                 break;
                             currentPipe.pipeSizeID = newPipeSize.ID;
