@@ -268,6 +268,31 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
+        public void ARightDragCanceledAfterTheSelectedUnitsWereDraggedLeavesThemWhereTheyWere()
+        {
+            Assert.Equal("True True", InMainWindow(SystemType.Mounting, (main, panel) =>
+            {
+                var units = panel.SystemViewModel.ViewModels.OfType<Vrf.Presentation.ViewModels.Mounting.ItemViewModel>().Where(vm => vm is IIndoorViewModel || vm is IOutdoorViewModel).ToList();
+                foreach (var unit in units)
+                    panel.ViewModelContainer.SelectedItems.Add(unit);
+                var start = units.Select(unit => unit.Location).ToList();
+                // The user drags both units aside, then starts a right drag on the plan and cancels it with Escape.
+                Point2D from = On(panel, units[0]), to = new Point2D(from.X + 60, from.Y);
+                Mouse(panel, "Down", from);
+                Mouse(panel, "Move", to);
+                Mouse(panel, "Up", to);
+                var moved = units.Select(unit => unit.Location).ToList();
+                Point2D press = new Point2D(10, 10), drag = new Point2D(70, 40);
+                Mouse(panel, "Down", press, MouseButtons.Right);
+                Mouse(panel, "Move", drag, MouseButtons.Right);
+                var escape = Message.Create(panel.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { escape, Keys.Escape });
+                Mouse(panel, "Up", drag, MouseButtons.Right);
+                return !moved.SequenceEqual(start) + " " + units.Select(unit => unit.Location).SequenceEqual(moved);
+            }, true, "CS-22A"));
+        }
+
+        [Fact]
         public void TheInstallationSpaceIsDrawnAroundEachUnitOfTheMountingPlanWhileItIsOn()
         {
             Assert.Equal("True False", InMainWindow(SystemType.Mounting, (main, panel) =>
