@@ -160,6 +160,7 @@ namespace LanriDor.Design.Tools.Principle
 							// same transaction so only the system changes persist; on plain cancel
 							// the transaction is dropped uncommitted.
 							drawing.System.RecordRemoveViewModelAction(drawing.ViewModelContainer, item);
+							drawing.System.RecordResumeCalculationsAction();
 							drawing.System.RecordSaveCurrentActiveSystemAction();
 							operation.Commit();
 						}
