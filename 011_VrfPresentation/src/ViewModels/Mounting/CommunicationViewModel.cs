@@ -422,8 +422,9 @@ namespace Vrf.Presentation.ViewModels.Mounting
     /// <summary>
     /// A deleted break point is replaced by two plain points at its two ends, each keeping its
     /// end's elevation. Any other non-connection point is replaced by one plain point at the same
-    /// spot. A connection point gets no replacement. Each insert is recorded before the delete,
-    /// because it needs the old point still in the list as its anchor.
+    /// spot, a ball valve's keeping its elevation. A connection point gets no replacement. Each
+    /// insert is recorded before the delete, because it needs the old point still in the list as
+    /// its anchor.
     /// </summary>
     public override void DeleteCommmunicationPoint(CommunicationPointViewModelBase point)
     {
@@ -442,7 +443,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
         }
         else if (communicationPoint.Type != PointType.Connection)
         {
-          var newPoint = new CommunicationPointViewModel(System, communicationPoint.Location);
+          var newPoint = new CommunicationPointViewModel(System, communicationPoint.Location) { Elevation = communicationPoint.Type == PointType.Simple ? 0 : communicationPoint.Elevation };
           System.ActionManager.RecordAction(new InsertPointAction(this, newPoint, communicationPoint));
         }
 
