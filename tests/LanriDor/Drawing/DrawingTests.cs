@@ -293,6 +293,34 @@ namespace Tests.LanriDor.DrawingPanels
         }
 
         [Fact]
+        public void ADragOfThePipeOnTheMountingPlanCanceledBeforeItMovesLeavesThePipeWhereItWas()
+        {
+            Assert.Equal("True True", InMainWindow(SystemType.Mounting, (main, panel) =>
+            {
+                var pipe = panel.SystemViewModel.ViewModels.OfType<Vrf.Presentation.ViewModels.Mounting.PipeViewModel>().Single();
+                Func<string> where = () => string.Join(" ", pipe.Points.Select(point => point.Location));
+                // The user drags the pipe along its longest run and drops it, then presses on it again, starts a drag and cancels it with Escape.
+                var run = Enumerable.Range(1, pipe.Points.Count - 1).Select(i => new[] { panel.ToScreen(pipe.Points[i - 1].Location), panel.ToScreen(pipe.Points[i].Location) })
+                    .OrderByDescending(ends => ends[0].Distance(ends[1])).First();
+                double length = run[0].Distance(run[1]);
+                Func<double, Point2D> along = offset => new Point2D(run[0].X + (run[1].X - run[0].X) * offset / length, run[0].Y + (run[1].Y - run[0].Y) * offset / length);
+                string start = where();
+                Click(panel, along(100));
+                Mouse(panel, "Down", along(100));
+                Mouse(panel, "Move", along(140));
+                Mouse(panel, "Move", along(180));
+                Mouse(panel, "Up", along(180));
+                string moved = where();
+                Mouse(panel, "Down", along(170));
+                Mouse(panel, "Move", along(230));
+                var escape = Message.Create(panel.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { escape, Keys.Escape });
+                Mouse(panel, "Up", along(230));
+                return (moved != start) + " " + (where() == moved);
+            }, true, "CS-22A"));
+        }
+
+        [Fact]
         public void TheInstallationSpaceIsDrawnAroundEachUnitOfTheMountingPlanWhileItIsOn()
         {
             Assert.Equal("True False", InMainWindow(SystemType.Mounting, (main, panel) =>
