@@ -194,6 +194,8 @@ namespace LanriDor.Design.Tools.Mounting
 				return false;
 			}
 
+			if (!_drawMode) return true;
+
 			_corner2 = mouseArgs.Location;
 			_drawMode = false;
 
@@ -232,6 +234,7 @@ namespace LanriDor.Design.Tools.Mounting
 				if (_drawMode)
 				{
 					_drawMode = false;
+					Drawing.Refresh();
 					return true;
 				}
 
