@@ -161,9 +161,9 @@ namespace LanriDor.Design.Visuals.Mounting
                 }
 
                 string code = ViewModel.Code;
-                // Convert.ToSingle throws on a non-numeric code; a code of zero or less is not
-                // shown.
-                if (Drawing.System.ShowBranchModels && !string.IsNullOrEmpty(code) && Convert.ToSingle(code) > 0)
+                float codeValue;
+                // A non-numeric code, or a code of zero or less, is not shown.
+                if (Drawing.System.ShowBranchModels && !string.IsNullOrEmpty(code) && float.TryParse(code, out codeValue) && codeValue > 0)
                 {
                     var fieldDistance = 0.05/Drawing.SystemPart.Scale;
                     var backgroundBrush = new SolidBrush(Color.FromArgb(127, 255, 255, 255));
