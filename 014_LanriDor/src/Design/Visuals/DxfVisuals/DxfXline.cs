@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Vrf;
+using Vrf.Design;
 using Vrf.Dxf.Entities;
 using Vrf.Dxf.Tables;
 
@@ -40,12 +41,13 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         {
 
             var pen = GetPen(layer, blockStyle);
-            // Twice the larger side of the visible clip area gives each half a length meant to
-            // reach past the visible area, so it looks unbounded.
-            var forward = (PointF) (_endVector*(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height)*2));
-            var backward = (PointF)(_endVector * -(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height) * 2));
-            g.DrawLine(pen, _startPoint, new PointF(_startPoint.X + forward.X, _startPoint.Y + forward.Y));
-            g.DrawLine(pen, _startPoint, new PointF(_startPoint.X + backward.X, _startPoint.Y + backward.Y));
+            // Twice the larger side of the visible clip area, taken to world units, gives each half
+            // a length meant to reach past the visible area, so it looks unbounded.
+            var length = (float)viewport.ToWorld(Math.Max(g.VisibleClipBounds.Width, g.VisibleClipBounds.Height) * 2);
+            var forward = (PointF)(_endVector * length);
+            var backward = (PointF)(_endVector * -length);
+            viewport.DrawLine(g, pen, _startPoint, new PointF(_startPoint.X + forward.X, _startPoint.Y + forward.Y));
+            viewport.DrawLine(g, pen, _startPoint, new PointF(_startPoint.X + backward.X, _startPoint.Y + backward.Y));
         }
     }
 }
