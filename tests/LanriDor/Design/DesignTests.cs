@@ -1,5 +1,9 @@
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Threading;
 using LanriDor.Design;
+using LanriDor.Design.Visuals.DxfVisuals;
 using LanriDor.Design.Visuals.Mounting;
 using Vrf;
 using Vrf.Design;
@@ -77,6 +81,27 @@ namespace Tests.LanriDor.Design
 
             Assert.False(slow);
             Assert.Equal(PixelOffsetMode.Default, manager.PixelOffsetMode);
+        }
+
+        /// <summary>A layer showing a DXF drawing of the given entities, as the program makes one for a unit's picture.</summary>
+        private static DxfLayer DxfDrawing(string entities)
+        {
+            string dxf = "0\nSECTION\n2\nHEADER\n9\n$ACADVER\n1\nAC1018\n0\nENDSEC\n0\nSECTION\n2\nENTITIES\n" + entities + "0\nENDSEC\n0\nEOF\n";
+            var document = Vrf.Dxf.DxfDocument.Load(new MemoryStream(Encoding.ASCII.GetBytes(dxf)), null, null);
+            return new DxfLayer(null) { DxfDocument = document, IgnoreSpatialIndex = true };
+        }
+
+        [Fact]
+        public void AClosedCurveFitPolylineIsDrawnOverItsVertices()
+        {
+            // Flags 3: closed and curve-fit; the middle vertex is one the fitting added (flag 1), none is a spline frame point.
+            var layer = DxfDrawing("0\nPOLYLINE\n5\n2B\n330\n1F\n100\nAcDbEntity\n8\n0\n100\nAcDb2dPolyline\n66\n1\n10\n0\n20\n0\n30\n0\n70\n3\n" +
+                "0\nVERTEX\n5\n2C\n330\n2B\n100\nAcDbEntity\n8\n0\n100\nAcDbVertex\n100\nAcDb2dVertex\n10\n100\n20\n100\n30\n0\n70\n0\n" +
+                "0\nVERTEX\n5\n2D\n330\n2B\n100\nAcDbEntity\n8\n0\n100\nAcDbVertex\n100\nAcDb2dVertex\n10\n300\n20\n150\n30\n0\n70\n1\n" +
+                "0\nVERTEX\n5\n2E\n330\n2B\n100\nAcDbEntity\n8\n0\n100\nAcDbVertex\n100\nAcDb2dVertex\n10\n500\n20\n100\n30\n0\n70\n0\n" +
+                "0\nSEQEND\n5\n2F\n330\n2B\n100\nAcDbEntity\n8\n0\n");
+
+            Assert.Equal(new Rectangle(100, 100, 400, 50), layer.BoundingBox);
         }
 
         private static bool RenderFrames(GraphicsQualityManager manager, int frames, int milliseconds)
