@@ -104,6 +104,16 @@ namespace Tests.LanriDor.Design
             Assert.Equal(new Rectangle(100, 100, 400, 50), layer.BoundingBox);
         }
 
+        [Fact]
+        public void AHalfEllipseSnapsAsAnArc()
+        {
+            // Centre (1000, 500), major axis 200 along X, minor 100, from π/2 to 3π/2: the half left of the centre.
+            var ellipse = DxfDrawing("0\nELLIPSE\n5\n30\n330\n1F\n100\nAcDbEntity\n8\n0\n100\nAcDbEllipse\n10\n1000\n20\n500\n30\n0\n11\n200\n21\n0\n31\n0\n40\n0.5\n41\n1.5707963267949\n42\n4.71238898038469\n").Visuals.Single();
+
+            Assert.NotNull(ellipse.GetSnapPointAvoidingRestrictions(new Point2D(800, 500), null, 1));
+            Assert.Null(ellipse.GetSnapPointAvoidingRestrictions(new Point2D(1200, 500), null, 1));
+        }
+
         private static bool RenderFrames(GraphicsQualityManager manager, int frames, int milliseconds)
         {
             bool slow = false;
