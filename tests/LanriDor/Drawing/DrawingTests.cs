@@ -434,6 +434,23 @@ namespace Tests.LanriDor.DrawingPanels
             }, withOutdoor: true));
         }
 
+        [Fact]
+        public void AHeaderWhoseCatalogueCodeIsNoNumberIsDrawnWhileBranchModelsAreShown()
+        {
+            // The wizard's one branch made a header, with the model a project read from file gives it: HD-4, whose code is H4.
+            Assert.Equal("H4 True", InMainWindow(SystemType.Principle, (main, panel) =>
+            {
+                var system = (Vrf.Presentation.ViewModels.Principle.SystemViewModel)panel.SystemViewModel;
+                system.ConvertBranchToHeaderCommand.Execute(system.ViewModels.OfType<Vrf.Presentation.ViewModels.Principle.PipeBranchViewModel>().Single());
+                var header = system.ViewModels.OfType<Vrf.Presentation.ViewModels.Principle.HeaderViewModel>().Single();
+                header.Model.LegacyModel.headerModel = "HD-4";
+                Wait();
+                using (var bitmap = new Bitmap(panel.Width, panel.Height))
+                    panel.DrawToBitmap(bitmap, panel.ClientRectangle);
+                return header.Code + " " + system.ShowBranchModels;
+            }, true, "CS-22A", "CS-22A"));
+        }
+
         /// <summary>Runs a job in the main window on a new system of the series the wizard made on the series' first range's first outdoor, with the given indoor models.</summary>
         private string InMainWindow(SystemSeries series, Func<TfrmMain, DrawingPanel, string> job, params string[] indoors)
         {
