@@ -54,19 +54,8 @@ namespace Vrf.Dxf
         {
             // A null value hashes as 128. Multiplication binds before XOR, so code 1 with a null
             // value gives 397 ^ 128 = 269.
-            var h = _value is byte[] ? BytesHash((byte[])_value) : _value != null ? _value.GetHashCode() : 128;
+            var h = _value is byte[] ? Pelveza.Collections.ArrayEqualityComparer<Byte>.Default.GetHashCode((byte[])_value) : _value != null ? _value.GetHashCode() : 128;
             return _code.GetHashCode() * 397 ^ h;
-        }
-
-        private static int BytesHash(byte[] bytes)
-        {
-            unchecked
-            {
-                int h = 17;
-                foreach (var b in bytes)
-                    h = h * 31 + b;
-                return h;
-            }
         }
 
     }
