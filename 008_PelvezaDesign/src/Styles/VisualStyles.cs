@@ -103,7 +103,8 @@ namespace Vrf.Design.Styles
 
             Type objType = obj.GetType();
             Style objStyle = GetStyle(objType);
-            Style parentStyle = object.ReferenceEquals(FindStyleNode(objType).Parent, null) ? objStyle : FindStyleNode(objType).Parent.Value;
+            StyleNode styleNode = FindStyleNode(objType);
+            Style parentStyle = object.ReferenceEquals(styleNode.Parent, null) ? objStyle : styleNode.Parent.Value;
 
             StyleCase parentCase = new StyleCase();
             StyleCase outCase = new StyleCase();
