@@ -253,11 +253,9 @@ public partial class Form1 : Form {
 
 		// j starts at 1, so OutdoorDB[0] is never read.
 		int j = 1;
-		bool CalOK;
 
 		do {
 			int i = 0;
-			CalOK = false;
 
 			do {
 				decimal outdoor_env_dbtemp = OutdoorDB[j];
@@ -506,9 +504,8 @@ public partial class Form1 : Form {
 					sw.Write("," + CAP);
 				}
 
-				// CalOK is set only here, once cell j == 1, i == 1 is reached. This cell reruns
-				// the calculation with the form's heating conditions from TextBox6 and TextBox7 to
-				// fill the result boxes.
+				// Cell j == 1, i == 1 reruns the calculation with the form's heating conditions
+				// from TextBox6 and TextBox7 to fill the result boxes.
 				if (j == 1 & i == 1) {
 					var temp3 = pacCalculation1.OutsideTemperature;
 					temp3.CoolDB = Conversions.ToDecimal(TextBox1.Text);
@@ -541,7 +538,6 @@ public partial class Form1 : Form {
 						double value4 = Convert.ToDouble(pacCalculation1.CoolCapacityRatio) * Conversions.ToDouble(COOL_CAP);
 						CoolCapaTxt.Text = Strings.Format(value4, "0.0").ToString();
 					}
-					CalOK = true;
 					pacCalculation1.Clear();
 				} else {
 					// Clear runs before the next cell because the unit loops above add the whole
