@@ -168,6 +168,12 @@ namespace Tests.LanriDor.DrawingPanels
             Mouse(panel, "Up", at);
         }
 
+        private static void Escape(DrawingPanel panel)
+        {
+            var escape = Message.Create(panel.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { escape, Keys.Escape });
+        }
+
         /// <summary>A principle system with the wizard's outdoor and an indoor dropped beside it, the view zoomed out to show both.</summary>
         private static ItemViewModelBase IndoorBesideOutdoor(TfrmMain main, DrawingPanel panel)
         {
@@ -285,8 +291,7 @@ namespace Tests.LanriDor.DrawingPanels
                 Point2D press = new Point2D(10, 10), drag = new Point2D(70, 40);
                 Mouse(panel, "Down", press, MouseButtons.Right);
                 Mouse(panel, "Move", drag, MouseButtons.Right);
-                var escape = Message.Create(panel.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
-                typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { escape, Keys.Escape });
+                Escape(panel);
                 Mouse(panel, "Up", drag, MouseButtons.Right);
                 return !moved.SequenceEqual(start) + " " + units.Select(unit => unit.Location).SequenceEqual(moved);
             }, true, "CS-22A"));
@@ -313,8 +318,7 @@ namespace Tests.LanriDor.DrawingPanels
                 string moved = where();
                 Mouse(panel, "Down", along(170));
                 Mouse(panel, "Move", along(230));
-                var escape = Message.Create(panel.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
-                typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { escape, Keys.Escape });
+                Escape(panel);
                 Mouse(panel, "Up", along(230));
                 return (moved != start) + " " + (where() == moved);
             }, true, "CS-22A"));

@@ -50,6 +50,12 @@ namespace Tests.LanriDor.Print
         /// </summary>
         private static object Print(string option, string result, int? scale = null)
         {
+            return InProgramFolder(PrintAsTheMainWindowDoes, result, option, scale);
+        }
+
+        /// <summary>Runs the job with the option and scale given, and gives back what it left under the name.</summary>
+        private static object InProgramFolder(CrossAppDomainDelegate job, string result, string option = null, int? scale = null)
+        {
             // The main window reads its catalogue, translations and pictures beside itself.
             var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(PrintTests).Assembly.Location) };
             AppDomain domain = AppDomain.CreateDomain("print", null, setup);
@@ -57,7 +63,7 @@ namespace Tests.LanriDor.Print
             {
                 domain.SetData("option", option);
                 domain.SetData("scale", scale);
-                domain.DoCallBack(PrintAsTheMainWindowDoes);
+                domain.DoCallBack(job);
                 return domain.GetData(result);
             }
             finally
@@ -66,17 +72,23 @@ namespace Tests.LanriDor.Print
             }
         }
 
+        /// <summary>Opens in the main window a project of one system, an MU-10A with a CS-71A.</summary>
+        private static void OpenProject(TfrmMain main)
+        {
+            var legacy = new TProject { ProjectName = "Office" };
+            var system = new TSystem();
+            system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
+            legacy.AddSystem(system);
+            main.ChangeCurrentProgect(legacy.ToAdvanced());
+        }
+
         private static void PrintAsTheMainWindowDoes()
         {
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             using (var main = new TfrmMain(new string[0]))
             {
-                var legacy = new TProject { ProjectName = "Office" };
-                var system = new TSystem();
-                system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
-                system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
-                legacy.AddSystem(system);
-                main.ChangeCurrentProgect(legacy.ToAdvanced());
+                OpenProject(main);
                 main.ActivateOrCreateProjectOverviewTab(main.CurrentProject);
 
                 // The user asks for the one option alone and presses OK, and OK again to print
@@ -152,18 +164,8 @@ namespace Tests.LanriDor.Print
         [Fact]
         public void ChoosingFitToPageAfterAScaleOfNothingTakesTheOkButtonBack()
         {
-            var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(PrintTests).Assembly.Location) };
-            AppDomain domain = AppDomain.CreateDomain("print", null, setup);
-            try
-            {
-                domain.DoCallBack(FitToPageAfterAScaleOfNothing);
-                // OK greyed by the scale of nothing, and OK again once fit to page is chosen.
-                Assert.Equal("False True", domain.GetData("ok"));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            // OK greyed by the scale of nothing, and OK again once fit to page is chosen.
+            Assert.Equal("False True", InProgramFolder(FitToPageAfterAScaleOfNothing, "ok"));
         }
 
         private static void FitToPageAfterAScaleOfNothing()
@@ -171,12 +173,7 @@ namespace Tests.LanriDor.Print
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             using (var main = new TfrmMain(new string[0]))
             {
-                var legacy = new TProject { ProjectName = "Office" };
-                var system = new TSystem();
-                system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
-                system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
-                legacy.AddSystem(system);
-                main.ChangeCurrentProgect(legacy.ToAdvanced());
+                OpenProject(main);
 
                 string ok = null;
                 EventHandler user = (s, e) =>
