@@ -356,7 +356,9 @@ namespace LanriDor
                 var row = gridViewRooms.GetDataRow(value);
                 var name = row["RoomName"] as string;
 
-                RoomViewModel room = (from r in _project.Rooms where r.RoomName == name select r).FirstOrDefault();
+                var originalName = row.HasVersion(DataRowVersion.Original) ? row["RoomName", DataRowVersion.Original] as string : null;
+
+                RoomViewModel room = (from r in _project.Rooms where r.RoomName == originalName select r).FirstOrDefault();
                 if (room != null)
                 {
                     // Count the indoor units, across all systems, that point at this room. A room

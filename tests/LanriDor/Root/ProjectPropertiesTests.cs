@@ -1,6 +1,9 @@
+using System;
 using System.IO;
+using System.Linq;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTab;
 using LanriDor;
 using LanriDor.Classes;
 using Vrf.Presentation.ViewModels;
@@ -27,6 +30,44 @@ namespace Tests.LanriDor.Root
                 var view = (ColumnView)grid.MainView;
                 Assert.Equal(1, view.RowCount);
                 Assert.Equal("Hall", view.GetRowCellValue(0, "RoomName"));
+            }
+        }
+
+        [Fact]
+        public void ARoomRenamedInTheGridIsRemovedOnlyOnceTheUserAgreesWhileAUnitIsInIt()
+        {
+            TestCatalogue.Open();
+            var legacy = new TProject { ProjectName = "Office" };
+            var system = new TSystem();
+            system.DrawingObjects.Add(new TIndoor { IndoorDataObject = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
+            legacy.AddSystem(system);
+            var project = legacy.ToAdvanced();
+            var hall = new RoomViewModel { RoomName = "Hall", CoolingDb = 27, CoolingWb = 19, HeatingDb = 20 };
+            project.AddRoom(hall);
+            project.Systems[0].IndoorViewModels.Single().Room = hall;
+
+            using (var form = new TfrmProjectProperties(project))
+            {
+                form.Show();
+                var view = (ColumnView)((GridControl)form.Controls.Find("gridControlRooms", true)[0]).MainView;
+                // On the rooms tab the user renames the room, removes it, and answers No when asked.
+                var tabs = (XtraTabControl)form.Controls.Find("xtraTabControl1", true)[0];
+                tabs.SelectedTabPage = (XtraTabPage)tabs.Controls.Find("tabRooms", false)[0];
+                view.SetRowCellValue(0, "RoomName", "Lobby");
+                string asked = null;
+                EventHandler user = (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                    {
+                        asked = box.Text;
+                        box.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick();
+                    }
+                };
+                Application.Idle += user;
+                ((Button)form.Controls.Find("btnRemoveRoom", true)[0]).PerformClick();
+                Application.Idle -= user;
+                Assert.NotNull(asked);
+                Assert.Equal(1, view.RowCount);
             }
         }
     }
