@@ -57,7 +57,7 @@ namespace LanriDor
             btnFinish.SetTextWithAutoEllipsis(translator.getString(447));
             btnCancel.SetTextWithAutoEllipsis(translator.getString(4));
             this.Text = translator.getString(600);
-            if (talvatoData.outdoorDivisions.Count > 0)
+            if (this.comboProductRange.Properties.Items.Count > 0)
             {
                 this.comboProductRange.SelectedIndex = 0;
             }
