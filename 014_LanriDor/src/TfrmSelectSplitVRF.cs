@@ -100,9 +100,10 @@ namespace LanriDor
                 // longer languages would clip it.
                 groupVRF.Width = (int) g.MeasureString(groupVRF.Text, groupVRF.Font).Width + 40;
             }
-            // The dialog width is the sum of the three groups plus margin; the groups are then
-            // laid out left to right with 10-pixel gaps, e.g. 138 + 172 + 113 + 10 = 433.
-            Size = new System.Drawing.Size((10 + systemTypeBox.Size.Width + groupVRF.Size.Width + typeSystem.Size.Width), Size.Height);
+            // The dialog client width is the sum of the three groups plus 10-pixel margins before,
+            // between and after them; the groups are then laid out left to right with 10-pixel gaps,
+            // e.g. 138 + 172 + 113 + 40 = 463.
+            ClientSize = new System.Drawing.Size((40 + systemTypeBox.Size.Width + groupVRF.Size.Width + typeSystem.Size.Width), ClientSize.Height);
             int left = 10;
             systemTypeBox.Location = new System.Drawing.Point(left, systemTypeBox.Location.Y);
             left = left + systemTypeBox.Size.Width + 10;
