@@ -233,6 +233,11 @@ namespace LanriDor
                     {
                         hour = d.Hour + 1;
                     }
+                    else
+                    {
+                        // In hour 23 the time stays within the day at 23:45.
+                        min = 45;
+                    }
                 }
                 
             }
