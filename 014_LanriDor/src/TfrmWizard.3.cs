@@ -982,6 +982,10 @@ namespace LanriDor {
       }
       else {
         selectedSystem = BuildSplitSystem(systemType);
+        // Without a chosen outdoor unit no system is built, and the wizard stays open.
+        if (selectedSystem == null) {
+          return;
+        }
         SetBackground(selectedSystem);
       }
 

@@ -23,7 +23,7 @@ namespace LanriDor {
             system.threePipe = false;
             system.splitSystem = true;
 
-            if (SelectedSplitOU != "") {
+            {
                 String ouDiv = SelectedSplitOU;
                 if (ouDiv != "") {
                     if (rdoSingle.Checked) {
@@ -50,6 +50,7 @@ namespace LanriDor {
                 } else {
                     ((TTranslator) talvatoApp.translator).translateDialog(307, 308, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     TfrmMain.ActiveSystem.Dispose();
+                    return null;
                 }
             }
 
@@ -391,6 +392,9 @@ namespace LanriDor {
             // so results depend on the list order. For example, with HPs [8, 10, 12], two units
             // and 18 HP, i = 0 matches 10 + 8 and returns the 10 HP model, then the 8 HP model.
             // The first match wins.
+            if (tsOutdoorArray.Count == 1) {
+                tsOutdoorArray.Add(tsOutdoorArray[0]);
+            }
             for (int i = 0; i < tsOutdoorArray.Count - 1; i++) {
                 if (numberOfOU == 1) {
                     if (((TSOutdoor) tsOutdoorArray[i]).HP == currentHP) {
