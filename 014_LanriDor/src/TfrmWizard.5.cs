@@ -384,7 +384,7 @@ namespace LanriDor
                     }
                     else
                     {
-                        newrow["coolingRequirement"] = null;
+                        newrow["coolingRequirement"] = DBNull.Value;
                     }
                     if (heat)
                     {
@@ -392,7 +392,7 @@ namespace LanriDor
                     }
                     else
                     {
-                        newrow["heatingRequirement"] = null;
+                        newrow["heatingRequirement"] = DBNull.Value;
                     }
                     if (sen)
                     {
@@ -400,7 +400,7 @@ namespace LanriDor
                     }
                     else
                     {
-                        newrow["sensibleRequirement"] = null;
+                        newrow["sensibleRequirement"] = DBNull.Value;
                     }
                     newrow["RoomHeight"] = r["InternalHeight"];
                     newrow["RoomWidth"] = r["InternalWidth"];
@@ -656,6 +656,10 @@ namespace LanriDor
                                 btnDelete.Enabled = true;
                             }
                             catch (OutOfMemoryException ex)
+                            {
+                                ShowErrorMessage(ex, 992);
+                            }
+                            catch (ArgumentException ex)
                             {
                                 ShowErrorMessage(ex, 992);
                             }
