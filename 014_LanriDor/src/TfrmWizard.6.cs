@@ -211,7 +211,7 @@ namespace LanriDor
             var tableADbType1Name = GetIndoorGroupName(IndoorGroupType.TypeADbType1deprecated);
             // Runs when the new cell value equals the TypeADbType1deprecated group name. The room
             // fields are then cleared before the row is shown again.
-            if (((string)e.Value).Equals(tableADbType1Name, StringComparison.InvariantCultureIgnoreCase))
+            if (string.Equals(e.Value as string, tableADbType1Name, StringComparison.InvariantCultureIgnoreCase))
             {
                 GridView gridView = (GridView)sender;
                 int rowHandle = gridView.GetSelectedRows()[0];
