@@ -56,10 +56,9 @@ namespace ValnoVo
             int idx = 0;
             foreach (TCCNode o in links)
             {
-                // The check runs against the existing adapters only, never against adapters
-                // created in this loop. Once every existing adapter is full, each further link
-                // therefore gets a new adapter of its own.
-                if (ttCAs.All(c => c.Nodes.Count == 2))
+                // Once every existing adapter is full, further links fill the adapter created in
+                // this loop, and a new adapter is started only when that one is full too.
+                if (ttCAs.All(c => c.Nodes.Count == 2) && (targetCANode == null || targetCANode.Nodes.Count == 2))
                 {
                     // Start a new CA.
                     link = 2;
@@ -68,7 +67,7 @@ namespace ValnoVo
                     targetCANode = new CommunicationAdapterNode(new TCCData_CA_Auto("CA " + ca, false));
                     ca++;
                 }
-                else
+                else if (ttCAs.Any(c => c.Nodes.Count != 2))
                 {
                     // Add links into the first CA that has less than 2 links.
                     targetCANode = ttCAs.First(c => c.Nodes.Count != 2);
@@ -90,7 +89,7 @@ namespace ValnoVo
 
                 // Only adapters not yet under the owner are collected, to be added after the
                 // existing ones are re-added.
-                if (!owner.Nodes.Contains(targetCANode))
+                if (!owner.Nodes.Contains(targetCANode) && !createdCAs.Contains(targetCANode))
                 {
                     createdCAs.Add(targetCANode);
                 }
