@@ -226,7 +226,7 @@ namespace ValnoVo
                             )
                         {
                             // find the last ( most recently added ) PAIMS item
-                            TCCNode amyNode = treeView1.Nodes.Cast<TCCNode>().Last(m => m.ccData.CCType == TCCData.eCCType.AMY);
+                            TCCNode amyNode = treeView1.Nodes.Cast<TCCNode>().LastOrDefault(m => m.ccData.CCType == TCCData.eCCType.AMY);
                             if (amyNode != null)
                             {
                                 ContextMenuStrip cms = GetContextMenu(amyNode);
@@ -772,6 +772,7 @@ namespace ValnoVo
             // models get a translated suffix.
             var supportedModels = 
                     LanriDor.TSApplication.Instance.TALVATOData.CentralControllers.Where(c => c.CCTypeId == currentTypeId).OrderBy(c => c.Order);
+            var modelItems = new List<ToolStripMenuItem>();
             foreach (LanriDor.TSCentralController controller in supportedModels)
             {
                 var modelDescr = controller.Model;
@@ -790,7 +791,7 @@ namespace ValnoVo
                     if (! newModel.Checked)
                     {
                         //turn all the other modles off
-                        foreach (var item in contextMenu.Items)
+                        foreach (var item in modelItems)
                         {
                             if (item != newModel)
                             {
@@ -803,6 +804,7 @@ namespace ValnoVo
                     doUpdateTreeView(treeView1);
                     LanriDor.TfrmMain.Current.SetProjectChangedState();
                 };
+                modelItems.Add(newModel);
                 contextMenu.Items.Add(newModel);
             }
         }
