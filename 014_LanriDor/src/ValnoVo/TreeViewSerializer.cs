@@ -144,6 +144,12 @@ namespace ValnoVo {
           }
         }
 
+        // A system that the project no longer has leaves the tree with its subtree, as
+        // TCCNode.updateSystems drops the node of a removed system.
+        foreach (TCCNode systemNode in TCCNode.findAllByType(treeView, TCCData.eCCType.SYSTEM).Where(n => ((TCCData_System)n.ccData).systemObj == null)) {
+          systemNode.Remove();
+        }
+
         // Any restored PAIMS controller without a Base module gets one, keeping the rule that Base
         // is always present.
         SetDefaultPaimsModule(treeView);
@@ -189,20 +195,27 @@ namespace ValnoVo {
           node.Expand();
         }
       } else if (propertyName == XmlNodeSystemNameAtt) {
-        // If no system has this name, systemObj keeps its previous value and the count attributes
-        // that follow write into it.
+        // If no system has this name, systemObj is left unlinked, the count attributes that
+        // follow are ignored, and the node is dropped once the tree is read.
         TSystem existingSystem = findSystemByName(value, pSysArray);
+        SystemModel Model = null;
         if (existingSystem != null) {
-          SystemModel Model = TSApplication.Instance.ActiveProject.SystemModels.Where(m => m.LegacyModel == existingSystem).FirstOrDefault();
-          ((TCCData_System)node.ccData).systemObj = Model;
+          Model = TSApplication.Instance.ActiveProject.SystemModels.Where(m => m.LegacyModel == existingSystem).FirstOrDefault();
         }
+        ((TCCData_System)node.ccData).systemObj = Model;
       } else if (propertyName == XmlNodeNumIUsAtt) {
+        if (((TCCData_System)node.ccData).systemObj == null)
+          return;
         ((TCCData_System)node.ccData).systemObj.LegacyModel.numIUs = int.Parse(value);
         ((TCCData_System)node.ccData).updateSummaryStats();
       } else if (propertyName == XmlNodeNumIUsUncAtt) {
+        if (((TCCData_System)node.ccData).systemObj == null)
+          return;
         ((TCCData_System)node.ccData).systemObj.LegacyModel.numIUsUncontrolled = int.Parse(value);
         ((TCCData_System)node.ccData).updateSummaryStats();
       } else if (propertyName == XmlNodeNumOUsAtt) {
+        if (((TCCData_System)node.ccData).systemObj == null)
+          return;
         ((TCCData_System)node.ccData).systemObj.LegacyModel.numOUs = int.Parse(value);
         ((TCCData_System)node.ccData).updateSummaryStats();
       } else if (propertyName == XmlNodeId) {

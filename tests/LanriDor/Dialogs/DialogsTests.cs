@@ -97,16 +97,39 @@ namespace Tests.LanriDor.Dialogs
         {
             using (var main = OpenOverview())
             {
-                var overview = main.MdiChildren.OfType<TfrmControlsTreeView>().Single();
-                var palette = Find<TreeView>(overview, "treeView2");
-                var controller = palette.Nodes[0].Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.SYSTEM_CONTROLLER);
-                // As the user drags the palette's system controller onto the system.
-                DropOn(overview.treeView1, controller, overview.treeView1.Nodes[0]);
-                string shown = Describe(overview.treeView1);
+                string shown = Describe(ControlTheSystem(main).treeView1);
                 // The project keeps the tree as its controls text, from which opening the saved project builds it again.
                 using (var reopened = new TfrmControlsTreeView(main.CurrentProject.ControlsXml, main.TALVATOApplication.txt))
                     AppDomain.CurrentDomain.SetData("result", shown + " | " + Describe(reopened.treeView1));
             }
+        }
+
+        [Fact]
+        public void AControlsTreeSavedWithASystemTheProjectNoLongerHasOpensWithoutThatSystem()
+        {
+            Assert.Equal("SC_GROUP[SYSTEM_CONTROLLER[]]", InProgramFolder(ReopenWithoutTheSystem));
+        }
+
+        private static void ReopenWithoutTheSystem()
+        {
+            using (var main = OpenOverview())
+            {
+                ControlTheSystem(main);
+                // The saved tree names a system that the project no longer has.
+                var saved = new System.Text.StringBuilder(main.CurrentProject.ControlsXml.ToString().Replace("\"North\"", "\"Gone\""));
+                using (var reopened = new TfrmControlsTreeView(saved, main.TALVATOApplication.txt))
+                    AppDomain.CurrentDomain.SetData("result", Describe(reopened.treeView1));
+            }
+        }
+
+        /// <summary>The overview of OpenOverview, the palette's system controller dropped on the system as the user drags it.</summary>
+        private static TfrmControlsTreeView ControlTheSystem(TfrmMain main)
+        {
+            var overview = main.MdiChildren.OfType<TfrmControlsTreeView>().Single();
+            var palette = Find<TreeView>(overview, "treeView2");
+            var controller = palette.Nodes[0].Nodes.OfType<TCCNode>().Single(n => n.ccData.CCType == TCCData.eCCType.SYSTEM_CONTROLLER);
+            DropOn(overview.treeView1, controller, overview.treeView1.Nodes[0]);
+            return overview;
         }
 
         [Fact]
