@@ -622,6 +622,7 @@ namespace LanriDor.Wizard {
       location = location.Subtract(0,4.5);
       bool isNextPipeAtRight = true;
       double previousFloorElevation = 0;
+      Mounting.ItemViewModel previousPipeBranch = null;
       for (int i = 0; i <= partsWithIndoors.Count - 1; i++) {
         var systemPart = partsWithIndoors[i];
         if (systemPart.DefaultFloor != null) {
@@ -667,8 +668,10 @@ namespace LanriDor.Wizard {
             Location = location.Subtract(SquareSize, -1.5)
           };
           systemPart.AddViewModel(pipeBranch);
-          ConnectItemsByPipe(systemPart, globalPipeConnector, globalPipeConnector.Location, pipeBranch, pipeBranch.Location);
+          var pipeSource = globalPipeConnector != null ? (Mounting.ItemViewModel)globalPipeConnector : previousPipeBranch;
+          ConnectItemsByPipe(systemPart, pipeSource, pipeSource.Location, pipeBranch, pipeBranch.Location);
           ConnectItemsByPipe(systemPart, pipeBranch, pipeBranch.Location, lastItem, lastItem.Location);
+          previousPipeBranch = pipeBranch;
           if (localPipeConnector != null) {
             ConnectItemsByPipe(systemPart, pipeBranch, pipeBranch.Location, localPipeConnector, localPipeConnector.Location);
           }
