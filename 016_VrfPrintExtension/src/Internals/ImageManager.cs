@@ -35,11 +35,12 @@ namespace VrfPrintExtension.Internals
             fileName = Path.Combine(_path, fileName);            
             if (File.Exists(fileName))
             {
-                // Image.FromStream needs its stream to stay open for the image's lifetime, and
-                // here the stream is closed right after loading.
+                // Image.FromStream needs its stream to stay open for the image's lifetime, so
+                // the loaded picture is copied before the stream is closed.
                 using (var  fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                using (var loaded = Image.FromStream(fs))
                 {
-                    image = Image.FromStream(fs);
+                    image = new Bitmap(loaded);
                 }
             }
 
