@@ -448,9 +448,7 @@ namespace LanriDor {
                     this.comboDivision.Properties.Items.Add(division.divisionName);
                 }
             }
-            // The check uses the count of all divisions, not the count of items added to the
-            // combo.
-            if ((this.talvatoApp.TALVATOData.outdoorDivisions.Count > 0)) {
+            if (this.comboDivision.Properties.Items.Count > 0) {
                 this.comboDivision.SelectedIndex = 0;
             }
         }
