@@ -159,7 +159,9 @@ namespace LanriDor.Components
             foreach (var r in this.gvRooms.GetSelectedRows().Select(h => this.gvRooms.GetDataRow(h)).ToList())
             {
                 string roomName = r[RoomName].ToString();
-                int usegeCount = GetRoomUsegeCount(roomName);
+                // A loaded room is looked up by the name it had before any edit in this table; a
+                // row added since loading is no room yet.
+                int usegeCount = r.HasVersion(DataRowVersion.Original) ? GetRoomUsegeCount(r[RoomName, DataRowVersion.Original].ToString()) : 0;
                 // Removal asks for confirmation only when indoor units use the room; answering No
                 // keeps that row and moves on to the next selected one.
                 if (usegeCount > 0)
