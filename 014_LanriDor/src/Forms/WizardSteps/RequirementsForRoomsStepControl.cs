@@ -469,10 +469,10 @@ namespace LanriDor.Forms.WizardSteps
 				row["RoomName"] = drAcRooms["RoomTitle"];
 				// Values are divided by 1000 and rounded to one decimal, so a file value of 3456
 				// becomes 3.5 in the kW columns. Duties not ticked in the dialog, or all three if
-				// it is cancelled, are assigned null.
-				row["coolingRequirement"] = totalCooling ? Math.Round(Convert.ToSingle(drAcRooms["RoomTotalGain"]) / 1000, 1) : (object)null;
-				row["heatingRequirement"] = totalHeating ? Math.Round(Convert.ToSingle(drAcRooms["RoomTotalLossLoad"]) / 1000, 1) : (object)null;
-				row["sensibleRequirement"] = sensibleTotal ? Math.Round(Convert.ToSingle(drAcRooms["RoomTotalSensibleLoad"]) / 1000, 1) : (object)null;
+				// it is cancelled, are left empty.
+				row["coolingRequirement"] = totalCooling ? Math.Round(Convert.ToSingle(drAcRooms["RoomTotalGain"]) / 1000, 1) : (object)DBNull.Value;
+				row["heatingRequirement"] = totalHeating ? Math.Round(Convert.ToSingle(drAcRooms["RoomTotalLossLoad"]) / 1000, 1) : (object)DBNull.Value;
+				row["sensibleRequirement"] = sensibleTotal ? Math.Round(Convert.ToSingle(drAcRooms["RoomTotalSensibleLoad"]) / 1000, 1) : (object)DBNull.Value;
 				row["RoomHeight"] = drAcRooms["InternalHeight"];
 				row["RoomWidth"] = drAcRooms["InternalWidth"];
 				row["RoomLength"] = drAcRooms["InternalLength"];
