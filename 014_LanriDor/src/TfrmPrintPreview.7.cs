@@ -404,20 +404,22 @@ namespace LanriDor
                     // increased instead of a second row. The match uses eq.Model, so an entry with
                     // a null Model, such as a total row from an earlier system in the same list,
                     // throws here.
-                    var equipmentToAdd = table == null ? priceList.FirstOrDefault(eq => eq.Model.Equals(itemInfo.Model)) : null;
-                    if (equipmentToAdd != null) {
-                        equipmentToAdd.Qty = equipmentToAdd.Qty + itemInfo.Quantity;
-                        equipmentToAdd.Price = string.Format("{0:F}",
-                                                             Convert.ToDouble(equipmentToAdd.Price) + additionalPrice);
-                    } else if (table == null) {
-                        priceList.Add(new PrintEquipmentItem {
-                                                                  Model = itemInfo.Model,
-                                                                  Code = itemInfo.Code,
-                                                                  Qty = itemInfo.Quantity,
-                                                                  Type = itemInfo.Type,
-                                                                  GroupOrder = itemInfo.GroupOrder,
-                                                                  Price = string.Format("{0:F}", additionalPrice)
-                                                              });
+                    if (table == null) {
+                        var equipmentToAdd = priceList.FirstOrDefault(eq => eq.Model.Equals(itemInfo.Model));
+                        if (equipmentToAdd != null) {
+                            equipmentToAdd.Qty = equipmentToAdd.Qty + itemInfo.Quantity;
+                            equipmentToAdd.Price = string.Format("{0:F}",
+                                                                 Convert.ToDouble(equipmentToAdd.Price) + additionalPrice);
+                        } else {
+                            priceList.Add(new PrintEquipmentItem {
+                                                                      Model = itemInfo.Model,
+                                                                      Code = itemInfo.Code,
+                                                                      Qty = itemInfo.Quantity,
+                                                                      Type = itemInfo.Type,
+                                                                      GroupOrder = itemInfo.GroupOrder,
+                                                                      Price = string.Format("{0:F}", additionalPrice)
+                                                                  });
+                        }
                     } else {
                         table.addDataRowLEVEL2(string.Format("Qty={0}|IUModelName={1}|Type={2}|Code={3}|Sum={4:F}", itemInfo.Quantity, itemInfo.Model,
                                                              itemInfo.Type, itemInfo.Code, additionalPrice), systemID);
@@ -429,20 +431,22 @@ namespace LanriDor
 
                 foreach (EquipmentInfo additionalItemInfo in compositeEquipmentItem.GetAdditionalEquipmentItemsInfo()) {
                     float additionalPrice = loadedFields.GetPriceForUnit(additionalItemInfo.Model) * additionalItemInfo.Quantity;
-                    var equipmentToAdd = table == null ? priceList.FirstOrDefault(eq => eq.Model.Equals(additionalItemInfo.Model)) : null;
-                    if (equipmentToAdd != null) {
-                        equipmentToAdd.Qty = equipmentToAdd.Qty + additionalItemInfo.Quantity;
-                        equipmentToAdd.Price = string.Format("{0:F}",
-                                                             Convert.ToDouble(equipmentToAdd.Price) + additionalPrice);
-                    } else if (table == null) {
-                        priceList.Add(new PrintEquipmentItem {
-                                                                  Model = additionalItemInfo.Model,
-                                                                  Code = additionalItemInfo.Code,
-                                                                  Qty = additionalItemInfo.Quantity,
-                                                                  Type = additionalItemInfo.Type,
-                                                                  GroupOrder = additionalItemInfo.GroupOrder,
-                                                                  Price = string.Format("{0:F}", additionalPrice)
-                                                              });
+                    if (table == null) {
+                        var equipmentToAdd = priceList.FirstOrDefault(eq => eq.Model.Equals(additionalItemInfo.Model));
+                        if (equipmentToAdd != null) {
+                            equipmentToAdd.Qty = equipmentToAdd.Qty + additionalItemInfo.Quantity;
+                            equipmentToAdd.Price = string.Format("{0:F}",
+                                                                 Convert.ToDouble(equipmentToAdd.Price) + additionalPrice);
+                        } else {
+                            priceList.Add(new PrintEquipmentItem {
+                                                                      Model = additionalItemInfo.Model,
+                                                                      Code = additionalItemInfo.Code,
+                                                                      Qty = additionalItemInfo.Quantity,
+                                                                      Type = additionalItemInfo.Type,
+                                                                      GroupOrder = additionalItemInfo.GroupOrder,
+                                                                      Price = string.Format("{0:F}", additionalPrice)
+                                                                  });
+                        }
                     } else {
                         table.addDataRowLEVEL2(string.Format("Qty={0}|IUModelName={1}|Type={2}|Code={3}|Sum={4:F}", additionalItemInfo.Quantity, additionalItemInfo.Model,
                                                              additionalItemInfo.Type, additionalItemInfo.Code, additionalPrice), systemID);
