@@ -142,21 +142,20 @@ namespace LanriDor.Classes {
             // if something went wrong Ahu Machine is not exist
             if (!success) {
                 // The defaults overwrite the nominals of the pass that failed.
-                if (calculateForAfterExtension) {
-                    SetDefaultAhuNominalCapacities(indoorModel);
-                } else {
-                    indoorModel.AhuBeforeExtensionCapacities.NominalCooling = (float)indoorModel.Data.nominalCooling50High;
-                    indoorModel.AhuBeforeExtensionCapacities.NominalHeating = (float)indoorModel.Data.nominalHeating50High;
-                    AddAhuKitWarning(indoorModel, TSApplication.Instance.translateString(1452));
-                }
+                SetDefaultAhuNominalCapacities(indoorModel, calculateForAfterExtension);
             }
 
             return true;
         }
 
-        private void SetDefaultAhuNominalCapacities(IndoorModel indoorModel) {
-            indoorModel.AhuNominalCooling = indoorModel.Data.nominalCooling50High;
-            indoorModel.AhuNominalHeating = indoorModel.Data.nominalHeating50High;
+        private void SetDefaultAhuNominalCapacities(IndoorModel indoorModel, bool calculateForAfterExtension) {
+            if (calculateForAfterExtension) {
+                indoorModel.AhuNominalCooling = indoorModel.Data.nominalCooling50High;
+                indoorModel.AhuNominalHeating = indoorModel.Data.nominalHeating50High;
+            } else {
+                indoorModel.AhuBeforeExtensionCapacities.NominalCooling = (float)indoorModel.Data.nominalCooling50High;
+                indoorModel.AhuBeforeExtensionCapacities.NominalHeating = (float)indoorModel.Data.nominalHeating50High;
+            }
             AddAhuKitWarning(indoorModel, TSApplication.Instance.translateString(1452));
         }
 
