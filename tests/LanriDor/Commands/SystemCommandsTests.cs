@@ -63,18 +63,19 @@ namespace Tests.LanriDor.Commands
         }
 
         /// <summary>
-        /// A project with one principle system (outdoor MU-10A, indoor CS-71A), with the unit pictures the
+        /// A project with one principle system (outdoor MU-10A, as many as asked, indoor CS-71A), with the unit pictures the
         /// program loads at start. No system tab is opened: Mono fails to make a drawing panel again in a
         /// later domain, so the jobs make the drawings as the panels would, through the drawing provider.
         /// </summary>
-        private static SystemViewModelBase Open()
+        private static SystemViewModelBase Open(int outdoors = 1)
         {
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             TImages.loadImages();
             var indoor = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A");
             var legacy = new TProject { ProjectName = "Office" };
             var legacySystem = new TSystem();
-            legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+            for (int i = 0; i < outdoors; i++)
+                legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
             legacySystem.DrawingObjects.Add(new TIndoor { IndoorDataObject = indoor, XPos = 3, YPos = 2 });
             legacy.AddSystem(legacySystem);
             var system = legacy.ToAdvanced().Systems.Single();
@@ -115,18 +116,8 @@ namespace Tests.LanriDor.Commands
 
         private static void RemoveIndoor()
         {
-            CompanyRelatedConstants.Constants = new CompanySpecificValues();
-            TImages.loadImages();
-            var indoor = TSApplication.Instance.TALVATOData.getIndoorDataObjectByModel("CS-71A");
-            var legacy = new TProject { ProjectName = "Office" };
-            var legacySystem = new TSystem();
             // Two MU-10A: no outdoor combination of their range lists that pair.
-            legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
-            legacySystem.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
-            legacySystem.DrawingObjects.Add(new TIndoor { IndoorDataObject = indoor, XPos = 3, YPos = 2 });
-            legacy.AddSystem(legacySystem);
-            var system = (PrincipleSystem)legacy.ToAdvanced().Systems.Single();
-            system.Project.ActiveSystem = system;
+            var system = (PrincipleSystem)Open(2);
             // The user selects the indoor on the system's drawing and presses Delete.
             var drawing = DrawingProvider.Drawings.Get(system);
             ((DrawingElementViewModel)system.IndoorViewModels.Single()).Selected = true;
