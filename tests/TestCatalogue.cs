@@ -6,7 +6,7 @@ using LanriDor;
 
 namespace Tests
 {
-    /// <summary>The program's catalogue (014_LanriDor/XML) opened as the program's application.</summary>
+    /// <summary>The program's catalogue (LanriDor/XML) opened as the program's application.</summary>
     internal static class TestCatalogue
     {
         /// <summary>The company values the program installs at start: each value is its own name.</summary>
@@ -25,7 +25,7 @@ namespace Tests
 
         private static string XmlFolder([CallerFilePath] string path = "")
         {
-            return Path.Combine(Path.GetDirectoryName(path), "..", "014_LanriDor", "XML");
+            return Path.Combine(Path.GetDirectoryName(path), "..", "LanriDor", "XML");
         }
 
         /// <summary>Installs the company values and opens the catalogue as TSApplication.Instance.</summary>

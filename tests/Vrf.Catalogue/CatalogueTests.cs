@@ -18,7 +18,7 @@ public class CatalogueTests
 {
     static string XmlFolder([CallerFilePath] string path = "")
     {
-        return Path.Combine(Path.GetDirectoryName(path), "..", "..", "014_LanriDor", "XML");
+        return Path.Combine(Path.GetDirectoryName(path), "..", "..", "LanriDor", "XML");
     }
 
     static TSApplication Load(Func<string, string> editData = null)

@@ -16,7 +16,7 @@ namespace Tests.VrfCore
         {
             // The catalogue the program ships fills TSData and, through it, the built-in settings
             // that SystemModel reads.
-            string folder = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "014_LanriDor", "XML");
+            string folder = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "LanriDor", "XML");
             using (var data = File.OpenRead(Path.Combine(folder, "DATA.XML")))
             using (var schema = File.OpenRead(Path.Combine(folder, "DATASchema.XML")))
                 TSApplication.Instance = new TSApplication("English", null, data, schema);

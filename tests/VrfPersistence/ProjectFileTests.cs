@@ -37,7 +37,7 @@ namespace Tests.VrfPersistence
 
         static string XmlFolder([CallerFilePath] string path = "")
         {
-            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "014_LanriDor", "XML");
+            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "LanriDor", "XML");
         }
 
         static readonly Lazy<TSApplication> Shared = new Lazy<TSApplication>(() =>

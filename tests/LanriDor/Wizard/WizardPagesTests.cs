@@ -16,7 +16,7 @@ namespace Tests.LanriDor.Wizard
     {
         private static string XmlFolder([CallerFilePath] string path = "")
         {
-            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "014_LanriDor", "XML");
+            return Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "LanriDor", "XML");
         }
 
         private static CreateSystemWizard OpenWizard()
