@@ -11,7 +11,7 @@ using Talvato.CalculationObjects;
 using Xunit;
 
 /// <summary>
-/// The catalogue (TSData on 014's XML files through TSApplication), a system's capacity correction
+/// The catalogue (TSData on LanriDor's XML files through TSApplication), a system's capacity correction
 /// for design conditions, and pipe sizing.
 /// </summary>
 public class CatalogueTests

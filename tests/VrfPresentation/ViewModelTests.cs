@@ -16,7 +16,6 @@ using Principle = Vrf.Presentation.ViewModels.Principle;
 
 namespace Tests.VrfPresentation
 {
-    // Builds once 007 declares the members 011 uses of its models (listed in the issue note); then it is renamed ViewModelTests.cs.
     public class ViewModelTests
     {
         sealed class CompanyValues : RealProxy
