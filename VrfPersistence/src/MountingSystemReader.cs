@@ -260,7 +260,7 @@ namespace Vrf.Persistence
 
         protected override CommunicationViewModelBase ReadControlWireViewModel(ControlWireData controlWireData, SystemViewModelBase systemViewModel)
         {
-            return ((CommunicationViewModelBase)GetCommunication<ControlWireViewModel>(controlWireData, (SystemViewModel)systemViewModel));
+            return GetCommunication<ControlWireViewModel>(controlWireData, (SystemViewModel)systemViewModel);
 
         }
 

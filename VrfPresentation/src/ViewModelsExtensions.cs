@@ -314,7 +314,7 @@ namespace Vrf.Presentation
 			TSApplication.Instance.TALVATOData.SuggestAirCurtainInstallationCondition(indoorViewModel.Model.LegacyModel);
 			TSApplication.Instance.TALVATOData.SuggestPACiAirCurtainCapacities(indoorViewModel.Model.LegacyModel, systemViewModelBas.SplitSystemType, hydroboxModelName, indoorViewModel.ModelName);
 			// The cast to int makes Min compare the enum values numerically.
-			int minAirOutletTemperature = (int)indoorViewModel.Model.AirCurtainNominalCapacities.Min(c => (int)c.AirOutletTemperature);
+			int minAirOutletTemperature = indoorViewModel.Model.AirCurtainNominalCapacities.Min(c => (int)c.AirOutletTemperature);
 			indoorViewModel.AirOutletTemperature = (AirOutletTemperature)minAirOutletTemperature;
 			indoorViewModel.AirCurtainInstallationCondition = InstallationCondition.Standard;
 		}
@@ -486,7 +486,7 @@ namespace Vrf.Presentation
 
 							if (MathUtils.Equals(endPoint.Communication.State == DirectionState.End ? (Point)principleItemViewModel.WireConnection.IndoorSidePoint : (Point)principleItemViewModel.WireConnection.OutdoorSidePoint, p1.Location))
 							{
-								if (MathUtils.Equals((float) p2.Location.Y, (float) p3.Location.Y) && (isWrongXDirectFromP1 || isWrongXDirectToP1))
+								if (MathUtils.Equals(p2.Location.Y, p3.Location.Y) && (isWrongXDirectFromP1 || isWrongXDirectToP1))
 								{
 									var lineSegment = new Pair<Point2D> { First = (Point2D)p1.Location, Second = (Point2D)new Point(p1.Location.X, p2.Location.Y) };
 									var fixSegment = new Pair<Point2D> { First = (Point2D)p2.Location, Second = (Point2D)p3.Location };
@@ -579,7 +579,7 @@ namespace Vrf.Presentation
 				}
 
 				pointsToReturn.AddRange(MathExtensions.GetCornerPointsAroundPoint((Point)indoorViewModel.GroupWireConnection.Location, principleSystem.MinorGridStep * 2)
-					.Where(point => MathUtils.Equals((double)point.Y, occupiedPointsY)));
+					.Where(point => MathUtils.Equals(point.Y, occupiedPointsY)));
 			}
 
 			return pointsToReturn;

@@ -169,13 +169,13 @@ namespace Vrf.Presentation.ViewModels
         {
             var wireGroups = mountingSystem.GetInvolvedWireGroups();
             var wireGroupsPrinciple = principleSystem.GetInvolvedWireGroups();
-            foreach (var wireGroup in wireGroups.Where(g => g.Items.Any(i => ((IUnitViewModel)i).System != mountingSystem)))
+            foreach (var wireGroup in wireGroups.Where(g => g.Items.Any(i => i.System != mountingSystem)))
             {
                 // First throws if the principle system has no group with the same Id. In the
                 // cross-project case, CopyWireGroups preserves Ids through InsertGroup.
                 var wireGroupPrinciple = wireGroupsPrinciple.First(g => g.Id == wireGroup.Id);
 
-                if (wireGroup.Items.Any(i => ((IUnitViewModel)i).System.Id < mountingSystem.Id))
+                if (wireGroup.Items.Any(i => i.System.Id < mountingSystem.Id))
                 {
                     // Ordered by descending Y, then ascending X. First and Last are therefore
                     // opposite corners of the group's indoors.
@@ -183,7 +183,7 @@ namespace Vrf.Presentation.ViewModels
                     firstPrincipleIndoor.GenerateFakePrincipleCrossSystemConnector(!IsClosestPointOfBreakPointSituatedToTheRight(firstPrincipleIndoor));
                 }
 
-                if (wireGroup.Items.Any(i => ((IUnitViewModel)i).System.Id > mountingSystem.Id))
+                if (wireGroup.Items.Any(i => i.System.Id > mountingSystem.Id))
                 {
                     var lastPrincipleIndoor = wireGroupPrinciple.Items.Cast<PrincipleIndoorViewModel>().OrderByDescending(i => i.Location.Y).ThenBy(i => i.Location.X).Last(); // The lower lower right corner indoor in the group.
                     lastPrincipleIndoor.GenerateFakePrincipleCrossSystemConnector(!IsClosestPointOfBreakPointSituatedToTheRight(lastPrincipleIndoor));
@@ -307,7 +307,7 @@ namespace Vrf.Presentation.ViewModels
             // system are cloned, and they get new ids.
             if (sourceSystem.Project != destinationSystem.Project)
             {
-                var sourceSystemGroups = sourceSystem.Project.WireGroups.Where(g => g.Items.Any(i => ((IUnitViewModel)i).System == sourceSystem)).ToList();
+                var sourceSystemGroups = sourceSystem.Project.WireGroups.Where(g => g.Items.Any(i => i.System == sourceSystem)).ToList();
                 foreach (var group in sourceSystemGroups)
                 {
                     var clonedGroup = new WireGroup(destinationSystem.Project);
@@ -318,7 +318,7 @@ namespace Vrf.Presentation.ViewModels
             }
             else
             {
-                var sourceSystemGroups = sourceSystem.Project.WireGroups.Where(g => g.Items.Any(i => ((IUnitViewModel)i).System == sourceSystem)).Where(g => g.Items.Where(i => ((IUnitViewModel)i).System == sourceSystem).Count() > 1).ToList();
+                var sourceSystemGroups = sourceSystem.Project.WireGroups.Where(g => g.Items.Any(i => i.System == sourceSystem)).Where(g => g.Items.Where(i => i.System == sourceSystem).Count() > 1).ToList();
                 foreach (var group in sourceSystemGroups)
                 {
                     var clonedGroup = new WireGroup(destinationSystem.Project);

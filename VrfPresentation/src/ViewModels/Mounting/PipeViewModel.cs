@@ -37,12 +37,12 @@ namespace Vrf.Presentation.ViewModels.Mounting
 
         public DirectionState State
         {
-            get { return ((VrfDirectedCommunication)Model).State; }
+            get { return Model.State; }
         }
 
         public bool HasValidDirection
         {
-            get { return ((VrfDirectedCommunication)Model).HasValidDirection; }
+            get { return Model.HasValidDirection; }
         }
 
         /// <summary>

@@ -690,7 +690,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
 
         protected override void RemoveIndoorFromGroup(IIndoorViewModel indoorViewModel)
         {
-            var endPoints = ((IItemViewModel)indoorViewModel).GetEndPoints(typeof(GroupWireViewModel)).ToList();
+            var endPoints = indoorViewModel.GetEndPoints(typeof(GroupWireViewModel)).ToList();
             if (endPoints.Count == 1)
             {
                 endPoints[0].Communication.Remove();
@@ -756,7 +756,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
                     var current = queue.Dequeue();
                     foreach (var endPoint in current.Key.GetEndPoints<T>().ToList())
                     {
-                        var route = (T)endPoint.Communication;
+                        var route = endPoint.Communication;
                         var next = endPoint.OppositeEndPoint.Item as ItemViewModel;
                         if (next == null || !reached.Add(next))
                             continue;

@@ -239,7 +239,7 @@ namespace Vrf.Presentation.ViewModels.Mounting
         {
             get
             {
-                return (SystemViewModel)base.System; 
+                return base.System; 
             }
         }
 

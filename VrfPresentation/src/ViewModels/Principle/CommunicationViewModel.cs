@@ -351,8 +351,8 @@ namespace Vrf.Presentation.ViewModels.Principle
 				Point2D prevPoint2 = path[path.Count - 2].Location;
 				Point2D prevPoint1 = path[path.Count - 1].Location;
 
-				bool sameHorizontal = (MathUtils.Equals(prevPoint2.Y, prevPoint1.Y)) && (MathUtils.Equals(prevPoint1.Y, (double)communicationPoint.Location.Y));
-				bool sameVertical = (MathUtils.Equals(prevPoint2.X, prevPoint1.X)) && (MathUtils.Equals(prevPoint1.X, (double)communicationPoint.Location.X));
+				bool sameHorizontal = (MathUtils.Equals(prevPoint2.Y, prevPoint1.Y)) && (MathUtils.Equals(prevPoint1.Y, communicationPoint.Location.Y));
+				bool sameVertical = (MathUtils.Equals(prevPoint2.X, prevPoint1.X)) && (MathUtils.Equals(prevPoint1.X, communicationPoint.Location.X));
 
 				if (sameHorizontal || sameVertical)
 				{

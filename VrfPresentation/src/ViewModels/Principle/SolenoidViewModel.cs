@@ -56,7 +56,7 @@ namespace Vrf.Presentation.ViewModels.Principle
                 var endPoint1 = (IEndPoint<CommunicationViewModel, ItemViewModel>) endPoints[0];
                 var endPoint2 = (IEndPoint<CommunicationViewModel, ItemViewModel>) endPoints[1];
                 if (endPoint1.Communication != endPoint2.Communication)
-                    return new MergeCommunicationAction((SystemViewModelBase) System, endPoint1, endPoint2);
+                    return new MergeCommunicationAction(System, endPoint1, endPoint2);
             }
 
             return null;

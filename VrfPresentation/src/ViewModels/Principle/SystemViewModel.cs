@@ -944,7 +944,7 @@ namespace Vrf.Presentation.ViewModels.Principle
         {
             // An indoor with a single group wire removes that wire and records the group changes
             // its removal queues; otherwise the group manager takes the indoor out and records them.
-            var endPoints = ((IItemViewModel)indoorViewModel).GetEndPoints(typeof(GroupWireViewModel)).ToList();
+            var endPoints = indoorViewModel.GetEndPoints(typeof(GroupWireViewModel)).ToList();
             if (endPoints.Count == 1)
             {
                 endPoints[0].Communication.Remove();
@@ -1501,8 +1501,8 @@ namespace Vrf.Presentation.ViewModels.Principle
             var units = this.ViewModels.OfType<UnitViewModel>().OrderBy(unit => unit.Location.X);
             // Five grid steps (80 units) to the left of the leftmost unit and to the right of the
             // rightmost unit.
-            int indoorOriginX = units.First().Location.X - (int)(gridStep * 5);
-            int outdoorOriginX = units.Last().Location.X + (int)(gridStep * 5);
+            int indoorOriginX = units.First().Location.X - (gridStep * 5);
+            int outdoorOriginX = units.Last().Location.X + (gridStep * 5);
 
             if (this.Model.Outdoors.Count > 0)
             {

@@ -120,7 +120,7 @@ namespace Vrf.Presentation.ViewModels
           );
 
         IEnumerable<IEndPoint<IGroupWireViewModel, IItemViewModel>> endPoints =
-          ((IItemViewModel) item)
+          item
             .GetEndPoints<IGroupWireViewModel, IItemViewModel>()
             .ToList();
 
@@ -201,7 +201,7 @@ namespace Vrf.Presentation.ViewModels
           if (iindoor.HasGroup && iindoor.WireGroup.Items.Count == 2)
           {
             var firstItemOfGroup = iindoor.WireGroup.Items.Single(i => i != iindoor);
-            foreach (var endPoint in ((IItemViewModel) firstItemOfGroup).GetEndPoints<IGroupWireViewModel, IItemViewModel>().ToList())
+            foreach (var endPoint in firstItemOfGroup.GetEndPoints<IGroupWireViewModel, IItemViewModel>().ToList())
             {
               system.RecordDisconnectAction((ItemViewModelBase) firstItemOfGroup, endPoint);
               endPoint.Communication.Remove();
@@ -303,7 +303,7 @@ namespace Vrf.Presentation.ViewModels
       var master = indoorViewModel.Model.WireGroup.ItemWithRemoteSensor;
 
       var endPoints =
-            ((IItemViewModel) indoorViewModel)
+            indoorViewModel
               .GetEndPoints(typeof(Principle.GroupWireViewModel))
               .Cast<IEndPoint<ICommunicationViewModel, IItemViewModel>>()
               .ToList();
@@ -970,7 +970,7 @@ namespace Vrf.Presentation.ViewModels
       if (indoorViewModel != null)
       {
         var connectEndPoint =
-          ((indoorViewModel as IItemViewModel)
+          (indoorViewModel
             .GetEndPoints<IGroupWireViewModel, IItemViewModel>()
             .FirstOrDefault(e => !ReferenceEquals(e, endPoint)));
 
