@@ -308,11 +308,11 @@ namespace Vrf.Presentation
 		/// Uses the first outdoor model name and sets the lowest outlet temperature the model
 		/// lists. First and Min throw when those collections are empty.
 		/// </summary>
-		public static void SuggestParametersForPACiAirCurtainUnit(this ViewModels.IIndoorViewModel indoorViewModel, ViewModels.SystemViewModelBase systemViewModelBas)
+		public static void SuggestParametersForPACiAirCurtainUnit(this ViewModels.IIndoorViewModel indoorViewModel, ViewModels.SystemViewModelBase systemViewModel)
 		{
-			string hydroboxModelName = systemViewModelBas.OutdoorViewModels.First().ModelName;
+			string hydroboxModelName = systemViewModel.OutdoorViewModels.First().ModelName;
 			TSApplication.Instance.TALVATOData.SuggestAirCurtainInstallationCondition(indoorViewModel.Model.LegacyModel);
-			TSApplication.Instance.TALVATOData.SuggestPACiAirCurtainCapacities(indoorViewModel.Model.LegacyModel, systemViewModelBas.SplitSystemType, hydroboxModelName, indoorViewModel.ModelName);
+			TSApplication.Instance.TALVATOData.SuggestPACiAirCurtainCapacities(indoorViewModel.Model.LegacyModel, systemViewModel.SplitSystemType, hydroboxModelName, indoorViewModel.ModelName);
 			// The cast to int makes Min compare the enum values numerically.
 			int minAirOutletTemperature = indoorViewModel.Model.AirCurtainNominalCapacities.Min(c => (int)c.AirOutletTemperature);
 			indoorViewModel.AirOutletTemperature = (AirOutletTemperature)minAirOutletTemperature;

@@ -105,10 +105,10 @@ namespace Vrf.Presentation.Presenters
                         ToolStripMenuItem item = new ToolStripMenuItem(text) { Visible = true, Enabled = true }; 
                         // The copy is required because the lambdas run after the loop has ended,
                         // when i is 360. Without it, every entry would pass 360.
-                        var defLocalForLambda = i;
+                        var angle = i;
                         var presenter = new MenuItemPresenter(
                             _itemsCommand,
-                            () => new RotateParam(value, defLocalForLambda),
+                            () => new RotateParam(value, angle),
                             item){Text = text};
                         _presenters.Add(presenter);
                         menuItems.Items.Add(item);

@@ -45,8 +45,8 @@ namespace Vrf.Presentation.TypeConverters
         {
             foreach (var fi in _enumType.GetFields())
             {
-                var dna = (DescriptionAttribute)Attribute.GetCustomAttribute(fi, typeof(DescriptionAttribute));
-                if (dna != null && string.Equals(dna.Description, (string)value))
+                var descriptionAttribute = (DescriptionAttribute)Attribute.GetCustomAttribute(fi, typeof(DescriptionAttribute));
+                if (descriptionAttribute != null && string.Equals(descriptionAttribute.Description, (string)value))
                     return Enum.Parse(_enumType, fi.Name);
             }
 

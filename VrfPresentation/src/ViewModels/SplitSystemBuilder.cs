@@ -747,20 +747,20 @@ namespace Vrf.Presentation.ViewModels
         /// </summary>
         private static Point2D GetInitialStartPoint(SplitSystemType splitSystemType)
         {
-            int tedOffset = splitSystemType == SplitSystemType.Double || splitSystemType == SplitSystemType.DoubleTwin ? 2 : 0;
+            int xOffset = splitSystemType == SplitSystemType.Double || splitSystemType == SplitSystemType.DoubleTwin ? 2 : 0;
 
-            int tunOffset = 0;
+            int yOffset = 0;
             if (splitSystemType == SplitSystemType.Triple || splitSystemType == SplitSystemType.DoubleTwin)
             {
-                tunOffset = -2;
+                yOffset = -2;
             } 
             else if (splitSystemType == SplitSystemType.Single)
             {
-                tunOffset = 2;
+                yOffset = 2;
             }
 
-            double x = (Math.Ceiling((int)splitSystemType / 2D) * Step) + tedOffset;
-            double y = ((int)splitSystemType * Step) + tunOffset;
+            double x = (Math.Ceiling((int)splitSystemType / 2D) * Step) + xOffset;
+            double y = ((int)splitSystemType * Step) + yOffset;
             return new Point2D(x, y);
         }
         /// <summary>

@@ -560,9 +560,9 @@ namespace Vrf.Presentation.ViewModels.Principle
                     RecordRemoveCommunicationViewModelAction(communicationViewModel);
                 }
 
-                foreach (var rs in itemsToRemove.OfType<IIndoorViewModel>().Where(iindoor => iindoor.HasGroup))
+                foreach (var indoorViewModel in itemsToRemove.OfType<IIndoorViewModel>().Where(iindoor => iindoor.HasGroup))
                 {
-                    RemoveIndoorFromGroup(rs);
+                    RemoveIndoorFromGroup(indoorViewModel);
                 }
 
                 foreach (ItemViewModel itemViewModel in itemsToRemove.OfType<ItemViewModel>())
