@@ -139,8 +139,7 @@ namespace Vrf.Persistence
             if (points.Count != 1)
                 return points;
 
-            IList<Point> pointsEx = points.Concat(new[] {connectionPoint}).ToList();
-            return pointsEx;
+            return points.Concat(new[] {connectionPoint}).ToList();
         }
 
         private static IList<Point> SelectShortestPathPoints(SystemViewModel principleSystem, Rectangle unitBounds,

@@ -127,11 +127,9 @@ namespace Vrf.Presentation.Presenters
                 {
                     var item = new ToolStripMenuItem(BaseItemText+group.Id);
 
-                    // Gives each lambda its own group to return.
-                    var groupLocalForLambda = group;
                     var presenter = new MenuItemPresenter(
                         _itemsCommand,
-                        () => groupLocalForLambda,
+                        () => group,
                         item) {Text = BaseItemText+group.Id};
 
                     _presenters.Add(presenter);

@@ -93,7 +93,6 @@ namespace Vrf.Presentation.Presenters {
 					var item = new ToolStripMenuItem(svk.model) { Image = _dropDownItemIcon };
 					RootMenuItem.DropDownItems.Add(item);
 					_dropDownItems.Add(item);
-					TSSVK svk1 = svk;
 					item.Click += (o, args) => {
 						// All three records share one transaction, so the switch undoes as a
 						// single step with calculations suspended around it.
@@ -101,7 +100,7 @@ namespace Vrf.Presentation.Presenters {
 							ActionManager.Transaction transaction =
 								editViewModel.System.ActionManager.CreateTransaction()) {
 							editViewModel.System.RecordSuspendCalculationsAction();
-							editViewModel.System.RecordSetPropertyAction(svkModel, "Version", svk1.Version, null);
+							editViewModel.System.RecordSetPropertyAction(svkModel, "Version", svk.Version, null);
 							editViewModel.System.RecordResumeCalculationsAction();
 							transaction.Commit();
 						}
