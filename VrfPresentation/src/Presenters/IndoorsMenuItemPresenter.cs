@@ -106,10 +106,8 @@ namespace Vrf.Presentation.Presenters
                 // (Id 1, "A") list as 1A, 1B, 2A.
                 foreach (var indoorViewModel in indoorsList.OrderBy( i => i.System.Id ).ThenBy( i => i.Model.UnitName ))
                 {
-                    // Each closure gets its own unit.
-                    var indoor = indoorViewModel;
                     var menuItem = new ToolStripMenuItem(indoorViewModel.Model.UnitName);
-                    var presenter = new MenuItemPresenter( _itemsCommand, () => indoor,
+                    var presenter = new MenuItemPresenter( _itemsCommand, () => indoorViewModel,
                                                             menuItem, null, true ){Text = indoorViewModel.Model.UnitName};
                     _presenters.Add( presenter );
                     menuStrip.Items.Add( menuItem );

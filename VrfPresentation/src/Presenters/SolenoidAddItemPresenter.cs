@@ -126,23 +126,21 @@ namespace Vrf.Presentation.Presenters
                     helperboxHeaderItem.Image = _dropDownItemIcon;
                     // The translated label replaces the item.model text given to the constructor.
                     helperboxHeaderItem.Text = TSApplication.Instance.translateString(74);
-                    ToolStripMenuItem helperboxHeader = helperboxHeaderItem;
-                    RootMenuItem.DropDownItems.Add(helperboxHeader);
-                    _dropDownItems.Add(helperboxHeader);
+                    RootMenuItem.DropDownItems.Add(helperboxHeaderItem);
+                    _dropDownItems.Add(helperboxHeaderItem);
 
                     // Clicking this entry adds a second box. Each closure captures the view model
                     // of this opening.
-                    helperboxHeader.Click += (o, args) => { IncreasHRBoxWithHRBox(viewModel); };
+                    helperboxHeaderItem.Click += (o, args) => { IncreasHRBoxWithHRBox(viewModel); };
 
 
                     var helperboxHRBoxItem = new ToolStripMenuItem(item.model);
                     helperboxHRBoxItem.Image = _dropDownItemIcon;
                     helperboxHRBoxItem.Text = TSApplication.Instance.translateString(653);
-                    ToolStripMenuItem helperboxHRBox = helperboxHRBoxItem;
-                    RootMenuItem.DropDownItems.Add(helperboxHRBox);
-                    _dropDownItems.Add(helperboxHRBox);
+                    RootMenuItem.DropDownItems.Add(helperboxHRBoxItem);
+                    _dropDownItems.Add(helperboxHRBoxItem);
                     // Clicking this entry adds a header.
-                    helperboxHRBox.Click += (o, args) => { IncreaseHRBoxWithHeader(viewModel); };
+                    helperboxHRBoxItem.Click += (o, args) => { IncreaseHRBoxWithHeader(viewModel); };
                 }
             }
         }

@@ -116,12 +116,11 @@ namespace Vrf.Presentation.Presenters
                     continue;
                 var itemMenu = new ToolStripMenuItem(item.model);
                 itemMenu.Image = _dropDownItemIcon;
-                ToolStripMenuItem itemStripMenu = itemMenu;
-                RootMenuItem.DropDownItems.Add(itemStripMenu);
-                _dropDownItems.Add(itemStripMenu);                
+                RootMenuItem.DropDownItems.Add(itemMenu);
+                _dropDownItems.Add(itemMenu);                
                 RootMenuItem.Visible = true;
                 // Each closure captures its own item and the selection of this opening.
-                itemStripMenu.Click += (o, args) => { (viewModel as ItemViewModelBase).System.RecordSolenoidManualChangeModelAction(viewModel as ISolenoidViewModel, item.Id); };
+                itemMenu.Click += (o, args) => { (viewModel as ItemViewModelBase).System.RecordSolenoidManualChangeModelAction(viewModel as ISolenoidViewModel, item.Id); };
             }
         }
 

@@ -121,12 +121,11 @@ namespace Vrf.Presentation.ViewModels
             IViewModelContainer outdoorsDrawing = outdoorModel.System.ResolveOutdoorDrawing();
             foreach (IIndoorViewModel indoorViewModel in outdoorsDrawing.System.ViewModels.OfType<IIndoorViewModel>())
             {
-                IIndoorViewModel localIndoorViewModel = indoorViewModel;
                 // SingleOrDefault throws when two combinations match, and gives null when none
                 // does. Only the SplitSystemType value as an integer is compared with
                 // IndoorsCount.
                 AirCurtainPACiCombination currentCombination = LanriDor.TSApplication.Instance.TALVATOData.AirCurtainPACiCombinations.
-                    SingleOrDefault(c => c.OutdoorModel.Equals(outdoorModel.ModelName) && c.IndoorModel.Equals(localIndoorViewModel.ModelName) && c.IndoorsCount == (int)outdoorsDrawing.System.SplitSystemType);
+                    SingleOrDefault(c => c.OutdoorModel.Equals(outdoorModel.ModelName) && c.IndoorModel.Equals(indoorViewModel.ModelName) && c.IndoorsCount == (int)outdoorsDrawing.System.SplitSystemType);
 
                 var capacities = LanriDor.TSApplication.Instance.TALVATOData.GetAirCurtainNominalCapacitiesForPACiCombination(currentCombination);
 
@@ -135,7 +134,7 @@ namespace Vrf.Presentation.ViewModels
                 // This reads back the property set by the previous action and assumes the recorded
                 // action has already applied it. If capacities is empty, All is true and the Max
                 // below throws.
-                if (indoorViewModel.AirCurtainNominalCapacities.All(c => c.AirOutletTemperature != localIndoorViewModel.AirOutletTemperature))
+                if (indoorViewModel.AirCurtainNominalCapacities.All(c => c.AirOutletTemperature != indoorViewModel.AirOutletTemperature))
                 {
                     int maxpossibletemperature = capacities.Max(c => (int)c.AirOutletTemperature);
                     outdoorsDrawing.System.RecordSetPropertyAction(indoorViewModel, "AirOutletTemperature", (AirOutletTemperature)maxpossibletemperature, null);

@@ -98,15 +98,13 @@ namespace Vrf.Presentation.Presenters {
                             Enabled = true
                         };
 
-                        var item = toolStripMenuItem;
-
                         var toolStripItemPresenter = new MenuItemPresenter(_itemsCommand,
-                            () => new AlignParam(viewModelContainer, (AlignType) alignType), item, null, true) {
+                            () => new AlignParam(viewModelContainer, (AlignType) alignType), toolStripMenuItem, null, true) {
                                 Text = TSApplication.Instance.translateString((int) alignType)
                             };
 
                         _presenters.Add(toolStripItemPresenter);
-                        contextMenu.Items.Add(item);
+                        contextMenu.Items.Add(toolStripMenuItem);
                         toolStripItemPresenter.Update();
                     }
                     _rootItem.DropDown = contextMenu;
