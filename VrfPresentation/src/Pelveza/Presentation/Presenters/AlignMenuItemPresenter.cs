@@ -76,8 +76,8 @@ namespace Vrf.Presentation.Presenters {
             // item presenters are released first.
             _rootItem.DropDown.Dispose();
 
-            foreach(MenuItemPresenter ie in _presenters)
-                ie.Dispose();
+            foreach(MenuItemPresenter presenter in _presenters)
+                presenter.Dispose();
 
             _presenters.Clear();
 
@@ -130,8 +130,8 @@ namespace Vrf.Presentation.Presenters {
                 if (_owner != null)
                     _owner.Opening -= ContextMenuStripOpening;
 
-                foreach (MenuItemPresenter ie in _presenters)
-                    ie.Dispose();
+                foreach (MenuItemPresenter presenter in _presenters)
+                    presenter.Dispose();
 
                 _isDisposed = true;
             }
