@@ -28,9 +28,9 @@ namespace Vrf.Presentation.Actions.Mounting
 			// point can be dropped where the lines meet.
 			CheckBreaks(EndPoint1,EndPoint2);
 
-			var systemModel = Activator.CreateInstance(EndPoint1.Communication.Model.GetType());
+			var communicationModel = Activator.CreateInstance(EndPoint1.Communication.Model.GetType());
 
-			ResultCommunication = (CommunicationViewModel)Activator.CreateInstance(EndPoint1.Communication.GetType(), new object[] { systemModel });
+			ResultCommunication = (CommunicationViewModel)Activator.CreateInstance(EndPoint1.Communication.GetType(), new object[] { communicationModel });
 
             // The first line's points are taken from its far end toward the join, and the second
             // line's points from the join onward, giving one continuous order.
