@@ -74,15 +74,15 @@ namespace Vrf.Persistence
                     continue;
                 }
 
-                var hf = o as PipeBranchViewModel;
-                if (hf != null)
+                var pipeBranch = o as PipeBranchViewModel;
+                if (pipeBranch != null)
                 {
-                    var hfd = GetSystemItemData<PipeBranchData>(hf);
+                    var pipeBranchData = GetSystemItemData<PipeBranchData>(pipeBranch);
                     // The header flag comes from the model's creation state, not from anything on
                     // the view model.
-                    hfd.IsHeaderFromStart = hf.Model.LegacyModel.IsHeaderFromCreation;
-                    CreatedItems.Add(hf, hfd);
-                    yield return hfd;
+                    pipeBranchData.IsHeaderFromStart = pipeBranch.Model.LegacyModel.IsHeaderFromCreation;
+                    CreatedItems.Add(pipeBranch, pipeBranchData);
+                    yield return pipeBranchData;
                     continue;
                 }
 
@@ -96,12 +96,12 @@ namespace Vrf.Persistence
                     continue;
                 }
 
-                var wb = o as WireBranchViewModel;
-                if (wb != null)
+                var wireBranch = o as WireBranchViewModel;
+                if (wireBranch != null)
                 {
-                    var wbd = GetSystemItemData<WireBranchData>(wb);
-                    CreatedItems.Add(wb, wbd);
-                    yield return wbd;
+                    var wireBranchData = GetSystemItemData<WireBranchData>(wireBranch);
+                    CreatedItems.Add(wireBranch, wireBranchData);
+                    yield return wireBranchData;
                     continue;
                 }
 
