@@ -28,7 +28,7 @@ namespace Vrf.Presentation.ViewModels
 
         private string _fileName;
         private SystemViewModelBase _activeSystem;
-        private bool _isActiveOverviewTabTab;
+        private bool _isActiveOverviewTab;
         private readonly TProject _projectModel;
         private readonly ObservableCollection<SystemViewModelBase> _systems;
         private readonly ObservableCollection<RoomViewModel> _rooms;
@@ -465,11 +465,11 @@ namespace Vrf.Presentation.ViewModels
         [Browsable(false)]
         public bool IsActiveOverviewTab
         {
-            get { return _isActiveOverviewTabTab; }
+            get { return _isActiveOverviewTab; }
             set {
                 if (IsActiveOverviewTab!=value)
                 {
-                    _isActiveOverviewTabTab = value;
+                    _isActiveOverviewTab = value;
                     NotifyPropertyChanged("IsActiveOverviewTab");
                 }
             }
