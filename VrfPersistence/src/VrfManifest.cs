@@ -24,7 +24,7 @@ namespace Vrf.Persistence
         ///     Version of vrf architect data file format
         ///     It's allowed to change file format only while change this value
         /// </summary>
-        internal const UInt16 CurrentFileVerion = 1;
+        internal const UInt16 CurrentFileVersion = 1;
 
         private string _originalFile;
 
@@ -121,7 +121,7 @@ namespace Vrf.Persistence
             VrfManifest manifest = new VrfManifest {
                                                    Application = ApplicationName,
                                                    ApplicationVersion = version,
-                                                   FileVersion = CurrentFileVerion,
+                                                   FileVersion = CurrentFileVersion,
                                                    CreationDate = DateTime.Now,
                                                    OriginalFile = originalFile
                                                    };

@@ -25,7 +25,7 @@ namespace Vrf.Persistence.Data
         /// The stored key is "LeftControlPoint". The spelling of the constant name doesn't affect
         /// files.
         /// </summary>
-        private const string LeftControlPointnName = "LeftControlPoint";
+        private const string LeftControlPointName = "LeftControlPoint";
 
         #region constructors
 
@@ -75,7 +75,7 @@ namespace Vrf.Persistence.Data
             info.AddValue(TopControlPointName, TopControlPoint);
             info.AddValue(RightControlPointName, RightControlPoint);
             info.AddValue(BottomControlPointName, BottomControlPoint);
-            info.AddValue(LeftControlPointnName, LeftControlPoint);
+            info.AddValue(LeftControlPointName, LeftControlPoint);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Vrf.Persistence.Data
             this.TopControlPoint = (Point3D)info.GetValue(TopControlPointName, typeof(Point3D));
             this.RightControlPoint = (Point3D)info.GetValue(RightControlPointName, typeof(Point3D));
             this.BottomControlPoint = (Point3D)info.GetValue(BottomControlPointName, typeof(Point3D));
-            this.LeftControlPoint = (Point3D)info.GetValue(LeftControlPointnName, typeof(Point3D));
+            this.LeftControlPoint = (Point3D)info.GetValue(LeftControlPointName, typeof(Point3D));
         }
 
         #endregion
