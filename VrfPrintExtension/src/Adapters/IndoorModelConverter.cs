@@ -131,7 +131,7 @@ namespace VrfPrintExtension.Adapters
             rind.Picture         = ImageManager.Instance.GetImage(ind.IndoorDataObject.model) ?? indoorModel.Data.IndoorImage;
             rind.Picture         = rind.Picture ?? TImages.GetIndoorImageThumbnail(TSApplication.Instance.TALVATOData, indoorModel.Data.model, 0f);
             rind.RoomName        = ind.roomInfo != null ? ind.roomInfo.RoomName : string.Empty;
-            rind.SetHeight(((TImageObject)ind).elevation.ToString("0.0"));
+            rind.SetHeight(ind.elevation.ToString("0.0"));
             rind.SetLength(indoorModel.GetEquivalentPipeLengthToFurtherOutdoor().ToString("0.0"));
 
             var desct            = new ReportDescriptionTechnicalData();

@@ -222,8 +222,7 @@ namespace VrfPrintExtension.Adapters.DataSystem
             unit.SetVoltage(GetVoltageString(outdoorModel));
             unit.SetConnections(has3Phase ? ThreePhaseConnectionLabel : SingleConnectionLabel);
             unit.SetModel(outdoorModel.ModelName);
-            // Casting to object makes fuse go through its own ToString.
-            unit.SetFuse(((object)outdoor.OutdoorDataObject.fuse).ToString());
+            unit.SetFuse(outdoor.OutdoorDataObject.fuse.ToString());
             unit.Picture = ImageManager.Instance.GetImage(unit.Model.Value) ??  outdoorModel.Image;
 
             return unit;
