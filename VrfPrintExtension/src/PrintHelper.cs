@@ -56,11 +56,11 @@ namespace VrfPrintExtension
         /// The providers are stored before conversion starts because the conversion and report code
         /// read them from these static properties.
         /// </summary>
-        public static void Execute(IList<SystemViewModelBase> systems, TProject project, IDiagramProvider iProvider, IPriceProvider priceProvider, ICalculationProvider cProvider, IPrintOptions printOptions, string customLogoImageFileName, Action doStopProgressBar)
+        public static void Execute(IList<SystemViewModelBase> systems, TProject project, IDiagramProvider diagramProvider, IPriceProvider priceProvider, ICalculationProvider calculationProvider, IPrintOptions printOptions, string customLogoImageFileName, Action doStopProgressBar)
         {
-            DiagramProvider      = iProvider;
+            DiagramProvider      = diagramProvider;
             PriceProvider        = priceProvider;
-            CalculationProvider  = cProvider;
+            CalculationProvider  = calculationProvider;
             PrintOptions         = printOptions;
             CustomLogoImageFileName = customLogoImageFileName;
             // Any failure during conversion or report generation is logged and shown to the user

@@ -116,11 +116,9 @@ namespace VrfPrintExtension.Adapters
             }
 
             float coolingOutdoorDb = systemModel.DesignConditions.cooling.outdoorDryBulb;
-            // The heating value is the outdoor wet bulb, even though the variable name says DB,
-            // and it goes to SetOutsideWB.
-            float heatingOutdoorDb = systemModel.DesignConditions.heating.outdoorWetBulb;
+            float heatingOutdoorWb = systemModel.DesignConditions.heating.outdoorWetBulb;
             cMode.SetOutsideDB(string.Format("{0:F2}", coolingOutdoorDb));
-            hMode.SetOutsideWB(string.Format("{0:F2}", heatingOutdoorDb));
+            hMode.SetOutsideWB(string.Format("{0:F2}", heatingOutdoorWb));
 
             report.HeatingMode = hMode;
             report.CoolingMode = cMode;

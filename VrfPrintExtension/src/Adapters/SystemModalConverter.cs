@@ -290,9 +290,9 @@ namespace VrfPrintExtension.Adapters
         /// Groups by model name and keeps the first unit of each group with the group's count as
         /// its quantity; the first unit is changed in place.
         /// </summary>
-        public List<ReportIndoor> GetUnitsListIndoor(List<ReportIndoor> outdoors)
+        public List<ReportIndoor> GetUnitsListIndoor(List<ReportIndoor> indoors)
         {
-            return outdoors
+            return indoors
                 .GroupBy(f => f.Model.Value)
                 .Select(g => setQtyIndoor(g.First(), g.Count())).ToList();
         }
