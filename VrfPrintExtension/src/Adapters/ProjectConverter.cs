@@ -24,8 +24,8 @@ namespace VrfPrintExtension.Adapters
         private readonly IList<SystemViewModelBase> _systems;
         
 
-        public ProjectConverter(TProject progect, IList<SystemViewModelBase> systems)
-            : base(new ProjectWraper(progect))
+        public ProjectConverter(TProject project, IList<SystemViewModelBase> systems)
+            : base(new ProjectWraper(project))
         {
             _systems = systems;
             
@@ -152,18 +152,18 @@ namespace VrfPrintExtension.Adapters
 
                 // Each system adds one or two equipment sections and as many price sections. These
                 // come in the same order as request.Systems.
-                request.EquipmentSystems.AddRange(this.ConvertReporttList(this.Project, systemModel, ReportListType.Equipment));
-                request.PriceSystems.AddRange(this.ConvertReporttList(this.Project, systemModel, ReportListType.Price));
+                request.EquipmentSystems.AddRange(this.ConvertReportList(this.Project, systemModel, ReportListType.Equipment));
+                request.PriceSystems.AddRange(this.ConvertReportList(this.Project, systemModel, ReportListType.Price));
 
             }
 
             // The project-wide sections are added after all the per-system ones, one for equipment
             // and one for price.
-            request.EquipmentSystems.AddRange(ConvertProjectEquipmentLIst(systems, ReportListType.Equipment));
-           request.PriceSystems.AddRange(ConvertProjectEquipmentLIst(systems, ReportListType.Price));
+            request.EquipmentSystems.AddRange(ConvertProjectEquipmentList(systems, ReportListType.Equipment));
+           request.PriceSystems.AddRange(ConvertProjectEquipmentList(systems, ReportListType.Price));
         }
 
-        private IEnumerable<ReportSystem> ConvertProjectEquipmentLIst(IList<SystemModel> systemModels, ReportListType typeList)
+        private IEnumerable<ReportSystem> ConvertProjectEquipmentList(IList<SystemModel> systemModels, ReportListType typeList)
         {
             var reportSystem = new ReportSystem();
             var eqList = PrintHeplper.CalculationProvider.GetProjectEquipmentSystem(systemModels, typeList);
@@ -191,7 +191,7 @@ namespace VrfPrintExtension.Adapters
             return new[] { reportSystem };
         }
 
-        private IEnumerable<ReportSystem> ConvertReporttList(ProjectWraper project, SystemModel systemModel,
+        private IEnumerable<ReportSystem> ConvertReportList(ProjectWraper project, SystemModel systemModel,
             ReportListType typeList)
         {
             var result = new List<ReportSystem>();
@@ -218,15 +218,15 @@ namespace VrfPrintExtension.Adapters
             if (legacySystem.IsHasExtension())
             {
                 SystemModel mainSystem;
-                SystemModel extensionSytem;
-                TSystem.SeparateSystemAccordingToExtension(this._sa, systemModel, out mainSystem, out extensionSytem);
+                SystemModel extensionSystem;
+                TSystem.SeparateSystemAccordingToExtension(this._sa, systemModel, out mainSystem, out extensionSystem);
 
                 mainSystem.SystemName = $"{_sa.GetPrintTranslateString(771)}: {legacySystem.SystemName}";
 
                 result.Add(cConverter.Convert(mainSystem));
 
-                extensionSytem.SystemName = $"{_sa.GetPrintTranslateString(472)}: {legacySystem.SystemName}";
-                result.Add(cConverter.Convert(extensionSytem));
+                extensionSystem.SystemName = $"{_sa.GetPrintTranslateString(472)}: {legacySystem.SystemName}";
+                result.Add(cConverter.Convert(extensionSystem));
             }
             else
             {
@@ -320,10 +320,10 @@ namespace VrfPrintExtension.Adapters
                 // be summarised in its own section.
                 if (model.LegacyModel.IsHasExtension())
                 {
-                    SystemModel normalSytem;
+                    SystemModel normalSystem;
                     SystemModel extensionSystem;
-                    TSystem.SeparateSystemAccordingToExtension(this._sa, model, out normalSytem, out extensionSystem);
-                    normalSystemEquipmentList.AddRange(PrintHeplper.CalculationProvider.GetEquipmentListSystem(project.LegacyProject, normalSytem, true));
+                    TSystem.SeparateSystemAccordingToExtension(this._sa, model, out normalSystem, out extensionSystem);
+                    normalSystemEquipmentList.AddRange(PrintHeplper.CalculationProvider.GetEquipmentListSystem(project.LegacyProject, normalSystem, true));
                     extensionSystemEquipmentList.AddRange(PrintHeplper.CalculationProvider.GetEquipmentListSystem(project.LegacyProject, extensionSystem, true));
                 }
                 else

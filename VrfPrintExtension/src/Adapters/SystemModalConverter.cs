@@ -30,7 +30,7 @@ namespace VrfPrintExtension.Adapters
         public override ReportSystem DoConvert(SystemModel sourceObject)
         {
             var root = sourceObject.LegacyModel;
-            List<ReportIndoor> inroutCapacityList = new List<ReportIndoor>();
+            List<ReportIndoor> indoorsCapacityList = new List<ReportIndoor>();
             List<ReportOutdoor> outdoorsCapacityList = new List<ReportOutdoor>();
 
             ReportSystem reportSystem = new ReportSystem()
@@ -73,10 +73,10 @@ namespace VrfPrintExtension.Adapters
 
             if (!string.IsNullOrEmpty(text))
             {
-                ReportWarning systemWariing = new ReportWarning();
-                systemWariing.SetSystemName(root.SystemName);
-                systemWariing.SetWarningText(text);
-                reportSystem.Warnings.Add(systemWariing);
+                ReportWarning systemWarning = new ReportWarning();
+                systemWarning.SetSystemName(root.SystemName);
+                systemWarning.SetWarningText(text);
+                reportSystem.Warnings.Add(systemWarning);
 
                 // This trimming and closing brace run after the text has already been handed to
                 // the warning, so the stored text keeps its trailing line break and unclosed
@@ -98,7 +98,7 @@ namespace VrfPrintExtension.Adapters
                 reportSystem.Indoors.Add(indoorConvertor.Convert(item));
                 // Each indoor is converted twice, giving a separate object for the capacity list,
                 // because grouping later writes quantities onto the first item of each group.
-                inroutCapacityList.Add(indoorConvertor.Convert(item));
+                indoorsCapacityList.Add(indoorConvertor.Convert(item));
             }
 
 
@@ -211,9 +211,9 @@ namespace VrfPrintExtension.Adapters
 
             // Units are grouped by model only when there are any, so the unique lists keep their
             // defaults for empty systems.
-            if (inroutCapacityList.Count > 0)
+            if (indoorsCapacityList.Count > 0)
             {
-                reportSystem.UniqueIndoor = this.GetUnitsListIndoor(inroutCapacityList);
+                reportSystem.UniqueIndoor = this.GetUnitsListIndoor(indoorsCapacityList);
             }
             if (outdoorsCapacityList.Count > 0)
             {
@@ -225,9 +225,9 @@ namespace VrfPrintExtension.Adapters
             
             #region Data for project controllers list
             reportSystem.AllProjectControllers = GetListProjectController(root);
-            var listacses = GetListSystemAccessories(sourceObject).ToList();
+            var accessoriesList = GetListSystemAccessories(sourceObject).ToList();
             // Accessories are inserted ahead of the controllers so they come first in the list.
-            reportSystem.AllProjectControllers.InsertRange(0, listacses.ToList());
+            reportSystem.AllProjectControllers.InsertRange(0, accessoriesList.ToList());
 
             #endregion
 

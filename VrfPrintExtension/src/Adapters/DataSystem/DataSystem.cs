@@ -141,9 +141,9 @@ namespace VrfPrintExtension.Adapters.DataSystem
             }
         }
 
-        public ProjectWraper(TProject progect)
+        public ProjectWraper(TProject project)
         {
-            this._project = progect;
+            this._project = project;
         }
 
         public TProject LegacyProject
