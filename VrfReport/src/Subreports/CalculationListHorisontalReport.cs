@@ -221,11 +221,11 @@ namespace Vrf.Report.Subreports
 			BackColor = _backColorSwitch ? Sources.MainColor : Sources.AlterColor;
 			// The cells in these two lists get the same fixed colours on every row, whatever the
 			// switch holds.
-			SetBackgraundColor(_colouredCellsAlter, Sources.MainColor);
-			SetBackgraundColor(_colouredCellsMain, Sources.AlterColor);
+			SetBackgroundColor(_colouredCellsAlter, Sources.MainColor);
+			SetBackgroundColor(_colouredCellsMain, Sources.AlterColor);
 		}
 
-		private void SetBackgraundColor(List<XRTableCell> cells, Color backColor)
+		private void SetBackgroundColor(List<XRTableCell> cells, Color backColor)
 		{
 			foreach (var cell in cells)
 			{

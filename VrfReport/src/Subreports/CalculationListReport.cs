@@ -155,8 +155,8 @@ namespace Vrf.Report.Subreports
                 // Both tables share one height from HeightDetail, so the system column and the
                 // indoor area end at the same line.
                 XRTable simpleTableSystem = CreateBackGroundSystemTable(system.Indoors.Count);
-                XRTable simpleTableInsor = CreateBackGroundInsorTable(system.Indoors.Count);
-                Detail.Controls.AddRange(new XRTable[] {simpleTableInsor, simpleTableSystem});
+                XRTable simpleTableIndoor = CreateBackGroundIndoorTable(system.Indoors.Count);
+                Detail.Controls.AddRange(new XRTable[] {simpleTableIndoor, simpleTableSystem});
             }
         }
 
@@ -173,7 +173,7 @@ namespace Vrf.Report.Subreports
         /// Width 117 matches the header's System column, so this background sits exactly under it,
         /// left of IndorsTable at x = 117.
         /// </summary>
-        private XRTable CreateBackGroundSystemTable(int countIndors)
+        private XRTable CreateBackGroundSystemTable(int countIndoors)
         {
             var simpleTable = new XRTable
                                   {
@@ -187,7 +187,7 @@ namespace Vrf.Report.Subreports
             var xrTableCell1 = new XRTableCell();
             xrTableRow1.Cells.Add(xrTableCell1);
             simpleTable.Rows.AddRange(new[] {xrTableRow1});
-            simpleTable.Size = new Size(117, HeightDetail(countIndors));
+            simpleTable.Size = new Size(117, HeightDetail(countIndoors));
             return simpleTable;
         }
 
@@ -195,18 +195,18 @@ namespace Vrf.Report.Subreports
         /// Uses 52 per indoor unit, with 116 as the floor for 0 to 2 units. For example, 3 units
         /// give 156 and 5 give 260.
         /// </summary>
-        private int HeightDetail(int countIndors)
+        private int HeightDetail(int countIndoors)
         {
-            return Math.Max(116, 52 * countIndors);
+            return Math.Max(116, 52 * countIndoors);
         }
 
         /// <summary>
         /// Starts at x = 117 with width 612, which equals IndorsTable's width. 117 + 612 = 729, the
         /// header table's width.
         /// </summary>
-        private XRTable CreateBackGroundInsorTable(int countIndors)
+        private XRTable CreateBackGroundIndoorTable(int countIndoors)
         {
-            int height = HeightDetail(countIndors);
+            int height = HeightDetail(countIndoors);
             var simpleTable = new XRTable
                                   {
                                       BackColor = BackColorMain,

@@ -36,7 +36,7 @@ namespace Vrf.Report.Subreports
                 // copy of every indoor unit.
                 Rows.Clear();
                 XRTableRow xrRow;
-                XRTableCell NgvhhCell;
+                XRTableCell containerCell;
                 foreach (var item in Indoors)
                 {
                     xrRow = CreateRowPattern(BackColorMain, BackColorAlter);
@@ -47,26 +47,26 @@ namespace Vrf.Report.Subreports
                     // The nominal, corrected, condition, height and length values are labels
                     // inside the third cell, so they are reached through that cell's Controls by
                     // name, not through xrRow.Cells.
-                    NgvhhCell = (XRTableCell)xrRow.Cells[CellNames.ContainerTableCell];
+                    containerCell = (XRTableCell)xrRow.Cells[CellNames.ContainerTableCell];
 
                     // These lookups use the names CreateRowPattern assigns; renaming an entry in
                     // CellNames changes both sides together, but a label created without that name
                     // is not found by these lookups.
-                    NgvhhCell.Controls[CellNames.CNominalCapacityCell].Text = GetValue(item.Cooling.Nominal);
-                    NgvhhCell.Controls[CellNames.HNominalCapacityCell].Text = GetValue(item.Heating.Nominal);
+                    containerCell.Controls[CellNames.CNominalCapacityCell].Text = GetValue(item.Cooling.Nominal);
+                    containerCell.Controls[CellNames.HNominalCapacityCell].Text = GetValue(item.Heating.Nominal);
 
-                    NgvhhCell.Controls[CellNames.CCapacityCell].Text = GetValue(item.Cooling.CorrectedTotal);
-                    NgvhhCell.Controls[CellNames.HCapacityCell].Text = GetValue(item.Heating.CorrectedTotal);
+                    containerCell.Controls[CellNames.CCapacityCell].Text = GetValue(item.Cooling.CorrectedTotal);
+                    containerCell.Controls[CellNames.HCapacityCell].Text = GetValue(item.Heating.CorrectedTotal);
 
                     // CConditionTableCellP has the name "CConditionTableCell", unlike its field
                     // name, and cooling shows both a percent and a degree value while heating
                     // shows only a degree value.
-                    NgvhhCell.Controls[CellNames.CConditionTableCellP].Text = GetValue(item.Cooling.ConditionPercent);
-                    NgvhhCell.Controls[CellNames.CConditionTableCellC].Text = GetValue(item.Cooling.ConditionDegree);
-                    NgvhhCell.Controls[CellNames.HConditionTableCell].Text = GetValue(item.Heating.ConditionDegree);
+                    containerCell.Controls[CellNames.CConditionTableCellP].Text = GetValue(item.Cooling.ConditionPercent);
+                    containerCell.Controls[CellNames.CConditionTableCellC].Text = GetValue(item.Cooling.ConditionDegree);
+                    containerCell.Controls[CellNames.HConditionTableCell].Text = GetValue(item.Heating.ConditionDegree);
 
-                    NgvhhCell.Controls[CellNames.CHeightCell].Text = GetValue(item.Height);
-                    NgvhhCell.Controls[CellNames.CLengthCell].Text = GetValue(item.Length);
+                    containerCell.Controls[CellNames.CHeightCell].Text = GetValue(item.Height);
+                    containerCell.Controls[CellNames.CLengthCell].Text = GetValue(item.Length);
 
                     i++;
                     Rows.Add(xrRow);
@@ -100,34 +100,34 @@ namespace Vrf.Report.Subreports
             ParentStyleUsing.UseBackColor = false;
             this.BackColor = backColorMain;
 
-            XRTableRow xrTableRow3 = new XRTableRow();
-            XRTableCell xrTableCell316 = new XRTableCell();
-            XRTableCell xrTableCell317 = new XRTableCell();
-            XRTableCell xrTableCell318 = new XRTableCell();
+            XRTableRow indoorRow = new XRTableRow();
+            XRTableCell numberCell = new XRTableCell();
+            XRTableCell modelCell = new XRTableCell();
+            XRTableCell containerCell = new XRTableCell();
 
             // Cells go in as number, model, container, and their widths add up to the row width:
             // 42 + 92 + 478 = 612.
-            xrTableRow3.Cells.AddRange(new XRTableCell[] { xrTableCell316, xrTableCell317, xrTableCell318 });
-            xrTableRow3.Name = CellNames.IndoorTableRow;
-            xrTableRow3.Size = new System.Drawing.Size(612, 50);
+            indoorRow.Cells.AddRange(new XRTableCell[] { numberCell, modelCell, containerCell });
+            indoorRow.Name = CellNames.IndoorTableRow;
+            indoorRow.Size = new System.Drawing.Size(612, 50);
 
-            xrTableCell316.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right)
+            numberCell.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right)
                         | DevExpress.XtraPrinting.BorderSide.Bottom)));
-            xrTableCell316.Location = new System.Drawing.Point(0, 0);
-            xrTableCell316.Name = CellNames.NumbCell;
-            xrTableCell316.Padding = this.TextPadding;
-            xrTableCell316.ParentStyleUsing.UseBorders = false;
-            xrTableCell316.Size = new System.Drawing.Size(42, 50);
-            xrTableCell316.Text = "NumberCell";
+            numberCell.Location = new System.Drawing.Point(0, 0);
+            numberCell.Name = CellNames.NumbCell;
+            numberCell.Padding = this.TextPadding;
+            numberCell.ParentStyleUsing.UseBorders = false;
+            numberCell.Size = new System.Drawing.Size(42, 50);
+            numberCell.Text = "NumberCell";
 
-            xrTableCell317.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right)
+            modelCell.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right)
                         | DevExpress.XtraPrinting.BorderSide.Bottom)));
-            xrTableCell317.Location = new System.Drawing.Point(42, 0);
-            xrTableCell317.Name = CellNames.ModelCell;
-            xrTableCell317.Padding = this.TextPadding;
-            xrTableCell317.ParentStyleUsing.UseBorders = false;
-            xrTableCell317.Size = new System.Drawing.Size(92, 50);
-            xrTableCell317.Text = "MC";
+            modelCell.Location = new System.Drawing.Point(42, 0);
+            modelCell.Name = CellNames.ModelCell;
+            modelCell.Padding = this.TextPadding;
+            modelCell.ParentStyleUsing.UseBorders = false;
+            modelCell.Size = new System.Drawing.Size(92, 50);
+            modelCell.Text = "MC";
 
             DevExpress.XtraReports.UI.XRLabel label6 = new DevExpress.XtraReports.UI.XRLabel();
             DevExpress.XtraReports.UI.XRLabel label5 = new DevExpress.XtraReports.UI.XRLabel();
@@ -145,7 +145,7 @@ namespace Vrf.Report.Subreports
 
             // The order of this list sets the order of Controls only; the lookups in OnBeforePrint
             // go by name, so reordering it does not change which label gets which value.
-            xrTableCell318.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            containerCell.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
             CConditionTableCellC,
             HConditionTableCell,
             label6,
@@ -159,15 +159,15 @@ namespace Vrf.Report.Subreports
             CNominalCapacityCell,
             HeatingLabel,
             CoolingLabel});
-            xrTableCell318.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right)
+            containerCell.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Top | DevExpress.XtraPrinting.BorderSide.Right)
                         | DevExpress.XtraPrinting.BorderSide.Bottom)));
-            xrTableCell318.Location = new System.Drawing.Point(134, 0);
-            xrTableCell318.Name = CellNames.ContainerTableCell;
-            xrTableCell318.ParentStyleUsing.UseBorders = false;
+            containerCell.Location = new System.Drawing.Point(134, 0);
+            containerCell.Name = CellNames.ContainerTableCell;
+            containerCell.ParentStyleUsing.UseBorders = false;
             // Zero top and bottom padding keeps the two 25-high label lines within the 50-high
             // cell.
-            xrTableCell318.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            xrTableCell318.Size = new System.Drawing.Size(478, 50);
+            containerCell.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            containerCell.Size = new System.Drawing.Size(478, 50);
             // 
             // CoolingLabel
             // 
@@ -322,7 +322,7 @@ namespace Vrf.Report.Subreports
             label5.Text = String.Empty;
 
 
-            return xrTableRow3;
+            return indoorRow;
         }
     }
     /// <summary>
