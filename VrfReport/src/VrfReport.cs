@@ -15,9 +15,9 @@ namespace Vrf.Report {
             return _reportRequest;
         }
 
-        public static void Run(ReportRequest request, ITranslationProvider tProvider, Action doStopProgressBar) {
+        public static void Run(ReportRequest request, ITranslationProvider translationProvider, Action doStopProgressBar) {
             _reportRequest = request;
-            VrfLocalizationManager.TranslationProvider = tProvider;
+            VrfLocalizationManager.TranslationProvider = translationProvider;
             using (var report = new MainReport()) {
                 report.DataSource = new ReportRequests { request };
                 // The document is built twice: first with the mode the request arrived with, then
