@@ -459,10 +459,7 @@ namespace Vrf.Report.Dto
             private set;
         }
 
-        /// <summary>
-        /// Callers must use this exact spelling; there is no SetRunningCurrent on this class.
-        /// </summary>
-        public void SetRunningCurrentt(string value)
+        public void SetRunningCurrent(string value)
         {
             RunningCurrent = new VrfString(VrfLocalization.RunningCurrent, value);
         }
