@@ -54,11 +54,11 @@ namespace VrfPrint
             s.Selection = true;
             s.PowerWiring = true;
 
-            FillTitalInfo(s);
+            FillTotalInfo(s);
             // InitDiagrams reads s.Id, so Id must be assigned before this call.
             InitDiagrams(s.Diagrams, s.Id);
             InitOutdoors(s.Outdoors, 10);
-            InitIndors(s.Indoors, 1);
+            InitIndoors(s.Indoors, 1);
             // Equipments and PriceList hold the same unit instances, indoors first, then outdoors.
             s.Equipments.AddRange(GetReportUnitList(s.Indoors));
             s.Equipments.AddRange(GetReportUnitList(s.Outdoors));
@@ -73,14 +73,14 @@ namespace VrfPrint
             var s1 = new ReportSystem();
             request.Systems.Add(s1);
             s1.SetName("Demo System 2");
-            FillTitalInfo(s1);
+            FillTotalInfo(s1);
             s1.Id = 2;
             s1.Selection = true;
             s1.PowerWiring = true;
             InitOutdoors(s1.Outdoors, 3);
             // Id is set just above; diagrams for this system carry 2.
             InitDiagrams(s1.Diagrams, s1.Id);
-            InitIndors(s1.Indoors, 60);
+            InitIndoors(s1.Indoors, 60);
             s1.Equipments.AddRange(GetReportUnitList(s1.Indoors));
             s1.Equipments.AddRange(GetReportUnitList(s1.Outdoors));
             s1.PriceList.AddRange(GetReportUnitList(s1.Indoors));
@@ -109,7 +109,7 @@ namespace VrfPrint
             return collection;
         }
 
-        private static void FillTitalInfo(ReportSystem system)
+        private static void FillTotalInfo(ReportSystem system)
         {
             system.SetCapacityRatio("42,0 %");
             system.SetOutdoorTemperatureHumidityCooling("35,0 °C");
@@ -126,14 +126,14 @@ namespace VrfPrint
         /// <summary>
         /// Each indoor loads two images, so count 60 means 120 file loads.
         /// </summary>
-        private static void InitIndors(ReportIndoors indoors, int count)
+        private static void InitIndoors(ReportIndoors indoors, int count)
         {
             for (var i = 0; i < count; i++)
             {
-                var indor = new ReportIndoor();
+                var indoor = new ReportIndoor();
 
                 // Each FromFile call creates a separate Image; none are disposed here.
-                indor.Picture = System.Drawing.Image.FromFile("image1.bmp");
+                indoor.Picture = System.Drawing.Image.FromFile("image1.bmp");
 
                 var cooling = new VrfCapacityGroup();
                 cooling.SetNominal("2.0");
@@ -151,34 +151,34 @@ namespace VrfPrint
                 heating.SetCorrectedTotal("50");
 
 
-                indor.Cooling = cooling;
-                indor.Heating = heating;
+                indoor.Cooling = cooling;
+                indoor.Heating = heating;
 
 
-                indor.SetHeight("7.6");
-                indor.SetLength("8.0");
-                indor.SetModel("SBN-751");
-                indor.SetType("Test");
-                indor.RoomName = "r1";
+                indoor.SetHeight("7.6");
+                indoor.SetLength("8.0");
+                indoor.SetModel("SBN-751");
+                indoor.SetType("Test");
+                indoor.RoomName = "r1";
 
                 var controlSystem = new VrfControlSystem();
                 // Environment.NewLine makes this a two-line value ("\r\n" on Windows).
                 controlSystem.SetRc("CZ-RE2C2"+Environment.NewLine + "CZ-RE2C2");
                 controlSystem.SetRs("CZ-RS23C");
                 controlSystem.SetT10(false);
-                indor.ControlSystem = controlSystem;
+                indoor.ControlSystem = controlSystem;
 
-                indor.SetCode("A");
+                indoor.SetCode("A");
                 // Quantity is the loop index, so the first unit gets "0" and 60 units get "0"
                 // through "59".
-                indor.SetQty(i.ToString());
-                indor.SetPrice("100.0");
+                indoor.SetQty(i.ToString());
+                indoor.SetPrice("100.0");
 
                 var accessories = new VrfAccessories();
                 accessories.SetExpansionValue("Test777");
                 accessories.SetPanel("Panel_test");
                 accessories.SetTemperatureControl("789");
-                indor.Accessories = accessories;
+                indoor.Accessories = accessories;
 
                 var powerWire = new VrfPowerWiring();
                 powerWire.SetModel("Model " + i);
@@ -188,11 +188,11 @@ namespace VrfPrint
                 powerWire.SetRunningCurrent("888");
                 powerWire.SetVoltage("220 V");
                 powerWire.Picture = System.Drawing.Image.FromFile("image1.bmp");
-                indor.PowerWiring = powerWire;
+                indoor.PowerWiring = powerWire;
 
-                InitDescriptionIndoor(indor);
-                InitElectricalTableIndoor(indor);
-                indoors.Add(indor);
+                InitDescriptionIndoor(indoor);
+                InitElectricalTableIndoor(indoor);
+                indoors.Add(indoor);
             }
         }
 
@@ -265,26 +265,26 @@ namespace VrfPrint
             diagrams.Add(new ReportDiagram(DiagramType.SystemSchema, bmp, systemId));
         }
 
-        private static void InitElectricalTableIndoor(ReportIndoor system)
+        private static void InitElectricalTableIndoor(ReportIndoor indoor)
         {
         }
 
-        private static void InitElectricalTableOutdoor(ReportOutdoor system)
+        private static void InitElectricalTableOutdoor(ReportOutdoor outdoor)
         {
 
         }
 
-        private static void InitDescriptionIndoor(ReportIndoor indor)
+        private static void InitDescriptionIndoor(ReportIndoor indoor)
         {
             var tech = new ReportDescriptionTechnicalData();
             tech.SetDimensionsOfUnit("777");
             tech.SetNominalCoolingCapacity("788");
             tech.SetNominalHeatingCapacity("741");
-            indor.DescriptionTechnicalDataIndoor = tech;
-            indor.DescriptionTechnicalDataIndoor= new ReportDescriptionTechnicalData();
-            indor.DescriptionTechnicalDataIndoor.SetDimensionsOfUnit("777");
-            indor.DescriptionTechnicalDataIndoor.SetNominalCoolingCapacity("788");
-            indor.DescriptionTechnicalDataIndoor.SetNominalHeatingCapacity("741");
+            indoor.DescriptionTechnicalDataIndoor = tech;
+            indoor.DescriptionTechnicalDataIndoor= new ReportDescriptionTechnicalData();
+            indoor.DescriptionTechnicalDataIndoor.SetDimensionsOfUnit("777");
+            indoor.DescriptionTechnicalDataIndoor.SetNominalCoolingCapacity("788");
+            indoor.DescriptionTechnicalDataIndoor.SetNominalHeatingCapacity("741");
         }
     }
 }
