@@ -27,16 +27,14 @@ namespace Vrf.Report.Dto
 
         public void SetRs(string value)
         {
-            string s = value;
-            Rs = new VrfString(VrfLocalization.RS, s);
+            Rs = new VrfString(VrfLocalization.RS, value);
         }
 
         public VrfString Rs { get; private set; }
 
         public void SetIa(string value)
         {
-            string s = value;
-            Ia = new VrfString(VrfLocalization.IA, s);
+            Ia = new VrfString(VrfLocalization.IA, value);
         }
 
         public VrfString Ia { get; private set; }
