@@ -474,15 +474,15 @@ namespace Vrf.Report
         private void OnSummaryEquipmentListBeforePrint(object sender, PrintEventArgs e)
         {
             // Direct casts are used here, where the other handlers test the sender with as.
-            var ss = (Subreport)sender;
-            var report = (ReportRequests)ss.Report.DataSource;
-            if (report.Count > 0)
+            var subreport = (Subreport)sender;
+            var reportRequests = (ReportRequests)subreport.Report.DataSource;
+            if (reportRequests.Count > 0)
             {
                 // No Systems.Count guard. Only SummaryEquipmentList decides.
-                if (report[0].PrintOptions.SummaryEquipmentList)
+                if (reportRequests[0].PrintOptions.SummaryEquipmentList)
                 {
                     _subreport_BeforePrint(sender, e);
-                    ss.ReportSource.DataSource = ss.Report.DataSource;
+                    subreport.ReportSource.DataSource = subreport.Report.DataSource;
                 }
                 else
                 {

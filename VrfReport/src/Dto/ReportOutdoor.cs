@@ -29,12 +29,10 @@ namespace Vrf.Report.Dto
         public VrfText DescriptionAboutOutdoor => SetDescriptionAboutOutdoor();
         public VrfText SetDescriptionAboutOutdoor()
         {
-            // The local named Model hides the inherited property within this method, so base.Model
-            // is needed to reach the unit model.
-            var Model = new VrfText(VrfLocalization.DescriptionAboutModelOutdoor, base.Model.Value);
-            if(Model.Value != "Description_OutdoorUnit")
+            var description = new VrfText(VrfLocalization.DescriptionAboutModelOutdoor, base.Model.Value);
+            if(description.Value != "Description_OutdoorUnit")
             {
-                return Model;
+                return description;
             }
             else
             {
