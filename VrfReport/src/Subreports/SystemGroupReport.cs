@@ -66,9 +66,9 @@ namespace Vrf.Report.Subreports {
 		private void powerWiringSubreport_BeforePrint(object sender, PrintEventArgs e) {
 			Subreport PrintedSubreport = sender as Subreport;
 			if(PrintedSubreport != null) {
-				object System = GetCurrentRow();
+				object system = GetCurrentRow();
 				// A skipped power wiring page also has its data source cleared.
-				if(!((ReportSystem)System).PowerWiring) {
+				if(!((ReportSystem)system).PowerWiring) {
 					e.Cancel = true;
 					((XtraReport)PrintedSubreport.ReportSource).DataSource = null;
 				} else {
@@ -79,8 +79,8 @@ namespace Vrf.Report.Subreports {
 		}
 
 		private void pageBreak1_BeforePrint(object sender, PrintEventArgs e) {
-			object System = GetCurrentRow();
-			if(!((ReportSystem)System).PowerWiring)
+			object system = GetCurrentRow();
+			if(!((ReportSystem)system).PowerWiring)
 				e.Cancel = true;
 		}
 		/// <summary>
@@ -101,8 +101,8 @@ namespace Vrf.Report.Subreports {
 		}
 
 		private void xrPageBreak4_BeforePrint(object sender, PrintEventArgs e) {
-			object System = GetCurrentRow();
-			if(!((ReportSystem)System).HasDiagrams)
+			object system = GetCurrentRow();
+			if(!((ReportSystem)system).HasDiagrams)
 				e.Cancel = true;
 		}
 
@@ -123,14 +123,14 @@ namespace Vrf.Report.Subreports {
 		}
 
 		private void SelectionName_BeforePrint(object sender, PrintEventArgs e) {
-			object System = GetCurrentRow();
-			if(!((ReportSystem)System).Selection)
+			object system = GetCurrentRow();
+			if(!((ReportSystem)system).Selection)
 				e.Cancel = true;
 		}
 
 		private void xrPageBreak2_BeforePrint(object sender, PrintEventArgs e) {
-			object System = GetCurrentRow();
-			if(!((ReportSystem)System).MountingPrincipleDiagrams || !((ReportSystem)System).PowerWiring)
+			object system = GetCurrentRow();
+			if(!((ReportSystem)system).MountingPrincipleDiagrams || !((ReportSystem)system).PowerWiring)
 				e.Cancel = true;
 		}
 		#endregion
