@@ -67,9 +67,9 @@ namespace VrfPrintExtension
             // as a dialog; it is not passed to the caller.
             try
             {
-                var cv = new ProjectConverter(project, systems);
-                var r  = cv.Convert(project);
-                VrfReport.Run(r, new VrfTranslationProvider(), doStopProgressBar);
+                var converter = new ProjectConverter(project, systems);
+                var reportRequest = converter.Convert(project);
+                VrfReport.Run(reportRequest, new VrfTranslationProvider(), doStopProgressBar);
             }
             catch (Exception exception)
             {

@@ -46,8 +46,8 @@ namespace VrfPrintExtension.Adapters
             accessory.SetTemperatureControl(indoorModel.LegacyModel.offCoilTemperatureControl
                                                 ? indoorModel.LegacyModel.offCoilTemperature.ToString()
                                                 : string.Empty);
-            var valvula                 = ind.HasExpansionValve ?  ind.ExpansionValve.ToString() : string.Empty;
-            accessory.SetExpansionValue(valvula);
+            var expansionValve          = ind.HasExpansionValve ?  ind.ExpansionValve.ToString() : string.Empty;
+            accessory.SetExpansionValue(expansionValve);
             rind.Accessories            = accessory;
             #endregion
 
@@ -87,11 +87,11 @@ namespace VrfPrintExtension.Adapters
             float value                 = data.GetCoolingWithFanSpeed(ind, ind.FanSpeed, osys);
             cooling.SetNominal(value.ToString("0.0"));
 
-            var rptC       = GetIndoorTemperatures(indoorModel);
-            float degreec  = rptC.cooling.indoorDryBulb;
-            cooling.SetConditionDegree($"{degreec:0.0}");
-            float conditionP = rptC.cooling.indoorRH;
-            cooling.SetConditionPercent($"{conditionP:0.0}");
+            var designConditions = GetIndoorTemperatures(indoorModel);
+            float coolingDryBulb = designConditions.cooling.indoorDryBulb;
+            cooling.SetConditionDegree($"{coolingDryBulb:0.0}");
+            float coolingRelativeHumidity = designConditions.cooling.indoorRH;
+            cooling.SetConditionPercent($"{coolingRelativeHumidity:0.0}");
 
             // When the corrected sensible value is zero or below, the report shows NaN; otherwise
             // the value variable is overwritten with it, and the heating section reassigns value
@@ -110,8 +110,8 @@ namespace VrfPrintExtension.Adapters
             value          = data.GetHeatingWithFanSpeed(ind, ind.FanSpeed, osys);
             heating.SetNominal(value.ToString("0.0"));
             heating.SetCorrectedTotal(ind.correctedHeating.ToString("0.0"));
-            float db       = rptC.heating.indoorDryBulb;
-            heating.SetConditionDegree($"{db:0.0}");
+            float heatingDryBulb = designConditions.heating.indoorDryBulb;
+            heating.SetConditionDegree($"{heatingDryBulb:0.0}");
             heating.SetDistributedHeatingCapacity(ind.distributedHeating.ToString("0.0"));
             rind.Heating         = heating;
             #endregion
@@ -134,29 +134,29 @@ namespace VrfPrintExtension.Adapters
             rind.SetHeight(ind.elevation.ToString("0.0"));
             rind.SetLength(indoorModel.GetEquivalentPipeLengthToFurtherOutdoor().ToString("0.0"));
 
-            var desct            = new ReportDescriptionTechnicalData();
-            desct.SetNominalCoolingCapacity(rind.Cooling.Nominal.Value);
-            desct.SetNominalHeatingCapacity(rind.Heating.Nominal.Value);
-            desct.SetHorsepower(ind.IndoorDataObject.HP.ToString());
-            desct.SetVoltage(rind.PowerWiring.Voltage.Value);
-            desct.SetInputPower(rind.PowerWiring.InputPower.Value);
+            var technicalData    = new ReportDescriptionTechnicalData();
+            technicalData.SetNominalCoolingCapacity(rind.Cooling.Nominal.Value);
+            technicalData.SetNominalHeatingCapacity(rind.Heating.Nominal.Value);
+            technicalData.SetHorsepower(ind.IndoorDataObject.HP.ToString());
+            technicalData.SetVoltage(rind.PowerWiring.Voltage.Value);
+            technicalData.SetInputPower(rind.PowerWiring.InputPower.Value);
             // The running current is left blank when it is zero, so a zero reading does not appear
             // as a real current.
-            desct.SetRunningCurrent(ind.RunningCurrent == 0 ? string.Empty : rind.PowerWiring.RunningCurrent.Value);
+            technicalData.SetRunningCurrent(ind.RunningCurrent == 0 ? string.Empty : rind.PowerWiring.RunningCurrent.Value);
             // Unit sizes are multiplied by 1000 (for example 0.25 gives 250); an air handling unit
             // takes its own size instead of the catalogue size.
             string heightWidthLength = rind.IsAhu
                 ? string.Format("{0} x {1} x {2}", indoorModel.AhuHeight * 1000, indoorModel.AhuWidth * 1000, indoorModel.AhuLength * 1000)
                 : string.Format("{0} x {1} x {2}", ind.IndoorDataObject.UnitHeight * 1000, ind.IndoorDataObject.UnitWidth * 1000, ind.IndoorDataObject.UnitDepth * 1000);
-            desct.SetDimensionsOfUnit(heightWidthLength);
+            technicalData.SetDimensionsOfUnit(heightWidthLength);
 
             if (rind.IsAhu)
             {
-                desct.SetAirFlowVolume(indoorModel.AirVolumeOfAhu.ToString());
+                technicalData.SetAirFlowVolume(indoorModel.AirVolumeOfAhu.ToString());
             }
             else
             {
-                desct.SetAirFlowVolume(ind.getAirflow().ToString());
+                technicalData.SetAirFlowVolume(ind.getAirflow().ToString());
             }
 
             // A piping connection is only given when the unit has a parent object; otherwise that
@@ -168,14 +168,14 @@ namespace VrfPrintExtension.Adapters
                 // after the sizes.
                 if (TIndicationSettings.EU_Pipe_Sizes)
                 {
-                    desct.SetPipingConnection(string.Format("{0} x {1}", TPipe.ConvertPipeDiameter(diameter.liquid, false), TPipe.ConvertPipeDiameter(diameter.suction, false)));
+                    technicalData.SetPipingConnection(string.Format("{0} x {1}", TPipe.ConvertPipeDiameter(diameter.liquid, false), TPipe.ConvertPipeDiameter(diameter.suction, false)));
                 }
                 else
                 {
-                    desct.SetPipingConnection(string.Format("{0} x {1} {2}", TPipe.ConvertPipeDiameter(diameter.liquid, false), TPipe.ConvertPipeDiameter(diameter.suction, false), VrfMeasureManager.GetMeasureString(VrfMeasures.Millimeter)));
+                    technicalData.SetPipingConnection(string.Format("{0} x {1} {2}", TPipe.ConvertPipeDiameter(diameter.liquid, false), TPipe.ConvertPipeDiameter(diameter.suction, false), VrfMeasureManager.GetMeasureString(VrfMeasures.Millimeter)));
                 }
             }
-            rind.DescriptionTechnicalDataIndoor = desct;
+            rind.DescriptionTechnicalDataIndoor = technicalData;
             #endregion
 
             // Each indoor unit is reported as its own line, so the quantity is always 1.
