@@ -124,11 +124,11 @@ namespace VrfPrintExtension.Adapters
             report.CoolingMode = cMode;
             report.PowerWiring = Project.GetVrfPowerWiring(sourceObject);
             // Running current and input power are looked up with the voltage chosen by
-            // GetRunningCurrent, which can differ from the voltage used for inputPower above.
+            // GetPowerData, which can differ from the voltage used for inputPower above.
             report.PowerWiring.SetRunningCurrent(string.Format("{0}",
-                GetRunningCurrent(sourceObject, _sa.TALVATOData.getOutdoorRunningCurrent)));
+                GetPowerData(sourceObject, _sa.TALVATOData.getOutdoorRunningCurrent)));
             report.PowerWiring.SetInputPower(string.Format("{0} {1}",
-                GetRunningCurrent(sourceObject, _sa.TALVATOData.getOutdoorInputPower),
+                GetPowerData(sourceObject, _sa.TALVATOData.getOutdoorInputPower),
                 VrfMeasureManager.GetMeasureString(VrfMeasures.Ampere)));
             report.SetType(source.OutdoorDataObject.division.DivisionName);
             report.SetCode(source.OutdoorDataObject.division.id.ToString());
@@ -265,7 +265,7 @@ namespace VrfPrintExtension.Adapters
         /// single-phase keeps 220 or 230 and otherwise falls back to 240. For example, a configured
         /// three-phase value of 415 and one of 440 both give 415.
         /// </summary>
-        private float GetRunningCurrent(OutdoorModel outdoor, PowerDataHandler dataHandler)
+        private float GetPowerData(OutdoorModel outdoor, PowerDataHandler dataHandler)
         {
             string model = outdoor.ModelName;
 
@@ -313,7 +313,7 @@ namespace VrfPrintExtension.Adapters
             string fuse = $"{fuseStringBuilder.ToString().TrimEnd(',', ' ')} A";
 
             // Combination figures are looked up by the configured three-phase voltage only. Unlike
-            // GetRunningCurrent, no fallback is applied here, so a value other than 380, 400 or
+            // GetPowerData, no fallback is applied here, so a value other than 380, 400 or
             // 415 leaves both lookups null.
             int inputVoltage = TIndicationSettings.threePhase;
             float? inputPower = GetCombinationInputPower(inputVoltage);
