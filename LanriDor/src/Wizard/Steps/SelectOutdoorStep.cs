@@ -4,7 +4,6 @@ using Vrf.Core;
 using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;
-using OutdoorViewModel3 = Vrf.Presentation.ViewModels.Mounting.OutdoorViewModel;
 
 namespace LanriDor.Wizard.Steps {
     public sealed class SelectOutdoorStep : CreateSystemWizardStep {

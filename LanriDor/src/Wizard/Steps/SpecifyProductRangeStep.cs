@@ -4,7 +4,7 @@ using Vrf.Presentation.ViewModels;
 using Vrf.Presentation.ViewModels.Mounting;
 using Vrf.Presentation.ViewModels.Principle;
 using IndoorViewModel = Vrf.Presentation.ViewModels.Mounting.IndoorViewModel;
-using IndoorViewModel2 = Vrf.Presentation.ViewModels.Principle.IndoorViewModel;
+using PrincipleIndoorViewModel = Vrf.Presentation.ViewModels.Principle.IndoorViewModel;
 
 namespace LanriDor.Wizard.Steps {
     public sealed class SpecifyProductRangeStep : CreateSystemWizardStep {
@@ -64,7 +64,7 @@ namespace LanriDor.Wizard.Steps {
                     break;
                 }
                 case SystemType.Principle: {
-                    foreach(var indoor in ((Vrf.Presentation.ViewModels.Principle.SystemViewModel)system).ViewModels.OfType<IndoorViewModel2>()) {
+                    foreach(var indoor in ((Vrf.Presentation.ViewModels.Principle.SystemViewModel)system).ViewModels.OfType<PrincipleIndoorViewModel>()) {
                         var isHydrokit = indoor.Model.LegacyModel.IsHydrokit;
                         var isAhu = indoor.Model.LegacyModel.IsAhu && !indoor.Model.IsAhuOldModel;
                         if(isHydrokit || isAhu) {
