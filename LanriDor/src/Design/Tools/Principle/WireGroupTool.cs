@@ -71,22 +71,21 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
 
     public override bool MouseClick(MouseInputData mouseArgs, IViewport viewport)
     {
-      return (MouseButtons) mouseArgs.Button == MouseButtons.Left ? this.MouseLeftButtonClick(mouseArgs, viewport) : ((MouseButtons) mouseArgs.Button == MouseButtons.Right ? this.MouseRightButtonClick(mouseArgs, viewport) : base.MouseClick(mouseArgs, viewport));
+      return mouseArgs.Button == MouseButtons.Left ? this.MouseLeftButtonClick(mouseArgs, viewport) : (mouseArgs.Button == MouseButtons.Right ? this.MouseRightButtonClick(mouseArgs, viewport) : base.MouseClick(mouseArgs, viewport));
     }
 
     public override bool MouseMove(Vrf.Point2D point, IViewport viewport)
     {
-      Indoor indoor1 = this.Drawing.UnitsLayer.Visuals.OfType<Indoor>().FirstOrDefault<Indoor>((Func<Indoor, bool>) (visual => visual.HitTest(point, viewport)));
+      Indoor indoor = this.Drawing.UnitsLayer.Visuals.OfType<Indoor>().FirstOrDefault<Indoor>(visual => visual.HitTest(point, viewport));
       Cursor cursor = Cursors.Arrow;
-      Indoor indoor = indoor1;
-      if ((object) indoor != null)
+      if (indoor != null)
       {
         IndoorViewModel viewModel = indoor.ViewModel;
         // Group members get the remove cursor and other units get the add cursor. The anchor
         // outside a group keeps the arrow, because clicking it does nothing.
         if (this.WireGroup != null && viewModel.WireGroup == this.WireGroup)
           cursor = TImages.RemoveFromGroupCursor;
-        else if ((object) this._indoor != (object) indoor1)
+        else if (this._indoor != indoor)
           cursor = TImages.AddToGroupCursor;
       }
       this.OnNeedChangeCursor(new CursorEventArgs(cursor));
@@ -98,7 +97,7 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
       if (keyEventArgs.KeyCode == Keys.Escape || keyEventArgs.KeyCode == Keys.Return)
       {
         this.Drawing.ViewModelContainer.ClearSelectedItems();
-        this.Drawing.SetTool((VrfTool) null);
+        this.Drawing.SetTool(null);
         return true;
       }
       // While Shift is held the key is consumed, so Shift+click can choose a new anchor without
@@ -110,10 +109,10 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
     {
       // Every group in the project is outlined, the current one in lime and the rest in gray. Only
       // members on this drawing's system are drawn.
-      foreach (WireGroup wireGroup in (IEnumerable<WireGroup>) this.System.Project.WireGroups)
+      foreach (WireGroup wireGroup in this.System.Project.WireGroups)
       {
         Pen pen = wireGroup == this.WireGroup ? Pens.Lime : Pens.Gray;
-        foreach (Indoor indoor in wireGroup.Items.Where<IIndoorViewModel>((Func<IIndoorViewModel, bool>) (i => i.System == this.Drawing.System)).Select<IIndoorViewModel, Indoor>((Func<IIndoorViewModel, Indoor>) (item => (Indoor) this.Drawing.GetViewFromViewModel((IndoorViewModel) item))))
+        foreach (Indoor indoor in wireGroup.Items.Where<IIndoorViewModel>(i => i.System == this.Drawing.System).Select<IIndoorViewModel, Indoor>(item => (Indoor) this.Drawing.GetViewFromViewModel((IndoorViewModel) item)))
           this.RenderItem(g, viewport, pen, indoor);
       }
       // An anchor with no group is outside every group, so the loop never drew it. It is outlined
@@ -131,25 +130,25 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
     private void RenderItem(Graphics g, IViewport viewport, Pen pen, Indoor indoor)
     {
       Vrf.Rectangle rectangle = indoor.Bounds;
-      rectangle.Inflate((double) (this.Drawing.System.MinorGridStep * 2), (double) (this.Drawing.System.MinorGridStep * 2));
+      rectangle.Inflate(this.Drawing.System.MinorGridStep * 2, this.Drawing.System.MinorGridStep * 2);
       Vrf.Point2D location = rectangle.Location;
       Vrf.Point2D point1 = new Vrf.Point2D(rectangle.Right, rectangle.Bottom);
       Vrf.Point2D point2 = new Vrf.Point2D(rectangle.Right, rectangle.Top);
       Vrf.Point2D point3 = new Vrf.Point2D(rectangle.Left, rectangle.Bottom);
-      viewport.DrawLine(g, pen, location, location.Add((double) this.Drawing.System.MinorGridStep, 0.0));
-      viewport.DrawLine(g, pen, location, location.Add(0.0, (double) this.Drawing.System.MinorGridStep));
-      viewport.DrawLine(g, pen, point1, point1.Subtract((double) this.Drawing.System.MinorGridStep, 0.0));
-      viewport.DrawLine(g, pen, point1, point1.Subtract(0.0, (double) this.Drawing.System.MinorGridStep));
-      viewport.DrawLine(g, pen, point2, point2.Subtract((double) this.Drawing.System.MinorGridStep, 0.0));
-      viewport.DrawLine(g, pen, point2, point2.Add(0.0, (double) this.Drawing.System.MinorGridStep));
-      viewport.DrawLine(g, pen, point3, point3.Add((double) this.Drawing.System.MinorGridStep, 0.0));
-      viewport.DrawLine(g, pen, point3, point3.Subtract(0.0, (double) this.Drawing.System.MinorGridStep));
+      viewport.DrawLine(g, pen, location, location.Add(this.Drawing.System.MinorGridStep, 0.0));
+      viewport.DrawLine(g, pen, location, location.Add(0.0, this.Drawing.System.MinorGridStep));
+      viewport.DrawLine(g, pen, point1, point1.Subtract(this.Drawing.System.MinorGridStep, 0.0));
+      viewport.DrawLine(g, pen, point1, point1.Subtract(0.0, this.Drawing.System.MinorGridStep));
+      viewport.DrawLine(g, pen, point2, point2.Subtract(this.Drawing.System.MinorGridStep, 0.0));
+      viewport.DrawLine(g, pen, point2, point2.Add(0.0, this.Drawing.System.MinorGridStep));
+      viewport.DrawLine(g, pen, point3, point3.Add(this.Drawing.System.MinorGridStep, 0.0));
+      viewport.DrawLine(g, pen, point3, point3.Subtract(0.0, this.Drawing.System.MinorGridStep));
     }
 
     private bool MouseLeftButtonClick(MouseInputData mouseArgs, IViewport viewport)
     {
       Vrf.Point2D clickPoint = mouseArgs.Location;
-      Indoor indoor = this.Drawing.UnitsLayer.Visuals.OfType<Indoor>().FirstOrDefault<Indoor>((Func<Indoor, bool>) (visual => visual.HitTest(clickPoint, viewport)));
+      Indoor indoor = this.Drawing.UnitsLayer.Visuals.OfType<Indoor>().FirstOrDefault<Indoor>(visual => visual.HitTest(clickPoint, viewport));
       switch (mouseArgs.Clicks)
       {
         case 1:
@@ -161,7 +160,7 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
               this._indoor = indoor;
             else if (this.WireGroup != null && this.WireGroup == indoor.ViewModel.WireGroup)
               this.Remove(indoor.ViewModel);
-            else if ((object) this._indoor != (object) indoor)
+            else if (this._indoor != indoor)
               this.Add(this.Drawing.ActionManager, this.WireGroup, indoor.ViewModel);
             this.Drawing.Refresh();
           }
@@ -169,7 +168,7 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
           {
             // A single click on empty space ends the tool and clears the selection.
             this.Drawing.ViewModelContainer.ClearSelectedItems();
-            this.Drawing.SetTool((VrfTool) null);
+            this.Drawing.SetTool(null);
           }
           return true;
         // A double click on a unit ends the tool. A double click on empty space is consumed
@@ -178,7 +177,7 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
           if (indoor != null)
           {
             this.Drawing.ViewModelContainer.ClearSelectedItems();
-            this.Drawing.SetTool((VrfTool) null);
+            this.Drawing.SetTool(null);
           }
           return true;
         default:
@@ -237,23 +236,23 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
       // The new wire attaches to the group member that has exactly one group-wire endpoint, which
       // is taken to be a chain end. First throws if the group has no such member. Without a group,
       // the wire attaches to the anchor.
-      IndoorViewModel indoorViewModel1 = wireGroup == null ? this._indoor.ViewModel : wireGroup.Items.Cast<IndoorViewModel>().First<IndoorViewModel>((Func<IndoorViewModel, bool>) (item => ((ItemViewModelBase) item).GetEndPoints(typeof (GroupWireViewModel)).Count<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>>() == 1));
+      IndoorViewModel chainEnd = wireGroup == null ? this._indoor.ViewModel : wireGroup.Items.Cast<IndoorViewModel>().First<IndoorViewModel>(item => item.GetEndPoints(typeof (GroupWireViewModel)).Count<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>>() == 1);
       GroupWireViewModel communication = new GroupWireViewModel();
       communication.AddPointLast(new CommunicationPointViewModel((Point) indoorViewModel.GroupWireConnection.Location));
-      communication.AddPointLast(new CommunicationPointViewModel((Point) indoorViewModel1.GroupWireConnection.Location));
+      communication.AddPointLast(new CommunicationPointViewModel((Point) chainEnd.GroupWireConnection.Location));
       ProjectViewModel project = this.System.Project;
       using (ActionManager.Transaction transaction = actionManager.CreateTransaction())
       {
         this.System.RecordSuspendCalculationsAction();
         // The undo action restoring PartialEnable is recorded before auto-handling is turned off,
         // so undo puts the mode back. The pair after the connections mirrors this for redo.
-        project.RecordSetPropertyAction((object) project.GroupManager, "HandleMode", (object) WireGroupManager.Mode.PartialEnable, (object[]) null);
+        project.RecordSetPropertyAction(project.GroupManager, "HandleMode", WireGroupManager.Mode.PartialEnable, null);
         project.GroupManager.HandleMode = WireGroupManager.Mode.CompleteDisable;
         // A unit moving from another group is detached first. An end unit just loses its single
         // wire, and a middle unit with two wires goes through RemoveGroupItem.
         if (indoorViewModel.HasGroup)
         {
-          List<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>> list = ((ItemViewModelBase) indoorViewModel).GetEndPoints(typeof (GroupWireViewModel)).ToList<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>>();
+          List<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>> list = indoorViewModel.GetEndPoints(typeof (GroupWireViewModel)).ToList<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>>();
           if (list.Count == 1)
             list[0].Communication.Remove();
           else if (list.Count == 2)
@@ -262,13 +261,13 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
         // Recording after each step captures the changes the group manager makes to the group
         // between the disconnect and the two connects.
         project.GroupManager.RecordActions();
-        this.System.RecordAddViewModelAction((SystemElementViewModel) communication);
-        this.System.RecordConnectAction((ItemViewModelBase) indoorViewModel1, communication.EndPoint1);
+        this.System.RecordAddViewModelAction(communication);
+        this.System.RecordConnectAction(chainEnd, communication.EndPoint1);
         project.GroupManager.RecordActions();
-        this.System.RecordConnectAction((ItemViewModelBase) indoorViewModel, communication.EndPoint2);
+        this.System.RecordConnectAction(indoorViewModel, communication.EndPoint2);
         project.GroupManager.RecordActions();
         project.GroupManager.HandleMode = WireGroupManager.Mode.PartialEnable;
-        project.RecordSetPropertyAction((object) project.GroupManager, "HandleMode", (object) WireGroupManager.Mode.CompleteDisable, (object[]) null);
+        project.RecordSetPropertyAction(project.GroupManager, "HandleMode", WireGroupManager.Mode.CompleteDisable, null);
         project.UpdateAllGroupRoutes();
         project.GroupManager.ValidateRemoteSensorsInProject();
         this.System.RecordResumeCalculationsAction();
@@ -279,21 +278,21 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
     private void Remove(IndoorViewModel indoorViewModel)
     {
       ProjectViewModel project = this.System.Project;
-      WireGroup wireGroup1 = indoorViewModel.WireGroup;
+      WireGroup wireGroup = indoorViewModel.WireGroup;
       List<SystemViewModelBase> systemViewModelBaseList = new List<SystemViewModelBase>();
-      if (wireGroup1 != null)
-        systemViewModelBaseList = wireGroup1.GetInvolvedSystems();
+      if (wireGroup != null)
+        systemViewModelBaseList = wireGroup.GetInvolvedSystems();
       // Before the anchor is removed, another member on the same system becomes the anchor. If
       // none exists, the anchor is left as it is.
       if (this._indoor.ViewModel == indoorViewModel)
       {
         // WireGroup is read from the anchor, so this assumes the anchor is grouped. That holds
         // because the removed unit is the anchor and has a group.
-        IndoorViewModel indoorViewModel1 = (IndoorViewModel) this.WireGroup.Items.FirstOrDefault<IIndoorViewModel>((Func<IIndoorViewModel, bool>) (item => item.System == indoorViewModel.System && item != this._indoor.ViewModel));
-        if (indoorViewModel1 != null)
-          this._indoor = indoorViewModel1 == null ? (Indoor) null : (Indoor) this.Drawing.GetViewFromViewModel(indoorViewModel1);
+        IndoorViewModel newAnchor = (IndoorViewModel) this.WireGroup.Items.FirstOrDefault<IIndoorViewModel>(item => item.System == indoorViewModel.System && item != this._indoor.ViewModel);
+        if (newAnchor != null)
+          this._indoor = (Indoor) this.Drawing.GetViewFromViewModel(newAnchor);
       }
-      List<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>> list = ((ItemViewModelBase) indoorViewModel).GetEndPoints(typeof (GroupWireViewModel)).ToList<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>>();
+      List<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>> list = indoorViewModel.GetEndPoints(typeof (GroupWireViewModel)).ToList<Vrf.Presentation.IEndPoint<ICommunicationViewModel, IItemViewModel>>();
       // An end unit only needs its single wire removed. A middle unit is removed through the group
       // manager.
       if (list.Count == 1)
@@ -328,7 +327,7 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
       EventHandler<ToolCommandEventArgs> needContextMenu = this.NeedContextMenu;
       if (needContextMenu == null)
         return;
-      needContextMenu((object) this, e);
+      needContextMenu(this, e);
     }
 
     private void OnNeedChangeCursor(CursorEventArgs e)
@@ -336,7 +335,7 @@ internal sealed class WireGroupTool : VrfTool<Indoor>
       EventHandler<CursorEventArgs> needChangeCursor = this.NeedChangeCursor;
       if (needChangeCursor == null)
         return;
-      needChangeCursor((object) this, e);
+      needChangeCursor(this, e);
     }
 
     /// <summary>
