@@ -545,7 +545,7 @@ namespace LanriDor
             // it.
             this.cboZones.Properties.Items.Add(TSApplication.Instance.translator.getString(524));
 
-            ArrayList al = new ArrayList();
+            ArrayList systemControllers = new ArrayList();
             // Only controllers of the system-controller type contribute zones. Their positions in
             // this filtered list become the display ids.
             for (int i = 0; i < _indoorViewModel.System.Project.ProjectControllers.Count; i++)//find all the system controllers
@@ -553,34 +553,34 @@ namespace LanriDor
                 TSystemController sc = (TSystemController)_indoorViewModel.System.Project.ProjectControllers[i];
                 if (sc.SCtype == (int)ControlTypeEnum.systemController)
                 {
-                    al.Add(sc);
+                    systemControllers.Add(sc);
                 }
             }
 
-            for (int i = 0; i < al.Count; i++) //loop throught the avalible controllers
+            for (int i = 0; i < systemControllers.Count; i++) //loop throught the avalible controllers
             {
-                TSystemController sc = (TSystemController)(al[i]);
+                TSystemController sc = (TSystemController)(systemControllers[i]);
 
                 // Each system controller gets four zones, numbered 1 to 4. Two controllers give 8
                 // zone entries plus the "no zone" entry.
                 for (int k = 1; k < 5; k++)//zone number
                 {
-                    TControlZone chz = new TControlZone();
-                    chz.controlID = sc.ControllerID;//generic ID
+                    TControlZone zone = new TControlZone();
+                    zone.controlID = sc.ControllerID;//generic ID
                     // The display id is 1-based and follows the filter order, so it can change if
                     // project controllers are added or removed.
-                    chz.displayID = i + 1; //display id
-                    chz.zoneID = k;
+                    zone.displayID = i + 1; //display id
+                    zone.zoneID = k;
 
-                    this.cboZones.Properties.Items.Add(chz);
+                    this.cboZones.Properties.Items.Add(zone);
                 }
             }
 
             // There is no break, so if several entries match, the last one wins.
             for (int i = 1; i < this.cboZones.Properties.Items.Count; i++)
             {
-                TControlZone chz = (TControlZone)(this.cboZones.Properties.Items[i]);
-                if (chz.controlID == _indoorViewModel.ZoneControllerId && chz.zoneID == _indoorViewModel.ZoneId)// find the matching zone
+                TControlZone zone = (TControlZone)(this.cboZones.Properties.Items[i]);
+                if (zone.controlID == _indoorViewModel.ZoneControllerId && zone.zoneID == _indoorViewModel.ZoneId)// find the matching zone
                 {
                     this.cboZones.SelectedIndex = i;
                 }
