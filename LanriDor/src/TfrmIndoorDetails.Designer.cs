@@ -814,7 +814,7 @@ namespace LanriDor
             this.btnSchedule.TabStop = false;
             this.btnSchedule.Text = "Schedule Details";
             this.btnSchedule.Visible = false;
-            this.btnSchedule.Click += new System.EventHandler(this.simpleButton1_Click_2);
+            this.btnSchedule.Click += new System.EventHandler(this.btnSchedule_Click);
             // 
             // lbWirelessType1
             // 
@@ -897,7 +897,7 @@ namespace LanriDor
             this.simpleButton1.TabIndex = 3;
             this.simpleButton1.Text = "Export Branch->Branch Tables";
             this.simpleButton1.Visible = false;
-            this.simpleButton1.Click += new System.EventHandler(this.simpleButton1_Click_3);
+            this.simpleButton1.Click += new System.EventHandler(this.simpleButton1_Click);
             // 
             // gbUnitInfo
             // 

@@ -125,7 +125,7 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
 				timerDay.Timer6_OFF = (DateTime) r["Timer6_OFF"];
 			}
 		}
-		private void simpleButton1_Click_2(object sender, EventArgs e)
+		private void btnSchedule_Click(object sender, EventArgs e)
 		{
 			TfrmTimerSchedule tfrmTimerSchedule = new TfrmTimerSchedule();
 			try
@@ -181,7 +181,7 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
 				}
 			}
 		}
-		private void simpleButton1_Click_3(object sender, EventArgs e)
+		private void simpleButton1_Click(object sender, EventArgs e)
 		{
 			string text = string.Empty;
 			// Writes, for each outdoor division, every branch-to-branch row whose table number
