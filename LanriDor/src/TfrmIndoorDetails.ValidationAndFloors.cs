@@ -811,15 +811,15 @@ namespace LanriDor
         /// </summary>
         private void buildControlCombos(ComboBoxEdit cbo, IndoorModel indoor, bool forMain)
         {
-            TSRemoteControllerType cso, cshow = null, csr = null;
+            TSRemoteControllerType offeredType, preferredType = null, defaultType = null;
 
             if (!_isNewlyCreatedIndoor && this._isFormLoad)
             {
-                cshow = RCUtils.GetTypeById(forMain ? _indoorViewModel.MainController : _indoorViewModel.SubController);
+                preferredType = RCUtils.GetTypeById(forMain ? _indoorViewModel.MainController : _indoorViewModel.SubController);
             }
             else if (!this._isFormLoad && this._onIndoorModelChanged && !_onIndoorTypeChanged)
             {
-                cshow = RCUtils.GetTypeById(forMain ? _controllers.MainController : _controllers.SubController);
+                preferredType = RCUtils.GetTypeById(forMain ? _controllers.MainController : _controllers.SubController);
             }
 
             // This stays true when the preferred type is not offered, and then the default choice
@@ -832,20 +832,20 @@ namespace LanriDor
             {
                 if ((ms.IsAvailableForMain && forMain) || (ms.IsAvailableForSub && !(forMain)))
                 {
-                    cso = RCUtils.GetTypeById(ms.TypeId);
-                    if (!cbo.Properties.Items.Contains(cso))
+                    offeredType = RCUtils.GetTypeById(ms.TypeId);
+                    if (!cbo.Properties.Items.Contains(offeredType))
                     {
-                        cbo.Properties.Items.Add(cso);
+                        cbo.Properties.Items.Add(offeredType);
                         if (ms.IsDefaultChoiceType)
-                            csr = cso;
-                        if (cshow == cso)
+                            defaultType = offeredType;
+                        if (preferredType == offeredType)
                             isItemSelected = false;
                     }
                 }
             }
             // Assigning the same item does not raise a selection change, so the handler is called
             // directly to load the models and wireless types that depend on it.
-            if ((isItemSelected && cbo.SelectedItem == csr) || (!isItemSelected && cbo.SelectedItem == cshow))
+            if ((isItemSelected && cbo.SelectedItem == defaultType) || (!isItemSelected && cbo.SelectedItem == preferredType))
             {
                 if (forMain)
                     OnCboRemoteIndexChanged(this.cboMainRemote, this.comboMainModel, this.comboMainWirelessType, true);
@@ -853,7 +853,7 @@ namespace LanriDor
                     OnCboRemoteIndexChanged(this.cboSubRemote, this.comboSubModel, this.comboSubWirelessType, false);
             }
             else
-                cbo.SelectedItem = isItemSelected ? csr : cshow;
+                cbo.SelectedItem = isItemSelected ? defaultType : preferredType;
         }
 
         private void OnComboboxMainControllerIndexChanged(object sender, EventArgs e)
