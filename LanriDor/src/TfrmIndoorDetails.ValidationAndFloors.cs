@@ -824,7 +824,7 @@ namespace LanriDor
 
             // This stays true when the preferred type is not offered, and then the default choice
             // is selected instead.
-            bool isItemSelected = true;
+            bool useDefaultType = true;
 
             cbo.Properties.Items.Clear();
             foreach (TSRCModelSet ms in TSApplication.Instance.TALVATOData.RCModelSets
@@ -839,13 +839,13 @@ namespace LanriDor
                         if (ms.IsDefaultChoiceType)
                             defaultType = offeredType;
                         if (preferredType == offeredType)
-                            isItemSelected = false;
+                            useDefaultType = false;
                     }
                 }
             }
             // Assigning the same item does not raise a selection change, so the handler is called
             // directly to load the models and wireless types that depend on it.
-            if ((isItemSelected && cbo.SelectedItem == defaultType) || (!isItemSelected && cbo.SelectedItem == preferredType))
+            if ((useDefaultType && cbo.SelectedItem == defaultType) || (!useDefaultType && cbo.SelectedItem == preferredType))
             {
                 if (forMain)
                     OnCboRemoteIndexChanged(this.cboMainRemote, this.comboMainModel, this.comboMainWirelessType, true);
@@ -853,7 +853,7 @@ namespace LanriDor
                     OnCboRemoteIndexChanged(this.cboSubRemote, this.comboSubModel, this.comboSubWirelessType, false);
             }
             else
-                cbo.SelectedItem = isItemSelected ? defaultType : preferredType;
+                cbo.SelectedItem = useDefaultType ? defaultType : preferredType;
         }
 
         private void OnComboboxMainControllerIndexChanged(object sender, EventArgs e)
