@@ -136,14 +136,14 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
 				// keeps its previous timer values.
 				if (tfrmTimerSchedule.ShowDialog() == DialogResult.OK)
 				{
-					int num = 0;
+					int dayIndex = 0;
 					System.Data.DataTableReader dataTableReader = tfrmTimerSchedule.dataSet1.Tables["Days"].CreateDataReader();
 					while (dataTableReader.Read())
 					{
 						// Row order of the Days table maps to weekdays starting from Sunday: row 0
 						// is Sunday and row 6 is Saturday. Rows beyond the seventh are read but
 						// ignored.
-						switch (num)
+						switch (dayIndex)
 						{
 						case 0:
 							this.saveTimerSetting(this._indoorViewModel.TimerSchedule.sunday, dataTableReader);
@@ -167,7 +167,7 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
 							this.saveTimerSetting(this._indoorViewModel.TimerSchedule.saturday, dataTableReader);
 							break;
 						}
-						num++;
+						dayIndex++;
 					}
 				}
 			}
@@ -177,7 +177,7 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
 				// throws.
 				if (tfrmTimerSchedule != null)
 				{
-					((IDisposable)tfrmTimerSchedule).Dispose();
+					tfrmTimerSchedule.Dispose();
 				}
 			}
 		}
