@@ -181,21 +181,21 @@ namespace LanriDor.Design.Tools.Principle
             {
                 // Snapped onto a line segment rather than a point: the split happens at the snap
                 // location itself.
-                ItemViewModelBase itemViewModelBase1 = Target.CreateBranchViewModelInstance(snapPoint.Location);
+                ItemViewModelBase itemViewModelBase = Target.CreateBranchViewModelInstance(snapPoint.Location);
 
-                if (snapPoint.Owner != Target && itemViewModelBase1 != null)
+                if (snapPoint.Owner != Target && itemViewModelBase != null)
                 {
-                    Drawing.System.RecordAddViewModelAction(itemViewModelBase1);
+                    Drawing.System.RecordAddViewModelAction(itemViewModelBase);
 
-                    Drawing.System.RecordConnectAction(itemViewModelBase1, connection);
+                    Drawing.System.RecordConnectAction(itemViewModelBase, connection);
 
                     SplitCommunicationAction splitAction =
                         new SplitCommunicationAction(Drawing.System, another.ViewModel, (Point)snapPoint.Location);
                     Drawing.ActionManager.RecordAction(splitAction);
 
-                    Drawing.System.RecordConnectAction(itemViewModelBase1,
+                    Drawing.System.RecordConnectAction(itemViewModelBase,
                                                        splitAction.SecondVisual.EndPoint1);
-                    Drawing.System.RecordConnectAction(itemViewModelBase1,
+                    Drawing.System.RecordConnectAction(itemViewModelBase,
                                                        splitAction.FirstVisual.EndPoint2);
                 }
             }
