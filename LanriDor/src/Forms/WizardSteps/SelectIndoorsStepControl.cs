@@ -898,10 +898,9 @@ namespace LanriDor.Forms.WizardSteps
             foreach (TSOutdoorUnitsRestrictions restriction in TSApplication.Instance.TALVATOData.OutdoorUnitsRestrictions.Where(
                 rest => rest.OUDivisionID == outdoorDivision.id))
             {
-                var restriction1 = restriction;
                 // This is the largest unit whose HP fits the restriction, because outdoors is
                 // sorted by nominalCooling50 in descending order.
-                var outdoor = outdoors.First(tsOutdoor => tsOutdoor.HP <= restriction1.MaxHP);
+                var outdoor = outdoors.First(tsOutdoor => tsOutdoor.HP <= restriction.MaxHP);
                 // Keeps the restriction whose fitting unit has the highest nominal cooling. On a
                 // tie the earlier restriction stays.
                 if (maxCapacityOutdoor == null || maxCapacityOutdoor.nominalCooling50 < outdoor.nominalCooling50)
