@@ -294,8 +294,8 @@ namespace LanriDor {
 			// On load, a stored sensor that is no longer offered is still added at index 1 and
 			// selected, so opening the dialog does not drop it.
 			if (_isFormLoad && _indoorViewModel.RemoteSensor) {
-				RCRemoteSensor temp = RCUtils.GetRemoteSensorModelById(_indoorViewModel.RemoteSensorModel);
-				comboRemoteSensor.Properties.Items.Add(temp);
+				RCRemoteSensor storedSensor = RCUtils.GetRemoteSensorModelById(_indoorViewModel.RemoteSensorModel);
+				comboRemoteSensor.Properties.Items.Add(storedSensor);
 				comboRemoteSensor.SelectedIndex = 1;
 				comboRemoteSensor.Enabled = true;
 			} else {

@@ -529,10 +529,10 @@ namespace LanriDor
         /// </summary>
         private void LoadIndoorUnitTemperatures()
         {
-            TDesignConditions temp = _indoorViewModel.Model.GetIndoorSpecificDesignConditionTemperatures();
-            txtCoolingDB.Text = temp.cooling.indoorDryBulb.ToString("0.0", CultureInfo.CurrentCulture);
-            txtCoolingRh.Text = temp.cooling.indoorRH.ToString("0.0", CultureInfo.CurrentCulture);
-            txtHeatingDB.Text = temp.heating.indoorDryBulb.ToString("0.0", CultureInfo.CurrentCulture);
+            TDesignConditions conditions = _indoorViewModel.Model.GetIndoorSpecificDesignConditionTemperatures();
+            txtCoolingDB.Text = conditions.cooling.indoorDryBulb.ToString("0.0", CultureInfo.CurrentCulture);
+            txtCoolingRh.Text = conditions.cooling.indoorRH.ToString("0.0", CultureInfo.CurrentCulture);
+            txtHeatingDB.Text = conditions.heating.indoorDryBulb.ToString("0.0", CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -52,10 +52,10 @@ namespace LanriDor.Design.Tools.Mounting
 				// restore them.
 				for (int i = 0; i < Drawing.System.IndoorViewModels.Count(); i++)
 				{
-					IIndoorViewModel obj = Drawing.System.IndoorViewModels.ElementAt(i);
+					IIndoorViewModel liveIndoorViewModel = Drawing.System.IndoorViewModels.ElementAt(i);
 					IIndoorViewModel oldIndoorViewModel = oldValues.ElementAt(i);
 
-					IndoorTool.Update(obj, oldIndoorViewModel);
+					IndoorTool.Update(liveIndoorViewModel, oldIndoorViewModel);
 				}
 
 				if (dlgResult == DialogResult.OK)
