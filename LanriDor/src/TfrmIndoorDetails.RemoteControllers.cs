@@ -391,7 +391,7 @@ namespace LanriDor {
 			int modelId = RCUtils.GetDefaultModelIdByType(controllerTypeId, _indoorViewModel.Model, isMain);
 			TSRemoteControllerModel newModel = RCUtils.GetModelById(modelId);
 			comboModel.SelectedItem = newModel;
-			if (controllerTypeId == 3) {
+			if (controllerTypeId == TControllerTypes.wireless) {
 				ComboBoxEdit cboSpecialWireless = isMain ? comboMainWirelessType : comboSubWirelessType;
 				bool selectedWirelessWasPresent = rowsFromRCModelSets.Any(r => r.ModelId == modelId && r.IsSpecialisedWireless);
 				LoadComboWirelessType(cboSpecialWireless, RCUtils.GetSpecialisedWirelessFromRowSet(rowsFromRCModelSets), selectedWirelessWasPresent);
