@@ -129,7 +129,7 @@ namespace LanriDor.Wizard.Steps {
                 // override these values.
                 if(indoorModel.LegacyModel.IsHydrokit) {
                     indoorModel.MainControllerModel = 4;
-                    indoorModel.MainController = 1;
+                    indoorModel.MainController = TControllerTypes.standard;
                 }
                 viewModelContainer.AddViewModel((SystemElementViewModel)indoorViewModel);
             }
