@@ -441,13 +441,13 @@ namespace LanriDor.Forms.WizardSteps
 			bool totalCooling = false;
 			bool totalHeating = false;
 			bool sensibleTotal = false;
-			var frmCopyS5ACCalc = new TfrmReqImport(TSApplication.Instance.translator);
-			if (frmCopyS5ACCalc.ShowDialog() == DialogResult.OK)
+			var importOptions = new TfrmReqImport(TSApplication.Instance.translator);
+			if (importOptions.ShowDialog() == DialogResult.OK)
 			{
-				totalCooling = frmCopyS5ACCalc.chkCooling.Checked;
-				totalHeating = frmCopyS5ACCalc.chkHeating.Checked;
-				sensibleTotal = frmCopyS5ACCalc.chkSensible.Checked;
-				frmCopyS5ACCalc.Dispose();
+				totalCooling = importOptions.chkCooling.Checked;
+				totalHeating = importOptions.chkHeating.Checked;
+				sensibleTotal = importOptions.chkSensible.Checked;
+				importOptions.Dispose();
 			}
 
 			var acData = new DataSet();

@@ -336,9 +336,9 @@ namespace LanriDor.Forms.WizardSteps
             // which the dialog fills.
             var tableForImport = GetTableForImportFromExcel();
 
-            using (TfrmExcelImport hexForm = new TfrmExcelImport(tableForImport, TSApplication.Instance, false, isSelectedThreeWaySeries, GetSkipedColumnsName()))
+            using (TfrmExcelImport excelImportForm = new TfrmExcelImport(tableForImport, TSApplication.Instance, false, isSelectedThreeWaySeries, GetSkipedColumnsName()))
             {
-                if (hexForm.ShowDialog() == DialogResult.OK)
+                if (excelImportForm.ShowDialog() == DialogResult.OK)
                 {
                     var importedTable = WizardStep.Wizard.IndoorsTable;
 
