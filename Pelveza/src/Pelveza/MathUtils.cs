@@ -25,42 +25,42 @@ namespace Vrf
 
     public static bool Equals(float value1, float value2)
     {
-      float num = value1 - value2;
-      return IsWithinEpsilon(num);
+      float difference = value1 - value2;
+      return IsWithinEpsilon(difference);
     }
 
     public static bool Equals(double value1, double value2)
     {
-      double num = value1 - value2;
-      return System.Math.Abs(num) <= Epsilon;
+      double difference = value1 - value2;
+      return System.Math.Abs(difference) <= Epsilon;
     }
 
     public static bool Equals(PointF point1, PointF point2)
     {
-      float num1 = point1.X - point2.X;
-      float num2 = point1.Y - point2.Y;
-      return IsWithinEpsilon(num1) && IsWithinEpsilon(num2);
+      float dx = point1.X - point2.X;
+      float dy = point1.Y - point2.Y;
+      return IsWithinEpsilon(dx) && IsWithinEpsilon(dy);
     }
 
     public static bool Equals(Point2D point1, Point2D point2)
     {
-      double num1 = point1.X - point2.X;
-      double num2 = point1.Y - point2.Y;
-      return IsWithinEpsilon(num1) && IsWithinEpsilon(num2);
+      double dx = point1.X - point2.X;
+      double dy = point1.Y - point2.Y;
+      return IsWithinEpsilon(dx) && IsWithinEpsilon(dy);
     }
 
     public static bool Equals(SizeF size1, SizeF size2)
     {
-      float num1 = size1.Width - size2.Width;
-      float num2 = size1.Height - size2.Height;
-      return IsWithinEpsilon(num1) && IsWithinEpsilon(num2);
+      float widthDifference = size1.Width - size2.Width;
+      float heightDifference = size1.Height - size2.Height;
+      return IsWithinEpsilon(widthDifference) && IsWithinEpsilon(heightDifference);
     }
 
     public static bool Equals(VectorF vector1, VectorF vector2)
     {
-      float num1 = vector1.X - vector2.X;
-      float num2 = vector1.Y - vector2.Y;
-      return IsWithinEpsilon(num1) && IsWithinEpsilon(num2);
+      float dx = vector1.X - vector2.X;
+      float dy = vector1.Y - vector2.Y;
+      return IsWithinEpsilon(dx) && IsWithinEpsilon(dy);
     }
 
     public static Size2D ScaleRectProportionally(
@@ -71,10 +71,10 @@ namespace Vrf
       // Scales so that the smaller side fits minSize while keeping the aspect ratio. Example:
       // minSize 10 with a 40 x 20 rectangle gives a factor of min(0.25, 0.5) = 0.25, so the result
       // is 10 x 5.
-      double num1 = System.Math.Min(minSize / width, minSize / height);
-      double num2 = width * num1;
-      double num3 = height * num1;
-      return new Size2D(num2, num3);
+      double factor = System.Math.Min(minSize / width, minSize / height);
+      double scaledWidth = width * factor;
+      double scaledHeight = height * factor;
+      return new Size2D(scaledWidth, scaledHeight);
     }
 
     public static bool IsValueInStrictRange(this float value, float min, float max)
@@ -137,10 +137,10 @@ namespace Vrf
       // Atan2 returns radians in (-pi, pi]. Adding a full turn to negative results maps every
       // direction into [0, 2pi) before the conversion, so the caller always gets degrees in [0,
       // 360).
-      double num = System.Math.Atan2(point.Y - center.Y, point.X - center.X);
-      if (num < 0.0)
-        num += MathUtils.DoublePi;
-      return num.ToDegrees();
+      double radians = System.Math.Atan2(point.Y - center.Y, point.X - center.X);
+      if (radians < 0.0)
+        radians += MathUtils.DoublePi;
+      return radians.ToDegrees();
     }
 
     public static float GetOAngle(PointF center, PointF point1, PointF point2)
@@ -182,17 +182,16 @@ namespace Vrf
     {
       foreach (Point2D point in points)
       {
-        Point2D current = point;
-        yield return Vector2D.Add(current, Vector2D.FromAngle(MathUtils.GetAngle(center, current)) * size);
+        yield return Vector2D.Add(point, Vector2D.FromAngle(MathUtils.GetAngle(center, point)) * size);
       }
     }
 
     public static PointF RotatePoint(PointF point, float angle)
     {
       angle = angle.ToRadians();
-      double num1 = System.Math.Sin((double) angle);
-      double num2 = System.Math.Cos((double) angle);
-      return new PointF((float) ((double) point.X * num2 - (double) point.Y * num1), (float) ((double) point.X * num1 + (double) point.Y * num2));
+      double sin = System.Math.Sin((double) angle);
+      double cos = System.Math.Cos((double) angle);
+      return new PointF((float) ((double) point.X * cos - (double) point.Y * sin), (float) ((double) point.X * sin + (double) point.Y * cos));
     }
 
     public static PointF[] RotatePoints(PointF[] points, float angle)
@@ -213,9 +212,9 @@ namespace Vrf
     public static Point2D RotatePoint(Point2D point, double angle)
     {
       angle = angle.ToRadians();
-      double num1 = System.Math.Sin(angle);
-      double num2 = System.Math.Cos(angle);
-      return new Point2D(point.X * num2 - point.Y * num1, point.X * num1 + point.Y * num2);
+      double sin = System.Math.Sin(angle);
+      double cos = System.Math.Cos(angle);
+      return new Point2D(point.X * cos - point.Y * sin, point.X * sin + point.Y * cos);
     }
 
     public static Point2D[] RotatePoints(Point2D[] points, double angle)
@@ -248,27 +247,22 @@ namespace Vrf
       // and horizontal lines are handled exactly before the general formula.
       if (MathUtils.Equals(line.First, line.Second))
         return line.First;
-      Point2D first = line.First;
-      if (MathUtils.Equals(first.X, line.Second.X))
+      if (MathUtils.Equals(line.First.X, line.Second.X))
       {
-        Point2D second = line.First;
-        return new Point2D(second.X, point.Y);
+        return new Point2D(line.First.X, point.Y);
       }
-      first = line.First;
-      if (MathUtils.Equals(first.Y, line.Second.Y))
+      if (MathUtils.Equals(line.First.Y, line.Second.Y))
         return new Point2D(point.X, line.First.Y);
       // Uses the law of cosines on squared distances d1 = |P-A|^2, d2 = |P-B|^2 and L = |A-B|^2.
       // The foot lies at t = (d1 + L - d2) / (2L) along A to B. Example: A(0,0), B(4,4), P(4,0)
       // gives d1 = 16, d2 = 16, L = 32, so t = 0.5 and the foot is (2,2).
-      double num1 = point.Subtract(line.First).SumOfSquares();
-      double num2 = point.Subtract(line.Second).SumOfSquares();
-      double x = line.First.Subtract(line.Second).SumOfSquares();
-      double num3 = (num1 + x - num2) / (2.0 * x);
-      Point2D point2D = line.First;
-      double x1 = point2D.X + (line.Second.X - line.First.X) * num3;
-      point2D = line.First;
-      double y = point2D.Y + (line.Second.Y - line.First.Y) * num3;
-      return new Point2D(x1, y);
+      double d1 = point.Subtract(line.First).SumOfSquares();
+      double d2 = point.Subtract(line.Second).SumOfSquares();
+      double squaredLength = line.First.Subtract(line.Second).SumOfSquares();
+      double t = (d1 + squaredLength - d2) / (2.0 * squaredLength);
+      double x = line.First.X + (line.Second.X - line.First.X) * t;
+      double y = line.First.Y + (line.Second.Y - line.First.Y) * t;
+      return new Point2D(x, y);
     }
 
     public static bool GetProjectionOnRay(
@@ -431,33 +425,33 @@ namespace Vrf
     {
       Pair<Point2D> pair = new Pair<Point2D>(MathUtils.InfinitePoint, MathUtils.InfinitePoint);
       Point2D projectionOnLine = MathUtils.GetProjectionOnLine(center, line);
-      double num1 = MathExtensions.Distance(center, projectionOnLine);
+      double distance = MathExtensions.Distance(center, projectionOnLine);
       // Three cases follow. A line at distance equal to the radius is tangent, so both results are
       // the foot point. A line strictly inside and off the center gives two points placed
       // symmetrically about the foot. A line through the center gives two points at one radius
       // along the line direction. Anything else, including a zero-length line through the center,
       // leaves both points as InfinitePoint.
-      if (MathUtils.Equals(num1, radius))
+      if (MathUtils.Equals(distance, radius))
       {
         pair = new Pair<Point2D>(projectionOnLine, projectionOnLine);
       }
       else
       {
-        double num2;
-        if (!num1.IsWithinEpsilon() && num1 < radius)
+        double lineLength;
+        if (!distance.IsWithinEpsilon() && distance < radius)
         {
           // The half-chord is sqrt(r^2 - d^2), written as (r - d)(r + d). Dividing by the line
           // length scales the direction vector to that half-chord. The second point mirrors the
           // first through the foot.
-          double num3 = MathExtensions.SquareRoot((radius - num1) * (radius + num1)) / MathExtensions.Length(line);
-          Point2D first = new Point2D(projectionOnLine.X - (line.Second.X - line.First.X) * num3, projectionOnLine.Y - (line.Second.Y - line.First.Y) * num3);
+          double scale = MathExtensions.SquareRoot((radius - distance) * (radius + distance)) / MathExtensions.Length(line);
+          Point2D first = new Point2D(projectionOnLine.X - (line.Second.X - line.First.X) * scale, projectionOnLine.Y - (line.Second.Y - line.First.Y) * scale);
           Point2D second = new Point2D(2.0 * projectionOnLine.X - first.X, 2.0 * projectionOnLine.Y - first.Y);
           pair = new Pair<Point2D>(first, second);
         }
-        else if (num1.IsWithinEpsilon() && !(num2 = MathExtensions.Length(line)).IsWithinEpsilon())
+        else if (distance.IsWithinEpsilon() && !(lineLength = MathExtensions.Length(line)).IsWithinEpsilon())
         {
-          double num3 = radius / num2;
-          Point2D first = new Point2D(center.X + (line.Second.X - line.First.X) * num3, center.Y + (line.Second.Y - line.First.Y) * num3);
+          double scale = radius / lineLength;
+          Point2D first = new Point2D(center.X + (line.Second.X - line.First.X) * scale, center.Y + (line.Second.Y - line.First.Y) * scale);
           Point2D second = new Point2D(2.0 * center.X - first.X, 2.0 * center.Y - first.Y);
           pair = new Pair<Point2D>(second, first);
         }
@@ -510,14 +504,14 @@ namespace Vrf
       // becomes a circle of radius semiMinor. The circle problem is solved there, and the result
       // is scaled back by major/minor and rotated back. A zero semiMinor divides by zero here;
       // only the line-intersection variant guards against zero axes.
-      double num = semiMajor / semiMinor;
-      double semiMinor1 = semiMinor / semiMajor;
+      double majorToMinor = semiMajor / semiMinor;
+      double minorToMajor = semiMinor / semiMajor;
       Point2D point1 = MathUtils.RotatePoint(center, point, -angle).Subtract(center);
-      point1.X *= semiMinor1;
+      point1.X *= minorToMajor;
       Point2D nearestCirclePoint = MathUtils.GetNearestCirclePoint(Point2D.Empty, semiMinor, point1);
       if (nearestCirclePoint.Exists())
       {
-        nearestCirclePoint.X *= num;
+        nearestCirclePoint.X *= majorToMinor;
         nearestCirclePoint = MathUtils.RotatePoint(nearestCirclePoint, angle).Add(center);
       }
       return nearestCirclePoint;
@@ -544,9 +538,9 @@ namespace Vrf
       // The focal distance is sqrt(|a^2 - b^2|). The absolute value keeps the square root real if
       // the axes are passed in swapped order, but the foci are still placed along the rotated X
       // axis.
-      float x = (float) System.Math.Sqrt((double) System.Math.Abs((float) ((double) semiMajor * (double) semiMajor - (double) semiMinor * (double) semiMinor)));
-      PointF point1 = MathUtils.RotatePoint(center, new PointF(center.X - x, center.Y), angle);
-      PointF point2 = MathUtils.RotatePoint(center, new PointF(center.X + x, center.Y), angle);
+      float focalDistance = (float) System.Math.Sqrt((double) System.Math.Abs((float) ((double) semiMajor * (double) semiMajor - (double) semiMinor * (double) semiMinor)));
+      PointF point1 = MathUtils.RotatePoint(center, new PointF(center.X - focalDistance, center.Y), angle);
+      PointF point2 = MathUtils.RotatePoint(center, new PointF(center.X + focalDistance, center.Y), angle);
       return new Pair<Point2D>((Point2D) point1, (Point2D) point2);
     }
 
@@ -561,23 +555,23 @@ namespace Vrf
       // InfinitePoint instead.
       if (MathUtils.IsWithinEpsilon(semiMajor) || MathUtils.IsWithinEpsilon(semiMinor))
         return new Pair<Point2D>(MathUtils.InfinitePoint, MathUtils.InfinitePoint);
-      double num = semiMajor / semiMinor;
-      double semiMinor1 = semiMinor / semiMajor;
+      double majorToMinor = semiMajor / semiMinor;
+      double minorToMajor = semiMinor / semiMajor;
       Point2D point1 = MathUtils.RotatePoint(center, line.First, -angle).Subtract(center);
       Point2D point2 = MathUtils.RotatePoint(center, line.Second, -angle).Subtract(center);
-      point1.X *= semiMinor1;
-      point2.X *= semiMinor1;
+      point1.X *= minorToMajor;
+      point2.X *= minorToMajor;
       Pair<Point2D> circleAndLine = MathUtils.GetIntersectionOfCircleAndLine(Point2D.Empty, semiMinor, new Pair<Point2D>(point1, point2));
       if (circleAndLine.First.Exists())
       {
         Point2D first = circleAndLine.First;
-        first.X *= num;
+        first.X *= majorToMinor;
         circleAndLine.First = MathUtils.RotatePoint(first, angle).Add(center);
       }
       if (circleAndLine.Second.Exists())
       {
         Point2D second = circleAndLine.Second;
-        second.X *= num;
+        second.X *= majorToMinor;
         circleAndLine.Second = MathUtils.RotatePoint(second, angle).Add(center);
       }
       return circleAndLine;
@@ -622,19 +616,19 @@ namespace Vrf
 
     public static double EllipseParamToAngle(double param, double axesRatio)
     {
-      double num1 = System.Math.Sin(param);
-      if (MathUtils.Equals(num1, 1.0))
+      double sin = System.Math.Sin(param);
+      if (MathUtils.Equals(sin, 1.0))
         return MathUtils.HalfOfPi;
-      if (MathUtils.Equals(num1, -1.0))
+      if (MathUtils.Equals(sin, -1.0))
         return 4.71238898038469;
-      double num2 = System.Math.Cos(param);
+      double cos = System.Math.Cos(param);
       // The parameter is turned into a polar angle through tan(angle) = ratio * tan(param). Where
       // cos is zero the tangent is undefined, so sin = +/-1 returns pi/2 or 3pi/2 directly. When
       // cos is negative, pi is added to restore the left half-plane.
-      double num3 = System.Math.Atan(axesRatio * (num1 / num2));
-      if (num2 < 0.0)
-        num3 += MathUtils.Pi;
-      return num3;
+      double angle = System.Math.Atan(axesRatio * (sin / cos));
+      if (cos < 0.0)
+        angle += MathUtils.Pi;
+      return angle;
     }
 
     public static Point2D GetNearestPoint(this IEnumerable<Point2D> points, Point2D point)
@@ -642,17 +636,16 @@ namespace Vrf
       // Points that do not exist are skipped. Empty input, or input with no existing point,
       // returns InfinitePoint. On ties the first point found is kept.
       Point2D nearestPoint = MathUtils.InfinitePoint;
-      double num1 = double.MaxValue;
-      foreach (Point2D point2D in points)
+      double nearestDistance = double.MaxValue;
+      foreach (Point2D candidate in points)
       {
-        Point2D candidate = point2D;
         if (candidate.Exists())
         {
-          double num2 = candidate.Distance(point);
-          if (num2 < num1)
+          double distance = candidate.Distance(point);
+          if (distance < nearestDistance)
           {
             nearestPoint = candidate;
-            num1 = num2;
+            nearestDistance = distance;
           }
         }
       }
@@ -666,22 +659,22 @@ namespace Vrf
       double angle,
       double ellipseAngle)
     {
-      double num1 = System.Math.Sin(angle);
-      double num2 = System.Math.Cos(angle);
+      double sin = System.Math.Sin(angle);
+      double cos = System.Math.Cos(angle);
       // The point at parameter angle (radians) on an axis-aligned ellipse, rotated by ellipseAngle
       // and then moved to the center.
-      Point2D center1 = new Point2D(semiMajor * num2, semiMinor * num1);
-      Point2D point = MathUtils.RotatePoint(Point2D.Empty, center1, ellipseAngle);
+      Point2D axisAlignedPoint = new Point2D(semiMajor * cos, semiMinor * sin);
+      Point2D point = MathUtils.RotatePoint(Point2D.Empty, axisAlignedPoint, ellipseAngle);
       return point.Add(center);
     }
 
     public static Rectangle GetRectangle(Point2D corner1, Point2D corner2)
     {
-      double num1 = System.Math.Min(corner1.X, corner2.X);
-      double num2 = System.Math.Min(corner1.Y, corner2.Y);
-      double num3 = System.Math.Max(corner1.X, corner2.X);
-      double num4 = System.Math.Max(corner1.Y, corner2.Y);
-      return new Rectangle(num1, num2, num3 - num1, num4 - num2);
+      double minX = System.Math.Min(corner1.X, corner2.X);
+      double minY = System.Math.Min(corner1.Y, corner2.Y);
+      double maxX = System.Math.Max(corner1.X, corner2.X);
+      double maxY = System.Math.Max(corner1.Y, corner2.Y);
+      return new Rectangle(minX, minY, maxX - minX, maxY - minY);
     }
 
     private static bool SolveLinearSystem(
@@ -701,9 +694,9 @@ namespace Vrf
         point = MathUtils.InfinitePoint;
         return false;
       }
-      double num1 = b1 * c2 - b2 * c1;
-      double num2 = a2 * c1 - a1 * c2;
-      point = new Point2D(num1 / d, num2 / d);
+      double xNumerator = b1 * c2 - b2 * c1;
+      double yNumerator = a2 * c1 - a1 * c2;
+      point = new Point2D(xNumerator / d, yNumerator / d);
       return true;
     }
 
@@ -715,15 +708,13 @@ namespace Vrf
     private static double GetPositionOnLine(Pair<Point2D> line, Point2D point)
     {
       double positionOnLine = 0.0;
-      Point2D first = line.First;
-      if (!(first.X - line.Second.X).IsWithinEpsilon())
+      if (!(line.First.X - line.Second.X).IsWithinEpsilon())
       {
         positionOnLine = (point.X - line.First.X) / (line.Second.X - line.First.X);
       }
       else
       {
-        first = line.First;
-        if (!(first.Y - line.Second.Y).IsWithinEpsilon())
+        if (!(line.First.Y - line.Second.Y).IsWithinEpsilon())
           positionOnLine = (point.Y - line.First.Y) / (line.Second.Y - line.First.Y);
       }
       return positionOnLine;
@@ -731,9 +722,9 @@ namespace Vrf
 
     private static bool IsPointOnSegment(Pair<Point2D> segment, Point2D point)
     {
-      double pointOnLine = MathUtils.GetPositionOnLine(segment, point);
+      double positionOnLine = MathUtils.GetPositionOnLine(segment, point);
       // A point counts as on the segment when t is in [0, 1] inclusive, so both endpoints count.
-      return pointOnLine >= 0.0 && pointOnLine <= 1.0;
+      return positionOnLine >= 0.0 && positionOnLine <= 1.0;
     }
 
     public static bool IsPointOnVerticalSegment(this Pair<Point> segment, Point point)
@@ -807,24 +798,24 @@ namespace Vrf
       // clockwise. When the end passes 360 or drops below 0, the test splits into two ranges
       // around the 0/360 seam. Example: start 300 with sweep 100 ends at 400, which becomes 40, so
       // the point must lie in [300, 360] or [0, 40].
-      double num = startAngle + sweepAngle;
+      double endAngle = startAngle + sweepAngle;
       if (sweepAngle > 0.0)
       {
-        if (num > 360.0)
+        if (endAngle > 360.0)
         {
-          num %= 360.0;
-          return angle.IsInRange(startAngle, 360.0) || angle.IsInRange(0.0, num);
+          endAngle %= 360.0;
+          return angle.IsInRange(startAngle, 360.0) || angle.IsInRange(0.0, endAngle);
         }
-        return angle.IsInRange(startAngle, num);
+        return angle.IsInRange(startAngle, endAngle);
       }
-      if (num < 0.0)
+      if (endAngle < 0.0)
       {
         // A negative end is folded back into [0, 360). For start 30 with sweep -60, the end is -30
         // % 360 + 360 = 330, so the ranges tested are [330, 360] and [0, 30].
-        num = num % 360.0 + 360.0;
-        return angle.IsInRange(num, 360.0) || angle.IsInRange(0.0, startAngle);
+        endAngle = endAngle % 360.0 + 360.0;
+        return angle.IsInRange(endAngle, 360.0) || angle.IsInRange(0.0, startAngle);
       }
-      return angle.IsInRange(num, startAngle);
+      return angle.IsInRange(endAngle, startAngle);
     }
 
     public static class Spline
@@ -858,11 +849,11 @@ namespace Vrf
         // is about zero, the unnormalised sums are returned instead. Only X and Y of each location
         // are used.
         List<double> list = controlPoints.Select<MathUtils.Spline.ControlPoint, double>((Func<MathUtils.Spline.ControlPoint, int, double>) ((point, index) => MathUtils.Spline.Basis(knot, knots, index, (int) degree) * point.Weight)).ToList<double>();
-        double num1 = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>((IEnumerable<double>) list, (Func<MathUtils.Spline.ControlPoint, double, double>) ((point, basis) => point.Location.X * basis)).Sum();
-        double num2 = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>((IEnumerable<double>) list, (Func<MathUtils.Spline.ControlPoint, double, double>) ((point, basis) => point.Location.Y * basis)).Sum();
-        double num3 = list.Sum();
-        double x = MathUtils.Equals(num3, 0.0) ? num1 : num1 / num3;
-        double y = MathUtils.Equals(num3, 0.0) ? num2 : num2 / num3;
+        double weightedX = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>((IEnumerable<double>) list, (Func<MathUtils.Spline.ControlPoint, double, double>) ((point, basis) => point.Location.X * basis)).Sum();
+        double weightedY = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>((IEnumerable<double>) list, (Func<MathUtils.Spline.ControlPoint, double, double>) ((point, basis) => point.Location.Y * basis)).Sum();
+        double weightSum = list.Sum();
+        double x = MathUtils.Equals(weightSum, 0.0) ? weightedX : weightedX / weightSum;
+        double y = MathUtils.Equals(weightSum, 0.0) ? weightedY : weightedY / weightSum;
         return new Point2D(x, y);
       }
 
@@ -873,11 +864,11 @@ namespace Vrf
           // Cox-de Boor recursion. A zero knot span makes its term 0 rather than dividing by zero.
           // Indices up to index + degree + 1 are read, so the knot count must be at least the
           // control point count + degree + 1.
-          double num1 = knots[index + degree] - knots[index];
-          double num2 = MathUtils.Equals(num1, 0.0) ? 0.0 : (knot - knots[index]) / num1 * MathUtils.Spline.Basis(knot, knots, index, degree - 1);
-          double num3 = knots[index + degree + 1] - knots[index + 1];
-          double num4 = MathUtils.Equals(num3, 0.0) ? 0.0 : (knots[index + degree + 1] - knot) / num3 * MathUtils.Spline.Basis(knot, knots, index + 1, degree - 1);
-          return num2 + num4;
+          double leftSpan = knots[index + degree] - knots[index];
+          double leftTerm = MathUtils.Equals(leftSpan, 0.0) ? 0.0 : (knot - knots[index]) / leftSpan * MathUtils.Spline.Basis(knot, knots, index, degree - 1);
+          double rightSpan = knots[index + degree + 1] - knots[index + 1];
+          double rightTerm = MathUtils.Equals(rightSpan, 0.0) ? 0.0 : (knots[index + degree + 1] - knot) / rightSpan * MathUtils.Spline.Basis(knot, knots, index + 1, degree - 1);
+          return leftTerm + rightTerm;
         }
         // The degree-0 basis uses a half-open interval, so at the last knot every basis is 0.
         return knot >= knots[index] && knot < knots[index + 1] ? 1.0 : 0.0;
