@@ -79,7 +79,7 @@ namespace Vrf
 
     public static bool IsValueInStrictRange(this float value, float min, float max)
     {
-      return (double) min <= (double) value && (double) value <= (double) max;
+      return min <= value && value <= max;
     }
 
     public static bool IsValueInStrictRange(this double value, double min, double max)
@@ -99,12 +99,12 @@ namespace Vrf
 
     public static double SumOfSquares(double x, double y)
     {
-      return (double) x * (double) x + (double) y * (double) y;
+      return x * x + y * y;
     }
 
     public static double SumOfSquares(double x, double y, double z)
     {
-      return (double) x * (double) x + (double) y * (double) y + (double) z * (double) z;
+      return x * x + y * y + z * z;
     }
 
     public static PointF GetMidpoint(PointF point1, PointF point2)
@@ -149,10 +149,10 @@ namespace Vrf
       float angle2 = MathUtils.GetAngle(center, point2);
       // Moves the second angle forward by a turn when it lies behind the first, so the difference
       // is measured counter-clockwise and is never negative.
-      if ((double) angle2 < (double) angle1)
+      if (angle2 < angle1)
         angle2 += 360f;
       float degrees = angle2 - angle1;
-      if ((double) degrees > 360.0)
+      if (degrees > 360.0)
         degrees -= 360f;
       return degrees;
     }
@@ -189,14 +189,14 @@ namespace Vrf
     public static PointF RotatePoint(PointF point, float angle)
     {
       angle = angle.ToRadians();
-      double sin = System.Math.Sin((double) angle);
-      double cos = System.Math.Cos((double) angle);
-      return new PointF((float) ((double) point.X * cos - (double) point.Y * sin), (float) ((double) point.X * sin + (double) point.Y * cos));
+      double sin = System.Math.Sin(angle);
+      double cos = System.Math.Cos(angle);
+      return new PointF((float) (point.X * cos - point.Y * sin), (float) (point.X * sin + point.Y * cos));
     }
 
     public static PointF[] RotatePoints(PointF[] points, float angle)
     {
-      return Array.ConvertAll<PointF, PointF>(points, (Converter<PointF, PointF>) (point => MathUtils.RotatePoint(point, angle)));
+      return Array.ConvertAll<PointF, PointF>(points, point => MathUtils.RotatePoint(point, angle));
     }
 
     public static PointF RotatePoint(PointF center, PointF point, float angle)
@@ -206,7 +206,7 @@ namespace Vrf
 
     public static PointF[] RotatePoints(PointF center, PointF[] points, float angle)
     {
-      return Array.ConvertAll<PointF, PointF>(points, (Converter<PointF, PointF>) (point => MathUtils.RotatePoint(center, point, angle)));
+      return Array.ConvertAll<PointF, PointF>(points, point => MathUtils.RotatePoint(center, point, angle));
     }
 
     public static Point2D RotatePoint(Point2D point, double angle)
@@ -219,7 +219,7 @@ namespace Vrf
 
     public static Point2D[] RotatePoints(Point2D[] points, double angle)
     {
-      return Array.ConvertAll<Point2D, Point2D>(points, (Converter<Point2D, Point2D>) (point => MathUtils.RotatePoint(point, angle)));
+      return Array.ConvertAll<Point2D, Point2D>(points, point => MathUtils.RotatePoint(point, angle));
     }
 
     public static Point2D RotatePoint(this Point2D center, Point2D point, double angle)
@@ -229,7 +229,7 @@ namespace Vrf
 
     public static Point2D[] RotatePoints(this Point2D center, Point2D[] points, double angle)
     {
-      return Array.ConvertAll<Point2D, Point2D>(points, (Converter<Point2D, Point2D>) (point => MathUtils.RotatePoint(center, point, angle)));
+      return Array.ConvertAll<Point2D, Point2D>(points, point => MathUtils.RotatePoint(center, point, angle));
     }
 
     public static Point2D[] RotateRectangle(
@@ -339,7 +339,7 @@ namespace Vrf
     {
       if (rectangle.Contains(segment.First) || rectangle.Contains(segment.Second))
         return true;
-      List<Point2D> list = ((IEnumerable<Point2D>)rectangle.GetCorners()).ToList<Point2D>();
+      List<Point2D> list = rectangle.GetCorners().ToList<Point2D>();
       // Only consecutive corner pairs are tested, with no edge closing the last corner back to the
       // first. Endpoints inside the rectangle are accepted early.
       for (int index = 0; index < list.Count - 1; ++index)
@@ -848,9 +848,9 @@ namespace Vrf
         // weight, and the weighted sum of locations is divided by the weight total. When the total
         // is about zero, the unnormalised sums are returned instead. Only X and Y of each location
         // are used.
-        List<double> list = controlPoints.Select<MathUtils.Spline.ControlPoint, double>((Func<MathUtils.Spline.ControlPoint, int, double>) ((point, index) => MathUtils.Spline.Basis(knot, knots, index, (int) degree) * point.Weight)).ToList<double>();
-        double weightedX = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>((IEnumerable<double>) list, (Func<MathUtils.Spline.ControlPoint, double, double>) ((point, basis) => point.Location.X * basis)).Sum();
-        double weightedY = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>((IEnumerable<double>) list, (Func<MathUtils.Spline.ControlPoint, double, double>) ((point, basis) => point.Location.Y * basis)).Sum();
+        List<double> list = controlPoints.Select<MathUtils.Spline.ControlPoint, double>((point, index) => MathUtils.Spline.Basis(knot, knots, index, degree) * point.Weight).ToList<double>();
+        double weightedX = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>(list, (point, basis) => point.Location.X * basis).Sum();
+        double weightedY = controlPoints.Zip<MathUtils.Spline.ControlPoint, double, double>(list, (point, basis) => point.Location.Y * basis).Sum();
         double weightSum = list.Sum();
         double x = MathUtils.Equals(weightSum, 0.0) ? weightedX : weightedX / weightSum;
         double y = MathUtils.Equals(weightSum, 0.0) ? weightedY : weightedY / weightSum;
