@@ -17,7 +17,7 @@ namespace Vrf
         /// Cell states are barrier, not yet reached and wave origin. Reached cells hold their
         /// distance in steps to the end.
         /// </summary>
-        private const Int32 Barier = -2;
+        private const Int32 Barrier = -2;
 
         private const Int32 Free = -1;
 
@@ -26,7 +26,7 @@ namespace Vrf
 
         #region Private Fields
 
-        private readonly int[] _arrIndexes = { 1, -1 };
+        private readonly int[] _neighbourOffsets = { 1, -1 };
 
         private readonly int _step;
         #endregion
@@ -162,7 +162,7 @@ namespace Vrf
                         if (matrix[i, j] == iteration)
                         {
                             int x;
-                            foreach (int index in this._arrIndexes)
+                            foreach (int index in this._neighbourOffsets)
                             {
                                 x = (i + index);
                                 if (matrix[x, j] == free)
@@ -172,7 +172,7 @@ namespace Vrf
                             }
 
                             int y;
-                            foreach (int index in this._arrIndexes)
+                            foreach (int index in this._neighbourOffsets)
                             {
                                 y = (j + index);
                                 if (matrix[i, y] == free)
@@ -215,7 +215,7 @@ namespace Vrf
                 // first is preferred at each step.
                 if (direction == Direction.HorizontalFirst)
                 {
-                    foreach (int index in this._arrIndexes)
+                    foreach (int index in this._neighbourOffsets)
                     {
                         int x = from.X + index;
                         if (minValue > matrix[x, from.Y] && matrix[x, from.Y] >= Destination)
@@ -227,7 +227,7 @@ namespace Vrf
                     }
                 }
                 
-                foreach (int index in this._arrIndexes)
+                foreach (int index in this._neighbourOffsets)
                 {
                     int y = from.Y + index;
                     if (minValue > matrix[from.X, y] && matrix[from.X, y] >= Destination)
@@ -240,7 +240,7 @@ namespace Vrf
 
                 if (direction == Direction.VerticalFirst)
                 {
-                    foreach (int index in this._arrIndexes)
+                    foreach (int index in this._neighbourOffsets)
                     {
                         int x = from.X + index;
                         if (minValue > matrix[x, from.Y] && matrix[x, from.Y] >= Destination)
@@ -296,20 +296,20 @@ namespace Vrf
         public IEnumerable<Point> GetWirePathPoints(Point fromPoint, Point toPoint, bool fromUnit, bool toUnit, IEnumerable<Point> occupiedPoints, Direction direction)
         {
             List<Point> path = new List<Point>();
-            List<Point> foccupiedPoints = occupiedPoints.ToList();
+            List<Point> occupiedPointList = occupiedPoints.ToList();
             // A unit end is left through a free point two steps away. The other end is removed
             // from the occupied list so that a candidate on it is not rejected.
             IEnumerable<Point> intermediatePointsFrom = fromUnit
-                ? FindIntermediatePoints(fromPoint, foccupiedPoints.Except(new[] { toPoint }))
+                ? FindIntermediatePoints(fromPoint, occupiedPointList.Except(new[] { toPoint }))
                 : new[] { fromPoint };
             IEnumerable<Point> intermediatePointsTo = toUnit
-                ? FindIntermediatePoints(toPoint, foccupiedPoints.Except(new[] { fromPoint }))
+                ? FindIntermediatePoints(toPoint, occupiedPointList.Except(new[] { fromPoint }))
                 : new[] { toPoint };
             // If either end has no free candidate, the result is null.
             if (intermediatePointsFrom.Any() && intermediatePointsTo.Any())
             {
                 IEnumerable<Point> shortestPath = CreateShortestPath(intermediatePointsFrom, intermediatePointsTo,
-                    fromUnit, toUnit, fromPoint, toPoint, foccupiedPoints, direction);
+                    fromUnit, toUnit, fromPoint, toPoint, occupiedPointList, direction);
                 if (shortestPath != null)
                 {
                     
