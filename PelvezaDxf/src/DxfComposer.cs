@@ -220,11 +220,11 @@ namespace Vrf.Dxf
             // marks the end of that dictionary.
             for (int i = objectsIndex; i <= objectsEndIndex; i++)
             {
-                if (_dxfGroups[i].Code == 0 && (string)_dxfGroups[i].Value == "DICTIONARY")
+                if (_dxfGroups[i].Code == DxfConstants.DxfItemCode && (string)_dxfGroups[i].Value == "DICTIONARY")
                 {
                     if (!insideGroup)
                     {
-                        if (_dxfGroups[i + 1].Code == 5 && (string)_dxfGroups[i + 1].Value == dictHandle)
+                        if (_dxfGroups[i + 1].Code == DxfGroupCode.Handle && (string)_dxfGroups[i + 1].Value == dictHandle)
                         {
                             insideGroup = true;
                             continue;
@@ -233,7 +233,7 @@ namespace Vrf.Dxf
                 }
                 if (insideGroup)
                 {
-                    if (_dxfGroups[i].Code == 0)
+                    if (_dxfGroups[i].Code == DxfConstants.DxfItemCode)
                         return i;
                 }
             }
@@ -283,9 +283,9 @@ namespace Vrf.Dxf
             {
                 if (nodCadDictionaryGroupIndex == -1)
                 {
-                    if (_dxfGroups[i].Code == 0 && (string)_dxfGroups[i].Value == "DICTIONARY")
+                    if (_dxfGroups[i].Code == DxfConstants.DxfItemCode && (string)_dxfGroups[i].Value == "DICTIONARY")
                     {
-                        if (_dxfGroups[i + 1].Code == 5 && (string)_dxfGroups[i + 1].Value == "C")
+                        if (_dxfGroups[i + 1].Code == DxfGroupCode.Handle && (string)_dxfGroups[i + 1].Value == "C")
                         {
                             nodCadDictionaryGroupIndex = i;
                             continue;
@@ -294,7 +294,7 @@ namespace Vrf.Dxf
                 }
                 if (nodCadDictionaryGroupIndex != -1)
                 {
-                    if (_dxfGroups[i].Code == 0)
+                    if (_dxfGroups[i].Code == DxfConstants.DxfItemCode)
                     {
                         lastGroupEndIndex = i;
                         break;

@@ -34,7 +34,7 @@ namespace Vrf.Dxf.Builders
             }
             // Group code 0 holds the entity type name; types with no registered class are skipped
             // rather than rejected.
-            if (dxfGroup.Code == 0)
+            if (dxfGroup.Code == DxfConstants.DxfItemCode)
             {
                 _currentEntityType = (string)dxfGroup.Value;
                 _currentEntity = CreateItemInstance(_currentEntityType, dxfReader);
@@ -106,7 +106,7 @@ namespace Vrf.Dxf.Builders
             do
             {
                 dxfGroup = Read(dxfReader);
-            } while (dxfGroup.Code != 0);
+            } while (dxfGroup.Code != DxfConstants.DxfItemCode);
             dxfReader.PutBack(dxfGroup);
             entity = null;
             return WaitForEntityOrEndOfSection;

@@ -28,7 +28,7 @@ namespace Vrf.Dxf.Builders
             }
             // Group code 0 holds the object name; unregistered names are skipped to the next code
             // 0.
-            if (dxfGroup.Code == 0)
+            if (dxfGroup.Code == DxfConstants.DxfItemCode)
             {
                 var objectName = (string)dxfGroup.Value;
                 _currentObj = CreateItemInstance(objectName, dxfReader);
@@ -52,7 +52,7 @@ namespace Vrf.Dxf.Builders
             do
             {
                 dxfGroup = Read(dxfReader);
-            } while (dxfGroup.Code != 0);
+            } while (dxfGroup.Code != DxfConstants.DxfItemCode);
             dxfReader.PutBack(dxfGroup);
             objectBase = null;
             return WaitForObjectOrEndOfSection;

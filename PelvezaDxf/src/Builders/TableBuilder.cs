@@ -144,7 +144,7 @@ namespace Vrf.Dxf.Builders
                 }
 
                 // Any other code 0 group starts a record, and its value names the record type.
-                if (group.Code == 0)
+                if (group.Code == DxfConstants.DxfItemCode)
                 {
                     _recordType = (string)group.Value;
                     tableRecord = null;

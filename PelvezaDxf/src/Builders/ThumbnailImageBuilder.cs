@@ -76,7 +76,7 @@ namespace Vrf.Dxf.Builders
         {
             DxfGroup group = Read(dxfReader);
             // Code 310 chunks are appended in file order until some other group shows up.
-            while (group.Code == 310)
+            while (group.Code == DxfGroupCode.BinaryData)
             {
                 byte[] byteData = (byte[])group.Value;
                 _thumbnailData.Write(byteData, 0, byteData.Length);

@@ -14,7 +14,7 @@ namespace Vrf.Dxf.Entities
             LinetypeName = "BYLAYER";
             MaterialObjectId = "BYLAYER";
             // 256 is the ByLayer colour number, matching the DefaultValue below.
-            ColorNumber = 256; // ByLayer
+            ColorNumber = DxfColor.ByLayer;
             LinetypeScale = 1.0d;
         }
 
