@@ -745,17 +745,17 @@ namespace Vrf
 		public static IEnumerable<Point> EnumeratePointsOnGrig(this Point2D startPoint, Point2D endPoint, int gridStep)
 		{
 			if (MathUtils.Equals(startPoint.X, endPoint.X)) {
-				var tmpPoint1 = new Point2D(startPoint.X, System.Math.Min(startPoint.Y, endPoint.Y));
-				var tmpPoint2	= new Point2D(startPoint.X, System.Math.Max(startPoint.Y, endPoint.Y));
-				for (double indent = tmpPoint1.Y; indent <= tmpPoint2.Y; indent += gridStep) {
+				var minPoint = new Point2D(startPoint.X, System.Math.Min(startPoint.Y, endPoint.Y));
+				var maxPoint	= new Point2D(startPoint.X, System.Math.Max(startPoint.Y, endPoint.Y));
+				for (double indent = minPoint.Y; indent <= maxPoint.Y; indent += gridStep) {
 					// Coordinates are truncated toward zero by the int cast.
-					yield return new Point((int)tmpPoint1.X, (int)indent);
+					yield return new Point((int)minPoint.X, (int)indent);
 				}
 			} else if (MathUtils.Equals(startPoint.Y, endPoint.Y)) {
-				var tmpPoint1 = new Point2D(System.Math.Min(startPoint.X, endPoint.X), startPoint.Y);
-				var tmpPoint2	= new Point2D(System.Math.Max(startPoint.X, endPoint.X), startPoint.Y);
-				for (double indent = tmpPoint1.X; indent <= tmpPoint2.X; indent += gridStep) {
-					yield return new Point((int)indent, (int)tmpPoint1.Y);
+				var minPoint = new Point2D(System.Math.Min(startPoint.X, endPoint.X), startPoint.Y);
+				var maxPoint	= new Point2D(System.Math.Max(startPoint.X, endPoint.X), startPoint.Y);
+				for (double indent = minPoint.X; indent <= maxPoint.X; indent += gridStep) {
+					yield return new Point((int)indent, (int)minPoint.Y);
 				}
 			} else { // angled line
 				yield return (Point)startPoint;

@@ -826,15 +826,14 @@ namespace Vrf
         IEnumerable<MathUtils.Spline.ControlPoint> controlPoints,
         short degree)
       {
-        List<double> knts = knots.ToList<double>();
-        List<MathUtils.Spline.ControlPoint> cps = controlPoints.ToList<MathUtils.Spline.ControlPoint>();
+        List<double> knotList = knots.ToList<double>();
+        List<MathUtils.Spline.ControlPoint> controlPointList = controlPoints.ToList<MathUtils.Spline.ControlPoint>();
         // Points are sampled at each interval from the first knot up to, but not including, the
         // last knot. A zero or negative interval never terminates, and empty knots throw from
         // First.
-        for (double knot = knts.First<double>(); knot < knts.Last<double>(); knot += interval)
+        for (double knot = knotList.First<double>(); knot < knotList.Last<double>(); knot += interval)
         {
-          Point2D point = MathUtils.Spline.ComputePoint(knot, knts, cps, degree);
-          yield return point;
+          yield return MathUtils.Spline.ComputePoint(knot, knotList, controlPointList, degree);
         }
       }
 

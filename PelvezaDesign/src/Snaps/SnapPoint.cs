@@ -38,11 +38,11 @@ namespace Vrf.Design.Snaps
 							{
 								currentSnapPoint = enumerator.Current;
 
-								var tmp = worldPoint.Distance(currentSnapPoint.Location);
+								var currentDistance = worldPoint.Distance(currentSnapPoint.Location);
 
-								if (tmp < distance)
+								if (currentDistance < distance)
 								{
-									distance = tmp;
+									distance = currentDistance;
 
 									nearestSnapPoint = currentSnapPoint;
 								}

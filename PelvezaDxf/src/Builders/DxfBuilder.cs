@@ -57,8 +57,8 @@ namespace Vrf.Dxf.Builders
       Type nullableType = System.Nullable.GetUnderlyingType(targetType);
       if (nullableType != null)
       {
-        var nz = CastDxfValue(nullableType, dxfGroups);
-        return DxfActivator.CreateInstance(targetType, new[] { nz });
+        var innerValue = CastDxfValue(nullableType, dxfGroups);
+        return DxfActivator.CreateInstance(targetType, new[] { innerValue });
       }
 
       var values = new object[dxfGroups.Length];
