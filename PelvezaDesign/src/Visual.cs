@@ -92,8 +92,8 @@ namespace Vrf.Design
         protected sealed override void DoRender(Graphics g, IViewport viewport)
         {
             RenderVisual(g, viewport);
-            foreach (var ajorner in AdornersManager.GetAdorners(this, false))
-                ajorner.Render(g, viewport);
+            foreach (var adorner in AdornersManager.GetAdorners(this, false))
+                adorner.Render(g, viewport);
         }
 
         /// <summary>
