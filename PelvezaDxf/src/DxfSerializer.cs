@@ -175,7 +175,7 @@ namespace Vrf.Dxf
           {
             if (choiceAttribute != null)
             {
-              var choiceValue = GetChoiseAttributeValue(choiceAttribute, targetListItem.GetType());
+              var choiceValue = GetChoiceAttributeValue(choiceAttribute, targetListItem.GetType());
               yield return new DxfGroup(choiceAttribute.GroupCode, choiceValue);
             }
 
@@ -199,7 +199,7 @@ namespace Vrf.Dxf
     /// Returns the choice enum value whose member attribute names this item type; an undeclared
     /// type throws.
     /// </summary>
-    private int GetChoiseAttributeValue(DxfChoiceAttribute choiceAttribute, Type itemType)
+    private int GetChoiceAttributeValue(DxfChoiceAttribute choiceAttribute, Type itemType)
     {
       foreach (var field in choiceAttribute.ChoiceEnum.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly))
       {

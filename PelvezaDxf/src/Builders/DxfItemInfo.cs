@@ -122,19 +122,19 @@ namespace Vrf.Dxf.Builders
             if (dxfClass == null)
                 throw new ArgumentNullException("dxfClass");
 
-            var dxfClassInheritancChain = new List<DxfClassInfo>();
+            var dxfClassInheritanceChain = new List<DxfClassInfo>();
             // Walks base types from the given class upward and stops at the first class without a
             // subclass marker, so an unmarked class in the middle cuts off every ancestor above
             // it.
             for (string subclass = GetSubclassMarker(dxfClass); dxfClass != null && subclass != null; dxfClass = dxfClass.BaseType, subclass = GetSubclassMarker(dxfClass))
             {
                 var dxfClassInfo = new DxfClassInfo(subclass, dxfClass);
-                dxfClassInheritancChain.Add(dxfClassInfo);
+                dxfClassInheritanceChain.Add(dxfClassInfo);
             }
             // Reversed so the most basic marked class comes first, in the same order its subclass
             // data is read.
-            dxfClassInheritancChain.Reverse();
-            return dxfClassInheritancChain;
+            dxfClassInheritanceChain.Reverse();
+            return dxfClassInheritanceChain;
         }
 
         /// <summary>Свойства объекта DXF.</summary>
@@ -147,7 +147,7 @@ namespace Vrf.Dxf.Builders
                 // Only properties declared on this exact class are mapped; inherited properties
                 // belong to the base class entry in the inheritance chain.
                 dxfItemProperties = dxfClass.GetProperties(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public)
-                    .Select(CreateDxfProperyInfo)
+                    .Select(CreateDxfPropertyInfo)
                     .Where(dxfPropertyInfo => dxfPropertyInfo != null)
                     .ToDictionary(dxfPropertyInfo => dxfPropertyInfo.PropertyKey);
                 _itemProperties.Add(dxfClass, dxfItemProperties);
@@ -180,7 +180,7 @@ namespace Vrf.Dxf.Builders
         /// </summary>
         /// <param name="targetProperty">Полная информация о свойстве.</param>
         /// <returns>Информация о свойстве DXF; в случае, если свойство не предназначено для DXF, вернется <c>null</c>.</returns>
-        private DxfPropertyInfo CreateDxfProperyInfo(PropertyInfo targetProperty)
+        private DxfPropertyInfo CreateDxfPropertyInfo(PropertyInfo targetProperty)
         {
             Type targetType = targetProperty.PropertyType;
             var propertyAttributes = targetProperty.GetCustomAttributes(false);

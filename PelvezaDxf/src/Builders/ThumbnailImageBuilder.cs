@@ -18,7 +18,7 @@ namespace Vrf.Dxf.Builders
 
         protected override Continuation GetInitialContinuation(DxfReader dxfReader)
         {
-            return WaitForLengthOrEnfOfSection;
+            return WaitForLengthOrEndOfSection;
         }
 
         /// <summary>
@@ -28,9 +28,9 @@ namespace Vrf.Dxf.Builders
         /// <param name="dxfReader">Access to the input data.</param>
         /// <param name="image">Returned a thumnbnail image (always <c>null</c> now).</param>
         /// <returns>Next state of the state machine (<see cref="ReadThumbnailData"/>,
-        /// <see cref="WaitForLengthOrEnfOfSection"/> or <c>null</c> if the end of
+        /// <see cref="WaitForLengthOrEndOfSection"/> or <c>null</c> if the end of
         /// a thumbnail image section is reached).</returns> 
-        private Continuation WaitForLengthOrEnfOfSection(DxfReader dxfReader, out Image image)
+        private Continuation WaitForLengthOrEndOfSection(DxfReader dxfReader, out Image image)
         {
             DxfGroup group = Read(dxfReader);
             if (group.IsEndOfSection())
@@ -48,7 +48,7 @@ namespace Vrf.Dxf.Builders
                 // length or ENDSEC.
                 if (_numberOfBytes == 0)
                 {
-                    return WaitForLengthOrEnfOfSection;
+                    return WaitForLengthOrEndOfSection;
                 }
 
                 // A negative count is rejected before the header size is added to it.
@@ -71,7 +71,7 @@ namespace Vrf.Dxf.Builders
         /// </summary>
         /// <param name="dxfReader">Access to the input data.</param>
         /// <param name="image">Returned a thumbnail image.</param>
-        /// <returns>Next state of the state machine (<see cref="WaitForLengthOrEnfOfSection"/>).</returns> 
+        /// <returns>Next state of the state machine (<see cref="WaitForLengthOrEndOfSection"/>).</returns> 
         private Continuation ReadThumbnailData(DxfReader dxfReader, out Image image)
         {
             DxfGroup group = Read(dxfReader);
@@ -83,7 +83,7 @@ namespace Vrf.Dxf.Builders
                 group = Read(dxfReader);
             }
 
-            // The group that ended the chunks is put back for WaitForLengthOrEnfOfSection to read.
+            // The group that ended the chunks is put back for WaitForLengthOrEndOfSection to read.
             dxfReader.PutBack(group);
 
             // Example: a code 90 value of 1000 gives 1014, which must equal 14 header bytes plus
@@ -96,7 +96,7 @@ namespace Vrf.Dxf.Builders
             // The stream is rewound so Image.FromStream reads from the start of the file header.
             _thumbnailData.Position = 0;
             image = Image.FromStream(_thumbnailData);
-            return WaitForLengthOrEnfOfSection;
+            return WaitForLengthOrEndOfSection;
         }
 
         /// <summary>
