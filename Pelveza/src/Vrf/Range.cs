@@ -60,9 +60,8 @@ namespace Vrf
         /// </returns>
         public bool Contains(T value)
         {
-            T from = this.From;
             // Both ends are inclusive: [1..5] contains 1 and 5.
-            return from.CompareTo(value) <= 0 && this.To.CompareTo(value) >= 0;
+            return this.From.CompareTo(value) <= 0 && this.To.CompareTo(value) >= 0;
         }
 
         /// <summary>
@@ -76,10 +75,9 @@ namespace Vrf
         /// </returns>
         public bool Contains(Range<T> range)
         {
-            T from = this.From;
             // True when the argument lies inside, ends included. The argument's own order is not
             // checked.
-            return from.CompareTo(range.From) <= 0 && this.To.CompareTo(range.To) >= 0;
+            return this.From.CompareTo(range.From) <= 0 && this.To.CompareTo(range.To) >= 0;
         }
 
         /// <summary>
