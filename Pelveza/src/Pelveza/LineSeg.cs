@@ -9,8 +9,8 @@ namespace Vrf
         public LineSeg(Point2D start, Point2D end)
         {
             _line = new Line2D(start, end);
-            _x1   = _line.DistanceFromCenter(start);
-            _x2   = _line.DistanceFromCenter(end);
+            _startDistance   = _line.DistanceFromCenter(start);
+            _endDistance   = _line.DistanceFromCenter(end);
         }
 
         public Line2D Line
@@ -25,7 +25,7 @@ namespace Vrf
         {
             get
             {
-                return _line.GetPoint(_x1);
+                return _line.GetPoint(_startDistance);
             }
         }
 
@@ -33,12 +33,12 @@ namespace Vrf
         {
             get
             {
-                return _line.GetPoint(_x2);
+                return _line.GetPoint(_endDistance);
             }
         }
 
         private Line2D _line;
-        private readonly double _x1;
-        private readonly double _x2;
+        private readonly double _startDistance;
+        private readonly double _endDistance;
     }
 }
