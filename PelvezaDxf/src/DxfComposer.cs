@@ -201,7 +201,7 @@ namespace Vrf.Dxf
         /// </summary>
         private void AddMLineStyleToDictionary(Objects.MlineStyle mLineStyle)
         {
-            int endOfDictIndex = GetEndOfDictionatyByAcadName("ACAD_MLINESTYLE");
+            int endOfDictIndex = GetEndOfDictionaryByAcadName("ACAD_MLINESTYLE");
             _dxfGroups.Insert(endOfDictIndex, new DxfGroup(350, mLineStyle.Handle));
             _dxfGroups.Insert(endOfDictIndex, new DxfGroup(3, mLineStyle.Name));
         }
@@ -210,7 +210,7 @@ namespace Vrf.Dxf
         /// Returns the index of the first code 0 group after the named dictionary, which is where
         /// new entries are appended.
         /// </summary>
-        private int GetEndOfDictionatyByAcadName(string acadDictionaryName)
+        private int GetEndOfDictionaryByAcadName(string acadDictionaryName)
         {
             string dictHandle = GetDictionaryHandle(acadDictionaryName);
             int objectsIndex = _dxfGroups.GetStartOfSection("OBJECTS");
@@ -242,7 +242,7 @@ namespace Vrf.Dxf
             // dictionary, and the search runs again; the handle was already registered there.
             AddItem(new Objects.DxfDictionary { Handle = dictHandle, OwnerId = "C", DuplicateRecordCloning = Objects.DuplicateRecordsCloning.KeepExisting });
 
-            return GetEndOfDictionatyByAcadName(acadDictionaryName);
+            return GetEndOfDictionaryByAcadName(acadDictionaryName);
         }
 
         private string GetDictionaryHandle(string acadDictionaryName)
