@@ -164,9 +164,9 @@ namespace Vrf.Dxf
         public ulong GetHandSeed()
         {
             KeyValuePair<Type, short[]> codeType;
-            if (DxfVariable.VariableTypes.TryGetValue("$HANDSEED", out codeType))
+            if (DxfVariable.VariableTypes.TryGetValue(DxfVariable.HandSeedVariable, out codeType))
             {
-                int varIndex = _dxfGroups.GetStartOfVariable("$HANDSEED");
+                int varIndex = _dxfGroups.GetStartOfVariable(DxfVariable.HandSeedVariable);
                 // GetStartOfVariable returns -1 when $HANDSEED is absent, so this would read index
                 // 0 instead of throwing the exception below.
                 return Convert.ToUInt64(Convert.ToString(_dxfGroups[varIndex + 1].Value), 16);

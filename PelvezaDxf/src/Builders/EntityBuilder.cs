@@ -60,7 +60,7 @@ namespace Vrf.Dxf.Builders
                         Entity childEntity = childEntities.Current;
                         // The child's type name, not its class, decides the terminator, so an
                         // unknown SEQEND is still recognised.
-                        if (childEntityBuilder._currentEntityType == "SEQEND")
+                        if (childEntityBuilder._currentEntityType == DxfEntityType.SequenceEnd)
                         {
                             entityHasChildren.SequenceEnd = childEntity;
                             break;

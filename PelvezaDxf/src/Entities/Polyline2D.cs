@@ -8,7 +8,7 @@ namespace Vrf.Dxf.Entities
     /// <summary>
     /// Представляет объект двумерной полилинии, которая может использовать цветовой номер FromLayer (256)
     /// </summary>
-    [DxfItem("POLYLINE"), SubclassMarker("AcDb2dPolyline")]
+    [DxfItem(DxfEntityType.Polyline), SubclassMarker("AcDb2dPolyline")]
     public sealed class Polyline2D : Entity, I2DEntity, ICompositeEntity, IPolyline, ICollection<IVertex>
     {
         #region Private Fields

@@ -8,7 +8,7 @@ namespace Vrf.Dxf.Entities
     /// <summary>
     /// Представляет объект трехмерной полилинии, которая всегда имеет цветовой номер DXF FromLayer (256).
     /// </summary>
-    [DxfItem("POLYLINE"), SubclassMarker("AcDb3dPolyline")]
+    [DxfItem(DxfEntityType.Polyline), SubclassMarker("AcDb3dPolyline")]
     public sealed class Polyline3D : Entity, ICompositeEntity, IPolyline, ICollection<IVertex>
     {
         #region Private Fields

@@ -3,7 +3,7 @@ using Vrf.Dxf.Builders;
 
 namespace Vrf.Dxf.Entities
 {
-  [SubclassMarker("AcDbText")]
+  [SubclassMarker(SubclassMarkerName.Text)]
   [DxfItem("TEXT")]
   public sealed class SText : TextBase
   {
