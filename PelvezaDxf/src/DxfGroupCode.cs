@@ -72,7 +72,7 @@ namespace Vrf.Dxf
     /// </summary>
     internal static class DxfEntityType
     {
-        public const string EntitAttributeDefinition = "ATTDEF";
+        public const string AttributeDefinition = "ATTDEF";
         public const string Polyline = "POLYLINE";
         public const string SequenceEnd = "SEQEND";
     }

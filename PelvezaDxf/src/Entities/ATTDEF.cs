@@ -6,7 +6,7 @@ namespace Vrf.Dxf.Entities
     /// Attribute definition entity that adds a prompt, a tag and options on top of TextBase.
     /// </summary>
     [SubclassMarker(SubclassMarkerName.AttributeDefinition)]
-    [DxfItem(DxfEntityType.EntitAttributeDefinition)]
+    [DxfItem(DxfEntityType.AttributeDefinition)]
     public sealed class Attdef : TextBase
     {
         /// <summary>
