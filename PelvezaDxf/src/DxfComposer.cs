@@ -190,7 +190,7 @@ namespace Vrf.Dxf
         {
             // Table records name their table through DxfItemAttribute; a type without it gives a
             // null name and the table lookup finds nothing.
-            DxfItemAttribute attr = (DxfItemAttribute)((MemberInfo)tableRecordType).GetCustomAttributes(typeof(DxfItemAttribute), false).SingleOrDefault();
+            DxfItemAttribute attr = (DxfItemAttribute)tableRecordType.GetCustomAttributes(typeof(DxfItemAttribute), false).SingleOrDefault();
             if (attr == null) return null;
             return attr.Name;
         }
