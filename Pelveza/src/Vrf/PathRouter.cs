@@ -78,8 +78,8 @@ namespace Vrf
             // Bounds are inflated by two steps per side, so every input point lands at least one
             // free cell inside the barrier ring. Example: points spanning 0..100 with step 10 give
             // bounds -20..120 and 140 / 10 + 2 = 16 columns, with the points in columns 2 to 12.
-            int width = (int)Math.Round((double)bounds.Width / this.Step) + 2;
-            int height = (int)Math.Round((double)bounds.Height / this.Step) + 2;
+            int width = (int)Math.Round(bounds.Width / this.Step) + 2;
+            int height = (int)Math.Round(bounds.Height / this.Step) + 2;
             Point offset = (Point)bounds.Location;
             int[,] matrix = new int[width, height];
             this.InitializeMatrix(matrix, occupiedPoints, offset);
