@@ -175,21 +175,18 @@ namespace Vrf.Actions.Input
 
 			var key = ParseKey(s);
 
-			var result = new Shortcut(key, modifiers);
-			return result;
+			return new Shortcut(key, modifiers);
 		}
 
 		private static VirtualKey ParseKey(string s)
 		{
 			// Throws for a name that is not a member of the enum.
-			var result = (VirtualKey) Enum.Parse(typeof (VirtualKey), s);
-			return result;
+			return (VirtualKey) Enum.Parse(typeof (VirtualKey), s);
 		}
 
 		private static KeyboardModifiers ParseModifiers(string s)
 		{
-			var result = (KeyboardModifiers) Enum.Parse(typeof (KeyboardModifiers), s);
-			return result;
+			return (KeyboardModifiers) Enum.Parse(typeof (KeyboardModifiers), s);
 		}
 	}
 }

@@ -188,8 +188,7 @@ namespace Vrf.Dxf.Builders
             genericArgs[paramTypes.Length] = typeof (object);
             var delegateType = CreatorDelegates[paramTypes.Length].MakeGenericType(genericArgs);
 
-            var creator = method.CreateDelegate(delegateType);
-            return creator;
+            return method.CreateDelegate(delegateType);
         }
 
         /// <summary>
