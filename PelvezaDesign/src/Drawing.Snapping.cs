@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Vrf.Design.Snaps;
 
 namespace Vrf.Design
@@ -253,13 +254,13 @@ namespace Vrf.Design
             // Any miss cancels a pending capture.
             if (snapPoint == null)
             {
-                _captureSnapPointTimer.Change(-1, -1);
+                _captureSnapPointTimer.Change(Timeout.Infinite, Timeout.Infinite);
             }
             else
             {
                 // Each hit restarts a one-shot 1000 ms countdown. A point is captured only after a
                 // full second with no further call.
-                _captureSnapPointTimer.Change(1000, -1);
+                _captureSnapPointTimer.Change(1000, Timeout.Infinite);
             }
         }
 
