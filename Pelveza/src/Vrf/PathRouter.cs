@@ -107,8 +107,8 @@ namespace Vrf
 
         private void InitializeMatrix(int[,] matrix, IEnumerable<Point> occupiedPoints, Point offset)
         {
-            const Int32 free = -1;
-            const Int32 occupied = -2;
+            const Int32 free = Free;
+            const Int32 occupied = Barrier;
 
             int width = matrix.GetLength(0);
             int height = matrix.GetLength(1);
