@@ -120,8 +120,8 @@ namespace Vrf.Dxf
         if (!string.IsNullOrEmpty(subclassMarker))
           yield return new DxfGroup(DxfConstants.DxfItemSubclassCode, subclassMarker);
 
-        foreach (DxfGroup groupCode in SerializeTargetType(target, classInfo.Class))
-          yield return groupCode;
+        foreach (DxfGroup dxfGroup in SerializeTargetType(target, classInfo.Class))
+          yield return dxfGroup;
       }
 
       // ENDTAB closes the table only after all its own fields are written.
@@ -165,10 +165,10 @@ namespace Vrf.Dxf
 
           if (propertyInfo is DxfListPropertyInfo)
           {
-            var dxfArrayPropertyInfo = (DxfListPropertyInfo)propertyInfo;
+            var dxfListPropertyInfo = (DxfListPropertyInfo)propertyInfo;
             // Counted lists write their length before the items so the reader knows how many
             // follow.
-            yield return new DxfGroup(dxfArrayPropertyInfo.PropertyKey, targetList.Count);
+            yield return new DxfGroup(dxfListPropertyInfo.PropertyKey, targetList.Count);
           }
 
           foreach (var targetListItem in targetList)
