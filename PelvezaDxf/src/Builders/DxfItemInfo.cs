@@ -110,7 +110,7 @@ namespace Vrf.Dxf.Builders
         {
             // SingleOrDefault throws if a class carries more than one item attribute, since there
             // is no single name to return.
-            var dxfClassAttribute = (DxfItemAttribute)((DxfItemAttribute[])dxfClass.GetCustomAttributes(typeof(DxfItemAttribute), false)).SingleOrDefault();
+            var dxfClassAttribute = ((DxfItemAttribute[])dxfClass.GetCustomAttributes(typeof(DxfItemAttribute), false)).SingleOrDefault();
             return dxfClassAttribute == null ? null : dxfClassAttribute.Name;
         }
 
@@ -166,7 +166,7 @@ namespace Vrf.Dxf.Builders
             lock (_subclassMarkers)
             if (!_subclassMarkers.TryGetValue(dxfClass, out subclassMarker))
             {
-                var subclassMarkerAttribute = (SubclassMarkerAttribute)((SubclassMarkerAttribute[])dxfClass.GetCustomAttributes(typeof(SubclassMarkerAttribute), false)).SingleOrDefault();
+                var subclassMarkerAttribute = ((SubclassMarkerAttribute[])dxfClass.GetCustomAttributes(typeof(SubclassMarkerAttribute), false)).SingleOrDefault();
                 if (subclassMarkerAttribute != null)
                 {
                     subclassMarker = subclassMarkerAttribute.SubclassMarker;
