@@ -93,7 +93,7 @@ namespace Vrf.Design.Animations
             _stopwatch.Reset();
             _stopwatch.Start();
 
-            var stateIntersection = false;
+            var endReached = false;
             switch (_state)
             {
                 case AnimationState.Forward:
@@ -103,7 +103,7 @@ namespace Vrf.Design.Animations
                     if (_progress > 1.0)
                     {
                         _progress = 1.0;
-                        stateIntersection = true;
+                        endReached = true;
                     }
                     break;
                 case AnimationState.Backward:
@@ -111,7 +111,7 @@ namespace Vrf.Design.Animations
                     if (_progress < 0.0)
                     {
                         _progress = 0.0;
-                        stateIntersection = true;
+                        endReached = true;
                     }
                     break;
                 case AnimationState.Completed:
@@ -122,7 +122,7 @@ namespace Vrf.Design.Animations
             var value = EaseProgress(_progress);
             UpdateCore(value);
 
-            if (stateIntersection)
+            if (endReached)
             {
                 switch (_state)
                 {
