@@ -43,19 +43,19 @@ namespace Vrf.Dxf
         {
             // Arrays compare element by element only when this value is a byte array. The other
             // value is cast with "as", so a non-array arrives as null.
-            bool isBytes = _value is byte[]
+            bool valuesEqual = _value is byte[]
                   ? Pelveza.Collections.ArrayEqualityComparer<Byte>.Default.Equals((_value as byte[]), (other._value as byte[]))
                   : object.Equals(other._value, _value);
 
-            return other._code == _code && isBytes;
+            return other._code == _code && valuesEqual;
         }
 
         public override int GetHashCode()
         {
             // A null value hashes as 128. Multiplication binds before XOR, so code 1 with a null
             // value gives 397 ^ 128 = 269.
-            var h = _value is byte[] ? Pelveza.Collections.ArrayEqualityComparer<Byte>.Default.GetHashCode((byte[])_value) : _value != null ? _value.GetHashCode() : 128;
-            return _code.GetHashCode() * 397 ^ h;
+            var valueHash = _value is byte[] ? Pelveza.Collections.ArrayEqualityComparer<Byte>.Default.GetHashCode((byte[])_value) : _value != null ? _value.GetHashCode() : 128;
+            return _code.GetHashCode() * 397 ^ valueHash;
         }
 
     }
