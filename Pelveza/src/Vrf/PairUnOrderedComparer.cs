@@ -31,11 +31,11 @@ namespace Vrf
 
         public int GetHashCode(Pair<T> obj)
         {
-            var f = obj.First != null ? obj.First.GetHashCode() : 1;
-            var s = obj.Second != null ? obj.Second.GetHashCode() : 1;
+            var firstHash = obj.First != null ? obj.First.GetHashCode() : 1;
+            var secondHash = obj.Second != null ? obj.Second.GetHashCode() : 1;
             // Multiplication ignores order, so swapped pairs hash alike, as Equals requires. A
             // null item counts as 1.
-            return f * s;
+            return firstHash * secondHash;
         }
         #endregion
     }
