@@ -362,9 +362,9 @@ namespace LanriDor.Components
     /// </summary>
     private float sizeBranches(TBranchImageLocation currentBranch,TSolenoid currentSVK,bool _3way,int branchTypeID,bool downStreamOfSVK,bool GHP_M3Way_upsize)
     {
-      float num = 0f;
-      int num2 = 0;
-      ArrayList arrayList = new ArrayList();
+      float downstreamCooling = 0f;
+      int threeWayChildPipes = 0;
+      ArrayList childPipes = new ArrayList();
       for (int i = 0; i < this.system.Pipes.Count; i++)
       {
         TPipe TPipe = (TPipe)this.system.Pipes[i];
@@ -376,25 +376,25 @@ namespace LanriDor.Components
             {
               // Counts the 3-way child pipes. If any exist, the three-pipe branch uses the given
               // table; if none do, it uses the paired two-pipe table.
-              num2++;
+              threeWayChildPipes++;
             }
-            arrayList.Add(TPipe);
+            childPipes.Add(TPipe);
           }
         }
         else if (currentSVK != null && TPipe.parentObject == currentSVK)
         {
-          arrayList.Add(TPipe);
+          childPipes.Add(TPipe);
         }
       }
-      for (int i = 0; i < arrayList.Count; i++)
+      for (int i = 0; i < childPipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)arrayList[i];
+        TPipe TPipe = (TPipe)childPipes[i];
         for (int j = 0; j < this.system.Branches.Count; j++)
         {
             TBranchImageLocation TbranchImageDownstreamSecondLevel = (TBranchImageLocation)this.system.Branches[j];
             if (TbranchImageDownstreamSecondLevel != currentBranch && TbranchImageDownstreamSecondLevel.parentObject == TPipe)
           {
-            num += this.sizeBranches(TbranchImageDownstreamSecondLevel, null, _3way, branchTypeID, downStreamOfSVK, GHP_M3Way_upsize);
+            downstreamCooling += this.sizeBranches(TbranchImageDownstreamSecondLevel, null, _3way, branchTypeID, downStreamOfSVK, GHP_M3Way_upsize);
             break;
           }
         }
@@ -405,7 +405,7 @@ namespace LanriDor.Components
             TSolenoid TSolenoid = (TSolenoid)this.system.DrawingObjects[k];
             if (TSolenoid != currentSVK && TSolenoid.parentObject == TPipe)
             {
-              num += this.sizeBranches(null, TSolenoid, _3way, branchTypeID, true, GHP_M3Way_upsize);
+              downstreamCooling += this.sizeBranches(null, TSolenoid, _3way, branchTypeID, true, GHP_M3Way_upsize);
               break;
             }
           }
@@ -417,7 +417,7 @@ namespace LanriDor.Components
             TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[k];
             if (TIndoor.parentObject == TPipe)
             {
-              num += sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, 0, system);
+              downstreamCooling += sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, 0, system);
             }
           }
         }
@@ -429,41 +429,41 @@ namespace LanriDor.Components
         currentBranch.branchModelID = -1;
         if (_3way)
         {
-          if (num2 > 0)
+          if (threeWayChildPipes > 0)
           {
-            currentBranch.branchModelID = this.sa.TALVATOData.getBranch(num, branchTypeID, false, currentBranch.triple, GHP_M3Way_upsize);
-            return num;
+            currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, branchTypeID, false, currentBranch.triple, GHP_M3Way_upsize);
+            return downstreamCooling;
           }
           int num3 = branchTypeID;
           switch (num3)
           {
             case 4:
-              currentBranch.branchModelID = this.sa.TALVATOData.getBranch(num, 3, false, currentBranch.triple, GHP_M3Way_upsize);
-              return num;
+              currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, 3, false, currentBranch.triple, GHP_M3Way_upsize);
+              return downstreamCooling;
             case 8:
-              currentBranch.branchModelID = this.sa.TALVATOData.getBranch(num, 7, false, currentBranch.triple, GHP_M3Way_upsize);
-              return num;
+              currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, 7, false, currentBranch.triple, GHP_M3Way_upsize);
+              return downstreamCooling;
             case 11:
-              currentBranch.branchModelID = this.sa.TALVATOData.getBranch(num, 10, false, currentBranch.triple, GHP_M3Way_upsize);
-              return num;
+              currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, 10, false, currentBranch.triple, GHP_M3Way_upsize);
+              return downstreamCooling;
             default:
-              return num;
+              return downstreamCooling;
           }
         }
         if (!currentBranch.isHeader)
         {
-          currentBranch.branchModelID = this.sa.TALVATOData.getBranch(num, branchTypeID, false, currentBranch.triple, GHP_M3Way_upsize);
+          currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, branchTypeID, false, currentBranch.triple, GHP_M3Way_upsize);
         }
       }
       else if (currentSVK != null)
       {
         // The SVK is chosen by downstream capacity. The kit version is written back from the
         // chosen entry.
-        var svkData = this.sa.TALVATOData.getSolenoidValveKit(num, currentSVK.Version);
+        var svkData = this.sa.TALVATOData.getSolenoidValveKit(downstreamCooling, currentSVK.Version);
         currentSVK.SVKModelID = svkData.ID;
         currentSVK.Version = svkData.Version;
       }
-      return num;
+      return downstreamCooling;
     }
 
     /// <summary>
@@ -476,43 +476,43 @@ namespace LanriDor.Components
       currentPipe.IndoorsDowstream = 0;
       currentPipe.downStreamOfSVK = downStreamOfSVK;
 
-      float num = 0f;
+      float downstreamCooling = 0f;
       // The ID stays -1 when nothing is attached below or the table has no entry.
       currentPipe.pipeSizeID = -1;
-      bool flag = false;
+      bool branchOrSvkBelow = false;
       for (int i = 0; i < this.system.Branches.Count; i++)
       {
         TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[i];
         if (TBranchImageLocation.parentObject == currentPipe)
         {
-          flag = true;
-          int num2 = 0;
+          branchOrSvkBelow = true;
+          int childPipeCount = 0;
           for (int j = 0; j < this.system.Pipes.Count; j++)
           {
             TPipe TPipe = (TPipe)this.system.Pipes[j];
             if (TPipe.parentObject == TBranchImageLocation)
             {
-              num2++;
-              num += this.sizePipes(TPipe, pipeSizeTableNum, downStreamOfSVK, _3way, GHP);
+              childPipeCount++;
+              downstreamCooling += this.sizePipes(TPipe, pipeSizeTableNum, downStreamOfSVK, _3way, GHP);
               currentPipe.IndoorsDowstream += TPipe.IndoorsDowstream;
             }
           }
-          currentPipe.downstreamCapacity = num;
+          currentPipe.downstreamCapacity = downstreamCooling;
           TSPipeSize sPipeSize;
 
           // Three-pipe runs below an SVK with tables 14, 17 or 23 are sized from the matching
           // equal-diameter tables 12, 16 or 22, looked up as 2-way.
           if (_3way && downStreamOfSVK && pipeSizeTableNum == 14) // equal pipe diameters in 3-way pipe
           {
-            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 12, TIndicationSettings.EU_Pipe_Sizes, false);
+            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 12, TIndicationSettings.EU_Pipe_Sizes, false);
           }
           else if (_3way && downStreamOfSVK && pipeSizeTableNum == 17) // equal pipe diameters in 3-way pipe
           {
-            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 16, TIndicationSettings.EU_Pipe_Sizes, false);
+            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 16, TIndicationSettings.EU_Pipe_Sizes, false);
           }
           else if (_3way && downStreamOfSVK && pipeSizeTableNum == 23) // equal pipe diameters in 3-way pipe
           {
-            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 22, TIndicationSettings.EU_Pipe_Sizes, false);
+            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 22, TIndicationSettings.EU_Pipe_Sizes, false);
           }
           else if (_3way)
           {
@@ -521,29 +521,29 @@ namespace LanriDor.Components
             {
               if (pipeSizeTableNum == 21) // new rule - use equal pipe diameters in 3-way pipe actually for branch to split unit
               {
-                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 12, TIndicationSettings.EU_Pipe_Sizes, false);
+                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 12, TIndicationSettings.EU_Pipe_Sizes, false);
               }
               else if (pipeSizeTableNum == 17)
               {
-                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 16, TIndicationSettings.EU_Pipe_Sizes, false);
+                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 16, TIndicationSettings.EU_Pipe_Sizes, false);
               }
               else if (pipeSizeTableNum == 23)
               {
-                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 22, TIndicationSettings.EU_Pipe_Sizes, false);
+                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 22, TIndicationSettings.EU_Pipe_Sizes, false);
               }
               else
               {
-                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, 12, TIndicationSettings.EU_Pipe_Sizes, false);
+                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, 12, TIndicationSettings.EU_Pipe_Sizes, false);
               }
             }
             else // this pipe goes into the 3-way SVK
             {
-              sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, true);
+              sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, true);
             }
           }
           else // 2-pipe
           {
-            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, false);
+            sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, false);
           }
 
           if (sPipeSize == null)
@@ -555,7 +555,7 @@ namespace LanriDor.Components
         }
       }
 
-      if (!flag)
+      if (!branchOrSvkBelow)
       {
         for (int i = 0; i < this.system.DrawingObjects.Count; i++)
         {
@@ -564,36 +564,36 @@ namespace LanriDor.Components
             TSolenoid TSolenoid = (TSolenoid)this.system.DrawingObjects[i];
             if (TSolenoid.parentObject == currentPipe)
             {
-              flag = true;
-              bool flag2 = false;
-              bool flag3 = false;
+              branchOrSvkBelow = true;
+              bool bigDRUnitDownstream = false;
+              bool anyChildOver16 = false;
               for (int k = 0; k < this.system.Pipes.Count; k++)
               {
                 TPipe TPipe = (TPipe)this.system.Pipes[k];
                 if (TPipe.parentObject == TSolenoid)
                 {
-                  num += this.sizePipes(TPipe, pipeSizeTableNum, true, _3way, GHP);
+                  downstreamCooling += this.sizePipes(TPipe, pipeSizeTableNum, true, _3way, GHP);
                   currentPipe.IndoorsDowstream += TPipe.IndoorsDowstream;
                   // Keeps only the result for the last child pipe of the SVK.
-                  flag2 = this.isBigDRUnitDirectlyDownstream(TPipe);
-                  flag3 = flag3 || this.system.getDownStreamNominalCapacity(TPipe) > 16f;
+                  bigDRUnitDownstream = this.isBigDRUnitDirectlyDownstream(TPipe);
+                  anyChildOver16 = anyChildOver16 || this.system.getDownStreamNominalCapacity(TPipe) > 16f;
 
                 }
               }
-              currentPipe.downstreamCapacity = num;
+              currentPipe.downstreamCapacity = downstreamCooling;
               TSPipeSize sPipeSize;
 
               // A pipe into an SVK uses the capacity table when it feeds more than one indoor unit
               // or a big-DR unit. Otherwise it uses the fixed SVK pipe size, which is the double
               // one for a double SVK or, as setDoubleSVKFlags only marks those after sizing, for
               // an SVK feeding more than 16.
-              if (currentPipe.IndoorsDowstream > 1 || flag2)
+              if (currentPipe.IndoorsDowstream > 1 || bigDRUnitDownstream)
               {
-                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, _3way);
+                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, _3way);
               }
               else
               {
-                sPipeSize = this.sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, TSolenoid.doubleSVK || flag3);
+                sPipeSize = this.sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, TSolenoid.doubleSVK || anyChildOver16);
               }
               if (sPipeSize == null)
               {
@@ -606,7 +606,7 @@ namespace LanriDor.Components
         }
       }
 
-      if (!flag)
+      if (!branchOrSvkBelow)
       {
         for (int l = 0; l < this.system.DrawingObjects.Count; l++)
         {
@@ -617,8 +617,8 @@ namespace LanriDor.Components
             {
               currentPipe.IndoorsDowstream++;
               var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, 0, system);
-              num += tCoolingInWatts;
-              currentPipe.downstreamCapacity = num;
+              downstreamCooling += tCoolingInWatts;
+              currentPipe.downstreamCapacity = downstreamCooling;
               currentPipe.indoorPipe = true;
 
               TSPipeSize sPipeSize;
@@ -626,7 +626,7 @@ namespace LanriDor.Components
               // units with an undefined capacity to the per-model indoor size instead.
               if (TIndoor.IsAhu && !double.IsNaN(currentPipe.downstreamCapacity))
               {
-                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(num, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, false);
+                sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, false);
               }
               else
               {
@@ -642,7 +642,7 @@ namespace LanriDor.Components
           }
         }
       }
-      return num;
+      return downstreamCooling;
     }
 
     /// <summary>
@@ -656,9 +656,9 @@ namespace LanriDor.Components
         if (tpipe.parentObject is TSolenoid)
         {
           TPipe tpipe2 = tpipe;
-          foreach (object obj in this.system.DrawingObjects)
+          foreach (object drawingObject in this.system.DrawingObjects)
           {
-            if (obj is TIndoor && ((TIndoor)obj).parentObject == tpipe2)
+            if (drawingObject is TIndoor && ((TIndoor)drawingObject).parentObject == tpipe2)
             {
               var solenoidValveKit = (TSolenoid)tpipe2.parentObject;
               TSSVK svk = this.sa.TALVATOData.getSVK(solenoidValveKit);
