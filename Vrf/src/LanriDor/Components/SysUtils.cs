@@ -434,8 +434,7 @@ namespace LanriDor.Components
             currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, branchTypeID, false, currentBranch.triple, GHP_M3Way_upsize);
             return downstreamCooling;
           }
-          int num3 = branchTypeID;
-          switch (num3)
+          switch (branchTypeID)
           {
             case 4:
               currentBranch.branchModelID = this.sa.TALVATOData.getBranch(downstreamCooling, 3, false, currentBranch.triple, GHP_M3Way_upsize);
@@ -655,17 +654,15 @@ namespace LanriDor.Components
       {
         if (tpipe.parentObject is TSolenoid)
         {
-          TPipe tpipe2 = tpipe;
           foreach (object drawingObject in this.system.DrawingObjects)
           {
-            if (drawingObject is TIndoor && ((TIndoor)drawingObject).parentObject == tpipe2)
+            if (drawingObject is TIndoor && ((TIndoor)drawingObject).parentObject == tpipe)
             {
-              var solenoidValveKit = (TSolenoid)tpipe2.parentObject;
+              var solenoidValveKit = (TSolenoid)tpipe.parentObject;
               TSSVK svk = this.sa.TALVATOData.getSVK(solenoidValveKit);
               if (svk != null)
               {
-                var num = (svk.lessThanKW == 16f) ? (EU ? 52 : 5) : (EU ? 50 : 2);
-                tpipe2.pipeSizeID = num;
+                tpipe.pipeSizeID = (svk.lessThanKW == 16f) ? (EU ? 52 : 5) : (EU ? 50 : 2);
               }
             }
           }
