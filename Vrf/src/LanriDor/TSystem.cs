@@ -904,15 +904,15 @@ namespace LanriDor
 		}
 		public int countIDUinSystem()
 		{
-			int num = 0;
+			int indoorCount = 0;
 			for (int i = 0; i < this.DrawingObjects.Count; i++)
 			{
 				if (this.DrawingObjects[i] is TIndoor)
 				{
-					num++;
+					indoorCount++;
 				}
 			}
-			return num;
+			return indoorCount;
 		}
 
 		public int GetNextAvalibleIDUNumber()

@@ -208,13 +208,13 @@ namespace LanriDor.Classes
                 var nextItem = GetNextItem(item, flowDirection);
                 if (nextItem is OutdoorModel || nextItem is IndoorModel || nextItem is InterfaceAdaptorModel)
                 {
-                    var item2 = (VrfItemModel)nextItem;
-                    return ProcessItem(item2, flowDirection, BranchDirection.Horizontal, new Offset { X = endPoint.X, Y = endPoint.Y }, new Offset { X = endPoint.X, Y = endPoint.Y });
+                    var nextUnit = (VrfItemModel)nextItem;
+                    return ProcessItem(nextUnit, flowDirection, BranchDirection.Horizontal, new Offset { X = endPoint.X, Y = endPoint.Y }, new Offset { X = endPoint.X, Y = endPoint.Y });
                 }
                 else if (nextItem is WireBranchModel)
                 {
-                    var item2 = (WireBranchModel)nextItem;
-                    return ProcessBranch(item2, flowDirection, BranchDirection.Horizontal, new Offset { X = endPoint.X, Y = endPoint.Y }, new Offset { X = endPoint.X, Y = endPoint.Y });
+                    var nextBranch = (WireBranchModel)nextItem;
+                    return ProcessBranch(nextBranch, flowDirection, BranchDirection.Horizontal, new Offset { X = endPoint.X, Y = endPoint.Y }, new Offset { X = endPoint.X, Y = endPoint.Y });
                 }
             }
 
@@ -266,24 +266,24 @@ namespace LanriDor.Classes
                 {
                     if (second is WireBranchModel)
                     {
-                        var item2 = (WireBranchModel)second;
-                        secondOffset = ProcessBranch(item2, flowDirection, BranchDirection.Vertical, offset, offset);
+                        var secondBranch = (WireBranchModel)second;
+                        secondOffset = ProcessBranch(secondBranch, flowDirection, BranchDirection.Vertical, offset, offset);
                     }
                     else if (second is OutdoorModel || second is IndoorModel || second is InterfaceAdaptorModel)
                     {
-                        var item2 = (VrfItemModel)second;
-                        secondOffset = ProcessItem(item2, flowDirection, BranchDirection.Vertical, offset, offset);
+                        var secondUnit = (VrfItemModel)second;
+                        secondOffset = ProcessItem(secondUnit, flowDirection, BranchDirection.Vertical, offset, offset);
                     }
 
                     if (first is WireBranchModel)
                     {
-                        var item2 = (WireBranchModel)first;
-                        firstOffset = ProcessBranch(item2, flowDirection, BranchDirection.Horizontal, offset, new Offset { X = secondOffset.X, Y = offset.Y });
+                        var firstBranch = (WireBranchModel)first;
+                        firstOffset = ProcessBranch(firstBranch, flowDirection, BranchDirection.Horizontal, offset, new Offset { X = secondOffset.X, Y = offset.Y });
                     }
                     else if (first is OutdoorModel || first is IndoorModel || first is InterfaceAdaptorModel)
                     {
-                        var item2 = (VrfItemModel)first;
-                        firstOffset = ProcessItem(item2, flowDirection, BranchDirection.Horizontal, offset, new Offset { X = secondOffset.X, Y = offset.Y });
+                        var firstUnit = (VrfItemModel)first;
+                        firstOffset = ProcessItem(firstUnit, flowDirection, BranchDirection.Horizontal, offset, new Offset { X = secondOffset.X, Y = offset.Y });
                     }
                 }
                 else
@@ -293,24 +293,24 @@ namespace LanriDor.Classes
                     // on this path too.
                     if (first is WireBranchModel)
                     {
-                        var item2 = (WireBranchModel)first;
-                        firstOffset = ProcessBranch(item2, flowDirection, BranchDirection.Horizontal, offset, offset);
+                        var firstBranch = (WireBranchModel)first;
+                        firstOffset = ProcessBranch(firstBranch, flowDirection, BranchDirection.Horizontal, offset, offset);
                     }
                     else if (first is OutdoorModel || first is IndoorModel || first is InterfaceAdaptorModel)
                     {
-                        var item2 = (VrfItemModel)first;
-                        firstOffset = ProcessItem(item2, flowDirection, BranchDirection.Horizontal, offset, offset);
+                        var firstUnit = (VrfItemModel)first;
+                        firstOffset = ProcessItem(firstUnit, flowDirection, BranchDirection.Horizontal, offset, offset);
                     }
 
                     if (second is WireBranchModel)
                     {
-                        var item2 = (WireBranchModel)second;
-                        secondOffset = ProcessBranch(item2, flowDirection, BranchDirection.Vertical, offset, new Offset { X = offset.X, Y = firstOffset.Y });
+                        var secondBranch = (WireBranchModel)second;
+                        secondOffset = ProcessBranch(secondBranch, flowDirection, BranchDirection.Vertical, offset, new Offset { X = offset.X, Y = firstOffset.Y });
                     }
                     else if (second is OutdoorModel || second is IndoorModel || second is InterfaceAdaptorModel)
                     {
-                        var item2 = (VrfItemModel)second;
-                        secondOffset = ProcessItem(item2, flowDirection, BranchDirection.Vertical, offset, new Offset { X = offset.X, Y = firstOffset.Y });
+                        var secondUnit = (VrfItemModel)second;
+                        secondOffset = ProcessItem(secondUnit, flowDirection, BranchDirection.Vertical, offset, new Offset { X = offset.X, Y = firstOffset.Y });
                     }
                 }
 
