@@ -391,7 +391,7 @@ namespace LanriDor
 
 	    public TIndoor()
 	    {
-			 FanSpeed = 0;
+			 FanSpeed = TFanSpeed.High;
 			 correctionFactorInfo = new TCorrectionFactorInfo();
 			 timerSchedule = new TTimerSchedule();
 	    }
@@ -406,11 +406,11 @@ namespace LanriDor
 				return 0;
 			switch ( FanSpeed)
 			{
-				case 1:
+				case TFanSpeed.UltraHigh:
 					return IndoorDataObject.infanHI*1.1f;
-				case 2:
+				case TFanSpeed.Medium:
 					return IndoorDataObject.infanHI*0.75f;
-				case 3:
+				case TFanSpeed.Low:
 					return IndoorDataObject.infanHI*0.5f;
 				default:
 					return IndoorDataObject.infanHI;
@@ -427,11 +427,11 @@ namespace LanriDor
 				return 0;
 			switch (FanSpeed)
 			{
-				case 1:
+				case TFanSpeed.UltraHigh:
 					return IndoorDataObject.airflowUHI;
-				case 2:
+				case TFanSpeed.Medium:
 					return IndoorDataObject.airflowMED;
-				case 3:
+				case TFanSpeed.Low:
 					return IndoorDataObject.airflowLOW;
 				default:
 					return IndoorDataObject.airflowHI;

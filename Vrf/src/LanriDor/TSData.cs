@@ -474,9 +474,9 @@ namespace LanriDor {
                   // Speed 1 only changes the value for models starting with "SPW-UR"; other models
                   // keep the high-speed value. Any speed other than 1 to 3 also keeps the nominal
                   // value.
-                  case 1: coolingAtFanSpeed = indoor.IndoorDataObject.model.StartsWith("SPW-UR") ? indoor.IndoorDataObject.airflowUHI / indoor.IndoorDataObject.airflowHI * coolingAtFanSpeed : coolingAtFanSpeed; break;
-                  case 2: coolingAtFanSpeed = indoor.IndoorDataObject.airflowMED / indoor.IndoorDataObject.airflowHI * coolingAtFanSpeed; break;
-                  case 3: coolingAtFanSpeed = indoor.IndoorDataObject.airflowLOW / indoor.IndoorDataObject.airflowHI * coolingAtFanSpeed; break;
+                  case TFanSpeed.UltraHigh: coolingAtFanSpeed = indoor.IndoorDataObject.model.StartsWith("SPW-UR") ? indoor.IndoorDataObject.airflowUHI / indoor.IndoorDataObject.airflowHI * coolingAtFanSpeed : coolingAtFanSpeed; break;
+                  case TFanSpeed.Medium: coolingAtFanSpeed = indoor.IndoorDataObject.airflowMED / indoor.IndoorDataObject.airflowHI * coolingAtFanSpeed; break;
+                  case TFanSpeed.Low: coolingAtFanSpeed = indoor.IndoorDataObject.airflowLOW / indoor.IndoorDataObject.airflowHI * coolingAtFanSpeed; break;
                }
             }
          }
@@ -507,9 +507,9 @@ namespace LanriDor {
          } else {
             if (!indoor.IsAhu && !indoor.IsWhe) {
                switch (fanspeed) {
-                  case 1: heatingAtFanSpeed = indoor.IndoorDataObject.model.StartsWith("SPW-UR") ? indoor.IndoorDataObject.airflowUHI / indoor.IndoorDataObject.airflowHI * heatingAtFanSpeed : heatingAtFanSpeed; break;
-                  case 2: heatingAtFanSpeed = indoor.IndoorDataObject.airflowMED / indoor.IndoorDataObject.airflowHI * heatingAtFanSpeed; break;
-                  case 3: heatingAtFanSpeed = indoor.IndoorDataObject.airflowLOW / indoor.IndoorDataObject.airflowHI * heatingAtFanSpeed; break;
+                  case TFanSpeed.UltraHigh: heatingAtFanSpeed = indoor.IndoorDataObject.model.StartsWith("SPW-UR") ? indoor.IndoorDataObject.airflowUHI / indoor.IndoorDataObject.airflowHI * heatingAtFanSpeed : heatingAtFanSpeed; break;
+                  case TFanSpeed.Medium: heatingAtFanSpeed = indoor.IndoorDataObject.airflowMED / indoor.IndoorDataObject.airflowHI * heatingAtFanSpeed; break;
+                  case TFanSpeed.Low: heatingAtFanSpeed = indoor.IndoorDataObject.airflowLOW / indoor.IndoorDataObject.airflowHI * heatingAtFanSpeed; break;
                }
             }
          }

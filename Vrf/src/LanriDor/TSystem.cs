@@ -836,7 +836,7 @@ namespace LanriDor
 						TIndoor tmpIndoor = (TIndoor)tmpIndoorObj;
 						// The header load is the sum of the nominal cooling of the indoors below
 						// it, at fan speed index 0.
-						hDownStrNC = hDownStrNC + pSD.GetCoolingWithFanSpeed(tmpIndoor, 0, this);
+						hDownStrNC = hDownStrNC + pSD.GetCoolingWithFanSpeed(tmpIndoor, TFanSpeed.High, this);
 					}
 					// xpipe issues
 					if (tmpH.threeWay && !this.threePipe)
@@ -1077,7 +1077,7 @@ namespace LanriDor
 				TIndoor tmpIndoor = obj as TIndoor;
 				if (!object.ReferenceEquals(tmpIndoor, null) && !object.ReferenceEquals(tmpIndoor.IndoorDataObject, null))
 				{
-					result += TSApplication.Instance.TALVATOData.GetCoolingWithFanSpeed(tmpIndoor, 0, this);
+					result += TSApplication.Instance.TALVATOData.GetCoolingWithFanSpeed(tmpIndoor, TFanSpeed.High, this);
 				}
 			}
 			return result;
@@ -1089,7 +1089,7 @@ namespace LanriDor
 			{
 				if (tmpIndoor.IndoorDataObject != null)
 				{
-					result += TSApplication.Instance.TALVATOData.GetHeatingWithFanSpeed(tmpIndoor, 0, this);
+					result += TSApplication.Instance.TALVATOData.GetHeatingWithFanSpeed(tmpIndoor, TFanSpeed.High, this);
 				}
 			}
 			return result;

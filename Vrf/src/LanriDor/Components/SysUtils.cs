@@ -339,7 +339,7 @@ namespace LanriDor.Components
         if (this.system.DrawingObjects[j] is TIndoor)
         {
           TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[j];
-          var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, 0, system);
+          var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, TFanSpeed.High, system);
           capacity = capacity + tCoolingInWatts;
         }
       }
@@ -417,7 +417,7 @@ namespace LanriDor.Components
             TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[k];
             if (TIndoor.parentObject == TPipe)
             {
-              downstreamCooling += sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, 0, system);
+              downstreamCooling += sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, TFanSpeed.High, system);
             }
           }
         }
@@ -615,7 +615,7 @@ namespace LanriDor.Components
             if (TIndoor.parentObject == currentPipe)
             {
               currentPipe.IndoorsDowstream++;
-              var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, 0, system);
+              var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, TFanSpeed.High, system);
               downstreamCooling += tCoolingInWatts;
               currentPipe.downstreamCapacity = downstreamCooling;
               currentPipe.indoorPipe = true;
