@@ -164,12 +164,12 @@ namespace LanriDor
 				// 10 are each split by whether a timer is linked; other types are ignored.
 				if (scOO.systemRef == null && scOO.SNetNumber == pSNet)
 				{
-					if ( scOO.SCtype == 1)
+					if ( scOO.SCtype == eSCType.SYSTEM_CONTROLLER)
 						if ( scOO.schedualControl == null )	// not connected to a timer
 							++numSC;
 						else
 							++numSCT;
-					else if ( scOO.SCtype == 10)
+					else if ( scOO.SCtype == eSCType.ON_OFF_CONTROLLER)
 						if ( scOO.schedualControl == null )	// not connected to a timer
 							++numOO;
 						else

@@ -304,34 +304,34 @@ namespace LanriDor {
          string model = "?";
          typeText = "?";
 
-         if (type == 1) {
+         if (type == eSCType.SYSTEM_CONTROLLER) {
             model = CompanyRelatedConstants.contSHA_KC64AG;
             typeText = talvatoApp.translateString(215);
-         } else if (type == 2) {
+         } else if (type == eSCType.INTELLIGENT_CONTROLLER) {
             model = CompanyRelatedConstants.contSHA_KT256BG;
             typeText = talvatoApp.translateString(216);
-         } else if (type == 3) {
+         } else if (type == eSCType.SCHEDULE_TIMER) {
             model = CompanyRelatedConstants.contSHA_TM64AG;
             typeText = talvatoApp.translateString(217);
-         } else if (type == 4) {
+         } else if (type == eSCType.COMMUNICATION_ADAPTOR) {
             model = CompanyRelatedConstants.contSHA_KA128AGB;
             typeText = talvatoApp.translateString(218);
-         } else if (type == 5) {
+         } else if (type == eSCType.LONWORKS_ADAPTOR) {
             model = CompanyRelatedConstants.contSHA_LN16UGB;
             typeText = talvatoApp.translateString(219);
-         } else if (type == 6) {
+         } else if (type == eSCType.OUTDOOR_SER_PAR) {
             model = CompanyRelatedConstants.contACC_XSP4U1G;
             typeText = talvatoApp.translateString(220);
-         } else if (type == 7) {
+         } else if (type == eSCType.INDOOR_SER_PAR) {
             model = CompanyRelatedConstants.contACC_SP16TAGB;
             typeText = talvatoApp.translateString(518);
-         } else if (type == 8) {
+         } else if (type == eSCType.AMY_SOFTWARE) {
             model = CompanyRelatedConstants.contAMY_Software;
             typeText = talvatoApp.translateString(519);
-         } else if (type == 9) {
+         } else if (type == eSCType.INTERFACE_ADAPTOR) {
             model = CompanyRelatedConstants.contSHA_KL4UGB;
             typeText = talvatoApp.translateString(1450);
-         } else if (type == 10) {
+         } else if (type == eSCType.ON_OFF_CONTROLLER) {
             model = CompanyRelatedConstants.contSHA_KC16KAGB;
             typeText = talvatoApp.txt.OnOff_Controller;
          }

@@ -824,7 +824,7 @@ namespace Vrf.Core
                 // interface adaptors are added again further down on every pass.
                 for (int i = projectControllersArray.Count - 1; i >= 0; i--)
                 {
-                    if ((projectControllersArray[i] is TSystemController) && (((TSystemController)projectControllersArray[i]).SCtype == 9) && ReferenceEquals(((TSystemController)projectControllersArray[i]).systemRef, this.LegacyModel))
+                    if ((projectControllersArray[i] is TSystemController) && (((TSystemController)projectControllersArray[i]).SCtype == eSCType.INTERFACE_ADAPTOR) && ReferenceEquals(((TSystemController)projectControllersArray[i]).systemRef, this.LegacyModel))
                     {
                         projectControllersArray.RemoveAt(i);
                     }
