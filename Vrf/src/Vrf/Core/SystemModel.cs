@@ -1315,11 +1315,11 @@ namespace Vrf.Core
                     }
                     else if (indoor.NominalCooling <= 28)
                     {
-                        indoor.BigDR = 1;
+                        indoor.BigDR = TRapValve.Types.In1;
                     }
                     else
                     {
-                        indoor.BigDR = 3;
+                        indoor.BigDR = TRapValve.Types.In2To3;
                     }
                 }
                 else
