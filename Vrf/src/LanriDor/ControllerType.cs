@@ -5,11 +5,11 @@ namespace LanriDor {
     /// </summary>
     public enum ControllerType {
         None = TControllerTypes.none,
-        King = TControllerTypes.standard,
-        Queen = TControllerTypes.simplified,
-        JackFd = TControllerTypes.wireless,
+        Standard = TControllerTypes.standard,
+        Simplified = TControllerTypes.simplified,
+        Wireless = TControllerTypes.wireless,
         Centralized = TControllerTypes.interfaceAdaptor,
-        AoYiFd = TControllerTypes.wirelessFSMHeatingCooling,
-        SungMuFd = TControllerTypes.wirelessFSMCoolingOnly
+        WirelessFSMHeatingCooling = TControllerTypes.wirelessFSMHeatingCooling,
+        WirelessFSMCoolingOnly = TControllerTypes.wirelessFSMCoolingOnly
     }
 }

@@ -484,23 +484,23 @@ namespace LanriDor
 					remoteGroup.Type = RemoteControllerTypes.Controller;
 					foundedConnectableRemoteControllers = new List<TRemoteGroup>() { remoteGroup };
 					break;
-				case ControllerType.King:
+				case ControllerType.Standard:
 					remoteGroup.model = CompanyRelatedConstants.GetStandartController(currSystem);
 					remoteGroup.type = sa.translateString(208);
 					remoteGroup.qty = 1; // only count 1 unless overwritten later
 					remoteGroup.Type = RemoteControllerTypes.Controller;
 					foundedConnectableRemoteControllers = new List<TRemoteGroup>() { remoteGroup };
 					break;
-				case ControllerType.Queen:
+				case ControllerType.Simplified:
 					remoteGroup.model = CompanyRelatedConstants.contRCS_KR1EG;
 					remoteGroup.type = sa.translateString(210);
 					remoteGroup.qty = 1; // only count 1 unless overwritten later
 					remoteGroup.Type = RemoteControllerTypes.Controller;
 					foundedConnectableRemoteControllers = new List<TRemoteGroup>() { remoteGroup };
 					break;
-				case ControllerType.JackFd:
-				case ControllerType.AoYiFd:
-				case ControllerType.SungMuFd:
+				case ControllerType.Wireless:
+				case ControllerType.WirelessFSMHeatingCooling:
+				case ControllerType.WirelessFSMCoolingOnly:
 					isSpecialisedMainWireless = isMainController ? tmpIndoor.specialisedWirelessMain : tmpIndoor.specialisedWirelessSub;
 					foundedConnectableRemoteControllers = tmpIndoor.IndoorDataObject.GetWirelessRemoteControllersAndReceivers(sa, isSpecialisedMainWireless, controllerId, isIncludingReceivers);
 					break;
