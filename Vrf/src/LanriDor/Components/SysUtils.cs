@@ -884,35 +884,35 @@ namespace LanriDor.Components
     {
       for (int i = 0; i < this.system.Branches.Count; i++)
       {
-        TBranchImageLocation TIndoor = (TBranchImageLocation)this.system.Branches[i];
+        TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[i];
         for (int j = 0; j < this.system.Pipes.Count; j++)
         {
           TPipe pipe = (TPipe)this.system.Pipes[j];
           for (int k = 0; k < pipe.PipeLines.Count; k++)
           {
-            float toString;
+            float coordinate;
             var tpipeLine = (TPipeLine)pipe.PipeLines[k];
             var pointF = tpipeLine.PipeStart;
-            toString = pointF.X;
-            if (toString.ToString("0.0") == TIndoor.XPos.ToString("0.0"))
+            coordinate = pointF.X;
+            if (coordinate.ToString("0.0") == branch.XPos.ToString("0.0"))
             {
               pointF = tpipeLine.PipeStart;
-              toString = pointF.Y;
-              if (toString.ToString("0.0") == TIndoor.YPos.ToString("0.0"))
+              coordinate = pointF.Y;
+              if (coordinate.ToString("0.0") == branch.YPos.ToString("0.0"))
               {
                 pointF = tpipeLine.PipeStart;
-                toString = pointF.X;
-                var x = tpipeLine.PipeEnd;
-                float y = x.X;
-                if (toString == y)
+                coordinate = pointF.X;
+                var otherPoint = tpipeLine.PipeEnd;
+                float otherCoordinate = otherPoint.X;
+                if (coordinate == otherCoordinate)
                 {
                   pointF = tpipeLine.PipeEnd;
-                  toString = pointF.Y;
-                  x = tpipeLine.PipeStart;
-                  y = x.Y;
-                  if (toString < y)
+                  coordinate = pointF.Y;
+                  otherPoint = tpipeLine.PipeStart;
+                  otherCoordinate = otherPoint.Y;
+                  if (coordinate < otherCoordinate)
                   {
-                    TIndoor.pipeAbove = true;
+                    branch.pipeAbove = true;
                     break;
                   }
                 }
@@ -922,33 +922,33 @@ namespace LanriDor.Components
               }
             }
             pointF = tpipeLine.PipeEnd;
-            toString = pointF.X;
-            if (toString.ToString("0.0") == TIndoor.XPos.ToString("0.0"))
+            coordinate = pointF.X;
+            if (coordinate.ToString("0.0") == branch.XPos.ToString("0.0"))
             {
               pointF = tpipeLine.PipeEnd;
-              toString = pointF.Y;
-              if (toString.ToString("0.0") == TIndoor.YPos.ToString("0.0"))
+              coordinate = pointF.Y;
+              if (coordinate.ToString("0.0") == branch.YPos.ToString("0.0"))
               {
                 pointF = tpipeLine.PipeStart;
-                toString = pointF.X;
-                var x = tpipeLine.PipeEnd;
-                float y = x.X;
-                if (toString == y)
+                coordinate = pointF.X;
+                var otherPoint = tpipeLine.PipeEnd;
+                float otherCoordinate = otherPoint.X;
+                if (coordinate == otherCoordinate)
                 {
                   pointF = tpipeLine.PipeStart;
-                  toString = pointF.Y;
-                  x = tpipeLine.PipeEnd;
-                  y = x.Y;
-                  if (toString < y)
+                  coordinate = pointF.Y;
+                  otherPoint = tpipeLine.PipeEnd;
+                  otherCoordinate = otherPoint.Y;
+                  if (coordinate < otherCoordinate)
                   {
-                    TIndoor.pipeAbove = true;
+                    branch.pipeAbove = true;
                     break;
                   }
                 }
               }
             }
           }
-          if (TIndoor.pipeAbove)
+          if (branch.pipeAbove)
           {
             break;
           }
