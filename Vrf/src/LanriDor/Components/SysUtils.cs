@@ -236,12 +236,12 @@ namespace LanriDor.Components
 
               for (int z = 0; z < this.system.Pipes.Count; z++)
               {
-                TPipe TPipe2 = (TPipe)this.system.Pipes[z];
-                if (TPipe2.parentObject == TBranchImageLocation)
+                TPipe childPipe = (TPipe)this.system.Pipes[z];
+                if (childPipe.parentObject == TBranchImageLocation)
                 {
                   found = true;
-                  this.sizePipes(TPipe2, outdoorBranchPipeTableId, false, this.system.threePipe, this.system.isGasVRF(sa.TALVATOData));
-                  TPipe.IndoorsDowstream += TPipe2.IndoorsDowstream;
+                  this.sizePipes(childPipe, outdoorBranchPipeTableId, false, this.system.threePipe, this.system.isGasVRF(sa.TALVATOData));
+                  TPipe.IndoorsDowstream += childPipe.IndoorsDowstream;
                 }
               }
               break;
@@ -261,12 +261,12 @@ namespace LanriDor.Components
                   this.sizeBranches(null, tSvk, this.system.threePipe, branchTableNum, false, GHP_M3Way_upsize);
                   for (int a = 0; a < this.system.Pipes.Count; a++)
                   {
-                    TPipe TPipe2 = (TPipe)this.system.Pipes[a];
-                    if (TPipe2.parentObject == tSvk)
+                    TPipe childPipe = (TPipe)this.system.Pipes[a];
+                    if (childPipe.parentObject == tSvk)
                     {
                       found = true;
-                      this.sizePipes(TPipe2, outdoorBranchPipeTableId, true, this.system.threePipe, this.system.isGasVRF(sa.TALVATOData));
-                      TPipe.IndoorsDowstream += TPipe2.IndoorsDowstream;
+                      this.sizePipes(childPipe, outdoorBranchPipeTableId, true, this.system.threePipe, this.system.isGasVRF(sa.TALVATOData));
+                      TPipe.IndoorsDowstream += childPipe.IndoorsDowstream;
                     }
                   }
                   break;
@@ -281,14 +281,14 @@ namespace LanriDor.Components
           {
             this.fixSVKdownstreamPipes(TIndicationSettings.EU_Pipe_Sizes);
           }
-          bool found2 = false;
+          bool parentBranchFound = false;
           for (int a = 0; a < this.system.Branches.Count; a++)
           {
-            TBranchImageLocation b = (TBranchImageLocation)this.system.Branches[a];
-            if (TPipe.parentObject == b)
+            TBranchImageLocation parentBranch = (TBranchImageLocation)this.system.Branches[a];
+            if (TPipe.parentObject == parentBranch)
             {
-              found2 = true;
-              float OutdoorCapacityUpstream = this.sizeOUPipes(b, TPipe, this.system, outdoorBranchPipeTableId, this.system.threePipe, branchTableNum);
+              parentBranchFound = true;
+              float OutdoorCapacityUpstream = this.sizeOUPipes(parentBranch, TPipe, this.system, outdoorBranchPipeTableId, this.system.threePipe, branchTableNum);
               TPipe.OutdoorCapacityUpstream = OutdoorCapacityUpstream;
               // The main pipe under an outdoor branch is sized from the upstream outdoor capacity,
               // using the main-riser pipe table.
@@ -301,7 +301,7 @@ namespace LanriDor.Components
               break;
             }
           }
-          if (found2)
+          if (parentBranchFound)
           {
             break;
           }
@@ -830,23 +830,23 @@ namespace LanriDor.Components
                   break;
                 }
 
-                int num = 0;
+                int downstreamBranchTableNum = 0;
                 // With a branch table other than 4, 8 or 11, the downstream table stays 0.
                 if (branchTableNum == 4)
                 {
-                  num = 3;
+                  downstreamBranchTableNum = 3;
                 }
                 else if (branchTableNum == 8)
                 {
-                  num = 7;
+                  downstreamBranchTableNum = 7;
                 }
                 else if (branchTableNum == 11)
                 {
-                  num = 10;
+                  downstreamBranchTableNum = 10;
                 }
 
                 svk.upstreamDoubleBranchModelID = this.sa.TALVATOData.getBranch(downStreamNominalCapacity, branchTableNum, false, false, false);
-                svk.downstreamDoubleBranchModelID = this.sa.TALVATOData.getBranch(downStreamNominalCapacity, num, false, false, false);
+                svk.downstreamDoubleBranchModelID = this.sa.TALVATOData.getBranch(downStreamNominalCapacity, downstreamBranchTableNum, false, false, false);
                 svk.SVKModelID = 160;
                 break;
               }
