@@ -251,7 +251,7 @@ namespace Vrf.Core {
 				var startPointConnectedItem = StartPointConnectedItem;
 				var endPointConnectedItem = EndPointConnectedItem;
 
-				SystemModel.ActionManager.RecordAction(new RemoveVrfCommunivationAction(SystemModel, this));
+				SystemModel.ActionManager.RecordAction(new RemoveVrfCommunicationAction(SystemModel, this));
 
 				if(startPointConnectedItem != null)
 					startPointConnectedItem.Validate();

@@ -6,13 +6,13 @@ namespace Vrf.Core.Actions
     /// <summary>
     /// Disconnects the run and releases its break ids; undo restores both.
     /// </summary>
-    internal sealed class RemoveVrfCommunivationAction : RemoveModelAction
+    internal sealed class RemoveVrfCommunicationAction : RemoveModelAction
     {
         private readonly List<string> _usedBreakIds = new List<string>();
         private IVrfItemModel _startPointConnectedItem;
         private IVrfItemModel _endPointConnectedItem;
 
-        public RemoveVrfCommunivationAction(SystemModel systemModel, IVrfCommunicationModel vrfCommunicationModel) : base(systemModel,vrfCommunicationModel)
+        public RemoveVrfCommunicationAction(SystemModel systemModel, IVrfCommunicationModel vrfCommunicationModel) : base(systemModel,vrfCommunicationModel)
         {
             // Break ids are collected once at construction, so breaks added later are not
             // released.
