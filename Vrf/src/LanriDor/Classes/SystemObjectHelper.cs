@@ -303,7 +303,7 @@ namespace LanriDor.Classes
 
             switch (controllerId)
             {
-                case 8:
+                case TControllerTypes.seriPar:
                     rmGroup.model = CompanyRelatedConstants.contACC_SP1AGB;
                     rmGroup.type = sa.translateString(642);
                     rmGroup.qty = 1;
@@ -311,7 +311,7 @@ namespace LanriDor.Classes
                     controllersCollection = new List<TSystem.TRemoteGroup>() { rmGroup };
                     break;
 
-                case 1:
+                case TControllerTypes.standard:
                     rmGroup.model = CompanyRelatedConstants.GetStandartController(currSystem);
                     rmGroup.type = sa.translateString(208);
                     rmGroup.qty = 1;
@@ -319,7 +319,7 @@ namespace LanriDor.Classes
                     controllersCollection = new List<TSystem.TRemoteGroup>() { rmGroup };
                     break;
 
-                case 2:
+                case TControllerTypes.simplified:
                     rmGroup.model = CompanyRelatedConstants.contRCS_KR1EG;
                     rmGroup.type = sa.translateString(210);
                     rmGroup.qty = 1;
@@ -329,9 +329,9 @@ namespace LanriDor.Classes
 
                 // Controller ids 10, 3 and 11 share the wireless path, and the indoor's main or
                 // sub flag picks the specialised variant. Any id not listed returns an empty list.
-                case 10:
-                case 3:
-                case 11:
+                case TControllerTypes.wirelessFSMHeatingCooling:
+                case TControllerTypes.wireless:
+                case TControllerTypes.wirelessFSMCoolingOnly:
                     bool specialisedWireless = isMainController ? tmpIndoor.specialisedWirelessMain : tmpIndoor.specialisedWirelessSub;
                     controllersCollection = tmpIndoor.IndoorDataObject.GetWirelessRemoteControllersAndReceivers(sa, specialisedWireless, controllerId, isIncludingReceivers);
                     break;
@@ -427,7 +427,7 @@ namespace LanriDor.Classes
                         // when the main controller is not itself 10 or 11. This keeps an indoor
                         // unit with two wireless controllers from being counted with two
                         // receivers.
-                        bool isIncludingReceivers = tmpIndoor.mainController != 10 && tmpIndoor.mainController != 11 && (tmpIndoor.subController == 10 || tmpIndoor.subController == 11);
+                        bool isIncludingReceivers = tmpIndoor.mainController != TControllerTypes.wirelessFSMHeatingCooling && tmpIndoor.mainController != TControllerTypes.wirelessFSMCoolingOnly && (tmpIndoor.subController == TControllerTypes.wirelessFSMHeatingCooling || tmpIndoor.subController == TControllerTypes.wirelessFSMCoolingOnly);
                         var subController = GetControllerById(currSystem, sa, tmpIndoor, tmpIndoor.subController, isIncludingReceivers, false);
                         AddIncomeControllers(controllersCollection, subController);
                     }
