@@ -1377,7 +1377,7 @@ namespace LanriDor
 			float OUCorrectionHeightLengthCooling = DataTablesStorage.GetCoolingHeightLengthCorrectionCoefficient(outdoor.Model, lengthHeightDif, elevationDif);
 			// A single-split pairing uses the outdoor maximum capacity. Multi combinations use the
 			// combination table times a multiplier from parameters.
-			if (this.SplitSystemType == 1 && !this.DrawingObjects.OfType<TIndoor>().Any(iu => iu.IsAirCurtain))
+			if (this.SplitSystemType == (int)Vrf.Core.SplitSystemType.Single && !this.DrawingObjects.OfType<TIndoor>().Any(iu => iu.IsAirCurtain))
 			{
 				float coolingCapacityCoeficient = DataTablesStorage.GetCoolingCapacityCoefficient(outdoor.Model, this.designConditions.cooling.outdoorDryBulb, this.designConditions.cooling.indoorWetBulb);
 				outdoor.CorrectedCooling = (outdoor.OutdoorDataObject.MaximumCoolingCapacity * coolingCapacityCoeficient * OUCorrectionHeightLengthCooling);
@@ -2144,7 +2144,7 @@ namespace LanriDor
 				}
 				else
 				{
-					float tcMultiplier = systemType == "BigPACi" && this.SplitSystemType != 1
+					float tcMultiplier = systemType == "BigPACi" && this.SplitSystemType != (int)Vrf.Core.SplitSystemType.Single
 						? ExtraData.GetParam<float>(this, TSystemDataParams.TCMultiplierForMultiCombinationsForBigPACi) : 1f;
 					sensibleCapacityPerformance *= tcMultiplier;
 				}

@@ -1555,7 +1555,7 @@ namespace LanriDor.Components
         }
       }
       // Only split type 4 numbers the double-twin levels, starting from 0 at the main pipe.
-      if (this.system.SplitSystemType == 4)
+      if (this.system.SplitSystemType == (int)SplitSystemType.DoubleTwin)
       {
         for (int j = 0; j < this.system.Pipes.Count; j++)
         {

@@ -822,8 +822,8 @@ namespace Vrf.Core
                                                                                                         new ExtraDataValueTreeNode<TSystem, float>(IsBigPACi, 30),
                                                                                                         new ExtraDataValueTreeNode<TSystem, float>(IsElitePACi)
                                                                                                         {
-                                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == 1 || tSystem.SplitSystemType == 2, 30),
-                                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == 3 || tSystem.SplitSystemType == 4, 20),
+                                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.Single || tSystem.SplitSystemType == (int)SplitSystemType.Double, 30),
+                                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.Triple || tSystem.SplitSystemType == (int)SplitSystemType.DoubleTwin, 20),
                                                                                                         },
                                                                                                         new ExtraDataValueTreeNode<TSystem, float>(IsStandartPACi, 30)
                                                                                                         {
@@ -858,7 +858,7 @@ namespace Vrf.Core
             // multiplier for 8 HP only, so a 10 HP type-3 combination matches no entry here.
             _tSystemDataCollection.Add(TSystemDataParams.TCMultiplierForMultiCombinationsForBigPACi, new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsBigPACi(tSystem))
                                                                                                       {
-                                                                                                          new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == 2)
+                                                                                                          new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.Double)
                                                                                                           {
                                                                                                               // First() throws InvalidOperationException when no
                                                                                                               // outdoor unit is a TOutdoor. OfType, unlike Cast,
@@ -868,11 +868,11 @@ namespace Vrf.Core
                                                                                                               new ExtraDataValueTreeNode<TSystem, float>(tSystem => MathUtils.Equals(tSystem.OutdoorUnits.OfType<TOutdoor>().First().OutdoorDataObject.HP, 8F), (float)1.8),
                                                                                                               new ExtraDataValueTreeNode<TSystem, float>(tSystem => MathUtils.Equals(tSystem.OutdoorUnits.OfType<TOutdoor>().First().OutdoorDataObject.HP, 10F), (float)1.6)
                                                                                                           },
-                                                                                                          new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == 3)
+                                                                                                          new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.Triple)
                                                                                                           {
                                                                                                               new ExtraDataValueTreeNode<TSystem, float>(tSystem => MathUtils.Equals(tSystem.OutdoorUnits.OfType<TOutdoor>().First().OutdoorDataObject.HP, 8F), (float)2.8)
                                                                                                           },
-                                                                                                          new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == 4)
+                                                                                                          new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.DoubleTwin)
                                                                                                           {
                                                                                                               new ExtraDataValueTreeNode<TSystem, float>(tSystem => MathUtils.Equals(tSystem.OutdoorUnits.OfType<TOutdoor>().First().OutdoorDataObject.HP, 8F), (float)4),
                                                                                                               new ExtraDataValueTreeNode<TSystem, float>(tSystem => MathUtils.Equals(tSystem.OutdoorUnits.OfType<TOutdoor>().First().OutdoorDataObject.HP, 10F), (float)2)
