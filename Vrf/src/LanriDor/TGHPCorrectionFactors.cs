@@ -189,11 +189,10 @@ namespace LanriDor
 
             var HTMP = (HT - 0.00975609756097561 * (pMagicKw - 355) - 1);
             var TMP = t == 19 ? 100.15 : t == 18 ? 100.45 : t == 17 ? 100.9 : 100; //COP Availability Checking Coefficient
-            double HTMP2 = HT;
             // Between 16 and 20 degrees the size-adjusted value is used only when it stays at or
             // above 100, otherwise the fixed TMP table applies; at 20 or above the unadjusted HT
             // is used.
-            var result = (t < 20 ? (t > 16 ? (HTMP >= 100 ? HTMP : TMP) : HT - 0.00975609756097561 * (pMagicKw - 355) - 0.25 * (t - 12)) : HTMP2) / 100.0;
+            var result = (t < 20 ? (t > 16 ? (HTMP >= 100 ? HTMP : TMP) : HT - 0.00975609756097561 * (pMagicKw - 355) - 0.25 * (t - 12)) : HT) / 100.0;
             double F18;
             // Conditions are tested in order, so ta between 6 and 7 with ratios over 100 reaches
             // the final fallback formula, and exactly 7 with ratio over 100 also falls through to
