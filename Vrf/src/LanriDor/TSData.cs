@@ -524,11 +524,11 @@ namespace LanriDor {
       private void cleanUp() {
          ArrayList ids = new ArrayList();
          for (int i = 0; i < dsTALVATOData.Tables["Outdoor Unit"].Rows.Count; i++) {
-            DataRow dr1 = (DataRow)dsTALVATOData.Tables["Outdoor Unit"].Rows[i];
+            DataRow dr1 = dsTALVATOData.Tables["Outdoor Unit"].Rows[i];
             int kubunID = (int)dr1["ShitugaikiKubunID"];
             bool found = false;
             for (int j = 0; j < dsTALVATOData.Tables["Outdoor Unit Division"].Rows.Count; j++) {
-               DataRow dr2 = (DataRow)dsTALVATOData.Tables["Outdoor Unit Division"].Rows[j];
+               DataRow dr2 = dsTALVATOData.Tables["Outdoor Unit Division"].Rows[j];
                if ((int)dr2["ID"] == kubunID) {
                   found = true; break;
                }
@@ -548,11 +548,11 @@ namespace LanriDor {
          ArrayList ids1 = new ArrayList();
          ArrayList ids2 = new ArrayList();
          for (int i = 0; i < dsTALVATOData.Tables["Indoor Unit Division"].Rows.Count; i++) {
-            DataRow dr1 = (DataRow)dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
+            DataRow dr1 = dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
             if ((int)dr1["ID"] >= 66) {
                ids1.Add((int)dr1["ID"]);
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit"].Rows.Count; j++) {
-                  DataRow dr2 = (DataRow)dsTALVATOData.Tables["Indoor Unit"].Rows[j];
+                  DataRow dr2 = dsTALVATOData.Tables["Indoor Unit"].Rows[j];
                   if ((int)dr2["ShitunaikiKubunNum"] == (int)dr1["ID"]) {
                      ids2.Add((int)dr2["ID"]);
                   }
@@ -581,11 +581,11 @@ namespace LanriDor {
          }
          ids1.Clear(); ids2.Clear();
          for (int i = 0; i < dsTALVATOData.Tables["Indoor Unit Division"].Rows.Count; i++) {
-            DataRow dr1 = (DataRow)dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
+            DataRow dr1 = dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
             if ((int)dr1["SeriesID"] != 3) {
                ids1.Add((int)dr1["ID"]);
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit"].Rows.Count; j++) {
-                  DataRow dr2 = (DataRow)dsTALVATOData.Tables["Indoor Unit"].Rows[j];
+                  DataRow dr2 = dsTALVATOData.Tables["Indoor Unit"].Rows[j];
                   if ((int)dr2["ShitunaikiKubunNum"] == (int)dr1["ID"]) {
                      ids2.Add((int)dr2["ID"]);
                   }
