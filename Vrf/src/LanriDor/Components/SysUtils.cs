@@ -1559,10 +1559,10 @@ namespace LanriDor.Components
       {
         for (int j = 0; j < this.system.Pipes.Count; j++)
         {
-          TPipe s3 = (TPipe)this.system.Pipes[j];
-          if (s3.mainPipe)
+          TPipe pipe = (TPipe)this.system.Pipes[j];
+          if (pipe.mainPipe)
           {
-            this.setDoubleTwinLevelNumbers(s3, 0);
+            this.setDoubleTwinLevelNumbers(pipe, 0);
             return;
           }
         }
@@ -1573,11 +1573,11 @@ namespace LanriDor.Components
     /// Probes short vertical segments in front of and behind the indoor unit. The result is false
     /// only when there is a pipe behind it and none in front; every other case returns true.
     /// </summary>
-    private bool IsPipeAboveIndoor(TIndoor tbi)
+    private bool IsPipeAboveIndoor(TIndoor indoor)
     {
       var frontPointPipeToCheck = new TPipeLine();
-      frontPointPipeToCheck.PipeStart = new PointF(tbi.XPos + 0.5f, tbi.YPos + 0.5f);
-      frontPointPipeToCheck.PipeEnd = new PointF(tbi.XPos + 0.5f, tbi.YPos + 0.1f);
+      frontPointPipeToCheck.PipeStart = new PointF(indoor.XPos + 0.5f, indoor.YPos + 0.5f);
+      frontPointPipeToCheck.PipeEnd = new PointF(indoor.XPos + 0.5f, indoor.YPos + 0.1f);
       var pipeInFrontFound = false;
       var pipeInBackFound = false;
 
@@ -1599,7 +1599,7 @@ namespace LanriDor.Components
       {
         // Points to the same line object as the front probe, so its end point is changed in place.
         var backPointPipeToCheck = frontPointPipeToCheck;
-        backPointPipeToCheck.PipeEnd = new PointF(tbi.XPos + 0.5f, tbi.YPos + 0.9f);
+        backPointPipeToCheck.PipeEnd = new PointF(indoor.XPos + 0.5f, indoor.YPos + 0.9f);
 
         for (int j = 0; j < this.system.PipeLines.Count; j++)
         {
