@@ -56,7 +56,7 @@ namespace LanriDor
 		public readonly ArrayList WiringGroups = new ArrayList();
 		public ArrayList RAPValves = new ArrayList();
 
-		public int SNetNumber = -999;
+		public int SNetNumber = TSystemController.SNET_NONE;
 
 		// ratio between real-length and equivalant
 		public float equivalentRatio = 1.2f;
