@@ -48,7 +48,7 @@ namespace Vrf.Core
         /// <summary>
         /// Control wires of one outdoor crossing or overlapping; the text of legacy warning 1658.
         /// </summary>
-        public static Warning UnznachennaPomilkaZIndexomMarshrutyvUKompresory
+        public static Warning ControlWiresIntersectedOrOverlapped
         {
             get { return 1658; }
         }

@@ -1703,7 +1703,7 @@ namespace Vrf.Presentation.ViewModels.Principle
                         Point location2 = ((CommunicationPointViewModel)wireConnections[1].CommunicationPoint).Location;
                         if (!MathUtils.Equals(location1, location2) && IsCommunicationsIntersectedOrOverlapped(wireConnections[0].Communication, wireConnections[1].Communication))
                         {
-                            VrfWarnings.AddWarning(wireConnections[0].Item.Model, Warning.UnznachennaPomilkaZIndexomMarshrutyvUKompresory);
+                            VrfWarnings.AddWarning(wireConnections[0].Item.Model, Warning.ControlWiresIntersectedOrOverlapped);
                             Model.LegacyModel.AddWarning(LanriDor.TWarningLevels.Warning, 1658, false);
                         }
                     }
