@@ -111,11 +111,11 @@ namespace Talvato.CalculationObjects
         }
 
         /// <summary>
-        /// 冷媒比熱容   BM20222 #3.8.0.7
+        /// 冷媒比熱容
         /// </summary>
         protected decimal _refrigerantRatioCapacity;
         /// <summary>
-        /// 冷媒比熱容   BM20222 #3.8.0.7
+        /// 冷媒比熱容
         /// </summary>
         public decimal RefrigerantRatioCapacity
         {

@@ -72,11 +72,11 @@ namespace Talvato.CalculationObjects
             set { _capacityRatioMaxHz = value; }
         }
         /// <summary>
-        /// 補正△E冷媒条件  BM20218 #4.8.0.7
+        /// 補正△E冷媒条件
         /// </summary>
         protected decimal _sigmaDeltaE;
         /// <summary>
-        /// 補正△E冷媒条件  BM20218 #4.8.0.7
+        /// 補正△E冷媒条件
         /// </summary>
         public decimal SigmaDeltaE
         {

@@ -11,7 +11,7 @@ namespace Talvato.CalculationObjects
     {
         #region 計算結果
         /// <summary>
-        /// 室外機計算結果    BM20218 システム対応に伴う改修
+        /// 室外機計算結果
         /// </summary>
         protected List<PACResultOutdoorUnit> _outdoorUnitResults;
         protected decimal _airRatioCapacity;
@@ -26,11 +26,11 @@ namespace Talvato.CalculationObjects
         protected decimal _compCOP;
         protected decimal _compInput;
         /// <summary>
-        /// ダブル室外機対応に伴い、室外機1の結果を保存しておくプロパティ  BM20218 #5 システム対応に伴う改修
+        /// ダブル室外機対応に伴い、室外機1の結果を保存しておくプロパティ
         /// </summary>
         protected decimal _fanInput;
         /// <summary>
-        /// 室外機6計算後の室外機入力 BM20226 #33 8.0.7.1
+        /// 室外機6計算後の室外機入力
         /// </summary>
         protected decimal _outsideInput;
         protected decimal _cop;
@@ -64,7 +64,7 @@ namespace Talvato.CalculationObjects
         }
 
         /// <summary>
-        /// 室外機計算結果    BM20218 システム対応に伴う改修
+        /// 室外機計算結果
         /// </summary>
         public List<PACResultOutdoorUnit> OutdoorUnitResults
         {
@@ -178,7 +178,7 @@ namespace Talvato.CalculationObjects
         }
 
         /// <summary>
-        /// ダブル室外機対応に伴い、室外機1の結果を保存しておくプロパティ  BM20218 #5 システム対応に伴う改修
+        /// ダブル室外機対応に伴い、室外機1の結果を保存しておくプロパティ
         /// </summary>
         public decimal FanInput
         {

@@ -1,24 +1,24 @@
 namespace Talvato.CalculationObjects
 {
     /// <summary>
-    /// 室外機小結果を保存するクラス  BM20218 システム対応に伴う改修
+    /// 室外機小結果を保存するクラス
     /// </summary>
     public class PACResultOutdoorUnit
     {
         /// <summary>
-        /// 室外機容積風量   BM20218 システム対応に伴う改修
+        /// 室外機容積風量
         /// </summary>
         public decimal VolumeWindQuantity;
         /// <summary>
-        /// 室外機ファン入力   BM20218 システム対応に伴う改修
+        /// 室外機ファン入力
         /// </summary>
         public decimal FanInput;
         /// <summary>
-        /// 室外機ファン回転数   BM20218 システム対応に伴う改修
+        /// 室外機ファン回転数
         /// </summary>
         public decimal FanRPM;
         /// <summary>
-        /// 室外機質量風量   BM20218 システム対応に伴う改修
+        /// 室外機質量風量
         /// </summary>
         public decimal WindQuantity;
         /// <summary>
