@@ -35,7 +35,7 @@ namespace WindowsApplication1
             // state as every later cell, which follows the Clear at the end of the previous one.
             PACCalClass.Clear();
             // This is set once here and is not changed between the cool sweep and the heat sweep.
-            PACCalClass.CalculationMode = 0;
+            PACCalClass.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
             decimal Hfl = Conversions.ToDecimal(TextBox9.Text);
             decimal CFL = Conversions.ToDecimal(TextBox10.Text);
             // カンマ 改行コード書き込み

@@ -177,8 +177,7 @@ namespace WindowsApplication1 {
         private void Button1_Click(System.Object sender, EventArgs e) {
             PACCalculation calculation = new PACCalculation();
             calculation.Clear();
-            // The default of the enum is its zero value.
-            calculation.CalculationMode = default(PACCalculation.PACCalculationModeKeys);
+            calculation.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
 
             if (RadioButton1.Checked) {
                 AddOutdoorUnits(calculation, ComboBox1, () => CreateOutdoorUnit(8m, 22.4m, 2.815m, 0.907m, 1, 700m, 25m, 2.478m, 0.686m, 1, 540m, 72m, 80m, 60m, 0m, 0m, 1.11m, 4320m, 4800m));
