@@ -10,13 +10,13 @@ namespace WindowsApplication1;
 
 public partial class Form1 : Form {
 	private void Button6_Click(object sender, EventArgs e) {
-		double AIR_T = 0d;
-		double temp_INPUT1;
-		double temp_INPUT2 = 0.0;
+		double airVolumeRatio = 0d;
+		double evaporatingTemperature;
+		double circulationAmount = 0.0;
 		string COOL_CAP;
 		string HEAT_CAP;
 		string CAP;
-		double TE_L = 0d;
+		double gasVelocity = 0d;
 		double VR = 0d;
 
 		// Both buttons stay disabled until the calculation and CSV writing finish, so a second run
@@ -28,9 +28,9 @@ public partial class Form1 : Form {
 
 
 
-		PACCalculation pacCalculation1 = new PACCalculation();
-		pacCalculation1.Clear();
-		pacCalculation1.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
+		PACCalculation calculation = new PACCalculation();
+		calculation.Clear();
+		calculation.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
 		// Each choice accepts volumes from a lower value up to a Pipe15m or Pipe30m value: 2.8 to
 		// 5.4 for 10 HP, 5.6 to 10.7 for 20 HP, up to 16.8 to 32.1 for 60 HP. Lower bounds rise by
 		// 2.8 per 10 HP step.
@@ -56,7 +56,7 @@ public partial class Form1 : Form {
 		decimal n18HpUnits = 0m;
 		decimal n20HpUnits = 0m;
 
-		// Each limit is 500 m3/h per HP of the matching choice. AIR_T is the typed air volume
+		// Each limit is 500 m3/h per HP of the matching choice. airVolumeRatio is the typed air volume
 		// divided by it.
 		decimal m20kLimit = 5000m;
 		decimal m40kLimit = 10000m;
@@ -65,12 +65,12 @@ public partial class Form1 : Form {
 		decimal m100kLimit = 25000m;
 		decimal m114kLimit = 30000m;
 
-		decimal iIndoor = 0m;
+		decimal ngCount = 0m;
 		// ************************ //
 
 		double TubeSize = Conversions.ToDouble(Tube_size_TB.Text);
 		Conversions.ToDouble(AirVolume_TB.Text);
-		double A_temperature = Conversions.ToDouble(Tube_sheet_TB.Text);
+		double tubeSheetDistance = Conversions.ToDouble(Tube_sheet_TB.Text);
 
 		double path = Conversions.ToDouble(No_path_TB.Text);
 		double step = Conversions.ToDouble(No_step_TB.Text);
@@ -80,122 +80,122 @@ public partial class Form1 : Form {
 		// steps, with mm3 divided by 1,000,000. Example: an 8 mm tube, 1000 mm, 4 rows and 20
 		// steps give 16 x 3.14 x 1000 x 80 / 1e6 = "4.02". The range checks below compare this
 		// rounded string, not the raw value.
-		string Cross_area = Strings.Format(Math.Pow(TubeSize / 2d, 2d) * 3.14 * A_temperature * N * step / 1000000d, "0.00").ToString();
-		ResultVolume.Text = Cross_area;
+		string tubeVolume = Strings.Format(Math.Pow(TubeSize / 2d, 2d) * 3.14 * tubeSheetDistance * N * step / 1000000d, "0.00").ToString();
+		ResultVolume.Text = tubeVolume;
 
 		if (RadioButton5.Checked) {
 			n10HpUnits = 1m;
-			AIR_T = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m20kLimit);
-			if (Conversions.ToDouble(Cross_area) < tme_Level1MinValue | Conversions.ToDouble(Cross_area) > tme_Level1Pipe15m) {
+			airVolumeRatio = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m20kLimit);
+			if (Conversions.ToDouble(tubeVolume) < tme_Level1MinValue | Conversions.ToDouble(tubeVolume) > tme_Level1Pipe15m) {
 				Result_HeV.Text = "-> NG";
-				iIndoor += 1m;
+				ngCount += 1m;
 			} else {
 				Result_HeV.Text = "-> OK";
 			}
 
 			// The capacity argument in each branch (28, 56, 85, 113, 140, 168) equals COOL_CAP for
-			// the same total in the switch below, so the two must change together. AIR_T times the
+			// the same total in the switch below, so the two must change together. airVolumeRatio times the
 			// limit gives back the typed air volume.
-			temp_INPUT1 = Te_calc(19, 53.280338668, 28d, AIR_T * Convert.ToDouble(m20kLimit), 0.9d);
-			VR = VolumeRatio(temp_INPUT1);
-			temp_INPUT2 = Conversions.ToDouble(CirculationAmount(28, Gas_outlet_E(temp_INPUT1), VR));
-			TE_L = RefSpeed(temp_INPUT2, path, TubeSize);
+			evaporatingTemperature = Te_calc(19, 53.280338668, 28d, airVolumeRatio * Convert.ToDouble(m20kLimit), 0.9d);
+			VR = VolumeRatio(evaporatingTemperature);
+			circulationAmount = Conversions.ToDouble(CirculationAmount(28, Gas_outlet_E(evaporatingTemperature), VR));
+			gasVelocity = RefSpeed(circulationAmount, path, TubeSize);
 		} else if (RadioButton6.Checked) {
 			n20HpUnits = 1m;
-			AIR_T = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m40kLimit);
-			if (Conversions.ToDouble(Cross_area) < tme_Level1MaxValue | Conversions.ToDouble(Cross_area) > tme_Level1Pipe30m) {
+			airVolumeRatio = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m40kLimit);
+			if (Conversions.ToDouble(tubeVolume) < tme_Level1MaxValue | Conversions.ToDouble(tubeVolume) > tme_Level1Pipe30m) {
 				Result_HeV.Text = "-> NG";
-				iIndoor += 1m;
+				ngCount += 1m;
 			} else {
 				Result_HeV.Text = "-> OK";
 			}
 
-			temp_INPUT1 = Te_calc(19, 53.280338668, 56d, AIR_T * Convert.ToDouble(m40kLimit), 0.9d);
-			VR = VolumeRatio(temp_INPUT1);
-			temp_INPUT2 = Conversions.ToDouble(CirculationAmount(56, Gas_outlet_E(temp_INPUT1), VR));
-			TE_L = RefSpeed(temp_INPUT2, path, TubeSize);
+			evaporatingTemperature = Te_calc(19, 53.280338668, 56d, airVolumeRatio * Convert.ToDouble(m40kLimit), 0.9d);
+			VR = VolumeRatio(evaporatingTemperature);
+			circulationAmount = Conversions.ToDouble(CirculationAmount(56, Gas_outlet_E(evaporatingTemperature), VR));
+			gasVelocity = RefSpeed(circulationAmount, path, TubeSize);
 		} else if (RadioButton7.Checked) {
 
 			n14HpUnits = 1m;
 			n16HpUnits = 1m;
-			AIR_T = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m60kLimit);
-			if (Conversions.ToDouble(Cross_area) < tme_Level2MinValue | Conversions.ToDouble(Cross_area) > tme_Level2Pipe15m) {
+			airVolumeRatio = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m60kLimit);
+			if (Conversions.ToDouble(tubeVolume) < tme_Level2MinValue | Conversions.ToDouble(tubeVolume) > tme_Level2Pipe15m) {
 				Result_HeV.Text = "-> NG";
-				iIndoor += 1m;
+				ngCount += 1m;
 			} else {
 				Result_HeV.Text = "-> OK";
 			}
 
-			temp_INPUT1 = Te_calc(19, 53.280338668, 85d, AIR_T * Convert.ToDouble(m60kLimit), 0.9d);
-			VR = VolumeRatio(temp_INPUT1);
-			temp_INPUT2 = Conversions.ToDouble(CirculationAmount(85, Gas_outlet_E(temp_INPUT1), VR));
-			TE_L = RefSpeed(temp_INPUT2, path, TubeSize);
+			evaporatingTemperature = Te_calc(19, 53.280338668, 85d, airVolumeRatio * Convert.ToDouble(m60kLimit), 0.9d);
+			VR = VolumeRatio(evaporatingTemperature);
+			circulationAmount = Conversions.ToDouble(CirculationAmount(85, Gas_outlet_E(evaporatingTemperature), VR));
+			gasVelocity = RefSpeed(circulationAmount, path, TubeSize);
 		} else if (RadioButton8.Checked) {
 			n20HpUnits = 2m;
-			AIR_T = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m80kLimit);
-			if (Conversions.ToDouble(Cross_area) < tme_Level2MaxValue | Conversions.ToDouble(Cross_area) > tme_Level2Pipe30m) {
+			airVolumeRatio = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m80kLimit);
+			if (Conversions.ToDouble(tubeVolume) < tme_Level2MaxValue | Conversions.ToDouble(tubeVolume) > tme_Level2Pipe30m) {
 				Result_HeV.Text = "-> NG";
-				iIndoor += 1m;
+				ngCount += 1m;
 			} else {
 				Result_HeV.Text = "-> OK";
 			}
 
-			temp_INPUT1 = Te_calc(19, 53.280338668, 113d, AIR_T * Convert.ToDouble(m80kLimit), 0.9d);
-			VR = VolumeRatio(temp_INPUT1);
-			temp_INPUT2 = Conversions.ToDouble(CirculationAmount(113, Gas_outlet_E(temp_INPUT1), VR));
-			TE_L = RefSpeed(temp_INPUT2, path, TubeSize);
+			evaporatingTemperature = Te_calc(19, 53.280338668, 113d, airVolumeRatio * Convert.ToDouble(m80kLimit), 0.9d);
+			VR = VolumeRatio(evaporatingTemperature);
+			circulationAmount = Conversions.ToDouble(CirculationAmount(113, Gas_outlet_E(evaporatingTemperature), VR));
+			gasVelocity = RefSpeed(circulationAmount, path, TubeSize);
 		} else if (RadioButton9.Checked) {
 			n16HpUnits = 2m;
 			n18HpUnits = 1m;
-			AIR_T = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m100kLimit);
-			if (Conversions.ToDouble(Cross_area) < tme_Level3MinValue | Conversions.ToDouble(Cross_area) > tme_Level3Pipe15m) {
+			airVolumeRatio = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m100kLimit);
+			if (Conversions.ToDouble(tubeVolume) < tme_Level3MinValue | Conversions.ToDouble(tubeVolume) > tme_Level3Pipe15m) {
 				Result_HeV.Text = "-> NG";
-				iIndoor += 1m;
+				ngCount += 1m;
 			} else {
 				Result_HeV.Text = "-> OK";
 			}
 
-			temp_INPUT1 = Te_calc(19, 53.280338668, 140d, AIR_T * Convert.ToDouble(m100kLimit), 0.9d);
-			VR = VolumeRatio(temp_INPUT1);
-			temp_INPUT2 = Conversions.ToDouble(CirculationAmount(140, Gas_outlet_E(temp_INPUT1), VR));
-			TE_L = RefSpeed(temp_INPUT2, path, TubeSize);
+			evaporatingTemperature = Te_calc(19, 53.280338668, 140d, airVolumeRatio * Convert.ToDouble(m100kLimit), 0.9d);
+			VR = VolumeRatio(evaporatingTemperature);
+			circulationAmount = Conversions.ToDouble(CirculationAmount(140, Gas_outlet_E(evaporatingTemperature), VR));
+			gasVelocity = RefSpeed(circulationAmount, path, TubeSize);
 		} else if (RadioButton10.Checked) {
 			n20HpUnits = 3m;
-			AIR_T = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m114kLimit);
-			if (Conversions.ToDouble(Cross_area) < tme_Level3MaxValue | Conversions.ToDouble(Cross_area) > tme_Level3Pipe30m) {
+			airVolumeRatio = Conversions.ToDouble(AirVolume_TB.Text) / Convert.ToDouble(m114kLimit);
+			if (Conversions.ToDouble(tubeVolume) < tme_Level3MaxValue | Conversions.ToDouble(tubeVolume) > tme_Level3Pipe30m) {
 				Result_HeV.Text = "-> NG";
-				iIndoor += 1m;
+				ngCount += 1m;
 			} else {
 				Result_HeV.Text = "-> OK";
 			}
 
-			temp_INPUT1 = Te_calc(19, 53.280338668, 168d, AIR_T * Convert.ToDouble(m114kLimit), 0.9d);
-			VR = VolumeRatio(temp_INPUT1);
-			temp_INPUT2 = Conversions.ToDouble(CirculationAmount(168, Gas_outlet_E(temp_INPUT1), VR));
-			TE_L = RefSpeed(temp_INPUT2, path, TubeSize);
+			evaporatingTemperature = Te_calc(19, 53.280338668, 168d, airVolumeRatio * Convert.ToDouble(m114kLimit), 0.9d);
+			VR = VolumeRatio(evaporatingTemperature);
+			circulationAmount = Conversions.ToDouble(CirculationAmount(168, Gas_outlet_E(evaporatingTemperature), VR));
+			gasVelocity = RefSpeed(circulationAmount, path, TubeSize);
 		}
 
 		// Tube length per path in mm: sheet distance times steps and rows, split over the paths,
 		// e.g. 1000 x 20 x 4 / 4 = 20000.
-		double SA = A_temperature * step * N / path;
+		double SA = tubeSheetDistance * step * N / path;
 
-		double pd_L = PressDrop(SA, TE_L, TubeSize, VR);
+		double pressureDrop = PressDrop(SA, gasVelocity, TubeSize, VR);
 
 		// A pressure drop above 1 overrides the volume verdict. Otherwise an NG from the volume
-		// check is kept, and its count in iIndoor stays.
-		if (pd_L > 1d) {
+		// check is kept, and its count in ngCount stays.
+		if (pressureDrop > 1d) {
 			Result_HeV.Text = "-> NG(Pressure drop is high)";
-			iIndoor += 1m;
+			ngCount += 1m;
 		} else if (Result_HeV.Text == "-> NG") {
 			Result_HeV.Text = "-> NG";
 		} else {
 			Result_HeV.Text = "-> OK";
 		}
 
-		// AIR_T must lie within 0.7 to 1.0 inclusive, e.g. 3500 to 5000 m3/h for the 10 HP choice.
-		if (AIR_T > 1d | AIR_T < 0.7d) {
+		// airVolumeRatio must lie within 0.7 to 1.0 inclusive, e.g. 3500 to 5000 m3/h for the 10 HP choice.
+		if (airVolumeRatio > 1d | airVolumeRatio < 0.7d) {
 			Result_AirV.Text = "-> NG";
-			iIndoor += 1m;
+			ngCount += 1m;
 		} else {
 			Result_AirV.Text = "-> OK";
 		}
@@ -286,7 +286,7 @@ public partial class Form1 : Form {
 					withBlock2.ToRatedCapacitySurplusEnergy = 1.11m;
 					withBlock2.RatedCirculation = 4320m;
 					withBlock2.MaxCirculation = 4800m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit2);
+					calculation.AddOutdoorUnit(pacOutdoorUnit2);
 				}
 
 				// 10HP Inverter
@@ -312,7 +312,7 @@ public partial class Form1 : Form {
 					withBlock3.ToRatedCapacitySurplusEnergy = 1.27m;
 					withBlock3.RatedCirculation = 5819m;
 					withBlock3.MaxCirculation = 7400m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit3);
+					calculation.AddOutdoorUnit(pacOutdoorUnit3);
 				}
 
 				// 12HP Inverter
@@ -338,7 +338,7 @@ public partial class Form1 : Form {
 					withBlock4.ToRatedCapacitySurplusEnergy = 1.19m;
 					withBlock4.RatedCirculation = 6501m;
 					withBlock4.MaxCirculation = 7749m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit4);
+					calculation.AddOutdoorUnit(pacOutdoorUnit4);
 				}
 
 				// 14HP Inverter
@@ -364,7 +364,7 @@ public partial class Form1 : Form {
 					withBlock5.ToRatedCapacitySurplusEnergy = 1.13m;
 					withBlock5.RatedCirculation = 8190m;
 					withBlock5.MaxCirculation = 9240m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit5);
+					calculation.AddOutdoorUnit(pacOutdoorUnit5);
 				}
 
 				// 16HP Inverter
@@ -390,7 +390,7 @@ public partial class Form1 : Form {
 					withBlock6.ToRatedCapacitySurplusEnergy = 1.1m;
 					withBlock6.RatedCirculation = 8719m;
 					withBlock6.MaxCirculation = 9589m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit6);
+					calculation.AddOutdoorUnit(pacOutdoorUnit6);
 				}
 
 				// 18HP Inverter
@@ -416,7 +416,7 @@ public partial class Form1 : Form {
 					withBlock7.ToRatedCapacitySurplusEnergy = 1.25m;
 					withBlock7.RatedCirculation = 9990m;
 					withBlock7.MaxCirculation = 12480m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit7);
+					calculation.AddOutdoorUnit(pacOutdoorUnit7);
 				}
 
 				// 20HP Inverter
@@ -442,7 +442,7 @@ public partial class Form1 : Form {
 					withBlock8.ToRatedCapacitySurplusEnergy = 1.22m;
 					withBlock8.RatedCirculation = 10778m;
 					withBlock8.MaxCirculation = 13178m;
-					pacCalculation1.AddOutdoorUnit(pacOutdoorUnit8);
+					calculation.AddOutdoorUnit(pacOutdoorUnit8);
 				}
 
 				// Cooling conditions are read from the text boxes for every cell, and non-numeric
@@ -450,41 +450,41 @@ public partial class Form1 : Form {
 				decimal outdoorCoolDB = Conversions.ToDecimal(TextBox1.Text);
 				decimal insideCoolWB = Conversions.ToDecimal(TextBox4.Text);
 
-				var temp = pacCalculation1.OutsideTemperature;
-				temp.CoolDB = outdoorCoolDB;
-				temp.CoolWB = 24.0m;
-				temp.HeatDB = 7.0m;
+				var outside = calculation.OutsideTemperature;
+				outside.CoolDB = outdoorCoolDB;
+				outside.CoolWB = 24.0m;
+				outside.HeatDB = 7.0m;
 				// The OutdoorDB value goes in as the outdoor heating wet-bulb, and the IndoorWB
 				// value as the inside heating dry-bulb. The CSV labels follow this use: outdoor
 				// rows are marked "temp(WB)" and indoor columns "(DB)".
-				temp.HeatWB = outdoor_env_dbtemp;
-				var temp2 = pacCalculation1.InsideTemperature;
-				temp2.CoolDB = 27.0m;
-				temp2.CoolWB = insideCoolWB;
-				temp2.HeatDB = indoor_env_wbtemp;
-				temp2.HeatWB = 14.5m;
+				outside.HeatWB = outdoor_env_dbtemp;
+				var inside = calculation.InsideTemperature;
+				inside.CoolDB = 27.0m;
+				inside.CoolWB = insideCoolWB;
+				inside.HeatDB = indoor_env_wbtemp;
+				inside.HeatWB = 14.5m;
 
-				// The ratio goes in as a percentage: AIR_T 0.9 becomes 90.
-				string expr_EBF4 = (AIR_T * 100d).ToString();
-				pacCalculation1.CoolCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(expr_EBF4);
-				pacCalculation1.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(expr_EBF4);
+				// The ratio goes in as a percentage: airVolumeRatio 0.9 becomes 90.
+				string ratioText = (airVolumeRatio * 100d).ToString();
+				calculation.CoolCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(ratioText);
+				calculation.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(ratioText);
 
-				pacCalculation1.StartCalculation();
+				calculation.StartCalculation();
 
-				// Example: if PtoT returns 50, CH is 30. With HeatCapacityRatio 0.9 and AIR_T 0.9,
+				// Example: if PtoT returns 50, CH is 30. With HeatCapacityRatio 0.9 and airVolumeRatio 0.9,
 				// CH_La is 30, so at indoor 15 COP_T is 45 and passes the 40 limit below.
-				double CH = PtoT(Convert.ToDouble(pacCalculation1.WholeOutdoorUnits.HeatHighPressure)) - 20d;
-				double CH_La = CH *Convert.ToDouble(pacCalculation1.HeatCapacityRatio) / AIR_T;
+				double CH = PtoT(Convert.ToDouble(calculation.WholeOutdoorUnits.HeatHighPressure)) - 20d;
+				double CH_La = CH *Convert.ToDouble(calculation.HeatCapacityRatio) / airVolumeRatio;
 				double COP_T = Convert.ToDouble(indoor_env_wbtemp) + CH_La;
 
-				// Any NG counted earlier in iIndoor makes every cell NG, whatever the calculated
+				// Any NG counted earlier in ngCount makes every cell NG, whatever the calculated
 				// values.
-				if (COP_T < 40d || iIndoor > 0m) {
+				if (COP_T < 40d || ngCount > 0m) {
 					CAP = "NG";
 				} else {
 					// Reported capacity is the ratio times the combination's rated heating
 					// capacity, e.g. 0.9 x 63 = 56.7 for the 20 HP choice.
-					double value = Convert.ToDouble(pacCalculation1.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
+					double value = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
 					CAP = Strings.Format(value, "0.0").ToString();
 				}
 				string wb = Conversions.ToString(outdoor_env_dbtemp);
@@ -507,43 +507,43 @@ public partial class Form1 : Form {
 				// Cell j == 1, i == 1 reruns the calculation with the form's heating conditions
 				// from TextBox6 and TextBox7 to fill the result boxes.
 				if (j == 1 & i == 1) {
-					var temp3 = pacCalculation1.OutsideTemperature;
-					temp3.CoolDB = Conversions.ToDecimal(TextBox1.Text);
-					temp3.CoolWB = 24.0m;
-					temp3.HeatDB = 7.0m;
-					temp3.HeatWB = Conversions.ToDecimal(TextBox6.Text);
+					var rerunOutside = calculation.OutsideTemperature;
+					rerunOutside.CoolDB = Conversions.ToDecimal(TextBox1.Text);
+					rerunOutside.CoolWB = 24.0m;
+					rerunOutside.HeatDB = 7.0m;
+					rerunOutside.HeatWB = Conversions.ToDecimal(TextBox6.Text);
 
-					var temp4 = pacCalculation1.InsideTemperature;
-					temp4.CoolDB = 27.0m;
-					temp4.CoolWB = Conversions.ToDecimal(TextBox4.Text);
-					temp4.HeatDB = Conversions.ToDecimal(TextBox7.Text);
-					temp4.HeatWB = 14.5m;
+					var rerunInside = calculation.InsideTemperature;
+					rerunInside.CoolDB = 27.0m;
+					rerunInside.CoolWB = Conversions.ToDecimal(TextBox4.Text);
+					rerunInside.HeatDB = Conversions.ToDecimal(TextBox7.Text);
+					rerunInside.HeatWB = 14.5m;
 
-					pacCalculation1.StartCalculation();
+					calculation.StartCalculation();
 
-					CH = PtoT(Convert.ToDouble(pacCalculation1.WholeOutdoorUnits.HeatHighPressure)) - 20d;
-					CH_La = CH *Convert.ToDouble(pacCalculation1.HeatCapacityRatio) / AIR_T;
+					CH = PtoT(Convert.ToDouble(calculation.WholeOutdoorUnits.HeatHighPressure)) - 20d;
+					CH_La = CH *Convert.ToDouble(calculation.HeatCapacityRatio) / airVolumeRatio;
 					COP_T = Convert.ToDouble(indoor_env_wbtemp) + CH_La;
 
-					if (COP_T < 40d || iIndoor > 0m) {
+					if (COP_T < 40d || ngCount > 0m) {
 						HeatCapaTxt.Text = "NG";
 					} else {
-						double value3 = Convert.ToDouble(pacCalculation1.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
+						double value3 = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
 						HeatCapaTxt.Text = Strings.Format(value3, "0.0").ToString();
 					}
 
-					if (COP_T < 40d || iIndoor > 0m) {
+					if (COP_T < 40d || ngCount > 0m) {
 						CoolCapaTxt.Text = "NG";
 					} else {
-						double value4 = Convert.ToDouble(pacCalculation1.CoolCapacityRatio) * Conversions.ToDouble(COOL_CAP);
+						double value4 = Convert.ToDouble(calculation.CoolCapacityRatio) * Conversions.ToDouble(COOL_CAP);
 						CoolCapaTxt.Text = Strings.Format(value4, "0.0").ToString();
 					}
-					pacCalculation1.Clear();
+					calculation.Clear();
 				} else {
 					// Clear runs before the next cell because the unit loops above add the whole
 					// combination again on every pass. The j == 1, i == 1 cell clears after its
 					// rerun.
-					pacCalculation1.Clear();
+					calculation.Clear();
 				}
 
 				i += 1;
