@@ -23,10 +23,10 @@ namespace WindowsApplication1
             int k;
             int m;
             decimal CC;
-            decimal HC;
-            decimal HW;
+            decimal outsideHeatWB;
+            decimal insideHeatDB;
             decimal dboutside;
-            decimal num1;
+            decimal lastInsideCoolWB;
             // One calculation object serves every cell of both files. Its unit list is rebuilt
             // from the combo boxes for each cell and emptied with Clear once the cell's results
             // are read.
@@ -51,7 +51,7 @@ namespace WindowsApplication1
             // outdoor dry-bulb label column. If the CC start, end or step changes, this row must
             // change with it, or the columns will no longer line up with their headings.
             s1.WriteLine(" ,16,,17,,18,,19,,20,,21,,22");
-            // Each TC/PI pair holds either sTemp/sInput or the percentages b1/b2, depending on
+            // Each TC/PI pair holds either sTemp/sInput or the percentages coolCapacityRatio/coolInputRatio, depending on
             // RadioButton3 and RadioButton4. The header text is the same in both cases.
             s1.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
             // These are the outside CoolDB values, one per row. The j loop runs over indices 0 to
@@ -63,11 +63,11 @@ namespace WindowsApplication1
             // which is 11 blocks per file. The ratio itself is never written to the files, so a
             // reader can tell blocks apart only by their order.
             int n = 130;
-            string tS;
-            string tP;
-            string hS;
-            string hP;
-            string hW;
+            string ratedCoolCapacity;
+            string ratedCoolInput;
+            string ratedHeatCapacity;
+            string ratedHeatInput;
+            string rowLabel;
             string sInput;
             int N2;
             // In each pair, the p reference is the one handed to AddOutdoorUnit. The other name is
@@ -116,10 +116,10 @@ namespace WindowsApplication1
             Temperature pInsideTemperature;
             Temperature insideTemperature;
             string sTemp;
-            string b1;
-            string b2;
-            string b3;
-            string b4;
+            string coolCapacityRatio;
+            string coolInputRatio;
+            string heatCapacityRatio;
+            string heatInputRatio;
 
             //--------------------------------
             //						Cool Modelcheck
@@ -134,11 +134,11 @@ namespace WindowsApplication1
                 {
                     // The column bounds are reset on every row, so each row gets the same 7
                     // columns (16 to 22).
-                    num1 = new decimal(22);
+                    lastInsideCoolWB = new decimal(22);
                     CC = new decimal(16);
                     // CC is a decimal, so adding 1 is exact and the loop ends after exactly 7
                     // passes.
-                    while (CC <= num1)
+                    while (CC <= lastInsideCoolWB)
                     {
                         // The outside dry-bulb value is fixed for the whole row; only CC changes
                         // across its columns.
@@ -602,11 +602,11 @@ namespace WindowsApplication1
                         }
                         // 冷房モード 冷房設定値入力 暖房設定値は冷房モードのため動作には影響しない
 
-                        HC = Conversions.ToDecimal(TextBox6.Text);
+                        outsideHeatWB = Conversions.ToDecimal(TextBox6.Text);
                         // The text boxes are read again on every cell, so each must hold a decimal
-                        // for the whole sweep. The heat sweep later reuses HC and HW for its own
+                        // for the whole sweep. The heat sweep later reuses outsideHeatWB and insideHeatDB for its own
                         // row and column values.
-                        HW = Conversions.ToDecimal(TextBox7.Text);
+                        insideHeatDB = Conversions.ToDecimal(TextBox7.Text);
                         // Temperature is a reference type (the alias is set to null below), so
                         // these setters act on the object the property returned; nothing is
                         // assigned back.
@@ -617,7 +617,7 @@ namespace WindowsApplication1
                         outsideTemperature.CoolWB = new decimal(24);
                         // outdoor unit HeatModel
                         outsideTemperature.HeatDB = new decimal(7);
-                        outsideTemperature.HeatWB = HC;
+                        outsideTemperature.HeatWB = outsideHeatWB;
                         outsideTemperature = null;
 
                         pInsideTemperature = PACCalClass.InsideTemperature;
@@ -626,7 +626,7 @@ namespace WindowsApplication1
                         // CC.
                         insideTemperature.CoolDB = new decimal(27);
                         insideTemperature.CoolWB = CC;
-                        insideTemperature.HeatDB = HW;
+                        insideTemperature.HeatDB = insideHeatDB;
                         // (145, 0, 0, false, 1) is 14.5. Each of the four fields of both objects
                         // is set on every cell, so no result depends on what Clear leaves in them.
                         insideTemperature.HeatWB = new decimal(145, 0, 0, false, 1);
@@ -642,10 +642,10 @@ namespace WindowsApplication1
                         // The ratio is turned into a percentage with one decimal: 0.953 gives
                         // "95.3". This rounded string, not the raw ratio, is what sTemp is
                         // computed from below.
-                        b1 = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, new decimal(100)), "0.0").ToString();
+                        coolCapacityRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, new decimal(100)), "0.0").ToString();
                         // The input ratio is scaled the same way; it feeds sInput and the
                         // RadioButton4 output.
-                        b2 = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, new decimal(100)), "0.0").ToString();
+                        coolInputRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, new decimal(100)), "0.0").ToString();
                         if (RadioButton1.Checked)
                         {
                             // The key is total horsepower, Σ count × HP, so any mix with the same
@@ -655,183 +655,183 @@ namespace WindowsApplication1
                             // numeric text.
                             switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0)))
                             {
-                                // Each case gives the rated capacity tS and rated power input tP
+                                // Each case gives the rated capacity ratedCoolCapacity and rated power input ratedCoolInput
                                 // for one total, from 8 to 60 in steps of 2. Cases 8 to 20 match
                                 // the single units added above.
                                 case 8:
                                     {
-                                        tS = Conversions.ToString(22.4);
-                                        tP = Conversions.ToString(5.54);
+                                        ratedCoolCapacity = Conversions.ToString(22.4);
+                                        ratedCoolInput = Conversions.ToString(5.54);
                                         break;
                                     }
                                 case 10:
                                     {
-                                        tS = Conversions.ToString(28.0);
-                                        tP = Conversions.ToString(7.78);
+                                        ratedCoolCapacity = Conversions.ToString(28.0);
+                                        ratedCoolInput = Conversions.ToString(7.78);
                                         break;
                                     }
                                 case 12:
                                     {
-                                        tS = Conversions.ToString(33.5);
-                                        tP = Conversions.ToString(9.29);
+                                        ratedCoolCapacity = Conversions.ToString(33.5);
+                                        ratedCoolInput = Conversions.ToString(9.29);
                                         break;
                                     }
                                 case 14:
                                     {
-                                        tS = Conversions.ToString(40.0);
-                                        tP = Conversions.ToString(11.1);
+                                        ratedCoolCapacity = Conversions.ToString(40.0);
+                                        ratedCoolInput = Conversions.ToString(11.1);
                                         break;
                                     }
                                 case 16:
                                     {
-                                        tS = Conversions.ToString(45.0);
-                                        tP = Conversions.ToString(13.4);
+                                        ratedCoolCapacity = Conversions.ToString(45.0);
+                                        ratedCoolInput = Conversions.ToString(13.4);
                                         break;
                                     }
                                 case 18:
                                     {
-                                        tS = Conversions.ToString(50.0);
-                                        tP = Conversions.ToString(14.3);
+                                        ratedCoolCapacity = Conversions.ToString(50.0);
+                                        ratedCoolInput = Conversions.ToString(14.3);
                                         break;
                                     }
                                 case 20:
                                     {
-                                        tS = Conversions.ToString(56.0);
-                                        tP = Conversions.ToString(16.8);
+                                        ratedCoolCapacity = Conversions.ToString(56.0);
+                                        ratedCoolInput = Conversions.ToString(16.8);
                                         break;
                                     }
                                 case 22:
                                     {
-                                        tS = Conversions.ToString(61.5);
-                                        tP = Conversions.ToString(16.4);
+                                        ratedCoolCapacity = Conversions.ToString(61.5);
+                                        ratedCoolInput = Conversions.ToString(16.4);
                                         break;
                                     }
                                 case 24:
                                     {
-                                        tS = Conversions.ToString(68.0);
-                                        tP = Conversions.ToString(18.9);
+                                        ratedCoolCapacity = Conversions.ToString(68.0);
+                                        ratedCoolInput = Conversions.ToString(18.9);
                                         break;
                                     }
                                 case 26:
                                     {
-                                        tS = Conversions.ToString(73.0);
-                                        tP = Conversions.ToString(20.3);
+                                        ratedCoolCapacity = Conversions.ToString(73.0);
+                                        ratedCoolInput = Conversions.ToString(20.3);
                                         break;
                                     }
                                 case 28:
                                     {
-                                        tS = Conversions.ToString(78.5);
-                                        tP = Conversions.ToString(22.6);
+                                        ratedCoolCapacity = Conversions.ToString(78.5);
+                                        ratedCoolInput = Conversions.ToString(22.6);
                                         break;
                                     }
                                 case 30:
                                     {
-                                        tS = Conversions.ToString(85.0);
-                                        tP = Conversions.ToString(24.5);
+                                        ratedCoolCapacity = Conversions.ToString(85.0);
+                                        ratedCoolInput = Conversions.ToString(24.5);
                                         break;
                                     }
                                 case 32:
                                     {
-                                        tS = Conversions.ToString(90.0);
-                                        tP = Conversions.ToString(26.9);
+                                        ratedCoolCapacity = Conversions.ToString(90.0);
+                                        ratedCoolInput = Conversions.ToString(26.9);
                                         break;
                                     }
                                 case 34:
                                     {
-                                        tS = Conversions.ToString(96.0);
-                                        tP = Conversions.ToString(28.0);
+                                        ratedCoolCapacity = Conversions.ToString(96.0);
+                                        ratedCoolInput = Conversions.ToString(28.0);
                                         break;
                                     }
                                 case 36:
                                     {
-                                        tS = Conversions.ToString(101.0);
-                                        tP = Conversions.ToString(30.2);
+                                        ratedCoolCapacity = Conversions.ToString(101.0);
+                                        ratedCoolInput = Conversions.ToString(30.2);
                                         break;
                                     }
                                 case 38:
                                     {
-                                        tS = Conversions.ToString(107.0);
-                                        tP = Conversions.ToString(31.1);
+                                        ratedCoolCapacity = Conversions.ToString(107.0);
+                                        ratedCoolInput = Conversions.ToString(31.1);
                                         break;
                                     }
                                 case 40:
                                     {
-                                        tS = Conversions.ToString(113.0);
-                                        tP = Conversions.ToString(33.6);
+                                        ratedCoolCapacity = Conversions.ToString(113.0);
+                                        ratedCoolInput = Conversions.ToString(33.6);
                                         break;
                                     }
                                 case 42:
                                     {
-                                        tS = Conversions.ToString(118.0);
-                                        tP = Conversions.ToString(33.6);
+                                        ratedCoolCapacity = Conversions.ToString(118.0);
+                                        ratedCoolInput = Conversions.ToString(33.6);
                                         break;
                                     }
                                 case 44:
                                     {
-                                        tS = Conversions.ToString(124.0);
-                                        tP = Conversions.ToString(36.2);
+                                        ratedCoolCapacity = Conversions.ToString(124.0);
+                                        ratedCoolInput = Conversions.ToString(36.2);
                                         break;
                                     }
                                 case 46:
                                     {
-                                        tS = Conversions.ToString(130.0);
-                                        tP = Conversions.ToString(37.9);
+                                        ratedCoolCapacity = Conversions.ToString(130.0);
+                                        ratedCoolInput = Conversions.ToString(37.9);
                                         break;
                                     }
                                 case 48:
                                     {
-                                        tS = Conversions.ToString(135.0);
-                                        tP = Conversions.ToString(40.3);
+                                        ratedCoolCapacity = Conversions.ToString(135.0);
+                                        ratedCoolInput = Conversions.ToString(40.3);
                                         break;
                                     }
                                 case 50:
                                     {
-                                        tS = Conversions.ToString(140.0);
-                                        tP = Conversions.ToString(41.1);
+                                        ratedCoolCapacity = Conversions.ToString(140.0);
+                                        ratedCoolInput = Conversions.ToString(41.1);
                                         break;
                                     }
                                 case 52:
                                     {
-                                        tS = Conversions.ToString(145.0);
-                                        tP = Conversions.ToString(43.3);
+                                        ratedCoolCapacity = Conversions.ToString(145.0);
+                                        ratedCoolInput = Conversions.ToString(43.3);
                                         break;
                                     }
                                 case 54:
                                     {
-                                        tS = Conversions.ToString(151.0);
-                                        tP = Conversions.ToString(44.5);
+                                        ratedCoolCapacity = Conversions.ToString(151.0);
+                                        ratedCoolInput = Conversions.ToString(44.5);
                                         break;
                                     }
                                 case 56:
                                     {
-                                        tS = Conversions.ToString(156.0);
-                                        tP = Conversions.ToString(45.4);
+                                        ratedCoolCapacity = Conversions.ToString(156.0);
+                                        ratedCoolInput = Conversions.ToString(45.4);
                                         break;
                                     }
                                 case 58:
                                     {
-                                        tS = Conversions.ToString(162.0);
-                                        tP = Conversions.ToString(47.9);
+                                        ratedCoolCapacity = Conversions.ToString(162.0);
+                                        ratedCoolInput = Conversions.ToString(47.9);
                                         break;
                                     }
                                 case 60:
                                     {
-                                        tS = Conversions.ToString(168.0);
-                                        tP = Conversions.ToString(50.4);
+                                        ratedCoolCapacity = Conversions.ToString(168.0);
+                                        ratedCoolInput = Conversions.ToString(50.4);
                                         break;
                                     }
 
                                 // Totals that are not listed land here: 0 when no units are chosen
-                                // (tS and tP become 0, so the cells print 0.0 and 0.00), or
-                                // anything over 60. For four 16 HP units the key is 64, giving tS
-                                // = 45 × 4 = 180 and tP = 13.4 × 4 = 53.6.
+                                // (ratedCoolCapacity and ratedCoolInput become 0, so the cells print 0.0 and 0.00), or
+                                // anything over 60. For four 16 HP units the key is 64, giving ratedCoolCapacity
+                                // = 45 × 4 = 180 and ratedCoolInput = 13.4 × 4 = 53.6.
                                 default:
                                     {
                                         // The per-box coefficients are the same values as cases 8
                                         // to 20, and they must stay in step with them and with
                                         // each unit's CoolRatedCapacity.
-                                        tS = Conversions.ToString(22.4*Conversions.ToDouble(ComboBox1.Text) + 28.0 * Conversions.ToDouble(ComboBox2.Text) + 33.5 * Conversions.ToDouble(ComboBox3.Text) + 40.0 * Conversions.ToDouble(ComboBox4.Text) + 45.0 * Conversions.ToDouble(ComboBox5.Text) + 50.0 * Conversions.ToDouble(ComboBox6.Text) + 56.0 * Conversions.ToDouble(ComboBox7.Text));
-                                        tP = Conversions.ToString(5.54*Conversions.ToDouble(ComboBox1.Text) + 7.78 * Conversions.ToDouble(ComboBox2.Text) + 9.29 * Conversions.ToDouble(ComboBox3.Text) + 11.1 * Conversions.ToDouble(ComboBox4.Text) + 13.4 * Conversions.ToDouble(ComboBox5.Text) + 14.3 * Conversions.ToDouble(ComboBox6.Text) + 16.8 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedCoolCapacity = Conversions.ToString(22.4*Conversions.ToDouble(ComboBox1.Text) + 28.0 * Conversions.ToDouble(ComboBox2.Text) + 33.5 * Conversions.ToDouble(ComboBox3.Text) + 40.0 * Conversions.ToDouble(ComboBox4.Text) + 45.0 * Conversions.ToDouble(ComboBox5.Text) + 50.0 * Conversions.ToDouble(ComboBox6.Text) + 56.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedCoolInput = Conversions.ToString(5.54*Conversions.ToDouble(ComboBox1.Text) + 7.78 * Conversions.ToDouble(ComboBox2.Text) + 9.29 * Conversions.ToDouble(ComboBox3.Text) + 11.1 * Conversions.ToDouble(ComboBox4.Text) + 13.4 * Conversions.ToDouble(ComboBox5.Text) + 14.3 * Conversions.ToDouble(ComboBox6.Text) + 16.8 * Conversions.ToDouble(ComboBox7.Text));
                                         break;
                                     }
                             }
@@ -849,128 +849,128 @@ namespace WindowsApplication1
                                 // the same total.
                                 case 8:
                                     {
-                                        tS = Conversions.ToString(22.4);
-                                        tP = Conversions.ToString(5.54);
+                                        ratedCoolCapacity = Conversions.ToString(22.4);
+                                        ratedCoolInput = Conversions.ToString(5.54);
                                         break;
                                     }
                                 case 10:
                                     {
-                                        tS = Conversions.ToString(28.0);
-                                        tP = Conversions.ToString(6.9);
+                                        ratedCoolCapacity = Conversions.ToString(28.0);
+                                        ratedCoolInput = Conversions.ToString(6.9);
                                         break;
                                     }
                                 case 12:
                                     {
-                                        tS = Conversions.ToString(33.5);
-                                        tP = Conversions.ToString(8.23);
+                                        ratedCoolCapacity = Conversions.ToString(33.5);
+                                        ratedCoolInput = Conversions.ToString(8.23);
                                         break;
                                     }
                                 case 14:
                                     {
-                                        tS = Conversions.ToString(40.0);
-                                        tP = Conversions.ToString(9.98);
+                                        ratedCoolCapacity = Conversions.ToString(40.0);
+                                        ratedCoolInput = Conversions.ToString(9.98);
                                         break;
                                     }
                                 case 16:
                                     {
-                                        tS = Conversions.ToString(45.0);
-                                        tP = Conversions.ToString(11.6);
+                                        ratedCoolCapacity = Conversions.ToString(45.0);
+                                        ratedCoolInput = Conversions.ToString(11.6);
                                         break;
                                     }
                                 case 18:
                                     {
-                                        tS = Conversions.ToString(50.0);
-                                        tP = Conversions.ToString(12.3);
+                                        ratedCoolCapacity = Conversions.ToString(50.0);
+                                        ratedCoolInput = Conversions.ToString(12.3);
                                         break;
                                     }
                                 case 20:
                                     {
-                                        tS = Conversions.ToString(56.0);
-                                        tP = Conversions.ToString(13.8);
+                                        ratedCoolCapacity = Conversions.ToString(56.0);
+                                        ratedCoolInput = Conversions.ToString(13.8);
                                         break;
                                     }
                                 case 22:
                                     {
-                                        tS = Conversions.ToString(61.5);
-                                        tP = Conversions.ToString(15.5);
+                                        ratedCoolCapacity = Conversions.ToString(61.5);
+                                        ratedCoolInput = Conversions.ToString(15.5);
                                         break;
                                     }
                                 case 24:
                                     {
-                                        tS = Conversions.ToString(68.0);
-                                        tP = Conversions.ToString(16.7);
+                                        ratedCoolCapacity = Conversions.ToString(68.0);
+                                        ratedCoolInput = Conversions.ToString(16.7);
                                         break;
                                     }
                                 case 26:
                                     {
-                                        tS = Conversions.ToString(73.0);
-                                        tP = Conversions.ToString(18.2);
+                                        ratedCoolCapacity = Conversions.ToString(73.0);
+                                        ratedCoolInput = Conversions.ToString(18.2);
                                         break;
                                     }
                                 case 28:
                                     {
-                                        tS = Conversions.ToString(78.5);
-                                        tP = Conversions.ToString(19.8);
+                                        ratedCoolCapacity = Conversions.ToString(78.5);
+                                        ratedCoolInput = Conversions.ToString(19.8);
                                         break;
                                     }
                                 case 30:
                                     {
-                                        tS = Conversions.ToString(85.0);
-                                        tP = Conversions.ToString(21.6);
+                                        ratedCoolCapacity = Conversions.ToString(85.0);
+                                        ratedCoolInput = Conversions.ToString(21.6);
                                         break;
                                     }
                                 case 32:
                                     {
-                                        tS = Conversions.ToString(90.0);
-                                        tP = Conversions.ToString(23.2);
+                                        ratedCoolCapacity = Conversions.ToString(90.0);
+                                        ratedCoolInput = Conversions.ToString(23.2);
                                         break;
                                     }
                                 case 34:
                                     {
-                                        tS = Conversions.ToString(96.0);
-                                        tP = Conversions.ToString(23.5);
+                                        ratedCoolCapacity = Conversions.ToString(96.0);
+                                        ratedCoolInput = Conversions.ToString(23.5);
                                         break;
                                     }
                                 case 36:
                                     {
-                                        tS = Conversions.ToString(101.0);
-                                        tP = Conversions.ToString(24.8);
+                                        ratedCoolCapacity = Conversions.ToString(101.0);
+                                        ratedCoolInput = Conversions.ToString(24.8);
                                         break;
                                     }
                                 case 38:
                                     {
-                                        tS = Conversions.ToString(107.0);
-                                        tP = Conversions.ToString(26.2);
+                                        ratedCoolCapacity = Conversions.ToString(107.0);
+                                        ratedCoolInput = Conversions.ToString(26.2);
                                         break;
                                     }
                                 case 40:
                                     {
-                                        tS = Conversions.ToString(113.0);
-                                        tP = Conversions.ToString(28.0);
+                                        ratedCoolCapacity = Conversions.ToString(113.0);
+                                        ratedCoolInput = Conversions.ToString(28.0);
                                         break;
                                     }
                                 case 42:
                                     {
-                                        tS = Conversions.ToString(118.0);
-                                        tP = Conversions.ToString(29.8);
+                                        ratedCoolCapacity = Conversions.ToString(118.0);
+                                        ratedCoolInput = Conversions.ToString(29.8);
                                         break;
                                     }
                                 case 44:
                                     {
-                                        tS = Conversions.ToString(124.0);
-                                        tP = Conversions.ToString(31.2);
+                                        ratedCoolCapacity = Conversions.ToString(124.0);
+                                        ratedCoolInput = Conversions.ToString(31.2);
                                         break;
                                     }
                                 case 46:
                                     {
-                                        tS = Conversions.ToString(130.0);
-                                        tP = Conversions.ToString(33.2);
+                                        ratedCoolCapacity = Conversions.ToString(130.0);
+                                        ratedCoolInput = Conversions.ToString(33.2);
                                         break;
                                     }
                                 case 48:
                                     {
-                                        tS = Conversions.ToString(135.0);
-                                        tP = Conversions.ToString(34.8);
+                                        ratedCoolCapacity = Conversions.ToString(135.0);
+                                        ratedCoolInput = Conversions.ToString(34.8);
                                         break;
                                     }
 
@@ -979,21 +979,21 @@ namespace WindowsApplication1
                                 // this branch.
                                 default:
                                     {
-                                        tS = Conversions.ToString(22.4*Conversions.ToDouble(ComboBox1.Text) + 28.0 * Conversions.ToDouble(ComboBox4.Text) + 33.5 * Conversions.ToDouble(ComboBox5.Text) + 40.0 * Conversions.ToDouble(ComboBox6.Text) + 45.0 * Conversions.ToDouble(ComboBox7.Text));
-                                        tP = Conversions.ToString(5.54*Conversions.ToDouble(ComboBox1.Text) + 6.9 * Conversions.ToDouble(ComboBox4.Text) + 8.23 * Conversions.ToDouble(ComboBox5.Text) + 9.98 * Conversions.ToDouble(ComboBox6.Text) + 11.6 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedCoolCapacity = Conversions.ToString(22.4*Conversions.ToDouble(ComboBox1.Text) + 28.0 * Conversions.ToDouble(ComboBox4.Text) + 33.5 * Conversions.ToDouble(ComboBox5.Text) + 40.0 * Conversions.ToDouble(ComboBox6.Text) + 45.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedCoolInput = Conversions.ToString(5.54*Conversions.ToDouble(ComboBox1.Text) + 6.9 * Conversions.ToDouble(ComboBox4.Text) + 8.23 * Conversions.ToDouble(ComboBox5.Text) + 9.98 * Conversions.ToDouble(ComboBox6.Text) + 11.6 * Conversions.ToDouble(ComboBox7.Text));
                                         break;
                                     }
                             }
                         }
 
-                        // The absolute value is the rated value times the percentage. With tS 45.0
-                        // and b1 "90.0", the result is 45.0 × 90.0 / 100 = 40.5, giving "40.5".
+                        // The absolute value is the rated value times the percentage. With ratedCoolCapacity 45.0
+                        // and coolCapacityRatio "90.0", the result is 45.0 × 90.0 / 100 = 40.5, giving "40.5".
                         // sTemp is reused here; it no longer holds the ratio text.
-                        sTemp = Strings.Format(Conversions.ToDouble(tS) * Conversions.ToDouble(b1) / 100.0, "0.0");
+                        sTemp = Strings.Format(Conversions.ToDouble(ratedCoolCapacity) * Conversions.ToDouble(coolCapacityRatio) / 100.0, "0.0");
                         // 冷房出力
-                        sInput = Strings.Format(Conversions.ToDouble(tP) * Conversions.ToDouble(b2) / 100.0, "0.00");
+                        sInput = Strings.Format(Conversions.ToDouble(ratedCoolInput) * Conversions.ToDouble(coolInputRatio) / 100.0, "0.00");
                         // The row label is the outside dry-bulb value of this row.
-                        hW = Conversions.ToString(dboutside);
+                        rowLabel = Conversions.ToString(dboutside);
                         // The label goes only into the first column, so this test is tied to the
                         // CC start value of 16. If the start changes, this must change too, or
                         // rows lose their label.
@@ -1004,13 +1004,13 @@ namespace WindowsApplication1
                             // row comes out as an empty line. The " ," separator matches the
                             // header's field layout.
                             if (RadioButton3.Checked)
-                                s1.Write(hW + " ," + sTemp + " ," + sInput);
+                                s1.Write(rowLabel + " ," + sTemp + " ," + sInput);
                             else if (RadioButton4.Checked)
-                                s1.Write(hW + " ," + b1 + " ," + b2);
+                                s1.Write(rowLabel + " ," + coolCapacityRatio + " ," + coolInputRatio);
                         }
                         else if (RadioButton3.Checked)
                             s1.Write(" ," + sTemp + " ," + sInput);
-                        else if (RadioButton4.Checked) s1.Write(" ," + b1 + " ," + b2);
+                        else if (RadioButton4.Checked) s1.Write(" ," + coolCapacityRatio + " ," + coolInputRatio);
 
                         // The units for the next cell are added again from the combo boxes, so the
                         // list is emptied here after each calculation.
@@ -1058,10 +1058,10 @@ namespace WindowsApplication1
                     m = 0;
                     do
                     {
-                        // HC now holds the row's outside HeatWB and HW the column's inside HeatDB;
+                        // outsideHeatWB now holds the row's outside HeatWB and insideHeatDB the column's inside HeatDB;
                         // in the cool sweep they came from text boxes.
-                        HC = wboutside3[j];
-                        HW = dbinside3[m];
+                        outsideHeatWB = wboutside3[j];
+                        insideHeatDB = dbinside3[m];
                         // The unit data here repeat the cool sweep's. Both copies must change
                         // together, or the two files will describe different systems.
                         if (RadioButton1.Checked)
@@ -1473,14 +1473,14 @@ namespace WindowsApplication1
                         // The outside HeatDB is fixed at 7 for every cell; only the wet-bulb value
                         // comes from the row.
                         outsideTemperature.HeatDB = new decimal(7);
-                        outsideTemperature.HeatWB = HC;
+                        outsideTemperature.HeatWB = outsideHeatWB;
                         outsideTemperature = null;
 
                         pInsideTemperature = PACCalClass.InsideTemperature;
                         insideTemperature = pInsideTemperature;
                         insideTemperature.CoolDB = new decimal(27);
                         insideTemperature.CoolWB = CC;
-                        insideTemperature.HeatDB = HW;
+                        insideTemperature.HeatDB = insideHeatDB;
                         // The inside HeatWB is fixed at 14.5, and the inside HeatDB is the column
                         // value.
                         insideTemperature.HeatWB = new decimal(145, 0, 0, false, 1);
@@ -1491,185 +1491,185 @@ namespace WindowsApplication1
                         PACCalClass.StartCalculation();
 
                         // The heat ratios become one-decimal percentages: 0.8 gives "80.0".
-                        b3 =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,new decimal(100)), "0.0").ToString();
-                        b4 =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,new decimal(100)), "0.0").ToString();
+                        heatCapacityRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,new decimal(100)), "0.0").ToString();
+                        heatInputRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,new decimal(100)), "0.0").ToString();
                         if (RadioButton1.Checked)
                         {
                             // This uses the same total-horsepower key and combo mapping as the
                             // cool RadioButton1 table.
                             switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0)))
                             {
-                                // Each case gives the rated heating capacity hS and power input
-                                // hP. Cases 8 to 20 match each unit's HeatRatedCapacity.
+                                // Each case gives the rated heating capacity ratedHeatCapacity and power input
+                                // ratedHeatInput. Cases 8 to 20 match each unit's HeatRatedCapacity.
                                 case 8:
                                     {
-                                        hS =  Conversions.ToString(25.0);
-                                        hP =  Conversions.ToString(5.48);
+                                        ratedHeatCapacity =  Conversions.ToString(25.0);
+                                        ratedHeatInput =  Conversions.ToString(5.48);
                                         break;
                                     }
                                 case 10:
                                     {
-                                        hS =  Conversions.ToString(31.5);
-                                        hP =  Conversions.ToString(7.68);
+                                        ratedHeatCapacity =  Conversions.ToString(31.5);
+                                        ratedHeatInput =  Conversions.ToString(7.68);
                                         break;
                                     }
                                 case 12:
                                     {
-                                        hS =  Conversions.ToString(37.5);
-                                        hP =  Conversions.ToString(9.15);
+                                        ratedHeatCapacity =  Conversions.ToString(37.5);
+                                        ratedHeatInput =  Conversions.ToString(9.15);
                                         break;
                                     }
                                 case 14:
                                     {
-                                        hS =  Conversions.ToString(45.0);
-                                        hP =  Conversions.ToString(10.7);
+                                        ratedHeatCapacity =  Conversions.ToString(45.0);
+                                        ratedHeatInput =  Conversions.ToString(10.7);
                                         break;
                                     }
                                 case 16:
                                     {
-                                        hS =  Conversions.ToString(50.0);
-                                        hP =  Conversions.ToString(13.0);
+                                        ratedHeatCapacity =  Conversions.ToString(50.0);
+                                        ratedHeatInput =  Conversions.ToString(13.0);
                                         break;
                                     }
                                 case 18:
                                     {
-                                        hS =  Conversions.ToString(56.0);
-                                        hP =  Conversions.ToString(14.5);
+                                        ratedHeatCapacity =  Conversions.ToString(56.0);
+                                        ratedHeatInput =  Conversions.ToString(14.5);
                                         break;
                                     }
                                 case 20:
                                     {
-                                        hS =  Conversions.ToString(63.0);
-                                        hP =  Conversions.ToString(16.5);
+                                        ratedHeatCapacity =  Conversions.ToString(63.0);
+                                        ratedHeatInput =  Conversions.ToString(16.5);
                                         break;
                                     }
                                 case 22:
                                     {
-                                        hS =  Conversions.ToString(69.0);
-                                        hP =  Conversions.ToString(15.9);
+                                        ratedHeatCapacity =  Conversions.ToString(69.0);
+                                        ratedHeatInput =  Conversions.ToString(15.9);
                                         break;
                                     }
                                 case 24:
                                     {
-                                        hS =  Conversions.ToString(76.5);
-                                        hP =  Conversions.ToString(18.7);
+                                        ratedHeatCapacity =  Conversions.ToString(76.5);
+                                        ratedHeatInput =  Conversions.ToString(18.7);
                                         break;
                                     }
                                 case 26:
                                     {
-                                        hS =  Conversions.ToString(81.5);
-                                        hP =  Conversions.ToString(19.8);
+                                        ratedHeatCapacity =  Conversions.ToString(81.5);
+                                        ratedHeatInput =  Conversions.ToString(19.8);
                                         break;
                                     }
                                 case 28:
                                     {
-                                        hS =  Conversions.ToString(87.5);
-                                        hP =  Conversions.ToString(22.1);
+                                        ratedHeatCapacity =  Conversions.ToString(87.5);
+                                        ratedHeatInput =  Conversions.ToString(22.1);
                                         break;
                                     }
                                 case 30:
                                     {
-                                        hS =  Conversions.ToString(95.0);
-                                        hP =  Conversions.ToString(23.6);
+                                        ratedHeatCapacity =  Conversions.ToString(95.0);
+                                        ratedHeatInput =  Conversions.ToString(23.6);
                                         break;
                                     }
                                 case 32:
                                     {
-                                        hS =  Conversions.ToString(100.0);
-                                        hP =  Conversions.ToString(25.9);
+                                        ratedHeatCapacity =  Conversions.ToString(100.0);
+                                        ratedHeatInput =  Conversions.ToString(25.9);
                                         break;
                                     }
                                 case 34:
                                     {
-                                        hS =  Conversions.ToString(108.0);
-                                        hP =  Conversions.ToString(28.0);
+                                        ratedHeatCapacity =  Conversions.ToString(108.0);
+                                        ratedHeatInput =  Conversions.ToString(28.0);
                                         break;
                                     }
                                 case 36:
                                     {
-                                        hS =  Conversions.ToString(113.0);
-                                        hP =  Conversions.ToString(29.5);
+                                        ratedHeatCapacity =  Conversions.ToString(113.0);
+                                        ratedHeatInput =  Conversions.ToString(29.5);
                                         break;
                                     }
                                 case 38:
                                     {
-                                        hS =  Conversions.ToString(119.0);
-                                        hP =  Conversions.ToString(31.0);
+                                        ratedHeatCapacity =  Conversions.ToString(119.0);
+                                        ratedHeatInput =  Conversions.ToString(31.0);
                                         break;
                                     }
                                 case 40:
                                     {
-                                        hS =  Conversions.ToString(127.0);
-                                        hP =  Conversions.ToString(33.0);
+                                        ratedHeatCapacity =  Conversions.ToString(127.0);
+                                        ratedHeatInput =  Conversions.ToString(33.0);
                                         break;
                                     }
                                 case 42:
                                     {
-                                        hS =  Conversions.ToString(132.0);
-                                        hP =  Conversions.ToString(32.7);
+                                        ratedHeatCapacity =  Conversions.ToString(132.0);
+                                        ratedHeatInput =  Conversions.ToString(32.7);
                                         break;
                                     }
                                 case 44:
                                     {
-                                        hS =  Conversions.ToString(138.0);
-                                        hP =  Conversions.ToString(35.2);
+                                        ratedHeatCapacity =  Conversions.ToString(138.0);
+                                        ratedHeatInput =  Conversions.ToString(35.2);
                                         break;
                                     }
                                 case 46:
                                     {
-                                        hS =  Conversions.ToString(145.0);
-                                        hP =  Conversions.ToString(36.6);
+                                        ratedHeatCapacity =  Conversions.ToString(145.0);
+                                        ratedHeatInput =  Conversions.ToString(36.6);
                                         break;
                                     }
                                 case 48:
                                     {
-                                        hS =  Conversions.ToString(150.0);
-                                        hP =  Conversions.ToString(38.9);
+                                        ratedHeatCapacity =  Conversions.ToString(150.0);
+                                        ratedHeatInput =  Conversions.ToString(38.9);
                                         break;
                                     }
                                 case 50:
                                     {
-                                        hS =  Conversions.ToString(155.0);
-                                        hP =  Conversions.ToString(40.2);
+                                        ratedHeatCapacity =  Conversions.ToString(155.0);
+                                        ratedHeatInput =  Conversions.ToString(40.2);
                                         break;
                                     }
                                 case 52:
                                     {
-                                        hS =  Conversions.ToString(160.0);
-                                        hP =  Conversions.ToString(41.7);
+                                        ratedHeatCapacity =  Conversions.ToString(160.0);
+                                        ratedHeatInput =  Conversions.ToString(41.7);
                                         break;
                                     }
                                 case 54:
                                     {
-                                        hS =  Conversions.ToString(169.0);
-                                        hP =  Conversions.ToString(43.9);
+                                        ratedHeatCapacity =  Conversions.ToString(169.0);
+                                        ratedHeatInput =  Conversions.ToString(43.9);
                                         break;
                                     }
                                 case 56:
                                     {
-                                        hS =  Conversions.ToString(175.0);
-                                        hP =  Conversions.ToString(45.4);
+                                        ratedHeatCapacity =  Conversions.ToString(175.0);
+                                        ratedHeatInput =  Conversions.ToString(45.4);
                                         break;
                                     }
                                 case 58:
                                     {
-                                        hS =  Conversions.ToString(182.0);
-                                        hP =  Conversions.ToString(47.5);
+                                        ratedHeatCapacity =  Conversions.ToString(182.0);
+                                        ratedHeatInput =  Conversions.ToString(47.5);
                                         break;
                                     }
                                 case 60:
                                     {
-                                        hS =  Conversions.ToString(189.0);
-                                        hP =  Conversions.ToString(49.6);
+                                        ratedHeatCapacity =  Conversions.ToString(189.0);
+                                        ratedHeatInput =  Conversions.ToString(49.6);
                                         break;
                                     }
 
-                                // For four 16 HP units the key is 64, giving hS = 50 × 4 = 200 and
-                                // hP = 13.0 × 4 = 52.0. A total of 0 gives 0 for both.
+                                // For four 16 HP units the key is 64, giving ratedHeatCapacity = 50 × 4 = 200 and
+                                // ratedHeatInput = 13.0 × 4 = 52.0. A total of 0 gives 0 for both.
                                 default:
                                     {
-                                        hS =  Conversions.ToString(25.0*Conversions.ToDouble(ComboBox1.Text) + 31.5 * Conversions.ToDouble(ComboBox2.Text) + 37.5 * Conversions.ToDouble(ComboBox3.Text) + 45.0 * Conversions.ToDouble(ComboBox4.Text) + 50.0 * Conversions.ToDouble(ComboBox5.Text) + 56.0 * Conversions.ToDouble(ComboBox6.Text) + 63.0 * Conversions.ToDouble(ComboBox7.Text));
-                                        hP =  Conversions.ToString(5.48*Conversions.ToDouble(ComboBox1.Text) + 7.68 * Conversions.ToDouble(ComboBox2.Text) + 9.15 * Conversions.ToDouble(ComboBox3.Text) + 10.7 * Conversions.ToDouble(ComboBox4.Text) + 13.0 * Conversions.ToDouble(ComboBox5.Text) + 14.5 * Conversions.ToDouble(ComboBox6.Text) + 16.5 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedHeatCapacity =  Conversions.ToString(25.0*Conversions.ToDouble(ComboBox1.Text) + 31.5 * Conversions.ToDouble(ComboBox2.Text) + 37.5 * Conversions.ToDouble(ComboBox3.Text) + 45.0 * Conversions.ToDouble(ComboBox4.Text) + 50.0 * Conversions.ToDouble(ComboBox5.Text) + 56.0 * Conversions.ToDouble(ComboBox6.Text) + 63.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedHeatInput =  Conversions.ToString(5.48*Conversions.ToDouble(ComboBox1.Text) + 7.68 * Conversions.ToDouble(ComboBox2.Text) + 9.15 * Conversions.ToDouble(ComboBox3.Text) + 10.7 * Conversions.ToDouble(ComboBox4.Text) + 13.0 * Conversions.ToDouble(ComboBox5.Text) + 14.5 * Conversions.ToDouble(ComboBox6.Text) + 16.5 * Conversions.ToDouble(ComboBox7.Text));
                                         break;
                                     }
                             }
@@ -1683,128 +1683,128 @@ namespace WindowsApplication1
                             {
                                 case 8:
                                     {
-                                        hS =  Conversions.ToString(25.0);
-                                        hP =  Conversions.ToString(5.48);
+                                        ratedHeatCapacity =  Conversions.ToString(25.0);
+                                        ratedHeatInput =  Conversions.ToString(5.48);
                                         break;
                                     }
                                 case 10:
                                     {
-                                        hS =  Conversions.ToString(31.5);
-                                        hP =  Conversions.ToString(7.08);
+                                        ratedHeatCapacity =  Conversions.ToString(31.5);
+                                        ratedHeatInput =  Conversions.ToString(7.08);
                                         break;
                                     }
                                 case 12:
                                     {
-                                        hS =  Conversions.ToString(37.5);
-                                        hP =  Conversions.ToString(8.43);
+                                        ratedHeatCapacity =  Conversions.ToString(37.5);
+                                        ratedHeatInput =  Conversions.ToString(8.43);
                                         break;
                                     }
                                 case 14:
                                     {
-                                        hS =  Conversions.ToString(45.0);
-                                        hP =  Conversions.ToString(10.2);
+                                        ratedHeatCapacity =  Conversions.ToString(45.0);
+                                        ratedHeatInput =  Conversions.ToString(10.2);
                                         break;
                                     }
                                 case 16:
                                     {
-                                        hS =  Conversions.ToString(50.0);
-                                        hP =  Conversions.ToString(11.4);
+                                        ratedHeatCapacity =  Conversions.ToString(50.0);
+                                        ratedHeatInput =  Conversions.ToString(11.4);
                                         break;
                                     }
                                 case 18:
                                     {
-                                        hS =  Conversions.ToString(56.0);
-                                        hP =  Conversions.ToString(12.4);
+                                        ratedHeatCapacity =  Conversions.ToString(56.0);
+                                        ratedHeatInput =  Conversions.ToString(12.4);
                                         break;
                                     }
                                 case 20:
                                     {
-                                        hS =  Conversions.ToString(63.0);
-                                        hP =  Conversions.ToString(14.0);
+                                        ratedHeatCapacity =  Conversions.ToString(63.0);
+                                        ratedHeatInput =  Conversions.ToString(14.0);
                                         break;
                                     }
                                 case 22:
                                     {
-                                        hS =  Conversions.ToString(69.0);
-                                        hP =  Conversions.ToString(15.7);
+                                        ratedHeatCapacity =  Conversions.ToString(69.0);
+                                        ratedHeatInput =  Conversions.ToString(15.7);
                                         break;
                                     }
                                 case 24:
                                     {
-                                        hS =  Conversions.ToString(76.5);
-                                        hP =  Conversions.ToString(17.2);
+                                        ratedHeatCapacity =  Conversions.ToString(76.5);
+                                        ratedHeatInput =  Conversions.ToString(17.2);
                                         break;
                                     }
                                 case 26:
                                     {
-                                        hS =  Conversions.ToString(81.5);
-                                        hP =  Conversions.ToString(18.6);
+                                        ratedHeatCapacity =  Conversions.ToString(81.5);
+                                        ratedHeatInput =  Conversions.ToString(18.6);
                                         break;
                                     }
                                 case 28:
                                     {
-                                        hS =  Conversions.ToString(87.5);
-                                        hP =  Conversions.ToString(19.8);
+                                        ratedHeatCapacity =  Conversions.ToString(87.5);
+                                        ratedHeatInput =  Conversions.ToString(19.8);
                                         break;
                                     }
                                 case 30:
                                     {
-                                        hS =  Conversions.ToString(95.0);
-                                        hP =  Conversions.ToString(21.6);
+                                        ratedHeatCapacity =  Conversions.ToString(95.0);
+                                        ratedHeatInput =  Conversions.ToString(21.6);
                                         break;
                                     }
                                 case 32:
                                     {
-                                        hS =  Conversions.ToString(100.0);
-                                        hP =  Conversions.ToString(22.7);
+                                        ratedHeatCapacity =  Conversions.ToString(100.0);
+                                        ratedHeatInput =  Conversions.ToString(22.7);
                                         break;
                                     }
                                 case 34:
                                     {
-                                        hS =  Conversions.ToString(108.0);
-                                        hP =  Conversions.ToString(23.8);
+                                        ratedHeatCapacity =  Conversions.ToString(108.0);
+                                        ratedHeatInput =  Conversions.ToString(23.8);
                                         break;
                                     }
                                 case 36:
                                     {
-                                        hS =  Conversions.ToString(113.0);
-                                        hP =  Conversions.ToString(25.4);
+                                        ratedHeatCapacity =  Conversions.ToString(113.0);
+                                        ratedHeatInput =  Conversions.ToString(25.4);
                                         break;
                                     }
                                 case 38:
                                     {
-                                        hS =  Conversions.ToString(119.0);
-                                        hP =  Conversions.ToString(26.8);
+                                        ratedHeatCapacity =  Conversions.ToString(119.0);
+                                        ratedHeatInput =  Conversions.ToString(26.8);
                                         break;
                                     }
                                 case 40:
                                     {
-                                        hS =  Conversions.ToString(127.0);
-                                        hP =  Conversions.ToString(28.4);
+                                        ratedHeatCapacity =  Conversions.ToString(127.0);
+                                        ratedHeatInput =  Conversions.ToString(28.4);
                                         break;
                                     }
                                 case 42:
                                     {
-                                        hS =  Conversions.ToString(132.0);
-                                        hP =  Conversions.ToString(30.0);
+                                        ratedHeatCapacity =  Conversions.ToString(132.0);
+                                        ratedHeatInput =  Conversions.ToString(30.0);
                                         break;
                                     }
                                 case 44:
                                     {
-                                        hS =  Conversions.ToString(138.0);
-                                        hP =  Conversions.ToString(31.2);
+                                        ratedHeatCapacity =  Conversions.ToString(138.0);
+                                        ratedHeatInput =  Conversions.ToString(31.2);
                                         break;
                                     }
                                 case 46:
                                     {
-                                        hS =  Conversions.ToString(145.0);
-                                        hP =  Conversions.ToString(32.9);
+                                        ratedHeatCapacity =  Conversions.ToString(145.0);
+                                        ratedHeatInput =  Conversions.ToString(32.9);
                                         break;
                                     }
                                 case 48:
                                     {
-                                        hS =  Conversions.ToString(150.0);
-                                        hP =  Conversions.ToString(34.1);
+                                        ratedHeatCapacity =  Conversions.ToString(150.0);
+                                        ratedHeatInput =  Conversions.ToString(34.1);
                                         break;
                                     }
 
@@ -1812,32 +1812,32 @@ namespace WindowsApplication1
                                 // with this branch's box mapping.
                                 default:
                                     {
-                                        hS =  Conversions.ToString(25.0*Conversions.ToDouble(ComboBox1.Text) + 31.5 * Conversions.ToDouble(ComboBox4.Text) + 37.5 * Conversions.ToDouble(ComboBox5.Text) + 45.0 * Conversions.ToDouble(ComboBox6.Text) + 50.0 * Conversions.ToDouble(ComboBox7.Text));
-                                        hP =  Conversions.ToString(5.48*Conversions.ToDouble(ComboBox1.Text) + 7.08 * Conversions.ToDouble(ComboBox4.Text) + 8.43 * Conversions.ToDouble(ComboBox5.Text) + 10.2 * Conversions.ToDouble(ComboBox6.Text) + 11.4 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedHeatCapacity =  Conversions.ToString(25.0*Conversions.ToDouble(ComboBox1.Text) + 31.5 * Conversions.ToDouble(ComboBox4.Text) + 37.5 * Conversions.ToDouble(ComboBox5.Text) + 45.0 * Conversions.ToDouble(ComboBox6.Text) + 50.0 * Conversions.ToDouble(ComboBox7.Text));
+                                        ratedHeatInput =  Conversions.ToString(5.48*Conversions.ToDouble(ComboBox1.Text) + 7.08 * Conversions.ToDouble(ComboBox4.Text) + 8.43 * Conversions.ToDouble(ComboBox5.Text) + 10.2 * Conversions.ToDouble(ComboBox6.Text) + 11.4 * Conversions.ToDouble(ComboBox7.Text));
                                         break;
                                     }
                             }
                         }
 
-                        // With hS 50.0 and b3 "80.0", sTemp is 50.0 × 80.0 / 100 = 40.0, giving
+                        // With ratedHeatCapacity 50.0 and heatCapacityRatio "80.0", sTemp is 50.0 × 80.0 / 100 = 40.0, giving
                         // "40.0".
-                        sTemp = Strings.Format(Conversions.ToDouble(hS) * Conversions.ToDouble(b3) / 100.0, "0.0");
+                        sTemp = Strings.Format(Conversions.ToDouble(ratedHeatCapacity) * Conversions.ToDouble(heatCapacityRatio) / 100.0, "0.0");
 
-                        sInput = Strings.Format(Conversions.ToDouble(hP) * Conversions.ToDouble(b4) / 100.0, "0.00");
+                        sInput = Strings.Format(Conversions.ToDouble(ratedHeatInput) * Conversions.ToDouble(heatInputRatio) / 100.0, "0.00");
                         // The row label is the outside HeatWB value; -2.5 prints as "-2.5".
-                        hW = Conversions.ToString(HC);
+                        rowLabel = Conversions.ToString(outsideHeatWB);
                         // The label goes only into the first column, so this test is tied to
                         // dbinside3[0] being 15.
-                        if (decimal.Compare(HW, 15) == 0)
+                        if (decimal.Compare(insideHeatDB, 15) == 0)
                         {
                             if (RadioButton3.Checked)
-                                s2.Write(hW + " ," + sTemp + " ," + sInput);
+                                s2.Write(rowLabel + " ," + sTemp + " ," + sInput);
                             else if (RadioButton4.Checked)
-                                s2.Write(hW + " ," + b3 + " ," + b4);
+                                s2.Write(rowLabel + " ," + heatCapacityRatio + " ," + heatInputRatio);
                         }
                         else if (RadioButton3.Checked)
                             s2.Write(" ," + sTemp + " ," + sInput);
-                        else if (RadioButton4.Checked) s2.Write(" ," + b3 + " ," + b4);
+                        else if (RadioButton4.Checked) s2.Write(" ," + heatCapacityRatio + " ," + heatInputRatio);
 
                         // The next cell adds its units again, so the list is emptied after every
                         // calculation.
