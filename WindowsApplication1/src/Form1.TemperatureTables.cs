@@ -57,7 +57,7 @@ namespace WindowsApplication1
             // These are the outside CoolDB values, one per row. The j loop runs over indices 0 to
             // 12, so its bound must stay equal to the last index here. The steps are uneven: 5
             // apart up to 40, then 43 and 46.
-            var dboutside3 = new[] { new decimal(-10), new decimal(-5), new decimal(0), new decimal(5), new decimal(10), new decimal(15), new decimal(20), new decimal(25), new decimal(30), new decimal(35), new decimal(40), new decimal(43), new decimal(46) };// "COOL outdoor DB"
+            var dboutside3 = new[] { -10m, -5m, 0m, 5m, 10m, 15m, 20m, 25m, 30m, 35m, 40m, 43m, 46m };// "COOL outdoor DB"
             // This is the indoor-to-outdoor capacity ratio given to the calculation. It starts at
             // 130 and drops by 10 per block while it stays at least 30, giving 130, 120, … 30,
             // which is 11 blocks per file. The ratio itself is never written to the files, so a
@@ -134,8 +134,8 @@ namespace WindowsApplication1
                 {
                     // The column bounds are reset on every row, so each row gets the same 7
                     // columns (16 to 22).
-                    lastInsideCoolWB = new decimal(22);
-                    CC = new decimal(16);
+                    lastInsideCoolWB = 22m;
+                    CC = 16m;
                     // CC is a decimal, so adding 1 is exact and the loop ends after exactly 7
                     // passes.
                     while (CC <= lastInsideCoolWB)
@@ -167,19 +167,16 @@ namespace WindowsApplication1
                                     // key. Its CoolRatedCapacity of 22.4 matches case 8 and the
                                     // ComboBox1 coefficient in the default case.
                                     outdoorUnit.HorsePower = 8;
-                                    // The decimal constructor's last argument is the scale: (224,
-                                    // 0, 0, false, 1) is 22.4, and (2815, 0, 0, false, 3) is
-                                    // 2.815.
-                                    outdoorUnit.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
-                                    outdoorUnit.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
-                                    outdoorUnit.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit.CoolRatedCapacity = 22.4m;
+                                    outdoorUnit.CoolHighPressure = 2.815m;
+                                    outdoorUnit.CoolLowPressure = 0.907m;
                                     outdoorUnit.CoolFanCount = 1;
                                     outdoorUnit.CoolFanRPM = 700;
                                     // HeatRatedCapacity 25 matches case 8 of the RadioButton1 heat
                                     // table and the ComboBox1 heat coefficient.
                                     outdoorUnit.HeatRatedCapacity = 25;
-                                    outdoorUnit.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
-                                    outdoorUnit.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit.HeatHighPressure = 2.478m;
+                                    outdoorUnit.HeatLowPressure = 0.686m;
                                     outdoorUnit.HeatFanCount = 1;
                                     outdoorUnit.HeatFanRPM = 540;
                                     outdoorUnit.HeatInvCompRatedCycle = 72;
@@ -187,8 +184,7 @@ namespace WindowsApplication1
                                     outdoorUnit.HeatInvExclusionCapacity = 60;
                                     outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
                                     outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    // (111, 0, 0, false, 2) is 1.11.
-                                    outdoorUnit.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit.RatedCirculation = 4320;
                                     outdoorUnit.MaxCirculation = 4800;
                                     // Dropping the alias does not drop the unit; poutdoorUnit
@@ -211,24 +207,21 @@ namespace WindowsApplication1
                                     outdoorUnit1 = poutdoorUnit1;
                                     outdoorUnit1.HorsePower = 10;
                                     outdoorUnit1.CoolRatedCapacity = 28;
-                                    outdoorUnit1.CoolHighPressure = new decimal(2925, 0, 0, false, 3);
-                                    outdoorUnit1.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit1.CoolHighPressure = 2.925m;
+                                    outdoorUnit1.CoolLowPressure = 0.825m;
                                     outdoorUnit1.CoolFanCount = 1;
                                     outdoorUnit1.CoolFanRPM = 730;
-                                    // (315, 0, 0, false, 1) is 31.5.
-                                    outdoorUnit1.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
-                                    outdoorUnit1.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
-                                    outdoorUnit1.HeatLowPressure = new decimal(639, 0, 0, false, 3);
+                                    outdoorUnit1.HeatRatedCapacity = 31.5m;
+                                    outdoorUnit1.HeatHighPressure = 2.746m;
+                                    outdoorUnit1.HeatLowPressure = 0.639m;
                                     outdoorUnit1.HeatFanCount = 1;
                                     outdoorUnit1.HeatFanRPM = 700;
                                     outdoorUnit1.HeatInvCompRatedCycle = 62;
                                     outdoorUnit1.HeatInvCompMaxCycle = 100;
-                                    // (416, 0, 0, false, 1) is 41.6, and (668, 0, 0, false, 1) on
-                                    // the next line is 66.8.
-                                    outdoorUnit1.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
-                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit1.HeatInvExclusionCapacity = 41.6m;
+                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit1.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit1.ToRatedCapacitySurplusEnergy = new decimal(127, 0, 0, false, 2);
+                                    outdoorUnit1.ToRatedCapacitySurplusEnergy = 1.27m;
                                     outdoorUnit1.RatedCirculation = 5819;
                                     outdoorUnit1.MaxCirculation = 7400;
                                     outdoorUnit1 = null;
@@ -246,24 +239,22 @@ namespace WindowsApplication1
                                     poutdoorUnit2 = new PACOutdoorUnit();
                                     outdoorUnit2 = poutdoorUnit2;
                                     outdoorUnit2.HorsePower = 12;
-                                    outdoorUnit2.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
-                                    outdoorUnit2.CoolHighPressure = new decimal(2823, 0, 0, false, 3);
-                                    outdoorUnit2.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit2.CoolRatedCapacity = 33.5m;
+                                    outdoorUnit2.CoolHighPressure = 2.823m;
+                                    outdoorUnit2.CoolLowPressure = 0.864m;
                                     outdoorUnit2.CoolFanCount = 1;
                                     outdoorUnit2.CoolFanRPM = 900;
-                                    outdoorUnit2.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
-                                    // (259, 0, 0, false, 2) is 2.59, the same value as 2.590
-                                    // written with scale 3.
-                                    outdoorUnit2.HeatHighPressure = new decimal(259, 0, 0, false, 2);
-                                    outdoorUnit2.HeatLowPressure = new decimal(628, 0, 0, false, 3);
+                                    outdoorUnit2.HeatRatedCapacity = 37.5m;
+                                    outdoorUnit2.HeatHighPressure = 2.59m;
+                                    outdoorUnit2.HeatLowPressure = 0.628m;
                                     outdoorUnit2.HeatFanCount = 1;
                                     outdoorUnit2.HeatFanRPM = 1000;
                                     outdoorUnit2.HeatInvCompRatedCycle = 70;
                                     outdoorUnit2.HeatInvCompMaxCycle = 100;
-                                    outdoorUnit2.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
+                                    outdoorUnit2.HeatInvExclusionCapacity = 41.6m;
                                     outdoorUnit2.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit2.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit2.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit2.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit2.RatedCirculation = 6501;
                                     outdoorUnit2.MaxCirculation = 7749;
                                     outdoorUnit2 = null;
@@ -282,22 +273,21 @@ namespace WindowsApplication1
                                     outdoorUnit3 = poutdoorUnit3;
                                     outdoorUnit3.HorsePower = 14;
                                     outdoorUnit3.CoolRatedCapacity = 40;
-                                    outdoorUnit3.CoolHighPressure = new decimal(2909, 0, 0, false, 3);
-                                    outdoorUnit3.CoolLowPressure = new decimal(819, 0, 0, false, 3);
+                                    outdoorUnit3.CoolHighPressure = 2.909m;
+                                    outdoorUnit3.CoolLowPressure = 0.819m;
                                     outdoorUnit3.CoolFanCount = 1;
                                     outdoorUnit3.CoolFanRPM = 970;
                                     outdoorUnit3.HeatRatedCapacity = 45;
-                                    outdoorUnit3.HeatHighPressure = new decimal(2712, 0, 0, false, 3);
-                                    outdoorUnit3.HeatLowPressure = new decimal(623, 0, 0, false, 3);
+                                    outdoorUnit3.HeatHighPressure = 2.712m;
+                                    outdoorUnit3.HeatLowPressure = 0.623m;
                                     outdoorUnit3.HeatFanCount = 1;
                                     outdoorUnit3.HeatFanRPM = 950;
-                                    // (825, 0, 0, false, 1) is 82.5.
-                                    outdoorUnit3.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit3.HeatInvCompRatedCycle = 82.5m;
                                     outdoorUnit3.HeatInvCompMaxCycle = 100;
                                     outdoorUnit3.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit3.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit3.ToRatedCapacitySurplusEnergy = new decimal(113, 0, 0, false, 2);
+                                    outdoorUnit3.ToRatedCapacitySurplusEnergy = 1.13m;
                                     outdoorUnit3.RatedCirculation = 8190;
                                     outdoorUnit3.MaxCirculation = 9240;
                                     outdoorUnit3 = null;
@@ -317,23 +307,21 @@ namespace WindowsApplication1
                                     outdoorUnit4 = poutdoorUnit4;
                                     outdoorUnit4.HorsePower = 16;
                                     outdoorUnit4.CoolRatedCapacity = 45;
-                                    outdoorUnit4.CoolHighPressure = new decimal(3002, 0, 0, false, 3);
-                                    outdoorUnit4.CoolLowPressure = new decimal(861, 0, 0, false, 3);
+                                    outdoorUnit4.CoolHighPressure = 3.002m;
+                                    outdoorUnit4.CoolLowPressure = 0.861m;
                                     outdoorUnit4.CoolFanCount = 1;
                                     outdoorUnit4.CoolFanRPM = 1000;
                                     outdoorUnit4.HeatRatedCapacity = 50;
-                                    outdoorUnit4.HeatHighPressure = new decimal(2787, 0, 0, false, 3);
-                                    // (6, 0, 0, false, 1) is 0.6.
-                                    outdoorUnit4.HeatLowPressure = new decimal(6, 0, 0, false, 1);
+                                    outdoorUnit4.HeatHighPressure = 2.787m;
+                                    outdoorUnit4.HeatLowPressure = 0.6m;
                                     outdoorUnit4.HeatFanCount = 1;
                                     outdoorUnit4.HeatFanRPM = 1000;
-                                    outdoorUnit4.HeatInvCompRatedCycle = new decimal(855, 0, 0, false, 1);
+                                    outdoorUnit4.HeatInvCompRatedCycle = 85.5m;
                                     outdoorUnit4.HeatInvCompMaxCycle = 100;
                                     outdoorUnit4.HeatInvExclusionCapacity = 60;
                                     outdoorUnit4.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit4.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    // (11, 0, 0, false, 1) is 1.1.
-                                    outdoorUnit4.ToRatedCapacitySurplusEnergy = new decimal(11, 0, 0, false, 1);
+                                    outdoorUnit4.ToRatedCapacitySurplusEnergy = 1.1m;
                                     outdoorUnit4.RatedCirculation = 8719;
                                     outdoorUnit4.MaxCirculation = 9589;
                                     outdoorUnit4 = null;
@@ -352,21 +340,21 @@ namespace WindowsApplication1
                                     outdoorUnit5 = poutdoorUnit5;
                                     outdoorUnit5.HorsePower = 18;
                                     outdoorUnit5.CoolRatedCapacity = 50;
-                                    outdoorUnit5.CoolHighPressure = new decimal(284, 0, 0, false, 2);
-                                    outdoorUnit5.CoolLowPressure = new decimal(801, 0, 0, false, 3);
+                                    outdoorUnit5.CoolHighPressure = 2.84m;
+                                    outdoorUnit5.CoolLowPressure = 0.801m;
                                     outdoorUnit5.CoolFanCount = 2;
                                     outdoorUnit5.CoolFanRPM = 700;
                                     outdoorUnit5.HeatRatedCapacity = 56;
-                                    outdoorUnit5.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
-                                    outdoorUnit5.HeatLowPressure = new decimal(626, 0, 0, false, 3);
+                                    outdoorUnit5.HeatHighPressure = 2.817m;
+                                    outdoorUnit5.HeatLowPressure = 0.626m;
                                     outdoorUnit5.HeatFanCount = 2;
                                     outdoorUnit5.HeatFanRPM = 670;
-                                    outdoorUnit5.HeatInvCompRatedCycle = new decimal(585, 0, 0, false, 1);
+                                    outdoorUnit5.HeatInvCompRatedCycle = 58.5m;
                                     outdoorUnit5.HeatInvCompMaxCycle = 100;
                                     outdoorUnit5.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
-                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity2 = new decimal(668, 0, 0, false, 1);
-                                    outdoorUnit5.ToRatedCapacitySurplusEnergy = new decimal(125, 0, 0, false, 2);
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity2 = 66.8m;
+                                    outdoorUnit5.ToRatedCapacitySurplusEnergy = 1.25m;
                                     outdoorUnit5.RatedCirculation = 9990;
                                     outdoorUnit5.MaxCirculation = 12480;
                                     outdoorUnit5 = null;
@@ -386,13 +374,13 @@ namespace WindowsApplication1
                                     outdoorUnit6 = poutdoorUnit6;
                                     outdoorUnit6.HorsePower = 20;
                                     outdoorUnit6.CoolRatedCapacity = 56;
-                                    outdoorUnit6.CoolHighPressure = new decimal(292, 0, 0, false, 2);
-                                    outdoorUnit6.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit6.CoolHighPressure = 2.92m;
+                                    outdoorUnit6.CoolLowPressure = 0.774m;
                                     outdoorUnit6.CoolFanCount = 2;
                                     outdoorUnit6.CoolFanRPM = 750;
                                     outdoorUnit6.HeatRatedCapacity = 63;
-                                    outdoorUnit6.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
-                                    outdoorUnit6.HeatLowPressure = new decimal(607, 0, 0, false, 3);
+                                    outdoorUnit6.HeatHighPressure = 2.872m;
+                                    outdoorUnit6.HeatLowPressure = 0.607m;
                                     outdoorUnit6.HeatFanCount = 2;
                                     outdoorUnit6.HeatFanRPM = 760;
                                     outdoorUnit6.HeatInvCompRatedCycle = 60;
@@ -400,7 +388,7 @@ namespace WindowsApplication1
                                     outdoorUnit6.HeatInvExclusionCapacity = 60;
                                     outdoorUnit6.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit6.HeatFixedVelocityExclusionCapacity2 = 74;
-                                    outdoorUnit6.ToRatedCapacitySurplusEnergy = new decimal(122, 0, 0, false, 2);
+                                    outdoorUnit6.ToRatedCapacitySurplusEnergy = 1.22m;
                                     outdoorUnit6.RatedCirculation = 10778;
                                     outdoorUnit6.MaxCirculation = 13178;
                                     outdoorUnit6 = null;
@@ -421,14 +409,14 @@ namespace WindowsApplication1
                                     poutdoorUnit7 = new PACOutdoorUnit();
                                     outdoorUnit7 = poutdoorUnit7;
                                     outdoorUnit7.HorsePower = 8;
-                                    outdoorUnit7.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
-                                    outdoorUnit7.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
-                                    outdoorUnit7.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit7.CoolRatedCapacity = 22.4m;
+                                    outdoorUnit7.CoolHighPressure = 2.815m;
+                                    outdoorUnit7.CoolLowPressure = 0.907m;
                                     outdoorUnit7.CoolFanCount = 1;
                                     outdoorUnit7.CoolFanRPM = 700;
                                     outdoorUnit7.HeatRatedCapacity = 25;
-                                    outdoorUnit7.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
-                                    outdoorUnit7.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit7.HeatHighPressure = 2.478m;
+                                    outdoorUnit7.HeatLowPressure = 0.686m;
                                     outdoorUnit7.HeatFanCount = 1;
                                     outdoorUnit7.HeatFanRPM = 540;
                                     outdoorUnit7.HeatInvCompRatedCycle = 72;
@@ -436,7 +424,7 @@ namespace WindowsApplication1
                                     outdoorUnit7.HeatInvExclusionCapacity = 60;
                                     outdoorUnit7.HeatFixedVelocityExclusionCapacity1 = 0;
                                     outdoorUnit7.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit7.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit7.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit7.RatedCirculation = 4320;
                                     outdoorUnit7.MaxCirculation = 4800;
                                     outdoorUnit7 = null;
@@ -459,21 +447,21 @@ namespace WindowsApplication1
                                     // several values (2.757 against 2.925 here, RatedCirculation
                                     // 5598 against 5819), so the two blocks are not
                                     // interchangeable.
-                                    outdoorUnit8.CoolHighPressure = new decimal(2757, 0, 0, false, 3);
-                                    outdoorUnit8.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit8.CoolHighPressure = 2.757m;
+                                    outdoorUnit8.CoolLowPressure = 0.825m;
                                     outdoorUnit8.CoolFanCount = 1;
                                     outdoorUnit8.CoolFanRPM = 730;
-                                    outdoorUnit8.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
-                                    outdoorUnit8.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
-                                    outdoorUnit8.HeatLowPressure = new decimal(685, 0, 0, false, 3);
+                                    outdoorUnit8.HeatRatedCapacity = 31.5m;
+                                    outdoorUnit8.HeatHighPressure = 2.746m;
+                                    outdoorUnit8.HeatLowPressure = 0.685m;
                                     outdoorUnit8.HeatFanCount = 1;
                                     outdoorUnit8.HeatFanRPM = 730;
-                                    outdoorUnit8.HeatInvCompRatedCycle = new decimal(393, 0, 0, false, 1);
+                                    outdoorUnit8.HeatInvCompRatedCycle = 39.3m;
                                     outdoorUnit8.HeatInvCompMaxCycle = 100;
                                     outdoorUnit8.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit8.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit8.ToRatedCapacitySurplusEnergy = new decimal(165, 0, 0, false, 2);
+                                    outdoorUnit8.ToRatedCapacitySurplusEnergy = 1.65m;
                                     outdoorUnit8.RatedCirculation = 5598;
                                     outdoorUnit8.MaxCirculation = 9240;
                                     outdoorUnit8 = null;
@@ -490,22 +478,22 @@ namespace WindowsApplication1
                                     poutdoorUnit9 = new PACOutdoorUnit();
                                     outdoorUnit9 = poutdoorUnit9;
                                     outdoorUnit9.HorsePower = 12;
-                                    outdoorUnit9.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
-                                    outdoorUnit9.CoolHighPressure = new decimal(2798, 0, 0, false, 3);
-                                    outdoorUnit9.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit9.CoolRatedCapacity = 33.5m;
+                                    outdoorUnit9.CoolHighPressure = 2.798m;
+                                    outdoorUnit9.CoolLowPressure = 0.864m;
                                     outdoorUnit9.CoolFanCount = 1;
                                     outdoorUnit9.CoolFanRPM = 900;
-                                    outdoorUnit9.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
-                                    outdoorUnit9.HeatHighPressure = new decimal(259, 0, 0, false, 2);
-                                    outdoorUnit9.HeatLowPressure = new decimal(663, 0, 0, false, 3);
+                                    outdoorUnit9.HeatRatedCapacity = 37.5m;
+                                    outdoorUnit9.HeatHighPressure = 2.59m;
+                                    outdoorUnit9.HeatLowPressure = 0.663m;
                                     outdoorUnit9.HeatFanCount = 1;
                                     outdoorUnit9.HeatFanRPM = 800;
-                                    outdoorUnit9.HeatInvCompRatedCycle = new decimal(522, 0, 0, false, 1);
+                                    outdoorUnit9.HeatInvCompRatedCycle = 52.2m;
                                     outdoorUnit9.HeatInvCompMaxCycle = 100;
                                     outdoorUnit9.HeatInvExclusionCapacity = 60;
                                     outdoorUnit9.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit9.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit9.ToRatedCapacitySurplusEnergy = new decimal(143, 0, 0, false, 2);
+                                    outdoorUnit9.ToRatedCapacitySurplusEnergy = 1.43m;
                                     outdoorUnit9.RatedCirculation = 6721;
                                     outdoorUnit9.MaxCirculation = 9589;
                                     outdoorUnit9 = null;
@@ -524,21 +512,21 @@ namespace WindowsApplication1
                                     outdoorUnit10 = poutdoorUnit10;
                                     outdoorUnit10.HorsePower = 14;
                                     outdoorUnit10.CoolRatedCapacity = 40;
-                                    outdoorUnit10.CoolHighPressure = new decimal(272, 0, 0, false, 2);
-                                    outdoorUnit10.CoolLowPressure = new decimal(826, 0, 0, false, 3);
+                                    outdoorUnit10.CoolHighPressure = 2.72m;
+                                    outdoorUnit10.CoolLowPressure = 0.826m;
                                     outdoorUnit10.CoolFanCount = 2;
                                     outdoorUnit10.CoolFanRPM = 650;
                                     outdoorUnit10.HeatRatedCapacity = 45;
-                                    outdoorUnit10.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
-                                    outdoorUnit10.HeatLowPressure = new decimal(676, 0, 0, false, 3);
+                                    outdoorUnit10.HeatHighPressure = 2.817m;
+                                    outdoorUnit10.HeatLowPressure = 0.676m;
                                     outdoorUnit10.HeatFanCount = 2;
                                     outdoorUnit10.HeatFanRPM = 550;
                                     outdoorUnit10.HeatInvCompRatedCycle = 75;
                                     outdoorUnit10.HeatInvCompMaxCycle = 100;
                                     outdoorUnit10.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit10.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit10.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit10.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit10.RatedCirculation = 7740;
                                     outdoorUnit10.MaxCirculation = 9240;
                                     outdoorUnit10 = null;
@@ -558,21 +546,21 @@ namespace WindowsApplication1
                                     outdoorUnit11 = poutdoorUnit11;
                                     outdoorUnit11.HorsePower = 16;
                                     outdoorUnit11.CoolRatedCapacity = 45;
-                                    outdoorUnit11.CoolHighPressure = new decimal(2746, 0, 0, false, 3);
-                                    outdoorUnit11.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit11.CoolHighPressure = 2.746m;
+                                    outdoorUnit11.CoolLowPressure = 0.774m;
                                     outdoorUnit11.CoolFanCount = 2;
                                     outdoorUnit11.CoolFanRPM = 720;
                                     outdoorUnit11.HeatRatedCapacity = 50;
-                                    outdoorUnit11.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
-                                    outdoorUnit11.HeatLowPressure = new decimal(654, 0, 0, false, 3);
+                                    outdoorUnit11.HeatHighPressure = 2.872m;
+                                    outdoorUnit11.HeatLowPressure = 0.654m;
                                     outdoorUnit11.HeatFanCount = 2;
                                     outdoorUnit11.HeatFanRPM = 600;
-                                    outdoorUnit11.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit11.HeatInvCompRatedCycle = 82.5m;
                                     outdoorUnit11.HeatInvCompMaxCycle = 100;
                                     outdoorUnit11.HeatInvExclusionCapacity = 60;
                                     outdoorUnit11.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit11.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit11.ToRatedCapacitySurplusEnergy = new decimal(112, 0, 0, false, 2);
+                                    outdoorUnit11.ToRatedCapacitySurplusEnergy = 1.12m;
                                     outdoorUnit11.RatedCirculation = 8539;
                                     outdoorUnit11.MaxCirculation = 9589;
                                     outdoorUnit11 = null;
@@ -614,9 +602,9 @@ namespace WindowsApplication1
                         outsideTemperature = pOutsideTemperature;
                         // outdoor unit CoolModel
                         outsideTemperature.CoolDB = dboutside;
-                        outsideTemperature.CoolWB = new decimal(24);
+                        outsideTemperature.CoolWB = 24m;
                         // outdoor unit HeatModel
-                        outsideTemperature.HeatDB = new decimal(7);
+                        outsideTemperature.HeatDB = 7m;
                         outsideTemperature.HeatWB = outsideHeatWB;
                         outsideTemperature = null;
 
@@ -624,12 +612,12 @@ namespace WindowsApplication1
                         insideTemperature = pInsideTemperature;
                         // The inside CoolDB is fixed at 27; the inside CoolWB is the column value
                         // CC.
-                        insideTemperature.CoolDB = new decimal(27);
+                        insideTemperature.CoolDB = 27m;
                         insideTemperature.CoolWB = CC;
                         insideTemperature.HeatDB = insideHeatDB;
-                        // (145, 0, 0, false, 1) is 14.5. Each of the four fields of both objects
-                        // is set on every cell, so no result depends on what Clear leaves in them.
-                        insideTemperature.HeatWB = new decimal(145, 0, 0, false, 1);
+                        // Each of the four fields of both objects is set on every cell, so no result
+                        // depends on what Clear leaves in them.
+                        insideTemperature.HeatWB = 14.5m;
                         insideTemperature = null;
                         // The integer ratio goes through a string to a decimal: 130 gives "130",
                         // which gives 130.
@@ -642,10 +630,10 @@ namespace WindowsApplication1
                         // The ratio is turned into a percentage with one decimal: 0.953 gives
                         // "95.3". This rounded string, not the raw ratio, is what sTemp is
                         // computed from below.
-                        coolCapacityRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, new decimal(100)), "0.0").ToString();
+                        coolCapacityRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, 100m), "0.0").ToString();
                         // The input ratio is scaled the same way; it feeds sInput and the
                         // RadioButton4 output.
-                        coolInputRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, new decimal(100)), "0.0").ToString();
+                        coolInputRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, 100m), "0.0").ToString();
                         if (RadioButton1.Checked)
                         {
                             // The key is total horsepower, Σ count × HP, so any mix with the same
@@ -1040,12 +1028,12 @@ namespace WindowsApplication1
             // The heat header lists the inside HeatDB values of dbinside3 (15 to 25, unevenly
             // spaced). It must be changed together with that array.
             s2.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
-            // These are the outside HeatWB values, one per row; (25, 0, 0, true, 1) is -2.5 and
-            // (75, 0, 0, false, 1) is 7.5. The rows use indices 0 to 12, as set by the j bound.
-            var wboutside3 = new[] { new decimal(-25), new decimal(-20), new decimal(-15), new decimal(-10), new decimal(-5), new decimal(25, 0, 0, true, 1), new decimal(0), new decimal(2), new decimal(5), new decimal(6), new decimal(75, 0, 0, false, 1), new decimal(10), new decimal(15), new decimal(18) };
+            // These are the outside HeatWB values, one per row. The rows use indices 0 to 12, as
+            // set by the j bound.
+            var wboutside3 = new[] { -25m, -20m, -15m, -10m, -5m, -2.5m, 0m, 2m, 5m, 6m, 7.5m, 10m, 15m, 18m };
             // These are the inside HeatDB values, one per column; m runs over indices 0 to 6,
             // matching the 7 entries.
-            var dbinside3 = new[] { new decimal(15), new decimal(17), new decimal(19), new decimal(20), new decimal(21), new decimal(23), new decimal(25) };
+            var dbinside3 = new[] { 15m, 17m, 19m, 20m, 21m, 23m, 25m };
             // The heat sweep restarts the ratio at 130, so both files hold the same 11 blocks in
             // the same order.
             n = 130;
@@ -1074,14 +1062,14 @@ namespace WindowsApplication1
                                     poutdoorUnit = new PACOutdoorUnit();
                                     outdoorUnit = poutdoorUnit;
                                     outdoorUnit.HorsePower = 8;
-                                    outdoorUnit.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
-                                    outdoorUnit.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
-                                    outdoorUnit.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit.CoolRatedCapacity = 22.4m;
+                                    outdoorUnit.CoolHighPressure = 2.815m;
+                                    outdoorUnit.CoolLowPressure = 0.907m;
                                     outdoorUnit.CoolFanCount = 1;
                                     outdoorUnit.CoolFanRPM = 700;
                                     outdoorUnit.HeatRatedCapacity = 25;
-                                    outdoorUnit.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
-                                    outdoorUnit.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit.HeatHighPressure = 2.478m;
+                                    outdoorUnit.HeatLowPressure = 0.686m;
                                     outdoorUnit.HeatFanCount = 1;
                                     outdoorUnit.HeatFanRPM = 540;
                                     outdoorUnit.HeatInvCompRatedCycle = 72;
@@ -1089,7 +1077,7 @@ namespace WindowsApplication1
                                     outdoorUnit.HeatInvExclusionCapacity = 60;
                                     outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
                                     outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit.RatedCirculation = 4320;
                                     outdoorUnit.MaxCirculation = 4800;
                                     outdoorUnit = null;
@@ -1106,21 +1094,21 @@ namespace WindowsApplication1
                                     outdoorUnit1 = poutdoorUnit1;
                                     outdoorUnit1.HorsePower = 10;
                                     outdoorUnit1.CoolRatedCapacity = 28;
-                                    outdoorUnit1.CoolHighPressure = new decimal(2925, 0, 0, false, 3);
-                                    outdoorUnit1.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit1.CoolHighPressure = 2.925m;
+                                    outdoorUnit1.CoolLowPressure = 0.825m;
                                     outdoorUnit1.CoolFanCount = 1;
                                     outdoorUnit1.CoolFanRPM = 730;
-                                    outdoorUnit1.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
-                                    outdoorUnit1.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
-                                    outdoorUnit1.HeatLowPressure = new decimal(639, 0, 0, false, 3);
+                                    outdoorUnit1.HeatRatedCapacity = 31.5m;
+                                    outdoorUnit1.HeatHighPressure = 2.746m;
+                                    outdoorUnit1.HeatLowPressure = 0.639m;
                                     outdoorUnit1.HeatFanCount = 1;
                                     outdoorUnit1.HeatFanRPM = 700;
                                     outdoorUnit1.HeatInvCompRatedCycle = 62;
                                     outdoorUnit1.HeatInvCompMaxCycle = 100;
-                                    outdoorUnit1.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
-                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit1.HeatInvExclusionCapacity = 41.6m;
+                                    outdoorUnit1.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit1.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit1.ToRatedCapacitySurplusEnergy = new decimal(127, 0, 0, false, 2);
+                                    outdoorUnit1.ToRatedCapacitySurplusEnergy = 1.27m;
                                     outdoorUnit1.RatedCirculation = 5819;
                                     outdoorUnit1.MaxCirculation = 7400;
                                     outdoorUnit1 = null;
@@ -1136,22 +1124,22 @@ namespace WindowsApplication1
                                     poutdoorUnit2 = new PACOutdoorUnit();
                                     outdoorUnit2 = poutdoorUnit2;
                                     outdoorUnit2.HorsePower = 12;
-                                    outdoorUnit2.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
-                                    outdoorUnit2.CoolHighPressure = new decimal(2823, 0, 0, false, 3);
-                                    outdoorUnit2.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit2.CoolRatedCapacity = 33.5m;
+                                    outdoorUnit2.CoolHighPressure = 2.823m;
+                                    outdoorUnit2.CoolLowPressure = 0.864m;
                                     outdoorUnit2.CoolFanCount = 1;
                                     outdoorUnit2.CoolFanRPM = 900;
-                                    outdoorUnit2.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
-                                    outdoorUnit2.HeatHighPressure = new decimal(259, 0, 0, false, 2);
-                                    outdoorUnit2.HeatLowPressure = new decimal(628, 0, 0, false, 3);
+                                    outdoorUnit2.HeatRatedCapacity = 37.5m;
+                                    outdoorUnit2.HeatHighPressure = 2.59m;
+                                    outdoorUnit2.HeatLowPressure = 0.628m;
                                     outdoorUnit2.HeatFanCount = 1;
                                     outdoorUnit2.HeatFanRPM = 1000;
                                     outdoorUnit2.HeatInvCompRatedCycle = 70;
                                     outdoorUnit2.HeatInvCompMaxCycle = 100;
-                                    outdoorUnit2.HeatInvExclusionCapacity = new decimal(416, 0, 0, false, 1);
+                                    outdoorUnit2.HeatInvExclusionCapacity = 41.6m;
                                     outdoorUnit2.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit2.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit2.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit2.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit2.RatedCirculation = 6501;
                                     outdoorUnit2.MaxCirculation = 7749;
                                     outdoorUnit2 = null;
@@ -1168,21 +1156,21 @@ namespace WindowsApplication1
                                     outdoorUnit3 = poutdoorUnit3;
                                     outdoorUnit3.HorsePower = 14;
                                     outdoorUnit3.CoolRatedCapacity = 40;
-                                    outdoorUnit3.CoolHighPressure = new decimal(2909, 0, 0, false, 3);
-                                    outdoorUnit3.CoolLowPressure = new decimal(819, 0, 0, false, 3);
+                                    outdoorUnit3.CoolHighPressure = 2.909m;
+                                    outdoorUnit3.CoolLowPressure = 0.819m;
                                     outdoorUnit3.CoolFanCount = 1;
                                     outdoorUnit3.CoolFanRPM = 970;
                                     outdoorUnit3.HeatRatedCapacity = 45;
-                                    outdoorUnit3.HeatHighPressure = new decimal(2712, 0, 0, false, 3);
-                                    outdoorUnit3.HeatLowPressure = new decimal(623, 0, 0, false, 3);
+                                    outdoorUnit3.HeatHighPressure = 2.712m;
+                                    outdoorUnit3.HeatLowPressure = 0.623m;
                                     outdoorUnit3.HeatFanCount = 1;
                                     outdoorUnit3.HeatFanRPM = 950;
-                                    outdoorUnit3.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit3.HeatInvCompRatedCycle = 82.5m;
                                     outdoorUnit3.HeatInvCompMaxCycle = 100;
                                     outdoorUnit3.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit3.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit3.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit3.ToRatedCapacitySurplusEnergy = new decimal(113, 0, 0, false, 2);
+                                    outdoorUnit3.ToRatedCapacitySurplusEnergy = 1.13m;
                                     outdoorUnit3.RatedCirculation = 8190;
                                     outdoorUnit3.MaxCirculation = 9240;
                                     outdoorUnit3 = null;
@@ -1199,21 +1187,21 @@ namespace WindowsApplication1
                                     outdoorUnit4 = poutdoorUnit4;
                                     outdoorUnit4.HorsePower = 16;
                                     outdoorUnit4.CoolRatedCapacity = 45;
-                                    outdoorUnit4.CoolHighPressure = new decimal(3002, 0, 0, false, 3);
-                                    outdoorUnit4.CoolLowPressure = new decimal(861, 0, 0, false, 3);
+                                    outdoorUnit4.CoolHighPressure = 3.002m;
+                                    outdoorUnit4.CoolLowPressure = 0.861m;
                                     outdoorUnit4.CoolFanCount = 1;
                                     outdoorUnit4.CoolFanRPM = 1000;
                                     outdoorUnit4.HeatRatedCapacity = 50;
-                                    outdoorUnit4.HeatHighPressure = new decimal(2787, 0, 0, false, 3);
-                                    outdoorUnit4.HeatLowPressure = new decimal(6, 0, 0, false, 1);
+                                    outdoorUnit4.HeatHighPressure = 2.787m;
+                                    outdoorUnit4.HeatLowPressure = 0.6m;
                                     outdoorUnit4.HeatFanCount = 1;
                                     outdoorUnit4.HeatFanRPM = 1000;
-                                    outdoorUnit4.HeatInvCompRatedCycle = new decimal(855, 0, 0, false, 1);
+                                    outdoorUnit4.HeatInvCompRatedCycle = 85.5m;
                                     outdoorUnit4.HeatInvCompMaxCycle = 100;
                                     outdoorUnit4.HeatInvExclusionCapacity = 60;
                                     outdoorUnit4.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit4.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit4.ToRatedCapacitySurplusEnergy = new decimal(11, 0, 0, false, 1);
+                                    outdoorUnit4.ToRatedCapacitySurplusEnergy = 1.1m;
                                     outdoorUnit4.RatedCirculation = 8719;
                                     outdoorUnit4.MaxCirculation = 9589;
                                     outdoorUnit4 = null;
@@ -1230,21 +1218,21 @@ namespace WindowsApplication1
                                     outdoorUnit5 = poutdoorUnit5;
                                     outdoorUnit5.HorsePower = 18;
                                     outdoorUnit5.CoolRatedCapacity = 50;
-                                    outdoorUnit5.CoolHighPressure = new decimal(284, 0, 0, false, 2);
-                                    outdoorUnit5.CoolLowPressure = new decimal(801, 0, 0, false, 3);
+                                    outdoorUnit5.CoolHighPressure = 2.84m;
+                                    outdoorUnit5.CoolLowPressure = 0.801m;
                                     outdoorUnit5.CoolFanCount = 2;
                                     outdoorUnit5.CoolFanRPM = 700;
                                     outdoorUnit5.HeatRatedCapacity = 56;
-                                    outdoorUnit5.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
-                                    outdoorUnit5.HeatLowPressure = new decimal(626, 0, 0, false, 3);
+                                    outdoorUnit5.HeatHighPressure = 2.817m;
+                                    outdoorUnit5.HeatLowPressure = 0.626m;
                                     outdoorUnit5.HeatFanCount = 2;
                                     outdoorUnit5.HeatFanRPM = 670;
-                                    outdoorUnit5.HeatInvCompRatedCycle = new decimal(585, 0, 0, false, 1);
+                                    outdoorUnit5.HeatInvCompRatedCycle = 58.5m;
                                     outdoorUnit5.HeatInvCompMaxCycle = 100;
                                     outdoorUnit5.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
-                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity2 = new decimal(668, 0, 0, false, 1);
-                                    outdoorUnit5.ToRatedCapacitySurplusEnergy = new decimal(125, 0, 0, false, 2);
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+                                    outdoorUnit5.HeatFixedVelocityExclusionCapacity2 = 66.8m;
+                                    outdoorUnit5.ToRatedCapacitySurplusEnergy = 1.25m;
                                     outdoorUnit5.RatedCirculation = 9990;
                                     outdoorUnit5.MaxCirculation = 12480;
                                     outdoorUnit5 = null;
@@ -1261,13 +1249,13 @@ namespace WindowsApplication1
                                     outdoorUnit6 = poutdoorUnit6;
                                     outdoorUnit6.HorsePower = 20;
                                     outdoorUnit6.CoolRatedCapacity = 56;
-                                    outdoorUnit6.CoolHighPressure = new decimal(292, 0, 0, false, 2);
-                                    outdoorUnit6.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit6.CoolHighPressure = 2.92m;
+                                    outdoorUnit6.CoolLowPressure = 0.774m;
                                     outdoorUnit6.CoolFanCount = 2;
                                     outdoorUnit6.CoolFanRPM = 750;
                                     outdoorUnit6.HeatRatedCapacity = 63;
-                                    outdoorUnit6.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
-                                    outdoorUnit6.HeatLowPressure = new decimal(607, 0, 0, false, 3);
+                                    outdoorUnit6.HeatHighPressure = 2.872m;
+                                    outdoorUnit6.HeatLowPressure = 0.607m;
                                     outdoorUnit6.HeatFanCount = 2;
                                     outdoorUnit6.HeatFanRPM = 760;
                                     outdoorUnit6.HeatInvCompRatedCycle = 60;
@@ -1275,7 +1263,7 @@ namespace WindowsApplication1
                                     outdoorUnit6.HeatInvExclusionCapacity = 60;
                                     outdoorUnit6.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit6.HeatFixedVelocityExclusionCapacity2 = 74;
-                                    outdoorUnit6.ToRatedCapacitySurplusEnergy = new decimal(122, 0, 0, false, 2);
+                                    outdoorUnit6.ToRatedCapacitySurplusEnergy = 1.22m;
                                     outdoorUnit6.RatedCirculation = 10778;
                                     outdoorUnit6.MaxCirculation = 13178;
                                     outdoorUnit6 = null;
@@ -1294,14 +1282,14 @@ namespace WindowsApplication1
                                     poutdoorUnit7 = new PACOutdoorUnit();
                                     outdoorUnit7 = poutdoorUnit7;
                                     outdoorUnit7.HorsePower = 8;
-                                    outdoorUnit7.CoolRatedCapacity = new decimal(224, 0, 0, false, 1);
-                                    outdoorUnit7.CoolHighPressure = new decimal(2815, 0, 0, false, 3);
-                                    outdoorUnit7.CoolLowPressure = new decimal(907, 0, 0, false, 3);
+                                    outdoorUnit7.CoolRatedCapacity = 22.4m;
+                                    outdoorUnit7.CoolHighPressure = 2.815m;
+                                    outdoorUnit7.CoolLowPressure = 0.907m;
                                     outdoorUnit7.CoolFanCount = 1;
                                     outdoorUnit7.CoolFanRPM = 700;
                                     outdoorUnit7.HeatRatedCapacity = 25;
-                                    outdoorUnit7.HeatHighPressure = new decimal(2478, 0, 0, false, 3);
-                                    outdoorUnit7.HeatLowPressure = new decimal(686, 0, 0, false, 3);
+                                    outdoorUnit7.HeatHighPressure = 2.478m;
+                                    outdoorUnit7.HeatLowPressure = 0.686m;
                                     outdoorUnit7.HeatFanCount = 1;
                                     outdoorUnit7.HeatFanRPM = 540;
                                     outdoorUnit7.HeatInvCompRatedCycle = 72;
@@ -1309,7 +1297,7 @@ namespace WindowsApplication1
                                     outdoorUnit7.HeatInvExclusionCapacity = 60;
                                     outdoorUnit7.HeatFixedVelocityExclusionCapacity1 = 0;
                                     outdoorUnit7.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit7.ToRatedCapacitySurplusEnergy = new decimal(111, 0, 0, false, 2);
+                                    outdoorUnit7.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit7.RatedCirculation = 4320;
                                     outdoorUnit7.MaxCirculation = 4800;
                                     outdoorUnit7 = null;
@@ -1326,21 +1314,21 @@ namespace WindowsApplication1
                                     outdoorUnit8 = poutdoorUnit8;
                                     outdoorUnit8.HorsePower = 10;
                                     outdoorUnit8.CoolRatedCapacity = 28;
-                                    outdoorUnit8.CoolHighPressure = new decimal(2757, 0, 0, false, 3);
-                                    outdoorUnit8.CoolLowPressure = new decimal(825, 0, 0, false, 3);
+                                    outdoorUnit8.CoolHighPressure = 2.757m;
+                                    outdoorUnit8.CoolLowPressure = 0.825m;
                                     outdoorUnit8.CoolFanCount = 1;
                                     outdoorUnit8.CoolFanRPM = 730;
-                                    outdoorUnit8.HeatRatedCapacity = new decimal(315, 0, 0, false, 1);
-                                    outdoorUnit8.HeatHighPressure = new decimal(2746, 0, 0, false, 3);
-                                    outdoorUnit8.HeatLowPressure = new decimal(685, 0, 0, false, 3);
+                                    outdoorUnit8.HeatRatedCapacity = 31.5m;
+                                    outdoorUnit8.HeatHighPressure = 2.746m;
+                                    outdoorUnit8.HeatLowPressure = 0.685m;
                                     outdoorUnit8.HeatFanCount = 1;
                                     outdoorUnit8.HeatFanRPM = 730;
-                                    outdoorUnit8.HeatInvCompRatedCycle = new decimal(393, 0, 0, false, 1);
+                                    outdoorUnit8.HeatInvCompRatedCycle = 39.3m;
                                     outdoorUnit8.HeatInvCompMaxCycle = 100;
                                     outdoorUnit8.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit8.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit8.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit8.ToRatedCapacitySurplusEnergy = new decimal(165, 0, 0, false, 2);
+                                    outdoorUnit8.ToRatedCapacitySurplusEnergy = 1.65m;
                                     outdoorUnit8.RatedCirculation = 5598;
                                     outdoorUnit8.MaxCirculation = 9240;
                                     outdoorUnit8 = null;
@@ -1356,22 +1344,22 @@ namespace WindowsApplication1
                                     poutdoorUnit9 = new PACOutdoorUnit();
                                     outdoorUnit9 = poutdoorUnit9;
                                     outdoorUnit9.HorsePower = 12;
-                                    outdoorUnit9.CoolRatedCapacity = new decimal(335, 0, 0, false, 1);
-                                    outdoorUnit9.CoolHighPressure = new decimal(2798, 0, 0, false, 3);
-                                    outdoorUnit9.CoolLowPressure = new decimal(864, 0, 0, false, 3);
+                                    outdoorUnit9.CoolRatedCapacity = 33.5m;
+                                    outdoorUnit9.CoolHighPressure = 2.798m;
+                                    outdoorUnit9.CoolLowPressure = 0.864m;
                                     outdoorUnit9.CoolFanCount = 1;
                                     outdoorUnit9.CoolFanRPM = 900;
-                                    outdoorUnit9.HeatRatedCapacity = new decimal(375, 0, 0, false, 1);
-                                    outdoorUnit9.HeatHighPressure = new decimal(259, 0, 0, false, 2);
-                                    outdoorUnit9.HeatLowPressure = new decimal(663, 0, 0, false, 3);
+                                    outdoorUnit9.HeatRatedCapacity = 37.5m;
+                                    outdoorUnit9.HeatHighPressure = 2.59m;
+                                    outdoorUnit9.HeatLowPressure = 0.663m;
                                     outdoorUnit9.HeatFanCount = 1;
                                     outdoorUnit9.HeatFanRPM = 800;
-                                    outdoorUnit9.HeatInvCompRatedCycle = new decimal(522, 0, 0, false, 1);
+                                    outdoorUnit9.HeatInvCompRatedCycle = 52.2m;
                                     outdoorUnit9.HeatInvCompMaxCycle = 100;
                                     outdoorUnit9.HeatInvExclusionCapacity = 60;
                                     outdoorUnit9.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit9.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit9.ToRatedCapacitySurplusEnergy = new decimal(143, 0, 0, false, 2);
+                                    outdoorUnit9.ToRatedCapacitySurplusEnergy = 1.43m;
                                     outdoorUnit9.RatedCirculation = 6721;
                                     outdoorUnit9.MaxCirculation = 9589;
                                     outdoorUnit9 = null;
@@ -1388,21 +1376,21 @@ namespace WindowsApplication1
                                     outdoorUnit10 = poutdoorUnit10;
                                     outdoorUnit10.HorsePower = 14;
                                     outdoorUnit10.CoolRatedCapacity = 40;
-                                    outdoorUnit10.CoolHighPressure = new decimal(272, 0, 0, false, 2);
-                                    outdoorUnit10.CoolLowPressure = new decimal(826, 0, 0, false, 3);
+                                    outdoorUnit10.CoolHighPressure = 2.72m;
+                                    outdoorUnit10.CoolLowPressure = 0.826m;
                                     outdoorUnit10.CoolFanCount = 2;
                                     outdoorUnit10.CoolFanRPM = 650;
                                     outdoorUnit10.HeatRatedCapacity = 45;
-                                    outdoorUnit10.HeatHighPressure = new decimal(2817, 0, 0, false, 3);
-                                    outdoorUnit10.HeatLowPressure = new decimal(676, 0, 0, false, 3);
+                                    outdoorUnit10.HeatHighPressure = 2.817m;
+                                    outdoorUnit10.HeatLowPressure = 0.676m;
                                     outdoorUnit10.HeatFanCount = 2;
                                     outdoorUnit10.HeatFanRPM = 550;
                                     outdoorUnit10.HeatInvCompRatedCycle = 75;
                                     outdoorUnit10.HeatInvCompMaxCycle = 100;
                                     outdoorUnit10.HeatInvExclusionCapacity = 60;
-                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity1 = new decimal(668, 0, 0, false, 1);
+                                    outdoorUnit10.HeatFixedVelocityExclusionCapacity1 = 66.8m;
                                     outdoorUnit10.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit10.ToRatedCapacitySurplusEnergy = new decimal(119, 0, 0, false, 2);
+                                    outdoorUnit10.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit10.RatedCirculation = 7740;
                                     outdoorUnit10.MaxCirculation = 9240;
                                     outdoorUnit10 = null;
@@ -1419,21 +1407,21 @@ namespace WindowsApplication1
                                     outdoorUnit11 = poutdoorUnit11;
                                     outdoorUnit11.HorsePower = 16;
                                     outdoorUnit11.CoolRatedCapacity = 45;
-                                    outdoorUnit11.CoolHighPressure = new decimal(2746, 0, 0, false, 3);
-                                    outdoorUnit11.CoolLowPressure = new decimal(774, 0, 0, false, 3);
+                                    outdoorUnit11.CoolHighPressure = 2.746m;
+                                    outdoorUnit11.CoolLowPressure = 0.774m;
                                     outdoorUnit11.CoolFanCount = 2;
                                     outdoorUnit11.CoolFanRPM = 720;
                                     outdoorUnit11.HeatRatedCapacity = 50;
-                                    outdoorUnit11.HeatHighPressure = new decimal(2872, 0, 0, false, 3);
-                                    outdoorUnit11.HeatLowPressure = new decimal(654, 0, 0, false, 3);
+                                    outdoorUnit11.HeatHighPressure = 2.872m;
+                                    outdoorUnit11.HeatLowPressure = 0.654m;
                                     outdoorUnit11.HeatFanCount = 2;
                                     outdoorUnit11.HeatFanRPM = 600;
-                                    outdoorUnit11.HeatInvCompRatedCycle = new decimal(825, 0, 0, false, 1);
+                                    outdoorUnit11.HeatInvCompRatedCycle = 82.5m;
                                     outdoorUnit11.HeatInvCompMaxCycle = 100;
                                     outdoorUnit11.HeatInvExclusionCapacity = 60;
                                     outdoorUnit11.HeatFixedVelocityExclusionCapacity1 = 74;
                                     outdoorUnit11.HeatFixedVelocityExclusionCapacity2 = 0;
-                                    outdoorUnit11.ToRatedCapacitySurplusEnergy = new decimal(112, 0, 0, false, 2);
+                                    outdoorUnit11.ToRatedCapacitySurplusEnergy = 1.12m;
                                     outdoorUnit11.RatedCirculation = 8539;
                                     outdoorUnit11.MaxCirculation = 9589;
                                     outdoorUnit11 = null;
@@ -1469,21 +1457,21 @@ namespace WindowsApplication1
                         pOutsideTemperature = PACCalClass.OutsideTemperature;
                         outsideTemperature = pOutsideTemperature;
                         outsideTemperature.CoolDB = dboutside;
-                        outsideTemperature.CoolWB = new decimal(24);
+                        outsideTemperature.CoolWB = 24m;
                         // The outside HeatDB is fixed at 7 for every cell; only the wet-bulb value
                         // comes from the row.
-                        outsideTemperature.HeatDB = new decimal(7);
+                        outsideTemperature.HeatDB = 7m;
                         outsideTemperature.HeatWB = outsideHeatWB;
                         outsideTemperature = null;
 
                         pInsideTemperature = PACCalClass.InsideTemperature;
                         insideTemperature = pInsideTemperature;
-                        insideTemperature.CoolDB = new decimal(27);
+                        insideTemperature.CoolDB = 27m;
                         insideTemperature.CoolWB = CC;
                         insideTemperature.HeatDB = insideHeatDB;
                         // The inside HeatWB is fixed at 14.5, and the inside HeatDB is the column
                         // value.
-                        insideTemperature.HeatWB = new decimal(145, 0, 0, false, 1);
+                        insideTemperature.HeatWB = 14.5m;
                         insideTemperature = null;
                         sTemp = Conversions.ToString(n);
                         // Only the heat ratio property is set in this sweep.
@@ -1491,8 +1479,8 @@ namespace WindowsApplication1
                         PACCalClass.StartCalculation();
 
                         // The heat ratios become one-decimal percentages: 0.8 gives "80.0".
-                        heatCapacityRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,new decimal(100)), "0.0").ToString();
-                        heatInputRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,new decimal(100)), "0.0").ToString();
+                        heatCapacityRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,100m), "0.0").ToString();
+                        heatInputRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,100m), "0.0").ToString();
                         if (RadioButton1.Checked)
                         {
                             // This uses the same total-horsepower key and combo mapping as the
