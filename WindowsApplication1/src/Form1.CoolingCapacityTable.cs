@@ -534,8 +534,8 @@ namespace WindowsApplication1
                     // 0.9234 becomes 92.34 and is written as "92.3". Strings.Format uses the
                     // current culture, so with a comma decimal separator the value itself contains
                     // a comma and the CSV columns shift.
-                    string capacityText = Strings.Format(decimal.Multiply(calculation.CoolCapacityRatio, 100M), "0.0").ToString();
-                    string inputText = Strings.Format(decimal.Multiply(calculation.CoolInputRatio, 100M), "0.0").ToString();
+                    string capacityText = Strings.Format(decimal.Multiply(calculation.CoolCapacityRatio, 100M), "0.0");
+                    string inputText = Strings.Format(decimal.Multiply(calculation.CoolInputRatio, 100M), "0.0");
                     string outdoorText = Conversions.ToString(outdoorDB);
                     // The first column is recognised by its value, not by j == 0, so the row label
                     // is written only while indoorWBs starts with 14. Every later cell is prefixed

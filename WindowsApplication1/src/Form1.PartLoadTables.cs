@@ -494,11 +494,11 @@ namespace WindowsApplication1
 				calculation.StartCalculation();
 
 				//Storage /  Get calculation results
-				string coolCapacityText = Strings.Format(calculation.CoolCapacityRatio * 100, "0.00").ToString();
+				string coolCapacityText = Strings.Format(calculation.CoolCapacityRatio * 100, "0.00");
 				// Both results are ratios scaled to percent with two decimals; 0.8534 becomes
 				// "85.34". Strings.Format follows the current culture, so the decimal separator in
 				// the file does too.
-				string coolInputText = Strings.Format(calculation.CoolInputRatio * 100, "0.00").ToString();
+				string coolInputText = Strings.Format(calculation.CoolInputRatio * 100, "0.00");
 
 				//Output to file
 				coolWriter.Write(" ," + coolRatioText + " , " + coolCapacityText + " ," + coolInputText);
@@ -938,10 +938,10 @@ namespace WindowsApplication1
 				calculation.StartCalculation();
 
 				//Storage /  Get calculation results
-				string heatCapacityText = Strings.Format(calculation.HeatCapacityRatio * 100, "0.00").ToString();
+				string heatCapacityText = Strings.Format(calculation.HeatCapacityRatio * 100, "0.00");
 				// Same percent scaling and two-decimal format as the cooling results; 1.0215
 				// becomes "102.15".
-				string heatInputText = Strings.Format(calculation.HeatInputRatio * 100, "0.00").ToString();
+				string heatInputText = Strings.Format(calculation.HeatInputRatio * 100, "0.00");
 
 				//Output to file
 				heatWriter.Write(" ," + heatRatioText + " ," + heatCapacityText + " ," + heatInputText);

@@ -630,10 +630,10 @@ namespace WindowsApplication1
                         // The ratio is turned into a percentage with one decimal: 0.953 gives
                         // "95.3". This rounded string, not the raw ratio, is what sTemp is
                         // computed from below.
-                        coolCapacityRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, 100m), "0.0").ToString();
+                        coolCapacityRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, 100m), "0.0");
                         // The input ratio is scaled the same way; it feeds sInput and the
                         // RadioButton4 output.
-                        coolInputRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, 100m), "0.0").ToString();
+                        coolInputRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, 100m), "0.0");
                         if (RadioButton1.Checked)
                         {
                             // The key is total horsepower, Σ count × HP, so any mix with the same
@@ -1479,8 +1479,8 @@ namespace WindowsApplication1
                         PACCalClass.StartCalculation();
 
                         // The heat ratios become one-decimal percentages: 0.8 gives "80.0".
-                        heatCapacityRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,100m), "0.0").ToString();
-                        heatInputRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,100m), "0.0").ToString();
+                        heatCapacityRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,100m), "0.0");
+                        heatInputRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,100m), "0.0");
                         if (RadioButton1.Checked)
                         {
                             // This uses the same total-horsepower key and combo mapping as the

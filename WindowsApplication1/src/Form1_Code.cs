@@ -80,7 +80,7 @@ public partial class Form1 : Form {
 		// steps, with mm3 divided by 1,000,000. Example: an 8 mm tube, 1000 mm, 4 rows and 20
 		// steps give 16 x 3.14 x 1000 x 80 / 1e6 = "4.02". The range checks below compare this
 		// rounded string, not the raw value.
-		string tubeVolume = Strings.Format(Math.Pow(TubeSize / 2d, 2d) * 3.14 * tubeSheetDistance * N * step / 1000000d, "0.00").ToString();
+		string tubeVolume = Strings.Format(Math.Pow(TubeSize / 2d, 2d) * 3.14 * tubeSheetDistance * N * step / 1000000d, "0.00");
 		ResultVolume.Text = tubeVolume;
 
 		if (RadioButton5.Checked) {
@@ -234,7 +234,7 @@ public partial class Form1 : Form {
 
 		// Written to the working directory under a fixed name, overwriting any existing file.
 		sw = new("Tempheat.csv");
-		sw.WriteLine("System capacity: " + Strings.Format(SystemCapacity, "0").ToString() + " HP" + ",,,,,,,Ver1.00  Apr 2012");
+		sw.WriteLine("System capacity: " + Strings.Format(SystemCapacity, "0") + " HP" + ",,,,,,,Ver1.00  Apr 2012");
 		sw.WriteLine("Inside diameter of HEX: " + Tube_size_TB.Text + " mm");
 		sw.WriteLine("Distance between tube sheets: " + Tube_sheet_TB.Text + " mm");
 		sw.WriteLine("No of paths: " + No_path_TB.Text);
@@ -478,7 +478,7 @@ public partial class Form1 : Form {
 					// Reported capacity is the ratio times the combination's rated heating
 					// capacity, e.g. 0.9 x 63 = 56.7 for the 20 HP choice.
 					double value = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
-					CAP = Strings.Format(value, "0.0").ToString();
+					CAP = Strings.Format(value, "0.0");
 				}
 				string wb = Conversions.ToString(outdoor_env_dbtemp);
 
@@ -522,14 +522,14 @@ public partial class Form1 : Form {
 						HeatCapaTxt.Text = "NG";
 					} else {
 						double value3 = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
-						HeatCapaTxt.Text = Strings.Format(value3, "0.0").ToString();
+						HeatCapaTxt.Text = Strings.Format(value3, "0.0");
 					}
 
 					if (COP_T < 40d || ngCount > 0m) {
 						CoolCapaTxt.Text = "NG";
 					} else {
 						double value4 = Convert.ToDouble(calculation.CoolCapacityRatio) * Conversions.ToDouble(COOL_CAP);
-						CoolCapaTxt.Text = Strings.Format(value4, "0.0").ToString();
+						CoolCapaTxt.Text = Strings.Format(value4, "0.0");
 					}
 					calculation.Clear();
 				} else {
