@@ -74,31 +74,25 @@ namespace WindowsApplication1
 							// edit to a unit here must be made there too, or the two tables
 							// describe different systems.
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-
-							unit.HorsePower = 8;
-							unit.CoolRatedCapacity = 22.4m;
-							unit.CoolHighPressure = 2.815m;
-							unit.CoolLowPressure = 0.907m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 700;
-							unit.HeatRatedCapacity = 25;
-							unit.HeatHighPressure = 2.478m;
-							unit.HeatLowPressure = 0.686m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 540;
-							unit.HeatInvCompRatedCycle = 72;
-							unit.HeatInvCompMaxCycle = 80;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 0;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.11m;
-							unit.RatedCirculation = 4320;
-							unit.MaxCirculation = 4800;
-							// Only the alias is cleared here. The object is still held by
-							// outdoorUnit, and that is what AddOutdoorUnit receives, so nulling
-							// unit changes nothing that is added.
-							unit = null;
+							outdoorUnit.HorsePower = 8;
+							outdoorUnit.CoolRatedCapacity = 22.4m;
+							outdoorUnit.CoolHighPressure = 2.815m;
+							outdoorUnit.CoolLowPressure = 0.907m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 700;
+							outdoorUnit.HeatRatedCapacity = 25;
+							outdoorUnit.HeatHighPressure = 2.478m;
+							outdoorUnit.HeatLowPressure = 0.686m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 540;
+							outdoorUnit.HeatInvCompRatedCycle = 72;
+							outdoorUnit.HeatInvCompMaxCycle = 80;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
+							outdoorUnit.RatedCirculation = 4320;
+							outdoorUnit.MaxCirculation = 4800;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -110,27 +104,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 10;
-							unit.CoolRatedCapacity = 28;
-							unit.CoolHighPressure = 2.925m;
-							unit.CoolLowPressure = 0.825m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 730;
-							unit.HeatRatedCapacity = 31.5m;
-							unit.HeatHighPressure = 2.746m;
-							unit.HeatLowPressure = 0.639m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 700;
-							unit.HeatInvCompRatedCycle = 62;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 41.6m;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.27m;
-							unit.RatedCirculation = 5819;
-							unit.MaxCirculation = 7400;
-							unit = null;
+							outdoorUnit.HorsePower = 10;
+							outdoorUnit.CoolRatedCapacity = 28;
+							outdoorUnit.CoolHighPressure = 2.925m;
+							outdoorUnit.CoolLowPressure = 0.825m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 730;
+							outdoorUnit.HeatRatedCapacity = 31.5m;
+							outdoorUnit.HeatHighPressure = 2.746m;
+							outdoorUnit.HeatLowPressure = 0.639m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 700;
+							outdoorUnit.HeatInvCompRatedCycle = 62;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 41.6m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.27m;
+							outdoorUnit.RatedCirculation = 5819;
+							outdoorUnit.MaxCirculation = 7400;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -140,27 +132,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 12;
-							unit.CoolRatedCapacity = 33.5m;
-							unit.CoolHighPressure = 2.823m;
-							unit.CoolLowPressure = 0.864m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 900;
-							unit.HeatRatedCapacity = 37.5m;
-							unit.HeatHighPressure = 2.59m;
-							unit.HeatLowPressure = 0.628m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 1000;
-							unit.HeatInvCompRatedCycle = 70;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 41.6m;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.19m;
-							unit.RatedCirculation = 6501;
-							unit.MaxCirculation = 7749;
-							unit = null;
+							outdoorUnit.HorsePower = 12;
+							outdoorUnit.CoolRatedCapacity = 33.5m;
+							outdoorUnit.CoolHighPressure = 2.823m;
+							outdoorUnit.CoolLowPressure = 0.864m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 900;
+							outdoorUnit.HeatRatedCapacity = 37.5m;
+							outdoorUnit.HeatHighPressure = 2.59m;
+							outdoorUnit.HeatLowPressure = 0.628m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 1000;
+							outdoorUnit.HeatInvCompRatedCycle = 70;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 41.6m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.19m;
+							outdoorUnit.RatedCirculation = 6501;
+							outdoorUnit.MaxCirculation = 7749;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -170,27 +160,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 14;
-							unit.CoolRatedCapacity = 40;
-							unit.CoolHighPressure = 2.909m;
-							unit.CoolLowPressure = 0.819m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 970;
-							unit.HeatRatedCapacity = 45;
-							unit.HeatHighPressure = 2.712m;
-							unit.HeatLowPressure = 0.623m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 950;
-							unit.HeatInvCompRatedCycle = 82.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.13m;
-							unit.RatedCirculation = 8190;
-							unit.MaxCirculation = 9240;
-							unit = null;
+							outdoorUnit.HorsePower = 14;
+							outdoorUnit.CoolRatedCapacity = 40;
+							outdoorUnit.CoolHighPressure = 2.909m;
+							outdoorUnit.CoolLowPressure = 0.819m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 970;
+							outdoorUnit.HeatRatedCapacity = 45;
+							outdoorUnit.HeatHighPressure = 2.712m;
+							outdoorUnit.HeatLowPressure = 0.623m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 950;
+							outdoorUnit.HeatInvCompRatedCycle = 82.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.13m;
+							outdoorUnit.RatedCirculation = 8190;
+							outdoorUnit.MaxCirculation = 9240;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -200,27 +188,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 16;
-							unit.CoolRatedCapacity = 45;
-							unit.CoolHighPressure = 3.002m;
-							unit.CoolLowPressure = 0.861m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 1000;
-							unit.HeatRatedCapacity = 50;
-							unit.HeatHighPressure = 2.787m;
-							unit.HeatLowPressure = 0.6m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 1000;
-							unit.HeatInvCompRatedCycle = 85.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.1m;
-							unit.RatedCirculation = 8719;
-							unit.MaxCirculation = 9589;
-							unit = null;
+							outdoorUnit.HorsePower = 16;
+							outdoorUnit.CoolRatedCapacity = 45;
+							outdoorUnit.CoolHighPressure = 3.002m;
+							outdoorUnit.CoolLowPressure = 0.861m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 1000;
+							outdoorUnit.HeatRatedCapacity = 50;
+							outdoorUnit.HeatHighPressure = 2.787m;
+							outdoorUnit.HeatLowPressure = 0.6m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 1000;
+							outdoorUnit.HeatInvCompRatedCycle = 85.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.1m;
+							outdoorUnit.RatedCirculation = 8719;
+							outdoorUnit.MaxCirculation = 9589;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -230,30 +216,28 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 18;
-							unit.CoolRatedCapacity = 50;
-							unit.CoolHighPressure = 2.84m;
-							unit.CoolLowPressure = 0.801m;
+							outdoorUnit.HorsePower = 18;
+							outdoorUnit.CoolRatedCapacity = 50;
+							outdoorUnit.CoolHighPressure = 2.84m;
+							outdoorUnit.CoolLowPressure = 0.801m;
 							// From 18 HP up in this series the data sets two fans for both modes
 							// and nonzero values for both fixed velocity exclusion capacities. The
 							// smaller sizes set one fan.
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 700;
-							unit.HeatRatedCapacity = 56;
-							unit.HeatHighPressure = 2.817m;
-							unit.HeatLowPressure = 0.626m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 670;
-							unit.HeatInvCompRatedCycle = 58.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 66.8m;
-							unit.ToRatedCapacitySurplusEnergy = 1.25m;
-							unit.RatedCirculation = 9990;
-							unit.MaxCirculation = 12480;
-							unit = null;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 700;
+							outdoorUnit.HeatRatedCapacity = 56;
+							outdoorUnit.HeatHighPressure = 2.817m;
+							outdoorUnit.HeatLowPressure = 0.626m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 670;
+							outdoorUnit.HeatInvCompRatedCycle = 58.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 66.8m;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.25m;
+							outdoorUnit.RatedCirculation = 9990;
+							outdoorUnit.MaxCirculation = 12480;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -263,27 +247,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 20;
-							unit.CoolRatedCapacity = 56;
-							unit.CoolHighPressure = 2.92m;
-							unit.CoolLowPressure = 0.774m;
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 750;
-							unit.HeatRatedCapacity = 63;
-							unit.HeatHighPressure = 2.872m;
-							unit.HeatLowPressure = 0.607m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 760;
-							unit.HeatInvCompRatedCycle = 60;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 74;
-							unit.ToRatedCapacitySurplusEnergy = 1.22m;
-							unit.RatedCirculation = 10778;
-							unit.MaxCirculation = 13178;
-							unit = null;
+							outdoorUnit.HorsePower = 20;
+							outdoorUnit.CoolRatedCapacity = 56;
+							outdoorUnit.CoolHighPressure = 2.92m;
+							outdoorUnit.CoolLowPressure = 0.774m;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 750;
+							outdoorUnit.HeatRatedCapacity = 63;
+							outdoorUnit.HeatHighPressure = 2.872m;
+							outdoorUnit.HeatLowPressure = 0.607m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 760;
+							outdoorUnit.HeatInvCompRatedCycle = 60;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 74;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.22m;
+							outdoorUnit.RatedCirculation = 10778;
+							outdoorUnit.MaxCirculation = 13178;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -299,27 +281,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 8;
-							unit.CoolRatedCapacity = 22.4m;
-							unit.CoolHighPressure = 2.815m;
-							unit.CoolLowPressure = 0.907m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 700;
-							unit.HeatRatedCapacity = 25;
-							unit.HeatHighPressure = 2.478m;
-							unit.HeatLowPressure = 0.686m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 540;
-							unit.HeatInvCompRatedCycle = 72;
-							unit.HeatInvCompMaxCycle = 80;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 0;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.11m;
-							unit.RatedCirculation = 4320;
-							unit.MaxCirculation = 4800;
-							unit = null;
+							outdoorUnit.HorsePower = 8;
+							outdoorUnit.CoolRatedCapacity = 22.4m;
+							outdoorUnit.CoolHighPressure = 2.815m;
+							outdoorUnit.CoolLowPressure = 0.907m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 700;
+							outdoorUnit.HeatRatedCapacity = 25;
+							outdoorUnit.HeatHighPressure = 2.478m;
+							outdoorUnit.HeatLowPressure = 0.686m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 540;
+							outdoorUnit.HeatInvCompRatedCycle = 72;
+							outdoorUnit.HeatInvCompMaxCycle = 80;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
+							outdoorUnit.RatedCirculation = 4320;
+							outdoorUnit.MaxCirculation = 4800;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -329,27 +309,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 10;
-							unit.CoolRatedCapacity = 28;
-							unit.CoolHighPressure = 2.757m;
-							unit.CoolLowPressure = 0.825m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 730;
-							unit.HeatRatedCapacity = 31.5m;
-							unit.HeatHighPressure = 2.746m;
-							unit.HeatLowPressure = 0.685m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 730;
-							unit.HeatInvCompRatedCycle = 39.3m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.65m;
-							unit.RatedCirculation = 5598;
-							unit.MaxCirculation = 9240;
-							unit = null;
+							outdoorUnit.HorsePower = 10;
+							outdoorUnit.CoolRatedCapacity = 28;
+							outdoorUnit.CoolHighPressure = 2.757m;
+							outdoorUnit.CoolLowPressure = 0.825m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 730;
+							outdoorUnit.HeatRatedCapacity = 31.5m;
+							outdoorUnit.HeatHighPressure = 2.746m;
+							outdoorUnit.HeatLowPressure = 0.685m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 730;
+							outdoorUnit.HeatInvCompRatedCycle = 39.3m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.65m;
+							outdoorUnit.RatedCirculation = 5598;
+							outdoorUnit.MaxCirculation = 9240;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -359,27 +337,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 12;
-							unit.CoolRatedCapacity = 33.5m;
-							unit.CoolHighPressure = 2.798m;
-							unit.CoolLowPressure = 0.864m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 900;
-							unit.HeatRatedCapacity = 37.5m;
-							unit.HeatHighPressure = 2.59m;
-							unit.HeatLowPressure = 0.663m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 800;
-							unit.HeatInvCompRatedCycle = 52.2m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.43m;
-							unit.RatedCirculation = 6721;
-							unit.MaxCirculation = 9589;
-							unit = null;
+							outdoorUnit.HorsePower = 12;
+							outdoorUnit.CoolRatedCapacity = 33.5m;
+							outdoorUnit.CoolHighPressure = 2.798m;
+							outdoorUnit.CoolLowPressure = 0.864m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 900;
+							outdoorUnit.HeatRatedCapacity = 37.5m;
+							outdoorUnit.HeatHighPressure = 2.59m;
+							outdoorUnit.HeatLowPressure = 0.663m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 800;
+							outdoorUnit.HeatInvCompRatedCycle = 52.2m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.43m;
+							outdoorUnit.RatedCirculation = 6721;
+							outdoorUnit.MaxCirculation = 9589;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -389,29 +365,27 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 14;
-							unit.CoolRatedCapacity = 40;
-							unit.CoolHighPressure = 2.72m;
-							unit.CoolLowPressure = 0.826m;
+							outdoorUnit.HorsePower = 14;
+							outdoorUnit.CoolRatedCapacity = 40;
+							outdoorUnit.CoolHighPressure = 2.72m;
+							outdoorUnit.CoolLowPressure = 0.826m;
 							// In this series two fans start at 14 HP, one size earlier than in the
 							// checked series.
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 650;
-							unit.HeatRatedCapacity = 45;
-							unit.HeatHighPressure = 2.817m;
-							unit.HeatLowPressure = 0.676m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 550;
-							unit.HeatInvCompRatedCycle = 75;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.19m;
-							unit.RatedCirculation = 7740;
-							unit.MaxCirculation = 9240;
-							unit = null;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 650;
+							outdoorUnit.HeatRatedCapacity = 45;
+							outdoorUnit.HeatHighPressure = 2.817m;
+							outdoorUnit.HeatLowPressure = 0.676m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 550;
+							outdoorUnit.HeatInvCompRatedCycle = 75;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.19m;
+							outdoorUnit.RatedCirculation = 7740;
+							outdoorUnit.MaxCirculation = 9240;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -421,27 +395,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 16;
-							unit.CoolRatedCapacity = 45;
-							unit.CoolHighPressure = 2.746m;
-							unit.CoolLowPressure = 0.774m;
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 720;
-							unit.HeatRatedCapacity = 50;
-							unit.HeatHighPressure = 2.872m;
-							unit.HeatLowPressure = 0.654m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 600;
-							unit.HeatInvCompRatedCycle = 82.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.12m;
-							unit.RatedCirculation = 8539;
-							unit.MaxCirculation = 9589;
-							unit = null;
+							outdoorUnit.HorsePower = 16;
+							outdoorUnit.CoolRatedCapacity = 45;
+							outdoorUnit.CoolHighPressure = 2.746m;
+							outdoorUnit.CoolLowPressure = 0.774m;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 720;
+							outdoorUnit.HeatRatedCapacity = 50;
+							outdoorUnit.HeatHighPressure = 2.872m;
+							outdoorUnit.HeatLowPressure = 0.654m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 600;
+							outdoorUnit.HeatInvCompRatedCycle = 82.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.12m;
+							outdoorUnit.RatedCirculation = 8539;
+							outdoorUnit.MaxCirculation = 9589;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -535,27 +507,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 8;
-							unit.CoolRatedCapacity = 22.4m;
-							unit.CoolHighPressure = 2.815m;
-							unit.CoolLowPressure = 0.907m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 700;
-							unit.HeatRatedCapacity = 25;
-							unit.HeatHighPressure = 2.478m;
-							unit.HeatLowPressure = 0.686m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 540;
-							unit.HeatInvCompRatedCycle = 72;
-							unit.HeatInvCompMaxCycle = 80;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 0;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.11m;
-							unit.RatedCirculation = 4320;
-							unit.MaxCirculation = 4800;
-							unit = null;
+							outdoorUnit.HorsePower = 8;
+							outdoorUnit.CoolRatedCapacity = 22.4m;
+							outdoorUnit.CoolHighPressure = 2.815m;
+							outdoorUnit.CoolLowPressure = 0.907m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 700;
+							outdoorUnit.HeatRatedCapacity = 25;
+							outdoorUnit.HeatHighPressure = 2.478m;
+							outdoorUnit.HeatLowPressure = 0.686m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 540;
+							outdoorUnit.HeatInvCompRatedCycle = 72;
+							outdoorUnit.HeatInvCompMaxCycle = 80;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
+							outdoorUnit.RatedCirculation = 4320;
+							outdoorUnit.MaxCirculation = 4800;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -565,27 +535,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 10;
-							unit.CoolRatedCapacity = 28;
-							unit.CoolHighPressure = 2.925m;
-							unit.CoolLowPressure = 0.825m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 730;
-							unit.HeatRatedCapacity = 31.5m;
-							unit.HeatHighPressure = 2.746m;
-							unit.HeatLowPressure = 0.639m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 700;
-							unit.HeatInvCompRatedCycle = 62;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 41.6m;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.27m;
-							unit.RatedCirculation = 5819;
-							unit.MaxCirculation = 7400;
-							unit = null;
+							outdoorUnit.HorsePower = 10;
+							outdoorUnit.CoolRatedCapacity = 28;
+							outdoorUnit.CoolHighPressure = 2.925m;
+							outdoorUnit.CoolLowPressure = 0.825m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 730;
+							outdoorUnit.HeatRatedCapacity = 31.5m;
+							outdoorUnit.HeatHighPressure = 2.746m;
+							outdoorUnit.HeatLowPressure = 0.639m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 700;
+							outdoorUnit.HeatInvCompRatedCycle = 62;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 41.6m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.27m;
+							outdoorUnit.RatedCirculation = 5819;
+							outdoorUnit.MaxCirculation = 7400;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -595,27 +563,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 12;
-							unit.CoolRatedCapacity = 33.5m;
-							unit.CoolHighPressure = 2.823m;
-							unit.CoolLowPressure = 0.864m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 900;
-							unit.HeatRatedCapacity = 37.5m;
-							unit.HeatHighPressure = 2.59m;
-							unit.HeatLowPressure = 0.628m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 1000;
-							unit.HeatInvCompRatedCycle = 70;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 41.6m;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.19m;
-							unit.RatedCirculation = 6501;
-							unit.MaxCirculation = 7749;
-							unit = null;
+							outdoorUnit.HorsePower = 12;
+							outdoorUnit.CoolRatedCapacity = 33.5m;
+							outdoorUnit.CoolHighPressure = 2.823m;
+							outdoorUnit.CoolLowPressure = 0.864m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 900;
+							outdoorUnit.HeatRatedCapacity = 37.5m;
+							outdoorUnit.HeatHighPressure = 2.59m;
+							outdoorUnit.HeatLowPressure = 0.628m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 1000;
+							outdoorUnit.HeatInvCompRatedCycle = 70;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 41.6m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.19m;
+							outdoorUnit.RatedCirculation = 6501;
+							outdoorUnit.MaxCirculation = 7749;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -625,27 +591,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 14;
-							unit.CoolRatedCapacity = 40;
-							unit.CoolHighPressure = 2.909m;
-							unit.CoolLowPressure = 0.819m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 970;
-							unit.HeatRatedCapacity = 45;
-							unit.HeatHighPressure = 2.712m;
-							unit.HeatLowPressure = 0.623m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 950;
-							unit.HeatInvCompRatedCycle = 82.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.13m;
-							unit.RatedCirculation = 8190;
-							unit.MaxCirculation = 9240;
-							unit = null;
+							outdoorUnit.HorsePower = 14;
+							outdoorUnit.CoolRatedCapacity = 40;
+							outdoorUnit.CoolHighPressure = 2.909m;
+							outdoorUnit.CoolLowPressure = 0.819m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 970;
+							outdoorUnit.HeatRatedCapacity = 45;
+							outdoorUnit.HeatHighPressure = 2.712m;
+							outdoorUnit.HeatLowPressure = 0.623m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 950;
+							outdoorUnit.HeatInvCompRatedCycle = 82.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.13m;
+							outdoorUnit.RatedCirculation = 8190;
+							outdoorUnit.MaxCirculation = 9240;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -655,27 +619,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 16;
-							unit.CoolRatedCapacity = 45;
-							unit.CoolHighPressure = 3.002m;
-							unit.CoolLowPressure = 0.861m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 1000;
-							unit.HeatRatedCapacity = 50;
-							unit.HeatHighPressure = 2.787m;
-							unit.HeatLowPressure = 0.6m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 1000;
-							unit.HeatInvCompRatedCycle = 85.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.1m;
-							unit.RatedCirculation = 8719;
-							unit.MaxCirculation = 9589;
-							unit = null;
+							outdoorUnit.HorsePower = 16;
+							outdoorUnit.CoolRatedCapacity = 45;
+							outdoorUnit.CoolHighPressure = 3.002m;
+							outdoorUnit.CoolLowPressure = 0.861m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 1000;
+							outdoorUnit.HeatRatedCapacity = 50;
+							outdoorUnit.HeatHighPressure = 2.787m;
+							outdoorUnit.HeatLowPressure = 0.6m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 1000;
+							outdoorUnit.HeatInvCompRatedCycle = 85.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.1m;
+							outdoorUnit.RatedCirculation = 8719;
+							outdoorUnit.MaxCirculation = 9589;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -685,27 +647,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 18;
-							unit.CoolRatedCapacity = 50;
-							unit.CoolHighPressure = 2.84m;
-							unit.CoolLowPressure = 0.801m;
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 700;
-							unit.HeatRatedCapacity = 56;
-							unit.HeatHighPressure = 2.817m;
-							unit.HeatLowPressure = 0.626m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 670;
-							unit.HeatInvCompRatedCycle = 58.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 66.8m;
-							unit.ToRatedCapacitySurplusEnergy = 1.25m;
-							unit.RatedCirculation = 9990;
-							unit.MaxCirculation = 12480;
-							unit = null;
+							outdoorUnit.HorsePower = 18;
+							outdoorUnit.CoolRatedCapacity = 50;
+							outdoorUnit.CoolHighPressure = 2.84m;
+							outdoorUnit.CoolLowPressure = 0.801m;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 700;
+							outdoorUnit.HeatRatedCapacity = 56;
+							outdoorUnit.HeatHighPressure = 2.817m;
+							outdoorUnit.HeatLowPressure = 0.626m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 670;
+							outdoorUnit.HeatInvCompRatedCycle = 58.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 66.8m;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.25m;
+							outdoorUnit.RatedCirculation = 9990;
+							outdoorUnit.MaxCirculation = 12480;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -715,27 +675,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 20;
-							unit.CoolRatedCapacity = 56;
-							unit.CoolHighPressure = 2.92m;
-							unit.CoolLowPressure = 0.774m;
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 750;
-							unit.HeatRatedCapacity = 63;
-							unit.HeatHighPressure = 2.872m;
-							unit.HeatLowPressure = 0.607m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 760;
-							unit.HeatInvCompRatedCycle = 60;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 74;
-							unit.ToRatedCapacitySurplusEnergy = 1.22m;
-							unit.RatedCirculation = 10778;
-							unit.MaxCirculation = 13178;
-							unit = null;
+							outdoorUnit.HorsePower = 20;
+							outdoorUnit.CoolRatedCapacity = 56;
+							outdoorUnit.CoolHighPressure = 2.92m;
+							outdoorUnit.CoolLowPressure = 0.774m;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 750;
+							outdoorUnit.HeatRatedCapacity = 63;
+							outdoorUnit.HeatHighPressure = 2.872m;
+							outdoorUnit.HeatLowPressure = 0.607m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 760;
+							outdoorUnit.HeatInvCompRatedCycle = 60;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 74;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.22m;
+							outdoorUnit.RatedCirculation = 10778;
+							outdoorUnit.MaxCirculation = 13178;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -750,27 +708,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 8;
-							unit.CoolRatedCapacity = 22.4m;
-							unit.CoolHighPressure = 2.815m;
-							unit.CoolLowPressure = 0.907m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 700;
-							unit.HeatRatedCapacity = 25;
-							unit.HeatHighPressure = 2.478m;
-							unit.HeatLowPressure = 0.686m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 540;
-							unit.HeatInvCompRatedCycle = 72;
-							unit.HeatInvCompMaxCycle = 80;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 0;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.11m;
-							unit.RatedCirculation = 4320;
-							unit.MaxCirculation = 4800;
-							unit = null;
+							outdoorUnit.HorsePower = 8;
+							outdoorUnit.CoolRatedCapacity = 22.4m;
+							outdoorUnit.CoolHighPressure = 2.815m;
+							outdoorUnit.CoolLowPressure = 0.907m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 700;
+							outdoorUnit.HeatRatedCapacity = 25;
+							outdoorUnit.HeatHighPressure = 2.478m;
+							outdoorUnit.HeatLowPressure = 0.686m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 540;
+							outdoorUnit.HeatInvCompRatedCycle = 72;
+							outdoorUnit.HeatInvCompMaxCycle = 80;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 0;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
+							outdoorUnit.RatedCirculation = 4320;
+							outdoorUnit.MaxCirculation = 4800;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -780,27 +736,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 10;
-							unit.CoolRatedCapacity = 28;
-							unit.CoolHighPressure = 2.757m;
-							unit.CoolLowPressure = 0.825m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 730;
-							unit.HeatRatedCapacity = 31.5m;
-							unit.HeatHighPressure = 2.746m;
-							unit.HeatLowPressure = 0.685m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 730;
-							unit.HeatInvCompRatedCycle = 39.3m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.65m;
-							unit.RatedCirculation = 5598;
-							unit.MaxCirculation = 9240;
-							unit = null;
+							outdoorUnit.HorsePower = 10;
+							outdoorUnit.CoolRatedCapacity = 28;
+							outdoorUnit.CoolHighPressure = 2.757m;
+							outdoorUnit.CoolLowPressure = 0.825m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 730;
+							outdoorUnit.HeatRatedCapacity = 31.5m;
+							outdoorUnit.HeatHighPressure = 2.746m;
+							outdoorUnit.HeatLowPressure = 0.685m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 730;
+							outdoorUnit.HeatInvCompRatedCycle = 39.3m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.65m;
+							outdoorUnit.RatedCirculation = 5598;
+							outdoorUnit.MaxCirculation = 9240;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -810,27 +764,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 12;
-							unit.CoolRatedCapacity = 33.5m;
-							unit.CoolHighPressure = 2.798m;
-							unit.CoolLowPressure = 0.864m;
-							unit.CoolFanCount = 1;
-							unit.CoolFanRPM = 900;
-							unit.HeatRatedCapacity = 37.5m;
-							unit.HeatHighPressure = 2.59m;
-							unit.HeatLowPressure = 0.663m;
-							unit.HeatFanCount = 1;
-							unit.HeatFanRPM = 800;
-							unit.HeatInvCompRatedCycle = 52.2m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.43m;
-							unit.RatedCirculation = 6721;
-							unit.MaxCirculation = 9589;
-							unit = null;
+							outdoorUnit.HorsePower = 12;
+							outdoorUnit.CoolRatedCapacity = 33.5m;
+							outdoorUnit.CoolHighPressure = 2.798m;
+							outdoorUnit.CoolLowPressure = 0.864m;
+							outdoorUnit.CoolFanCount = 1;
+							outdoorUnit.CoolFanRPM = 900;
+							outdoorUnit.HeatRatedCapacity = 37.5m;
+							outdoorUnit.HeatHighPressure = 2.59m;
+							outdoorUnit.HeatLowPressure = 0.663m;
+							outdoorUnit.HeatFanCount = 1;
+							outdoorUnit.HeatFanRPM = 800;
+							outdoorUnit.HeatInvCompRatedCycle = 52.2m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.43m;
+							outdoorUnit.RatedCirculation = 6721;
+							outdoorUnit.MaxCirculation = 9589;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -840,27 +792,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 14;
-							unit.CoolRatedCapacity = 40;
-							unit.CoolHighPressure = 2.72m;
-							unit.CoolLowPressure = 0.826m;
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 650;
-							unit.HeatRatedCapacity = 45;
-							unit.HeatHighPressure = 2.817m;
-							unit.HeatLowPressure = 0.676m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 550;
-							unit.HeatInvCompRatedCycle = 75;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.19m;
-							unit.RatedCirculation = 7740;
-							unit.MaxCirculation = 9240;
-							unit = null;
+							outdoorUnit.HorsePower = 14;
+							outdoorUnit.CoolRatedCapacity = 40;
+							outdoorUnit.CoolHighPressure = 2.72m;
+							outdoorUnit.CoolLowPressure = 0.826m;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 650;
+							outdoorUnit.HeatRatedCapacity = 45;
+							outdoorUnit.HeatHighPressure = 2.817m;
+							outdoorUnit.HeatLowPressure = 0.676m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 550;
+							outdoorUnit.HeatInvCompRatedCycle = 75;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 66.8m;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.19m;
+							outdoorUnit.RatedCirculation = 7740;
+							outdoorUnit.MaxCirculation = 9240;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
@@ -870,27 +820,25 @@ namespace WindowsApplication1
 						for (unitIndex = 1; unitIndex <= unitCount; unitIndex++)
 						{
 							Talvato.CalculationObjects.PACOutdoorUnit outdoorUnit = new Talvato.CalculationObjects.PACOutdoorUnit();
-							Talvato.CalculationObjects.PACOutdoorUnit unit = outdoorUnit;
-							unit.HorsePower = 16;
-							unit.CoolRatedCapacity = 45;
-							unit.CoolHighPressure = 2.746m;
-							unit.CoolLowPressure = 0.774m;
-							unit.CoolFanCount = 2;
-							unit.CoolFanRPM = 720;
-							unit.HeatRatedCapacity = 50;
-							unit.HeatHighPressure = 2.872m;
-							unit.HeatLowPressure = 0.654m;
-							unit.HeatFanCount = 2;
-							unit.HeatFanRPM = 600;
-							unit.HeatInvCompRatedCycle = 82.5m;
-							unit.HeatInvCompMaxCycle = 100;
-							unit.HeatInvExclusionCapacity = 60;
-							unit.HeatFixedVelocityExclusionCapacity1 = 74;
-							unit.HeatFixedVelocityExclusionCapacity2 = 0;
-							unit.ToRatedCapacitySurplusEnergy = 1.12m;
-							unit.RatedCirculation = 8539;
-							unit.MaxCirculation = 9589;
-							unit = null;
+							outdoorUnit.HorsePower = 16;
+							outdoorUnit.CoolRatedCapacity = 45;
+							outdoorUnit.CoolHighPressure = 2.746m;
+							outdoorUnit.CoolLowPressure = 0.774m;
+							outdoorUnit.CoolFanCount = 2;
+							outdoorUnit.CoolFanRPM = 720;
+							outdoorUnit.HeatRatedCapacity = 50;
+							outdoorUnit.HeatHighPressure = 2.872m;
+							outdoorUnit.HeatLowPressure = 0.654m;
+							outdoorUnit.HeatFanCount = 2;
+							outdoorUnit.HeatFanRPM = 600;
+							outdoorUnit.HeatInvCompRatedCycle = 82.5m;
+							outdoorUnit.HeatInvCompMaxCycle = 100;
+							outdoorUnit.HeatInvExclusionCapacity = 60;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity1 = 74;
+							outdoorUnit.HeatFixedVelocityExclusionCapacity2 = 0;
+							outdoorUnit.ToRatedCapacitySurplusEnergy = 1.12m;
+							outdoorUnit.RatedCirculation = 8539;
+							outdoorUnit.MaxCirculation = 9589;
 							calculation.AddOutdoorUnit(outdoorUnit);
 						}
 					}
