@@ -52,13 +52,9 @@ namespace WindowsApplication1
             decimal outdoorDB;
             decimal indoorWB;
             PACOutdoorUnit unitA;
-            PACOutdoorUnit unitAValues;
             PACOutdoorUnit unitB;
-            PACOutdoorUnit unitBValues;
             PACOutdoorUnit unitC;
-            PACOutdoorUnit unitCValues;
             PACOutdoorUnit unitD;
-            PACOutdoorUnit unitDValues;
             PACOutdoorUnit unitE;
             Temperature temperature;
             Temperature temperature2;
@@ -118,30 +114,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitA = new PACOutdoorUnit();
-                                // This is an alias of the same object, so the assignments below
-                                // set unitA's values. Nulling the alias afterwards leaves unitA
-                                // intact for AddOutdoorUnit.
-                                unitAValues = unitA;
-                                unitAValues.HorsePower = 8M;
-                                unitAValues.CoolRatedCapacity = 22.4M;
-                                unitAValues.CoolHighPressure = 2.815M;
-                                unitAValues.CoolLowPressure = 0.907M;
-                                unitAValues.CoolFanCount = 1;
-                                unitAValues.CoolFanRPM = 700M;
-                                unitAValues.HeatRatedCapacity = 25M;
-                                unitAValues.HeatHighPressure = 2.478M;
-                                unitAValues.HeatLowPressure = 0.686M;
-                                unitAValues.HeatFanCount = 1;
-                                unitAValues.HeatFanRPM = 540M;
-                                unitAValues.HeatInvCompRatedCycle = 72M;
-                                unitAValues.HeatInvCompMaxCycle = 80M;
-                                unitAValues.HeatInvExclusionCapacity = 60M;
-                                unitAValues.HeatFixedVelocityExclusionCapacity1 = 0M;
-                                unitAValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitAValues.ToRatedCapacitySurplusEnergy = 1.11M;
-                                unitAValues.RatedCirculation = 4320;
-                                unitAValues.MaxCirculation = 4800;
-                                unitAValues = null;
+                                unitA.HorsePower = 8M;
+                                unitA.CoolRatedCapacity = 22.4M;
+                                unitA.CoolHighPressure = 2.815M;
+                                unitA.CoolLowPressure = 0.907M;
+                                unitA.CoolFanCount = 1;
+                                unitA.CoolFanRPM = 700M;
+                                unitA.HeatRatedCapacity = 25M;
+                                unitA.HeatHighPressure = 2.478M;
+                                unitA.HeatLowPressure = 0.686M;
+                                unitA.HeatFanCount = 1;
+                                unitA.HeatFanRPM = 540M;
+                                unitA.HeatInvCompRatedCycle = 72M;
+                                unitA.HeatInvCompMaxCycle = 80M;
+                                unitA.HeatInvExclusionCapacity = 60M;
+                                unitA.HeatFixedVelocityExclusionCapacity1 = 0M;
+                                unitA.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitA.ToRatedCapacitySurplusEnergy = 1.11M;
+                                unitA.RatedCirculation = 4320;
+                                unitA.MaxCirculation = 4800;
                                 // A new object is added for each count, so three units of one size
                                 // are three separate entries.
                                 calculation.AddOutdoorUnit(unitA);
@@ -153,27 +144,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitB = new PACOutdoorUnit();
-                                unitBValues = unitB;
-                                unitBValues.HorsePower = 10M;
-                                unitBValues.CoolRatedCapacity = 28M;
-                                unitBValues.CoolHighPressure = 2.925M;
-                                unitBValues.CoolLowPressure = 0.825M;
-                                unitBValues.CoolFanCount = 1;
-                                unitBValues.CoolFanRPM = 730M;
-                                unitBValues.HeatRatedCapacity = 31.5M;
-                                unitBValues.HeatHighPressure = 2.746M;
-                                unitBValues.HeatLowPressure = 0.639M;
-                                unitBValues.HeatFanCount = 1;
-                                unitBValues.HeatFanRPM = 700M;
-                                unitBValues.HeatInvCompRatedCycle = 62M;
-                                unitBValues.HeatInvCompMaxCycle = 100M;
-                                unitBValues.HeatInvExclusionCapacity = 41.6M;
-                                unitBValues.HeatFixedVelocityExclusionCapacity1 = 66.8M;
-                                unitBValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitBValues.ToRatedCapacitySurplusEnergy = 1.27M;
-                                unitBValues.RatedCirculation = 5819;
-                                unitBValues.MaxCirculation = 7400;
-                                unitBValues = null;
+                                unitB.HorsePower = 10M;
+                                unitB.CoolRatedCapacity = 28M;
+                                unitB.CoolHighPressure = 2.925M;
+                                unitB.CoolLowPressure = 0.825M;
+                                unitB.CoolFanCount = 1;
+                                unitB.CoolFanRPM = 730M;
+                                unitB.HeatRatedCapacity = 31.5M;
+                                unitB.HeatHighPressure = 2.746M;
+                                unitB.HeatLowPressure = 0.639M;
+                                unitB.HeatFanCount = 1;
+                                unitB.HeatFanRPM = 700M;
+                                unitB.HeatInvCompRatedCycle = 62M;
+                                unitB.HeatInvCompMaxCycle = 100M;
+                                unitB.HeatInvExclusionCapacity = 41.6M;
+                                unitB.HeatFixedVelocityExclusionCapacity1 = 66.8M;
+                                unitB.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitB.ToRatedCapacitySurplusEnergy = 1.27M;
+                                unitB.RatedCirculation = 5819;
+                                unitB.MaxCirculation = 7400;
                                 calculation.AddOutdoorUnit(unitB);
                             }
                         }
@@ -183,27 +172,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitC = new PACOutdoorUnit();
-                                unitCValues = unitC;
-                                unitCValues.HorsePower = 12M;
-                                unitCValues.CoolRatedCapacity = 33.5M;
-                                unitCValues.CoolHighPressure = 2.823M;
-                                unitCValues.CoolLowPressure = 0.864M;
-                                unitCValues.CoolFanCount = 1;
-                                unitCValues.CoolFanRPM = 900M;
-                                unitCValues.HeatRatedCapacity = 37.5M;
-                                unitCValues.HeatHighPressure = 2.59M;
-                                unitCValues.HeatLowPressure = 0.628M;
-                                unitCValues.HeatFanCount = 1;
-                                unitCValues.HeatFanRPM = 1000M;
-                                unitCValues.HeatInvCompRatedCycle = 70M;
-                                unitCValues.HeatInvCompMaxCycle = 100M;
-                                unitCValues.HeatInvExclusionCapacity = 41.6M;
-                                unitCValues.HeatFixedVelocityExclusionCapacity1 = 74M;
-                                unitCValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitCValues.ToRatedCapacitySurplusEnergy = 1.19M;
-                                unitCValues.RatedCirculation = 6501;
-                                unitCValues.MaxCirculation = 7749;
-                                unitCValues = null;
+                                unitC.HorsePower = 12M;
+                                unitC.CoolRatedCapacity = 33.5M;
+                                unitC.CoolHighPressure = 2.823M;
+                                unitC.CoolLowPressure = 0.864M;
+                                unitC.CoolFanCount = 1;
+                                unitC.CoolFanRPM = 900M;
+                                unitC.HeatRatedCapacity = 37.5M;
+                                unitC.HeatHighPressure = 2.59M;
+                                unitC.HeatLowPressure = 0.628M;
+                                unitC.HeatFanCount = 1;
+                                unitC.HeatFanRPM = 1000M;
+                                unitC.HeatInvCompRatedCycle = 70M;
+                                unitC.HeatInvCompMaxCycle = 100M;
+                                unitC.HeatInvExclusionCapacity = 41.6M;
+                                unitC.HeatFixedVelocityExclusionCapacity1 = 74M;
+                                unitC.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitC.ToRatedCapacitySurplusEnergy = 1.19M;
+                                unitC.RatedCirculation = 6501;
+                                unitC.MaxCirculation = 7749;
                                 calculation.AddOutdoorUnit(unitC);
                             }
                         }
@@ -213,27 +200,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitD = new PACOutdoorUnit();
-                                unitDValues = unitD;
-                                unitDValues.HorsePower = 14M;
-                                unitDValues.CoolRatedCapacity = 40M;
-                                unitDValues.CoolHighPressure = 2.909M;
-                                unitDValues.CoolLowPressure = 0.819M;
-                                unitDValues.CoolFanCount = 1;
-                                unitDValues.CoolFanRPM = 970M;
-                                unitDValues.HeatRatedCapacity = 45M;
-                                unitDValues.HeatHighPressure = 2.712M;
-                                unitDValues.HeatLowPressure = 0.623M;
-                                unitDValues.HeatFanCount = 1;
-                                unitDValues.HeatFanRPM = 950M;
-                                unitDValues.HeatInvCompRatedCycle = 82.5M;
-                                unitDValues.HeatInvCompMaxCycle = 100M;
-                                unitDValues.HeatInvExclusionCapacity = 60M;
-                                unitDValues.HeatFixedVelocityExclusionCapacity1 = 66.8M;
-                                unitDValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitDValues.ToRatedCapacitySurplusEnergy = 1.13M;
-                                unitDValues.RatedCirculation = 8190;
-                                unitDValues.MaxCirculation = 9240;
-                                unitDValues = null;
+                                unitD.HorsePower = 14M;
+                                unitD.CoolRatedCapacity = 40M;
+                                unitD.CoolHighPressure = 2.909M;
+                                unitD.CoolLowPressure = 0.819M;
+                                unitD.CoolFanCount = 1;
+                                unitD.CoolFanRPM = 970M;
+                                unitD.HeatRatedCapacity = 45M;
+                                unitD.HeatHighPressure = 2.712M;
+                                unitD.HeatLowPressure = 0.623M;
+                                unitD.HeatFanCount = 1;
+                                unitD.HeatFanRPM = 950M;
+                                unitD.HeatInvCompRatedCycle = 82.5M;
+                                unitD.HeatInvCompMaxCycle = 100M;
+                                unitD.HeatInvExclusionCapacity = 60M;
+                                unitD.HeatFixedVelocityExclusionCapacity1 = 66.8M;
+                                unitD.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitD.ToRatedCapacitySurplusEnergy = 1.13M;
+                                unitD.RatedCirculation = 8190;
+                                unitD.MaxCirculation = 9240;
                                 calculation.AddOutdoorUnit(unitD);
                             }
                         }
@@ -243,29 +228,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitE = new PACOutdoorUnit();
-                                // unitA serves here only as an alias of unitE. The unit added is
-                                // unitE, and unitA is nulled before the add.
-                                unitA = unitE;
-                                unitA.HorsePower = 16M;
-                                unitA.CoolRatedCapacity = 45M;
-                                unitA.CoolHighPressure = 3.002M;
-                                unitA.CoolLowPressure = 0.861M;
-                                unitA.CoolFanCount = 1;
-                                unitA.CoolFanRPM = 1000M;
-                                unitA.HeatRatedCapacity = 50M;
-                                unitA.HeatHighPressure = 2.787M;
-                                unitA.HeatLowPressure = 0.6M;
-                                unitA.HeatFanCount = 1;
-                                unitA.HeatFanRPM = 1000M;
-                                unitA.HeatInvCompRatedCycle = 85.5M;
-                                unitA.HeatInvCompMaxCycle = 100M;
-                                unitA.HeatInvExclusionCapacity = 60M;
-                                unitA.HeatFixedVelocityExclusionCapacity1 = 74M;
-                                unitA.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitA.ToRatedCapacitySurplusEnergy = 1.1M;
-                                unitA.RatedCirculation = 8719;
-                                unitA.MaxCirculation = 9589;
-                                unitA = null;
+                                unitE.HorsePower = 16M;
+                                unitE.CoolRatedCapacity = 45M;
+                                unitE.CoolHighPressure = 3.002M;
+                                unitE.CoolLowPressure = 0.861M;
+                                unitE.CoolFanCount = 1;
+                                unitE.CoolFanRPM = 1000M;
+                                unitE.HeatRatedCapacity = 50M;
+                                unitE.HeatHighPressure = 2.787M;
+                                unitE.HeatLowPressure = 0.6M;
+                                unitE.HeatFanCount = 1;
+                                unitE.HeatFanRPM = 1000M;
+                                unitE.HeatInvCompRatedCycle = 85.5M;
+                                unitE.HeatInvCompMaxCycle = 100M;
+                                unitE.HeatInvExclusionCapacity = 60M;
+                                unitE.HeatFixedVelocityExclusionCapacity1 = 74M;
+                                unitE.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitE.ToRatedCapacitySurplusEnergy = 1.1M;
+                                unitE.RatedCirculation = 8719;
+                                unitE.MaxCirculation = 9589;
                                 calculation.AddOutdoorUnit(unitE);
                             }
                         }
@@ -275,27 +256,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitE = new PACOutdoorUnit();
-                                unitA = unitE;
-                                unitA.HorsePower = 18M;
-                                unitA.CoolRatedCapacity = 50M;
-                                unitA.CoolHighPressure = 2.84M;
-                                unitA.CoolLowPressure = 0.801M;
-                                unitA.CoolFanCount = 2;
-                                unitA.CoolFanRPM = 700M;
-                                unitA.HeatRatedCapacity = 56M;
-                                unitA.HeatHighPressure = 2.817M;
-                                unitA.HeatLowPressure = 0.626M;
-                                unitA.HeatFanCount = 2;
-                                unitA.HeatFanRPM = 670M;
-                                unitA.HeatInvCompRatedCycle = 58.5M;
-                                unitA.HeatInvCompMaxCycle = 100M;
-                                unitA.HeatInvExclusionCapacity = 60M;
-                                unitA.HeatFixedVelocityExclusionCapacity1 = 66.8M;
-                                unitA.HeatFixedVelocityExclusionCapacity2 = 66.8M;
-                                unitA.ToRatedCapacitySurplusEnergy = 1.25M;
-                                unitA.RatedCirculation = 9990;
-                                unitA.MaxCirculation = 12480;
-                                unitA = null;
+                                unitE.HorsePower = 18M;
+                                unitE.CoolRatedCapacity = 50M;
+                                unitE.CoolHighPressure = 2.84M;
+                                unitE.CoolLowPressure = 0.801M;
+                                unitE.CoolFanCount = 2;
+                                unitE.CoolFanRPM = 700M;
+                                unitE.HeatRatedCapacity = 56M;
+                                unitE.HeatHighPressure = 2.817M;
+                                unitE.HeatLowPressure = 0.626M;
+                                unitE.HeatFanCount = 2;
+                                unitE.HeatFanRPM = 670M;
+                                unitE.HeatInvCompRatedCycle = 58.5M;
+                                unitE.HeatInvCompMaxCycle = 100M;
+                                unitE.HeatInvExclusionCapacity = 60M;
+                                unitE.HeatFixedVelocityExclusionCapacity1 = 66.8M;
+                                unitE.HeatFixedVelocityExclusionCapacity2 = 66.8M;
+                                unitE.ToRatedCapacitySurplusEnergy = 1.25M;
+                                unitE.RatedCirculation = 9990;
+                                unitE.MaxCirculation = 12480;
                                 calculation.AddOutdoorUnit(unitE);
                             }
                         }
@@ -305,27 +284,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitE = new PACOutdoorUnit();
-                                unitA = unitE;
-                                unitA.HorsePower = 20M;
-                                unitA.CoolRatedCapacity = 56M;
-                                unitA.CoolHighPressure = 2.92M;
-                                unitA.CoolLowPressure = 0.774M;
-                                unitA.CoolFanCount = 2;
-                                unitA.CoolFanRPM = 750M;
-                                unitA.HeatRatedCapacity = 63M;
-                                unitA.HeatHighPressure = 2.872M;
-                                unitA.HeatLowPressure = 0.607M;
-                                unitA.HeatFanCount = 2;
-                                unitA.HeatFanRPM = 760M;
-                                unitA.HeatInvCompRatedCycle = 60M;
-                                unitA.HeatInvCompMaxCycle = 100M;
-                                unitA.HeatInvExclusionCapacity = 60M;
-                                unitA.HeatFixedVelocityExclusionCapacity1 = 74M;
-                                unitA.HeatFixedVelocityExclusionCapacity2 = 74M;
-                                unitA.ToRatedCapacitySurplusEnergy = 1.22M;
-                                unitA.RatedCirculation = 10778;
-                                unitA.MaxCirculation = 13178;
-                                unitA = null;
+                                unitE.HorsePower = 20M;
+                                unitE.CoolRatedCapacity = 56M;
+                                unitE.CoolHighPressure = 2.92M;
+                                unitE.CoolLowPressure = 0.774M;
+                                unitE.CoolFanCount = 2;
+                                unitE.CoolFanRPM = 750M;
+                                unitE.HeatRatedCapacity = 63M;
+                                unitE.HeatHighPressure = 2.872M;
+                                unitE.HeatLowPressure = 0.607M;
+                                unitE.HeatFanCount = 2;
+                                unitE.HeatFanRPM = 760M;
+                                unitE.HeatInvCompRatedCycle = 60M;
+                                unitE.HeatInvCompMaxCycle = 100M;
+                                unitE.HeatInvExclusionCapacity = 60M;
+                                unitE.HeatFixedVelocityExclusionCapacity1 = 74M;
+                                unitE.HeatFixedVelocityExclusionCapacity2 = 74M;
+                                unitE.ToRatedCapacitySurplusEnergy = 1.22M;
+                                unitE.RatedCirculation = 10778;
+                                unitE.MaxCirculation = 13178;
                                 calculation.AddOutdoorUnit(unitE);
                             }
                         }
@@ -338,27 +315,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitA = new PACOutdoorUnit();
-                                unitAValues = unitA;
-                                unitAValues.HorsePower = 8M;
-                                unitAValues.CoolRatedCapacity = 22.4M;
-                                unitAValues.CoolHighPressure = 2.815M;
-                                unitAValues.CoolLowPressure = 0.907M;
-                                unitAValues.CoolFanCount = 1;
-                                unitAValues.CoolFanRPM = 700M;
-                                unitAValues.HeatRatedCapacity = 25M;
-                                unitAValues.HeatHighPressure = 2.478M;
-                                unitAValues.HeatLowPressure = 0.686M;
-                                unitAValues.HeatFanCount = 1;
-                                unitAValues.HeatFanRPM = 540M;
-                                unitAValues.HeatInvCompRatedCycle = 72M;
-                                unitAValues.HeatInvCompMaxCycle = 80M;
-                                unitAValues.HeatInvExclusionCapacity = 60M;
-                                unitAValues.HeatFixedVelocityExclusionCapacity1 = 0M;
-                                unitAValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitAValues.ToRatedCapacitySurplusEnergy = 1.11M;
-                                unitAValues.RatedCirculation = 4320;
-                                unitAValues.MaxCirculation = 4800;
-                                unitAValues = null;
+                                unitA.HorsePower = 8M;
+                                unitA.CoolRatedCapacity = 22.4M;
+                                unitA.CoolHighPressure = 2.815M;
+                                unitA.CoolLowPressure = 0.907M;
+                                unitA.CoolFanCount = 1;
+                                unitA.CoolFanRPM = 700M;
+                                unitA.HeatRatedCapacity = 25M;
+                                unitA.HeatHighPressure = 2.478M;
+                                unitA.HeatLowPressure = 0.686M;
+                                unitA.HeatFanCount = 1;
+                                unitA.HeatFanRPM = 540M;
+                                unitA.HeatInvCompRatedCycle = 72M;
+                                unitA.HeatInvCompMaxCycle = 80M;
+                                unitA.HeatInvExclusionCapacity = 60M;
+                                unitA.HeatFixedVelocityExclusionCapacity1 = 0M;
+                                unitA.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitA.ToRatedCapacitySurplusEnergy = 1.11M;
+                                unitA.RatedCirculation = 4320;
+                                unitA.MaxCirculation = 4800;
                                 calculation.AddOutdoorUnit(unitA);
                             }
                         }
@@ -368,27 +343,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitB = new PACOutdoorUnit();
-                                unitBValues = unitB;
-                                unitBValues.HorsePower = 10M;
-                                unitBValues.CoolRatedCapacity = 28M;
-                                unitBValues.CoolHighPressure = 2.757M;
-                                unitBValues.CoolLowPressure = 0.825M;
-                                unitBValues.CoolFanCount = 1;
-                                unitBValues.CoolFanRPM = 730M;
-                                unitBValues.HeatRatedCapacity = 31.5M;
-                                unitBValues.HeatHighPressure = 2.746M;
-                                unitBValues.HeatLowPressure = 0.685M;
-                                unitBValues.HeatFanCount = 1;
-                                unitBValues.HeatFanRPM = 730M;
-                                unitBValues.HeatInvCompRatedCycle = 39.3M;
-                                unitBValues.HeatInvCompMaxCycle = 100M;
-                                unitBValues.HeatInvExclusionCapacity = 60M;
-                                unitBValues.HeatFixedVelocityExclusionCapacity1 = 66.8M;
-                                unitBValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitBValues.ToRatedCapacitySurplusEnergy = 1.65M;
-                                unitBValues.RatedCirculation = 5598;
-                                unitBValues.MaxCirculation = 9240;
-                                unitBValues = null;
+                                unitB.HorsePower = 10M;
+                                unitB.CoolRatedCapacity = 28M;
+                                unitB.CoolHighPressure = 2.757M;
+                                unitB.CoolLowPressure = 0.825M;
+                                unitB.CoolFanCount = 1;
+                                unitB.CoolFanRPM = 730M;
+                                unitB.HeatRatedCapacity = 31.5M;
+                                unitB.HeatHighPressure = 2.746M;
+                                unitB.HeatLowPressure = 0.685M;
+                                unitB.HeatFanCount = 1;
+                                unitB.HeatFanRPM = 730M;
+                                unitB.HeatInvCompRatedCycle = 39.3M;
+                                unitB.HeatInvCompMaxCycle = 100M;
+                                unitB.HeatInvExclusionCapacity = 60M;
+                                unitB.HeatFixedVelocityExclusionCapacity1 = 66.8M;
+                                unitB.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitB.ToRatedCapacitySurplusEnergy = 1.65M;
+                                unitB.RatedCirculation = 5598;
+                                unitB.MaxCirculation = 9240;
                                 calculation.AddOutdoorUnit(unitB);
                             }
                         }
@@ -398,27 +371,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitC = new PACOutdoorUnit();
-                                unitCValues = unitC;
-                                unitCValues.HorsePower = 12M;
-                                unitCValues.CoolRatedCapacity = 33.5M;
-                                unitCValues.CoolHighPressure = 2.798M;
-                                unitCValues.CoolLowPressure = 0.864M;
-                                unitCValues.CoolFanCount = 1;
-                                unitCValues.CoolFanRPM = 900M;
-                                unitCValues.HeatRatedCapacity = 37.5M;
-                                unitCValues.HeatHighPressure = 2.59M;
-                                unitCValues.HeatLowPressure = 0.663M;
-                                unitCValues.HeatFanCount = 1;
-                                unitCValues.HeatFanRPM = 800M;
-                                unitCValues.HeatInvCompRatedCycle = 52.2M;
-                                unitCValues.HeatInvCompMaxCycle = 100M;
-                                unitCValues.HeatInvExclusionCapacity = 60M;
-                                unitCValues.HeatFixedVelocityExclusionCapacity1 = 74M;
-                                unitCValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitCValues.ToRatedCapacitySurplusEnergy = 1.43M;
-                                unitCValues.RatedCirculation = 6721;
-                                unitCValues.MaxCirculation = 9589;
-                                unitCValues = null;
+                                unitC.HorsePower = 12M;
+                                unitC.CoolRatedCapacity = 33.5M;
+                                unitC.CoolHighPressure = 2.798M;
+                                unitC.CoolLowPressure = 0.864M;
+                                unitC.CoolFanCount = 1;
+                                unitC.CoolFanRPM = 900M;
+                                unitC.HeatRatedCapacity = 37.5M;
+                                unitC.HeatHighPressure = 2.59M;
+                                unitC.HeatLowPressure = 0.663M;
+                                unitC.HeatFanCount = 1;
+                                unitC.HeatFanRPM = 800M;
+                                unitC.HeatInvCompRatedCycle = 52.2M;
+                                unitC.HeatInvCompMaxCycle = 100M;
+                                unitC.HeatInvExclusionCapacity = 60M;
+                                unitC.HeatFixedVelocityExclusionCapacity1 = 74M;
+                                unitC.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitC.ToRatedCapacitySurplusEnergy = 1.43M;
+                                unitC.RatedCirculation = 6721;
+                                unitC.MaxCirculation = 9589;
                                 calculation.AddOutdoorUnit(unitC);
                             }
                         }
@@ -428,27 +399,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitD = new PACOutdoorUnit();
-                                unitDValues = unitD;
-                                unitDValues.HorsePower = 14M;
-                                unitDValues.CoolRatedCapacity = 40M;
-                                unitDValues.CoolHighPressure = 2.72M;
-                                unitDValues.CoolLowPressure = 0.826M;
-                                unitDValues.CoolFanCount = 2;
-                                unitDValues.CoolFanRPM = 650M;
-                                unitDValues.HeatRatedCapacity = 45M;
-                                unitDValues.HeatHighPressure = 2.817M;
-                                unitDValues.HeatLowPressure = 0.676M;
-                                unitDValues.HeatFanCount = 2;
-                                unitDValues.HeatFanRPM = 550M;
-                                unitDValues.HeatInvCompRatedCycle = 75M;
-                                unitDValues.HeatInvCompMaxCycle = 100M;
-                                unitDValues.HeatInvExclusionCapacity = 60M;
-                                unitDValues.HeatFixedVelocityExclusionCapacity1 = 66.8M;
-                                unitDValues.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitDValues.ToRatedCapacitySurplusEnergy = 1.19M;
-                                unitDValues.RatedCirculation = 7740;
-                                unitDValues.MaxCirculation = 9240;
-                                unitDValues = null;
+                                unitD.HorsePower = 14M;
+                                unitD.CoolRatedCapacity = 40M;
+                                unitD.CoolHighPressure = 2.72M;
+                                unitD.CoolLowPressure = 0.826M;
+                                unitD.CoolFanCount = 2;
+                                unitD.CoolFanRPM = 650M;
+                                unitD.HeatRatedCapacity = 45M;
+                                unitD.HeatHighPressure = 2.817M;
+                                unitD.HeatLowPressure = 0.676M;
+                                unitD.HeatFanCount = 2;
+                                unitD.HeatFanRPM = 550M;
+                                unitD.HeatInvCompRatedCycle = 75M;
+                                unitD.HeatInvCompMaxCycle = 100M;
+                                unitD.HeatInvExclusionCapacity = 60M;
+                                unitD.HeatFixedVelocityExclusionCapacity1 = 66.8M;
+                                unitD.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitD.ToRatedCapacitySurplusEnergy = 1.19M;
+                                unitD.RatedCirculation = 7740;
+                                unitD.MaxCirculation = 9240;
                                 calculation.AddOutdoorUnit(unitD);
                             }
                         }
@@ -458,27 +427,25 @@ namespace WindowsApplication1
                             for (int k = 1; k <= count; k++)
                             {
                                 unitE = new PACOutdoorUnit();
-                                unitA = unitE;
-                                unitA.HorsePower = 16M;
-                                unitA.CoolRatedCapacity = 45M;
-                                unitA.CoolHighPressure = 2.746M;
-                                unitA.CoolLowPressure = 0.774M;
-                                unitA.CoolFanCount = 2;
-                                unitA.CoolFanRPM = 720M;
-                                unitA.HeatRatedCapacity = 50M;
-                                unitA.HeatHighPressure = 2.872M;
-                                unitA.HeatLowPressure = 0.654M;
-                                unitA.HeatFanCount = 2;
-                                unitA.HeatFanRPM = 600M;
-                                unitA.HeatInvCompRatedCycle = 82.5M;
-                                unitA.HeatInvCompMaxCycle = 100M;
-                                unitA.HeatInvExclusionCapacity = 60M;
-                                unitA.HeatFixedVelocityExclusionCapacity1 = 74M;
-                                unitA.HeatFixedVelocityExclusionCapacity2 = 0M;
-                                unitA.ToRatedCapacitySurplusEnergy = 1.12M;
-                                unitA.RatedCirculation = 8539;
-                                unitA.MaxCirculation = 9589;
-                                unitA = null;
+                                unitE.HorsePower = 16M;
+                                unitE.CoolRatedCapacity = 45M;
+                                unitE.CoolHighPressure = 2.746M;
+                                unitE.CoolLowPressure = 0.774M;
+                                unitE.CoolFanCount = 2;
+                                unitE.CoolFanRPM = 720M;
+                                unitE.HeatRatedCapacity = 50M;
+                                unitE.HeatHighPressure = 2.872M;
+                                unitE.HeatLowPressure = 0.654M;
+                                unitE.HeatFanCount = 2;
+                                unitE.HeatFanRPM = 600M;
+                                unitE.HeatInvCompRatedCycle = 82.5M;
+                                unitE.HeatInvCompMaxCycle = 100M;
+                                unitE.HeatInvExclusionCapacity = 60M;
+                                unitE.HeatFixedVelocityExclusionCapacity1 = 74M;
+                                unitE.HeatFixedVelocityExclusionCapacity2 = 0M;
+                                unitE.ToRatedCapacitySurplusEnergy = 1.12M;
+                                unitE.RatedCirculation = 8539;
+                                unitE.MaxCirculation = 9589;
                                 calculation.AddOutdoorUnit(unitE);
                             }
                         }
