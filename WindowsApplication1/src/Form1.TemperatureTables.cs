@@ -70,50 +70,34 @@ namespace WindowsApplication1
             string rowLabel;
             string sInput;
             int N2;
-            // In each pair, the p reference is the one handed to AddOutdoorUnit. The other name is
-            // a short alias used only while the properties are set.
-            PACOutdoorUnit poutdoorUnit;
             PACOutdoorUnit outdoorUnit;
             int N2a;
-            PACOutdoorUnit poutdoorUnit1;
             PACOutdoorUnit outdoorUnit1;
             int N2b;
-            PACOutdoorUnit poutdoorUnit2;
             PACOutdoorUnit outdoorUnit2;
             int N2c;
-            PACOutdoorUnit poutdoorUnit3;
             PACOutdoorUnit outdoorUnit3;
             int N2d;
-            PACOutdoorUnit poutdoorUnit4;
             PACOutdoorUnit outdoorUnit4;
             int N2e;
-            PACOutdoorUnit poutdoorUnit5;
             PACOutdoorUnit outdoorUnit5;
             int N2f;
-            PACOutdoorUnit poutdoorUnit6;
             PACOutdoorUnit outdoorUnit6;
             int N2g;
-            PACOutdoorUnit poutdoorUnit7;
             PACOutdoorUnit outdoorUnit7;
             int N3;
-            PACOutdoorUnit poutdoorUnit8;
             PACOutdoorUnit outdoorUnit8;
             int N3a;
-            PACOutdoorUnit poutdoorUnit9;
             PACOutdoorUnit outdoorUnit9;
             int N3b;
-            PACOutdoorUnit poutdoorUnit10;
             PACOutdoorUnit outdoorUnit10;
             int N3c;
-            PACOutdoorUnit poutdoorUnit11;
             PACOutdoorUnit outdoorUnit11;
             int N3d;
-            PACOutdoorUnit poutdoorUnit12;
+            PACOutdoorUnit outdoorUnit12;
             int N3e;
-            PACOutdoorUnit poutdoorUnit13;
-            Temperature pOutsideTemperature;
+            PACOutdoorUnit outdoorUnit13;
             Temperature outsideTemperature;
-            Temperature pInsideTemperature;
             Temperature insideTemperature;
             string sTemp;
             string coolCapacityRatio;
@@ -161,8 +145,7 @@ namespace WindowsApplication1
                                 {
                                     // Each pass creates a separate object, so a count of 3 adds
                                     // three distinct units, not one unit three times.
-                                    poutdoorUnit = new PACOutdoorUnit();
-                                    outdoorUnit = poutdoorUnit;
+                                    outdoorUnit = new PACOutdoorUnit();
                                     // This 8 HP unit is weighted 8.0 in the RadioButton1 switch
                                     // key. Its CoolRatedCapacity of 22.4 matches case 8 and the
                                     // ComboBox1 coefficient in the default case.
@@ -187,11 +170,7 @@ namespace WindowsApplication1
                                     outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit.RatedCirculation = 4320;
                                     outdoorUnit.MaxCirculation = 4800;
-                                    // Dropping the alias does not drop the unit; poutdoorUnit
-                                    // still refers to it and is added on the next line, after
-                                    // every property has been set.
-                                    outdoorUnit = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit);
                                 }
                             }
 
@@ -203,8 +182,7 @@ namespace WindowsApplication1
                                 N2a = Conversions.ToInteger(ComboBox2.Text);
                                 for (k = 1; k <= N2a; k++)
                                 {
-                                    poutdoorUnit1 = new PACOutdoorUnit();
-                                    outdoorUnit1 = poutdoorUnit1;
+                                    outdoorUnit1 = new PACOutdoorUnit();
                                     outdoorUnit1.HorsePower = 10;
                                     outdoorUnit1.CoolRatedCapacity = 28;
                                     outdoorUnit1.CoolHighPressure = 2.925m;
@@ -224,8 +202,7 @@ namespace WindowsApplication1
                                     outdoorUnit1.ToRatedCapacitySurplusEnergy = 1.27m;
                                     outdoorUnit1.RatedCirculation = 5819;
                                     outdoorUnit1.MaxCirculation = 7400;
-                                    outdoorUnit1 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit1);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit1);
                                 }
                             }
 
@@ -236,8 +213,7 @@ namespace WindowsApplication1
                                 N2b = Conversions.ToInteger(ComboBox3.Text);
                                 for (k = 1; k <= N2b; k++)
                                 {
-                                    poutdoorUnit2 = new PACOutdoorUnit();
-                                    outdoorUnit2 = poutdoorUnit2;
+                                    outdoorUnit2 = new PACOutdoorUnit();
                                     outdoorUnit2.HorsePower = 12;
                                     outdoorUnit2.CoolRatedCapacity = 33.5m;
                                     outdoorUnit2.CoolHighPressure = 2.823m;
@@ -257,8 +233,7 @@ namespace WindowsApplication1
                                     outdoorUnit2.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit2.RatedCirculation = 6501;
                                     outdoorUnit2.MaxCirculation = 7749;
-                                    outdoorUnit2 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit2);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit2);
                                 }
                             }
 
@@ -269,8 +244,7 @@ namespace WindowsApplication1
                                 N2c = Conversions.ToInteger(ComboBox4.Text);
                                 for (k = 1; k <= N2c; k++)
                                 {
-                                    poutdoorUnit3 = new PACOutdoorUnit();
-                                    outdoorUnit3 = poutdoorUnit3;
+                                    outdoorUnit3 = new PACOutdoorUnit();
                                     outdoorUnit3.HorsePower = 14;
                                     outdoorUnit3.CoolRatedCapacity = 40;
                                     outdoorUnit3.CoolHighPressure = 2.909m;
@@ -290,8 +264,7 @@ namespace WindowsApplication1
                                     outdoorUnit3.ToRatedCapacitySurplusEnergy = 1.13m;
                                     outdoorUnit3.RatedCirculation = 8190;
                                     outdoorUnit3.MaxCirculation = 9240;
-                                    outdoorUnit3 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit3);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit3);
                                 }
                             }
 
@@ -303,8 +276,7 @@ namespace WindowsApplication1
                                 N2d = Conversions.ToInteger(ComboBox5.Text);
                                 for (k = 1; k <= N2d; k++)
                                 {
-                                    poutdoorUnit4 = new PACOutdoorUnit();
-                                    outdoorUnit4 = poutdoorUnit4;
+                                    outdoorUnit4 = new PACOutdoorUnit();
                                     outdoorUnit4.HorsePower = 16;
                                     outdoorUnit4.CoolRatedCapacity = 45;
                                     outdoorUnit4.CoolHighPressure = 3.002m;
@@ -324,8 +296,7 @@ namespace WindowsApplication1
                                     outdoorUnit4.ToRatedCapacitySurplusEnergy = 1.1m;
                                     outdoorUnit4.RatedCirculation = 8719;
                                     outdoorUnit4.MaxCirculation = 9589;
-                                    outdoorUnit4 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit4);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit4);
                                 }
                             }
 
@@ -336,8 +307,7 @@ namespace WindowsApplication1
                                 N2e = Conversions.ToInteger(ComboBox6.Text);
                                 for (k = 1; k <= N2e; k++)
                                 {
-                                    poutdoorUnit5 = new PACOutdoorUnit();
-                                    outdoorUnit5 = poutdoorUnit5;
+                                    outdoorUnit5 = new PACOutdoorUnit();
                                     outdoorUnit5.HorsePower = 18;
                                     outdoorUnit5.CoolRatedCapacity = 50;
                                     outdoorUnit5.CoolHighPressure = 2.84m;
@@ -357,8 +327,7 @@ namespace WindowsApplication1
                                     outdoorUnit5.ToRatedCapacitySurplusEnergy = 1.25m;
                                     outdoorUnit5.RatedCirculation = 9990;
                                     outdoorUnit5.MaxCirculation = 12480;
-                                    outdoorUnit5 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit5);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit5);
                                 }
                             }
 
@@ -370,8 +339,7 @@ namespace WindowsApplication1
                                 N2f = Conversions.ToInteger(ComboBox7.Text);
                                 for (k = 1; k <= N2f; k++)
                                 {
-                                    poutdoorUnit6 = new PACOutdoorUnit();
-                                    outdoorUnit6 = poutdoorUnit6;
+                                    outdoorUnit6 = new PACOutdoorUnit();
                                     outdoorUnit6.HorsePower = 20;
                                     outdoorUnit6.CoolRatedCapacity = 56;
                                     outdoorUnit6.CoolHighPressure = 2.92m;
@@ -391,8 +359,7 @@ namespace WindowsApplication1
                                     outdoorUnit6.ToRatedCapacitySurplusEnergy = 1.22m;
                                     outdoorUnit6.RatedCirculation = 10778;
                                     outdoorUnit6.MaxCirculation = 13178;
-                                    outdoorUnit6 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit6);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit6);
                                 }
                             }
                         }
@@ -406,8 +373,7 @@ namespace WindowsApplication1
                                 N2g = Conversions.ToInteger(ComboBox1.Text);
                                 for (k = 1; k <= N2g; k++)
                                 {
-                                    poutdoorUnit7 = new PACOutdoorUnit();
-                                    outdoorUnit7 = poutdoorUnit7;
+                                    outdoorUnit7 = new PACOutdoorUnit();
                                     outdoorUnit7.HorsePower = 8;
                                     outdoorUnit7.CoolRatedCapacity = 22.4m;
                                     outdoorUnit7.CoolHighPressure = 2.815m;
@@ -427,8 +393,7 @@ namespace WindowsApplication1
                                     outdoorUnit7.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit7.RatedCirculation = 4320;
                                     outdoorUnit7.MaxCirculation = 4800;
-                                    outdoorUnit7 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit7);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit7);
                                 }
                             }
 
@@ -439,8 +404,7 @@ namespace WindowsApplication1
                                 N3 = Conversions.ToInteger(ComboBox4.Text);
                                 for (k = 1; k <= N3; k++)
                                 {
-                                    poutdoorUnit8 = new PACOutdoorUnit();
-                                    outdoorUnit8 = poutdoorUnit8;
+                                    outdoorUnit8 = new PACOutdoorUnit();
                                     outdoorUnit8.HorsePower = 10;
                                     outdoorUnit8.CoolRatedCapacity = 28;
                                     // This 10 HP unit differs from the first series' 10 HP unit in
@@ -464,8 +428,7 @@ namespace WindowsApplication1
                                     outdoorUnit8.ToRatedCapacitySurplusEnergy = 1.65m;
                                     outdoorUnit8.RatedCirculation = 5598;
                                     outdoorUnit8.MaxCirculation = 9240;
-                                    outdoorUnit8 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit8);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit8);
                                 }
                             }
 
@@ -475,8 +438,7 @@ namespace WindowsApplication1
                                 N3a = Conversions.ToInteger(ComboBox5.Text);
                                 for (k = 1; k <= N3a; k++)
                                 {
-                                    poutdoorUnit9 = new PACOutdoorUnit();
-                                    outdoorUnit9 = poutdoorUnit9;
+                                    outdoorUnit9 = new PACOutdoorUnit();
                                     outdoorUnit9.HorsePower = 12;
                                     outdoorUnit9.CoolRatedCapacity = 33.5m;
                                     outdoorUnit9.CoolHighPressure = 2.798m;
@@ -496,8 +458,7 @@ namespace WindowsApplication1
                                     outdoorUnit9.ToRatedCapacitySurplusEnergy = 1.43m;
                                     outdoorUnit9.RatedCirculation = 6721;
                                     outdoorUnit9.MaxCirculation = 9589;
-                                    outdoorUnit9 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit9);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit9);
                                 }
                             }
 
@@ -508,8 +469,7 @@ namespace WindowsApplication1
                                 N3b = Conversions.ToInteger(ComboBox6.Text);
                                 for (k = 1; k <= N3b; k++)
                                 {
-                                    poutdoorUnit10 = new PACOutdoorUnit();
-                                    outdoorUnit10 = poutdoorUnit10;
+                                    outdoorUnit10 = new PACOutdoorUnit();
                                     outdoorUnit10.HorsePower = 14;
                                     outdoorUnit10.CoolRatedCapacity = 40;
                                     outdoorUnit10.CoolHighPressure = 2.72m;
@@ -529,8 +489,7 @@ namespace WindowsApplication1
                                     outdoorUnit10.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit10.RatedCirculation = 7740;
                                     outdoorUnit10.MaxCirculation = 9240;
-                                    outdoorUnit10 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit10);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit10);
                                 }
                             }
 
@@ -542,8 +501,7 @@ namespace WindowsApplication1
                                 N3c = Conversions.ToInteger(ComboBox7.Text);
                                 for (k = 1; k <= N3c; k++)
                                 {
-                                    poutdoorUnit11 = new PACOutdoorUnit();
-                                    outdoorUnit11 = poutdoorUnit11;
+                                    outdoorUnit11 = new PACOutdoorUnit();
                                     outdoorUnit11.HorsePower = 16;
                                     outdoorUnit11.CoolRatedCapacity = 45;
                                     outdoorUnit11.CoolHighPressure = 2.746m;
@@ -563,8 +521,7 @@ namespace WindowsApplication1
                                     outdoorUnit11.ToRatedCapacitySurplusEnergy = 1.12m;
                                     outdoorUnit11.RatedCirculation = 8539;
                                     outdoorUnit11.MaxCirculation = 9589;
-                                    outdoorUnit11 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit11);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit11);
                                 }
                             }
 
@@ -573,8 +530,8 @@ namespace WindowsApplication1
                                 N3d = Conversions.ToInteger(ComboBox2.Text);
                                 for (k = 1; k <= N3d; k++)
                                 {
-                                    poutdoorUnit12 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit12);
+                                    outdoorUnit12 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit12);
                                 }
                             }
 
@@ -583,8 +540,8 @@ namespace WindowsApplication1
                                 N3e = Conversions.ToInteger(ComboBox3.Text);
                                 for (k = 1; k <= N3e; k++)
                                 {
-                                    poutdoorUnit13 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit13);
+                                    outdoorUnit13 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit13);
                                 }
                             }
                         }
@@ -595,21 +552,17 @@ namespace WindowsApplication1
                         // for the whole sweep. The heat sweep later reuses outsideHeatWB and insideHeatDB for its own
                         // row and column values.
                         insideHeatDB = Conversions.ToDecimal(TextBox7.Text);
-                        // Temperature is a reference type (the alias is set to null below), so
-                        // these setters act on the object the property returned; nothing is
-                        // assigned back.
-                        pOutsideTemperature = PACCalClass.OutsideTemperature;
-                        outsideTemperature = pOutsideTemperature;
+                        // Temperature is a reference type, so these setters act on the object the
+                        // property returned; nothing is assigned back.
+                        outsideTemperature = PACCalClass.OutsideTemperature;
                         // outdoor unit CoolModel
                         outsideTemperature.CoolDB = dboutside;
                         outsideTemperature.CoolWB = 24m;
                         // outdoor unit HeatModel
                         outsideTemperature.HeatDB = 7m;
                         outsideTemperature.HeatWB = outsideHeatWB;
-                        outsideTemperature = null;
 
-                        pInsideTemperature = PACCalClass.InsideTemperature;
-                        insideTemperature = pInsideTemperature;
+                        insideTemperature = PACCalClass.InsideTemperature;
                         // The inside CoolDB is fixed at 27; the inside CoolWB is the column value
                         // CC.
                         insideTemperature.CoolDB = 27m;
@@ -618,7 +571,6 @@ namespace WindowsApplication1
                         // Each of the four fields of both objects is set on every cell, so no result
                         // depends on what Clear leaves in them.
                         insideTemperature.HeatWB = 14.5m;
-                        insideTemperature = null;
                         // The integer ratio goes through a string to a decimal: 130 gives "130",
                         // which gives 130.
                         sTemp = Conversions.ToString(n);
@@ -1059,8 +1011,7 @@ namespace WindowsApplication1
                                 N2 = Conversions.ToInteger(ComboBox1.Text);
                                 for (k = 1; k <= N2; k++)
                                 {
-                                    poutdoorUnit = new PACOutdoorUnit();
-                                    outdoorUnit = poutdoorUnit;
+                                    outdoorUnit = new PACOutdoorUnit();
                                     outdoorUnit.HorsePower = 8;
                                     outdoorUnit.CoolRatedCapacity = 22.4m;
                                     outdoorUnit.CoolHighPressure = 2.815m;
@@ -1080,8 +1031,7 @@ namespace WindowsApplication1
                                     outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit.RatedCirculation = 4320;
                                     outdoorUnit.MaxCirculation = 4800;
-                                    outdoorUnit = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit);
                                 }
                             }
 
@@ -1090,8 +1040,7 @@ namespace WindowsApplication1
                                 N2a = Conversions.ToInteger(ComboBox2.Text);
                                 for (k = 1; k <= N2a; k++)
                                 {
-                                    poutdoorUnit1 = new PACOutdoorUnit();
-                                    outdoorUnit1 = poutdoorUnit1;
+                                    outdoorUnit1 = new PACOutdoorUnit();
                                     outdoorUnit1.HorsePower = 10;
                                     outdoorUnit1.CoolRatedCapacity = 28;
                                     outdoorUnit1.CoolHighPressure = 2.925m;
@@ -1111,8 +1060,7 @@ namespace WindowsApplication1
                                     outdoorUnit1.ToRatedCapacitySurplusEnergy = 1.27m;
                                     outdoorUnit1.RatedCirculation = 5819;
                                     outdoorUnit1.MaxCirculation = 7400;
-                                    outdoorUnit1 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit1);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit1);
                                 }
                             }
 
@@ -1121,8 +1069,7 @@ namespace WindowsApplication1
                                 N2b = Conversions.ToInteger(ComboBox3.Text);
                                 for (k = 1; k <= N2b; k++)
                                 {
-                                    poutdoorUnit2 = new PACOutdoorUnit();
-                                    outdoorUnit2 = poutdoorUnit2;
+                                    outdoorUnit2 = new PACOutdoorUnit();
                                     outdoorUnit2.HorsePower = 12;
                                     outdoorUnit2.CoolRatedCapacity = 33.5m;
                                     outdoorUnit2.CoolHighPressure = 2.823m;
@@ -1142,8 +1089,7 @@ namespace WindowsApplication1
                                     outdoorUnit2.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit2.RatedCirculation = 6501;
                                     outdoorUnit2.MaxCirculation = 7749;
-                                    outdoorUnit2 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit2);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit2);
                                 }
                             }
 
@@ -1152,8 +1098,7 @@ namespace WindowsApplication1
                                 N2c = Conversions.ToInteger(ComboBox4.Text);
                                 for (k = 1; k <= N2c; k++)
                                 {
-                                    poutdoorUnit3 = new PACOutdoorUnit();
-                                    outdoorUnit3 = poutdoorUnit3;
+                                    outdoorUnit3 = new PACOutdoorUnit();
                                     outdoorUnit3.HorsePower = 14;
                                     outdoorUnit3.CoolRatedCapacity = 40;
                                     outdoorUnit3.CoolHighPressure = 2.909m;
@@ -1173,8 +1118,7 @@ namespace WindowsApplication1
                                     outdoorUnit3.ToRatedCapacitySurplusEnergy = 1.13m;
                                     outdoorUnit3.RatedCirculation = 8190;
                                     outdoorUnit3.MaxCirculation = 9240;
-                                    outdoorUnit3 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit3);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit3);
                                 }
                             }
 
@@ -1183,8 +1127,7 @@ namespace WindowsApplication1
                                 N2d = Conversions.ToInteger(ComboBox5.Text);
                                 for (k = 1; k <= N2d; k++)
                                 {
-                                    poutdoorUnit4 = new PACOutdoorUnit();
-                                    outdoorUnit4 = poutdoorUnit4;
+                                    outdoorUnit4 = new PACOutdoorUnit();
                                     outdoorUnit4.HorsePower = 16;
                                     outdoorUnit4.CoolRatedCapacity = 45;
                                     outdoorUnit4.CoolHighPressure = 3.002m;
@@ -1204,8 +1147,7 @@ namespace WindowsApplication1
                                     outdoorUnit4.ToRatedCapacitySurplusEnergy = 1.1m;
                                     outdoorUnit4.RatedCirculation = 8719;
                                     outdoorUnit4.MaxCirculation = 9589;
-                                    outdoorUnit4 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit4);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit4);
                                 }
                             }
 
@@ -1214,8 +1156,7 @@ namespace WindowsApplication1
                                 N2e = Conversions.ToInteger(ComboBox6.Text);
                                 for (k = 1; k <= N2e; k++)
                                 {
-                                    poutdoorUnit5 = new PACOutdoorUnit();
-                                    outdoorUnit5 = poutdoorUnit5;
+                                    outdoorUnit5 = new PACOutdoorUnit();
                                     outdoorUnit5.HorsePower = 18;
                                     outdoorUnit5.CoolRatedCapacity = 50;
                                     outdoorUnit5.CoolHighPressure = 2.84m;
@@ -1235,8 +1176,7 @@ namespace WindowsApplication1
                                     outdoorUnit5.ToRatedCapacitySurplusEnergy = 1.25m;
                                     outdoorUnit5.RatedCirculation = 9990;
                                     outdoorUnit5.MaxCirculation = 12480;
-                                    outdoorUnit5 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit5);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit5);
                                 }
                             }
 
@@ -1245,8 +1185,7 @@ namespace WindowsApplication1
                                 N2f = Conversions.ToInteger(ComboBox7.Text);
                                 for (k = 1; k <= N2f; k++)
                                 {
-                                    poutdoorUnit6 = new PACOutdoorUnit();
-                                    outdoorUnit6 = poutdoorUnit6;
+                                    outdoorUnit6 = new PACOutdoorUnit();
                                     outdoorUnit6.HorsePower = 20;
                                     outdoorUnit6.CoolRatedCapacity = 56;
                                     outdoorUnit6.CoolHighPressure = 2.92m;
@@ -1266,8 +1205,7 @@ namespace WindowsApplication1
                                     outdoorUnit6.ToRatedCapacitySurplusEnergy = 1.22m;
                                     outdoorUnit6.RatedCirculation = 10778;
                                     outdoorUnit6.MaxCirculation = 13178;
-                                    outdoorUnit6 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit6);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit6);
                                 }
                             }
                         }
@@ -1279,8 +1217,7 @@ namespace WindowsApplication1
                                 N2g = Conversions.ToInteger(ComboBox1.Text);
                                 for (k = 1; k <= N2g; k++)
                                 {
-                                    poutdoorUnit7 = new PACOutdoorUnit();
-                                    outdoorUnit7 = poutdoorUnit7;
+                                    outdoorUnit7 = new PACOutdoorUnit();
                                     outdoorUnit7.HorsePower = 8;
                                     outdoorUnit7.CoolRatedCapacity = 22.4m;
                                     outdoorUnit7.CoolHighPressure = 2.815m;
@@ -1300,8 +1237,7 @@ namespace WindowsApplication1
                                     outdoorUnit7.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit7.RatedCirculation = 4320;
                                     outdoorUnit7.MaxCirculation = 4800;
-                                    outdoorUnit7 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit7);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit7);
                                 }
                             }
 
@@ -1310,8 +1246,7 @@ namespace WindowsApplication1
                                 N3 = Conversions.ToInteger(ComboBox4.Text);
                                 for (k = 1; k <= N3; k++)
                                 {
-                                    poutdoorUnit8 = new PACOutdoorUnit();
-                                    outdoorUnit8 = poutdoorUnit8;
+                                    outdoorUnit8 = new PACOutdoorUnit();
                                     outdoorUnit8.HorsePower = 10;
                                     outdoorUnit8.CoolRatedCapacity = 28;
                                     outdoorUnit8.CoolHighPressure = 2.757m;
@@ -1331,8 +1266,7 @@ namespace WindowsApplication1
                                     outdoorUnit8.ToRatedCapacitySurplusEnergy = 1.65m;
                                     outdoorUnit8.RatedCirculation = 5598;
                                     outdoorUnit8.MaxCirculation = 9240;
-                                    outdoorUnit8 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit8);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit8);
                                 }
                             }
 
@@ -1341,8 +1275,7 @@ namespace WindowsApplication1
                                 N3a = Conversions.ToInteger(ComboBox5.Text);
                                 for (k = 1; k <= N3a; k++)
                                 {
-                                    poutdoorUnit9 = new PACOutdoorUnit();
-                                    outdoorUnit9 = poutdoorUnit9;
+                                    outdoorUnit9 = new PACOutdoorUnit();
                                     outdoorUnit9.HorsePower = 12;
                                     outdoorUnit9.CoolRatedCapacity = 33.5m;
                                     outdoorUnit9.CoolHighPressure = 2.798m;
@@ -1362,8 +1295,7 @@ namespace WindowsApplication1
                                     outdoorUnit9.ToRatedCapacitySurplusEnergy = 1.43m;
                                     outdoorUnit9.RatedCirculation = 6721;
                                     outdoorUnit9.MaxCirculation = 9589;
-                                    outdoorUnit9 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit9);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit9);
                                 }
                             }
 
@@ -1372,8 +1304,7 @@ namespace WindowsApplication1
                                 N3b = Conversions.ToInteger(ComboBox6.Text);
                                 for (k = 1; k <= N3b; k++)
                                 {
-                                    poutdoorUnit10 = new PACOutdoorUnit();
-                                    outdoorUnit10 = poutdoorUnit10;
+                                    outdoorUnit10 = new PACOutdoorUnit();
                                     outdoorUnit10.HorsePower = 14;
                                     outdoorUnit10.CoolRatedCapacity = 40;
                                     outdoorUnit10.CoolHighPressure = 2.72m;
@@ -1393,8 +1324,7 @@ namespace WindowsApplication1
                                     outdoorUnit10.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit10.RatedCirculation = 7740;
                                     outdoorUnit10.MaxCirculation = 9240;
-                                    outdoorUnit10 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit10);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit10);
                                 }
                             }
 
@@ -1403,8 +1333,7 @@ namespace WindowsApplication1
                                 N3c = Conversions.ToInteger(ComboBox7.Text);
                                 for (k = 1; k <= N3c; k++)
                                 {
-                                    poutdoorUnit11 = new PACOutdoorUnit();
-                                    outdoorUnit11 = poutdoorUnit11;
+                                    outdoorUnit11 = new PACOutdoorUnit();
                                     outdoorUnit11.HorsePower = 16;
                                     outdoorUnit11.CoolRatedCapacity = 45;
                                     outdoorUnit11.CoolHighPressure = 2.746m;
@@ -1424,8 +1353,7 @@ namespace WindowsApplication1
                                     outdoorUnit11.ToRatedCapacitySurplusEnergy = 1.12m;
                                     outdoorUnit11.RatedCirculation = 8539;
                                     outdoorUnit11.MaxCirculation = 9589;
-                                    outdoorUnit11 = null;
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit11);
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit11);
                                 }
                             }
 
@@ -1434,8 +1362,8 @@ namespace WindowsApplication1
                                 N3d = Conversions.ToInteger(ComboBox2.Text);
                                 for (k = 1; k <= N3d; k++)
                                 {
-                                    poutdoorUnit12 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit12);
+                                    outdoorUnit12 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit12);
                                 }
                             }
 
@@ -1444,8 +1372,8 @@ namespace WindowsApplication1
                                 N3e = Conversions.ToInteger(ComboBox3.Text);
                                 for (k = 1; k <= N3e; k++)
                                 {
-                                    poutdoorUnit13 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(poutdoorUnit13);
+                                    outdoorUnit13 = new PACOutdoorUnit();
+                                    PACCalClass.AddOutdoorUnit(outdoorUnit13);
                                 }
                             }
                         }
@@ -1454,25 +1382,21 @@ namespace WindowsApplication1
                         // every cell; both must hold decimals.
                         dboutside = Conversions.ToDecimal(TextBox1.Text);
                         CC = Conversions.ToDecimal(TextBox4.Text);
-                        pOutsideTemperature = PACCalClass.OutsideTemperature;
-                        outsideTemperature = pOutsideTemperature;
+                        outsideTemperature = PACCalClass.OutsideTemperature;
                         outsideTemperature.CoolDB = dboutside;
                         outsideTemperature.CoolWB = 24m;
                         // The outside HeatDB is fixed at 7 for every cell; only the wet-bulb value
                         // comes from the row.
                         outsideTemperature.HeatDB = 7m;
                         outsideTemperature.HeatWB = outsideHeatWB;
-                        outsideTemperature = null;
 
-                        pInsideTemperature = PACCalClass.InsideTemperature;
-                        insideTemperature = pInsideTemperature;
+                        insideTemperature = PACCalClass.InsideTemperature;
                         insideTemperature.CoolDB = 27m;
                         insideTemperature.CoolWB = CC;
                         insideTemperature.HeatDB = insideHeatDB;
                         // The inside HeatWB is fixed at 14.5, and the inside HeatDB is the column
                         // value.
                         insideTemperature.HeatWB = 14.5m;
-                        insideTemperature = null;
                         sTemp = Conversions.ToString(n);
                         // Only the heat ratio property is set in this sweep.
                         PACCalClass.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
