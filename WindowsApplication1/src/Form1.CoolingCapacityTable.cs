@@ -488,7 +488,7 @@ namespace WindowsApplication1
                     temperature2.CoolDB = 27M;
                     temperature2.CoolWB = indoorWB;
                     temperature2.HeatDB = indoorHeatDB;
-                    temperature2.HeatWB = (decimal)14.5;
+                    temperature2.HeatWB = 14.5M;
                     temperature2 = null;
                     // The same value is used for every cell. The round trip through text uses the
                     // current culture both ways.

@@ -593,7 +593,7 @@ namespace WindowsApplication1
                             // and reads case 18 (50.0 and 14.3), not 22.4 + 28 = 50.4. Every combo
                             // box is parsed here even when its count is zero, so each must hold
                             // numeric text.
-                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0)))
+                            switch ((int)Math.Round(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0))
                             {
                                 // Each case gives the rated capacity ratedCoolCapacity and rated power input ratedCoolInput
                                 // for one total, from 8 to 60 in steps of 2. Cases 8 to 20 match
@@ -782,7 +782,7 @@ namespace WindowsApplication1
                             // The second series' key uses weights 8, 10, 12, 14 and 16 on
                             // ComboBox1, 4, 5, 6 and 7, the same mapping as the units added above.
                             // Its table ends at 48.
-                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox4.Text) * 10.0 + Conversions.ToDouble(ComboBox5.Text) * 12.0 + Conversions.ToDouble(ComboBox6.Text) * 14.0 + Conversions.ToDouble(ComboBox7.Text) * 16.0)))
+                            switch ((int)Math.Round(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox4.Text) * 10.0 + Conversions.ToDouble(ComboBox5.Text) * 12.0 + Conversions.ToDouble(ComboBox6.Text) * 14.0 + Conversions.ToDouble(ComboBox7.Text) * 16.0))
                             {
                                 // Case 8 is the same 8 HP unit in both series. From case 10 on,
                                 // the power inputs are lower than in the RadioButton1 table for
@@ -1409,7 +1409,7 @@ namespace WindowsApplication1
                         {
                             // This uses the same total-horsepower key and combo mapping as the
                             // cool RadioButton1 table.
-                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0)))
+                            switch ((int)Math.Round(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox2.Text) * 10.0 + Conversions.ToDouble(ComboBox3.Text) * 12.0 + Conversions.ToDouble(ComboBox4.Text) * 14.0 + Conversions.ToDouble(ComboBox5.Text) * 16.0 + Conversions.ToDouble(ComboBox6.Text) * 18.0 + Conversions.ToDouble(ComboBox7.Text) * 20.0))
                             {
                                 // Each case gives the rated heating capacity ratedHeatCapacity and power input
                                 // ratedHeatInput. Cases 8 to 20 match each unit's HeatRatedCapacity.
@@ -1591,7 +1591,7 @@ namespace WindowsApplication1
                         {
                             // This is the second series' heat key, with the same weights and boxes
                             // as its cool key.
-                            switch ((int)Math.Round((double)(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox4.Text) * 10.0 + Conversions.ToDouble(ComboBox5.Text) * 12.0 + Conversions.ToDouble(ComboBox6.Text) * 14.0 + Conversions.ToDouble(ComboBox7.Text) * 16.0)))
+                            switch ((int)Math.Round(Conversions.ToDouble(ComboBox1.Text) * 8.0 + Conversions.ToDouble(ComboBox4.Text) * 10.0 + Conversions.ToDouble(ComboBox5.Text) * 12.0 + Conversions.ToDouble(ComboBox6.Text) * 14.0 + Conversions.ToDouble(ComboBox7.Text) * 16.0))
                             {
                                 case 8:
                                     {
