@@ -56,8 +56,8 @@ namespace WindowsApplication1
             PACOutdoorUnit unitC;
             PACOutdoorUnit unitD;
             PACOutdoorUnit unitE;
-            Temperature temperature;
-            Temperature temperature2;
+            Temperature outsideTemperature;
+            Temperature insideTemperature;
             // These are the row keys. The outer loop bound of 16 assumes exactly 17 entries. The
             // steps are 2 degrees up to 41, then 42, 43 and 46.
             decimal[] outdoorDBs = new decimal[] {
@@ -475,21 +475,19 @@ namespace WindowsApplication1
                     // Outdoor conditions: the cooling dry bulb follows the row and the cooling wet
                     // bulb is fixed at 24. The heating dry bulb is fixed at 7, and the heating wet
                     // bulb comes from TextBox6.
-                    temperature = calculation.OutsideTemperature;
-                    temperature.CoolDB = outdoorDB;
-                    temperature.CoolWB = 24M;
-                    temperature.HeatDB = 7M;
-                    temperature.HeatWB = outdoorHeatWB;
-                    temperature = null;
+                    outsideTemperature = calculation.OutsideTemperature;
+                    outsideTemperature.CoolDB = outdoorDB;
+                    outsideTemperature.CoolWB = 24M;
+                    outsideTemperature.HeatDB = 7M;
+                    outsideTemperature.HeatWB = outdoorHeatWB;
                     // Indoor conditions: the cooling dry bulb is fixed at 27 and the cooling wet
                     // bulb follows the column. The heating dry bulb comes from TextBox7, and the
                     // heating wet bulb is fixed at 14.5.
-                    temperature2 = calculation.InsideTemperature;
-                    temperature2.CoolDB = 27M;
-                    temperature2.CoolWB = indoorWB;
-                    temperature2.HeatDB = indoorHeatDB;
-                    temperature2.HeatWB = 14.5M;
-                    temperature2 = null;
+                    insideTemperature = calculation.InsideTemperature;
+                    insideTemperature.CoolDB = 27M;
+                    insideTemperature.CoolWB = indoorWB;
+                    insideTemperature.HeatDB = indoorHeatDB;
+                    insideTemperature.HeatWB = 14.5M;
                     // The same value is used for every cell. The round trip through text uses the
                     // current culture both ways.
                     string ratioText = capacityRatio.ToString();
