@@ -259,7 +259,7 @@ namespace Talvato.CalculationObjects
                 // count check above guarantees at least one unit. The smallest unit value wins and
                 // is stored as a fraction: 130 becomes 1.3. A value set through PiRatio is
                 // overwritten here.
-                decimal minPiRatio = new decimal(-1, -1, -1, false, 0);
+                decimal minPiRatio = decimal.MaxValue;
                 foreach (var unit in _outdoorUnits)
                 {
                     if (unit.PiRatio < minPiRatio)
@@ -660,7 +660,7 @@ namespace Talvato.CalculationObjects
             {
                 // This starts at decimal.MaxValue and the smallest unit limit wins. With no units,
                 // decimal.MaxValue is returned.
-                decimal currentMaxPressure = new decimal(-1, -1, -1, false, 0);
+                decimal currentMaxPressure = decimal.MaxValue;
 
                 foreach (var unit in _outdoorUnits)
                 {
