@@ -971,11 +971,11 @@ namespace Talvato.CalculationObjects
                         //'高圧側飽和温度再計算
                         firstHighPressureSaturationTemperature = firstHighPressureSaturationTemperature - (1 / 1000.0M);
                         //'低圧側飽和温度再計算
-                        var temp1 = firstHighPressureSaturationTemperature - OT;
-                        var temp2 = (dTc / dTe);
-                        var temp3 = temp1 / temp2;
+                        var deltaTc = firstHighPressureSaturationTemperature - OT;
+                        var deltaTcDivideDeltaTe = (dTc / dTe);
+                        var deltaTe = deltaTc / deltaTcDivideDeltaTe;
 
-                        firstLowPressureSaturationTemperature = IT - temp3;
+                        firstLowPressureSaturationTemperature = IT - deltaTe;
                         //'高圧側圧力
                         var HP = Formula_HighPressure(firstHighPressureSaturationTemperature);
                         //'低圧側圧力
@@ -1023,10 +1023,10 @@ namespace Talvato.CalculationObjects
                         // '高圧側飽和温度再計算
                         firstHighPressureSaturationTemperature = firstHighPressureSaturationTemperature - (1 / 1000.0M);
                         //'低圧側飽和温度再計算
-                        var temp1 = firstHighPressureSaturationTemperature - OT;
-                        var temp2 = (dTc / dTe);
-                        var temp3 = temp1 / temp2;
-                        firstLowPressureSaturationTemperature = IT - temp3;
+                        var deltaTc = firstHighPressureSaturationTemperature - OT;
+                        var deltaTcDivideDeltaTe = (dTc / dTe);
+                        var deltaTe = deltaTc / deltaTcDivideDeltaTe;
+                        firstLowPressureSaturationTemperature = IT - deltaTe;
                         //'高圧側圧力
                         var HP = Formula_HighPressure(firstHighPressureSaturationTemperature);
                         //'低圧側圧力
@@ -1129,13 +1129,13 @@ namespace Talvato.CalculationObjects
                         //'高圧側飽和温度再計算
                         firstHighPressureSaturationTemperature = (decimal)(Convert.ToDouble(firstHighPressureSaturationTemperature) - 0.001);
                         //'低圧側飽和温度再計算
-                        var temp1 = firstHighPressureSaturationTemperature - OT;
-                        var temp2 = dTc / dTe;
-                        var temp3 = temp1 / temp2;
+                        var deltaTc = firstHighPressureSaturationTemperature - OT;
+                        var deltaTcDivideDeltaTe = dTc / dTe;
+                        var deltaTe = deltaTc / deltaTcDivideDeltaTe;
 
-                        firstLowPressureSaturationTemperature = IT - temp3;
+                        firstLowPressureSaturationTemperature = IT - deltaTe;
                         //'低圧減ΔＴｃ
-                        var temp4 = temp3 / Std_dTe;
+                        var deltaTeRatio = deltaTe / Std_dTe;
                         //'高圧側圧力
                         var HP = Formula_HighPressure(firstHighPressureSaturationTemperature);
                         //'低圧側圧力
@@ -1145,7 +1145,7 @@ namespace Talvato.CalculationObjects
                         var Comp_COP = Formula_CompCOP(CompRatio, PACCalculation.PACCalculationModeKeys.Normal);
                         // Comp_COP uses the Normal fit whatever the current mode is. A zero COP
                         // throws DivideByZeroException.
-                        result = (temp4 * Std_Capa) / Comp_COP;
+                        result = (deltaTeRatio * Std_Capa) / Comp_COP;
 
 
                         //'---- 不正なセッテイング等、２回目以降の判定が不可になっても、ここで完了させる ----
@@ -1161,11 +1161,11 @@ namespace Talvato.CalculationObjects
                     break;
                 case PACCalculation.PACCalculationModeKeys.Renewal:
                     //'低圧側飽和温度再計算
-                    var temp1R = firstHighPressureSaturationTemperature - OT;
-                    var temp2R = dTc / dTe;
-                    var temp3R = temp1R / temp2R;
+                    var deltaTcR = firstHighPressureSaturationTemperature - OT;
+                    var deltaTcDivideDeltaTeR = dTc / dTe;
+                    var deltaTeR = deltaTcR / deltaTcDivideDeltaTeR;
 
-                    firstLowPressureSaturationTemperature = IT - temp3R;
+                    firstLowPressureSaturationTemperature = IT - deltaTeR;
 
                     //'高圧側圧力
                     var HPR = Formula_HighPressure(firstHighPressureSaturationTemperature);
@@ -1185,13 +1185,13 @@ namespace Talvato.CalculationObjects
                         firstHighPressureSaturationTemperature = (decimal)(Convert.ToDouble(firstHighPressureSaturationTemperature) - 0.001);
 
                         //'低圧側飽和温度再計算
-                        decimal A1 = firstHighPressureSaturationTemperature - OT;
-                        decimal B1 = dTc / dTe;
-                        decimal C1 = A1 / B1;
+                        decimal deltaTc = firstHighPressureSaturationTemperature - OT;
+                        decimal deltaTcDivideDeltaTe = dTc / dTe;
+                        decimal deltaTe = deltaTc / deltaTcDivideDeltaTe;
 
-                        firstLowPressureSaturationTemperature = IT - C1;
+                        firstLowPressureSaturationTemperature = IT - deltaTe;
                         //'低圧減ΔＴｃ
-                        decimal D1 = C1 / Std_dTe;
+                        decimal deltaTeRatio = deltaTe / Std_dTe;
 
                         //'高圧側圧力
                         HPR = Formula_HighPressure(firstHighPressureSaturationTemperature);
@@ -1200,21 +1200,21 @@ namespace Talvato.CalculationObjects
                         //'最終判定・圧縮比
                         CompRatio = (HPR + 0.1M) / (LPR + 0.1M);
 
-                        decimal temp5;
+                        decimal Comp_COP;
                         // These coefficients duplicate the Renewal branch of Formula_CompCOP, with
                         // the switch at 4.0 where Formula_CompCOP uses 4.3.
                         if (Convert.ToDouble(CompRatio) <= 4.0)
                         {
-                            temp5 = (decimal)(0.144837811 * Math.Pow(Convert.ToDouble(CompRatio), 6) - 2.86484088 * Math.Pow(Convert.ToDouble(CompRatio), 5)
+                            Comp_COP = (decimal)(0.144837811 * Math.Pow(Convert.ToDouble(CompRatio), 6) - 2.86484088 * Math.Pow(Convert.ToDouble(CompRatio), 5)
                                     + 23.6629394 * Math.Pow(Convert.ToDouble(CompRatio), 4) - 104.804782 * Math.Pow(Convert.ToDouble(CompRatio), 3)
                                     + 263.977262 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 362.535656 * Convert.ToDouble(CompRatio) + 218.966178);
                         }
                         else
                         {
-                            temp5 = (decimal)(0.039708513 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 0.943384012 * Convert.ToDouble(CompRatio) + 5.46298886);
+                            Comp_COP = (decimal)(0.039708513 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 0.943384012 * Convert.ToDouble(CompRatio) + 5.46298886);
                         }
 
-                        result = (D1 * Std_Capa) / temp5;
+                        result = (deltaTeRatio * Std_Capa) / Comp_COP;
 
 
                         //'---- 不正なセッテイング等、２回目以降の判定が不可になっても、ここで完了させる ----
@@ -1236,13 +1236,13 @@ namespace Talvato.CalculationObjects
                         firstHighPressureSaturationTemperature = (decimal)(Convert.ToDouble(firstHighPressureSaturationTemperature) - 0.001);
 
                         //'低圧側飽和温度再計算
-                        var temp1 = firstHighPressureSaturationTemperature - OT;
-                        var temp2 = dTc / dTe;
-                        var temp3 = temp1 / temp2;
+                        var deltaTc = firstHighPressureSaturationTemperature - OT;
+                        var deltaTcDivideDeltaTe = dTc / dTe;
+                        var deltaTe = deltaTc / deltaTcDivideDeltaTe;
 
-                        firstLowPressureSaturationTemperature = IT - temp3;
+                        firstLowPressureSaturationTemperature = IT - deltaTe;
                         //'低圧減ΔＴｃ
-                        var temp4 = temp3 / Std_dTe;
+                        var deltaTeRatio = deltaTe / Std_dTe;
                         //'高圧側圧力
                         var HP = Formula_HighPressure(firstHighPressureSaturationTemperature);
                         //'低圧側圧力
@@ -1250,21 +1250,21 @@ namespace Talvato.CalculationObjects
                         //'最終判定・圧縮比
                         CompRatio = (HP + 0.1M) / (LP + 0.1M);
 
-                        decimal temp5;
+                        decimal Comp_COP;
                         if (Convert.ToDouble(CompRatio) <= 3.5)
                         {
                             // This inlines the MiniVRF COP fit, with the same coefficients and the
                             // same 3.5 switch as Formula_CompCOP.
-                            temp5 = (decimal)(-0.5704 * Math.Pow(Convert.ToDouble(CompRatio), 4) + 5.5545 * Math.Pow(Convert.ToDouble(CompRatio), 3)
+                            Comp_COP = (decimal)(-0.5704 * Math.Pow(Convert.ToDouble(CompRatio), 4) + 5.5545 * Math.Pow(Convert.ToDouble(CompRatio), 3)
                                 - 19.182 * Math.Pow(Convert.ToDouble(CompRatio), 2) + 24.733 * Convert.ToDouble(CompRatio) - 2.0523);
                         }
                         else
                         {
-                            temp5 = (decimal)(0.0079 * Math.Pow(Convert.ToDouble(CompRatio), 4) - 0.1909 * Math.Pow(Convert.ToDouble(CompRatio), 3)
+                            Comp_COP = (decimal)(0.0079 * Math.Pow(Convert.ToDouble(CompRatio), 4) - 0.1909 * Math.Pow(Convert.ToDouble(CompRatio), 3)
                                 + 1.7775 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 7.8917 * Convert.ToDouble(CompRatio) + 14.884);
                         }
 
-                        result = (temp4 * Std_Capa) / temp5;
+                        result = (deltaTeRatio * Std_Capa) / Comp_COP;
 
                         //'---- 不正なセッテイング等、２回目以降の判定が不可になっても、ここで完了させる ----
                         checkCount += 1;
@@ -1284,12 +1284,12 @@ namespace Talvato.CalculationObjects
                         firstHighPressureSaturationTemperature = (decimal)(Convert.ToDouble(firstHighPressureSaturationTemperature) - 0.001);
 
                         //'低圧側飽和温度再計算
-                        var temp1 = firstHighPressureSaturationTemperature - OT;
-                        var temp2 = (dTc / dTe);
-                        var temp3 = temp1 / temp2;
-                        firstLowPressureSaturationTemperature = IT - temp3;
+                        var deltaTc = firstHighPressureSaturationTemperature - OT;
+                        var deltaTcDivideDeltaTe = (dTc / dTe);
+                        var deltaTe = deltaTc / deltaTcDivideDeltaTe;
+                        firstLowPressureSaturationTemperature = IT - deltaTe;
                         //'低圧減ΔＴｃ
-                        var temp4 = temp3 / Std_dTe;
+                        var deltaTeRatio = deltaTe / Std_dTe;
                         //'高圧側圧力
                         var HP = Formula_HighPressure(firstHighPressureSaturationTemperature);
                         //'低圧側圧力
@@ -1297,22 +1297,22 @@ namespace Talvato.CalculationObjects
                         //'最終判定・圧縮比
                         CompRatio = ((HP + 0.1M) / (LP + 0.1M));
 
-                        decimal temp5;
+                        decimal Comp_COP;
                         // The split at 4.3 matches the Nor6N3way branch of Formula_CompCOP. The
                         // above-4.3 coefficients differ from the ones used there.
                         if (Convert.ToDouble(CompRatio) <= 4.3)
                         {
                             //'０５０１１$修正 4から4.3へ
-                            temp5 = (decimal)(0.144837811 * Math.Pow(Convert.ToDouble(CompRatio), 6) - 2.86484088 * Math.Pow(Convert.ToDouble(CompRatio), 5)
+                            Comp_COP = (decimal)(0.144837811 * Math.Pow(Convert.ToDouble(CompRatio), 6) - 2.86484088 * Math.Pow(Convert.ToDouble(CompRatio), 5)
                                     + 23.6629394 * Math.Pow(Convert.ToDouble(CompRatio), 4) - 104.804782 * Math.Pow(Convert.ToDouble(CompRatio), 3)
                                     + 263.977262 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 362.535656 * Convert.ToDouble(CompRatio) + 218.966178);
                         }
                         else
                         {
                             //'０５０１１$修正 4から4.3へ
-                            temp5 = (decimal)(0.036916746203 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 0.802627194565 * Convert.ToDouble(CompRatio) + 4.939607565093);
+                            Comp_COP = (decimal)(0.036916746203 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 0.802627194565 * Convert.ToDouble(CompRatio) + 4.939607565093);
                         }
-                        var FIN = (temp4 * Std_Capa) / temp5;
+                        var FIN = (deltaTeRatio * Std_Capa) / Comp_COP;
                         result = FIN;
 
 
