@@ -183,32 +183,32 @@ namespace Talvato.CalculationObjects
         //'---------------------------------------------------------------------------
         public override bool RecalcInputAndCop()
         {
-            PACCalculationCoolResultBase2 r1 = this._result;
+            PACCalculationCoolResultBase2 result = this._result;
             //'要求圧縮機入力値算出
-            if (r1.CompCOP != 0)
+            if (result.CompCOP != 0)
             {
                 // If CompCOP is zero, CompInput keeps its previous value instead of dividing by
                 // zero.
-                r1.CompInput = this._parent.WholeOutdoorUnits.CoolRatedCapacity * r1.CapacityRatio / r1.CompCOP;
+                result.CompInput = this._parent.WholeOutdoorUnits.CoolRatedCapacity * result.CapacityRatio / result.CompCOP;
             }
 
             //'要求室外機ファン入力値算出
-            r1.FanInput = 0;
+            result.FanInput = 0;
             //'データ件数分繰返し
 
-            foreach (PACResultOutdoorUnit r3 in r1.OutdoorUnitResults)
+            foreach (PACResultOutdoorUnit item in result.OutdoorUnitResults)
             {
                 //'要求室外機ファン入力値算出
-                r3.FanInput = Formula_FanInput(r3.FanRPM, r3.OutdoorUnit.CoolFanCount, _parent.CalculationMode);
-                r1.FanInput += r3.FanInput;
+                item.FanInput = Formula_FanInput(item.FanRPM, item.OutdoorUnit.CoolFanCount, _parent.CalculationMode);
+                result.FanInput += item.FanInput;
             }
 
             //'室外機入力値（消費電力）
-            r1.OutsideInput = r1.CompInput + r1.FanInput;
+            result.OutsideInput = result.CompInput + result.FanInput;
             //'入力比
             if (this._resultBase1.OutsideInput != 0)
             {
-                r1.InputRatio = r1.OutsideInput / this._resultBase1.OutsideInput;
+                result.InputRatio = result.OutsideInput / this._resultBase1.OutsideInput;
             }
 
             //'ミニVRF 又 標準6N3way 又 熱回収6N3の場合
@@ -216,24 +216,24 @@ namespace Talvato.CalculationObjects
                 _parent.CalculationMode == PACCalculation.PACCalculationModeKeys.Nor6N3way |
                 _parent.CalculationMode == PACCalculation.PACCalculationModeKeys.Ren6N3way)
             {
-                if (r1.InputRatio > 1.3M)
+                if (result.InputRatio > 1.3M)
                 {
-                    r1.InputRatio = 1.3M;
+                    result.InputRatio = 1.3M;
                 }
             }
 
             //'ＣＯＰ
-            if (this._resultBase1.OutsideInput * r1.InputRatio != 0)
+            if (this._resultBase1.OutsideInput * result.InputRatio != 0)
             {
-                r1.COP = this._parent.WholeOutdoorUnits.CoolRatedCapacity * r1.CapacityRatio / (this._resultBase1.OutsideInput * r1.InputRatio);
+                result.COP = this._parent.WholeOutdoorUnits.CoolRatedCapacity * result.CapacityRatio / (this._resultBase1.OutsideInput * result.InputRatio);
             }
 
             //'戻り値用パラメータセット
-            this._inputRatio = r1.InputRatio;
-            this._capacityRatio = r1.CapacityRatio;
-            this._COP = r1.COP;
+            this._inputRatio = result.InputRatio;
+            this._capacityRatio = result.CapacityRatio;
+            this._COP = result.COP;
 
-            r1 = null;
+            result = null;
 
             return false;
         }
@@ -370,10 +370,10 @@ namespace Talvato.CalculationObjects
             _resultBase2.OutsideVolumeWindQuantity = 0;
 
             //'各Fan風量算出
-            foreach (PACResultOutdoorUnit r2 in _resultBase2.OutdoorUnitResults)
+            foreach (PACResultOutdoorUnit item in _resultBase2.OutdoorUnitResults)
             {
-                r2.VolumeWindQuantity = Formula_VolumeWindQuantity(r2.OutdoorUnit.CoolFanRPM, r2.OutdoorUnit.CoolFanCount, _parent.CalculationMode);
-                _resultBase2.OutsideVolumeWindQuantity += r2.VolumeWindQuantity;
+                item.VolumeWindQuantity = Formula_VolumeWindQuantity(item.OutdoorUnit.CoolFanRPM, item.OutdoorUnit.CoolFanCount, _parent.CalculationMode);
+                _resultBase2.OutsideVolumeWindQuantity += item.VolumeWindQuantity;
             }
 
             //'総空気質量算出
@@ -611,12 +611,12 @@ namespace Talvato.CalculationObjects
             _resultBase2.OutsideVolumeWindQuantity = _resultBase2.OutsideMassQuantity * _resultBase2.AirRatioCapacity;
 
             //'各Fan風量算出
-            foreach (PACResultOutdoorUnit r1 in _resultBase2.OutdoorUnitResults)
+            foreach (PACResultOutdoorUnit item in _resultBase2.OutdoorUnitResults)
             {
                 //'通過風量
-                r1.WindQuantity = (r1.VolumeWindQuantity * _resultBase2.OutsideMassQuantity) / preOutsideMassQuantity;
+                item.WindQuantity = (item.VolumeWindQuantity * _resultBase2.OutsideMassQuantity) / preOutsideMassQuantity;
                 //'(1台分)ファン回転数
-                r1.FanRPM = Formula_FanRPM(r1.WindQuantity, r1.OutdoorUnit.CoolFanCount, _parent.CalculationMode);
+                item.FanRPM = Formula_FanRPM(item.WindQuantity, item.OutdoorUnit.CoolFanCount, _parent.CalculationMode);
             }
 
             //'------------------------------------------------------------------------
