@@ -1447,11 +1447,9 @@ namespace Talvato.CalculationObjects
         {
             // This is a cubic fit of saturation temperature against high pressure, computed in
             // double. new decimal(double) rounds to about 15 significant digits.
-            var temp = new decimal(0.877680801 * Pow(Convert.ToDouble(highPressure), 3.0) -
+            return new decimal(0.877680801 * Pow(Convert.ToDouble(highPressure), 3.0) -
                 9.03924734 * Pow(Convert.ToDouble(highPressure), 2.0) +
                 44.8027676 * Convert.ToDouble(highPressure) - 25.8748493);
-
-            return temp;
         }
 
         //'---------------------------------------------------------------------------
@@ -1460,10 +1458,8 @@ namespace Talvato.CalculationObjects
         private decimal Formula_LowPressureSaturationTemperature(decimal lowPressure)
         {
             // This is a quadratic fit of saturation temperature against low pressure.
-            var temp = new decimal(-9.26289521 * Pow(Convert.ToDouble(lowPressure), 2.0) +
+            return new decimal(-9.26289521 * Pow(Convert.ToDouble(lowPressure), 2.0) +
                 49.8661092 * Convert.ToDouble(lowPressure) - 30.0332916);
-
-            return temp;
         }
 
         //'---------------------------------------------------------------------------
@@ -1474,11 +1470,9 @@ namespace Talvato.CalculationObjects
             // This is a quadratic fit of high pressure against saturation temperature. It is the
             // approximate inverse of Formula_HighPressureSaturationTemperature, so a round trip
             // does not return the exact input.
-            var temp = new decimal(0.000497087 * Pow(Convert.ToDouble(highPressureSaturationTemperature), 2.0) +
+            return new decimal(0.000497087 * Pow(Convert.ToDouble(highPressureSaturationTemperature), 2.0) +
                 0.018507726 * Convert.ToDouble(highPressureSaturationTemperature) +
                 0.767150948);
-
-            return temp;
         }
 
         //'---------------------------------------------------------------------------
@@ -1488,11 +1482,9 @@ namespace Talvato.CalculationObjects
         {
             // This is a quadratic fit of low pressure against saturation temperature, used for
             // both the prepared and the recomputed low sides.
-            var temp = new decimal(0.000365445 * Pow(Convert.ToDouble(lowPressureSaturationTemperature), 2.0) +
+            return new decimal(0.000365445 * Pow(Convert.ToDouble(lowPressureSaturationTemperature), 2.0) +
                 0.0247574 * Convert.ToDouble(lowPressureSaturationTemperature) +
                 0.695684778);
-
-            return temp;
         }
 
         //'---------------------------------------------------------------------------
@@ -1502,8 +1494,7 @@ namespace Talvato.CalculationObjects
         {
             // This is linear in outside DB. For example, at 35 it gives 0.1129+0.7780 ≈ 0.891.
             // Callers divide volume by this value to get mass.
-            var temp = new decimal(0.0032258064516129032 * Convert.ToDouble(outsideTemperature) + 0.7780429594272077);
-            return temp;
+            return new decimal(0.0032258064516129032 * Convert.ToDouble(outsideTemperature) + 0.7780429594272077);
         }
 
         //'---------------------------------------------------------------------------
