@@ -1302,14 +1302,12 @@ namespace Talvato.CalculationObjects
                         // above-4.3 coefficients differ from the ones used there.
                         if (Convert.ToDouble(CompRatio) <= 4.3)
                         {
-                            //'０５０１１$修正 4から4.3へ
                             Comp_COP = (decimal)(0.144837811 * Math.Pow(Convert.ToDouble(CompRatio), 6) - 2.86484088 * Math.Pow(Convert.ToDouble(CompRatio), 5)
                                     + 23.6629394 * Math.Pow(Convert.ToDouble(CompRatio), 4) - 104.804782 * Math.Pow(Convert.ToDouble(CompRatio), 3)
                                     + 263.977262 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 362.535656 * Convert.ToDouble(CompRatio) + 218.966178);
                         }
                         else
                         {
-                            //'０５０１１$修正 4から4.3へ
                             Comp_COP = (decimal)(0.036916746203 * Math.Pow(Convert.ToDouble(CompRatio), 2) - 0.802627194565 * Convert.ToDouble(CompRatio) + 4.939607565093);
                         }
                         var FIN = (deltaTeRatio * Std_Capa) / Comp_COP;
@@ -1633,14 +1631,12 @@ namespace Talvato.CalculationObjects
                 case PACCalculation.PACCalculationModeKeys.Nor6N3way:
                     if (Convert.ToDouble(compressionRatio) <= 4.3)
                     {
-                        //０５０１１$修正 4から4.3へ
                         //圧縮機ＣＯＰ補正計算
                         return new decimal(0.144837811 * Pow(Convert.ToDouble(compressionRatio), 6) - 2.86484088 * Pow(Convert.ToDouble(compressionRatio), 5) + 23.6629394 * Pow(Convert.ToDouble(compressionRatio), 4) - 104.804782 * Pow(Convert.ToDouble(compressionRatio), 3) + 263.977262 * Pow(Convert.ToDouble(compressionRatio), 2) - 362.535656 * Convert.ToDouble(compressionRatio) + 218.966178);
                     }
                     else
                     {
                         //圧縮機ＣＯＰ補正計算
-                        //０５０１１$修正 4から4.3へ
                         return new decimal(0.039708513 * Pow(Convert.ToDouble(compressionRatio), 2) - 0.943384012 * Convert.ToDouble(compressionRatio) + 5.46298886);
                     }
                 // Ren6N3way falls here and uses the 4.0 switch point, while the compression-ratio
