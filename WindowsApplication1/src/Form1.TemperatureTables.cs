@@ -22,10 +22,10 @@ namespace WindowsApplication1
             int j;
             int k;
             int m;
-            decimal CC;
+            decimal insideCoolWB;
             decimal outsideHeatWB;
             decimal insideHeatDB;
-            decimal dboutside;
+            decimal outsideCoolDB;
             decimal lastInsideCoolWB;
             // One calculation object serves every cell of both files. Its unit list is rebuilt
             // from the combo boxes for each cell and emptied with Clear once the cell's results
@@ -36,8 +36,8 @@ namespace WindowsApplication1
             PACCalClass.Clear();
             // This is set once here and is not changed between the cool sweep and the heat sweep.
             PACCalClass.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
-            decimal Hfl = Conversions.ToDecimal(TextBox9.Text);
-            decimal CFL = Conversions.ToDecimal(TextBox10.Text);
+            decimal coolRatio = Conversions.ToDecimal(TextBox9.Text);
+            decimal heatRatio = Conversions.ToDecimal(TextBox10.Text);
             // カンマ 改行コード書き込み
             s1 = new System.IO.StreamWriter("Tempcool.csv");
 
@@ -46,9 +46,9 @@ namespace WindowsApplication1
             // there is overwritten. s2 stays open through the whole cool sweep and is written only
             // after s1 is closed.
             s2 = new System.IO.StreamWriter("Tempheat.csv");
-            // The first header row lists the inside CoolWB values of the CC sweep (16 to 22 in
+            // The first header row lists the inside CoolWB values of the insideCoolWB sweep (16 to 22 in
             // steps of 1), each above a TC/PI column pair. The leading blank field sits above the
-            // outdoor dry-bulb label column. If the CC start, end or step changes, this row must
+            // outdoor dry-bulb label column. If the insideCoolWB start, end or step changes, this row must
             // change with it, or the columns will no longer line up with their headings.
             s1.WriteLine(" ,16,,17,,18,,19,,20,,21,,22");
             // Each TC/PI pair holds either sTemp/sInput or the percentages coolCapacityRatio/coolInputRatio, depending on
@@ -57,7 +57,7 @@ namespace WindowsApplication1
             // These are the outside CoolDB values, one per row. The j loop runs over indices 0 to
             // 12, so its bound must stay equal to the last index here. The steps are uneven: 5
             // apart up to 40, then 43 and 46.
-            var dboutside3 = new[] { -10m, -5m, 0m, 5m, 10m, 15m, 20m, 25m, 30m, 35m, 40m, 43m, 46m };// "COOL outdoor DB"
+            var outsideCoolDBs = new[] { -10m, -5m, 0m, 5m, 10m, 15m, 20m, 25m, 30m, 35m, 40m, 43m, 46m };// "COOL outdoor DB"
             // This is the indoor-to-outdoor capacity ratio given to the calculation. It starts at
             // 130 and drops by 10 per block while it stays at least 30, giving 130, 120, … 30,
             // which is 11 blocks per file. The ratio itself is never written to the files, so a
@@ -119,14 +119,14 @@ namespace WindowsApplication1
                     // The column bounds are reset on every row, so each row gets the same 7
                     // columns (16 to 22).
                     lastInsideCoolWB = 22m;
-                    CC = 16m;
-                    // CC is a decimal, so adding 1 is exact and the loop ends after exactly 7
+                    insideCoolWB = 16m;
+                    // insideCoolWB is a decimal, so adding 1 is exact and the loop ends after exactly 7
                     // passes.
-                    while (CC <= lastInsideCoolWB)
+                    while (insideCoolWB <= lastInsideCoolWB)
                     {
-                        // The outside dry-bulb value is fixed for the whole row; only CC changes
+                        // The outside dry-bulb value is fixed for the whole row; only insideCoolWB changes
                         // across its columns.
-                        dboutside = dboutside3[j];
+                        outsideCoolDB = outsideCoolDBs[j];
 
                         // With RadioButton1 checked, ComboBox1 to ComboBox7 hold the counts of the
                         // 8, 10, 12, 14, 16, 18 and 20 HP units of one series. Otherwise
@@ -556,7 +556,7 @@ namespace WindowsApplication1
                         // property returned; nothing is assigned back.
                         outsideTemperature = PACCalClass.OutsideTemperature;
                         // outdoor unit CoolModel
-                        outsideTemperature.CoolDB = dboutside;
+                        outsideTemperature.CoolDB = outsideCoolDB;
                         outsideTemperature.CoolWB = 24m;
                         // outdoor unit HeatModel
                         outsideTemperature.HeatDB = 7m;
@@ -564,9 +564,9 @@ namespace WindowsApplication1
 
                         insideTemperature = PACCalClass.InsideTemperature;
                         // The inside CoolDB is fixed at 27; the inside CoolWB is the column value
-                        // CC.
+                        // insideCoolWB.
                         insideTemperature.CoolDB = 27m;
-                        insideTemperature.CoolWB = CC;
+                        insideTemperature.CoolWB = insideCoolWB;
                         insideTemperature.HeatDB = insideHeatDB;
                         // Each of the four fields of both objects is set on every cell, so no result
                         // depends on what Clear leaves in them.
@@ -933,11 +933,11 @@ namespace WindowsApplication1
                         // 冷房出力
                         sInput = Strings.Format(Conversions.ToDouble(ratedCoolInput) * Conversions.ToDouble(coolInputRatio) / 100.0, "0.00");
                         // The row label is the outside dry-bulb value of this row.
-                        rowLabel = Conversions.ToString(dboutside);
+                        rowLabel = Conversions.ToString(outsideCoolDB);
                         // The label goes only into the first column, so this test is tied to the
-                        // CC start value of 16. If the start changes, this must change too, or
+                        // insideCoolWB start value of 16. If the start changes, this must change too, or
                         // rows lose their label.
-                        if (decimal.Compare(CC, 16) == 0)
+                        if (decimal.Compare(insideCoolWB, 16) == 0)
                         {
                             // RadioButton3 writes absolute values and RadioButton4 writes
                             // percentages. With neither checked, the cell writes nothing, and the
@@ -955,7 +955,7 @@ namespace WindowsApplication1
                         // The units for the next cell are added again from the combo boxes, so the
                         // list is emptied here after each calculation.
                         PACCalClass.Clear();
-                        CC = CC + 1;
+                        insideCoolWB = insideCoolWB + 1;
                     }
 
                     // This ends the row after its 7 column pairs.
@@ -977,15 +977,15 @@ namespace WindowsApplication1
 
             //for heat
             s2.WriteLine(" ,15,,17,,19,,20,,21,,23,,25");
-            // The heat header lists the inside HeatDB values of dbinside3 (15 to 25, unevenly
+            // The heat header lists the inside HeatDB values of insideHeatDBs (15 to 25, unevenly
             // spaced). It must be changed together with that array.
             s2.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
             // These are the outside HeatWB values, one per row. The rows use indices 0 to 12, as
             // set by the j bound.
-            var wboutside3 = new[] { -25m, -20m, -15m, -10m, -5m, -2.5m, 0m, 2m, 5m, 6m, 7.5m, 10m, 15m, 18m };
+            var outsideHeatWBs = new[] { -25m, -20m, -15m, -10m, -5m, -2.5m, 0m, 2m, 5m, 6m, 7.5m, 10m, 15m, 18m };
             // These are the inside HeatDB values, one per column; m runs over indices 0 to 6,
             // matching the 7 entries.
-            var dbinside3 = new[] { 15m, 17m, 19m, 20m, 21m, 23m, 25m };
+            var insideHeatDBs = new[] { 15m, 17m, 19m, 20m, 21m, 23m, 25m };
             // The heat sweep restarts the ratio at 130, so both files hold the same 11 blocks in
             // the same order.
             n = 130;
@@ -1000,8 +1000,8 @@ namespace WindowsApplication1
                     {
                         // outsideHeatWB now holds the row's outside HeatWB and insideHeatDB the column's inside HeatDB;
                         // in the cool sweep they came from text boxes.
-                        outsideHeatWB = wboutside3[j];
-                        insideHeatDB = dbinside3[m];
+                        outsideHeatWB = outsideHeatWBs[j];
+                        insideHeatDB = insideHeatDBs[m];
                         // The unit data here repeat the cool sweep's. Both copies must change
                         // together, or the two files will describe different systems.
                         if (RadioButton1.Checked)
@@ -1380,10 +1380,10 @@ namespace WindowsApplication1
 
                         // In this sweep the cool fields come from TextBox1 and TextBox4, read on
                         // every cell; both must hold decimals.
-                        dboutside = Conversions.ToDecimal(TextBox1.Text);
-                        CC = Conversions.ToDecimal(TextBox4.Text);
+                        outsideCoolDB = Conversions.ToDecimal(TextBox1.Text);
+                        insideCoolWB = Conversions.ToDecimal(TextBox4.Text);
                         outsideTemperature = PACCalClass.OutsideTemperature;
-                        outsideTemperature.CoolDB = dboutside;
+                        outsideTemperature.CoolDB = outsideCoolDB;
                         outsideTemperature.CoolWB = 24m;
                         // The outside HeatDB is fixed at 7 for every cell; only the wet-bulb value
                         // comes from the row.
@@ -1392,7 +1392,7 @@ namespace WindowsApplication1
 
                         insideTemperature = PACCalClass.InsideTemperature;
                         insideTemperature.CoolDB = 27m;
-                        insideTemperature.CoolWB = CC;
+                        insideTemperature.CoolWB = insideCoolWB;
                         insideTemperature.HeatDB = insideHeatDB;
                         // The inside HeatWB is fixed at 14.5, and the inside HeatDB is the column
                         // value.
@@ -1739,7 +1739,7 @@ namespace WindowsApplication1
                         // The row label is the outside HeatWB value; -2.5 prints as "-2.5".
                         rowLabel = Conversions.ToString(outsideHeatWB);
                         // The label goes only into the first column, so this test is tied to
-                        // dbinside3[0] being 15.
+                        // insideHeatDBs[0] being 15.
                         if (decimal.Compare(insideHeatDB, 15) == 0)
                         {
                             if (RadioButton3.Checked)
