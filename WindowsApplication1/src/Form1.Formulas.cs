@@ -5,13 +5,10 @@ namespace WindowsApplication1 {
 public partial class Form1 : System.Windows.Forms.Form
 {
 	public object CirculationAmount(int capa, double outletE, double VolumeRatio){
-			double The_cca = capa/((outletE - 261.7049514)/3600)*VolumeRatio;
-			return The_cca;
+			return capa/((outletE - 261.7049514)/3600)*VolumeRatio;
 	}
 	public double Gas_outlet_E(double T){
-	double E_air;
-	E_air = -2.68617108938329E-05*Math.Pow(T, 3)-0.00337293521366*Math.Pow(T, 2)+0.377195469190458*T+432.427236649352;
-	return E_air;
+	return -2.68617108938329E-05*Math.Pow(T, 3)-0.00337293521366*Math.Pow(T, 2)+0.377195469190458*T+432.427236649352;
 	}
 	// Evaporating temperature (°C) of a coil taking capa kW from airVolume m3/h of air that enters
 	// at wet bulb wb with enthalpy inletE (kJ/kg); bf is the coil's contact factor.
