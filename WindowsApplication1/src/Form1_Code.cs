@@ -244,22 +244,22 @@ public partial class Form1 : Form {
 		sw.WriteLine(",");
 		sw.WriteLine("Heating Capacity table(kW)");
 		sw.WriteLine(",,Indoor temperature(DB)");
-		// The seven indoor headings match IndoorWB in order, which the inner loop walks as i from
+		// The seven indoor headings match indoorHeatDBs in order, which the inner loop walks as i from
 		// 0 to 6.
 		sw.WriteLine(",,15,17,19,20,21,23,25");
 
-		decimal[] OutdoorDB = { -25m, -20m, -15m, -10m, -5m, -2.5m, 0m, 2m, 5m, 6m, 7.5m, 10m, 15m, 18m };
-		decimal[] IndoorWB = { 15m, 17m, 19m, 20m, 21m, 23m, 25m };
+		decimal[] outdoorHeatWBs = { -25m, -20m, -15m, -10m, -5m, -2.5m, 0m, 2m, 5m, 6m, 7.5m, 10m, 15m, 18m };
+		decimal[] indoorHeatDBs = { 15m, 17m, 19m, 20m, 21m, 23m, 25m };
 
-		// j starts at 1, so OutdoorDB[0] is never read.
+		// j starts at 1, so outdoorHeatWBs[0] is never read.
 		int j = 1;
 
 		do {
 			int i = 0;
 
 			do {
-				decimal outdoor_env_dbtemp = OutdoorDB[j];
-				decimal indoor_env_wbtemp = IndoorWB[i];
+				decimal outdoorHeatWB = outdoorHeatWBs[j];
+				decimal indoorHeatDB = indoorHeatDBs[i];
 
 				// 8HP Inverter
 				for (decimal ii = 1m; ii <= n8HpUnits; ii += 1m) {
@@ -447,14 +447,14 @@ public partial class Form1 : Form {
 				outside.CoolDB = outdoorCoolDB;
 				outside.CoolWB = 24.0m;
 				outside.HeatDB = 7.0m;
-				// The OutdoorDB value goes in as the outdoor heating wet-bulb, and the IndoorWB
+				// The outdoorHeatWBs value goes in as the outdoor heating wet-bulb, and the indoorHeatDBs
 				// value as the inside heating dry-bulb. The CSV labels follow this use: outdoor
 				// rows are marked "temp(WB)" and indoor columns "(DB)".
-				outside.HeatWB = outdoor_env_dbtemp;
+				outside.HeatWB = outdoorHeatWB;
 				var inside = calculation.InsideTemperature;
 				inside.CoolDB = 27.0m;
 				inside.CoolWB = insideCoolWB;
-				inside.HeatDB = indoor_env_wbtemp;
+				inside.HeatDB = indoorHeatDB;
 				inside.HeatWB = 14.5m;
 
 				// The ratio goes in as a percentage: airVolumeRatio 0.9 becomes 90.
@@ -468,7 +468,7 @@ public partial class Form1 : Form {
 				// CH_La is 30, so at indoor 15 COP_T is 45 and passes the 40 limit below.
 				double CH = PtoT(Convert.ToDouble(calculation.WholeOutdoorUnits.HeatHighPressure)) - 20d;
 				double CH_La = CH *Convert.ToDouble(calculation.HeatCapacityRatio) / airVolumeRatio;
-				double COP_T = Convert.ToDouble(indoor_env_wbtemp) + CH_La;
+				double COP_T = Convert.ToDouble(indoorHeatDB) + CH_La;
 
 				// Any NG counted earlier in ngCount makes every cell NG, whatever the calculated
 				// values.
@@ -480,15 +480,15 @@ public partial class Form1 : Form {
 					double value = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
 					CAP = Strings.Format(value, "0.0");
 				}
-				string wb = Conversions.ToString(outdoor_env_dbtemp);
+				string wb = Conversions.ToString(outdoorHeatWB);
 
 				// The first indoor column opens each row with the outdoor value. The rows for
-				// OutdoorDB[1] and OutdoorDB[2] also carry the two halves of the row label
+				// outdoorHeatWBs[1] and outdoorHeatWBs[2] also carry the two halves of the row label
 				// "Outdoor temp(WB)".
-				if (indoor_env_wbtemp == 15m) {
-					if (outdoor_env_dbtemp == OutdoorDB[1]) {
+				if (indoorHeatDB == 15m) {
+					if (outdoorHeatWB == outdoorHeatWBs[1]) {
 						sw.Write("Outdoor," + wb + "," + CAP);
-					} else if (outdoor_env_dbtemp == OutdoorDB[2]) {
+					} else if (outdoorHeatWB == outdoorHeatWBs[2]) {
 						sw.Write("temp(WB)," + wb + "," + CAP);
 					} else {
 						sw.Write("," + wb + "," + CAP);
@@ -516,7 +516,7 @@ public partial class Form1 : Form {
 
 					CH = PtoT(Convert.ToDouble(calculation.WholeOutdoorUnits.HeatHighPressure)) - 20d;
 					CH_La = CH *Convert.ToDouble(calculation.HeatCapacityRatio) / airVolumeRatio;
-					COP_T = Convert.ToDouble(indoor_env_wbtemp) + CH_La;
+					COP_T = Convert.ToDouble(indoorHeatDB) + CH_La;
 
 					if (COP_T < 40d || ngCount > 0m) {
 						HeatCapaTxt.Text = "NG";
