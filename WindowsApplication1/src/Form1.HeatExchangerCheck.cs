@@ -521,15 +521,15 @@ public partial class Form1 : Form {
 					if (COP_T < 40d || ngCount > 0m) {
 						HeatCapaTxt.Text = "NG";
 					} else {
-						double value3 = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
-						HeatCapaTxt.Text = Strings.Format(value3, "0.0");
+						double heatCapacity = Convert.ToDouble(calculation.HeatCapacityRatio) * Conversions.ToDouble(HEAT_CAP);
+						HeatCapaTxt.Text = Strings.Format(heatCapacity, "0.0");
 					}
 
 					if (COP_T < 40d || ngCount > 0m) {
 						CoolCapaTxt.Text = "NG";
 					} else {
-						double value4 = Convert.ToDouble(calculation.CoolCapacityRatio) * Conversions.ToDouble(COOL_CAP);
-						CoolCapaTxt.Text = Strings.Format(value4, "0.0");
+						double coolCapacity = Convert.ToDouble(calculation.CoolCapacityRatio) * Conversions.ToDouble(COOL_CAP);
+						CoolCapaTxt.Text = Strings.Format(coolCapacity, "0.0");
 					}
 					calculation.Clear();
 				} else {
