@@ -15,8 +15,8 @@ namespace WindowsApplication1
             // after both files are closed. The sweep runs synchronously on the UI thread and makes
             // 2002 calculations, 1001 per file (11 ratios × 13 rows × 7 columns).
             Button2.Enabled = false;
-            System.IO.StreamWriter s1 = null;
-            System.IO.StreamWriter s2 = null;
+            System.IO.StreamWriter coolWriter = null;
+            System.IO.StreamWriter heatWriter = null;
             try
             {
             int j;
@@ -30,30 +30,30 @@ namespace WindowsApplication1
             // One calculation object serves every cell of both files. Its unit list is rebuilt
             // from the combo boxes for each cell and emptied with Clear once the cell's results
             // are read.
-            PACCalculation PACCalClass = new PACCalculation();
+            PACCalculation calculation = new PACCalculation();
             // Clearing before the first cell means the first calculation starts from the same
             // state as every later cell, which follows the Clear at the end of the previous one.
-            PACCalClass.Clear();
+            calculation.Clear();
             // This is set once here and is not changed between the cool sweep and the heat sweep.
-            PACCalClass.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
+            calculation.CalculationMode = PACCalculation.PACCalculationModeKeys.Normal;
             decimal coolRatio = Conversions.ToDecimal(TextBox9.Text);
             decimal heatRatio = Conversions.ToDecimal(TextBox10.Text);
             // カンマ 改行コード書き込み
-            s1 = new System.IO.StreamWriter("Tempcool.csv");
+            coolWriter = new System.IO.StreamWriter("Tempcool.csv");
 
             // Both files are opened, and so truncated, before any calculation runs. The relative
             // names resolve against the process's current working directory, and a file already
-            // there is overwritten. s2 stays open through the whole cool sweep and is written only
-            // after s1 is closed.
-            s2 = new System.IO.StreamWriter("Tempheat.csv");
+            // there is overwritten. heatWriter stays open through the whole cool sweep and is written only
+            // after coolWriter is closed.
+            heatWriter = new System.IO.StreamWriter("Tempheat.csv");
             // The first header row lists the inside CoolWB values of the insideCoolWB sweep (16 to 22 in
             // steps of 1), each above a TC/PI column pair. The leading blank field sits above the
             // outdoor dry-bulb label column. If the insideCoolWB start, end or step changes, this row must
             // change with it, or the columns will no longer line up with their headings.
-            s1.WriteLine(" ,16,,17,,18,,19,,20,,21,,22");
+            coolWriter.WriteLine(" ,16,,17,,18,,19,,20,,21,,22");
             // Each TC/PI pair holds either sTemp/sInput or the percentages coolCapacityRatio/coolInputRatio, depending on
             // RadioButton3 and RadioButton4. The header text is the same in both cases.
-            s1.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
+            coolWriter.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
             // These are the outside CoolDB values, one per row. The j loop runs over indices 0 to
             // 12, so its bound must stay equal to the last index here. The steps are uneven: 5
             // apart up to 40, then 43 and 46.
@@ -62,7 +62,7 @@ namespace WindowsApplication1
             // 130 and drops by 10 per block while it stays at least 30, giving 130, 120, … 30,
             // which is 11 blocks per file. The ratio itself is never written to the files, so a
             // reader can tell blocks apart only by their order.
-            int n = 130;
+            int capacityRatio = 130;
             string ratedCoolCapacity;
             string ratedCoolInput;
             string ratedHeatCapacity;
@@ -170,7 +170,7 @@ namespace WindowsApplication1
                                     outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit.RatedCirculation = 4320;
                                     outdoorUnit.MaxCirculation = 4800;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit);
+                                    calculation.AddOutdoorUnit(outdoorUnit);
                                 }
                             }
 
@@ -202,7 +202,7 @@ namespace WindowsApplication1
                                     outdoorUnit1.ToRatedCapacitySurplusEnergy = 1.27m;
                                     outdoorUnit1.RatedCirculation = 5819;
                                     outdoorUnit1.MaxCirculation = 7400;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit1);
+                                    calculation.AddOutdoorUnit(outdoorUnit1);
                                 }
                             }
 
@@ -233,7 +233,7 @@ namespace WindowsApplication1
                                     outdoorUnit2.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit2.RatedCirculation = 6501;
                                     outdoorUnit2.MaxCirculation = 7749;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit2);
+                                    calculation.AddOutdoorUnit(outdoorUnit2);
                                 }
                             }
 
@@ -264,7 +264,7 @@ namespace WindowsApplication1
                                     outdoorUnit3.ToRatedCapacitySurplusEnergy = 1.13m;
                                     outdoorUnit3.RatedCirculation = 8190;
                                     outdoorUnit3.MaxCirculation = 9240;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit3);
+                                    calculation.AddOutdoorUnit(outdoorUnit3);
                                 }
                             }
 
@@ -296,7 +296,7 @@ namespace WindowsApplication1
                                     outdoorUnit4.ToRatedCapacitySurplusEnergy = 1.1m;
                                     outdoorUnit4.RatedCirculation = 8719;
                                     outdoorUnit4.MaxCirculation = 9589;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit4);
+                                    calculation.AddOutdoorUnit(outdoorUnit4);
                                 }
                             }
 
@@ -327,7 +327,7 @@ namespace WindowsApplication1
                                     outdoorUnit5.ToRatedCapacitySurplusEnergy = 1.25m;
                                     outdoorUnit5.RatedCirculation = 9990;
                                     outdoorUnit5.MaxCirculation = 12480;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit5);
+                                    calculation.AddOutdoorUnit(outdoorUnit5);
                                 }
                             }
 
@@ -359,7 +359,7 @@ namespace WindowsApplication1
                                     outdoorUnit6.ToRatedCapacitySurplusEnergy = 1.22m;
                                     outdoorUnit6.RatedCirculation = 10778;
                                     outdoorUnit6.MaxCirculation = 13178;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit6);
+                                    calculation.AddOutdoorUnit(outdoorUnit6);
                                 }
                             }
                         }
@@ -393,7 +393,7 @@ namespace WindowsApplication1
                                     outdoorUnit7.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit7.RatedCirculation = 4320;
                                     outdoorUnit7.MaxCirculation = 4800;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit7);
+                                    calculation.AddOutdoorUnit(outdoorUnit7);
                                 }
                             }
 
@@ -428,7 +428,7 @@ namespace WindowsApplication1
                                     outdoorUnit8.ToRatedCapacitySurplusEnergy = 1.65m;
                                     outdoorUnit8.RatedCirculation = 5598;
                                     outdoorUnit8.MaxCirculation = 9240;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit8);
+                                    calculation.AddOutdoorUnit(outdoorUnit8);
                                 }
                             }
 
@@ -458,7 +458,7 @@ namespace WindowsApplication1
                                     outdoorUnit9.ToRatedCapacitySurplusEnergy = 1.43m;
                                     outdoorUnit9.RatedCirculation = 6721;
                                     outdoorUnit9.MaxCirculation = 9589;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit9);
+                                    calculation.AddOutdoorUnit(outdoorUnit9);
                                 }
                             }
 
@@ -489,7 +489,7 @@ namespace WindowsApplication1
                                     outdoorUnit10.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit10.RatedCirculation = 7740;
                                     outdoorUnit10.MaxCirculation = 9240;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit10);
+                                    calculation.AddOutdoorUnit(outdoorUnit10);
                                 }
                             }
 
@@ -521,7 +521,7 @@ namespace WindowsApplication1
                                     outdoorUnit11.ToRatedCapacitySurplusEnergy = 1.12m;
                                     outdoorUnit11.RatedCirculation = 8539;
                                     outdoorUnit11.MaxCirculation = 9589;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit11);
+                                    calculation.AddOutdoorUnit(outdoorUnit11);
                                 }
                             }
 
@@ -531,7 +531,7 @@ namespace WindowsApplication1
                                 for (k = 1; k <= N3d; k++)
                                 {
                                     outdoorUnit12 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit12);
+                                    calculation.AddOutdoorUnit(outdoorUnit12);
                                 }
                             }
 
@@ -541,7 +541,7 @@ namespace WindowsApplication1
                                 for (k = 1; k <= N3e; k++)
                                 {
                                     outdoorUnit13 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit13);
+                                    calculation.AddOutdoorUnit(outdoorUnit13);
                                 }
                             }
                         }
@@ -554,7 +554,7 @@ namespace WindowsApplication1
                         insideHeatDB = Conversions.ToDecimal(TextBox7.Text);
                         // Temperature is a reference type, so these setters act on the object the
                         // property returned; nothing is assigned back.
-                        outsideTemperature = PACCalClass.OutsideTemperature;
+                        outsideTemperature = calculation.OutsideTemperature;
                         // outdoor unit CoolModel
                         outsideTemperature.CoolDB = outsideCoolDB;
                         outsideTemperature.CoolWB = 24m;
@@ -562,7 +562,7 @@ namespace WindowsApplication1
                         outsideTemperature.HeatDB = 7m;
                         outsideTemperature.HeatWB = outsideHeatWB;
 
-                        insideTemperature = PACCalClass.InsideTemperature;
+                        insideTemperature = calculation.InsideTemperature;
                         // The inside CoolDB is fixed at 27; the inside CoolWB is the column value
                         // insideCoolWB.
                         insideTemperature.CoolDB = 27m;
@@ -573,19 +573,19 @@ namespace WindowsApplication1
                         insideTemperature.HeatWB = 14.5m;
                         // The integer ratio goes through a string to a decimal: 130 gives "130",
                         // which gives 130.
-                        sTemp = Conversions.ToString(n);
-                        PACCalClass.CoolCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
+                        sTemp = Conversions.ToString(capacityRatio);
+                        calculation.CoolCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
                         // This runs after every unit, temperature and ratio for the cell has been
                         // set; the ratios read next come from this run.
-                        PACCalClass.StartCalculation();
+                        calculation.StartCalculation();
 
                         // The ratio is turned into a percentage with one decimal: 0.953 gives
                         // "95.3". This rounded string, not the raw ratio, is what sTemp is
                         // computed from below.
-                        coolCapacityRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolCapacityRatio, 100m), "0.0");
+                        coolCapacityRatio = Strings.Format(decimal.Multiply(calculation.CoolCapacityRatio, 100m), "0.0");
                         // The input ratio is scaled the same way; it feeds sInput and the
                         // RadioButton4 output.
-                        coolInputRatio = Strings.Format(decimal.Multiply(PACCalClass.CoolInputRatio, 100m), "0.0");
+                        coolInputRatio = Strings.Format(decimal.Multiply(calculation.CoolInputRatio, 100m), "0.0");
                         if (RadioButton1.Checked)
                         {
                             // The key is total horsepower, Σ count × HP, so any mix with the same
@@ -944,42 +944,42 @@ namespace WindowsApplication1
                             // row comes out as an empty line. The " ," separator matches the
                             // header's field layout.
                             if (RadioButton3.Checked)
-                                s1.Write(rowLabel + " ," + sTemp + " ," + sInput);
+                                coolWriter.Write(rowLabel + " ," + sTemp + " ," + sInput);
                             else if (RadioButton4.Checked)
-                                s1.Write(rowLabel + " ," + coolCapacityRatio + " ," + coolInputRatio);
+                                coolWriter.Write(rowLabel + " ," + coolCapacityRatio + " ," + coolInputRatio);
                         }
                         else if (RadioButton3.Checked)
-                            s1.Write(" ," + sTemp + " ," + sInput);
-                        else if (RadioButton4.Checked) s1.Write(" ," + coolCapacityRatio + " ," + coolInputRatio);
+                            coolWriter.Write(" ," + sTemp + " ," + sInput);
+                        else if (RadioButton4.Checked) coolWriter.Write(" ," + coolCapacityRatio + " ," + coolInputRatio);
 
                         // The units for the next cell are added again from the combo boxes, so the
                         // list is emptied here after each calculation.
-                        PACCalClass.Clear();
+                        calculation.Clear();
                         insideCoolWB = insideCoolWB + 1;
                     }
 
                     // This ends the row after its 7 column pairs.
-                    s1.WriteLine();
+                    coolWriter.WriteLine();
                     j = j + 1;
                 }
                 while (j <= 12);
                 // Two blank lines close each ratio block, and they are the only marker between
                 // blocks.
-                s1.WriteLine();
-                s1.WriteLine();
-                // The last block written is for 30; after it, n becomes 20 and the loop stops.
-                n = n - 10;
+                coolWriter.WriteLine();
+                coolWriter.WriteLine();
+                // The last block written is for 30; after it, capacityRatio becomes 20 and the loop stops.
+                capacityRatio = capacityRatio - 10;
             }
-            while (n >= 30);
-            s1.WriteLine();
+            while (capacityRatio >= 30);
+            coolWriter.WriteLine();
             // Closing flushes the cool file to disk before the heat sweep begins.
-            s1.Close();
+            coolWriter.Close();
 
             //for heat
-            s2.WriteLine(" ,15,,17,,19,,20,,21,,23,,25");
+            heatWriter.WriteLine(" ,15,,17,,19,,20,,21,,23,,25");
             // The heat header lists the inside HeatDB values of insideHeatDBs (15 to 25, unevenly
             // spaced). It must be changed together with that array.
-            s2.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
+            heatWriter.WriteLine(" ,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI,TC,PI");
             // These are the outside HeatWB values, one per row. The rows use indices 0 to 12, as
             // set by the j bound.
             var outsideHeatWBs = new[] { -25m, -20m, -15m, -10m, -5m, -2.5m, 0m, 2m, 5m, 6m, 7.5m, 10m, 15m, 18m };
@@ -988,7 +988,7 @@ namespace WindowsApplication1
             var insideHeatDBs = new[] { 15m, 17m, 19m, 20m, 21m, 23m, 25m };
             // The heat sweep restarts the ratio at 130, so both files hold the same 11 blocks in
             // the same order.
-            n = 130;
+            capacityRatio = 130;
             do
             {
                 j = 0;
@@ -1031,7 +1031,7 @@ namespace WindowsApplication1
                                     outdoorUnit.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit.RatedCirculation = 4320;
                                     outdoorUnit.MaxCirculation = 4800;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit);
+                                    calculation.AddOutdoorUnit(outdoorUnit);
                                 }
                             }
 
@@ -1060,7 +1060,7 @@ namespace WindowsApplication1
                                     outdoorUnit1.ToRatedCapacitySurplusEnergy = 1.27m;
                                     outdoorUnit1.RatedCirculation = 5819;
                                     outdoorUnit1.MaxCirculation = 7400;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit1);
+                                    calculation.AddOutdoorUnit(outdoorUnit1);
                                 }
                             }
 
@@ -1089,7 +1089,7 @@ namespace WindowsApplication1
                                     outdoorUnit2.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit2.RatedCirculation = 6501;
                                     outdoorUnit2.MaxCirculation = 7749;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit2);
+                                    calculation.AddOutdoorUnit(outdoorUnit2);
                                 }
                             }
 
@@ -1118,7 +1118,7 @@ namespace WindowsApplication1
                                     outdoorUnit3.ToRatedCapacitySurplusEnergy = 1.13m;
                                     outdoorUnit3.RatedCirculation = 8190;
                                     outdoorUnit3.MaxCirculation = 9240;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit3);
+                                    calculation.AddOutdoorUnit(outdoorUnit3);
                                 }
                             }
 
@@ -1147,7 +1147,7 @@ namespace WindowsApplication1
                                     outdoorUnit4.ToRatedCapacitySurplusEnergy = 1.1m;
                                     outdoorUnit4.RatedCirculation = 8719;
                                     outdoorUnit4.MaxCirculation = 9589;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit4);
+                                    calculation.AddOutdoorUnit(outdoorUnit4);
                                 }
                             }
 
@@ -1176,7 +1176,7 @@ namespace WindowsApplication1
                                     outdoorUnit5.ToRatedCapacitySurplusEnergy = 1.25m;
                                     outdoorUnit5.RatedCirculation = 9990;
                                     outdoorUnit5.MaxCirculation = 12480;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit5);
+                                    calculation.AddOutdoorUnit(outdoorUnit5);
                                 }
                             }
 
@@ -1205,7 +1205,7 @@ namespace WindowsApplication1
                                     outdoorUnit6.ToRatedCapacitySurplusEnergy = 1.22m;
                                     outdoorUnit6.RatedCirculation = 10778;
                                     outdoorUnit6.MaxCirculation = 13178;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit6);
+                                    calculation.AddOutdoorUnit(outdoorUnit6);
                                 }
                             }
                         }
@@ -1237,7 +1237,7 @@ namespace WindowsApplication1
                                     outdoorUnit7.ToRatedCapacitySurplusEnergy = 1.11m;
                                     outdoorUnit7.RatedCirculation = 4320;
                                     outdoorUnit7.MaxCirculation = 4800;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit7);
+                                    calculation.AddOutdoorUnit(outdoorUnit7);
                                 }
                             }
 
@@ -1266,7 +1266,7 @@ namespace WindowsApplication1
                                     outdoorUnit8.ToRatedCapacitySurplusEnergy = 1.65m;
                                     outdoorUnit8.RatedCirculation = 5598;
                                     outdoorUnit8.MaxCirculation = 9240;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit8);
+                                    calculation.AddOutdoorUnit(outdoorUnit8);
                                 }
                             }
 
@@ -1295,7 +1295,7 @@ namespace WindowsApplication1
                                     outdoorUnit9.ToRatedCapacitySurplusEnergy = 1.43m;
                                     outdoorUnit9.RatedCirculation = 6721;
                                     outdoorUnit9.MaxCirculation = 9589;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit9);
+                                    calculation.AddOutdoorUnit(outdoorUnit9);
                                 }
                             }
 
@@ -1324,7 +1324,7 @@ namespace WindowsApplication1
                                     outdoorUnit10.ToRatedCapacitySurplusEnergy = 1.19m;
                                     outdoorUnit10.RatedCirculation = 7740;
                                     outdoorUnit10.MaxCirculation = 9240;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit10);
+                                    calculation.AddOutdoorUnit(outdoorUnit10);
                                 }
                             }
 
@@ -1353,7 +1353,7 @@ namespace WindowsApplication1
                                     outdoorUnit11.ToRatedCapacitySurplusEnergy = 1.12m;
                                     outdoorUnit11.RatedCirculation = 8539;
                                     outdoorUnit11.MaxCirculation = 9589;
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit11);
+                                    calculation.AddOutdoorUnit(outdoorUnit11);
                                 }
                             }
 
@@ -1363,7 +1363,7 @@ namespace WindowsApplication1
                                 for (k = 1; k <= N3d; k++)
                                 {
                                     outdoorUnit12 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit12);
+                                    calculation.AddOutdoorUnit(outdoorUnit12);
                                 }
                             }
 
@@ -1373,7 +1373,7 @@ namespace WindowsApplication1
                                 for (k = 1; k <= N3e; k++)
                                 {
                                     outdoorUnit13 = new PACOutdoorUnit();
-                                    PACCalClass.AddOutdoorUnit(outdoorUnit13);
+                                    calculation.AddOutdoorUnit(outdoorUnit13);
                                 }
                             }
                         }
@@ -1382,7 +1382,7 @@ namespace WindowsApplication1
                         // every cell; both must hold decimals.
                         outsideCoolDB = Conversions.ToDecimal(TextBox1.Text);
                         insideCoolWB = Conversions.ToDecimal(TextBox4.Text);
-                        outsideTemperature = PACCalClass.OutsideTemperature;
+                        outsideTemperature = calculation.OutsideTemperature;
                         outsideTemperature.CoolDB = outsideCoolDB;
                         outsideTemperature.CoolWB = 24m;
                         // The outside HeatDB is fixed at 7 for every cell; only the wet-bulb value
@@ -1390,21 +1390,21 @@ namespace WindowsApplication1
                         outsideTemperature.HeatDB = 7m;
                         outsideTemperature.HeatWB = outsideHeatWB;
 
-                        insideTemperature = PACCalClass.InsideTemperature;
+                        insideTemperature = calculation.InsideTemperature;
                         insideTemperature.CoolDB = 27m;
                         insideTemperature.CoolWB = insideCoolWB;
                         insideTemperature.HeatDB = insideHeatDB;
                         // The inside HeatWB is fixed at 14.5, and the inside HeatDB is the column
                         // value.
                         insideTemperature.HeatWB = 14.5m;
-                        sTemp = Conversions.ToString(n);
+                        sTemp = Conversions.ToString(capacityRatio);
                         // Only the heat ratio property is set in this sweep.
-                        PACCalClass.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
-                        PACCalClass.StartCalculation();
+                        calculation.HeatCapacityRatioIndoorAndOutdoorUnits = Conversions.ToDecimal(sTemp);
+                        calculation.StartCalculation();
 
                         // The heat ratios become one-decimal percentages: 0.8 gives "80.0".
-                        heatCapacityRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatCapacityRatio,100m), "0.0");
-                        heatInputRatio =  Strings.Format(decimal.Multiply(PACCalClass.HeatInputRatio,100m), "0.0");
+                        heatCapacityRatio =  Strings.Format(decimal.Multiply(calculation.HeatCapacityRatio,100m), "0.0");
+                        heatInputRatio =  Strings.Format(decimal.Multiply(calculation.HeatInputRatio,100m), "0.0");
                         if (RadioButton1.Checked)
                         {
                             // This uses the same total-horsepower key and combo mapping as the
@@ -1743,40 +1743,40 @@ namespace WindowsApplication1
                         if (decimal.Compare(insideHeatDB, 15) == 0)
                         {
                             if (RadioButton3.Checked)
-                                s2.Write(rowLabel + " ," + sTemp + " ," + sInput);
+                                heatWriter.Write(rowLabel + " ," + sTemp + " ," + sInput);
                             else if (RadioButton4.Checked)
-                                s2.Write(rowLabel + " ," + heatCapacityRatio + " ," + heatInputRatio);
+                                heatWriter.Write(rowLabel + " ," + heatCapacityRatio + " ," + heatInputRatio);
                         }
                         else if (RadioButton3.Checked)
-                            s2.Write(" ," + sTemp + " ," + sInput);
-                        else if (RadioButton4.Checked) s2.Write(" ," + heatCapacityRatio + " ," + heatInputRatio);
+                            heatWriter.Write(" ," + sTemp + " ," + sInput);
+                        else if (RadioButton4.Checked) heatWriter.Write(" ," + heatCapacityRatio + " ," + heatInputRatio);
 
                         // The next cell adds its units again, so the list is emptied after every
                         // calculation.
-                        PACCalClass.Clear();
+                        calculation.Clear();
                         m = m + 1;
                     }
                     while (m <= 6);
                     // This ends the row after its 7 column pairs.
-                    s2.WriteLine();
+                    heatWriter.WriteLine();
                     j = j + 1;
                 }
                 while (j <= 12);
                 // Two blank lines separate the ratio blocks, as in the cool file.
-                s2.WriteLine();
-                s2.WriteLine();
-                n = n - 10;
+                heatWriter.WriteLine();
+                heatWriter.WriteLine();
+                capacityRatio = capacityRatio - 10;
             }
-            while (n >= 30);
+            while (capacityRatio >= 30);
 
-            s2.WriteLine();
+            heatWriter.WriteLine();
             // Closing flushes the heat file before the button is enabled again.
-            s2.Close();
+            heatWriter.Close();
             }
             finally
             {
-                s1?.Close();
-                s2?.Close();
+                coolWriter?.Close();
+                heatWriter?.Close();
                 Button2.Enabled = true;
             }
         }
