@@ -413,23 +413,14 @@ namespace Talvato.CalculationObjects
                 {
                     weight = unit.HorsePower;
                 }
-                whole = _wholeOutdoorUnits;
                 whole.CoolRatedCapacity = whole.CoolRatedCapacity + unit.CoolRatedCapacity;
-                whole = _wholeOutdoorUnits;
                 whole.CoolHighPressure = whole.CoolHighPressure + (unit.CoolHighPressure * weight);
-                whole = _wholeOutdoorUnits;
                 whole.CoolLowPressure = whole.CoolLowPressure + (unit.CoolLowPressure * weight);
-                whole = _wholeOutdoorUnits;
                 whole.HeatRatedCapacity = whole.HeatRatedCapacity + unit.HeatRatedCapacity;
-                whole = _wholeOutdoorUnits;
                 whole.HeatHighPressure = whole.HeatHighPressure + (unit.HeatHighPressure * weight);
-                whole = _wholeOutdoorUnits;
                 whole.HeatLowPressure = whole.HeatLowPressure + (unit.HeatLowPressure * weight);
-                whole = _wholeOutdoorUnits;
                 whole.ToRatedCapacitySurplusEnergy = whole.ToRatedCapacitySurplusEnergy + (unit.ToRatedCapacitySurplusEnergy * weight);
-                whole = _wholeOutdoorUnits;
                 whole.RatedCirculation = whole.RatedCirculation + unit.RatedCirculation;
-                whole = _wholeOutdoorUnits;
                 whole.MaxCirculation = whole.MaxCirculation + unit.MaxCirculation;
             }
 
@@ -439,13 +430,9 @@ namespace Talvato.CalculationObjects
             {
                 var whole = _wholeOutdoorUnits;
                 whole.CoolHighPressure = whole.CoolHighPressure / _wholeOutdoorUnits.HorsePower;
-                whole = _wholeOutdoorUnits;
                 whole.CoolLowPressure = whole.CoolLowPressure / _wholeOutdoorUnits.HorsePower;
-                whole = _wholeOutdoorUnits;
                 whole.HeatHighPressure = whole.HeatHighPressure / _wholeOutdoorUnits.HorsePower;
-                whole = _wholeOutdoorUnits;
                 whole.HeatLowPressure = whole.HeatLowPressure / _wholeOutdoorUnits.HorsePower;
-                whole = _wholeOutdoorUnits;
                 whole.ToRatedCapacitySurplusEnergy = whole.ToRatedCapacitySurplusEnergy / _wholeOutdoorUnits.HorsePower;
             }
 
