@@ -321,7 +321,7 @@ namespace Vrf.Persistence
             // the project, and the type is always set to 9.
             InterfaceAdaptorViewModel adaptor = new InterfaceAdaptorViewModel(new InterfaceAdaptorModel(new LanriDor.TSystemController(Project.Model)))
             {
-                SCtype = 9,
+                SCtype = LanriDor.eSCType.INTERFACE_ADAPTOR,
                 ControllerId = Project.GetNextAvalibleControllerId()
             };
             adaptor.Location = (Point2D)interfaceAdaptorData.Location;

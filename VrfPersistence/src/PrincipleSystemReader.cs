@@ -178,7 +178,7 @@ namespace Vrf.Persistence
             {
                 // Each adaptor read from disk gets the next free controller ID from the project.
                 // Any ID in the saved data is not used.
-                SCtype = 9,
+                SCtype = LanriDor.eSCType.INTERFACE_ADAPTOR,
                 ControllerId = Project.GetNextAvalibleControllerId()
             };
             viewModel.Location = (System.Drawing.Point)interfaceAdaptorData.Location;

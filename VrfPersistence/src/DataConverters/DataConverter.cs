@@ -496,7 +496,7 @@ namespace Vrf.Persistence.DataConverters
                 {
                     // The adaptor is built fresh with SCtype 9 and only its location and rotation
                     // are taken from the record. The saved Type is not read here.
-                    var interfaceAdaptorViewModel = new InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController(null))) { SCtype = 9, Location = (Point2D)interfaceAdaptorData.Location, Rotation = interfaceAdaptorData.Rotation };
+                    var interfaceAdaptorViewModel = new InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController(null))) { SCtype = LanriDor.eSCType.INTERFACE_ADAPTOR, Location = (Point2D)interfaceAdaptorData.Location, Rotation = interfaceAdaptorData.Rotation };
 
                     createdItems.Add(interfaceAdaptorData, interfaceAdaptorViewModel);
                     systemPart.AddViewModel(interfaceAdaptorViewModel);
@@ -656,7 +656,7 @@ namespace Vrf.Persistence.DataConverters
                 if (interfaceAdaptorData != null)
                 {
                     // Built with SCtype 9 like the layout adaptor. No rotation is restored here.
-                    var interfaceAdaptorViewModel = new Principle.InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController(null))) { SCtype = 9, Location = (System.Drawing.Point)interfaceAdaptorData.Location };
+                    var interfaceAdaptorViewModel = new Principle.InterfaceAdaptorViewModel(new Core.InterfaceAdaptorModel(new LanriDor.TSystemController(null))) { SCtype = LanriDor.eSCType.INTERFACE_ADAPTOR, Location = (System.Drawing.Point)interfaceAdaptorData.Location };
 
                     createdItems.Add(interfaceAdaptorData, interfaceAdaptorViewModel);
                     system.AddViewModel(interfaceAdaptorViewModel);
