@@ -46,13 +46,13 @@ namespace LanriDor
 				this.printImage(e, TDXFPrinter.SCH_CON, (((x + 0.3f + xPlus) * zoomx) - ratio / 2) + xMargin - removeX * zoomx, (((y + 0.8f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ratio, true);
 				// The model name is centred under the schedule icon by subtracting half its
 				// measured width; the rectangle is sized to the measured text so nothing wraps.
-				this.DrawString(e, _sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype), Color.Black, new RectangleF((((x + 0.3f + xPlus) * zoomx) - brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Width / 2) + xMargin - removeX * zoomx, (((y + 0.9f) * zoomy) + yMargin - removeY * zoomy), ((float)(brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Width)), ((float)(brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Height))), (BorderSide)0);
+				this.DrawString(e, _sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype), Color.Black, new RectangleF((((x + 0.3f + xPlus) * zoomx) - brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Width / 2) + xMargin - removeX * zoomx, (((y + 0.9f) * zoomy) + yMargin - removeY * zoomy), brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Width, brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Height), BorderSide.None);
 			}
 			this.printImage(e, TDXFPrinter.SYS_CON, (((x + 0.67f + xPlus) * zoomx) - ratio / 2) + xMargin - removeX * zoomx, (((y + 0.5f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ratio, true);
 			// The value stored here is not read; the width is measured again inside the rectangle
 			// below.
 			float textWidth = brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width;
-			this.DrawString(e, _sa.TALVATOData.getSystemControllerModel(control.SCtype), Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width / 2) + xMargin - removeX * zoomx, (((y + 0.6f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ((float)(brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width)), ((float)(brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Height))), (BorderSide)0);
+			this.DrawString(e, _sa.TALVATOData.getSystemControllerModel(control.SCtype), Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width / 2) + xMargin - removeX * zoomx, (((y + 0.6f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width, brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Height), BorderSide.None);
 		}
 		
 		
@@ -79,7 +79,7 @@ namespace LanriDor
 				textOnAdapter=_sa.TALVATOData.getSystemControllerModel(control.SCtype);
 				SizeF textDimms = brickGraphics.MeasureString(textOnAdapter);
 				float textWidth = textDimms.Width;
-				this.DrawString(e, textOnAdapter, Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(textOnAdapter).Width / 2) + xMargin - removeX * zoomx, (((y + 0.72f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ((float)(brickGraphics.MeasureString(textOnAdapter).Width)), ((float)(brickGraphics.MeasureString(textOnAdapter).Height))), (BorderSide)0);
+				this.DrawString(e, textOnAdapter, Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(textOnAdapter).Width / 2) + xMargin - removeX * zoomx, (((y + 0.72f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), brickGraphics.MeasureString(textOnAdapter).Width, brickGraphics.MeasureString(textOnAdapter).Height), BorderSide.None);
 				// Only the " 1 2 3 " part is measured for width so the box frames the pins and the
 				// "CN3" tag hangs outside it to the right.
 				cnText = " 1 2 3 ";
@@ -91,7 +91,7 @@ namespace LanriDor
 				cnTextheight = cnTextSize.Height;
 				// The text rectangle uses the wider label width but the height of a single "X",
 				// giving one text line.
-				this.DrawString(e, cnText, Color.Black, new RectangleF((((x + 0.65f + xPlus) * zoomx) - cnTextWidth / 2) + xMargin - removeX * zoomx, ((y + 0.3f) * zoomy) + yMargin - removeY * zoomy, brickGraphics.MeasureString(cnText).Width, brickGraphics.MeasureString("X").Height), (BorderSide)0);
+				this.DrawString(e, cnText, Color.Black, new RectangleF((((x + 0.65f + xPlus) * zoomx) - cnTextWidth / 2) + xMargin - removeX * zoomx, ((y + 0.3f) * zoomy) + yMargin - removeY * zoomy, brickGraphics.MeasureString(cnText).Width, brickGraphics.MeasureString("X").Height), BorderSide.None);
 				cnTextheight = brickGraphics.MeasureString("X").Height;
 				// Transparent fill leaves the pin numbers drawn just before still visible inside
 				// the box.
@@ -110,7 +110,7 @@ namespace LanriDor
 				xPlus = -0.25f;
 				ratio = 0.3f * zoomx;
 				textOnAdapter = _sa.TALVATOData.getSystemControllerModel(control.SCtype);
-				this.DrawString(e, textOnAdapter, Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(textOnAdapter).Width / 2) + xMargin - removeX * zoomx, (((y + 0.39f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ((float)(brickGraphics.MeasureString(textOnAdapter).Width)), ((float)(brickGraphics.MeasureString(textOnAdapter).Height))), (BorderSide)0);
+				this.DrawString(e, textOnAdapter, Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(textOnAdapter).Width / 2) + xMargin - removeX * zoomx, (((y + 0.39f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), brickGraphics.MeasureString(textOnAdapter).Width, brickGraphics.MeasureString(textOnAdapter).Height), BorderSide.None);
 				this.printImage(e, TDXFPrinter.INT_ADAPT, (((x + 0.65f + xPlus) * zoomx) - ratio / 2) + xMargin - removeX * zoomx, (((y + 0.59f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ratio, true);
 				SizeF textDimms = brickGraphics.MeasureString(textOnAdapter);
 				float textWidth = textDimms.Width;
@@ -120,7 +120,7 @@ namespace LanriDor
 				// This measured width is written into the height variable and then replaced by the
 				// "X" height before it is used.
 				cnTextheight = textDimms.Width;
-				this.DrawString(e, " 1 2 3   CN1", Color.Black, new RectangleF((((x + 0.65f + xPlus) * zoomx) - cnTextWidth / 2) + xMargin - removeX * zoomx, ((y + 0.7f) * zoomy) + yMargin - removeY * zoomy, brickGraphics.MeasureString(" 1 2 3   CN1").Width, brickGraphics.MeasureString("X").Height), (BorderSide)0);
+				this.DrawString(e, " 1 2 3   CN1", Color.Black, new RectangleF((((x + 0.65f + xPlus) * zoomx) - cnTextWidth / 2) + xMargin - removeX * zoomx, ((y + 0.7f) * zoomy) + yMargin - removeY * zoomy, brickGraphics.MeasureString(" 1 2 3   CN1").Width, brickGraphics.MeasureString("X").Height), BorderSide.None);
 				cnTextheight = brickGraphics.MeasureString("X").Height;
 				brickGraphics.DrawRect(new RectangleF((((x + 0.65f + xPlus) * zoomx) - cnTextWidth / 2) + xMargin - removeX * zoomx, ((y + 0.7f) * zoomy) + yMargin - removeY * zoomy, cnTextWidth, cnTextheight), BorderSide.All, Color.Transparent, Color.Black);
 				cnTextheight = brickGraphics.MeasureString("X").Height;
@@ -136,7 +136,7 @@ namespace LanriDor
 				// The voltage comes from the single-phase setting, so a value of 230 prints "230 V
 				// ~ 50 Hz".
 				string xstr = TIndicationSettings.singlePhase.ToString() + " V ~ 50 Hz";
-				brickGraphics.DrawString(xstr, Color.Black, new RectangleF((((x + 0.5f + xPlus) * zoomx)) + xMargin - removeX * zoomx, ((y + 1.13f) * zoomy) + yMargin - removeY * zoomy, brickGraphics.MeasureString(xstr).Width, brickGraphics.MeasureString(xstr).Height), (BorderSide)0);
+				brickGraphics.DrawString(xstr, Color.Black, new RectangleF((((x + 0.5f + xPlus) * zoomx)) + xMargin - removeX * zoomx, ((y + 1.13f) * zoomy) + yMargin - removeY * zoomy, brickGraphics.MeasureString(xstr).Width, brickGraphics.MeasureString(xstr).Height), BorderSide.None);
 			}
 		}
 		
@@ -165,7 +165,7 @@ namespace LanriDor
 				// Y is scaled by zoomx rather than zoomy, so notes keep their place only when both
 				// zoom factors are equal.
 				float y = ti.Y * zoomx + yMargin;
-				DrawString(e, ti.text, Color.Black, new RectangleF(x, y, brickGraphics.MeasureString(ti.text).Width, brickGraphics.MeasureString(ti.text).Height), (BorderSide)0);
+				DrawString(e, ti.text, Color.Black, new RectangleF(x, y, brickGraphics.MeasureString(ti.text).Width, brickGraphics.MeasureString(ti.text).Height), BorderSide.None);
 				
 			}
 		}
