@@ -49,9 +49,6 @@ namespace LanriDor
 				this.DrawString(e, _sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype), Color.Black, new RectangleF((((x + 0.3f + xPlus) * zoomx) - brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Width / 2) + xMargin - removeX * zoomx, (((y + 0.9f) * zoomy) + yMargin - removeY * zoomy), brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Width, brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.schedualControl.SCtype)).Height), BorderSide.None);
 			}
 			this.printImage(e, TDXFPrinter.SYS_CON, (((x + 0.67f + xPlus) * zoomx) - ratio / 2) + xMargin - removeX * zoomx, (((y + 0.5f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ratio, true);
-			// The value stored here is not read; the width is measured again inside the rectangle
-			// below.
-			float textWidth = brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width;
 			this.DrawString(e, _sa.TALVATOData.getSystemControllerModel(control.SCtype), Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width / 2) + xMargin - removeX * zoomx, (((y + 0.6f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Width, brickGraphics.MeasureString(_sa.TALVATOData.getSystemControllerModel(control.SCtype)).Height), BorderSide.None);
 		}
 		
@@ -77,8 +74,6 @@ namespace LanriDor
 				ratio = 0.15f * zoomx;
 				this.printImage(e, TDXFPrinter.INT_ADAPT, (((x + 0.65f + xPlus) * zoomx) - ratio / 2) + xMargin - removeX * zoomx, (((y + 0.62f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ratio, true);
 				textOnAdapter=_sa.TALVATOData.getSystemControllerModel(control.SCtype);
-				SizeF textDimms = brickGraphics.MeasureString(textOnAdapter);
-				float textWidth = textDimms.Width;
 				this.DrawString(e, textOnAdapter, Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(textOnAdapter).Width / 2) + xMargin - removeX * zoomx, (((y + 0.72f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), brickGraphics.MeasureString(textOnAdapter).Width, brickGraphics.MeasureString(textOnAdapter).Height), BorderSide.None);
 				// Only the " 1 2 3 " part is measured for width so the box frames the pins and the
 				// "CN3" tag hangs outside it to the right.
@@ -113,7 +108,6 @@ namespace LanriDor
 				this.DrawString(e, textOnAdapter, Color.Black, new RectangleF((((x + 0.67f + xPlus) * zoomx) - brickGraphics.MeasureString(textOnAdapter).Width / 2) + xMargin - removeX * zoomx, (((y + 0.39f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), brickGraphics.MeasureString(textOnAdapter).Width, brickGraphics.MeasureString(textOnAdapter).Height), BorderSide.None);
 				this.printImage(e, TDXFPrinter.INT_ADAPT, (((x + 0.65f + xPlus) * zoomx) - ratio / 2) + xMargin - removeX * zoomx, (((y + 0.59f) * zoomy) + yMargin - (0.15f * zoomy) - removeY * zoomy), ratio, true);
 				SizeF textDimms = brickGraphics.MeasureString(textOnAdapter);
-				float textWidth = textDimms.Width;
 				textDimms = brickGraphics.MeasureString(" 1 2 3 ");
 				cnTextWidth = textDimms.Width;
 				textDimms = brickGraphics.MeasureString(" 1 2 3   CN1");
