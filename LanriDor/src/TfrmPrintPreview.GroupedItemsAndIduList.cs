@@ -362,8 +362,6 @@ namespace LanriDor {
 		}
 
 		public System.Collections.ArrayList systemPipeSizes(TSystem system) {
-			bool bfiw = system.threePipe;
-
 			System.Collections.ArrayList pSizes = new System.Collections.ArrayList();
 			for (int i = 0; i < system.Pipes.Count; i++) {
 				TPipe pipe = (TPipe)system.Pipes[i];
