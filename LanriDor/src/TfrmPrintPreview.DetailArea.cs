@@ -464,11 +464,11 @@ namespace LanriDor
             {
                 // With VCentre, y is the image's vertical middle, so the top is y - 12.5 for the
                 // example above.
-                g.DrawImage(img, new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y) - Convert.ToSingle(displayWidth * aspectRatio * 0.5f), Convert.ToSingle(displayWidth), Convert.ToSingle(displayWidth * aspectRatio)), BorderSide.None, bgColor);
+                g.DrawImage(img, new RectangleF(x, y - displayWidth * aspectRatio * 0.5f, displayWidth, displayWidth * aspectRatio), BorderSide.None, bgColor);
             }
             else
             {
-                g.DrawImage(img, new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(displayWidth), Convert.ToSingle(displayWidth * aspectRatio)), BorderSide.None, bgColor);
+                g.DrawImage(img, new RectangleF(x, y, displayWidth, displayWidth * aspectRatio), BorderSide.None, bgColor);
             }
         }
         public void DrawArc(CreateAreaEventArgs e, double centreX, double centreY, double radius, double startAngle, double endAngle)
