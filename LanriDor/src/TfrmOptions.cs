@@ -83,8 +83,8 @@ namespace LanriDor
             cbLanguage.Properties.Items.Clear();
             foreach (LocalizationLanguage language in LanguageHelper.GetLanguages())
             {
-                // Enum value 0 is never offered as a language.
-                if (language != (LocalizationLanguage)0)
+                // Undefined is never offered as a language.
+                if (language != LocalizationLanguage.Undefined)
                 {
                     cbLanguage.Properties.Items.Add(language);
                 }
