@@ -267,7 +267,7 @@ namespace LanriDor
                     isMounting)
                 {
                     // Leaves 50 units free at the bottom of the page below the drawing.
-                    PrintDrawing(vrfDrawing, ActiveSchema.Piping, e, new SizeF((float) sz.Width, (float) sz.Height - 50));
+                    PrintDrawing(vrfDrawing, ActiveSchema.Piping, e, new SizeF(sz.Width, sz.Height - 50));
                     this.pageBreak(e);
                 }
 

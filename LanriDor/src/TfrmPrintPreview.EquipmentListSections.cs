@@ -267,7 +267,7 @@ namespace LanriDor
 
             // The table starts 0.5% of the page width in from the left and spans 99% of it,
             // leaving an equal 0.5% margin on the right.
-            table.Print(graph.ClientPageSize.Width * 0.005f, graph.ClientPageSize.Width * 0.005f, graph.ClientPageSize.Width * 0.99f, (CreateAreaEventArgs)e);        
+            table.Print(graph.ClientPageSize.Width * 0.005f, graph.ClientPageSize.Width * 0.005f, graph.ClientPageSize.Width * 0.99f, e);        
         }
 
         /// <summary>
