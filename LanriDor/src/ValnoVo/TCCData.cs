@@ -153,9 +153,8 @@ namespace ValnoVo
 
         public virtual bool doTidy()
         {
-            bool retval = false;
             // do nothing. Subclasses that need to do tidy will implement this method.
-            return retval;
+            return false;
         }
         public virtual List<string> getErrors(statsSummary pNodeStats)
         {

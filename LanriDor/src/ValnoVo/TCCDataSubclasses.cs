@@ -520,8 +520,7 @@ namespace ValnoVo
 
         public override bool doTidy()
         {
-            var retVal = false;
-            return retVal;
+            return false;
         }
     }
 
