@@ -346,14 +346,14 @@ namespace LanriDor
             // its width.
             if (rectRatio > pageRatio)
             {
-                diagramXSpacing = (float)infoPanelWidth / ((float)(maxNodeX - minNodeX));
+                diagramXSpacing = infoPanelWidth / (maxNodeX - minNodeX);
                 // Keeps the design's own X:Y spacing proportion so the diagram is scaled evenly
                 // and not stretched.
                 diagramYSpacing = diagramXSpacing / (float)TDeclarations.diagramXSpacing * (float)TDeclarations.diagramYSpacing;
             }
             else
             {
-                diagramYSpacing = (float)pageHeight / ((float)(maxNodeY - minNodeY));
+                diagramYSpacing = pageHeight / (maxNodeY - minNodeY);
                 diagramXSpacing = diagramYSpacing / (float)TDeclarations.diagramYSpacing * (float)TDeclarations.diagramXSpacing;
             }
 
@@ -366,7 +366,7 @@ namespace LanriDor
             }
 
             // Text size follows the scale: at the 175 cap the font is about 7.6 points.
-            MainPrintFont = new Font("Arial", (float)diagramXSpacing / 23, FontStyle.Regular);
+            MainPrintFont = new Font("Arial", diagramXSpacing / 23, FontStyle.Regular);
 
             float CCnodeMarginX = 0.1f * diagramXSpacing;
             float CCnodeMarginY = 0.1f * diagramYSpacing;

@@ -69,7 +69,7 @@ namespace LanriDor
             string posCountInfo = string.Format("{0} - {1}", _sa.GetPrintTranslateString(492), system.SystemName);
 
             gr.Font = new Font("Arial", 9);
-            gr.DrawString(posCountInfo, Color.Black, new RectangleF(gr.ClientPageSize.Width - gr.MeasureString(posCountInfo).Width, 0.0F, (float)gr.MeasureString(posCountInfo).Width, (float)gr.MeasureString(posCountInfo).Height), BorderSide.None);
+            gr.DrawString(posCountInfo, Color.Black, new RectangleF(gr.ClientPageSize.Width - gr.MeasureString(posCountInfo).Width, 0.0F, gr.MeasureString(posCountInfo).Width, gr.MeasureString(posCountInfo).Height), BorderSide.None);
 
             ArrayList temp = new ArrayList();
             ArrayList branch_list = new ArrayList();
