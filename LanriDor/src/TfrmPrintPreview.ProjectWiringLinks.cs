@@ -19,7 +19,7 @@ namespace LanriDor {
 
         bool printProjectSystemControllersAndSystems(CreateAreaEventArgs e, ref float y, ValnoVo.TCCNode linkNode, bool isSNetNumberB, List<ValnoVo.TCCNode> systemPageBreakers, ref int pageNo, bool printRS485, bool printCommsAdaptorWireForSNetB, bool printSNetInWire, bool standalone, bool linkHasBigCC, bool isFSMLink = false) {
             var gr = GetGraphics(e);
-            var LinkNumber = -1;
+            var LinkNumber = ValnoVo.TCCData_Link.LINK_NONE;
             if (linkNode.ccData is ValnoVo.TCCData_Link) {
                 LinkNumber = (linkNode.ccData as ValnoVo.TCCData_Link).linkNo;
             }            
@@ -39,7 +39,7 @@ namespace LanriDor {
             }
 
             var LinkDesignation = "Link";
-            if (LinkNumber != -1) {
+            if (LinkNumber != ValnoVo.TCCData_Link.LINK_NONE) {
                 LinkDesignation += LinkNumber.ToString();
             }
             if (standalone == false) {
