@@ -690,7 +690,7 @@ namespace LanriDor
             {
                 bandedGridView1.SetRowCellValue(i, "ExcelField", "");
                 // This also clears any duplicate error left on the cell.
-                _errorHandler.SetCellError(bandedGridView1.GetDataRow(i), "ExcelField", 0);
+                _errorHandler.SetCellError(bandedGridView1.GetDataRow(i), "ExcelField", ErrorHandler.NoError);
             }
         }
 

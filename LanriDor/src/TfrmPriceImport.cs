@@ -540,7 +540,7 @@ namespace LanriDor
             {
                 bandedGridView1.SetRowCellValue(row, "ExcelField", "");
                 // Clears the cell errors too, since the cells they refer to are emptied.
-                _errorHandler.SetCellError(bandedGridView1.GetDataRow(row), "ExcelField", 0);    
+                _errorHandler.SetCellError(bandedGridView1.GetDataRow(row), "ExcelField", ErrorHandler.NoError);    
             }
         }
 

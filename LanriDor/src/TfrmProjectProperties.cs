@@ -109,7 +109,7 @@ namespace LanriDor
         private void ValidateFields()
         {
             // Clear any error left from an earlier click before validating again.
-            _errorHandler.SetControlError(tbProjectName, 0);
+            _errorHandler.SetControlError(tbProjectName, ErrorHandler.NoError);
 
             if (string.IsNullOrEmpty(tbProjectName.Text))
             {
@@ -189,15 +189,15 @@ namespace LanriDor
                     else
                     {
                         names.Add(row["RoomName"].ToString().Trim());
-                        _errorHandler.SetCellError(row, "RoomName", 0);
+                        _errorHandler.SetCellError(row, "RoomName", ErrorHandler.NoError);
                     }
 
                     // An error code of 0 clears the cell's error. Cooling DB must be above WB.
-                    _errorHandler.SetCellError(row, "CoolingDb", CommonValidator.IsSatisfiedCondition(row, "CoolingDb", "CoolingWb", (float db, float wb) => (db > wb)) ? 0 : 711);
-                    _errorHandler.SetCellError(row, "CoolingRh", CommonValidator.IsSatisfiedCondition(row, "CoolingRh", (float temp) => (temp > 0f && temp < 100f)) ? 0 : 712);
-                    _errorHandler.SetCellError(row, "Length", CommonValidator.IsValuePositiveSingle(row, "Length") ? 0 : 806);
-                    _errorHandler.SetCellError(row, "Width", CommonValidator.IsValuePositiveSingle(row, "Width") ? 0 : 806);
-                    _errorHandler.SetCellError(row, "Height", CommonValidator.IsValuePositiveSingle(row, "Height") ? 0 : 806);
+                    _errorHandler.SetCellError(row, "CoolingDb", CommonValidator.IsSatisfiedCondition(row, "CoolingDb", "CoolingWb", (float db, float wb) => (db > wb)) ? ErrorHandler.NoError : 711);
+                    _errorHandler.SetCellError(row, "CoolingRh", CommonValidator.IsSatisfiedCondition(row, "CoolingRh", (float temp) => (temp > 0f && temp < 100f)) ? ErrorHandler.NoError : 712);
+                    _errorHandler.SetCellError(row, "Length", CommonValidator.IsValuePositiveSingle(row, "Length") ? ErrorHandler.NoError : 806);
+                    _errorHandler.SetCellError(row, "Width", CommonValidator.IsValuePositiveSingle(row, "Width") ? ErrorHandler.NoError : 806);
+                    _errorHandler.SetCellError(row, "Height", CommonValidator.IsValuePositiveSingle(row, "Height") ? ErrorHandler.NoError : 806);
                 }
             }
         }

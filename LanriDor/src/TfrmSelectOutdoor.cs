@@ -925,7 +925,7 @@ namespace LanriDor
                 }
                 else
                 {
-                    _errorHandler.SetControlError(elevation, 0);
+                    _errorHandler.SetControlError(elevation, ErrorHandler.NoError);
                 }
 
                 return isValid;

@@ -117,7 +117,7 @@ namespace LanriDor
         private bool ValidateTemperature(TextBox textBox, out float value)
         {
             bool isValid = TryParse(textBox.Text, out value);
-            _errorHandler.SetControlError(textBox, isValid ? 0 : 806);
+            _errorHandler.SetControlError(textBox, isValid ? ErrorHandler.NoError : 806);
             return isValid;
         }
 

@@ -293,17 +293,17 @@ namespace LanriDor.Components
                         else
                         {
                             roomNames.Add(r[RoomName].ToString().Trim());
-                            this._errorHandler.SetCellError(r, RoomName, 0);
+                            this._errorHandler.SetCellError(r, RoomName, ErrorHandler.NoError);
                         }
                     }
                     // Dry bulb must be above wet bulb; the error is shown on the DB cell.
-                    this._errorHandler.SetCellError(r, CoolingDb, !r.IsSatisfiedCondition<float, float>(CoolingDb, CoolingWb, (db, wb) => db > wb) ? 711 : 0);
+                    this._errorHandler.SetCellError(r, CoolingDb, !r.IsSatisfiedCondition<float, float>(CoolingDb, CoolingWb, (db, wb) => db > wb) ? 711 : ErrorHandler.NoError);
                     // RH must be at least 0 and below 100, so a computed RH of exactly 100 is kept
                     // by the cell handler but flagged here with 712.
-                    this._errorHandler.SetCellError(r, CoolingRH, !r.IsSatisfiedCondition<float>(CoolingRH, temp => temp >= 0 && temp < 100) ? 712 : 0);
-                    this._errorHandler.SetCellError(r, RoomLength, !r.IsValuePositiveSingle(RoomLength) ? 806 : 0);
-                    this._errorHandler.SetCellError(r, RoomWidth, !r.IsValuePositiveSingle(RoomWidth) ? 806 : 0);
-                    this._errorHandler.SetCellError(r, RoomHeight, !r.IsValuePositiveSingle(RoomHeight) ? 806 : 0);
+                    this._errorHandler.SetCellError(r, CoolingRH, !r.IsSatisfiedCondition<float>(CoolingRH, temp => temp >= 0 && temp < 100) ? 712 : ErrorHandler.NoError);
+                    this._errorHandler.SetCellError(r, RoomLength, !r.IsValuePositiveSingle(RoomLength) ? 806 : ErrorHandler.NoError);
+                    this._errorHandler.SetCellError(r, RoomWidth, !r.IsValuePositiveSingle(RoomWidth) ? 806 : ErrorHandler.NoError);
+                    this._errorHandler.SetCellError(r, RoomHeight, !r.IsValuePositiveSingle(RoomHeight) ? 806 : ErrorHandler.NoError);
                 }
             }
         }
