@@ -504,13 +504,12 @@ namespace LanriDor {
 				float onh = 0f;
 				float nh = 0f;
 
-				var sys = system;
-				for (int i = 0; i < sys.DrawingObjects.Count; i++) {
-					if (sys.DrawingObjects[i] is TIndoor) {
-						var indoor = (TIndoor)sys.DrawingObjects[i];
+				for (int i = 0; i < system.DrawingObjects.Count; i++) {
+					if (system.DrawingObjects[i] is TIndoor) {
+						var indoor = (TIndoor)system.DrawingObjects[i];
 						// Fan speed 0 is passed here for the system total. The unit rows below use
 						// each unit's own fan speed instead.
-						var indoorCooling = _sa.TALVATOData.GetCoolingWithFanSpeed(indoor, 0, sys);
+						var indoorCooling = _sa.TALVATOData.GetCoolingWithFanSpeed(indoor, 0, system);
 						tc += indoorCooling;
 						// Extension units count toward the total cooling but not toward the total
 						// that excludes extensions.
@@ -527,8 +526,8 @@ namespace LanriDor {
 					}
 				}
 
-				for (int i = 0; i < sys.OutdoorUnits.Count; i++) {
-					TOutdoor unit = (TOutdoor)sys.OutdoorUnits[i];
+				for (int i = 0; i < system.OutdoorUnits.Count; i++) {
+					TOutdoor unit = (TOutdoor)system.OutdoorUnits[i];
 					onc += _sa.TALVATOData.getOutdoorNominalCoolingCapacity(unit.Model);
 					nc += unit.CorrectedCooling;
 					nh += unit.CorrectedHeating;
@@ -543,19 +542,19 @@ namespace LanriDor {
 
 				// Split systems get no refrigerant charge or limit density lines in their
 				// description cell.
-				if (!sys.splitSystem) {
-					float systemVolume = TRefCalc.CalcRefForAllPipeDiameters(sys, sys.getSystemType(_sa.TALVATOData), _sa.TALVATOData);
+				if (!system.splitSystem) {
+					float systemVolume = TRefCalc.CalcRefForAllPipeDiameters(system, system.getSystemType(_sa.TALVATOData), _sa.TALVATOData);
 
 					float chargeVolume = 0f;
-					for (int i = 0; i < sys.OutdoorUnits.Count; i++) {
-						TOutdoor oUnit = (TOutdoor)sys.OutdoorUnits[i];
+					for (int i = 0; i < system.OutdoorUnits.Count; i++) {
+						TOutdoor oUnit = (TOutdoor)system.OutdoorUnits[i];
 						chargeVolume += _sa.TALVATOData.GetShippmentChargeForOU(oUnit.Model);
 					}
 
 					// Limit density is derived from the pipe refrigerant volume, the summed
 					// shipment charge of all outdoor units and the smallest room of the system. It
 					// is only shown for non-split systems.
-					var ld = TRefCalc.CalcLimitDensity(systemVolume, chargeVolume, sys.GetSmallestRoom());
+					var ld = TRefCalc.CalcLimitDensity(systemVolume, chargeVolume, system.GetSmallestRoom());
 
 					string limitDensity = ld.ToString("0.0000") + " kg/m3";
 					string systemCharge = systemVolume.ToString("0.00") + " kg";
@@ -629,14 +628,14 @@ namespace LanriDor {
 
 						table.addDataRowLEVEL3("cooling_heating="
 							+ _sa.translateString(202)
-							+ "|nominal=" + _sa.TALVATOData.GetCoolingWithFanSpeed(indoorUnit, indoorUnit.FanSpeed, sys).ToString("0.0")
+							+ "|nominal=" + _sa.TALVATOData.GetCoolingWithFanSpeed(indoorUnit, indoorUnit.FanSpeed, system).ToString("0.0")
 							+ "|conditions=" + condsCool
 							+ "|corrected=" + indoorUnit.correctedCooling.ToString("0.0") + " / " + indoorUnit.correctedSensible.ToString("0.0"),
 							rowIndoorID);
 
 						table.addDataRowLEVEL3("cooling_heating="
 							+ _sa.translateString(204)
-							+ "|nominal=" + _sa.TALVATOData.GetHeatingWithFanSpeed(indoorUnit, indoorUnit.FanSpeed, sys).ToString("0.0")
+							+ "|nominal=" + _sa.TALVATOData.GetHeatingWithFanSpeed(indoorUnit, indoorUnit.FanSpeed, system).ToString("0.0")
 							+ "|conditions=" + condsHeat
 							+ "|corrected=" + indoorUnit.correctedHeating.ToString("0.0"),
 							rowIndoorID);
