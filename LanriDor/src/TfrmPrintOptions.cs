@@ -398,21 +398,21 @@ namespace LanriDor
             public List<PrintEquipmentItem> GetProjectEquipmentSystem(IList<SystemModel> systems, ReportListType type)
             {
                 var list = new List<PrintEquipmentItem>();
-                var ass = new ArrayList();
+                var legacySystems = new ArrayList();
                 foreach (var system in systems)
                 {
-                    ass.Add(system.LegacyModel);
+                    legacySystems.Add(system.LegacyModel);
                 }
-                var collect = _legacyPrintForm.GetProjectControllers(ValnoVo.TfrmControlsTreeView.controlsTreeView, ass);
+                var projectControllers = _legacyPrintForm.GetProjectControllers(ValnoVo.TfrmControlsTreeView.controlsTreeView, legacySystems);
                 switch (type)
                 {
                     case ReportListType.Equipment:
-                        TfrmPrintPreview.PrintProjectEquipmentList(null, 0, collect, list);
+                        TfrmPrintPreview.PrintProjectEquipmentList(null, 0, projectControllers, list);
                         break;
                     case ReportListType.Price:
                         // A new PriceProvider per call reloads the saved price list each time.
                         PriceProvider provider = new PriceProvider();
-                        TfrmPrintPreview.PrintProjectPirceList(null, 0, collect, provider, list);
+                        TfrmPrintPreview.PrintProjectPirceList(null, 0, projectControllers, provider, list);
                         break;
                     // Only equipment and price lists are converted; Undefined and any other value
                     // throw.
@@ -428,9 +428,9 @@ namespace LanriDor
 
             public List<string> GetProjectControllers(ArrayList systems)
             {
-                var collect = _legacyPrintForm.GetProjectControllers(ValnoVo.TfrmControlsTreeView.controlsTreeView, systems);
+                var projectControllers = _legacyPrintForm.GetProjectControllers(ValnoVo.TfrmControlsTreeView.controlsTreeView, systems);
                 var resultCollect = new List<string>();
-                foreach (TfrmPrintPreview.TSystemControllerGroup tsystemControllerGroup in collect)
+                foreach (TfrmPrintPreview.TSystemControllerGroup tsystemControllerGroup in projectControllers)
                 {
                     // Each entry is desc and model joined by an underscore, e.g. "A" and "B" give
                     // "A_B". Duplicates are kept in source order.
