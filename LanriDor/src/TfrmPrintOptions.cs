@@ -412,7 +412,7 @@ namespace LanriDor
                     case ReportListType.Price:
                         // A new PriceProvider per call reloads the saved price list each time.
                         PriceProvider provider = new PriceProvider();
-                        TfrmPrintPreview.PrintProjectPirceList(null, 0, projectControllers, provider, list);
+                        TfrmPrintPreview.PrintProjectPriceList(null, 0, projectControllers, provider, list);
                         break;
                     // Only equipment and price lists are converted; Undefined and any other value
                     // throw.

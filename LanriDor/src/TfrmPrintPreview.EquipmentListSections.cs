@@ -263,7 +263,7 @@ namespace LanriDor
             // An empty level-1 row acts as the parent for the controller rows that follow, so they
             // print after all systems and apart from them.
             int projectRowID = table.addDataRowLEVEL1("system=|OUModel=");
-            PrintProjectPirceList(table, projectRowID, projectControllers, priceProvider, null);
+            PrintProjectPriceList(table, projectRowID, projectControllers, priceProvider, null);
 
             // The table starts 0.5% of the page width in from the left and spans 99% of it,
             // leaving an equal 0.5% margin on the right.
@@ -275,7 +275,7 @@ namespace LanriDor
         /// null, into prices, which must then be non-null. Each group gives one row, in the order
         /// of projectControllers.
         /// </summary>
-        public static void PrintProjectPirceList(TPrintTable table, int projectID, ArrayList projectControllers, 
+        public static void PrintProjectPriceList(TPrintTable table, int projectID, ArrayList projectControllers, 
             TfrmPrintOptions.PriceProvider priceProvider, List<PrintEquipmentItem> prices)
         {
             for (int Cnt = 0; Cnt < projectControllers.Count; ++Cnt)
