@@ -762,7 +762,7 @@ namespace LanriDor.Components
                 if (!isMounting && GroupWireCreateToolType != null)
                 {
                     var createGroupWireMenuItem = new MenuItem(TSApplication.Instance.translateString(MessageId.ToolCreateGroupWire));
-                    createGroupWireMenuItem.Click += (o, args) => InitializaeCreateGroupWireTool();
+                    createGroupWireMenuItem.Click += (o, args) => InitializeCreateGroupWireTool();
                     contextMenu.MenuItems.Add(createGroupWireMenuItem);
                 }
             }

@@ -175,7 +175,7 @@ namespace LanriDor.Components
                 selectedSystem = currentSystem.SystemBeforeExtension;
             }
 
-            UpdateLimitDencityAndAditionalChargeLabels(selectedSystem, currentApplication);
+            UpdateLimitDensityAndAdditionalChargeLabels(selectedSystem, currentApplication);
             UpdateIUNumberLabels(selectedSystem, currentApplication);
             UpdateDuties(selectedSystem, currentApplication);
             UpdateCOPAndEERValues(selectedSystem);
@@ -223,7 +223,7 @@ namespace LanriDor.Components
             }
         }
 
-        public void UpdateLimitDencityAndAditionalChargeLabels(TSystem currentSystem, TSApplication currentApplication)
+        public void UpdateLimitDensityAndAdditionalChargeLabels(TSystem currentSystem, TSApplication currentApplication)
         {
             if (currentSystem != null && currentApplication != null)
             {

@@ -40,7 +40,7 @@ namespace LanriDor.Components
 
 			var ahuKitsInternalBranches = item as AhuKitsInternalBranches;
 			if (ahuKitsInternalBranches != null)
-				return GetHinAhuKitsInternalBranches(ahuKitsInternalBranches);
+				return GetHintForAhuKitsInternalBranches(ahuKitsInternalBranches);
 
 			var viewModel = item as SystemElementViewModel;
 			var indoorModel = viewModel != null ? viewModel.Model as IndoorModel : null;

@@ -127,7 +127,7 @@ namespace LanriDor.Components {
 			return hint.ToString();
 		}
 
-		private string GetHinAhuKitsInternalBranches(AhuKitsInternalBranches ahuKitsInternalBranches){
+		private string GetHintForAhuKitsInternalBranches(AhuKitsInternalBranches ahuKitsInternalBranches){
 
 			var acc = string.Format("{0} :", TSApplication.Instance.translateString(174));
 

@@ -100,7 +100,7 @@ namespace LanriDor.Components
             }
         }
 
-        public void InitializaeCreateGroupWireTool()
+        public void InitializeCreateGroupWireTool()
         {
             var drawing = Drawing;
             if (drawing == null)
