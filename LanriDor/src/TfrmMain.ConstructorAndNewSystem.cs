@@ -151,7 +151,7 @@ namespace LanriDor
                 RegisterCommand(Commands.HighlightCommunications, new DelegateCommand(ExecuteHighlightCommunications, IsActivePrinciplePanel));
                 RegisterCommand(Commands.ChangeShowIndoorUnitNameState, new DelegateCommand(ExecuteChangeShowIndoorUnitNameState, IsActiveDrawingPanel));
 
-                RegisterCommand(Commands.ConvertSystem, new DelegateCommand(ConvertSytem, CanConvertSystemViewModel));
+                RegisterCommand(Commands.ConvertSystem, new DelegateCommand(ConvertSystem, CanConvertSystemViewModel));
                 RegisterCommand(Commands.FocusPropertyGrid, new DelegateCommand(FocusPropertyGrid));
                 RegisterCommand(Commands.UpdateSystemTabName, new DelegateCommand(UpdateSystemTabName));
                 RegisterCommand(Commands.OpenSystemForm, new DelegateCommand(OpenSystemForm, IsSystemViewModel));

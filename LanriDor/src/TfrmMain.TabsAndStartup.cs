@@ -32,7 +32,7 @@ namespace LanriDor
     private void ActivateOrCreateSystemTab(Vrf.Presentation.ViewModels.SystemViewModelBase inputSystem, bool isSwitchToSystemTab)
     {
       // Systems that do not belong to the loaded project get no tab at all.
-      if (!isSystemInCurreentProject(inputSystem.Model.LegacyModel))
+      if (!isSystemInCurrentProject(inputSystem.Model.LegacyModel))
         return;
 
       var isSystemActivated = false;
@@ -85,7 +85,7 @@ namespace LanriDor
    /// <param name="projectToActivate"></param>
    public void ActivateOrCreateProjectOverviewTab(Vrf.Presentation.ViewModels.ProjectViewModel projectToActivate, bool isSwitchToProjectOverview = false)
     {
-      if (isProjectViewinCurrentPorject(projectToActivate))
+      if (isProjectViewInCurrentProject(projectToActivate))
       {
         var isProjectViewActivated = false;
         for (var i = 0; i < MdiChildren.Length; i++)

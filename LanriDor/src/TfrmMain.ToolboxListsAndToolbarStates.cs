@@ -535,12 +535,12 @@ namespace LanriDor {
             RefreshButtons();
         }
 
-        private bool isSystemInCurreentProject(TSystem system) {
+        private bool isSystemInCurrentProject(TSystem system) {
             // Membership is tested by reference. With no active project the result is false.
             return TALVATOApplication.ActiveProject != null && TALVATOApplication.ActiveProject.systems.Any(s => s == system);
         }
 
-        private bool isProjectViewinCurrentPorject(Vrf.Presentation.ViewModels.ProjectViewModel project) {
+        private bool isProjectViewInCurrentProject(Vrf.Presentation.ViewModels.ProjectViewModel project) {
             // This is a reference comparison with the current project view model.
             return CurrentProject == project;
         }

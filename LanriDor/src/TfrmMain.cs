@@ -426,7 +426,7 @@ namespace LanriDor
 			return vm != null && !vm.FsMulti && !vm.SplitSystem;
 		}
 
-		private void ConvertSytem(object parameter)
+		private void ConvertSystem(object parameter)
 		{
 			// A direct cast, so this relies on the command's can-execute check having accepted the
 			// parameter. Any other type throws InvalidCastException here.
