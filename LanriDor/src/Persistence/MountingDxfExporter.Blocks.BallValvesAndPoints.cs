@@ -79,7 +79,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
         /// Creates the block record and the block with its end marker, but adds only the record to
         /// the composer. Callers fill the block and must add it themselves once it is complete.
         /// </summary>
-        private Block CreateBrock(string blockName, string layerName)
+        private Block CreateBlock(string blockName, string layerName)
         {
             var blockRecordHandle = _handleProvider();
             var blockRecord = new BlockRecord
@@ -120,7 +120,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
         /// Builds a preset "MODEL" attribute definition at (1, 1) with height 0.5 that inherits its
         /// color from the block. The caller is responsible for adding it to a block.
         /// </summary>
-        private Attdef CreateModelAttibuteDefinition(Entity parent, string layerName)
+        private Attdef CreateModelAttributeDefinition(Entity parent, string layerName)
         {
             var attdef = new Attdef()
             {
@@ -151,7 +151,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
                 return block;
             }
 
-            block = CreateBrock(blockName, layerName);
+            block = CreateBlock(blockName, layerName);
 
             // A white fill of radius 1 is added before the outline, so the outline is drawn over
             // it.
@@ -228,7 +228,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
                 return block;
             }
 
-            block = CreateBrock(blockName, layerName);
+            block = CreateBlock(blockName, layerName);
 
             block.Add(MountingDxfExporter.CreateSolidCircleHatch(_handleProvider(), layerName,
                 DxfColor.ToACI(Color.White),
@@ -316,7 +316,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
                 return block;
             }
 
-            block = CreateBrock(blockName, layerName);
+            block = CreateBlock(blockName, layerName);
 
             block.Add(new Line()
             {
@@ -379,7 +379,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
                 return block;
             }
 
-            block = CreateBrock(blockName, layerName);
+            block = CreateBlock(blockName, layerName);
             // The shaft of the arrow.
             block.Add(new Line()
             {
@@ -481,7 +481,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
                 return block;
             }
 
-            block = CreateBrock(blockName, layerName);
+            block = CreateBlock(blockName, layerName);
 
             block.Add(MountingDxfExporter.CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ByBlock,
                 0.3));

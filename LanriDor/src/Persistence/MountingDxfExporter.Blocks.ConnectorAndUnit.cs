@@ -35,7 +35,7 @@ namespace LanriDor.Persistence
                 Block block = _blocks.SingleOrDefault(b => b.Name == blockName);
                 if (block != null)
                     return block;
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 // Filled circle
                 block.Add(new Hatch
                               {
@@ -169,7 +169,7 @@ namespace LanriDor.Persistence
                 Block block = _blocks.SingleOrDefault(b => b.Name == blockName);
                 if (block != null)
                     return block;
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 // Every entity in the source file's ENTITIES section is copied into the block.
                 // Handles from the source file would collide with handles in this drawing, so each
                 // entity is re-handled before it is added.

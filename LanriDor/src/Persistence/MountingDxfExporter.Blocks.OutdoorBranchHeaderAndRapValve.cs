@@ -26,7 +26,7 @@ namespace LanriDor.Persistence
 
                 // The white disc is added first so the lines, fills and text added after it come
                 // later in the block's entity list.
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 // The white background disc of radius 1 is shared by all three blocks and sets the
                 // unit size that the other coordinates are measured against.
                 block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ToACI(Color.White), 1d));
@@ -143,7 +143,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ToACI(Color.White), 1d));
 
                 // This outline uses the same radius 1 as the white disc, so both share one
@@ -272,7 +272,7 @@ namespace LanriDor.Persistence
 
                 // This uses the shared model field definition instead of an inline one like the
                 // outdoor side branch uses.
-                block.Add(CreateModelAttibuteDefinition(block, layerName));
+                block.Add(CreateModelAttributeDefinition(block, layerName));
 
                 _dxfComposer.AddItem(block);
                 return block;
@@ -288,7 +288,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ToACI(Color.White), 1d));
 
                 // Unlike the other two blocks, these entities use fixed black instead of ByBlock,

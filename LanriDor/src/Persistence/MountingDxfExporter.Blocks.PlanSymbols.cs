@@ -28,7 +28,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ToACI(Color.White), 1d));
                 block.Add(CreateCircleOutline(layerName));
 
@@ -48,7 +48,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 const double end = 2d / 3d;
                 const double headLength = end / 2d;
                 const double headWidth = 2d / 9d;
@@ -74,7 +74,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 const double x = 1.6;
                 const double top = -0.7;
                 const double textHeight = 0.5;
@@ -119,7 +119,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ToACI(Color.White), 1d));
                 block.Add(CreateCircleOutline(layerName));
 
@@ -133,7 +133,7 @@ namespace LanriDor.Persistence
                     block.Add(CreateLine(block, layerName, legX, 0, legX, legEnd));
                 }
 
-                block.Add(CreateModelAttibuteDefinition(block, layerName));
+                block.Add(CreateModelAttributeDefinition(block, layerName));
 
                 _dxfComposer.AddItem(block);
                 return block;
@@ -151,7 +151,7 @@ namespace LanriDor.Persistence
                     return block;
                 }
 
-                block = CreateBrock(blockName, layerName);
+                block = CreateBlock(blockName, layerName);
                 block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ByBlock, 1d));
                 var arrowHead = new[]
                 {
@@ -162,7 +162,7 @@ namespace LanriDor.Persistence
                 };
                 block.Add(CreateUnitsFillHatch(arrowHead, _handleProvider(), null, layerName));
 
-                block.Add(CreateModelAttibuteDefinition(block, layerName));
+                block.Add(CreateModelAttributeDefinition(block, layerName));
 
                 _dxfComposer.AddItem(block);
                 return block;

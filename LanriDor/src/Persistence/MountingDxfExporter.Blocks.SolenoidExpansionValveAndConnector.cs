@@ -34,7 +34,7 @@ namespace LanriDor.Persistence
 				// definition; no new entities are created on this path.
 				if (existsBlock != null)
 					return existsBlock;
-				var block = CreateBrock(blockName, layerName);
+				var block = CreateBlock(blockName, layerName);
 				// The white solid disc goes in before the black circle and the coloured hatches,
 				// so in the listed entity order it sits beneath them as the symbol background.
 				block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ToACI(Color.White), 1.0));
@@ -282,7 +282,7 @@ namespace LanriDor.Persistence
 
 				// The attribute definition is added last, after all geometry, so the label belongs
 				// to the finished symbol.
-				block.Add(CreateModelAttibuteDefinition(block, layerName));
+				block.Add(CreateModelAttributeDefinition(block, layerName));
 
 				// The block is handed to the composer only after all its entities are added; the
 				// early-return path above never reaches this line, so a name is never registered
@@ -301,7 +301,7 @@ namespace LanriDor.Persistence
 				var existsBlock = _blocks.SingleOrDefault(block => block.Name == blockName);
 				if (existsBlock != null)
 					return existsBlock;
-				var block = CreateBrock(blockName, layerName);
+				var block = CreateBlock(blockName, layerName);
 				// line1 and line4 are the two diagonals, while line2 and line3 are only the right
 				// and left edges, so the figure is an hourglass shape with no top or bottom edge.
 				var line1 = new Vrf.Dxf.Entities.Line
@@ -397,7 +397,7 @@ namespace LanriDor.Persistence
 					                        block.Name == blockName);
 				if (existsBlock != null)
 					return existsBlock;
-				var block = CreateBrock(blockName, layerName);
+				var block = CreateBlock(blockName, layerName);
 				// The fill and the ID attribute use ByBlock colour, so each inserted reference
 				// takes the colour set on the insert, while the outline stays white.
 				block.Add(CreateSolidCircleHatch(_handleProvider(), layerName, DxfColor.ByBlock, 1.0));
