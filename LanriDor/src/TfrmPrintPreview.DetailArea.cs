@@ -392,7 +392,7 @@ namespace LanriDor
                // IsSystemsHasWarnings uses the same test, so keep the two in step.
                if (system != null && system.Warnings != null && system.Warnings.Count > 0)
                {
-                   string formatedWarnings = GetSystemFormatedWarnings(system);
+                   string formatedWarnings = GetSystemFormattedWarnings(system);
                    // The row is name=value pairs split by '|', with names matching the column
                    // names added above.
                    string str1 = string.Format("system={0}|warnings={1}{2}", system.SystemName, formatedWarnings, Environment.NewLine);
@@ -406,7 +406,7 @@ namespace LanriDor
            table.Print(g.ClientPageSize.Width * 0.005F, g.ClientPageSize.Width * 0.005F, g.ClientPageSize.Width * 0.99F, e);
         }
 
-        private string GetSystemFormatedWarnings(TSystem inputSystem)
+        private string GetSystemFormattedWarnings(TSystem inputSystem)
         {
             StringBuilder res = new StringBuilder();
 
