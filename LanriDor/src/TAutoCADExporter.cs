@@ -893,7 +893,7 @@ namespace LanriDor
             TCCNode systemControllerNode = null;
 
             int iSATcc = 0;
-            int iLongworkscc = 0;
+            int iLonWorkscc = 0;
             int iOnOffcc = 0;
             int iIU_SPcc = 0;
             int iSchTimercc = 0;
@@ -905,7 +905,7 @@ namespace LanriDor
             var dbMappedElements = elements.OfType<ITCCData_DBMapped>();
 
             string systemSPPN = "";
-            string longworksPN = "";
+            string lonWorksPN = "";
             string onOffPN = "";
             string iuspPN = "";
             string schtimerPN = "";
@@ -949,8 +949,8 @@ namespace LanriDor
                     {
                         if (workNode.ccData.CCType == TCCData.eCCType.LONWORKS)
                         {
-                            iLongworkscc++;
-                            longworksPN = workNode.ccData.partModel;
+                            iLonWorkscc++;
+                            lonWorksPN = workNode.ccData.partModel;
                             continue;
 
                         }
@@ -989,7 +989,7 @@ namespace LanriDor
             var firstSmall = true;
             int componentsQty = (isFSMLink) ?
                 fsmSystemCount
-                : (iLongworkscc + iOnOffcc + iIU_SPcc + dbMappedElements.Count() + iSchTimercc + iSATcc + iWebController);
+                : (iLonWorkscc + iOnOffcc + iIU_SPcc + dbMappedElements.Count() + iSchTimercc + iSATcc + iWebController);
             int elementIndex = 0;
             // With no controllers, a bare line spans the row so the system drop still has a start.
             // On an FSM link the line stops short by the terminal offset.
@@ -1009,11 +1009,11 @@ namespace LanriDor
                 // Each type below follows the same pattern: draw it, move x by 57, and after the
                 // type that makes the running total reach componentsQty, close the line out to the
                 // row width.
-                if (iLongworkscc > 0)
+                if (iLonWorkscc > 0)
                 {
                     exportSmallCentral(autoCAD, firstSmall, interfaceLineWidth, xAxisSNet, lastLineY, y, TCCData.eCCType.LONWORKS,
-                        iLongworkscc, ((linkHasBigCC || !firstSmall)), longworksPN);
-                    elementIndex += iLongworkscc;
+                        iLonWorkscc, ((linkHasBigCC || !firstSmall)), lonWorksPN);
+                    elementIndex += iLonWorkscc;
 
                     lastLineY = xAxisSNet;
                     if (elementIndex == componentsQty) //last
