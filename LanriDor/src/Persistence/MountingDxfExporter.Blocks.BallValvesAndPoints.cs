@@ -24,7 +24,7 @@ internal sealed partial class MountingDxfExporter : DxfExporter
         {
             // Omitting the color gives white as an ACI number; a caller passes its own value to
             // override it.
-            color ??= (short)DxfColor.ToACI(Color.White);
+            color ??= DxfColor.ToACI(Color.White);
 
             var ownerId = insert.Handle;
 

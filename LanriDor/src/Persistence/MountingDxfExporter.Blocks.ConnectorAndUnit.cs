@@ -120,7 +120,7 @@ namespace LanriDor.Persistence
                                   Handle = _handleProvider(),
                                   OwnerId = "0",
                                   LayerName = layerName,
-                                  ColorNumber = (short)(DxfColor.ToACI(Color.White)),
+                                  ColorNumber = DxfColor.ToACI(Color.White),
                                   Center = new Point3D(0.25, 0.25, 0),
                                   Radius = 1
                               });

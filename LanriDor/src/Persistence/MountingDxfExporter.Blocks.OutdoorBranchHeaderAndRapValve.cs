@@ -298,7 +298,7 @@ namespace LanriDor.Persistence
                                   Handle = _handleProvider(),
                                   OwnerId = "0",
                                   LayerName = layerName,
-                                  ColorNumber = (short)DxfColor.ToACI(Color.Black),
+                                  ColorNumber = DxfColor.ToACI(Color.Black),
                                   Center = new Point3D(0, 0, 0),
                                   Radius = 1
                               });
@@ -311,7 +311,7 @@ namespace LanriDor.Persistence
                                   Handle = _handleProvider(),
                                   OwnerId = block.Handle,
                                   LayerName = layerName,
-                                  ColorNumber = (short)DxfColor.ToACI(Color.Black),
+                                  ColorNumber = DxfColor.ToACI(Color.Black),
                                   Start = new Point3D(-0.7071067811865479, -0.7071067811865475, 0),
                                   End = new Point3D(0.7071067811865478, 0.7071067811865474, 0),
                               });
@@ -322,7 +322,7 @@ namespace LanriDor.Persistence
                                   Handle = _handleProvider(),
                                   OwnerId = block.Handle,
                                   LayerName = layerName,
-                                  ColorNumber = (short)DxfColor.ToACI(Color.Black),
+                                  ColorNumber = DxfColor.ToACI(Color.Black),
                                   Start = new Point3D(-0.7071067811865479, 0.7071067811865474, 0),
                                   End = new Point3D(0.7071067811865465, -0.7071067811865476, 0),
                               });
@@ -335,7 +335,7 @@ namespace LanriDor.Persistence
                     Handle = _handleProvider(),
                     OwnerId = block.Handle,
                     LayerName = layerName,
-                    ColorNumber = (short)DxfColor.ToACI(Color.Black),
+                    ColorNumber = DxfColor.ToACI(Color.Black),
                     FirstAligmentPoint = new Point3D(-1.016562956652933, -1.523701434045759, 0),
                     Height = 0.5,
                     DefaultValue = string.Empty,
@@ -353,7 +353,7 @@ namespace LanriDor.Persistence
                     Handle = _handleProvider(),
                     OwnerId = block.Handle,
                     LayerName = layerName,
-                    ColorNumber = (short)DxfColor.ToACI(Color.Black),
+                    ColorNumber = DxfColor.ToACI(Color.Black),
                     FirstAligmentPoint = new Point3D(-1.016562956652933, -2.157468684629979, 0),
                     Height = 0.5,
                     DefaultValue = string.Empty,

@@ -43,7 +43,7 @@ namespace LanriDor.Persistence
 						Handle = _handleProvider(),
 						OwnerId = "0",
 						LayerName = layerName,
-						ColorNumber = (short) DxfColor.ToACI(Color.Black),
+						ColorNumber = DxfColor.ToACI(Color.Black),
 
 						Center = new Point3D(0, 0, 0),
 						Radius = 1.0
@@ -56,7 +56,7 @@ namespace LanriDor.Persistence
 							Handle = _handleProvider(),
 							OwnerId = "0",
 							LayerName = layerName,
-							ColorNumber = (short) DxfColor.ToACI(Color.Blue),
+							ColorNumber = DxfColor.ToACI(Color.Blue),
 
 							Elevation = new Point3D(0, 0, 0),
 							Direction = new Vector3D(0, 0, 1),
@@ -148,7 +148,7 @@ namespace LanriDor.Persistence
 							Handle = _handleProvider(),
 							OwnerId = "0",
 							LayerName = layerName,
-							ColorNumber = (short) DxfColor.ToACI(Color.Red),
+							ColorNumber = DxfColor.ToACI(Color.Red),
 
 							Elevation = new Point3D(0, 0, 0),
 							Direction = new Vector3D(0, 0, 1),
@@ -237,7 +237,7 @@ namespace LanriDor.Persistence
 								  Handle = _handleProvider(),
 								  OwnerId = block.Handle,
 								  LayerName = layerName,
-								  ColorNumber = (short) DxfColor.ToACI(Color.Black),
+								  ColorNumber = DxfColor.ToACI(Color.Black),
 								  Start = new Point3D(-0.4990186296183266, 0.4990186296183268, 0),
 								  End = new Point3D(0.4990186296183267, 0.4990186296183267, 0)
 							  });
@@ -246,7 +246,7 @@ namespace LanriDor.Persistence
 								  Handle = _handleProvider(),
 								  OwnerId = block.Handle,
 								  LayerName = layerName,
-								  ColorNumber = (short) DxfColor.ToACI(Color.Black),
+								  ColorNumber = DxfColor.ToACI(Color.Black),
 								  Start = new Point3D(0.4990186296183267, 0.4990186296183267, 0),
 								  End = new Point3D(0.4990186296183266, -0.4990186296183267, 0)
 							  });
@@ -255,7 +255,7 @@ namespace LanriDor.Persistence
 								  Handle = _handleProvider(),
 								  OwnerId = block.Handle,
 								  LayerName = layerName,
-								  ColorNumber = (short) DxfColor.ToACI(Color.Black),
+								  ColorNumber = DxfColor.ToACI(Color.Black),
 								  Start = new Point3D(0.4990186296183266, -0.4990186296183267, 0),
 								  End = new Point3D(-0.4990186296183267, -0.4990186296183265, 0)
 							  });
@@ -264,7 +264,7 @@ namespace LanriDor.Persistence
 								  Handle = _handleProvider(),
 								  OwnerId = block.Handle,
 								  LayerName = layerName,
-								  ColorNumber = (short) DxfColor.ToACI(Color.Black),
+								  ColorNumber = DxfColor.ToACI(Color.Black),
 								  Start = new Point3D(-0.4990186296183267, -0.4990186296183265, 0),
 								  End = new Point3D(-0.4990186296183267, 0.4990186296183268, 0)
 							  });
@@ -275,7 +275,7 @@ namespace LanriDor.Persistence
 								  Handle = _handleProvider(),
 								  OwnerId = block.Handle,
 								  LayerName = layerName,
-								  ColorNumber = (short) DxfColor.ToACI(Color.Black),
+								  ColorNumber = DxfColor.ToACI(Color.Black),
 								  Start = new Point3D(-0.4990186296183267, -0.4990186296183265, 0),
 								  End = new Point3D(0.4990186296183267, 0.4990186296183267, 0)
 							  });
@@ -309,7 +309,7 @@ namespace LanriDor.Persistence
 				  		Handle = _handleProvider(),
 				  		OwnerId = block.Handle,
 				  		LayerName = layerName,
-				  		ColorNumber = (short) DxfColor.ToACI(Color.Black),
+				  		ColorNumber = DxfColor.ToACI(Color.Black),
 				  		Start = new Point3D(-0.5256427225244829, 0.5256427225244829, 0),
 				  		End = new Point3D(0.5256427225244829, -0.5256427225244829, 0)
 					};
@@ -319,7 +319,7 @@ namespace LanriDor.Persistence
 				  		Handle = _handleProvider(),
 				  		OwnerId = block.Handle,
 				  		LayerName = layerName,
-				  		ColorNumber = (short) DxfColor.ToACI(Color.Black),
+				  		ColorNumber = DxfColor.ToACI(Color.Black),
 				  		Start = new Point3D(0.5256427225244829, -0.5256427225244829, 0),
 				  		End = new Point3D(0.5256427225244829, 0.5256427225244829, 0)
 					};
@@ -329,7 +329,7 @@ namespace LanriDor.Persistence
 				  		Handle = _handleProvider(),
 				  		OwnerId = block.Handle,
 				  		LayerName = layerName,
-				  		ColorNumber = (short) DxfColor.ToACI(Color.Black),
+				  		ColorNumber = DxfColor.ToACI(Color.Black),
 				  		Start = new Point3D(-0.5256427225244829, 0.5256427225244829, 0),
 				  		End = new Point3D(-0.5256427225244829, -0.5256427225244829, 0)
 					};
@@ -339,7 +339,7 @@ namespace LanriDor.Persistence
 				  		Handle = _handleProvider(),
 				  		OwnerId = block.Handle,
 				  		LayerName = layerName,
-				  		ColorNumber = (short) DxfColor.ToACI(Color.Black),
+				  		ColorNumber = DxfColor.ToACI(Color.Black),
 				  		Start = new Point3D(-0.5256427225244829, -0.5256427225244829, 0),
 				  		End = new Point3D(0.5256427225244829, 0.5256427225244829, 0)
 					};
@@ -351,7 +351,7 @@ namespace LanriDor.Persistence
 						Handle = _handleProvider(),
 						OwnerId = block.Handle,
 						LayerName = layerName,
-						ColorNumber = (short) DxfColor.ToACI(Color.Black),
+						ColorNumber = DxfColor.ToACI(Color.Black),
 						FirstAligmentPoint = new Point3D(-0.0929627921569486, 0.2982367647903326, 0),
 						Height = 0.1627944583938227,
 						DefaultValue = "M",
@@ -367,7 +367,7 @@ namespace LanriDor.Persistence
 					Handle = _handleProvider(),
 					OwnerId = block.Handle,
 					LayerName = layerName,
-					ColorNumber = (short) DxfColor.ToACI(Color.Black),
+					ColorNumber = DxfColor.ToACI(Color.Black),
 					FirstAligmentPoint = new Point3D(-0.3898248922515268, -0.7164388018964823, 0),
 					Height = 0.1627944583938227,
 					DefaultValue = string.Empty,
@@ -406,7 +406,7 @@ namespace LanriDor.Persistence
 						Handle = _handleProvider(),
 						OwnerId = "0",
 						LayerName = layerName,
-						ColorNumber = (short) DxfColor.ToACI(Color.White),
+						ColorNumber = DxfColor.ToACI(Color.White),
 
 						Center = new Point3D(0, 0, 0),
 						Radius = 1.0

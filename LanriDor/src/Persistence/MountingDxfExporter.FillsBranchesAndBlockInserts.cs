@@ -33,7 +33,7 @@ namespace LanriDor.Persistence
         private Line CreateBorderLine(Point2D point1, Point2D point2, Color color, string layer = "Units")
         {
             // Converts a colour to the nearest index colour before building the line.
-            return CreateBorderLine(point1, point2, (short)DxfColor.ToACI(color), layer);
+            return CreateBorderLine(point1, point2, DxfColor.ToACI(color), layer);
         }
         #endregion
 
@@ -48,7 +48,7 @@ namespace LanriDor.Persistence
                 Handle = _handleProvider(),
                 OwnerId = "0",
                 LayerName = layer,
-                ColorNumber = (short)DxfColor.ToACI(Color.White),
+                ColorNumber = DxfColor.ToACI(Color.White),
                 Transparency = unitsFillTransparency,
                 Elevation = new Point3D(0, 0, 0),
                 Direction = new Vector3D(0, 0, 1),
@@ -110,7 +110,7 @@ namespace LanriDor.Persistence
                 Handle = handle,
                 OwnerId = "0",
                 LayerName = layer,
-                ColorNumber = (short)DxfColor.ToACI(Color.White),
+                ColorNumber = DxfColor.ToACI(Color.White),
                 Transparency = transparency,
                 Elevation = new Point3D(0, 0, 0),
                 Direction = new Vector3D(0, 0, 1),
@@ -436,7 +436,7 @@ namespace LanriDor.Persistence
             
             public Insert CreateInsert(Block block, string layerName, Point2D location, Color color, double rotationAngle = 0)
             {
-                return CreateInsert(block, layerName, location, (short)DxfColor.ToACI(color), rotationAngle);
+                return CreateInsert(block, layerName, location, DxfColor.ToACI(color), rotationAngle);
             }
 
             public Insert CreateInsert(Block block, string layerName, Point2D location, short colorNumber, double rotationAngle = 0)

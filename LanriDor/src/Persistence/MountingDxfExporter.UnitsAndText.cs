@@ -62,7 +62,7 @@ namespace LanriDor.Persistence
                 {
                     Block blockTextPoint = _blocksExporter.GetBlock("Break segment point", layer);
                     Insert breakSegmentTextPoint = _blocksExporter.CreateInsert(blockTextPoint, layer, location, (color), 0);
-                    _blocksExporter.ExportAttribute(blockTextPoint, breakSegmentTextPoint, layer, "ID", id, (short)DxfColor.ToACI(color));
+                    _blocksExporter.ExportAttribute(blockTextPoint, breakSegmentTextPoint, layer, "ID", id, DxfColor.ToACI(color));
                     // A missing break length, or a length of zero, leaves the value attribute
                     // unwritten.
                     if (breakLength.HasValue && !(MathUtils.Equals(breakLength.Value, 0)))
@@ -142,7 +142,7 @@ namespace LanriDor.Persistence
                 double scaleX = 0.001 /  _systemPart.Scale;
                 // Block inserts anchor at the first rotated corner and rotate by the unit's own
                 // angle. This keeps them aligned with the fill hatch drawn above.
-                Insert block = _blocksExporter.CreateInsert(unitBlock, UnitsLayer, points[0], (short)DxfColor.ToACI(unit.Color), scaleX, scaleX, scaleX, rotationAngle);
+                Insert block = _blocksExporter.CreateInsert(unitBlock, UnitsLayer, points[0], DxfColor.ToACI(unit.Color), scaleX, scaleX, scaleX, rotationAngle);
                 _dxfComposer.AddItem(block);
                 // When a unit block exists, it replaces the plain outline and the outdoor inner
                 // frame, so neither is drawn.
@@ -245,7 +245,7 @@ namespace LanriDor.Persistence
                     Point2D unitLocation = new Point2D(rec.X + (rec.Width / 10) + offset, rec.Bottom - rec.Height / 10 - offset);
                     unitLocation = MathUtils.RotatePoint(unit.ViewModel.Location, unitLocation, rotationAngle);
                     Block rapBlock = _blocksExporter.GetBlock("RAP", UnitsLayer);
-                    Insert rapEntity = _blocksExporter.CreateInsert(rapBlock, UnitsLayer, unitLocation, (short)DxfColor.ToACI(Color.Black), sizeOfBlock, sizeOfBlock, sizeOfBlock);
+                    Insert rapEntity = _blocksExporter.CreateInsert(rapBlock, UnitsLayer, unitLocation, DxfColor.ToACI(Color.Black), sizeOfBlock, sizeOfBlock, sizeOfBlock);
                     string branchModelForRapValve = null;
                     string rapModel = null;
                     // A RAP valve on the view model takes priority. The AHU kit branches are used
@@ -264,11 +264,11 @@ namespace LanriDor.Persistence
                     // leaves that tag blank on the symbol.
                     if (!string.IsNullOrEmpty(branchModelForRapValve))
                     {
-                        _blocksExporter.ExportAttribute(rapBlock, rapEntity, UnitsTextLayer, "MODEL1", branchModelForRapValve, (short)DxfColor.ToACI(Color.Black));
+                        _blocksExporter.ExportAttribute(rapBlock, rapEntity, UnitsTextLayer, "MODEL1", branchModelForRapValve, DxfColor.ToACI(Color.Black));
                     }
                     if (!string.IsNullOrEmpty(rapModel))
                     {
-                        _blocksExporter.ExportAttribute(rapBlock, rapEntity, UnitsTextLayer, "MODEL2", rapModel, (short)DxfColor.ToACI(Color.Black));
+                        _blocksExporter.ExportAttribute(rapBlock, rapEntity, UnitsTextLayer, "MODEL2", rapModel, DxfColor.ToACI(Color.Black));
                     }
                     _dxfComposer.AddItem(rapEntity);
                 }
@@ -287,13 +287,13 @@ namespace LanriDor.Persistence
                 unitLocation = MathUtils.RotatePoint(unit.ViewModel.Location, unitLocation, rotationAngle);
 
                 Block block=_blocksExporter.GetBlock("External Expansion Valve", UnitsLayer);
-                Insert expansionValveEntity = _blocksExporter.CreateInsert(block, UnitsLayer, unitLocation, (short)DxfColor.ToACI(Color.Black));
+                Insert expansionValveEntity = _blocksExporter.CreateInsert(block, UnitsLayer, unitLocation, DxfColor.ToACI(Color.Black));
                 string modelName = indoor.ViewModel.Model.ExpansionValve.ModelName;
                 // A model name of "0" is treated as having no model, and no attribute is written
                 // for it.
                 if (!string.IsNullOrEmpty(modelName) && modelName != "0")
                 {
-                    _blocksExporter.ExportAttribute(block, expansionValveEntity, UnitsTextLayer, ModelAttibuteTag, modelName, (short)DxfColor.ToACI(Color.Black));
+                    _blocksExporter.ExportAttribute(block, expansionValveEntity, UnitsTextLayer, ModelAttibuteTag, modelName, DxfColor.ToACI(Color.Black));
                 }
                 _dxfComposer.AddItem(expansionValveEntity);
             }
@@ -499,7 +499,7 @@ namespace LanriDor.Persistence
 
         private SText CreateUnitText(string text, double textHeight, Point2D location, Color color, string layerName, VerticalAlignment verticalJustification = VerticalAlignment.Bottom)
         {
-            return CreateUnitText(text, textHeight, location, (short)DxfColor.ToACI(color), layerName, verticalJustification);
+            return CreateUnitText(text, textHeight, location, DxfColor.ToACI(color), layerName, verticalJustification);
         }
 
         private double GetRotationAngle(RotatableItem rotatableItem)

@@ -201,13 +201,13 @@ namespace LanriDor.Persistence
 					Insert insert = _blocksExporter.CreateInsert(block, layerName, location, connector.BackColor);
 					_dxfComposer.AddItem(insert);
 
-					_blocksExporter.ExportAttribute(block, insert, layerName, "ID", connector.ViewModel.Id, (short)DxfColor.ToACI(Color.White));
+					_blocksExporter.ExportAttribute(block, insert, layerName, "ID", connector.ViewModel.Id, DxfColor.ToACI(Color.White));
 				}
 				{
 					Block block = _blocksExporter.GetBlock(connectorTextBlockName, layerName);
 					Insert insert = _blocksExporter.CreateInsert(block, layerName, location, connector.ForeColor);
 					_dxfComposer.AddItem(insert);
-					_blocksExporter.ExportAttribute(block, insert, layerName, "ID", connector.Identifier, (short)DxfColor.ToACI(Color.White));
+					_blocksExporter.ExportAttribute(block, insert, layerName, "ID", connector.Identifier, DxfColor.ToACI(Color.White));
 				}
 			}
 		}
@@ -238,7 +238,7 @@ namespace LanriDor.Persistence
 				Handle = _handleProvider(),
 				OwnerId = "0",
 				LayerName = layerName,
-				ColorNumber = (short)DxfColor.ToACI(color),
+				ColorNumber = DxfColor.ToACI(color),
 				LinetypeName = "Continuous",
 				PlotStyleNameObject = "0"
 			};
@@ -461,7 +461,7 @@ namespace LanriDor.Persistence
 					OwnerId = "0",
 					LayerName = layer,
 					LinetypeName = lineType,
-					ColorNumber = (short)DxfColor.ToACI(communication.Color),
+					ColorNumber = DxfColor.ToACI(communication.Color),
 					Start = segment.First.Location,
 					End = segment.Second.Location
 				};
@@ -499,7 +499,7 @@ namespace LanriDor.Persistence
 							Handle = _handleProvider(),
 							OwnerId = "0",
 							LayerName = PipesLayer,
-							ColorNumber = (short)DxfColor.ToACI(Color.Brown),
+							ColorNumber = DxfColor.ToACI(Color.Brown),
 							Start = new Point3D(pointExtendStart.X, pointExtendStart.Y, 0.0),
 							End = new Point3D(pointExtendEnd.X, pointExtendEnd.Y, 0.0)
 						};
