@@ -431,7 +431,7 @@ namespace LanriDor.Components
                     return true;
                 }
 
-                if (imageObject is TSystemController && ((TSystemController)imageObject).SCtype == (int)TControllerTypes.interfaceAdaptor)
+                if (imageObject is TSystemController && ((TSystemController)imageObject).SCtype == TControllerTypes.interfaceAdaptor)
                 {
                     var vrfSnapPoint = snapPoint as VrfSnapPoint;
                     // A VRF system controller is highlighted only over a free end point of a
@@ -543,18 +543,18 @@ namespace LanriDor.Components
                         {
                             // Sensor drops are decided by RCUtils alone and return before the
                             // highlight is set.
-                            case (int)TControllerTypes.remoteSensor:
-                            case (int)TControllerTypes.LNRemoteSensor:
+                            case TControllerTypes.remoteSensor:
+                            case TControllerTypes.LNRemoteSensor:
 
                                 return RCUtils.CanApplyRemoteSensorOnIndoor(indoorModel, TControllerTypes.GetSensorModelId(controllerItem.cID));
 
-                            case (int)TControllerTypes.standard:
-                            case (int)TControllerTypes.simplified:
-                            case (int)TControllerTypes.VRFMinPCB:
-                            case (int)TControllerTypes.VRFOnOff:
-                            case (int)TControllerTypes.LocalRemote:
-                            case (int)TControllerTypes.LocalRemoteWith7SegmentDisplay:
-                            case (int)TControllerTypes.LNLocalRemote:
+                            case TControllerTypes.standard:
+                            case TControllerTypes.simplified:
+                            case TControllerTypes.VRFMinPCB:
+                            case TControllerTypes.VRFOnOff:
+                            case TControllerTypes.LocalRemote:
+                            case TControllerTypes.LocalRemoteWith7SegmentDisplay:
+                            case TControllerTypes.LNLocalRemote:
                                 //check if hydrokit
                                 if (indoorModel.LegacyModel.IsHydrokit)
                                 {
