@@ -209,7 +209,7 @@ namespace LanriDor
         /// </summary>
         private void printCoverPage(CreateAreaEventArgs e)
         {
-            BrickGraphics g = (BrickGraphics)GetGraphics(e);
+            BrickGraphics g = GetGraphics(e);
 
             g.Font = new Font("Microsoft Sans Serif", 18, FontStyle.Regular);
             float _lineHeight = g.MeasureString(PP_translator.getString(132)).Height;
@@ -348,7 +348,7 @@ namespace LanriDor
         private void link2_CreateDetailHeaderArea(object sender, CreateAreaEventArgs e)
         {
 
-            BrickGraphics g = (BrickGraphics)GetGraphics(e);
+            BrickGraphics g = GetGraphics(e);
 
             System.Drawing.Image airconLogo = System.Drawing.Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @"\Images\" + CompanyRelatedConstants.AirconLogo);
             // Width over height, used to keep the aspect ratio; e.g. a 400 x 100 logo gives 4.
@@ -375,7 +375,7 @@ namespace LanriDor
 
                         Image.GetThumbnailImageAbort customCallback = new Image.GetThumbnailImageAbort(TImages.ThumbnailCallback);
                         Bitmap customBitmap = new Bitmap(TDeclarations.PrintImagePath);
-                        System.Drawing.Image customThumbNail = ((System.Drawing.Image)customBitmap).GetThumbnailImage(Convert.ToInt32(200 * customScale), 200, customCallback, new IntPtr());
+                        System.Drawing.Image customThumbNail = customBitmap.GetThumbnailImage(Convert.ToInt32(200 * customScale), 200, customCallback, new IntPtr());
 
                         // Right-aligned, with a gap of 5% of the image width from the page edge.
                         RectangleF rectCustom = new RectangleF(g.ClientPageSize.Width - width * 1.05f, 0, width, 50);
@@ -395,7 +395,7 @@ namespace LanriDor
         private void pageBreak(CreateAreaEventArgs e)
         {
             {
-                BrickGraphics g = (BrickGraphics)GetGraphics(e);
+                BrickGraphics g = GetGraphics(e);
                 g.PrintingSystem.BeginSubreport(new PointF(0, g.ClientPageSize.Height - 50));
                 g.PrintingSystem.EndSubreport();
             }
@@ -416,7 +416,7 @@ namespace LanriDor
                 if (system.DrawingObjects[i] is TIndoor)
                 {
                     TIndoor indoor = (TIndoor)system.DrawingObjects[i];
-                    if ((Object)indoor.parentObject == (Object)pipe)
+                    if (indoor.parentObject == pipe)
                     {
                         indoorList.Add(indoor);
                         // Only the first indoor unit whose parent is this pipe is taken.
@@ -428,13 +428,13 @@ namespace LanriDor
             for (int i = 0; i < system.Branches.Count; i++)
             {
                 TBranchImageLocation branch = (TBranchImageLocation)system.Branches[i];
-                if ((Object)branch.parentObject == (Object)pipe)
+                if (branch.parentObject == pipe)
                 {
                     branchList.Add(branch);
                     for (int j = 0; j < system.Pipes.Count; j++)
                     {
                         TPipe pipex = (TPipe)system.Pipes[j];
-                        if ((Object)pipex.parentObject == (Object)branch)
+                        if (pipex.parentObject == branch)
                         {
                             getDownstreamFrom(indoorList, branchList, SVKList, pipeList, pipex, system);
                         }
@@ -450,13 +450,13 @@ namespace LanriDor
                 if (system.DrawingObjects[i] is TSolenoid)
                 {
                     TSolenoid svk = (TSolenoid)system.DrawingObjects[i];
-                    if ((Object)svk.parentObject == (Object)pipe)
+                    if (svk.parentObject == pipe)
                     {
                         SVKList.Add(svk);
                         for (int j = 0; j < system.Pipes.Count; j++)
                         {
                             TPipe pipex = (TPipe)system.Pipes[j];
-                            if ((Object)pipex.parentObject == (Object)svk)
+                            if (pipex.parentObject == svk)
                             {
                                 getDownstreamFrom(indoorList, branchList, SVKList, pipeList, pipex, system);
                             }
@@ -564,7 +564,7 @@ namespace LanriDor
                     {
                         // Controllers belong to the whole project, so only those whose systemRef
                         // is this very system object count.
-                        if ((Object)systemController.systemRef == (Object)system)
+                        if (systemController.systemRef == system)
                         {
                             if (systemController.x < minX) minX = systemController.x;
                         }
@@ -666,7 +666,7 @@ namespace LanriDor
 
                     foreach (TSystemController systemController in _currentProject.projectControllers)
                     {
-                        if ((Object)systemController.systemRef == (Object)system)
+                        if (systemController.systemRef == system)
                         {
                             if (systemController.y < minY) minY = systemController.y;
                         }
@@ -781,7 +781,7 @@ namespace LanriDor
 
                     foreach (TSystemController systemController in _currentProject.projectControllers)
                     {
-                        if ((Object)systemController.systemRef == (Object)system)
+                        if (systemController.systemRef == system)
                         {
                             if (systemController.x + 1.2f > maxX) maxX = systemController.x + 1.2f;
                         }
@@ -901,7 +901,7 @@ namespace LanriDor
 
                     foreach (TSystemController systemController in _currentProject.projectControllers)
                     {
-                        if ((Object)systemController.systemRef == (Object)system)
+                        if (systemController.systemRef == system)
                         {
                             // Controllers get the same 1.4-cell height as units in wiring views.
                             if (systemController.y + 1.4f > maxY) maxY = systemController.y + 1.4f;
