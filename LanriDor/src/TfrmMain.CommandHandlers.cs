@@ -734,13 +734,13 @@ namespace LanriDor
 							var item = new pipeLineItem();
 
 							if (0 == i)
-								item.diameter = (float)pipeSize.liquid;
+								item.diameter = pipeSize.liquid;
 							else if (1 == i)
-								item.diameter = (float)pipeSize.suction;
+								item.diameter = pipeSize.suction;
 							else if ((2 == i) && (is3Way))
-								item.diameter = (float)pipeSize.discharge;
+								item.diameter = pipeSize.discharge;
 
-							item.length = (float)pipe.pipeLength;
+							item.length = pipe.pipeLength;
 
 							if (item.diameter > 0)
 							{
