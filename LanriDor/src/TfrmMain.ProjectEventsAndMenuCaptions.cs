@@ -48,7 +48,7 @@ namespace LanriDor
             {
                 NotifyPropertyChanged.Subscribe(systemViewModel.Model, "UncontrolledIndoorCount", SystemModelOnUncontrolledIndoorCountChanged);
                 NotifyPropertyChanged.Subscribe(systemViewModel.Model, "InterfaceAdaptersCount", SystemModelOnUncontrolledIndoorCountChanged);
-                ((ActionsList)systemViewModel.ActionManager).StateChanged += ActionManagerOnStateChanged;
+                systemViewModel.ActionManager.StateChanged += ActionManagerOnStateChanged;
                 systemViewModel.Model.CalculationsPerformed += SystemModelOnCalculationsPerformed;
             }
         }
@@ -62,7 +62,7 @@ namespace LanriDor
         {
             foreach (var systemViewModel in systemViewModels)
             {
-                ((ActionsList)systemViewModel.ActionManager).StateChanged -= ActionManagerOnStateChanged;
+                systemViewModel.ActionManager.StateChanged -= ActionManagerOnStateChanged;
                 systemViewModel.Model.CalculationsPerformed -= SystemModelOnCalculationsPerformed;
 
                 NotifyPropertyChanged.Unsubscribe(systemViewModel.Model, "UncontrolledIndoorCount", SystemModelOnUncontrolledIndoorCountChanged);
@@ -82,7 +82,7 @@ namespace LanriDor
         {
             // Only marks the project changed when the project's own action list holds at least one
             // action; the sender's list is not inspected, and the flag is never cleared here.
-            if (((ActionsList)CurrentProject.ActionManager).GetActionsCount() > 0)
+            if (CurrentProject.ActionManager.GetActionsCount() > 0)
             {
                 CurrentProject.ProjectChanged = true;
             }
