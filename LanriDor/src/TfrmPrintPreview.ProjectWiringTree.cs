@@ -144,7 +144,6 @@ namespace LanriDor
             DevExpress.XtraPrinting.BrickGraphics graph = GetGraphics(e);
             graph.Font = ProjectWiringFont;
 
-            string number_text = String.Format("{0}", _sa.translateString(567));
             // This replaces the font set just above. All measuring and drawing below uses Arial 9.
             graph.Font = new Font("Arial", 9f, FontStyle.Regular);
 
@@ -519,7 +518,6 @@ namespace LanriDor
         /// </summary>
         internal void SetPageSettings()
         {
-            string number_text = String.Format("{0}", _sa.translateString(567));
             DevExpress.XtraPrinting.BrickGraphics graph = GetGraphics(null);
             graph.PrintingSystem.PageSettings.Landscape = true;
             graph.PrintingSystem.PageSettings.PaperKind = PaperKind.A4;
@@ -862,8 +860,6 @@ namespace LanriDor
         }
         void printWCs(DevExpress.XtraPrinting.CreateAreaEventArgs e, List<ValnoVo.TCCNode> systemPageBreakers, List<TPrintControlContainer> startWC, ref float y)
         {
-            DevExpress.XtraPrinting.BrickGraphics graph = GetGraphics(e);
-
             foreach (var element in startWC)
             {
                 if (element != null)

@@ -243,7 +243,6 @@ namespace LanriDor
                     g.ClientPageSize.Height / 2 - g.MeasureString(strDesigner).Height + g.MeasureString(strProjectName).Height * 2,
                     g.MeasureString(strDesigner).Width, g.MeasureString(strDesigner).Height), BorderSide.None);
 
-            string strSoftVer = _sa.translateString(591);
             g.Font = new Font("Microsoft Sans Serif", 8, FontStyle.Regular);
 
             // Bottom-left, lifted by the bottom page margin plus 25 so it stays inside the border
