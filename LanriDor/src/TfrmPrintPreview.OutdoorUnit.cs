@@ -100,7 +100,6 @@ namespace LanriDor
                     float powerOffsetY = -0.6f * zoomy;
                     extOffsetY = -0.6f;
                     extOffsetX = 0.1f;
-                    float terminalWidth = graphics.MeasureString("XXXXXX").Width;
                     // The +boxWidth/2 and -boxWidth/2 cancel out, so boxCenterX is just the box's
                     // nominal centre without xMargin. The terminal labels are placed one
                     // quarter-width apart from that centre.
