@@ -341,7 +341,6 @@ namespace LanriDor
 
                 if (dataRow.IDofParent == level1ID)
                 {
-                    float textHeight = e.Graph.MeasureString("X").Height;
                     float cellHeight = cellPadding;
 
                     // analyse this dataRow

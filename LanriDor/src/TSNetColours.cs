@@ -11,7 +11,7 @@ namespace LanriDor
 
             // Only the remainder is used, so the colours cycle every 5 networks. A negative number
             // gives a negative remainder and falls through to blue.
-            int dummy = Math.DivRem(SNetNumber, 5, out theSNetColor);
+            Math.DivRem(SNetNumber, 5, out theSNetColor);
 
             if (theSNetColor == 0)
             {
