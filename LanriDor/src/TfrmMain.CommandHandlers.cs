@@ -863,7 +863,7 @@ namespace LanriDor
 						//-----------------------------------------------------------------------------
 						//system is updated to have 3 pipes, but there is no solenoid for it yet.....
 						// mini outdoor unit is not set yet, it is not mini because has no solenoid.......
-						//Mini 4 or 5 hp pipes quick fix DP-93.
+						//Mini 4 or 5 hp pipes quick fix.
 						bool isP2Hpup = ((system.IsMini() == true) && (system.IsMiniOutdoorIs4Or5HPUnit() == true));
 						// This is read after the outdoor change, because the mini check depends on
 						// the outdoor units that are now present.
@@ -951,7 +951,7 @@ namespace LanriDor
 						}
 
 						//-----------------------------------------------------------------------------
-						//Mini 4 or 5 hp pipes quick fix DP-93.
+						//Mini 4 or 5 hp pipes quick fix.
 						bool isP2Hpup = ((system.IsMini() == true) && (system.IsMiniOutdoorIs4Or5HPUnit() == true));
 						systemViewModel.RecordSetPropertyAction(systemViewModel, "IsPipesUpsizedManualyForMini", isP2Hpup);
 						//------------------------------------------------------------------------------
