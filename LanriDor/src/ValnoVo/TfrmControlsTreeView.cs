@@ -166,11 +166,10 @@ namespace ValnoVo
             e.Effect = DragDropEffects.Copy;
             // The data is read under its first listed format. Anything that is not a TCCNode casts
             // to null and keeps the Copy effect.
-            TCCNode dn = e.Data.GetData(e.Data.GetFormats()[0]) as TCCNode;
+            TCCNode draggedNode = e.Data.GetData(e.Data.GetFormats()[0]) as TCCNode;
 
-            if (dn != null)
+            if (draggedNode != null)
             {
-                TCCNode draggedNode = dn as TCCNode;
                 TreeView tv1 = (TreeView)sender;
                 // A tree whose Tag holds this form refuses every drop. ItemDrag sets the source
                 // tree's Tag to the form only when a template is dragged, and never clears it for
@@ -197,13 +196,12 @@ namespace ValnoVo
         {
             TreeView tv = (TreeView)sender;
             DragHelper.ImageList_DragLeave(this.treeView1.Handle);
-            TCCNode dn = e.Data.GetData(e.Data.GetFormats()[0]) as TCCNode;
-            if (dn != null)
+            TCCNode draggedNode = e.Data.GetData(e.Data.GetFormats()[0]) as TCCNode;
+            if (draggedNode != null)
             {
                 TreeView treeView = (TreeView)sender;
                 Point pt = treeView.PointToClient(new Point(e.X, e.Y));
                 TCCNode dropNode = (TCCNode)treeView.GetNodeAt(pt);
-                TCCNode draggedNode = dn as TCCNode;
                 TreeView tv1 = (TreeView)sender;
                 if (tv1.Tag == null)
                 {
