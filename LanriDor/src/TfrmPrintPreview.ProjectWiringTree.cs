@@ -258,9 +258,8 @@ namespace LanriDor
                         {
                             if (node.ccData.CCType == ValnoVo.TCCData.eCCType.LINK)
                             {
-                                ValnoVo.TCCNode lnNode = node as ValnoVo.TCCNode;
                                 bool haveSystem = false;
-                                foreach (var _node in lnNode.Nodes)
+                                foreach (var _node in node.Nodes)
                                 {
                                     if (_node is ValnoVo.TCCNode)
                                     {
@@ -285,7 +284,7 @@ namespace LanriDor
                                     y = y + projectWiringSystemHeight;
                                     if (y > graph.ClientPageSize.Height - projectWiringSystemHeight)
                                     {
-                                        procSystemPageBreakers.Add(lnNode);
+                                        procSystemPageBreakers.Add(node);
                                         pageNo++;
                                         y = pageBreakTopMargin;
 
