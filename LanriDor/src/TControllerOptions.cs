@@ -33,7 +33,7 @@ namespace LanriDor
         /// </summary>
         void LoadOptions()
         {
-            if (controller.SCtype == 7 )
+            if (controller.SCtype == eSCType.INDOOR_SER_PAR )
             {
                 this.chkInputAllOnOff.Checked = controller.controlOptions.iInputAllOnOffPulse;
                 this.chkInputAllLocal.Checked = controller.controlOptions.iInputAllProhibit;
@@ -62,7 +62,7 @@ namespace LanriDor
         /// </summary>
         void SetControllerOptions()
         {
-            if (controller.SCtype == 7)
+            if (controller.SCtype == eSCType.INDOOR_SER_PAR)
             {
                 this.pnlIndoor.Visible = true;
                 this.pnlOutdoor.Visible = false;
@@ -82,7 +82,7 @@ namespace LanriDor
 
 
             }
-            else if ( controller.SCtype == 6 )
+            else if ( controller.SCtype == eSCType.OUTDOOR_SER_PAR )
             {
                 this.pnlIndoor.Visible = false;
                 this.pnlOutdoor.Visible = true;
@@ -152,7 +152,7 @@ namespace LanriDor
         {
             if (controller.controlOptions != null)
             {
-                if (controller.SCtype == 7)
+                if (controller.SCtype == eSCType.INDOOR_SER_PAR)
                 {
                     controller.controlOptions.iInputAllOnOffPulse = this.chkInputAllOnOff.Checked;
                     controller.controlOptions.iInputAllProhibit = this.chkInputAllLocal.Checked;

@@ -37,13 +37,13 @@ namespace LanriDor {
                 objectImage = TImages.mnu_controller_wireless
             };
             TSystemController centralController = new TSystemController(null) {
-                SCtype = 1
+                SCtype = eSCType.SYSTEM_CONTROLLER
             };
             TSystemController timerController = new TSystemController(null) {
-                SCtype = 3
+                SCtype = eSCType.SCHEDULE_TIMER
             };
             TSystemController localAdapterController = new TSystemController(null) {
-                SCtype = 9,
+                SCtype = eSCType.INTERFACE_ADAPTOR,
                 objectImage = TImages.mnu_controller_local_adapter
             };
             // The timer image is assigned after construction, unlike the local adapter, which sets

@@ -485,7 +485,7 @@ namespace LanriDor.Components
                                         OnDropController((TControllerListItem)imageObject, unitVisual.ViewModel);
                                     }
                                 }
-                                else if (imageObject is TSystemController && ((TSystemController)imageObject).SCtype == 9)
+                                else if (imageObject is TSystemController && ((TSystemController)imageObject).SCtype == eSCType.INTERFACE_ADAPTOR)
                                 {
                                     var controller = new TSystemController(System.project)
                                     {

@@ -272,7 +272,7 @@ namespace LanriDor.Persistence
                                         (int)getDataProjectControllers["schedualControl"] == 1)
                                     {
                                         TSystemController theSchedualController = new TSystemController(project);
-                                        theSchedualController.SCtype = 3;
+                                        theSchedualController.SCtype = eSCType.SCHEDULE_TIMER;
                                         theController.schedualControl = theSchedualController;
                                     }
 
@@ -772,14 +772,14 @@ namespace LanriDor.Persistence
                                     (int)getDataProjectLebelControllers["schedualControl"] == 1)
                                 {
                                     theController.schedualControl = new TSystemController(project);
-                                    theController.schedualControl.SCtype = 3;
+                                    theController.schedualControl.SCtype = eSCType.SCHEDULE_TIMER;
                                 }
 
                                 if (getDataProjectLebelControllers["commsAdapter"] != DBNull.Value &&
                                     (int)getDataProjectLebelControllers["commsAdapter"] == 1)
                                 {
                                     theController.commsAdaptors[0] = new TSystemController(project);
-                                    theController.commsAdaptors[0].SCtype = 4;
+                                    theController.commsAdaptors[0].SCtype = eSCType.COMMUNICATION_ADAPTOR;
                                     if (getDataProjectLebelControllers["commsAdapterSN"] != DBNull.Value)
                                     {
                                         theController.commsAdaptors[0].SNetNumber = (int)getDataProjectLebelControllers["commsAdapterSN"];
@@ -799,7 +799,7 @@ namespace LanriDor.Persistence
                                         (int)getDataProjectLebelControllers["commsAdapter" + (i + 1)] == 1)
                                     {
                                         theController.commsAdaptors[i] = new TSystemController(project);
-                                        theController.commsAdaptors[i].SCtype = 4;
+                                        theController.commsAdaptors[i].SCtype = eSCType.COMMUNICATION_ADAPTOR;
                                         if (getDataProjectLebelControllers["commsAdapter" + (i + 1) + "SN"] != DBNull.Value)
                                         {
                                             theController.commsAdaptors[i].SNetNumber = (int)getDataProjectLebelControllers["commsAdapter" + (i + 1) + "SN"];
@@ -823,7 +823,7 @@ namespace LanriDor.Persistence
 
                                 // Only controller types 6 and 7 carry input and output options.
                                 // Other types keep controlOptions unchanged.
-                                if (theController.SCtype == 6 || theController.SCtype == 7)
+                                if (theController.SCtype == eSCType.OUTDOOR_SER_PAR || theController.SCtype == eSCType.INDOOR_SER_PAR)
                                 {
                                     theController.controlOptions = new TSystemControllerOptions();
 
