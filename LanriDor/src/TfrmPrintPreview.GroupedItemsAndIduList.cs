@@ -509,7 +509,7 @@ namespace LanriDor {
 						var indoor = (TIndoor)system.DrawingObjects[i];
 						// Fan speed 0 is passed here for the system total. The unit rows below use
 						// each unit's own fan speed instead.
-						var indoorCooling = _sa.TALVATOData.GetCoolingWithFanSpeed(indoor, 0, system);
+						var indoorCooling = _sa.TALVATOData.GetCoolingWithFanSpeed(indoor, TFanSpeed.High, system);
 						tc += indoorCooling;
 						// Extension units count toward the total cooling but not toward the total
 						// that excludes extensions.

@@ -422,7 +422,7 @@ namespace LanriDor.Components
                 {
                     TIndoor ti = (TIndoor)currentSystem.DrawingObjects[i];
 
-                    float cooling = currentApplication.TALVATOData.GetCoolingWithFanSpeed(ti, 0, currentSystem);
+                    float cooling = currentApplication.TALVATOData.GetCoolingWithFanSpeed(ti, TFanSpeed.High, currentSystem);
                     totalCooling += cooling;
 
                     if (!ti.IsExtension())

@@ -295,7 +295,7 @@ namespace LanriDor.Components
                 if (system.DrawingObjects[i] is TIndoor)
                 {
                     TIndoor currentIU = (TIndoor)system.DrawingObjects[i];
-                    float currentIUCooling = sa.TALVATOData.GetCoolingWithFanSpeed(currentIU, 0, system);
+                    float currentIUCooling = sa.TALVATOData.GetCoolingWithFanSpeed(currentIU, TFanSpeed.High, system);
                     totalIndoorCooling += currentIUCooling;
                 }
             for (int i = 0; i < system.OutdoorUnits.Count; i++)
@@ -382,7 +382,7 @@ namespace LanriDor.Components
                         TIndoor currentIU = (TIndoor)system.DrawingObjects[i];
                         if (currentIU.parentObject == currentPipe)
                         {
-                            capacity += sa.TALVATOData.GetCoolingWithFanSpeed(currentIU, 0, system);
+                            capacity += sa.TALVATOData.GetCoolingWithFanSpeed(currentIU, TFanSpeed.High, system);
                         }
                     }
                 }
@@ -556,7 +556,7 @@ namespace LanriDor.Components
                         TIndoor currentIU = (TIndoor)system.DrawingObjects[i];
                         if (currentIU.parentObject == currentPipe)
                         {
-                            float temp_capacity = sa.TALVATOData.GetCoolingWithFanSpeed(currentIU, 0, system);
+                            float temp_capacity = sa.TALVATOData.GetCoolingWithFanSpeed(currentIU, TFanSpeed.High, system);
                             capacity += temp_capacity;
                             currentPipe.downstreamCapacity = capacity;
                             currentPipe.indoorPipe = true;
