@@ -676,7 +676,7 @@ namespace LanriDor
                 {
                     this.System.paintRoomNames = TIndicationSettings.ShowRoomNames;
 
-                    this.UpdateSytemTypeLogo();
+                    this.UpdateSystemTypeLogo();
                     TfrmSystem systemForm = this.GetSystemForm();
                     TfrmMain current = TfrmMain.Current;
 

@@ -552,7 +552,7 @@ namespace LanriDor
                     ActiveSystemTab.ToolChanged += DrawingOnToolChanged;
                     PopUpTimer.Tick += handler;
 
-                    ActiveSystemTab.ActiveDrawingPanel.UpdateSytemTypeLogo();
+                    ActiveSystemTab.ActiveDrawingPanel.UpdateSystemTypeLogo();
 
                     ChangeCaption();
 

@@ -228,7 +228,7 @@ namespace LanriDor
                 }
             }
         }
-        internal void ChangeCurrentProgect(ProjectViewModel project)
+        internal void ChangeCurrentProject(ProjectViewModel project)
         {
             this.CurrentProject = project;
         }

@@ -563,7 +563,7 @@ namespace LanriDor
         if (MdiChildren[i] is TfrmSystem)
         {
             TfrmSystem systemForm = MdiChildren[i] as TfrmSystem;
-          systemForm.ActiveDrawingPanel.UpdateSytemTypeLogo();
+          systemForm.ActiveDrawingPanel.UpdateSystemTypeLogo();
         }//if
       }//for
     }

@@ -114,7 +114,7 @@ namespace LanriDor
                     });
             }
 
-            public SchemaDiagram GepPipingLegacyDiagram(SystemModel sourceObject)
+            public SchemaDiagram GetPipingLegacyDiagram(SystemModel sourceObject)
             {
                 return GetPrincipalLegacyDiagram(sourceObject, ActiveSchema.Piping);
             }

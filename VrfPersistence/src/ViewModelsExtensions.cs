@@ -154,9 +154,9 @@ namespace Vrf.Persistence
                 IList<Point> path2 = EnumerateBoundsCornersFromPointToPoint(unitBounds, intersectionPointViewModel,
                     intermidiatePoint, false);
                 paths.Add(path1,
-                    path1.Select(p => (Point2D)p).EnumeratePointsOnGrig(principleSystem.MinorGridStep));
+                    path1.Select(p => (Point2D)p).EnumeratePointsOnGrid(principleSystem.MinorGridStep));
                 paths.Add(path2,
-                    path2.Select(p => (Point2D)p).EnumeratePointsOnGrig(principleSystem.MinorGridStep));
+                    path2.Select(p => (Point2D)p).EnumeratePointsOnGrid(principleSystem.MinorGridStep));
             }
 
             // Length is measured as the count of grid points along the path, so ties go to the
@@ -173,9 +173,9 @@ namespace Vrf.Persistence
             // Both segments are rasterised onto the minor grid, so any shared grid node counts as
             // crossing or overlap, even a shared endpoint.
             var normalizedPointsOfSegment1 = pointsOfSegment1.Select(p => (Point2D)p)
-                .EnumeratePointsOnGrig(principleSystem.MinorGridStep);
+                .EnumeratePointsOnGrid(principleSystem.MinorGridStep);
             var normalizedPointsOfSegment2 = pointsOfSegment2.Select(p => (Point2D)p)
-                .EnumeratePointsOnGrig(principleSystem.MinorGridStep);
+                .EnumeratePointsOnGrid(principleSystem.MinorGridStep);
             if (normalizedPointsOfSegment1.Intersect(normalizedPointsOfSegment2).Any())
                 return true;
 

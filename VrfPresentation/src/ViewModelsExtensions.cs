@@ -658,7 +658,7 @@ namespace Vrf.Presentation
 					wireViewModel.AddPointsRange(pathPoints);
 					// The occupied list is changed in place, so the order in which routes are
 					// built affects their shapes.
-					unitsOccupiedPoints.AddRange(wireViewModel.EnumerateSegments().SelectMany(segment => ((Point2D)segment.First.Location).EnumeratePointsOnGrig((Point2D)segment.Second.Location, principleSystem.MinorGridStep)));
+					unitsOccupiedPoints.AddRange(wireViewModel.EnumerateSegments().SelectMany(segment => ((Point2D)segment.First.Location).EnumeratePointsOnGrid((Point2D)segment.Second.Location, principleSystem.MinorGridStep)));
 					principleSystem.RecordAddViewModelAction(wireViewModel);
 					principleSystem.RecordConnectAction(pair.First, wireViewModel.EndPoint1);
 					principleSystem.RecordConnectAction(pair.Second, wireViewModel.EndPoint2);

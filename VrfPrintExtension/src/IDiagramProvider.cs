@@ -14,7 +14,7 @@ namespace VrfPrintExtension
 
         IEnumerable<SchemaDiagram> GetWiringDiagrams(SystemModel sourceObject, float width, float height);
 
-        SchemaDiagram GepPipingLegacyDiagram(SystemModel sourceObject);
+        SchemaDiagram GetPipingLegacyDiagram(SystemModel sourceObject);
         /// <summary>
         /// legendHeight is the space kept for the wiring legend.
         /// </summary>

@@ -2008,7 +2008,7 @@ namespace LanriDor.Classes
 
             // The first free grid point along the pipe wins. The same occupiedPoints list is
             // reused for later pipes, but the valves inserted here are not added to it.
-            foreach (var currentPoint in communicationPoints.EnumeratePointsOnGrig(gridStep))
+            foreach (var currentPoint in communicationPoints.EnumeratePointsOnGrid(gridStep))
             {
                 if (!occupiedPoints.Contains(currentPoint))
                 {

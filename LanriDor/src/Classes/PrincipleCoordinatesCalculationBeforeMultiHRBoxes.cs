@@ -1080,7 +1080,7 @@ namespace LanriDor.Classes {
         }
 
         private static bool InsertBallValve(CommunicationViewModel pipeViewModel, IList<Point> occupiedPoints, int gridStep) {
-            foreach (var point in pipeViewModel.Points.Select(communicationPoint => (Point2D)communicationPoint.Location).EnumeratePointsOnGrig(gridStep)) {
+            foreach (var point in pipeViewModel.Points.Select(communicationPoint => (Point2D)communicationPoint.Location).EnumeratePointsOnGrid(gridStep)) {
                 if (!occupiedPoints.Contains(point)) {
                     // The valve is placed only where the point lies on the pipe, between two
                     // existing points; a result of -1 means the point is not on any segment and

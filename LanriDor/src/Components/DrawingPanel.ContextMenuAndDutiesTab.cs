@@ -265,7 +265,7 @@ namespace LanriDor.Components
             }
         }
 
-        public void UpdateSytemTypeLogo()
+        public void UpdateSystemTypeLogo()
         {
             try
             {

@@ -63,7 +63,7 @@ namespace LanriDor.Components
 		/// </summary>
 		public void UpdateUserInterfaceAndWarnings(SystemViewModelBase systemViewModel, TSApplication application, TfrmSystem systemForm)
 		{
-			UpdateSytemTypeLogo();
+			UpdateSystemTypeLogo();
 			UpdateDutiesTab(systemViewModel.Model.LegacyModel, application);
 			BuildListofPipeSizes();
 			if (Drawing != null)

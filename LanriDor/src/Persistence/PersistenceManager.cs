@@ -70,7 +70,7 @@ namespace LanriDor.Persistence
                 // The loaded project is tied to its backup file before it becomes current, so
                 // later automatic saves go to the same backup.
                 _autoSaveManager.AttachToExistingBackupFile(newProject, backupFileFile);
-                TfrmMain.Current.ChangeCurrentProgect(newProject);
+                TfrmMain.Current.ChangeCurrentProject(newProject);
                 
                 // Marking the restored project as changed makes it count as unsaved, since its
                 // content came from the backup and not from its project file.
@@ -235,7 +235,7 @@ namespace LanriDor.Persistence
 
                 if (fchProject != null)
                 {
-                    TfrmMain.Current.ChangeCurrentProgect(fchProject);
+                    TfrmMain.Current.ChangeCurrentProject(fchProject);
                     // The current project's FileName is set to the opened path even for .spw
                     // files, overwriting the empty name assigned just above.
                     CurrentProject.FileName = filename;

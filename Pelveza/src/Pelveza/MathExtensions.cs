@@ -732,9 +732,9 @@ namespace Vrf
 		/// A vertex shared by two segments can appear twice, once as the end of one segment and
 		/// once as the start of the next.
 		/// </summary>
-		public static IEnumerable<Point> EnumeratePointsOnGrig(this IEnumerable<Point2D> points, int gridStep)
+		public static IEnumerable<Point> EnumeratePointsOnGrid(this IEnumerable<Point2D> points, int gridStep)
 		{
-			return EnumerateSegments(points).SelectMany(segment => segment.First.EnumeratePointsOnGrig(segment.Second, gridStep));
+			return EnumerateSegments(points).SelectMany(segment => segment.First.EnumeratePointsOnGrid(segment.Second, gridStep));
 		}
 
 		/// <summary>
@@ -742,7 +742,7 @@ namespace Vrf
 		/// The end is included only when the length is a whole number of steps: from 0 to 25 with
 		/// step 10 gives 0, 10, 20. gridStep must be positive, or the loop never ends.
 		/// </summary>
-		public static IEnumerable<Point> EnumeratePointsOnGrig(this Point2D startPoint, Point2D endPoint, int gridStep)
+		public static IEnumerable<Point> EnumeratePointsOnGrid(this Point2D startPoint, Point2D endPoint, int gridStep)
 		{
 			if (MathUtils.Equals(startPoint.X, endPoint.X)) {
 				var minPoint = new Point2D(startPoint.X, System.Math.Min(startPoint.Y, endPoint.Y));

@@ -190,7 +190,7 @@ namespace VrfPrintExtension.Adapters
                 // systems and mark the report as having mounting principle diagrams.
                 if (PrintHeplper.PrintOptions.Piping && !IsPrincipleDiagram)
                 {
-                    reportSystem.Diagrams.Add(new ReportDiagram(DiagramType.PipingDiagram,  PrintHeplper.DiagramProvider.GepPipingLegacyDiagram(sourceObject).DrawDiagram,
+                    reportSystem.Diagrams.Add(new ReportDiagram(DiagramType.PipingDiagram,  PrintHeplper.DiagramProvider.GetPipingLegacyDiagram(sourceObject).DrawDiagram,
                         reportSystem.Id));
                     reportSystem.MountingPrincipleDiagrams = true;
                 } 

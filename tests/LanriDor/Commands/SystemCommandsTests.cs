@@ -132,7 +132,7 @@ namespace Tests.LanriDor.Commands
             ((PrincipleSystem)system).DoAutomaticPiping();
             using (var main = new TfrmMain(new string[0]))
             {
-                main.ChangeCurrentProgect(system.Project);
+                main.ChangeCurrentProject(system.Project);
                 // The system's drawing, as its tab holds it.
                 DrawingProvider.Drawings.Get((PrincipleSystem)system);
                 // The user keeps the offered outdoor range and presses OK.

@@ -64,7 +64,7 @@ namespace Tests.LanriDor.Dialogs
             system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
             system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A"), XPos = 3, YPos = 2 });
             legacy.AddSystem(system);
-            main.ChangeCurrentProgect(legacy.ToAdvanced());
+            main.ChangeCurrentProject(legacy.ToAdvanced());
             var tree = Find<TreeView>(main, "tvExplore");
             var overview = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Tag is ProjectOverviewNodePresenter);
             ((ProjectOverviewNodePresenter)overview.Tag).Activate();

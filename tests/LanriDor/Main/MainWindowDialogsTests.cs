@@ -143,7 +143,7 @@ namespace Tests.LanriDor.Main
                 };
                 Application.Idle += user;
                 main.Show();
-                main.ChangeCurrentProgect(project);
+                main.ChangeCurrentProject(project);
                 // The toolbar's price list button.
                 string caption = main.TALVATOApplication.translateString(738);
                 main.Controls.OfType<ToolStrip>().SelectMany(bar => bar.Items.Cast<ToolStripItem>()).First(b => b.Text == caption).PerformClick();
@@ -184,7 +184,7 @@ namespace Tests.LanriDor.Main
                 };
                 Application.Idle += user;
                 main.Show();
-                main.ChangeCurrentProgect(project);
+                main.ChangeCurrentProject(project);
                 project.ProjectChanged = true;
                 Func<string> close = () =>
                 {

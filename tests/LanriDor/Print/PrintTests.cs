@@ -80,7 +80,7 @@ namespace Tests.LanriDor.Print
             system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
             system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
             legacy.AddSystem(system);
-            main.ChangeCurrentProgect(legacy.ToAdvanced());
+            main.ChangeCurrentProject(legacy.ToAdvanced());
         }
 
         private static void PrintAsTheMainWindowDoes()

@@ -650,7 +650,7 @@ namespace LanriDor.Design.Tools.Principle
         {
             if (_realPoints != null)
             {
-                var activePoints = new List<System.Drawing.Point>(_realPoints.Select(p => (Point2D)p).EnumeratePointsOnGrig(Drawing.System.MinorGridStep));
+                var activePoints = new List<System.Drawing.Point>(_realPoints.Select(p => (Point2D)p).EnumeratePointsOnGrid(Drawing.System.MinorGridStep));
                 var restOfOvject = new List<System.Drawing.Point>(Target.GetOccupiedPoints());
                 var occupiedPoints = _occupiedPoints.Concat(restOfOvject.Where(point => !activePoints.Contains(point)));
                 // The last real point is the old location of the dragged end. It is added as

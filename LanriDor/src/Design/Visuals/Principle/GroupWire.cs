@@ -51,7 +51,7 @@ namespace LanriDor.Design.Visuals.Principle {
         public override IEnumerable<Point> GetOccupiedPoints() {
             // Each segment contributes the grid points along it at the minor grid step, so points
             // shared by adjacent segments may appear more than once.
-            return ViewModel.EnumerateSegments().SelectMany(segment => MathExtensions.EnumeratePointsOnGrig(segment.First.Location, segment.Second.Location, Drawing.System.MinorGridStep));
+            return ViewModel.EnumerateSegments().SelectMany(segment => MathExtensions.EnumeratePointsOnGrid(segment.First.Location, segment.Second.Location, Drawing.System.MinorGridStep));
         }
 
         /// <inherited />

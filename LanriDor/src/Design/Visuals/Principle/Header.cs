@@ -108,19 +108,19 @@ namespace LanriDor.Design.Visuals.Principle
 
             if (HasTopControlPoint)
             {
-                result.AddRange(((Point2D)ViewModel.TopControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.TopControlPoint).EnumeratePointsOnGrid(ViewModel.Location, majorGridStep));
             }
             if (HasRightControlPoint)
             {
-                result.AddRange(((Point2D)ViewModel.RightControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.RightControlPoint).EnumeratePointsOnGrid(ViewModel.Location, majorGridStep));
             }
             if (HasBottomControlPoint)
             {
-                result.AddRange(((Point2D)ViewModel.BottomControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.BottomControlPoint).EnumeratePointsOnGrid(ViewModel.Location, majorGridStep));
             }
             if (HasLeftControlPoint)
             {
-                result.AddRange(((Point2D)ViewModel.LeftControlPoint).EnumeratePointsOnGrig(ViewModel.Location, majorGridStep));
+                result.AddRange(((Point2D)ViewModel.LeftControlPoint).EnumeratePointsOnGrid(ViewModel.Location, majorGridStep));
             }
 
             return result;

@@ -60,7 +60,7 @@ namespace LanriDor.Design.Visuals.Principle
         /// </summary>
         public IEnumerable<Point2D> GetOccupiedPoints()
         {
-            return Model.Points.Select(point => point.Location).EnumeratePointsOnGrig(Drawing.MinorGridStep);
+            return Model.Points.Select(point => point.Location).EnumeratePointsOnGrid(Drawing.MinorGridStep);
         }
 
         /// <summary>

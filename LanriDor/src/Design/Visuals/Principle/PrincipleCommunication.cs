@@ -194,7 +194,7 @@ namespace LanriDor.Design.Visuals.Principle
         {
             // The points are expanded to the grid cells they occupy, using the minor grid step.
             return ViewModel.Points.Select(point => (Point2D)point.Location).
-                EnumeratePointsOnGrig(Drawing.System.MinorGridStep);
+                EnumeratePointsOnGrid(Drawing.System.MinorGridStep);
         }
         #endregion
 
