@@ -416,10 +416,10 @@ namespace Vrf.Presentation
 						}
 					}
 
-					var curTItem = item as TItem;
-					if (curTItem != null)
+					var typedItem = item as TItem;
+					if (typedItem != null)
 					{
-						yield return curTItem;
+						yield return typedItem;
 					}
 				}
 			}

@@ -108,7 +108,7 @@ namespace Vrf.Presentation.Presenters
                 {
                     // This query is deferred. The foreach variable is fresh on each iteration, so
                     // each child's query keeps its own system.
-                    var indors = indoorsList.Where( i => ReferenceEquals( i.System, system ) );
+                    var systemIndoors = indoorsList.Where( i => ReferenceEquals( i.System, system ) );
 
                     var menuItem = new ToolStripMenuItem( )
                     {
@@ -117,7 +117,7 @@ namespace Vrf.Presentation.Presenters
                     // Created before the item is added to the strip, so its OwnerChanged handler
                     // is already listening when the add changes the item's owner.
                     var presenter = new IndoorsMenuItemPresenter(_itemsCommand,
-                                                            () => indors,
+                                                            () => systemIndoors,
                                                             menuItem )
                                         {RootText = system.SystemName};
                     _presenters.Add( presenter );

@@ -43,11 +43,11 @@ namespace Vrf.Presentation.TypeConverters
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, 
             object value)
         {
-            foreach (var fi in _enumType.GetFields())
+            foreach (var field in _enumType.GetFields())
             {
-                var descriptionAttribute = (DescriptionAttribute)Attribute.GetCustomAttribute(fi, typeof(DescriptionAttribute));
+                var descriptionAttribute = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
                 if (descriptionAttribute != null && string.Equals(descriptionAttribute.Description, (string)value))
-                    return Enum.Parse(_enumType, fi.Name);
+                    return Enum.Parse(_enumType, field.Name);
             }
 
             // Text matching no description is parsed as a member name. Unknown text makes

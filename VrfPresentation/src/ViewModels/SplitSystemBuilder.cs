@@ -136,8 +136,8 @@ namespace Vrf.Presentation.ViewModels
                 // below throws.
                 if (indoorViewModel.AirCurtainNominalCapacities.All(c => c.AirOutletTemperature != indoorViewModel.AirOutletTemperature))
                 {
-                    int maxpossibletemperature = capacities.Max(c => (int)c.AirOutletTemperature);
-                    outdoorsDrawing.System.RecordSetPropertyAction(indoorViewModel, "AirOutletTemperature", (AirOutletTemperature)maxpossibletemperature, null);
+                    int maxPossibleTemperature = capacities.Max(c => (int)c.AirOutletTemperature);
+                    outdoorsDrawing.System.RecordSetPropertyAction(indoorViewModel, "AirOutletTemperature", (AirOutletTemperature)maxPossibleTemperature, null);
                 }
             }
         }
@@ -1143,15 +1143,15 @@ namespace Vrf.Presentation.ViewModels
         {
             foreach (Principle.CommunicationViewModel communication in viewModelContainer.ViewModels.OfType<Principle.CommunicationViewModel>())
             {
-                Principle.ItemViewModel itemViewModel = communication.EndPoint1.Item;
+                Principle.ItemViewModel item1 = communication.EndPoint1.Item;
                 Principle.ItemViewModel item2 = communication.EndPoint2.Item;
 
-                if (itemViewModel != null && (!(itemViewModel is Principle.HeaderViewModel) || (!(item2 is Principle.IndoorViewModel) && !(item2 is Principle.SolenoidViewModel))))
+                if (item1 != null && (!(item1 is Principle.HeaderViewModel) || (!(item2 is Principle.IndoorViewModel) && !(item2 is Principle.SolenoidViewModel))))
                 {
-                    ((Principle.CommunicationPointViewModel)communication.EndPoint1.CommunicationPoint).Location = itemViewModel.Location;
+                    ((Principle.CommunicationPointViewModel)communication.EndPoint1.CommunicationPoint).Location = item1.Location;
                 }
 
-                if (item2 != null && (!(item2 is Principle.HeaderViewModel) || (!(itemViewModel is Principle.IndoorViewModel) && !(itemViewModel is Principle.SolenoidViewModel))))
+                if (item2 != null && (!(item2 is Principle.HeaderViewModel) || (!(item1 is Principle.IndoorViewModel) && !(item1 is Principle.SolenoidViewModel))))
                 {
                     ((Principle.CommunicationPointViewModel)communication.EndPoint2.CommunicationPoint).Location = item2.Location;
                 }

@@ -491,11 +491,11 @@ namespace Vrf.Presentation.ViewModels
             var oppositeEndPointConnector = itemViewModelBase.GetEndPoints<Vrf.Presentation.ViewModels.Mounting.CommunicationViewModel>().SingleOrDefault(endPoint => endPoint.Communication != visitedCommunication);
             if (oppositeEndPointConnector != null)
             {
-                var oppositeNeightbourItemViewModelBase = oppositeEndPointConnector.OppositeEndPoint.Item;
-                if (oppositeNeightbourItemViewModelBase.GetType() == typeof(T))
+                var neighbourItem = oppositeEndPointConnector.OppositeEndPoint.Item;
+                if (neighbourItem.GetType() == typeof(T))
                     result = true;
-                else if (oppositeNeightbourItemViewModelBase is MountingCommunicationConnectorViewModel)
-                    result = IsBallValveNextOnStream<T>(oppositeNeightbourItemViewModelBase, oppositeEndPointConnector.Communication);
+                else if (neighbourItem is MountingCommunicationConnectorViewModel)
+                    result = IsBallValveNextOnStream<T>(neighbourItem, oppositeEndPointConnector.Communication);
             }
 
             return result;

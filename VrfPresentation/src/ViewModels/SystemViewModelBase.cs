@@ -903,11 +903,11 @@ namespace Vrf.Presentation.ViewModels
 
         public abstract void RemoveWireItems();
 
-        public void ChangeOutdoorForNewSystem(TSOutdoorDivision tmpDiv)
+        public void ChangeOutdoorForNewSystem(TSOutdoorDivision outdoorDivision)
         {
-            if (tmpDiv.HasCombinations)
+            if (outdoorDivision.HasCombinations)
             {
-                IEnumerable<TSOUCombination> combs = tmpDiv.OutdoorCombinations.Where(c => c.NumberOfOutdoors == OutdoorViewModels.Count());
+                IEnumerable<TSOUCombination> combs = outdoorDivision.OutdoorCombinations.Where(c => c.NumberOfOutdoors == OutdoorViewModels.Count());
                 if (combs.Count() == 0)
                 {
                     DeleteOutdoors();
@@ -942,36 +942,36 @@ namespace Vrf.Presentation.ViewModels
                     // view model's data.
                     float hpNeeded = TSApplication.Instance.TALVATOData.getOutdoorHP(legacyOutdoor.Model);
                     string outdoorModel = string.Empty;
-                    string tmpModel = string.Empty;
-                    float tmp = 0;
-                    bool modelFinded = false;
+                    string fallbackModel = string.Empty;
+                    float fallbackHP = 0;
+                    bool modelFound = false;
                     // The units are tried in list order. An exact HP match wins. Otherwise the
                     // first unit larger than needed is kept. Failing that, the largest unit seen
                     // on the else branch is the fallback. For 9 HP needed against 8, 10 and 12 HP
                     // units, the 10 HP unit is chosen.
-                    foreach (TSOutdoor outdoor in tmpDiv.outdoorUnits)
+                    foreach (TSOutdoor outdoor in outdoorDivision.outdoorUnits)
                     {
                         if (MathUtils.Equals(outdoor.HP, hpNeeded))
                         {
                             ActionManager.RecordAction(new SetPropertyAction(outdoorViewModel, "ModelName", outdoor.model));
-                            modelFinded = true;
+                            modelFound = true;
                             break;
                         }
                         // outdoorModel is set only once, so a later larger unit never replaces the
                         // first larger one found.
                         if (outdoor.HP > hpNeeded && outdoorModel == string.Empty)
                             outdoorModel = outdoor.model;
-                        else if (tmp < outdoor.HP)
+                        else if (fallbackHP < outdoor.HP)
                         {
-                            tmp = outdoor.HP;
-                            tmpModel = outdoor.model;
+                            fallbackHP = outdoor.HP;
+                            fallbackModel = outdoor.model;
                         }
                     }
                     // A fallback model is recorded only when no exact HP match was recorded inside
                     // the loop.
-                    if (!modelFinded)
+                    if (!modelFound)
                     {
-                        ActionManager.RecordAction(new SetPropertyAction(outdoorViewModel, "ModelName", outdoorModel != string.Empty ? outdoorModel : tmpModel));
+                        ActionManager.RecordAction(new SetPropertyAction(outdoorViewModel, "ModelName", outdoorModel != string.Empty ? outdoorModel : fallbackModel));
                     }
                 }
             }

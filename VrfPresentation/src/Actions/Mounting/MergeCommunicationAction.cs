@@ -89,14 +89,14 @@ namespace Vrf.Presentation.Actions.Mounting
 			ResultCommunication = (CommunicationViewModel)Activator.CreateInstance(EndPoint1.Communication.GetType());
 
 			var firstCommunications = EndPoint1.Communication.CloneCommunicationsFromConnection(EndPoint1.OppositeEndPoint).ToList();
-			var midleCommunications = EndPoint2.Communication.CloneCommunicationsFromConnection(EndPoint2).ToList();
+			var middleCommunications = EndPoint2.Communication.CloneCommunicationsFromConnection(EndPoint2).ToList();
 			var lastCommunications = EndPoint4.Communication.CloneCommunicationsFromConnection(EndPoint4).ToList();
 
 			// Each of the two joins drops one overlapping point by the same rule as the two-line
 			// form.
-			if (midleCommunications.First().Type == PointType.Simple)
+			if (middleCommunications.First().Type == PointType.Simple)
 			{
-				midleCommunications.RemoveAt(0);
+				middleCommunications.RemoveAt(0);
 			}
 			else
 			{
@@ -109,7 +109,7 @@ namespace Vrf.Presentation.Actions.Mounting
 			}
 			else
 			{
-				midleCommunications.RemoveAt(midleCommunications.Count - 1);
+				middleCommunications.RemoveAt(middleCommunications.Count - 1);
 			}
 
 
@@ -118,7 +118,7 @@ namespace Vrf.Presentation.Actions.Mounting
 				ResultCommunication.AddPointLast(firstCommunication);
 			}
 
-			foreach (var communication in midleCommunications)
+			foreach (var communication in middleCommunications)
 			{
 				ResultCommunication.AddPointLast(communication);
 			}

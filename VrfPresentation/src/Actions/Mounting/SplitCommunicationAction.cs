@@ -42,13 +42,13 @@ namespace Vrf.Presentation.Actions.Mounting
 			// This runs on the original target before it is removed, so its end point elevations
 			// stay cleared even after undo.
 			Target.ClearEndPointElevations();
-			var pointSpitted = false;
+			var splitPointPassed = false;
 			for (var i = 0; i < Target.Points.Count; i++)
 			{
 				var point = Target.Points[i];
 				if (i == splitIndex)
-					pointSpitted = true;
-				if (!pointSpitted)
+					splitPointPassed = true;
+				if (!splitPointPassed)
 					_firstVisual.AddPointLast(point.Clone());
 				else
 					_secondVisual.AddPointLast(point.Clone());
@@ -65,7 +65,7 @@ namespace Vrf.Presentation.Actions.Mounting
 			if (splitPoint.Type != PointType.Simple)
 				throw new ArgumentException("Split point must be only SimplePoint");
 
-			var pointSpitted = false;
+			var splitPointPassed = false;
 			for (var i = 0; i < Target.Points.Count; i++)
 			{
 				var point = Target.Points[i];
@@ -74,10 +74,10 @@ namespace Vrf.Presentation.Actions.Mounting
 				// to the first part and the second part holds only the new point.
 				if (splitPoint == Target.Points[i])
 				{
-					pointSpitted = true;
+					splitPointPassed = true;
 					continue;
 				}
-				if (!pointSpitted)
+				if (!splitPointPassed)
 					_firstVisual.AddPointLast(point.Clone());
 				else
 					_secondVisual.AddPointLast(point.Clone());

@@ -1327,13 +1327,13 @@ namespace Vrf.Presentation.ViewModels.Principle
         /// <param name="unitsCollection">
         /// List of <see cref="ItemViewModelBase"/>'s in the current row.
         /// </param>
-        /// <param name="leftToright">
+        /// <param name="leftToRight">
         /// Flag that indicates connection direction of the row.
         /// </param>
         /// <param name="leftBorder">
         /// Left border.
         /// </param>
-        /// <param name="rigthBorder">
+        /// <param name="rightBorder">
         /// Right border.
         /// </param>
         /// <param name="cursorCommunication">
@@ -1342,7 +1342,7 @@ namespace Vrf.Presentation.ViewModels.Principle
         /// <returns>
         /// True if row contains at least one indoor.
         /// </returns>
-        private bool ConnectIndoorUnitRows(List<PrincipleItemViewModel> unitsCollection, bool leftToright, int leftBorder, int rigthBorder, ref ControlWireViewModel cursorCommunication)
+        private bool ConnectIndoorUnitRows(List<PrincipleItemViewModel> unitsCollection, bool leftToRight, int leftBorder, int rightBorder, ref ControlWireViewModel cursorCommunication)
         {
             bool containsIndoor = false;
             List<PrincipleItemViewModel> indoorUnitCollection = SelectIndoorUnits(unitsCollection);
@@ -1350,7 +1350,7 @@ namespace Vrf.Presentation.ViewModels.Principle
             if (indoorUnitCollection.Count > 0)
             {
                 containsIndoor = true;
-                if (leftToright)
+                if (leftToRight)
                 {
                     PrincipleItemViewModel firstIndoor = indoorUnitCollection.First();
                     PrincipleItemViewModel lastIndoor = indoorUnitCollection.Last();
@@ -1372,7 +1372,7 @@ namespace Vrf.Presentation.ViewModels.Principle
                         cursorCommunication,
                         lastIndoor.WireConnection.OutdoorSidePoint,
                         lastIndoor.WireConnection.OutdoorSidePoint.Add(MinorGridStep, MinorGridStep),
-                        new Point(rigthBorder, (int)firstIndoor.WireConnection.OutdoorSidePoint.Y + MinorGridStep));
+                        new Point(rightBorder, (int)firstIndoor.WireConnection.OutdoorSidePoint.Y + MinorGridStep));
 
                     RecordAddViewModelAction(cursorCommunication);
                     RecordConnectAction(lastIndoor, cursorCommunication.EndPoint1);
@@ -1386,7 +1386,7 @@ namespace Vrf.Presentation.ViewModels.Principle
                     {
                         AddPoints(
                                 cursorCommunication,
-                                new Point(rigthBorder, (int)firstIndoor.WireConnection.OutdoorSidePoint.Y + MinorGridStep),
+                                new Point(rightBorder, (int)firstIndoor.WireConnection.OutdoorSidePoint.Y + MinorGridStep),
                                 firstIndoor.WireConnection.OutdoorSidePoint.Add(MinorGridStep, MinorGridStep),
                                 firstIndoor.WireConnection.OutdoorSidePoint);
                         RecordConnectAction(firstIndoor, cursorCommunication.EndPoint2);
