@@ -124,11 +124,11 @@ namespace Vrf.Persistence
                     continue;
                 }
 
-                var simpleball = o as SimpleBallValveViewModel;
-                if (simpleball != null)
+                var simpleBall = o as SimpleBallValveViewModel;
+                if (simpleBall != null)
                 {
-                    var valveData = GetSystemItemData<SimpleBallValveData>(simpleball);
-                    CreatedItems.Add(simpleball, valveData);
+                    var valveData = GetSystemItemData<SimpleBallValveData>(simpleBall);
+                    CreatedItems.Add(simpleBall, valveData);
                     yield return valveData;
                     continue;
                 }

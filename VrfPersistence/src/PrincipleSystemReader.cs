@@ -70,19 +70,19 @@ namespace Vrf.Persistence
 
             var viewModelType = typeof(GroupWireConnectorViewModel);
 
-            foreach (var cc in groupedCommunicationConnectors)
+            foreach (var connectorGroup in groupedCommunicationConnectors)
             {
                 string id = project.GetId(viewModelType);
-                foreach (var c in cc) { c.Id = id; }
+                foreach (var connector in connectorGroup) { connector.Id = id; }
             }
 
             // The new IDs are released again in a second pass, only after every group has been
             // renumbered. Releasing inside the first loop could let GetId hand the same ID to the
             // next group. Once released, the IDs are free for the LockId calls made when the view
             // models are created.
-            foreach (var cc in groupedCommunicationConnectors)
+            foreach (var connectorGroup in groupedCommunicationConnectors)
             {
-                project.ReleaseId(viewModelType, cc.First().Id);
+                project.ReleaseId(viewModelType, connectorGroup.First().Id);
             }
         }
 

@@ -247,9 +247,9 @@ namespace Vrf.Persistence
             this.AddAdditionalItems(systemData);
             // Items come first and communication objects after them in one array. Code that reads
             // Items back by position depends on this order.
-            var lPersistenceData = new List<PersistenceData>(this.CreateSystemElements(systemData));
-            lPersistenceData.AddRange(this.CreateCommunication());
-            systemData.Items = lPersistenceData.ToArray();
+            var persistenceData = new List<PersistenceData>(this.CreateSystemElements(systemData));
+            persistenceData.AddRange(this.CreateCommunication());
+            systemData.Items = persistenceData.ToArray();
             systemData.DrawingElements = this.CreateText().ToArray();
             // The factor list is saved only for the user-set profile, and is null otherwise. The
             // active profile name is always saved, so a built-in profile is restored by name

@@ -124,7 +124,7 @@ namespace Vrf.Persistence.DataConverters {
                                                                                  || p.SecondConnectedItem == hrBox)
                                        .ToList();
 
-        var dic = new Dictionary<CommunicationPointData, double>();
+        var connectionPointDistances = new Dictionary<CommunicationPointData, double>();
 
         foreach (PipeData pipe in connectedPipes)
         {
@@ -135,11 +135,11 @@ namespace Vrf.Persistence.DataConverters {
           double distance = lastConnectionPoint.Location.X;
 
           // Add throws if two pipes share the same connection point object.
-          dic.Add(lastConnectionPoint, distance);
+          connectionPointDistances.Add(lastConnectionPoint, distance);
         }
 
         // Sorted ascending by X, so slot numbers grow from left to right.
-        var distancesSorted = dic.OrderBy( ( pair ) => pair.Value ).ToList();
+        var distancesSorted = connectionPointDistances.OrderBy( ( pair ) => pair.Value ).ToList();
 
         double preciseness = 0.001;
 
