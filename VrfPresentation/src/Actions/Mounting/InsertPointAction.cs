@@ -59,10 +59,9 @@ namespace Vrf.Presentation.Actions.Mounting
                 }
                 // After removal, the point that moved into this index is remembered as NextPoint
                 // so a later insert puts the point back in the same place.
-                var nextPointIndex = pointIndex;
                 CommunicationVisual.RemovePoint(CommunicationPoint);
-                if (nextPointIndex < CommunicationVisual.Points.Count)
-                    NextPoint = CommunicationVisual.Points[nextPointIndex];
+                if (pointIndex < CommunicationVisual.Points.Count)
+                    NextPoint = CommunicationVisual.Points[pointIndex];
                 else
                     NextPoint = null;
             }

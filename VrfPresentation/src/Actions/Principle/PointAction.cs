@@ -74,13 +74,12 @@ namespace Vrf.Presentation.Actions.Principle
             var index = CommunicationVisual.Points.IndexOf(CommunicationPoint);
             if (index != -1)
             {
-                var currentPoint = index;
                 CommunicationVisual.RemovePoint(CommunicationPoint);
                 // If the removed point was the last one, or was not found, NextPoint becomes null,
                 // and reinsertion appends at the end.
-                if (currentPoint < CommunicationVisual.Points.Count)
+                if (index < CommunicationVisual.Points.Count)
                 {
-                    NextPoint = CommunicationVisual.Points[currentPoint];
+                    NextPoint = CommunicationVisual.Points[index];
                     return;
                 }
             }
