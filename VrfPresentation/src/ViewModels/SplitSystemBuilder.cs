@@ -251,7 +251,7 @@ namespace Vrf.Presentation.ViewModels
 
                     if (indoorModel.OffCoilTemperatureControl)
                     {
-                        indoorModel.OffCoilTemperature = (double)indoorModel.DefaultOffCoilTemperature;
+                        indoorModel.OffCoilTemperature = indoorModel.DefaultOffCoilTemperature;
                     }
 
                     // Unit names are taken one at a time, and each added unit uses up a name
@@ -320,7 +320,7 @@ namespace Vrf.Presentation.ViewModels
 
                 if (indoorModel.OffCoilTemperatureControl)
                 {
-                    indoorModel.OffCoilTemperature = (double)indoorModel.DefaultOffCoilTemperature;
+                    indoorModel.OffCoilTemperature = indoorModel.DefaultOffCoilTemperature;
                 }
                 indoorModel.UnitName = systemViewModelBase.GetAvailableUnitName();
                 // The panel is set on the model here, whereas AddSplitIndoors sets it on the view
