@@ -86,7 +86,7 @@ namespace Vrf.Persistence
                 // connectors by Id.
                 if (!mountingSystemData.HasProjectCommunictionConnectors)
                 {
-                    FixSystemComunicationConnectorsIDs(mountingSystemData, project);
+                    FixSystemCommunicationConnectorsIDs(mountingSystemData, project);
                 }
 
                 // Each connector takes one of three paths: project connectors may pair with a
@@ -114,7 +114,7 @@ namespace Vrf.Persistence
         /// Runs only for files without project connectors. It rewrites the Ids in the loaded data
         /// before any view model is built, so every later lookup by Id sees the new values.
         /// </summary>
-        private void FixSystemComunicationConnectorsIDs(SystemMountingData systemMountingData, ProjectViewModel project)
+        private void FixSystemCommunicationConnectorsIDs(SystemMountingData systemMountingData, ProjectViewModel project)
         {
             Type connectorType = typeof(GroupWireConnectorViewModel);
             // Renumbers every legacy group connector: all entries sharing one old Id get one new

@@ -44,7 +44,7 @@ namespace Vrf.Persistence
                 // so IDs that are already project-wide are kept.
                 if (!systemPrincipleData.HasProjectCommunictionConnectors)
                 {
-                    FixSystemComunicationConnectorsIDs(systemPrincipleData, project);
+                    FixSystemCommunicationConnectorsIDs(systemPrincipleData, project);
                 }
 
                 foreach (var connectorData in systemPrincipleData.CommunicationConnectors)
@@ -59,7 +59,7 @@ namespace Vrf.Persistence
         /// sharing one saved ID keep sharing one new ID, so a pair stays a pair. Groups are taken
         /// in ascending order of their old ID, so the new IDs follow the same order.
         /// </summary>
-        private void FixSystemComunicationConnectorsIDs(SystemPrincipleData systemPrincipleData, ProjectViewModel project)
+        private void FixSystemCommunicationConnectorsIDs(SystemPrincipleData systemPrincipleData, ProjectViewModel project)
         {
             var groupedCommunicationConnectors =
                 (from c in systemPrincipleData.CommunicationConnectors

@@ -68,7 +68,7 @@ namespace Vrf.Persistence
                 };
                 if (manifest.FileVersion == 0)
                 {
-                    result.LoadBackgroundsVerion0(zipFile);
+                    result.LoadBackgroundsVersion0(zipFile);
                 }
                 else
                 {
@@ -219,7 +219,7 @@ namespace Vrf.Persistence
             }
         }
 
-        private void LoadBackgroundsVerion0(ZipFile zipFile)
+        private void LoadBackgroundsVersion0(ZipFile zipFile)
         {
             var systems = ProjectData.Systems;
             for (var i = 0; i < systems.Length; i++)

@@ -31,7 +31,7 @@ namespace Vrf.Persistence
                     Rectangle unitBounds = GetUnitBounds(principleSystem, unit);
                     FillIntersectionPointsAndCommunications(communicationConvertInfos, endPoints, unitBounds);
                     FillConnectionPoints(communicationConvertInfos, unit.WireConnection);
-                    FillIntermidiatePoints(communicationConvertInfos, occupiedPoints, unit.WireConnection.IsPositionTop,
+                    FillIntermediatePoints(communicationConvertInfos, occupiedPoints, unit.WireConnection.IsPositionTop,
                         principleSystem.MinorGridStep);
                     FillPathPoints(communicationConvertInfos, principleSystem, unitBounds);
 
@@ -298,7 +298,7 @@ namespace Vrf.Persistence
             return boundPoints.Distinct().ToList();
         }
 
-        private static void FillIntermidiatePoints(IEnumerable<ConvertStaraightWireInfo> communicationConvertInfos,
+        private static void FillIntermediatePoints(IEnumerable<ConvertStaraightWireInfo> communicationConvertInfos,
             List<Point> occupiedPoints, bool isPositionTop, int step)
         {
             // Wires are handled in descending State order so one direction picks its intermediate

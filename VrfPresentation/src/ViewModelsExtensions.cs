@@ -551,7 +551,7 @@ namespace Vrf.Presentation
 					foreach (WireGroup wireGroup in project.WireGroups.Where(g => g.GetInvolvedSystems().Contains(principleSystem)))
 					{
 						principleSystem.UpdateSingleWireGroupRoutes(wireGroup, unitsOccupiedPoints);
-						ConnectUnitsWithBreakPointsWhithinSingleSystem(principleSystem, wireGroup);
+						ConnectUnitsWithBreakPointsWithinSingleSystem(principleSystem, wireGroup);
 					}
 				}
 
@@ -718,7 +718,7 @@ namespace Vrf.Presentation
 		/// UpdateSingleWireGroupRoutes left without a wire on both sides, as happens between rows.
 		/// Units are ordered with the bottom row first and left to right inside a row.
 		/// </summary>
-		static void ConnectUnitsWithBreakPointsWhithinSingleSystem(SystemViewModel principleSystem, WireGroup wireGroup)
+		static void ConnectUnitsWithBreakPointsWithinSingleSystem(SystemViewModel principleSystem, WireGroup wireGroup)
 		{
 			List<IndoorViewModel> indoors = wireGroup.Items.Cast<IndoorViewModel>()
 				.Where(i => i.System == principleSystem)
@@ -790,7 +790,7 @@ namespace Vrf.Presentation
 				bool toRight1 = item1 == firstSelectedUnit || (item1EndPoints == 0 ? item1.Location.X < item2.Location.X : !HasUnitToTheRight(item1) && !previousUnitIsLone);
 				bool toRight2 = item2 != lastSelectedUnit && (item2.GetEndPoints(typeof(GroupWireViewModel)).Count() == 0 ? item1.Location.X > item2.Location.X : HasUnitToTheLeft(item2));
 				previousUnitIsLone = toRight2;
-				CreateBreakPointsWhithinSingleSystem(item1, toRight1, item2, toRight2);
+				CreateBreakPointsWithinSingleSystem(item1, toRight1, item2, toRight2);
 			}
 
 			#endregion
@@ -834,7 +834,7 @@ namespace Vrf.Presentation
 		/// is reversed so the point list runs from item1 to item2, matching EndPoint1 and
 		/// EndPoint2.
 		/// </summary>
-		static void CreateBreakPointsWhithinSingleSystem(IndoorViewModel item1, bool toRight1, IndoorViewModel item2, bool toRight2)
+		static void CreateBreakPointsWithinSingleSystem(IndoorViewModel item1, bool toRight1, IndoorViewModel item2, bool toRight2)
 		{
 			var breakpointViewModel = new GroupWireViewModel();
 

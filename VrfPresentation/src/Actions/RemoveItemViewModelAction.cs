@@ -5,7 +5,7 @@ namespace Vrf.Presentation.Actions
 {
     internal sealed class RemoveItemViewModelAction : RemoveViewModelAction
     {
-        private System.Collections.Generic.List<IEndPoint<CommunicationViewModelBase, ItemViewModelBase>> _conections;
+        private System.Collections.Generic.List<IEndPoint<CommunicationViewModelBase, ItemViewModelBase>> _connections;
 
         public RemoveItemViewModelAction(SystemViewModelBase systemModel, IViewModelContainer viewModelContainer, ItemViewModelBase itemViewModel) : base(systemModel, viewModelContainer, itemViewModel)
         {
@@ -15,7 +15,7 @@ namespace Vrf.Presentation.Actions
         {
             // Copied to a list before DisconnectAll, so undo still holds the recorded links after
             // they are cut.
-            _conections = ElementViewModel.GetEndPoints<CommunicationViewModelBase>().ToList();
+            _connections = ElementViewModel.GetEndPoints<CommunicationViewModelBase>().ToList();
             ElementViewModel.DisconnectAll();
             base.InternalDo();
         }
@@ -25,7 +25,7 @@ namespace Vrf.Presentation.Actions
             // Mirrors InternalDo in reverse order: the unit returns to the layout first, then its
             // links.
             base.InternalUndo();
-            ElementViewModel.ConnectAll(_conections);
+            ElementViewModel.ConnectAll(_connections);
         }
 
         private new ItemViewModelBase ElementViewModel => (ItemViewModelBase)base.ElementViewModel;

@@ -118,7 +118,7 @@ namespace Vrf.Presentation.Resolvers
                 var communicationConnector = otherEndPoint as CommunicationConnectorViewModel;
                 if (communicationConnector != null)
                 {
-                    UpdateCommunicationConnetor(communicationConnector, unitViewModel);
+                    UpdateCommunicationConnector(communicationConnector, unitViewModel);
                     return true;
                 }
 
@@ -151,7 +151,7 @@ namespace Vrf.Presentation.Resolvers
             }
         }
 
-        private void UpdateCommunicationConnetor(Mounting.CommunicationConnectorViewModel communicationConnector, UnitViewModel unitViewModel)
+        private void UpdateCommunicationConnector(Mounting.CommunicationConnectorViewModel communicationConnector, UnitViewModel unitViewModel)
         {
             var insufficientLength = GetInsufficientLength(unitViewModel);
             var system = communicationConnector.System;

@@ -635,7 +635,7 @@ namespace Vrf.Presentation.ViewModels
 
                 indoorSystemPart.CreateDefaultWireGroup<Mounting.GroupWireViewModel, Mounting.IndoorViewModel>();
 
-                systemViewModel.RotateUnitsAcordingToAnchor();
+                systemViewModel.RotateUnitsAccordingToAnchor();
                 systemViewModel.ToWorld();
             }
         }
@@ -732,7 +732,7 @@ namespace Vrf.Presentation.ViewModels
             AllocateDownstream(systemViewModel, outdoorViewModel, null, startPoint.Value);
         }
 
-        private static void RotateUnitsAcordingToAnchor(this SystemViewModel systemViewModel)
+        private static void RotateUnitsAccordingToAnchor(this SystemViewModel systemViewModel)
         {
             foreach (Mounting.UnitViewModel unitViewModel in systemViewModel.ViewModels.OfType<Mounting.UnitViewModel>())
             {

@@ -124,7 +124,7 @@ namespace Vrf.Presentation.ViewModels
                     {
                         CreatePrincipleWiringTree(mountingSystem, principleSystem);
                         // Flags are captured right after the tree is built and before coordinates
-                        // are calculated, then written back by RestoreUnitsExtensionFalgs after
+                        // are calculated, then written back by RestoreUnitsExtensionFlags after
                         // layout.
                         unitsExtensionFlagsMapping = principleSystem.ViewModels.OfType<PrincipleUnitViewModel>().ToDictionary(unitViewModel => unitViewModel, unitViewModel => unitViewModel.ExtensionFlags);
                     }
@@ -145,7 +145,7 @@ namespace Vrf.Presentation.ViewModels
                     EmulateCrossSystemWireGroupConnectorsForPrintout(principleSystem, mountingSystem); // This is to compensate for the layed out coordinates of the wiring, because they are not restored back to their original initial position on the wire controller.
 
                 if (activeSchema == ActiveSchema.Wires)
-                    RestoreUnitsExtensionFalgs(principleSystem, unitsExtensionFlagsMapping); // This is to compensate for the unchecked RBS while converting them to Hybrid.
+                    RestoreUnitsExtensionFlags(principleSystem, unitsExtensionFlagsMapping); // This is to compensate for the unchecked RBS while converting them to Hybrid.
 
                 return principleSystem;
             }
@@ -219,7 +219,7 @@ namespace Vrf.Presentation.ViewModels
             return false;
         }
 
-        private static void RestoreUnitsExtensionFalgs(SystemViewModel principleSystem, Dictionary<Principle.UnitViewModel, ExtensionFlags> extensionFlagsMapping)
+        private static void RestoreUnitsExtensionFlags(SystemViewModel principleSystem, Dictionary<Principle.UnitViewModel, ExtensionFlags> extensionFlagsMapping)
         {
             // A null map means the wiring tree was not built, and nothing is restored. Single
             // throws unless each recorded unit is still in the system exactly once.

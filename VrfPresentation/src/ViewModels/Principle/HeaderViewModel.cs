@@ -60,9 +60,9 @@ namespace Vrf.Presentation.ViewModels.Principle
         /// <summary>
         /// Replaces the header by a branch at its place, as one undo step.
         /// </summary>
-        public PipeBranchViewModel ConverToBranch()
+        public PipeBranchViewModel ConvertToBranch()
         {
-            return System.RecordConvertHeaderToBrancAction(this);
+            return System.RecordConvertHeaderToBranchAction(this);
         }
 
         private Point GetArm(Size? arm)

@@ -258,7 +258,7 @@ namespace Vrf.Presentation.ViewModels.Principle
         private void ConvertHeaderToBranch(object parameter)
         {
             var headerModel = (HeaderViewModel)parameter;
-            headerModel.ConverToBranch();
+            headerModel.ConvertToBranch();
         }
 
         private bool CanConvertExtensionToSimpleBallValve(object param)
@@ -388,7 +388,7 @@ namespace Vrf.Presentation.ViewModels.Principle
             return action.Header;
         }
 
-        internal PipeBranchViewModel RecordConvertHeaderToBrancAction(HeaderViewModel headerModel)
+        internal PipeBranchViewModel RecordConvertHeaderToBranchAction(HeaderViewModel headerModel)
         {
             var action = new ConvertHeaderToBrancAction(this, headerModel);
             ActionManager.RecordAction(action);
