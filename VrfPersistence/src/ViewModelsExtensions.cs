@@ -448,8 +448,8 @@ namespace Vrf.Persistence
                     var action = new SplitCommunicationAction(systemViewModel, pipeViewModel, newPoint);
                     action.Do();
 
-                    TryAddPipeWithBallValves(pipeViewModelsQueue, (PipeViewModel)(object)action.FirstVisual);
-                    TryAddPipeWithBallValves(pipeViewModelsQueue, (PipeViewModel)(object)action.SecondVisual);
+                    TryAddPipeWithBallValves(pipeViewModelsQueue, (PipeViewModel)action.FirstVisual);
+                    TryAddPipeWithBallValves(pipeViewModelsQueue, (PipeViewModel)action.SecondVisual);
 
                     endPoint1 = action.FirstVisual.EndPoint2;
                     endPoint2 = action.SecondVisual.EndPoint1;
@@ -504,8 +504,8 @@ namespace Vrf.Persistence
                         newPoint);
                     action.Do();
 
-                    TryAddPipeWithBallValves(pipeViewModelsQueue, (MountingViewModel.PipeViewModel)(object)action.FirstVisual);
-                    TryAddPipeWithBallValves(pipeViewModelsQueue, (MountingViewModel.PipeViewModel)(object)action.SecondVisual);
+                    TryAddPipeWithBallValves(pipeViewModelsQueue, (MountingViewModel.PipeViewModel)action.FirstVisual);
+                    TryAddPipeWithBallValves(pipeViewModelsQueue, (MountingViewModel.PipeViewModel)action.SecondVisual);
 
                     endPoint1 = action.FirstVisual.EndPoint2;
                     endPoint2 = action.SecondVisual.EndPoint1;
@@ -669,7 +669,7 @@ namespace Vrf.Persistence
             if (endPoint.IsConnected) {
                 var unit = endPoint.Item as MountingViewModel.RotatableItemViewModel;
                 if (unit != null) {
-                    ((MountingViewModel.CommunicationPointViewModel)(object)endPoint.CommunicationPoint).Location = unit.Location;
+                    ((MountingViewModel.CommunicationPointViewModel)endPoint.CommunicationPoint).Location = unit.Location;
                 }
             }
         }
