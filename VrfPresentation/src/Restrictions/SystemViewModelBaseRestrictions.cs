@@ -156,10 +156,10 @@ namespace Vrf.Presentation.Restrictions
                 {
                     if (firstBranchAsItem == null)
                         return null;
-                    var tmpPipe = pipeAboveFirstBranch;
+                    var walkedPipe = pipeAboveFirstBranch;
                     // Takes the connected pipe other than the one just walked, so the walk does
                     // not turn back; an item with no other pipe ends the walk with null.
-                    pipeAboveFirstBranch = firstBranchAsItem.GetCommunications<IPipeViewModel>().FirstOrDefault(p => p != tmpPipe);
+                    pipeAboveFirstBranch = firstBranchAsItem.GetCommunications<IPipeViewModel>().FirstOrDefault(p => p != walkedPipe);
                 }
             }
             return null;
