@@ -182,7 +182,7 @@ namespace Vrf.Presentation.Presenters
                     systemViewModel.RecordConnectAction(solenoidViewModel, pipeViewModel.EndPoint1);
                     systemViewModel.RecordConnectAction(hrboxViewModel, pipeViewModel.EndPoint2);
 
-                    pipeViewModel.Model.LegacyModel.pipeLength = ExtraData.GetParam<float>(SimpleDataParams.dlXEJSA);
+                    pipeViewModel.Model.LegacyModel.pipeLength = ExtraData.GetParam<float>(SimpleDataParams.DefaultIncreasingPipeLengthToValveBox);
                 }
 
                 if (viewModel.System is SystemViewModel_Mouting)
@@ -190,7 +190,7 @@ namespace Vrf.Presentation.Presenters
                     // The new box sits past the last slot plus the parameter length, both divided
                     // by Scale. 100d keeps the division in floating point. For example, 4 slots,
                     // SlotWidth 50, Scale 2 and length 1.5 give 3·50/100/2 + 1.5/2 = 1.5.
-                    float length = ExtraData.GetParam<float>(SimpleDataParams.dlXEJSA);
+                    float length = ExtraData.GetParam<float>(SimpleDataParams.DefaultIncreasingPipeLengthToValveBox);
                     var systemViewModel = (SystemViewModel_Mouting)viewModel.System;
                     var solenoidViewModel = (SolenoidViewModel_Mouting)viewModel;
 
@@ -215,7 +215,7 @@ namespace Vrf.Presentation.Presenters
                     systemViewModel.RecordConnectAction(solenoidViewModel, pipeViewModel.EndPoint1);
                     systemViewModel.RecordConnectAction(hrboxViewModel, pipeViewModel.EndPoint2);
 
-                    pipeViewModel.Model.LegacyModel.pipeLength = ExtraData.GetParam<float>(SimpleDataParams.dlXEJSA);
+                    pipeViewModel.Model.LegacyModel.pipeLength = ExtraData.GetParam<float>(SimpleDataParams.DefaultIncreasingPipeLengthToValveBox);
                 }
                 // Both branches fall through to here, so each suspend is paired with this resume.
                 // A system of neither type records only suspend, resume and save.
@@ -228,7 +228,7 @@ namespace Vrf.Presentation.Presenters
         /// <summary>
         /// Same sequence as IncreasHRBoxWithHRBox, but the far end is a header: a HeaderViewModel
         /// in the principle view and an increasing PipeBranchViewModel in the mounting view. The
-        /// pipe length comes from dlZNTJSA. In the principle view the pipe start uses
+        /// pipe length comes from DefaultIncreasingPipeLengthToHeader. In the principle view the pipe start uses
         /// IndoorConnectionsCount rather than SlotsQty.
         /// </summary>
         static void IncreaseHRBoxWithHeader(SystemElementViewModel viewModel)
@@ -264,12 +264,12 @@ namespace Vrf.Presentation.Presenters
                     systemViewModel.RecordConnectAction(solenoidViewModel, pipeViewModel.EndPoint1);
                     systemViewModel.RecordConnectAction(headerViewModel, pipeViewModel.EndPoint2);
 
-                    pipeViewModel.Model.LegacyModel.pipeLength = ExtraData.GetParam<float>(SimpleDataParams.dlZNTJSA);
+                    pipeViewModel.Model.LegacyModel.pipeLength = ExtraData.GetParam<float>(SimpleDataParams.DefaultIncreasingPipeLengthToHeader);
                 }
 
                 if (viewModel.System is SystemViewModel_Mouting)
                 {
-                    float length = ExtraData.GetParam<float>(SimpleDataParams.dlZNTJSA);
+                    float length = ExtraData.GetParam<float>(SimpleDataParams.DefaultIncreasingPipeLengthToHeader);
                     var systemViewModel = (SystemViewModel_Mouting)viewModel.System;
                     var solenoidViewModel = (SolenoidViewModel_Mouting)viewModel;
 

@@ -372,8 +372,8 @@ namespace Vrf.Core
                                                                                                                                                                         new WeightingFactor{FactorWeightName = FactorWeightName.C, FactorValue = 25},
                                                                                                                                                                         new WeightingFactor{FactorWeightName = FactorWeightName.D, FactorValue = 25}}));
             // 1.5 m, the length the valve box add-item presenter works its example with.
-            _simpleDataCollection.Add(SimpleDataParams.dlXEJSA, new ExtraDataValueTreeNode<object, float>(1.5f));
-            _simpleDataCollection.Add(SimpleDataParams.dlZNTJSA, new ExtraDataValueTreeNode<object, float>(1.5f));
+            _simpleDataCollection.Add(SimpleDataParams.DefaultIncreasingPipeLengthToValveBox, new ExtraDataValueTreeNode<object, float>(1.5f));
+            _simpleDataCollection.Add(SimpleDataParams.DefaultIncreasingPipeLengthToHeader, new ExtraDataValueTreeNode<object, float>(1.5f));
         }
 
         /// <summary>

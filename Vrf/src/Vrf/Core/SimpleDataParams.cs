@@ -122,11 +122,11 @@ namespace Vrf.Core
         /// <summary>
         /// Default length of the increasing pipe from a valve box to an added valve box.
         /// </summary>
-        dlXEJSA,
+        DefaultIncreasingPipeLengthToValveBox,
 
         /// <summary>
         /// Default length of the increasing pipe from a valve box to an added header.
         /// </summary>
-        dlZNTJSA
+        DefaultIncreasingPipeLengthToHeader
     }
 }
