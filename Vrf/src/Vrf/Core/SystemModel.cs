@@ -2014,19 +2014,19 @@ namespace Vrf.Core
         /// </summary>
         private Validator ValidateDesignConditionsForSCOP_SEER()
         {
-            MinMaxValuePair<int> romA = ExtraData.GetParam<MinMaxValuePair<int>>(SimpleDataParams.SummerAmbientTemperatureRangeForSEER);
+            MinMaxValuePair<int> summerAmbientTemperatureRange = ExtraData.GetParam<MinMaxValuePair<int>>(SimpleDataParams.SummerAmbientTemperatureRangeForSEER);
             if (Legacy.SCOPCalculations.CanExecute(this.LegacyModel))
             {
-                if (LegacyModel.designConditions.cooling.outdoorDryBulb < romA.Min || LegacyModel.designConditions.cooling.outdoorDryBulb > romA.Max)
+                if (LegacyModel.designConditions.cooling.outdoorDryBulb < summerAmbientTemperatureRange.Min || LegacyModel.designConditions.cooling.outdoorDryBulb > summerAmbientTemperatureRange.Max)
                 {
                     LegacyModel.AddWarning(TWarningLevels.Warning, 1682, false);
                 }
             }
 
-            MinMaxValuePair<int> romC = ExtraData.GetParam<MinMaxValuePair<int>>(SimpleDataParams.WinterAmbientTemperatureRangeForSCOP);
+            MinMaxValuePair<int> winterAmbientTemperatureRange = ExtraData.GetParam<MinMaxValuePair<int>>(SimpleDataParams.WinterAmbientTemperatureRangeForSCOP);
             if (Legacy.SCOPCalculations.CanExecute(this.LegacyModel))
             {
-                if (LegacyModel.designConditions.heating.outdoorWetBulb < romC.Min || LegacyModel.designConditions.heating.outdoorWetBulb > romC.Max)
+                if (LegacyModel.designConditions.heating.outdoorWetBulb < winterAmbientTemperatureRange.Min || LegacyModel.designConditions.heating.outdoorWetBulb > winterAmbientTemperatureRange.Max)
                 {
                     LegacyModel.AddWarning(TWarningLevels.Warning, 1683, false);
                 }

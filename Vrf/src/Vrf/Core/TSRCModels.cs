@@ -481,9 +481,9 @@ namespace Vrf.Core
                 {
                     // Copies give the lambdas fixed values instead of the out parameters, which
                     // lambdas cannot capture.
-                    int tmpValidTypelId = validTypeId;
+                    int tmpValidTypeId = validTypeId;
                     int tmpValidModelId = validModelId;
-                    bool specialWirelExist = rowSet.Where(r => r.TypeId == tmpValidTypelId && r.ModelId == tmpValidModelId).Any(r => r.IsSpecialisedWireless == currentSpecialisedWireless);
+                    bool specialWirelExist = rowSet.Where(r => r.TypeId == tmpValidTypeId && r.ModelId == tmpValidModelId).Any(r => r.IsSpecialisedWireless == currentSpecialisedWireless);
                     if (specialWirelExist)
                     {
                         return true;
@@ -500,9 +500,9 @@ namespace Vrf.Core
                     // exists.
                     validModelId = GetDefaultModelIdByType(validTypeId, indoor, forMain);
 
-                    int tmpValidTypelId = validTypeId;
+                    int tmpValidTypeId = validTypeId;
                     int tmpValidModelId = validModelId;
-                    specialisedWireless = rowSet.Where(r => r.TypeId == tmpValidTypelId && r.ModelId == tmpValidModelId && r.IsDefaultChoiceSpecialisedWireless).Any(r => r.IsSpecialisedWireless);
+                    specialisedWireless = rowSet.Where(r => r.TypeId == tmpValidTypeId && r.ModelId == tmpValidModelId && r.IsDefaultChoiceSpecialisedWireless).Any(r => r.IsSpecialisedWireless);
                     return false;
                 }
             }
@@ -510,9 +510,9 @@ namespace Vrf.Core
             {
                 validTypeId = GetDefaultTypeId(indoor.Data.RCModelSetId, forMain);
                 validModelId = GetDefaultModelIdByType(validTypeId, indoor, forMain);
-                int tmpValidTypelId = validTypeId;
+                int tmpValidTypeId = validTypeId;
                 int tmpValidModelId = validModelId;
-                specialisedWireless = rowSet.Where(r => r.TypeId == tmpValidTypelId && r.ModelId == tmpValidModelId && r.IsDefaultChoiceSpecialisedWireless).Any(r => r.IsSpecialisedWireless);
+                specialisedWireless = rowSet.Where(r => r.TypeId == tmpValidTypeId && r.ModelId == tmpValidModelId && r.IsDefaultChoiceSpecialisedWireless).Any(r => r.IsSpecialisedWireless);
                 return false;
             }
         }

@@ -259,8 +259,8 @@ namespace Vrf.Core
             {
                 yield return con.Communication;
 
-                VrfItemModel otherGroupWire = con.OppositeConnection.Item;
-                con = otherGroupWire != null ? otherGroupWire.GetConnections<GroupWireModel>().FirstOrDefault(c => c != con.OppositeConnection && c != connection) : null;
+                VrfItemModel oppositeItem = con.OppositeConnection.Item;
+                con = oppositeItem != null ? oppositeItem.GetConnections<GroupWireModel>().FirstOrDefault(c => c != con.OppositeConnection && c != connection) : null;
             }
         }
         #endregion Methods
