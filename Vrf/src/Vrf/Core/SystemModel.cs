@@ -11,6 +11,7 @@ namespace Vrf.Core
     using LanriDor.Classes;
     using LanriDor.Components;
     using Vrf.Core.Legacy;
+    using Vrf.Core.Localization;
     /// <summary>
     /// Typed view over a TSystem. Each element type has its own list, and most legacy lists are
     /// rebuilt from these typed lists on every PerformCalculations.
@@ -1520,12 +1521,12 @@ namespace Vrf.Core
             {
                 if (enumerator.MoveNext())
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1507, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.DistanceBetweenWireBranchesShouldBeMoreThanMeter, false);
                     do
                     {
                         Pair<WireBranchModel> pair = enumerator.Current;
-                        VrfWarnings.AddWarning(pair.First, 1507);
-                        VrfWarnings.AddWarning(pair.Second, 1507);
+                        VrfWarnings.AddWarning(pair.First, LocalizationTextId.DistanceBetweenWireBranchesShouldBeMoreThanMeter);
+                        VrfWarnings.AddWarning(pair.Second, LocalizationTextId.DistanceBetweenWireBranchesShouldBeMoreThanMeter);
                     } while (enumerator.MoveNext());
                 }
             }
@@ -1874,13 +1875,13 @@ namespace Vrf.Core
             {
                 if (!indoorModel.HasGroup && indoorModel.MainController == TControllerTypes.none && indoorModel.SubController != TControllerTypes.none)
                 {
-                    VrfWarnings.AddWarning(indoorModel, 1567);
+                    VrfWarnings.AddWarning(indoorModel, LocalizationTextId.SubControllerWithoutMainController);
                     shouldWarn = true;
                 }
             }
             if (shouldWarn)
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1567, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SubControllerWithoutMainController, false);
             }
         }
         /// <summary>
@@ -1910,21 +1911,21 @@ namespace Vrf.Core
                 // system warning.
                 if (wireGroupModel.Count > 8)
                 {
-                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, 965));
-                    indoors.ForEach(item => VrfWarnings.AddWarning(item, 965));
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 958, wireGroupModel.Id.ToString(), 8.ToString());
+                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, LocalizationTextId.GroupWarnings.Local.ItemsOverLimit));
+                    indoors.ForEach(item => VrfWarnings.AddWarning(item, LocalizationTextId.GroupWarnings.Local.ItemsOverLimit));
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GroupWarnings.Global.ItemsOverLimit, wireGroupModel.Id.ToString(), 8.ToString());
                 }
                 int numberOfMainControllers = wireGroupModel.Items.Count(item => item.MainController != TControllerTypes.none);
                 if (numberOfMainControllers == 0 && !HasCentralController)
                 {
-                    indoors.ForEach(item => VrfWarnings.AddWarning(item, 1570));
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1569, wireGroupModel.Id.ToString());
+                    indoors.ForEach(item => VrfWarnings.AddWarning(item, LocalizationTextId.GroupWarnings.Local.ControlGroupHasNoMainController));
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GroupWarnings.Global.ControlGroupHasNoMainController, wireGroupModel.Id.ToString());
                 }
                 if (numberOfMainControllers > 1)
                 {
-                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, 966));
-                    indoors.ForEach(item => VrfWarnings.AddWarning(item, 966));
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 959, wireGroupModel.Id.ToString());
+                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, LocalizationTextId.GroupWarnings.Local.MainControllersOverLimit));
+                    indoors.ForEach(item => VrfWarnings.AddWarning(item, LocalizationTextId.GroupWarnings.Local.MainControllersOverLimit));
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GroupWarnings.Global.MainControllersOverLimit, wireGroupModel.Id.ToString());
                 }
                 int totalControllers = numberOfMainControllers + wireGroupModel.Items.Count(item => item.SubController != TControllerTypes.none);
                 // && binds tighter than ||, so more than 2 controllers always warns, while having
@@ -1932,9 +1933,9 @@ namespace Vrf.Core
                 // controllers give 3 and warn.
                 if (totalControllers < 1 && !HasCentralController || totalControllers > 2)
                 {
-                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, 967));
-                    indoors.ForEach(item => VrfWarnings.AddWarning(item, 967));
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 960, wireGroupModel.Id.ToString());
+                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, LocalizationTextId.GroupWarnings.Local.ControllersOverLimit));
+                    indoors.ForEach(item => VrfWarnings.AddWarning(item, LocalizationTextId.GroupWarnings.Local.ControllersOverLimit));
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GroupWarnings.Global.ControllersOverLimit, wireGroupModel.Id.ToString());
                 }
             }
         }
@@ -1958,8 +1959,8 @@ namespace Vrf.Core
                 int numberOfMainControllers = wireGroupModel.Items.Count(item => item.MainController != TControllerTypes.none);
                 if (numberOfMainControllers == 0 && !system.HasCentralController)
                 {
-                    indoors.ForEach(item => VrfWarnings.AddWarning(item, 1570));
-                    system.LegacyModel.AddWarning(TWarningLevels.Warning, 1569, wireGroupModel.Id.ToString());
+                    indoors.ForEach(item => VrfWarnings.AddWarning(item, LocalizationTextId.GroupWarnings.Local.ControlGroupHasNoMainController));
+                    system.LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GroupWarnings.Global.ControlGroupHasNoMainController, wireGroupModel.Id.ToString());
                 }
                 else
                 {
@@ -1969,9 +1970,9 @@ namespace Vrf.Core
                 int totalControllers = numberOfMainControllers + wireGroupModel.Items.Count(item => item.SubController != TControllerTypes.none);
                 if (totalControllers < 1 && !system.HasCentralController || totalControllers > 2)
                 {
-                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, 967));
-                    indoors.ForEach(item => VrfWarnings.AddWarning(item, 967));
-                    system.LegacyModel.AddWarning(TWarningLevels.Warning, 960, wireGroupModel.Id.ToString());
+                    wires.ForEach(wire => VrfWarnings.AddWarning(wire, LocalizationTextId.GroupWarnings.Local.ControllersOverLimit));
+                    indoors.ForEach(item => VrfWarnings.AddWarning(item, LocalizationTextId.GroupWarnings.Local.ControllersOverLimit));
+                    system.LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GroupWarnings.Global.ControllersOverLimit, wireGroupModel.Id.ToString());
                 }
                 else
                 {
@@ -2002,7 +2003,7 @@ namespace Vrf.Core
                 if (MathUtils.Equals(CoolingContemporaryRatio, 100f) ||
                     MathUtils.Equals(HeatingContemporaryRatio, 100f))
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1669, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SimultaneousCoolingOrHeatingRatioHas100Persent, false);
                 }
             }
             return ValidateDesignConditionsForSCOP_SEER;
@@ -2019,7 +2020,7 @@ namespace Vrf.Core
             {
                 if (LegacyModel.designConditions.cooling.outdoorDryBulb < summerAmbientTemperatureRange.Min || LegacyModel.designConditions.cooling.outdoorDryBulb > summerAmbientTemperatureRange.Max)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1682, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SummerAmbientTemperatureIsOutOfRangeForSEER, false);
                 }
             }
 
@@ -2028,7 +2029,7 @@ namespace Vrf.Core
             {
                 if (LegacyModel.designConditions.heating.outdoorWetBulb < winterAmbientTemperatureRange.Min || LegacyModel.designConditions.heating.outdoorWetBulb > winterAmbientTemperatureRange.Max)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1683, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.WinterAmbientTemperatureIsOutOfRangeForSEER, false);
                 }
             }
             return ValidateIndoorsSensible;
@@ -2052,7 +2053,7 @@ namespace Vrf.Core
             }
             if (shouldWarn)
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1709, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SomeItemsSensibleCapacityWarning, false);
             }
             return ValidateFromerModels;
         }
@@ -2072,7 +2073,7 @@ namespace Vrf.Core
                     foundFormerModels.Add(item.Count() > 1 ? string.Format("{0} x {1}", item.Key, item.Count()) : string.Format("{0}", item.Key));
                 }
                 string models = string.Join(", ", foundFormerModels.ToArray());
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1627, models);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SystemContainsFormerModels, models);
             }
             return ValidateLimitDensity;
         }
@@ -2161,7 +2162,7 @@ namespace Vrf.Core
                 bool containsModelFromDifferentDivision = Indoors.Any(indoor => dataOfFirstIndoor.division.id != indoor.Data.division.id);
                 if (containsModelFromDifferentDivision)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1661, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.MixOfIndoorUnitsInSplit, false);
                 }
             }
             return ValidatePreliminaryAhukitsCalculationsInSplit;
@@ -2170,7 +2171,7 @@ namespace Vrf.Core
         {
             if (HasAHUs())
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1737, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.PreliminaryCapacityCalculationsPerformed, false);
             }
             return ValidatePACiIndoorUnitsRoom;
         }
@@ -2185,7 +2186,7 @@ namespace Vrf.Core
                 bool isRoomMatchAllOfIndoors = Indoors.Any(indoor => !ReferenceEquals(roomOfFirstIndoor, indoor.RoomInfo));
                 if (isRoomMatchAllOfIndoors)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1726, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.AllPACiIndoorUnitMustShareTheSameRoom, false);
                 }
             }
             return UpdateCommonAhuWarnings;
@@ -2211,10 +2212,10 @@ namespace Vrf.Core
                     });
                     if (!query.Any())
                     {
-                        string message = TSApplication.Instance.translateString(1455);
-                        string action = TSApplication.Instance.translateString(1141);
+                        string message = TSApplication.Instance.translateString(LocalizationTextId.Mf2HighCopOutdoorSeriesCombinationInvalid);
+                        string action = TSApplication.Instance.translateString(LocalizationTextId.PleaseHoverForDetails);
                         StringBuilder predefinedCombinationsBuilder = new StringBuilder();
-                        predefinedCombinationsBuilder.AppendLine(TSApplication.Instance.translateString(1152));
+                        predefinedCombinationsBuilder.AppendLine(TSApplication.Instance.translateString(LocalizationTextId.FollowingCombinationsAreAllowed));
                         foreach (TSOUCombination outdoorCombination in foundOutdoorCombinations)
                         {
                             string outdoors = string.Join(", ", outdoorCombination.OUModel.Select(m => m).Where(m => !string.IsNullOrEmpty(m)).ToArray());
@@ -2232,11 +2233,11 @@ namespace Vrf.Core
             {
                 if (HasAHUs())
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1033, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.AhuDisallowedWithCurrentOutdoorSeries, false);
                 }
                 if (HasWhe())
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1038, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.WheDisallowedWithCurrentOutdoorSeries, false);
                 }
             }
             return UpdateCommonAhuWarnings;
@@ -2287,7 +2288,7 @@ namespace Vrf.Core
                     }
                     if (!isSizeWrongCase)
                     {
-                        LegacyModel.AddWarning(TWarningLevels.Warning, 1741, false);
+                        LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.GHPFutureExtensionNotPossible, false);
                     }
                 }
             }
@@ -2306,13 +2307,13 @@ namespace Vrf.Core
                 {
                     if (indoorModel.LegacyModel.NominalCooling > 16)
                     {
-                        VrfWarnings.AddWarning(indoorModel, 1138);
+                        VrfWarnings.AddWarning(indoorModel, LocalizationTextId.IndoorCapacityShouldBeLowerThan16Kw);
                         isIndoorCapacityError = true;
                     }
                 }
                 if (isIndoorCapacityError)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1139, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.MaximumIndoorsCapacityLimitedTo16Kw, false);
                 }
             }
             return ValidateDifferenceOfPrincipleIndoorsHeightAfterLastBranch;
@@ -2341,14 +2342,14 @@ namespace Vrf.Core
                             shouldShowWarning = true;
                             foreach (IndoorModel indoorModel in indoorModels)
                             {
-                                VrfWarnings.AddWarning(indoorModel, 1157);
+                                VrfWarnings.AddWarning(indoorModel, LocalizationTextId.HeightDifferenceBetweenIndoorsAfterFinalBranchPrinciple);
                             }
                         }
                     }
                 }
                 if (shouldShowWarning)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1157, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.HeightDifferenceBetweenIndoorsAfterFinalBranchPrinciple, false);
                 }
             }
             return ValidateDifferenceOfMountingIndoorsHeightAfterLastBranch;
@@ -2410,15 +2411,15 @@ namespace Vrf.Core
                                         double elevationBottomDifference = maxIndoorElevation - indoorBranchElevation;
                                         if (elevationBottomDifference < elevationTopDifference * 2)
                                         {
-                                            VrfWarnings.AddWarning(indoorModel, 1135);
-                                            VrfWarnings.AddWarning(indoor, 1135);
+                                            VrfWarnings.AddWarning(indoorModel, LocalizationTextId.HeightDifferenceBetweenUpperAndLowerUnitAfterFinalBranchOutOfRange);
+                                            VrfWarnings.AddWarning(indoor, LocalizationTextId.HeightDifferenceBetweenUpperAndLowerUnitAfterFinalBranchOutOfRange);
                                             shouldShowWarning = true;
                                         }
                                     }
                                     else
                                     {
-                                        VrfWarnings.AddWarning(indoorModel, 1135);
-                                        VrfWarnings.AddWarning(indoor, 1135);
+                                        VrfWarnings.AddWarning(indoorModel, LocalizationTextId.HeightDifferenceBetweenUpperAndLowerUnitAfterFinalBranchOutOfRange);
+                                        VrfWarnings.AddWarning(indoor, LocalizationTextId.HeightDifferenceBetweenUpperAndLowerUnitAfterFinalBranchOutOfRange);
                                         shouldShowWarning = true;
                                     }
                                 }
@@ -2428,7 +2429,7 @@ namespace Vrf.Core
                 }
                 if (shouldShowWarning)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1135, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.HeightDifferenceBetweenUpperAndLowerUnitAfterFinalBranchOutOfRange, false);
                 }
             }
             return GhpController;
@@ -2459,7 +2460,7 @@ namespace Vrf.Core
             {
                 if (Indoors.All(indoorModel => indoorModel.IsAhuUnit) && !IsAllAhuUnitsInOneGroup())
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1054, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.AhuNotInSameControlGroup, false);
                 }
             }
             return Ecoi6NAhu_CheckMixedOperation;
@@ -2468,7 +2469,7 @@ namespace Vrf.Core
         {
             if (Indoors.Any(indoor => !indoor.IsAhuUnit))
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1055, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.MixedOperatioWithAhuInEcoiDisallowed, false);
             }
             return Ecoi6NAhu_CheckMultipleAhuUnits;
         }
@@ -2477,7 +2478,7 @@ namespace Vrf.Core
             int ahuCount = Indoors.Count(indoor => indoor.IsAhuUnit);
             if (ahuCount > 1)
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1160, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.CannotUseMultipleAhuUnits, false);
             }
             return UpdateCommonAhuWarnings;
         }
@@ -2485,7 +2486,7 @@ namespace Vrf.Core
         {
             if (Outdoors.Count > 1)
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1037, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.WheAllowedIn2WaySingleOutdoorSystem, false);
             }
             CheckIndoorsToOutdoorsCombination(enums.IndoorOutdoorCombinationSides.ECOiToWHE);
             return Ecoi6NWhe_CheckMixedOperation;
@@ -2494,7 +2495,7 @@ namespace Vrf.Core
         {
             if (Indoors.Any(indoor => !indoor.IsWheUnit))
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1021, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.MixedOperatioWithWheInEcoiDisallowed, false);
             }
             // AHU steps are skipped on this path.
             return CheckWaterOutletTemperatures;
@@ -2553,15 +2554,15 @@ namespace Vrf.Core
             if (combinations.Any())
             {
                 StringBuilder predefinedCombinationsBuilder = new StringBuilder();
-                predefinedCombinationsBuilder.AppendLine(TSApplication.Instance.translateString(1152));
+                predefinedCombinationsBuilder.AppendLine(TSApplication.Instance.translateString(LocalizationTextId.FollowingCombinationsAreAllowed));
                 foreach (IndoorToOutdoorCombinations combination in combinations)
                 {
                     string outdoors = string.Join(", ", combination.OutdoorSideCombination.ToArray());
                     string indoors = string.Join(", ", combination.IndoorSideCombination.ToArray());
                     predefinedCombinationsBuilder.AppendLine(string.Format("{0} - {1}", outdoors, indoors));
                 }
-                string message = TSApplication.Instance.translateString(combinationSides == enums.IndoorOutdoorCombinationSides.ECOiToAHU ? 1032 : 1042);
-                string action = TSApplication.Instance.translateString(1141);
+                string message = TSApplication.Instance.translateString(combinationSides == enums.IndoorOutdoorCombinationSides.ECOiToAHU ? LocalizationTextId.FollowingOutdoorsCombinationDisallowedWhenAhu : LocalizationTextId.FollowingOutdoorsCombinationDisallowedWhenWhe);
+                string action = TSApplication.Instance.translateString(LocalizationTextId.PleaseHoverForDetails);
                 LegacyModel.AddWarning(TWarningLevels.Warning, message, predefinedCombinationsBuilder.ToString(), action);
             }
         }
@@ -2614,11 +2615,11 @@ namespace Vrf.Core
                 {
                     if (SplitSystem)
                     {
-                        LegacyModel.AddWarning(TWarningLevels.Warning, 1727, false);
+                        LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SomePACiAHUkitParametersIncorrect, false);
                     }
                     else
                     {
-                        LegacyModel.AddWarning(TWarningLevels.Warning, 1020, true);
+                        LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.AhuCalculationsFailed, true);
                     }
                 }
             }
@@ -2651,7 +2652,7 @@ namespace Vrf.Core
                 double total = Indoors.Where(IsIndoorWithRoomAir).Sum(indoorModel => indoorModel.LegacyModel.NominalCooling);
                 if (total <= 16)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1058, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.TotalNominalCapicityLessThan16Kw, false);
                 }
             }
             return GhpAhu_CheckMultipleAhuKitsInSingleAhuUnit;
@@ -2660,7 +2661,7 @@ namespace Vrf.Core
         {
             if (Indoors.Any(indoor => indoor.IsAhuUnit && indoor.HasMultipleAhuKits))
                 {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1161, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.CannotUseMultipleAhuKitsInAhuUnit, false);
             }
             return UpdateCommonAhuWarnings;
         }
@@ -2671,13 +2672,13 @@ namespace Vrf.Core
             {
                 if (indoorModel.UseDefaultPowerParameters)
                 {
-                    VrfWarnings.AddWarning(indoorModel, 1142);
+                    VrfWarnings.AddWarning(indoorModel, LocalizationTextId.DefaultPowerParametersAreUsed);
                     shouldShowWarning = true;
                 }
             }
             if (shouldShowWarning)
             {
-                LegacyModel.AddWarning(TWarningLevels.Warning, 1142, false);
+                LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.DefaultPowerParametersAreUsed, false);
             }
             return CheckWaterOutletTemperatures;
         }
@@ -2689,16 +2690,16 @@ namespace Vrf.Core
             {
                 if (Indoors.Any(indoorModel => indoorModel.IsWheUnit && (IsValueNotInRange(indoorModel.CoolingWaterOutletTemperature, data.CoolingLowerLimit, data.CoolingUpperLimit) || IsValueNotInRange(indoorModel.HeatingWaterOutletTemperature, data.HeatingLowerLimit, data.HeatingUpperLimit))))
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1053, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.WaterOutletTemperaturesIsOutOfRange, false);
                     foreach (IndoorModel indoorModel in Indoors.Where(indoor => indoor.IsWheUnit))
                     {
                         if (IsValueNotInRange(indoorModel.CoolingWaterOutletTemperature, data.CoolingLowerLimit, data.CoolingUpperLimit))
                         {
-                            VrfWarnings.AddWarning(indoorModel, 1043);
+                            VrfWarnings.AddWarning(indoorModel, LocalizationTextId.CoolingWaterOutletTemperaturesIsOutOfRange);
                         }
                         if (IsValueNotInRange(indoorModel.HeatingWaterOutletTemperature, data.HeatingLowerLimit, data.HeatingUpperLimit))
                         {
-                            VrfWarnings.AddWarning(indoorModel, 1064);
+                            VrfWarnings.AddWarning(indoorModel, LocalizationTextId.HeatingWaterOutletTemperaturesIsOutOfRange);
                         }
                     }
                 }
@@ -2711,11 +2712,11 @@ namespace Vrf.Core
             {
                 if (Outdoors.Count > 1)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1035, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.AhuInGhpCanBeCombinedOnlyWith2WaySingleOutdoor, false);
                 }
                 if (ThreePipe)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1150, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.CannotUseAhuKitIn3PipeSystem, false);
                 }
             }
             return GhpWheCheck2WaySingleOutdoorAndTreePipe;
@@ -2726,11 +2727,11 @@ namespace Vrf.Core
             {
                 if (Outdoors.Count > 1)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1037, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.WheAllowedIn2WaySingleOutdoorSystem, false);
                 }
                 if (ThreePipe)
                 {
-                    LegacyModel.AddWarning(TWarningLevels.Warning, 1151, false);
+                    LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.CannotUseWheIn3PipeSystem, false);
                 }
             }
             return null;
@@ -2809,8 +2810,8 @@ namespace Vrf.Core
                     double length = GetPipeLength(outgoingPipe);
                     if (length > maxPipeLength)
                     {
-                        VrfWarnings.AddWarning(extensionBallValveModel, 1767);
-                        LegacyModel.AddWarning(TWarningLevels.Warning, 1767, true);
+                        VrfWarnings.AddWarning(extensionBallValveModel, LocalizationTextId.DistanceBetweenDistributionPointAndExtensionBallValveShouldBeLessThen);
+                        LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.DistanceBetweenDistributionPointAndExtensionBallValveShouldBeLessThen, true);
                     }
                 }
             }

@@ -3,6 +3,7 @@ namespace Vrf.Core
     using System.Collections.Generic;
     using System.Linq;
     using LanriDor;
+    using Vrf.Core.Localization;
 
     /// <summary>
     /// Remote sensor catalogue entry; Priority ranks which sensors a controller row permits.
@@ -26,7 +27,7 @@ namespace Vrf.Core
             if (this.IsFormer)
             {
                 // Former models get a translated suffix appended to the translated name.
-                return string.Format("{0} {1}", TSApplication.Instance.translator.getString(this.NameTranslationId), TSApplication.Instance.translateString(1626));
+                return string.Format("{0} {1}", TSApplication.Instance.translator.getString(this.NameTranslationId), TSApplication.Instance.translateString(LocalizationTextId.FormerModel));
             }
 
             return TSApplication.Instance.translator.getString(this.NameTranslationId);
