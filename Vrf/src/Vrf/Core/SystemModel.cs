@@ -658,7 +658,7 @@ namespace Vrf.Core
             }
             LegacyModel.OilPipeLength = GetOilPipeLength(false);
             LegacyModel.ControlWiresLength = GetControlWiresLength();
-            LegacyModel.GroupWiresLength = GetGrouplWiresLength();
+            LegacyModel.GroupWiresLength = GetGroupWiresLength();
             ValidateWires();
             // A wire group counts as uncontrolled only if none of its members has a main
             // controller; then all its members are counted. Ungrouped indoors count one by one.
@@ -960,7 +960,7 @@ namespace Vrf.Core
             }
             return null;
         }
-        private double? GetGrouplWiresLength()
+        private double? GetGroupWiresLength()
         {
             if (GroupWires.Any())
             {
@@ -2704,9 +2704,9 @@ namespace Vrf.Core
                     }
                 }
             }
-            return GhpAhuCheck2WaySingleOutdoorAndTreePipe;
+            return GhpAhuCheck2WaySingleOutdoorAndThreePipe;
         }
-        private Validator GhpAhuCheck2WaySingleOutdoorAndTreePipe()
+        private Validator GhpAhuCheck2WaySingleOutdoorAndThreePipe()
         {
             if (SystemModelExtensions.IsGhp(this) && HasAHUs())
             {
@@ -2719,9 +2719,9 @@ namespace Vrf.Core
                     LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.CannotUseAhuKitIn3PipeSystem, false);
                 }
             }
-            return GhpWheCheck2WaySingleOutdoorAndTreePipe;
+            return GhpWheCheck2WaySingleOutdoorAndThreePipe;
         }
-        private Validator GhpWheCheck2WaySingleOutdoorAndTreePipe()
+        private Validator GhpWheCheck2WaySingleOutdoorAndThreePipe()
         {
             if (SystemModelExtensions.IsGhp(this) && HasWhe())
             {

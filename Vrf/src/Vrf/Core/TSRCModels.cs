@@ -484,8 +484,8 @@ namespace Vrf.Core
                     // lambdas cannot capture.
                     int tmpValidTypeId = validTypeId;
                     int tmpValidModelId = validModelId;
-                    bool specialWirelExist = rowSet.Where(r => r.TypeId == tmpValidTypeId && r.ModelId == tmpValidModelId).Any(r => r.IsSpecialisedWireless == currentSpecialisedWireless);
-                    if (specialWirelExist)
+                    bool specialisedWirelessExists = rowSet.Where(r => r.TypeId == tmpValidTypeId && r.ModelId == tmpValidModelId).Any(r => r.IsSpecialisedWireless == currentSpecialisedWireless);
+                    if (specialisedWirelessExists)
                     {
                         return true;
                     }

@@ -118,7 +118,7 @@ namespace Vrf.Core.Legacy
             var coolingResidentialZoneExtrapolatedCapacity = totalCoolingRatios * 350;
 
             var totalHeatingRatios = indoorUnits.Sum(indoor => indoor.distributedHeating);
-            var heatingResidentialZoneExctrapolatedCapacity = totalHeatingRatios * 1400;
+            var heatingResidentialZoneExtrapolatedCapacity = totalHeatingRatios * 1400;
 
             // Each stratification coefficient adds a fixed energy term to the annual input, so
             // more units lower SEER below the on-mode value _SEERon. The heating part-load
@@ -132,8 +132,8 @@ namespace Vrf.Core.Legacy
 
             // The cooling output and heating part-load terms are multiplied by 0 and have no
             // effect on SCOP.
-            scop = heatingResidentialZoneExctrapolatedCapacity /
-                   (heatingResidentialZoneExctrapolatedCapacity / _SCOPon +
+            scop = heatingResidentialZoneExtrapolatedCapacity /
+                   (heatingResidentialZoneExtrapolatedCapacity / _SCOPon +
                     179 * averageStratificationHeatingOutputCoefficient +
                     0 * averageStratificationCoolingOutputCoefficient +
                     179 * averageStratificationCoolingPartLoadCoefficient +

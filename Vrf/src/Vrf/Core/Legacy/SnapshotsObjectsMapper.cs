@@ -22,24 +22,24 @@ namespace Vrf.Core.Legacy
         /// </summary>
         public T FindOppositeMappedObject(T mappedObject)
         {
-            T mappedObjectOppisite = default(T);
+            T oppositeMappedObject = default(T);
 
             if(_mappedObjectsCollection.ContainsKey(mappedObject))
             {
-                mappedObjectOppisite = _mappedObjectsCollection[mappedObject];
+                oppositeMappedObject = _mappedObjectsCollection[mappedObject];
             }
             else if(_mappedObjectsCollection.ContainsValue(mappedObject))
             {
                 var mappedObjectsPair =
                     _mappedObjectsCollection.FirstOrDefault(
-                        mappedObjectsPair1 => object.ReferenceEquals(mappedObjectsPair1.Value, mappedObject));
+                        pair => object.ReferenceEquals(pair.Value, mappedObject));
                 if(!object.ReferenceEquals(mappedObjectsPair.Key, null))
                 {
-                    mappedObjectOppisite = mappedObjectsPair.Key;
+                    oppositeMappedObject = mappedObjectsPair.Key;
                 }
             }
 
-            return mappedObjectOppisite;
+            return oppositeMappedObject;
         }
 
         public Dictionary<T, T> MappedObjectsCollection
