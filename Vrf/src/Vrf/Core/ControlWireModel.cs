@@ -15,8 +15,7 @@ namespace Vrf.Core
         /// </summary>
         public ControlWireModel Clone()
         {
-            var clone = new ControlWireModel {Length = Length};
-            return clone;
+            return new ControlWireModel {Length = Length};
         }
 
         object ICloneable.Clone()

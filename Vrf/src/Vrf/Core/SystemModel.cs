@@ -2842,8 +2842,7 @@ namespace Vrf.Core
         private static double GetPipeLengthWithCommunicationConnector(CommunicationConnector communicationConnector)
         {
             IEnumerable<IConnection<PipeModel, VrfItemModel>> connections = communicationConnector.GetConnections<PipeModel>();
-            double total = connections.Sum(connection => connection.Communication.Length) + Math.Abs(communicationConnector.Elevation);
-            return total;
+            return connections.Sum(connection => connection.Communication.Length) + Math.Abs(communicationConnector.Elevation);
         }
         private bool HasIndoorWithFreshAir()
         {
@@ -2974,15 +2973,13 @@ namespace Vrf.Core
         }
         private int GetScales(IEnumerable<string> ahuKitsModels)
         {
-            int total = ahuKitsModels.Sum(m => m.Contains("280") ? 1 : 2);
-            return total;
+            return ahuKitsModels.Sum(m => m.Contains("280") ? 1 : 2);
         }
         private PipeBranchModel GetBranchModel(double downstreamCapacity)
         {
             int divisionId = TSApplication.Instance.TALVATOData.getOutdoorDivisionBranchTypeID(LegacyModel);
             int branchModelId = TSApplication.Instance.TALVATOData.getBranch(downstreamCapacity, divisionId, false, false, false);
-            PipeBranchModel model = new PipeBranchModel(new TBranchImageLocation() { branchModelID = branchModelId });
-            return model;
+            return new PipeBranchModel(new TBranchImageLocation() { branchModelID = branchModelId });
         }
         /// <summary>
         /// With a null indoorModel, every AHU unit is recalculated. Warnings and capacities are

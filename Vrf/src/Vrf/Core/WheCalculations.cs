@@ -430,8 +430,7 @@ namespace Vrf.Core
             Dictionary<Func<SystemModel, double, bool>, NextCalculation> calculationFormulas =
                 CoolingCaclulationFormulas[_indoor.Model];
 
-            NextCalculation formula = SelectFormula(calculationFormulas, CoolingWaterOutletTemperature);
-            return formula;
+            return SelectFormula(calculationFormulas, CoolingWaterOutletTemperature);
         }
 
         private NextCalculation CalculateCorrectedHeating()
@@ -439,8 +438,7 @@ namespace Vrf.Core
             Dictionary<Func<SystemModel, double, bool>, NextCalculation> calculationFormulas =
                 HeatingCaclulationFormulas[_indoor.Model];
 
-            NextCalculation formula = SelectFormula(calculationFormulas, HeatingAmbientOWB);
-            return formula;
+            return SelectFormula(calculationFormulas, HeatingAmbientOWB);
         }
 
         /// <summary>
@@ -531,8 +529,7 @@ namespace Vrf.Core
         {
             var aCondition = EquivalentRefrigerantPipingLengthToIndoor <= 90 ? -0.0645 : -0.04;
             var bCondition = EquivalentRefrigerantPipingLengthToIndoor <= 90 ? 100.45 : 100.28;
-            double coefficient = (aCondition * EquivalentRefrigerantPipingLengthToIndoor + bCondition) / 100;
-            return coefficient;
+            return (aCondition * EquivalentRefrigerantPipingLengthToIndoor + bCondition) / 100;
         }
 
         /// <summary>

@@ -174,8 +174,7 @@ namespace Vrf.Core
 			var differenceX = (newLocation.X - baseLocation.X);
 			var differenceY = newLocation.Y - baseLocation.Y;
 
-			Point2D point = baseLocation.Add(differenceX, differenceY);
-			return point;
+			return baseLocation.Add(differenceX, differenceY);
 		}
 	}
 }
