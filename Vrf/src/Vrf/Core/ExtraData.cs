@@ -404,7 +404,7 @@ namespace Vrf.Core
                                                                                                        new ExtraDataValueTreeNode<SystemModel, float>(IsMediumSplitOutdoor, 50),
                                                                                                        new ExtraDataValueTreeNode<SystemModel, float>(IsBigPACi, 70)
                                                                                                    },
-                                                                                                   new ExtraDataValueTreeNode<SystemModel, float>(IsStandartPACi, 50),
+                                                                                                   new ExtraDataValueTreeNode<SystemModel, float>(IsStandardPACi, 50),
                                                                                                    new ExtraDataValueTreeNode<SystemModel, float>(IsElitePACi)
                                                                                                    {
                                                                                                        new ExtraDataValueTreeNode<SystemModel, float>(IsMiniSplitOutdoor, 40),
@@ -492,7 +492,7 @@ namespace Vrf.Core
                                                                                             new ExtraDataValueTreeNode<SystemModel, float>(IsSmallSplitOutdoor, 50),
                                                                                             new ExtraDataValueTreeNode<SystemModel, float>(IsMediumSplitOutdoor, 75)
                                                                                         },
-                                                                                        new ExtraDataValueTreeNode<SystemModel, float>(IsStandartPACi, 50)
+                                                                                        new ExtraDataValueTreeNode<SystemModel, float>(IsStandardPACi, 50)
                                                                                     },
 
                                                                                     new ExtraDataValueTreeNode<SystemModel, float>(DefaultValue, 300)
@@ -572,7 +572,7 @@ namespace Vrf.Core
                                                                                                       {
                                                                                                           new ExtraDataValueTreeNode<SystemModel, float>(systemModel => systemModel.HasAHUs(), 5),
                                                                                                           new ExtraDataValueTreeNode<SystemModel, float>(IsBigPACi, 0),
-                                                                                                          new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsStandartPACi(systemModel), 5)
+                                                                                                          new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsStandardPACi(systemModel), 5)
                                                                                                       });
             
             // Only double-twin layouts of big or Elite PACi have values.
@@ -635,13 +635,13 @@ namespace Vrf.Core
 
             _systemModelDataCollection.Add(SystemModelDataParams.SplitMaxOutdoorIndoorDiffAbove, new ExtraDataValueTreeNode<SystemModel, float>(IsSplit)
                                                                                                  {
-                                                                                                     new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsBigPACi(systemModel) || IsStandartPACi(systemModel), 30)
+                                                                                                     new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsBigPACi(systemModel) || IsStandardPACi(systemModel), 30)
                                                                                                  });
 
             _systemModelDataCollection.Add(SystemModelDataParams.SplitMaxOutdoorIndoorDiffBelow, new ExtraDataValueTreeNode<SystemModel, float>(IsSplit)
                                                                                                  {
                                                                                                      new ExtraDataValueTreeNode<SystemModel, float>(IsBigPACi, 30),
-                                                                                                     new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsStandartPACi(systemModel), 15)
+                                                                                                     new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsStandardPACi(systemModel), 15)
                                                                                                  });
 
             _systemModelDataCollection.Add(SystemModelDataParams.SplitMaxIndoorPipeLength, new ExtraDataValueTreeNode<SystemModel, float>(IsSplit)
@@ -650,7 +650,7 @@ namespace Vrf.Core
                                                                                                {
                                                                                                    new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsSplitDouble(systemModel) || IsSplitTriple(systemModel) || IsSplitDoubleTwin(systemModel), 20),
                                                                                                },
-                                                                                               new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsStandartPACi(systemModel))
+                                                                                               new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsElitePACi(systemModel) || IsStandardPACi(systemModel))
                                                                                                {
                                                                                                     new ExtraDataValueTreeNode<SystemModel, float>(systemModel => IsSplitDouble(systemModel) || IsSplitTriple(systemModel) || IsSplitDoubleTwin(systemModel), 15)
                                                                                                 }
@@ -794,10 +794,10 @@ namespace Vrf.Core
             // of 100 or less matches none of these entries.
             _tSystemDataCollection.Add(TSystemDataParams.AdditionalRefrigerantChanrge, new ExtraDataValueTreeNode<TSystem, float>(IsAllMf2Series)
                                                                                         {
-                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengtIsInRange(tSystem, (float)100, (float)200), 2),
-                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengtIsInRange(tSystem, (float)200, (float)300), 3),
-                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengtIsInRange(tSystem, (float)300, (float)400), 5),
-                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengtIsInRange(tSystem, (float)400, (float)500) || IsTotalTubingLengtIsInRange(tSystem, (float)500, null), 6)
+                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengthIsInRange(tSystem, (float)100, (float)200), 2),
+                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengthIsInRange(tSystem, (float)200, (float)300), 3),
+                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengthIsInRange(tSystem, (float)300, (float)400), 5),
+                                                                                            new ExtraDataValueTreeNode<TSystem, float>(tSystem => IsTotalTubingLengthIsInRange(tSystem, (float)400, (float)500) || IsTotalTubingLengthIsInRange(tSystem, (float)500, null), 6)
                                                                                         });
 
             // The high-COP exception range of 24–30 HP total gives 80. Other MF2 systems depend
@@ -825,7 +825,7 @@ namespace Vrf.Core
                                                                                                             new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.Single || tSystem.SplitSystemType == (int)SplitSystemType.Double, 30),
                                                                                                             new ExtraDataValueTreeNode<TSystem, float>(tSystem => tSystem.SplitSystemType == (int)SplitSystemType.Triple || tSystem.SplitSystemType == (int)SplitSystemType.DoubleTwin, 20),
                                                                                                         },
-                                                                                                        new ExtraDataValueTreeNode<TSystem, float>(IsStandartPACi, 30)
+                                                                                                        new ExtraDataValueTreeNode<TSystem, float>(IsStandardPACi, 30)
                                                                                                         {
                                                                                                             new ExtraDataValueTreeNode<TSystem, float>(IsSmallSplitOutdoor, 20),
                                                                                                         }
@@ -842,7 +842,7 @@ namespace Vrf.Core
                                                                                                   // A standard PACi keeps the default split table
                                                                                                   // unless its outdoor HP is in the (2, 3] band.
                                                                                                   new ExtraDataValueTreeNode<TSystem, Dictionary<float, float>>(IsBigPACi, _bigPACiPipeDiametersRefrigerantMapping),
-                                                                                                  new ExtraDataValueTreeNode<TSystem, Dictionary<float, float>>(IsStandartPACi, _defaultSplitPipeDiametersRefrigerantMapping)
+                                                                                                  new ExtraDataValueTreeNode<TSystem, Dictionary<float, float>>(IsStandardPACi, _defaultSplitPipeDiametersRefrigerantMapping)
                                                                                                   {
                                                                                                       new ExtraDataValueTreeNode<TSystem, Dictionary<float, float>>(IsSmallSplitOutdoor, _bigPACiPipeDiametersRefrigerantMapping),
                                                                                                   },
@@ -1056,7 +1056,7 @@ namespace Vrf.Core
         /// tested. A total at or below the smallest lower bound used by the callers (100) matches
         /// no band.
         /// </summary>
-        private static bool IsTotalTubingLengtIsInRange(this TSystem tSystem, float lowerValue, float? upperValue)
+        private static bool IsTotalTubingLengthIsInRange(this TSystem tSystem, float lowerValue, float? upperValue)
         {
             var totalLength = tSystem.GetTotalPiping();
 
@@ -1185,14 +1185,14 @@ namespace Vrf.Core
             return inputSystem.IsBigPACi();
         }
 
-        private static bool IsStandartPACi(SystemModel inputSystemModel)
+        private static bool IsStandardPACi(SystemModel inputSystemModel)
         {
-            return inputSystemModel.IsStandartPACi();
+            return inputSystemModel.IsStandardPACi();
         }
 
-        private static bool IsStandartPACi(TSystem inputSystem)
+        private static bool IsStandardPACi(TSystem inputSystem)
         {
-            return inputSystem.IsStandartPACi();
+            return inputSystem.IsStandardPACi();
         }
 
         private static bool IsElitePACi(SystemModel inputSystemModel)

@@ -2055,13 +2055,13 @@ namespace Vrf.Core
             {
                 LegacyModel.AddWarning(TWarningLevels.Warning, LocalizationTextId.SomeItemsSensibleCapacityWarning, false);
             }
-            return ValidateFromerModels;
+            return ValidateFormerModels;
         }
         /// <summary>
         /// Repeated former models are folded into "name x count", so two of the same model appear
         /// once as "name x 2".
         /// </summary>
-        private Validator ValidateFromerModels()
+        private Validator ValidateFormerModels()
         {
             List<string> foundModels = Indoors.Where(indoor => indoor.Data.IsFormer).Select(indoor => indoor.ModelName)
                 .Concat(Outdoors.Where(outdoor => outdoor.Data.IsFormer).Select(outdoor => outdoor.ModelName)).ToList();
@@ -2097,10 +2097,10 @@ namespace Vrf.Core
         }
         private Validator ValidateIUCount()
         {
-            TryAddIUCountWwarning(LegacyModel);
+            TryAddIUCountWarning(LegacyModel);
             if (LegacyModel.IsHasExtension() && LegacyModel.SystemBeforeExtension != null)
             {
-                TryAddIUCountWwarning(LegacyModel.SystemBeforeExtension);
+                TryAddIUCountWarning(LegacyModel.SystemBeforeExtension);
             }
             return ValidateCapacityRatio;
         }
@@ -2623,7 +2623,7 @@ namespace Vrf.Core
                     }
                 }
             }
-            return CheckDefaultPowerParamatersAreUsed;
+            return CheckDefaultPowerParametersAreUsed;
         }
         /// <summary>
         /// Returns null, and so ends the chain, when the system has neither AHUs nor WHE units.
@@ -2665,7 +2665,7 @@ namespace Vrf.Core
             }
             return UpdateCommonAhuWarnings;
         }
-        private Validator CheckDefaultPowerParamatersAreUsed()
+        private Validator CheckDefaultPowerParametersAreUsed()
         {
             bool shouldShowWarning = false;
             foreach (IndoorModel indoorModel in Indoors.Where(indoorMdoel => indoorMdoel.IsAhuUnit))
@@ -2778,7 +2778,7 @@ namespace Vrf.Core
         /// The HP of all outdoor units is summed to look up the allowed indoor count. The message
         /// gives the excess; for example, 23 indoors against 20 allowed shows 3.
         /// </summary>
-        private void TryAddIUCountWwarning(TSystem system)
+        private void TryAddIUCountWarning(TSystem system)
         {
             if (!system.splitSystem && system.OutdoorUnits.Count > 0)
             {

@@ -155,12 +155,12 @@ namespace Vrf.Core
 			return tSystem.GetSystemType().Equals("ElitePACi", StringComparison.InvariantCultureIgnoreCase);
 		}
 
-		public static bool IsStandartPACi(this SystemModel systemModel)
+		public static bool IsStandardPACi(this SystemModel systemModel)
 		{
 			return systemModel.GetSystemType().Equals("StandartPACi", StringComparison.InvariantCultureIgnoreCase);
 		}
 
-		public static bool IsStandartPACi(this TSystem tSystem)
+		public static bool IsStandardPACi(this TSystem tSystem)
 		{
 			return tSystem.GetSystemType().Equals("StandartPACi", StringComparison.InvariantCultureIgnoreCase);
 		}

@@ -16,9 +16,9 @@ namespace Vrf.Core
         private float _heatingCorrectionCoefficientByLengthHeightForEcoi;
         private bool _beforeExtension;
         private Dictionary<string, Dictionary<Func<SystemModel, double, bool>, NextCalculation>>
-            CoolingCaclulationFormulas;
+            CoolingCalculationFormulas;
         private Dictionary<string, Dictionary<Func<SystemModel, double, bool>, NextCalculation>>
-            HeatingCaclulationFormulas;
+            HeatingCalculationFormulas;
         #endregion
 
         #region Constructors
@@ -99,12 +99,12 @@ namespace Vrf.Core
         /// </summary>
         private void InitializeFormulas()
         {
-            if (CoolingCaclulationFormulas == null)
+            if (CoolingCalculationFormulas == null)
             {
                 // For cooling, the temperature passed to the predicates is the cooling water
                 // outlet temperature. An indoor model missing from this table makes the indexer in
                 // CalculateCorrectedCooling throw KeyNotFoundException.
-                CoolingCaclulationFormulas = new Dictionary<string, Dictionary<Func<SystemModel, double, bool>, NextCalculation>>
+                CoolingCalculationFormulas = new Dictionary<string, Dictionary<Func<SystemModel, double, bool>, NextCalculation>>
                 {
                     {
                         "S-250WX2E5",
@@ -143,11 +143,11 @@ namespace Vrf.Core
                 };
             }
 
-            if (HeatingCaclulationFormulas == null)
+            if (HeatingCalculationFormulas == null)
             {
                 // For heating, the temperature passed to the predicates is the heating outdoor wet
                 // bulb, not a water temperature.
-                HeatingCaclulationFormulas = new Dictionary<string, Dictionary<Func<SystemModel, double, bool>, NextCalculation>>
+                HeatingCalculationFormulas = new Dictionary<string, Dictionary<Func<SystemModel, double, bool>, NextCalculation>>
                 {
                     {
                         "S-250WX2E5",
@@ -428,7 +428,7 @@ namespace Vrf.Core
         private NextCalculation CalculateCorrectedCooling()
         {
             Dictionary<Func<SystemModel, double, bool>, NextCalculation> calculationFormulas =
-                CoolingCaclulationFormulas[_indoor.Model];
+                CoolingCalculationFormulas[_indoor.Model];
 
             return SelectFormula(calculationFormulas, CoolingWaterOutletTemperature);
         }
@@ -436,7 +436,7 @@ namespace Vrf.Core
         private NextCalculation CalculateCorrectedHeating()
         {
             Dictionary<Func<SystemModel, double, bool>, NextCalculation> calculationFormulas =
-                HeatingCaclulationFormulas[_indoor.Model];
+                HeatingCalculationFormulas[_indoor.Model];
 
             return SelectFormula(calculationFormulas, HeatingAmbientOWB);
         }

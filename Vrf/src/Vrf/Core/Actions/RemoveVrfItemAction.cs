@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Vrf.Core.Actions {
 	internal sealed class RemoveVrfItemAction : RemoveModelAction {
-		private List<IConnection<IVrfCommunicationModel, IVrfItemModel>> _conections;
+		private List<IConnection<IVrfCommunicationModel, IVrfItemModel>> _connections;
 
 		public RemoveVrfItemAction(SystemModel systemModel, IVrfItemModel vrfItemModel)
 			: base(systemModel, vrfItemModel) { }
@@ -10,7 +10,7 @@ namespace Vrf.Core.Actions {
 		protected override void DoCore() {
 			var connections = Model.GetConnections<IVrfCommunicationModel>();
 			// Copy the links into a new list before DisconnectAll, so undo still has them.
-			_conections = new List<IConnection<IVrfCommunicationModel, IVrfItemModel>>(connections);
+			_connections = new List<IConnection<IVrfCommunicationModel, IVrfItemModel>>(connections);
 			Model.DisconnectAll();
 		    base.DoCore();
 		}
@@ -18,7 +18,7 @@ namespace Vrf.Core.Actions {
 		protected override void UndoCore() {
             // Reverse of DoCore: put the unit back before reconnecting its links.
             base.UndoCore();
-			Model.ConnectAll(_conections);
+			Model.ConnectAll(_connections);
 		} 
 
 		private IVrfItemModel Model{

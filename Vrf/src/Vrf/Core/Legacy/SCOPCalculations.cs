@@ -222,10 +222,10 @@ namespace Vrf.Core.Legacy
         {
             var outdoorUnits = system.OutdoorUnits.OfType<TOutdoor>().ToList();
 
-            var condA = GetIntermidiateCop_uk(system, outdoorUnits, 100, -5, 20);
-            var condB = GetIntermidiateCop_uk(system, outdoorUnits, 75, 1, 20);
-            var condC = GetIntermidiateCop_uk(system, outdoorUnits, 50, 7, 20);
-            var condD = GetIntermidiateCop_uk(system, outdoorUnits, 25, 15, 20);
+            var condA = GetIntermediateCop_uk(system, outdoorUnits, 100, -5, 20);
+            var condB = GetIntermediateCop_uk(system, outdoorUnits, 75, 1, 20);
+            var condC = GetIntermediateCop_uk(system, outdoorUnits, 50, 7, 20);
+            var condD = GetIntermediateCop_uk(system, outdoorUnits, 25, 15, 20);
 
             // Heating points use the UK SCOP profiles, while both ESEER variants read the Eurovent
             // profiles.
@@ -242,7 +242,7 @@ namespace Vrf.Core.Legacy
         /// Note the parameter order: outdoorCWB comes before indoorCDB here, but the table lookups
         /// take indoor first.
         /// </summary>
-        private static float GetIntermidiateCop_uk(TSystem system, List<TOutdoor> outdoorUnits, float combination,
+        private static float GetIntermediateCop_uk(TSystem system, List<TOutdoor> outdoorUnits, float combination,
             float outdoorCWB, float indoorCDB)
         {
             var capacity = outdoorUnits.Sum(ou => DataTablesStorage.GetOutdoorHeatingCorrectedCapacity(ou.Model, combination, indoorCDB, outdoorCWB));
