@@ -7,15 +7,15 @@ namespace Vrf.Core
     public class DefaultValues
     {
         //COOLING
-        public const float CoolingIndoorDryBulb = (float)27;
-        public const float CoolingIndoorWetBulb = (float)19;
+        public const float CoolingIndoorDryBulb = 27;
+        public const float CoolingIndoorWetBulb = 19;
         public const float CoolingIndoorRh = (float)46.3;
-        public const float CoolingOutdoorDryBulb = (float)35;
+        public const float CoolingOutdoorDryBulb = 35;
 
         //HEATING
-        public const float HeatingIndoorDryBulb = (float)20;
-        public const float HeatingOutdoorDryBulb = (float)7;
-        public const float HeatingOutdoorWetBulb = (float)6;
-        public const float HeatingOutdoorRh = (float)87;
+        public const float HeatingIndoorDryBulb = 20;
+        public const float HeatingOutdoorDryBulb = 7;
+        public const float HeatingOutdoorWetBulb = 6;
+        public const float HeatingOutdoorRh = 87;
     }
 }
