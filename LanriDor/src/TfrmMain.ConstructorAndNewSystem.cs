@@ -439,21 +439,21 @@ namespace LanriDor
             // Numbering starts at the system count plus one and goes up until no existing system
             // has that name. For example, with systems named 1 and 3, the count of 2 gives 3,
             // which is taken, so the new system is named 4.
-            int num = CurrentProject.Systems.Count + 1;
-            bool flag = true;
-            while (flag)
+            int systemNumber = CurrentProject.Systems.Count + 1;
+            bool nameTaken = true;
+            while (nameTaken)
             {
-                string newSystemName = TALVATOApplication.translateString(16) + " " + num;
-                flag = CurrentProject.Systems.Any(sys => sys.SystemName == newSystemName);
-                if (flag)
+                string newSystemName = TALVATOApplication.translateString(16) + " " + systemNumber;
+                nameTaken = CurrentProject.Systems.Any(sys => sys.SystemName == newSystemName);
+                if (nameTaken)
                 {
-                    num++;
+                    systemNumber++;
                 }
             }
 
             // The name is built from the same text and number as the last check in the loop, so it
             // matches the name found to be free.
-            system.SystemName = TALVATOApplication.translateString(16) + " " + num;
+            system.SystemName = TALVATOApplication.translateString(16) + " " + systemNumber;
         }
 
         /// <summary>
@@ -528,7 +528,7 @@ namespace LanriDor
         /// <summary>
         /// This only turns the solenoid item on or off. Every item is still redrawn.
         /// </summary>
-        public void EnableDisableSolenoid(bool flag)
+        public void EnableDisableSolenoid(bool enabled)
         {
             for (int i = 0; i < this.gcOther.Controls.Count; i++)
             {
@@ -537,7 +537,7 @@ namespace LanriDor
                     TListItem listItem = (TListItem)gcOther.Controls[i];
                     if (listItem.ImageObject is TSolenoid)
                     {
-                        listItem.Enabled = flag;
+                        listItem.Enabled = enabled;
                         listItem.ImageObject.objectImage = listItem.Enabled ? TImages.solnoid : TImages.solnoid_disabled;
                     }
                     listItem.Refresh();
