@@ -26,8 +26,8 @@ namespace LanriDor
             int dotIndex = filename.LastIndexOf(".");
             // The extension includes the dot, e.g. "book.xlsx" gives ".xlsx"; the comparison below
             // ignores case.
-            string str1 = filename.Substring(dotIndex, filename.Length - dotIndex);
-            if (str1.ToLower() == ".xlsx")
+            string extension = filename.Substring(dotIndex, filename.Length - dotIndex);
+            if (extension.ToLower() == ".xlsx")
             {
                 // HDR=YES takes column names from the first row; HDR=NO makes the provider name
                 // them itself.
