@@ -395,8 +395,8 @@ namespace LanriDor
                    string formatedWarnings = GetSystemFormattedWarnings(system);
                    // The row is name=value pairs split by '|', with names matching the column
                    // names added above.
-                   string str1 = string.Format("system={0}|warnings={1}{2}", system.SystemName, formatedWarnings, Environment.NewLine);
-                   table.addDataRowLEVEL1(str1);
+                   string warningsRow = string.Format("system={0}|warnings={1}{2}", system.SystemName, formatedWarnings, Environment.NewLine);
+                   table.addDataRowLEVEL1(warningsRow);
 
                }
            }

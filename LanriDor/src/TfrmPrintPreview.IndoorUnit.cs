@@ -277,8 +277,8 @@ namespace LanriDor
 
         var espaceLblW3 = g.MeasureString("XXXXXX").Width;
         // The lower-left terminal is labelled A/B on fsMulti systems and R1/R2 otherwise.
-        var text3 = system.fsMulti ? "  A      B " : "  R1   R2 ";
-        this.DrawString(e, text3, Color.Black, new RectangleF((x + 0.35f + shiftedIndoorTransformation) * zoomx - espaceLblW3 / 2 + xMargin, (y + 0.7f) * zoomy + yMargin, g.MeasureString("XXXXXX").Width, g.MeasureString("XXXXXX").Height), DevExpress.XtraPrinting.BorderSide.None);
+        var terminalLabels = system.fsMulti ? "  A      B " : "  R1   R2 ";
+        this.DrawString(e, terminalLabels, Color.Black, new RectangleF((x + 0.35f + shiftedIndoorTransformation) * zoomx - espaceLblW3 / 2 + xMargin, (y + 0.7f) * zoomy + yMargin, g.MeasureString("XXXXXX").Width, g.MeasureString("XXXXXX").Height), DevExpress.XtraPrinting.BorderSide.None);
         g.DrawRect(new RectangleF((x + 0.35f + shiftedIndoorTransformation) * zoomx - espaceLblW3 / 2 + xMargin, (y + 0.7f) * zoomy + yMargin, espaceLblW3, g.MeasureString("XXXXXX").Height), DevExpress.XtraPrinting.BorderSide.All, Color.Transparent, Color.Black);
         this.DrawLine(e,new PointF((x + 0.35f + shiftedIndoorTransformation) * zoomx + espaceLblW3 / 2 - espaceLblW3 / 2 + xMargin, (y + 0.7f) * zoomy + yMargin), new PointF((x + 0.35f + shiftedIndoorTransformation) * zoomx + espaceLblW3 / 2 - espaceLblW3 / 2 + xMargin, (y + 0.7f) * zoomy + g.MeasureString("X").Height + yMargin), Color.Black, 0.5f);
 
@@ -424,14 +424,14 @@ namespace LanriDor
         // line.
         if (tPipe != null &&  !tPipe.downStreamOfSVK && system.threePipe)
         {
-          string text1 = TSApplication.Instance.translator.getString(961).Replace(" ", Environment.NewLine);
+          string note = TSApplication.Instance.translator.getString(961).Replace(" ", Environment.NewLine);
 
-          SizeF text1Size = g.MeasureString(text1);
+          SizeF noteSize = g.MeasureString(note);
 
           g.Font = this.MainPrintFont;
-          RectangleF text1PrintRect = new RectangleF((x + 0.23f + shiftedIndoorTransformation) * zoomx - g.MeasureString(indoor.IndoorDataObject.model).Width / 2 + xMargin, (y + 0.425f) * zoomy + yMargin, text1Size.Width, text1Size.Height);
+          RectangleF notePrintRect = new RectangleF((x + 0.23f + shiftedIndoorTransformation) * zoomx - g.MeasureString(indoor.IndoorDataObject.model).Width / 2 + xMargin, (y + 0.425f) * zoomy + yMargin, noteSize.Width, noteSize.Height);
 
-          this.DrawString(e,text1,Color.Black, text1PrintRect, DevExpress.XtraPrinting.BorderSide.None);
+          this.DrawString(e,note,Color.Black, notePrintRect, DevExpress.XtraPrinting.BorderSide.None);
         }
       }
 
