@@ -51,8 +51,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
             LayerRecord tableLayer = layer.DxfDocument.GetOrAddLayerByName(entity.LayerName);
             // A layer colour of zero or below, or a layer switched off, hides the entity, and so
             // does a negative entity colour.
-            var visiable = entity.ColorNumber >= 0 && tableLayer.ColorNumber> 0 && (tableLayer.State & LayerStates.Frozen) != LayerStates.Frozen;
-            return visiable;
+            return entity.ColorNumber >= 0 && tableLayer.ColorNumber> 0 && (tableLayer.State & LayerStates.Frozen) != LayerStates.Frozen;
         }
 
         private static bool Verify2DDirection(Entity entity)
