@@ -48,7 +48,7 @@ namespace LanriDor
         /// <summary>
         /// Only mounting panels have a background image; for other panels the new value is ignored.
         /// </summary>
-        private static void OnOpacityValueChanging(object sneder, ChangingEventArgs e)
+        private static void OnOpacityValueChanging(object sender, ChangingEventArgs e)
         {
             if (ActiveSystemTab == null)
             {

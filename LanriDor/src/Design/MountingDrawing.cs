@@ -550,7 +550,7 @@ namespace LanriDor.Design
 					return points;
 				}
 			}
-			return layer.Visuals.Select(visual => visual.GetBoundingPoints()).SelectMany(poitns => poitns);
+			return layer.Visuals.Select(visual => visual.GetBoundingPoints()).SelectMany(points => points);
 		}
 
 		private void RenderScaleRuler(Graphics g, IViewport viewport)

@@ -62,7 +62,7 @@ namespace LanriDor.Design
         /// for that exact tool type.
         /// </summary>
         private readonly ToolChangeNotifier<Type> _activateToolNotifier;
-        private readonly ToolChangeNotifier<Type> _deativateToolNotifier;
+        private readonly ToolChangeNotifier<Type> _deactivateToolNotifier;
         private readonly ITool _grabTool;
         /// <summary>
         /// Tool paused while the grab tool pans; it is rendered and restored afterwards, and
@@ -115,7 +115,7 @@ namespace LanriDor.Design
             #endregion
 
             _activateToolNotifier = new ToolChangeNotifier<Type>(this);
-            _deativateToolNotifier = new ToolChangeNotifier<Type>(this);
+            _deactivateToolNotifier = new ToolChangeNotifier<Type>(this);
             // Layers are created in this order: text, units, wires, pipes.
             _textLayer = CreateLayer();
             _unitsLayer = CreateLayer();
@@ -575,7 +575,7 @@ namespace LanriDor.Design
                             _tool.Deactivate();
                         }
 
-                        _deativateToolNotifier.Raise(_tool.GetType(), new ToolEventArgs(_tool));
+                        _deactivateToolNotifier.Raise(_tool.GetType(), new ToolEventArgs(_tool));
                     }
 
                     _tool = value;
@@ -654,16 +654,16 @@ namespace LanriDor.Design
             }
         }
 
-        public void Subscribe(Type toolType, EventHandler<ToolEventArgs> activateHandler, EventHandler<ToolEventArgs> deactivadeHandler)
+        public void Subscribe(Type toolType, EventHandler<ToolEventArgs> activateHandler, EventHandler<ToolEventArgs> deactivateHandler)
         {
             _activateToolNotifier.Add(toolType, activateHandler);
-            _deativateToolNotifier.Add(toolType, deactivadeHandler);
+            _deactivateToolNotifier.Add(toolType, deactivateHandler);
         }
 
-        public void Unsubscribe(Type toolType, EventHandler<ToolEventArgs> activateHandler, EventHandler<ToolEventArgs> deactivadeHandler)
+        public void Unsubscribe(Type toolType, EventHandler<ToolEventArgs> activateHandler, EventHandler<ToolEventArgs> deactivateHandler)
         {
             _activateToolNotifier.Remove(toolType, activateHandler);
-            _deativateToolNotifier.Remove(toolType, deactivadeHandler);
+            _deactivateToolNotifier.Remove(toolType, deactivateHandler);
         }
 
         #endregion Visuals selecting, tools and hilithing

@@ -41,12 +41,12 @@ namespace LanriDor.Design.Visuals
 			NotifyPropertyChanged.Subscribe(this.ViewModel, "HasWarnings", new PropertyChangedEventHandler(this.SystemElementOnHasWarningsChanged));
 			// Brings the icon in line with the current warning state, since the subscription only
 			// reports later changes.
-			RefreshWaringIcon();
+			RefreshWarningIcon();
 		}
 
 		private void SystemElementOnHasWarningsChanged(object sender, PropertyChangedEventArgs e)
 		{
-			this.RefreshWaringIcon();
+			this.RefreshWarningIcon();
 		}		
 
 		public override void Deactivate()
@@ -144,7 +144,7 @@ namespace LanriDor.Design.Visuals
 			AdornersManager.RemoveAdorner(this, AdornerKeys.WarningIcon);
 		}
 
-		private void RefreshWaringIcon()
+		private void RefreshWarningIcon()
 		{
 			// Removing first keeps at most one warning icon and lets its type be rebuilt when
 			// warnings change.

@@ -116,10 +116,10 @@ namespace LanriDor.Design.Visuals
 				LineAlignment = StringAlignment.Center
 			};
 
-			var mountingDraving = Drawing as MountingDrawing;
-			if (mountingDraving != null)
+			var mountingDrawing = Drawing as MountingDrawing;
+			if (mountingDrawing != null)
 			{
-				var fontSize = viewport.ToScreen(0.05 / mountingDraving.SystemPart.Scale);
+				var fontSize = viewport.ToScreen(0.05 / mountingDrawing.SystemPart.Scale);
 				var backgroundBrush = new SolidBrush(Drawing.BackgroundColor);
 				// Only the main panel updates Size, so rendering to other viewports leaves the
 				// hit-test area unchanged.

@@ -487,7 +487,7 @@ namespace LanriDor.Design.Tools.Principle
             }
             // Any change to the point list rebuilds the handles, which also resets the pending end
             // locations.
-            UndateContolPoints();
+            UpdateControlPoints();
         }
         
         private void ViewModelOnPointsRemoved(object sender, NotifyCollectionChangedEventArgs e)
@@ -496,7 +496,7 @@ namespace LanriDor.Design.Tools.Principle
             {
                 NotifyPropertyChanged.Unsubscribe(communicationPoint, "Location", CommunicationPointOnLocationChanged);
             }
-            UndateContolPoints();
+            UpdateControlPoints();
         }
         
         private void ViewModelOnPointsReplaced(object sender, NotifyCollectionChangedEventArgs e)
@@ -509,18 +509,18 @@ namespace LanriDor.Design.Tools.Principle
             {
                 NotifyPropertyChanged.Subscribe(communicationPoint, "Location", CommunicationPointOnLocationChanged);
             }
-            UndateContolPoints();
+            UpdateControlPoints();
         }
 
         private void CommunicationPointOnLocationChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
         {
-            UndateContolPoints(); 
+            UpdateControlPoints(); 
         }
 
         /// <summary>
         /// All handles are removed from the last one down, then rebuilt from the current model.
         /// </summary>
-        void UndateContolPoints()
+        void UpdateControlPoints()
         {
             for (int i = ControlPoints.Count - 1; i >= 0; i--)
             {
@@ -651,12 +651,12 @@ namespace LanriDor.Design.Tools.Principle
             if (_realPoints != null)
             {
                 var activePoints = new List<System.Drawing.Point>(_realPoints.Select(p => (Point2D)p).EnumeratePointsOnGrid(Drawing.System.MinorGridStep));
-                var restOfOvject = new List<System.Drawing.Point>(Target.GetOccupiedPoints());
-                var occupiedPoints = _occupiedPoints.Concat(restOfOvject.Where(point => !activePoints.Contains(point)));
+                var restOfObject = new List<System.Drawing.Point>(Target.GetOccupiedPoints());
+                var occupiedPoints = _occupiedPoints.Concat(restOfObject.Where(point => !activePoints.Contains(point)));
                 // The last real point is the old location of the dragged end. It is added as
                 // blocked unless it occurs exactly once among the target's own occupied points.
                 System.Drawing.Point lastPoint = _realPoints.Last();
-                if (restOfOvject.Count(point => (point == lastPoint)) != 1)
+                if (restOfObject.Count(point => (point == lastPoint)) != 1)
                     return occupiedPoints.Concat(new[] {lastPoint});
                 return occupiedPoints;
             }

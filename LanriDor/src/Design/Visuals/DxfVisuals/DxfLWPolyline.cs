@@ -50,7 +50,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
                 }
             }
             // Must run after all segments exist, since the bounds are read from them.
-            _boundingPoints = CalculageBoundingPoints();
+            _boundingPoints = CalculateBoundingPoints();
         }
         #endregion
 
@@ -133,7 +133,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
         /// Lines add both endpoints; arcs add their endpoints plus every axis extreme they sweep
         /// across, so the points span the drawn shape and not just the vertices.
         /// </summary>
-        private IEnumerable<Point2D> CalculageBoundingPoints()
+        private IEnumerable<Point2D> CalculateBoundingPoints()
         {
             List<Point2D> points = new List<Point2D>();
             foreach (var segment in Segments)

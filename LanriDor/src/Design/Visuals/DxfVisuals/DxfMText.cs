@@ -16,7 +16,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 	{
 		private readonly List<string> _text = new List<string>();
 		private readonly Rectangle _rectangle;
-		private readonly double _linesHeigth;
+		private readonly double _linesHeight;
 		private readonly double _angle;
 		private readonly Font _font;
 
@@ -24,10 +24,10 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 		{
 			AddText();
 			// Height of all lines stacked, e.g. text height 2.5, 3 lines, spacing 1.0 gives 7.5.
-			_linesHeigth = model.TextHeight * _text.Count * model.LineSpacingFactor ;
+			_linesHeight = model.TextHeight * _text.Count * model.LineSpacingFactor ;
 			// A positive reference rectangle height takes precedence over the stacked line height;
 			// zero or a missing value falls back to it.
-			double height = model.ReferenceRectangleHeight > 0 ? model.ReferenceRectangleHeight.Value : _linesHeigth;
+			double height = model.ReferenceRectangleHeight > 0 ? model.ReferenceRectangleHeight.Value : _linesHeight;
 			var linesSize = new List<Size2D>(_text.Count);
 			_font = GetFont(Model.TextStyleName, Model.TextHeight, Model.Width ?? 1);
 			// A 1x1 bitmap only supplies a Graphics to measure with, before any real drawing
@@ -62,14 +62,14 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 				viewport.FillPolygon(g, brush, MathUtils.RotateRectangle(bkgRect.Location, bkgRect, _angle));
 			}
 			Brush fontBrush = GetSolidBrush(layer, blockStyle);
-			float lineHeigth = (float)Model.TextHeight * (float)Model.LineSpacingFactor;
+			float lineHeight = (float)Model.TextHeight * (float)Model.LineSpacingFactor;
 			// Lines are drawn top down, starting one text height below the rectangle's bottom
 			// edge, which is treated here as the top.
 			double yAxis = _rectangle.Bottom - (float)Model.TextHeight;
 			if (IsMiddle)
-				yAxis -= (_rectangle.Height/2) - (_linesHeigth/2);
+				yAxis -= (_rectangle.Height/2) - (_linesHeight/2);
 			else if(IsBottom)
-				yAxis = _rectangle.Y + _linesHeigth;
+				yAxis = _rectangle.Y + _linesHeight;
 			foreach(var text in _text)
 			{
 				// The font is rebuilt per line at the on-screen size; a size of zero or less skips
@@ -79,7 +79,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 				{
 					using (Font font = new Font(_font.FontFamily, fontSize, _font.Style))
 					viewport.DrawString(g, text, font, fontBrush, GetTextLocation((float) yAxis, g.MeasureString(text, _font)), _angle, _rectangle.Location);
-					yAxis -= lineHeigth;
+					yAxis -= lineHeight;
 				}
 			}
 		}
@@ -91,9 +91,9 @@ namespace LanriDor.Design.Visuals.DxfVisuals
 			double width = _rectangle.Width * fillScale;
 			// The scaled box stays centred on the text: a width of 10 with scale 1.2 gives 12,
 			// shifting X by -1.
-			double deltaHeigth = (_rectangle.Height - height) / 2;
+			double deltaHeight = (_rectangle.Height - height) / 2;
 			double deltaWidth = (_rectangle.Width - width) / 2;
-			return new Rectangle(_rectangle.X + deltaWidth, _rectangle.Y + deltaHeigth, width, height);
+			return new Rectangle(_rectangle.X + deltaWidth, _rectangle.Y + deltaHeight, width, height);
 		}
 
 		private Rectangle GetRectangle(IEnumerable<Size2D> linesSize, double height)

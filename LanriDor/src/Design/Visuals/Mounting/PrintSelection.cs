@@ -95,7 +95,7 @@ namespace LanriDor.Design.Visuals.Mounting
         }
 
         internal void SelectArea(IViewport referenceViewport, IViewport viewport, SelectionInfo selectionInfo,
-                                 MountingDrawing referanceDrawing)
+                                 MountingDrawing referenceDrawing)
         {
             // Stays null for any other fit option, in which case the current corners are left
             // unchanged.
@@ -103,7 +103,7 @@ namespace LanriDor.Design.Visuals.Mounting
             switch (selectionInfo.FitOption)
             {
                 case Vrf.Presentation.FitOptions.All:
-                    areaToSelect = new SelectionArea(referanceDrawing.GetBoundsForAllSystems());
+                    areaToSelect = new SelectionArea(referenceDrawing.GetBoundsForAllSystems());
                     break;
                 // The current-system case takes the caller's custom region rather than computing
                 // bounds from the drawing.
@@ -111,7 +111,7 @@ namespace LanriDor.Design.Visuals.Mounting
                     areaToSelect = selectionInfo.CustomArea;
                     break;
                 case Vrf.Presentation.FitOptions.SystemElements:
-                    areaToSelect = new SelectionArea(referanceDrawing.GetBoundsForSystemItems());
+                    areaToSelect = new SelectionArea(referenceDrawing.GetBoundsForSystemItems());
                     break;
             }
 

@@ -108,8 +108,8 @@ namespace LanriDor.Design.Visuals.Mounting
         /// </summary>
         public override bool HitTest(Point2D worldPoint, IViewport viewport)
         {
-            double dafaultSkale = Drawing.System.SolenoidActualSize ? DefaultZoom : Math.Min(DefaultZoom, 15 / viewport.SnapDistance);
-            var sqrt = ViewModel.SlotWidth/2/dafaultSkale;
+            double defaultScale = Drawing.System.SolenoidActualSize ? DefaultZoom : Math.Min(DefaultZoom, 15 / viewport.SnapDistance);
+            var sqrt = ViewModel.SlotWidth/2/defaultScale;
             foreach (var point  in GetBoundingPoints())
             {
                 if (Math.Abs(point.X - worldPoint.X) < sqrt && Math.Abs(point.Y - worldPoint.Y) < sqrt)
@@ -134,63 +134,63 @@ namespace LanriDor.Design.Visuals.Mounting
             var pen = new Pen(GetColor(), thickness);
             double slotWidth = ViewModel.SlotWidth;
             double halfOfSlot = slotWidth / 2;
-            double defaultSkale;
-            double viewportSkale;
+            double defaultScale;
+            double viewportScale;
 
             // Starts from the viewport's own pixels per world unit; the branches below decide
             // whether slots keep real size or a fixed on-screen size.
-            defaultSkale = viewportSkale = viewport.ToScreen(1);
+            defaultScale = viewportScale = viewport.ToScreen(1);
 #region Mark 
             // Real-size drawing applies when the system asks for it or when zoomed in past
             // DefaultZoom. Otherwise, when zoomed out, slots keep a constant pixel size while
             // their spacing still follows DefaultZoom.
-            if (Drawing.System.SolenoidActualSize || defaultSkale > DefaultZoom)
+            if (Drawing.System.SolenoidActualSize || defaultScale > DefaultZoom)
             {
-                defaultSkale = viewportSkale = DefaultZoom;
+                defaultScale = viewportScale = DefaultZoom;
 
                 for (int i = 0; i < ViewModel.DataObject.SlotsQty; i++)
                 {
                     // Occupied slots are filled gray and free ones white.
                     Brush fillBrush = !ViewModel.IsSlotFreeForIndoorSidePipe(i) ? Brushes.Gray : Brushes.White;
                     viewport.DrawRectangle(g, pen, fillBrush,
-                        new Rectangle(ViewModel.Location.X + slotWidth / defaultSkale * (i - (float)0.5), ViewModel.Location.Y - halfOfSlot / defaultSkale,
-                        slotWidth / defaultSkale, slotWidth / defaultSkale));
+                        new Rectangle(ViewModel.Location.X + slotWidth / defaultScale * (i - (float)0.5), ViewModel.Location.Y - halfOfSlot / defaultScale,
+                        slotWidth / defaultScale, slotWidth / defaultScale));
 
                     // The inner marker is offset a quarter slot to the right and a little below
                     // the top. With SlotWidth 30, its side is 15 / 0.9375 = 16 before dividing by
                     // the scale.
-                    RenderSolenoidRect(g, viewport, new Rectangle(ViewModel.Location.X + slotWidth / defaultSkale * (i - (float)0.25),
-                        ViewModel.Location.Y - halfOfSlot / (float)1.875 / defaultSkale,
-                        halfOfSlot / (float)0.9375 / defaultSkale, halfOfSlot / (float)0.9375 / defaultSkale));
+                    RenderSolenoidRect(g, viewport, new Rectangle(ViewModel.Location.X + slotWidth / defaultScale * (i - (float)0.25),
+                        ViewModel.Location.Y - halfOfSlot / (float)1.875 / defaultScale,
+                        halfOfSlot / (float)0.9375 / defaultScale, halfOfSlot / (float)0.9375 / defaultScale));
                 }
             }
             else
             {
-                defaultSkale = DefaultZoom;
-                var checkRightndLeftRectangleX = ViewModel.Location.X - halfOfSlot / viewportSkale;
-                var checkRightndLeftRectangleY =  ViewModel.Location.Y - halfOfSlot / viewportSkale;
+                defaultScale = DefaultZoom;
+                var checkRightAndLeftRectangleX = ViewModel.Location.X - halfOfSlot / viewportScale;
+                var checkRightAndLeftRectangleY =  ViewModel.Location.Y - halfOfSlot / viewportScale;
                 // The total width covers the span between the first and last slot centres at world
                 // spacing plus one slot at screen size. It is then shared equally, so each slot
                 // gets 1/SlotsQty of it.
-                var checkRightndLeftRectangleWidth =  (ViewModel.DataObject.SlotsQty - 1) * slotWidth / defaultSkale + slotWidth / viewportSkale;
-                var checkRightndLeftRectangleHeight =  slotWidth / viewportSkale;
-                var partOfResultRectangleWidth = checkRightndLeftRectangleWidth / ViewModel.DataObject.SlotsQty;
+                var checkRightAndLeftRectangleWidth =  (ViewModel.DataObject.SlotsQty - 1) * slotWidth / defaultScale + slotWidth / viewportScale;
+                var checkRightAndLeftRectangleHeight =  slotWidth / viewportScale;
+                var partOfResultRectangleWidth = checkRightAndLeftRectangleWidth / ViewModel.DataObject.SlotsQty;
 
                 for (int i = 0; i < ViewModel.DataObject.SlotsQty; i++)
                 {
                     Brush fillBrush = !ViewModel.IsSlotFreeForIndoorSidePipe(i) ? Brushes.Gray : Brushes.White;
                     viewport.DrawRectangle(g, pen, fillBrush,
-                        new Rectangle(checkRightndLeftRectangleX + i * partOfResultRectangleWidth,
-                        checkRightndLeftRectangleY,
+                        new Rectangle(checkRightAndLeftRectangleX + i * partOfResultRectangleWidth,
+                        checkRightAndLeftRectangleY,
                         partOfResultRectangleWidth,
-                        checkRightndLeftRectangleHeight));
+                        checkRightAndLeftRectangleHeight));
                 }
                 // The names do not match the roles: the first two values are the X and Y of the
                 // marker's corner, and the next two are its width and height as Rectangle expects.
-                var resultRectangleWidth = ViewModel.Location.X - halfOfSlot / viewportSkale / 2;
-                var resultRectangleHeight = ViewModel.Location.Y - halfOfSlot / viewportSkale / 2;
-                var resultRectangleX = (ViewModel.DataObject.SlotsQty - 1) * slotWidth / defaultSkale + slotWidth / viewportSkale - halfOfSlot / viewportSkale;
-                var resultRectangleY = halfOfSlot / viewportSkale;
+                var resultRectangleWidth = ViewModel.Location.X - halfOfSlot / viewportScale / 2;
+                var resultRectangleHeight = ViewModel.Location.Y - halfOfSlot / viewportScale / 2;
+                var resultRectangleX = (ViewModel.DataObject.SlotsQty - 1) * slotWidth / defaultScale + slotWidth / viewportScale - halfOfSlot / viewportScale;
+                var resultRectangleY = halfOfSlot / viewportScale;
                 RenderSolenoidRect(g, viewport, new Rectangle(resultRectangleWidth,
                     resultRectangleHeight, resultRectangleX, resultRectangleY));
             }
@@ -201,15 +201,15 @@ namespace LanriDor.Design.Visuals.Mounting
             {
                 // The label uses the smaller of the two scales, so in the real-size case its
                 // offset follows DefaultZoom.
-                double skale = Math.Min(defaultSkale, viewportSkale);
+                double scale = Math.Min(defaultScale, viewportScale);
                 string text = ViewModel.DataObject.Code.ToString(CultureInfo.InvariantCulture);
                 // The font size follows the system part's scale, not the viewport, so label text
                 // keeps a fixed world size.
                 double fontSize = 0.1 / Drawing.SystemPart.Scale;
                 // A half-transparent white backing keeps the code readable over the plan.
                 var brush = new SolidBrush(Color.FromArgb(127, 255, 255, 255));
-                Point2D location = new Point2D(ViewModel.Location.X + ViewModel.SlotWidth * 1.2 / skale,
-                    ViewModel.Location.Y + ViewModel.SlotWidth * 1.3 / skale);
+                Point2D location = new Point2D(ViewModel.Location.X + ViewModel.SlotWidth * 1.2 / scale,
+                    ViewModel.Location.Y + ViewModel.SlotWidth * 1.3 / scale);
                 var format = new StringFormat()
                 { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                 viewport.DrawText(g, location, text, Brushes.DimGray, fontSize, format, brush);
@@ -224,14 +224,14 @@ namespace LanriDor.Design.Visuals.Mounting
         protected override IEnumerable<Point2D> GetSelectionPoints(IViewport viewport)
         {
             var model = ViewModel.Model;
-            double defaultSkale;
-            double viewportSkale;
-            defaultSkale = viewportSkale = viewport.ToScreen(1);
+            double defaultScale;
+            double viewportScale;
+            defaultScale = viewportScale = viewport.ToScreen(1);
             double slotWidth = ViewModel.SlotWidth;
             double halfOfSlot = slotWidth / 2;
 #region ColorSolenoid 
 
-            if (Drawing.System.SolenoidActualSize || defaultSkale > DefaultZoom)
+            if (Drawing.System.SolenoidActualSize || defaultScale > DefaultZoom)
             {
                 return new Rectangle(ViewModel.Location.X - halfOfSlot / DefaultZoom,
                     ViewModel.Location.Y - halfOfSlot / DefaultZoom,
@@ -240,14 +240,14 @@ namespace LanriDor.Design.Visuals.Mounting
             }
             else
             {
-                var checkRightndLeftRectangleX = ViewModel.Location.X - halfOfSlot / viewportSkale;
-                var checkRightndLeftRectangleY = ViewModel.Location.Y - halfOfSlot / viewportSkale;
-                var checkRightndLeftRectangleWidth = (model.DataObject.SlotsQty - 1) * slotWidth / DefaultZoom + slotWidth / viewportSkale;
-                var checkRightndLeftRectangleHeight = slotWidth / viewportSkale;
-                return new Rectangle(checkRightndLeftRectangleX,
-                    checkRightndLeftRectangleY,
-                    checkRightndLeftRectangleWidth,
-                    checkRightndLeftRectangleHeight).Corners;
+                var checkRightAndLeftRectangleX = ViewModel.Location.X - halfOfSlot / viewportScale;
+                var checkRightAndLeftRectangleY = ViewModel.Location.Y - halfOfSlot / viewportScale;
+                var checkRightAndLeftRectangleWidth = (model.DataObject.SlotsQty - 1) * slotWidth / DefaultZoom + slotWidth / viewportScale;
+                var checkRightAndLeftRectangleHeight = slotWidth / viewportScale;
+                return new Rectangle(checkRightAndLeftRectangleX,
+                    checkRightAndLeftRectangleY,
+                    checkRightAndLeftRectangleWidth,
+                    checkRightAndLeftRectangleHeight).Corners;
             }
 #endregion
         }

@@ -455,10 +455,10 @@ namespace LanriDor.Design.Visuals.Principle
                 // taken.
                 if (enumerator.MoveNext() && enumerator.MoveNext())
                 {
-                    var nearedPoint = enumerator.Current;
-                    if (nearedPoint != null)
+                    var nearestPoint = enumerator.Current;
+                    if (nearestPoint != null)
                     {
-                        double minDistance = point.Distance(nearedPoint.Location);
+                        double minDistance = point.Distance(nearestPoint.Location);
                         while (enumerator.MoveNext())
                         {
                             CommunicationPointViewModel current = enumerator.Current;
@@ -467,7 +467,7 @@ namespace LanriDor.Design.Visuals.Principle
                                 var distance = point.Distance(current.Location);
                                 if (distance < minDistance)
                                 {
-                                    nearedPoint = current;
+                                    nearestPoint = current;
                                     minDistance = distance;
                                 }
                             }
@@ -477,9 +477,9 @@ namespace LanriDor.Design.Visuals.Principle
                     // The nearest point is chosen first and only then checked against the snap
                     // distance. A point just outside the range therefore yields no snap, even if
                     // another point lies inside it.
-                    if (nearedPoint != null && point.Distance(nearedPoint.Location) <= snapDistance)
+                    if (nearestPoint != null && point.Distance(nearestPoint.Location) <= snapDistance)
                     {
-                        snapPoint = new VrfSnapPoint(Drawing, nearedPoint.Location, this, null, nearedPoint);
+                        snapPoint = new VrfSnapPoint(Drawing, nearestPoint.Location, this, null, nearestPoint);
                         return true;
                     }
                 }
@@ -526,22 +526,22 @@ namespace LanriDor.Design.Visuals.Principle
         /// </summary>
         private bool TryGetNearestSnapLocation<T>(Point2D localPoint, T pointBase, SegmentPointGetter<T> segmentPointGetter, out Point2D nearestSnapLocation)
         {
-            using (var enumarator = ViewModel.EnumerateSegments().GetEnumerator())
+            using (var enumerator = ViewModel.EnumerateSegments().GetEnumerator())
             {
-                while (enumarator.MoveNext())
+                while (enumerator.MoveNext())
                 {
                     Point2D nearestPoint;
-                    if (segmentPointGetter(pointBase, new Pair<Point2D>(enumarator.Current.First.Location,
-                                                          enumarator.Current.Second.Location), out nearestPoint))
+                    if (segmentPointGetter(pointBase, new Pair<Point2D>(enumerator.Current.First.Location,
+                                                          enumerator.Current.Second.Location), out nearestPoint))
                     {
                         double minDistance = localPoint.Distance(nearestPoint);
-                        while (enumarator.MoveNext())
+                        while (enumerator.MoveNext())
                         {
                             Point2D snapPoint;
 
                             if (
-                                segmentPointGetter(pointBase, new Pair<Point2D>(enumarator.Current.First.Location,
-                                                                              enumarator.Current.Second.Location),
+                                segmentPointGetter(pointBase, new Pair<Point2D>(enumerator.Current.First.Location,
+                                                                              enumerator.Current.Second.Location),
                                                  out snapPoint))
                             {
                                 var distance = localPoint.Distance(snapPoint);

@@ -193,28 +193,28 @@ namespace LanriDor.Design.Visuals.Principle
                 yield return (Point)corner;
             }
 
-            var inflatedBoundse = Bounds;
-            inflatedBoundse.Inflate(-Drawing.System.MinorGridStep, -Drawing.System.MinorGridStep);
+            var inflatedBounds = Bounds;
+            inflatedBounds.Inflate(-Drawing.System.MinorGridStep, -Drawing.System.MinorGridStep);
 
-            corners = inflatedBoundse.GetCorners();
+            corners = inflatedBounds.GetCorners();
             foreach (var corner in corners)
             {
                 yield return (Point)corner;
             }
 
-            inflatedBoundse = Bounds;
-            inflatedBoundse.Inflate(0, -Drawing.System.MinorGridStep);
+            inflatedBounds = Bounds;
+            inflatedBounds.Inflate(0, -Drawing.System.MinorGridStep);
 
-            corners = inflatedBoundse.GetCorners();
+            corners = inflatedBounds.GetCorners();
             foreach (var corner in corners)
             {
                 yield return (Point)corner;
             }
 
-            inflatedBoundse = Bounds;
-            inflatedBoundse.Inflate(-Drawing.System.MinorGridStep, 0);
+            inflatedBounds = Bounds;
+            inflatedBounds.Inflate(-Drawing.System.MinorGridStep, 0);
 
-            corners = inflatedBoundse.GetCorners();
+            corners = inflatedBounds.GetCorners();
             foreach (var corner in corners)
             {
                 yield return (Point)corner;
@@ -231,10 +231,10 @@ namespace LanriDor.Design.Visuals.Principle
                 }
 
 
-                inflatedBoundse = Bounds;
-                inflatedBoundse.Inflate(-Drawing.System.MinorGridStep * 2, 0);
+                inflatedBounds = Bounds;
+                inflatedBounds.Inflate(-Drawing.System.MinorGridStep * 2, 0);
 
-                corners = inflatedBoundse.GetCorners();
+                corners = inflatedBounds.GetCorners();
                 foreach (var corner in corners)
                 {
                     yield return (Point)corner;
