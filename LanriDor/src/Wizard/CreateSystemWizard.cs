@@ -162,10 +162,10 @@ namespace LanriDor.Wizard {
       // An unknown type name falls back to the first allowed division. First throws when no
       // division is allowed, and SingleOrDefault throws when two divisions share the name.
       var indoorUnits = allowedIndoorDivisions.SingleOrDefault(div => div.divisionName.Equals(indoorType)) ?? allowedIndoorDivisions.First();
-      var indoorCapasities = indoorUnits.indoorUnits.Cast<TSOIndoor>().OrderBy(indoorUnit => indoorUnit.nominalCooling50High).ThenBy(indoor => indoor.order);
-      return indoorCapasities.FirstOrDefault(indoorUnit => indoorUnit.nominalCooling50High >= requiredTotalCapacity 
+      var indoorCapacities = indoorUnits.indoorUnits.Cast<TSOIndoor>().OrderBy(indoorUnit => indoorUnit.nominalCooling50High).ThenBy(indoor => indoor.order);
+      return indoorCapacities.FirstOrDefault(indoorUnit => indoorUnit.nominalCooling50High >= requiredTotalCapacity 
         && indoorUnit.nominalHeating50High >= requiredHeatingCapacity && !indoorUnit.IsFormer)
-        ?? indoorCapasities.FirstOrDefault(indoorUnit =>
+        ?? indoorCapacities.FirstOrDefault(indoorUnit =>
         indoorUnit.nominalCooling50High >= requiredTotalCapacity && indoorUnit.nominalHeating50High >= requiredHeatingCapacity);
     }
 
@@ -203,7 +203,7 @@ namespace LanriDor.Wizard {
     protected override WizardTreeNode CreateWizardTree() {
       var root = new WizardTreeNode(_configureSystemStep, GetChildNode(() => IsMountingSplitSystemType, () => IsPrincipleSplitSystemType,
           () => true)){
-              CreateMoutingSplitSubTree(),
+              CreateMountingSplitSubTree(),
               CreatePrincipleSplitSubTree(),
               new WizardTreeNode(_buildingLayoutStep, GetChildNode(() => IsMultipleFloors, () => IsMountingSystemType, () => IsPrincipleSystemType)){
                   // The floors step goes to plan import only for a mounting single drawing; any
@@ -224,7 +224,7 @@ namespace LanriDor.Wizard {
       };
     }
 
-    private WizardTreeNode CreateMoutingSplitSubTree() {
+    private WizardTreeNode CreateMountingSplitSubTree() {
       return new WizardTreeNode(_buildingLayoutStep, GetChildNode(() => IsMultipleFloors)){
         new WizardTreeNode(_floorsStep, GetChildNode(() => DrawingType == DrawingType.SingleDrawing)){
           new WizardTreeNode(_importBuildingPlanStep, GetSingleChildNode()){ CreateSplitNodes() }, CreateSplitNodes()
@@ -550,7 +550,7 @@ namespace LanriDor.Wizard {
             // when several floors share one drawing.
             if (IsMultipleFloors && DrawingType == DrawingType.SingleDrawing) {
               ResolveElevationOnPiping(mountingSystem);
-              ResolveElevationOnConrolWires(mountingSystem);
+              ResolveElevationOnControlWires(mountingSystem);
             }
           }
           else { 
@@ -572,9 +572,9 @@ namespace LanriDor.Wizard {
                 ProcessSingleDrawing(mountingSystem, location);
                 // Branches are validated before the elevation points are inserted, and again after
                 // the coordinates are converted to world space.
-                ValidateBranhces(mountingSystem);
+                ValidateBranches(mountingSystem);
                 ResolveElevationOnPiping(mountingSystem);
-                ResolveElevationOnConrolWires(mountingSystem);
+                ResolveElevationOnControlWires(mountingSystem);
               }
             }
             else {
@@ -583,7 +583,7 @@ namespace LanriDor.Wizard {
             // This converts every local coordinate exactly once. Running it again would apply the
             // part transform a second time.
             ToWorld(mountingSystem);
-            ValidateBranhces(mountingSystem);
+            ValidateBranches(mountingSystem);
           }
         } break;
       }
@@ -797,7 +797,7 @@ namespace LanriDor.Wizard {
       return result;
     }
 
-    private void ResolveElevationOnConrolWires(Mounting.SystemViewModel mountingSystem) {
+    private void ResolveElevationOnControlWires(Mounting.SystemViewModel mountingSystem) {
       var rootUnit = mountingSystem.RootUnit;
       if (rootUnit != null) {
         var allWiresConnections = rootUnit.GetEndPoints<Mounting.ControlWireViewModel>();
@@ -921,7 +921,7 @@ namespace LanriDor.Wizard {
       }
     }
 
-    private static void ValidateBranhces(Mounting.SystemViewModel systemViewModel) {
+    private static void ValidateBranches(Mounting.SystemViewModel systemViewModel) {
       var pipeBranches = systemViewModel.AllViewModels.OfType<Mounting.PipeBranchViewModel>().ToList();
       // Branches are validated from the last added to the first.
       for (int i = pipeBranches.Count - 1; i >= 0; i--) {
@@ -960,16 +960,16 @@ namespace LanriDor.Wizard {
       var sortedPairs = unitGroups.OrderByDescending(pair => pair.Key).ToList();
       connectOutdoorsRear = sortedPairs[0].Value.All(unit => unit is Mounting.OutdoorViewModel);
       for (int i = 0; i < sortedPairs.Count - 1; i++) {
-        var sortedFirsUnits = sortedPairs[i].Value.OrderBy(unit => unit.Location.X);
+        var sortedFirstUnits = sortedPairs[i].Value.OrderBy(unit => unit.Location.X);
         var sortedSecondUnits = sortedPairs[i + 1].Value.OrderBy(unit => unit.Location.X);
         Mounting.UnitViewModel firstUnit, secondUnit;
         if (connectOutdoorsRear) {
-          firstUnit = sortedFirsUnits.First();
+          firstUnit = sortedFirstUnits.First();
           secondUnit = sortedSecondUnits.First();
           ConnectTwoUnitsInDifferentRowByControlWire(systemPart, firstUnit, secondUnit, -SquareSize);
         }
         else {
-          firstUnit = sortedFirsUnits.Last();
+          firstUnit = sortedFirstUnits.Last();
           secondUnit = sortedSecondUnits.Last();
           ConnectTwoUnitsInDifferentRowByControlWire(systemPart, firstUnit, secondUnit, SquareSize);
         }
@@ -1036,18 +1036,18 @@ namespace LanriDor.Wizard {
     /// Communication points and ordinary items are moved directly to world coordinates. Connectors
     /// are left as they are. Solenoids go through SetInitLocation.
     /// </summary>
-    private static void ToWorld(Mounting.SystemViewModel mountginSystem) {
-      foreach (var communication in mountginSystem.AllViewModels.OfType<Mounting.CommunicationViewModel>()) {
+    private static void ToWorld(Mounting.SystemViewModel mountingSystem) {
+      foreach (var communication in mountingSystem.AllViewModels.OfType<Mounting.CommunicationViewModel>()) {
         foreach (var point in communication.Points) {
           point.Location = communication.SystemPart.ToWorld(point.Location);
         }
       }
 
-      foreach (var item in mountginSystem.AllViewModels.OfType<Mounting.ItemViewModel>().Where(item => !(item is Mounting.PipeConnectorViewModel)
+      foreach (var item in mountingSystem.AllViewModels.OfType<Mounting.ItemViewModel>().Where(item => !(item is Mounting.PipeConnectorViewModel)
         && !(item is Mounting.WireConnectorViewModel) && !(item is Mounting.SolenoidViewModel))) {
         item.Location = item.SystemPart.ToWorld(item.Location);
       }
-      foreach (var solenoid in mountginSystem.AllViewModels.OfType<Mounting.SolenoidViewModel>()) {
+      foreach (var solenoid in mountingSystem.AllViewModels.OfType<Mounting.SolenoidViewModel>()) {
         solenoid.SetInitLocation( solenoid.SystemPart.ToWorld(solenoid.Location));
       }
     }

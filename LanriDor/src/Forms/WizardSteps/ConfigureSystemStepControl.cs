@@ -90,10 +90,10 @@ namespace LanriDor.Forms.WizardSteps
             splitRadioButton.Text = TSApplication.Instance.translateString(371);
             // Runs once on load, so later changes to the project's systems do not update the
             // layout.
-            ChangeProjectPropertiesVisiblity();
+            ChangeProjectPropertiesVisibility();
         }
 
-        private void ChangeProjectPropertiesVisiblity()
+        private void ChangeProjectPropertiesVisibility()
         {
             // Must match the condition in ValidateFields, so the name is validated only when this
             // box is shown.

@@ -328,7 +328,7 @@ namespace LanriDor.Forms.WizardSteps
 			string storedDivision = this.comboOutdoorDivisions.Text;
 
 			// outdoor units divisions
-            IEnumerable<TSOutdoorDivision> outdooDivisions = TSApplication.Instance.TALVATOData.SplitOutdoorDivisions;
+            IEnumerable<TSOutdoorDivision> outdoorDivisions = TSApplication.Instance.TALVATOData.SplitOutdoorDivisions;
 			
 			// The shown division is read before clearing so indoor-selecting mode can keep it.
 			this.comboOutdoorDivisions.Properties.Items.Clear();
@@ -338,10 +338,10 @@ namespace LanriDor.Forms.WizardSteps
 			{
                 // In outdoor-selecting mode every split division is listed, and the selection
                 // follows the step's stored model.
-                foreach (TSOutdoorDivision outdooDivision in outdooDivisions)
+                foreach (TSOutdoorDivision outdoorDivision in outdoorDivisions)
                 {
 					// Add division
-					this.comboOutdoorDivisions.Properties.Items.Add(outdooDivision.DivisionName);
+					this.comboOutdoorDivisions.Properties.Items.Add(outdoorDivision.DivisionName);
 				}
 
 				this.SelectRespectiveOutdoorDivision(WizardStep.SplitOutdoorModel);
@@ -350,11 +350,11 @@ namespace LanriDor.Forms.WizardSteps
 			{
 			    // In indoor-selecting mode only divisions with at least one outdoor fitting the
 			    // focused indoor under any system type are listed.
-			    IEnumerable<TSOutdoorDivision> divisions = outdooDivisions.
+			    IEnumerable<TSOutdoorDivision> divisions = outdoorDivisions.
 			        Where(outdoorDivision => GetRespectiveOutdoors(outdoorDivision).Any());
-                foreach (TSOutdoorDivision outdooDivision in divisions)
+                foreach (TSOutdoorDivision outdoorDivision in divisions)
                 {
-				    string divisionName = outdooDivision.DivisionName;
+				    string divisionName = outdoorDivision.DivisionName;
 
 					// Add division
 					this.comboOutdoorDivisions.Properties.Items.Add(divisionName);
@@ -754,14 +754,14 @@ namespace LanriDor.Forms.WizardSteps
 	    {
 	        TSIndoorDivision indoorDivision = indoor.division;
 
-	        IEnumerable<TSplitComination> splitCominations = TSApplication.Instance.TALVATOData.SplitCominations;
+	        IEnumerable<TSplitComination> splitCombinations = TSApplication.Instance.TALVATOData.SplitCominations;
 	        IEnumerable<TSOutdoor> filteredCombinations;
 	        if (indoorDivision.group.IsAirCuratinUnits())
 	        {
 	            filteredCombinations = outdoorUnits.Where(
 	                (outdoor) =>
 	                TSApplication.Instance.TALVATOData.AirCurtainPACiCombinations.Any(
-	                    combination => IsAirCuratin(combination, outdoor, indoor, systemType)));
+	                    combination => IsAirCurtain(combination, outdoor, indoor, systemType)));
 	        }
             else if (indoorDivision.group.IsAirHandlingUnits())
 	        {
@@ -770,7 +770,7 @@ namespace LanriDor.Forms.WizardSteps
 	            var indoorUnits = indoor.division.IndoorUnits;
 	            filteredCombinations = outdoorUnits.Where(
                      outdoor =>
-                     splitCominations.Any(
+                     splitCombinations.Any(
                          combination => (combination.OUClass == outdoor.Class) &&
                                         indoorUnits.Any(ind => ind.Class == combination.IDUClass) &&
                                         combination.IDUQty == 1)
@@ -779,7 +779,7 @@ namespace LanriDor.Forms.WizardSteps
 	        else
 	        {
 	            filteredCombinations = outdoorUnits.Where(
-	                (outdoor) => splitCominations.Any(
+	                (outdoor) => splitCombinations.Any(
 	                    (combination) =>
 	                    IsSplitCombinationValid(combination, outdoor, indoor, systemType)
 	                    ));
@@ -788,34 +788,34 @@ namespace LanriDor.Forms.WizardSteps
             return filteredCombinations.OrderBy(outdoor => outdoor.order);
 	    }
 
-	    private static bool IsAirCuratin(AirCurtainPACiCombination combintaion, TSOutdoor outdoor, TSOIndoor indoor, SplitSystemType? splitSystemType = null)
+	    private static bool IsAirCurtain(AirCurtainPACiCombination combination, TSOutdoor outdoor, TSOIndoor indoor, SplitSystemType? splitSystemType = null)
         {
-            bool result = combintaion.IndoorModel.Equals(indoor.model, StringComparison.OrdinalIgnoreCase) &&
-	                    combintaion.OutdoorModel.Equals(outdoor.model, StringComparison.OrdinalIgnoreCase);
+            bool result = combination.IndoorModel.Equals(indoor.model, StringComparison.OrdinalIgnoreCase) &&
+	                    combination.OutdoorModel.Equals(outdoor.model, StringComparison.OrdinalIgnoreCase);
 
             if (splitSystemType.HasValue)
             {
                 // The enum value is compared directly with an indoor count. So the int values of
                 // OUS, Double, Triple and DoubleTwin must equal 1, 2, 3 and 4, the counts
                 // RecognizeSplitSystemType gives the radios.
-                result &= combintaion.IndoorsCount == (int)splitSystemType.Value;
+                result &= combination.IndoorsCount == (int)splitSystemType.Value;
             }
             return result;
         }
-        private static bool IsSplitCombinationValid(TSplitComination combintaion, TSOutdoor outdoor, TSOIndoor indoor, SplitSystemType? splitSystemType = null)
+        private static bool IsSplitCombinationValid(TSplitComination combination, TSOutdoor outdoor, TSOIndoor indoor, SplitSystemType? splitSystemType = null)
         {
-            var result = combintaion.OUClass == outdoor.Class && combintaion.IDUClass == indoor.Class;
+            var result = combination.OUClass == outdoor.Class && combination.IDUClass == indoor.Class;
             if (outdoor.MaxIndoorUnitsForOutdoor.HasValue)
             {
                 // A cap of 2 rejects triple and double twin combinations even when the table lists
                 // them for this class pair.
-                result &= combintaion.IDUQty <= outdoor.MaxIndoorUnitsForOutdoor.Value;
+                result &= combination.IDUQty <= outdoor.MaxIndoorUnitsForOutdoor.Value;
             }
             if (splitSystemType.HasValue)
             {
-                // Same rule as in IsAirCuratin: the system type's integer value is the required
+                // Same rule as in IsAirCurtain: the system type's integer value is the required
                 // IDUQty.
-                result &= combintaion.IDUQty == (int)splitSystemType.Value;
+                result &= combination.IDUQty == (int)splitSystemType.Value;
             }
             return result;
         }
@@ -879,24 +879,24 @@ namespace LanriDor.Forms.WizardSteps
 		{
 			IEnumerable<TSOIndoor> indoorUnits;
 			TSData talvatoData = TSApplication.Instance.TALVATOData;
-			IEnumerable<TSplitComination> splitCominations = talvatoData.SplitCominations;
+			IEnumerable<TSplitComination> splitCombinations = talvatoData.SplitCominations;
 
 			if (WizardStep.Wizard.IsOutdoorSelectingMode)
 			{
 				string outdoorModel = this.GetFocusedOutdoorModel();
 				TSOutdoor outdoorUnit = talvatoData.getTOutdoor(outdoorModel);
-				indoorUnits = GetRespectiveIndoorsByOutdoor(indoorDivision, splitCominations, outdoorUnit);
+				indoorUnits = GetRespectiveIndoorsByOutdoor(indoorDivision, splitCombinations, outdoorUnit);
 			}
 			else
 			{
-				indoorUnits = GetRespectiveIndoors(indoorDivision, splitCominations);
+				indoorUnits = GetRespectiveIndoors(indoorDivision, splitCombinations);
 			}
 
 			// Materialised because callers count the result.
 			return indoorUnits.OrderBy(x => x.order).ToList();
 		}
 
-		private IEnumerable<TSOIndoor> GetRespectiveIndoors(TSIndoorDivision indoorDivision, IEnumerable<TSplitComination> splitCominations)
+		private IEnumerable<TSOIndoor> GetRespectiveIndoors(TSIndoorDivision indoorDivision, IEnumerable<TSplitComination> splitCombinations)
 		{
 			TSData talvatoData = TSApplication.Instance.TALVATOData;
 			TSIndoorGroup indoorGroup = indoorDivision.group;
@@ -924,11 +924,11 @@ namespace LanriDor.Forms.WizardSteps
 		        return indoorDivision.IndoorUnits.Where(indoor => indoor.Class == focusedOutdoorClass);
 		    }
 		    // Any combination counts, whatever the system type.
-		    return indoorDivision.IndoorUnits.Where(indoor => splitCominations.Any(combination => combination.IDUClass == indoor.Class));
+		    return indoorDivision.IndoorUnits.Where(indoor => splitCombinations.Any(combination => combination.IDUClass == indoor.Class));
 			
 		}
 
-		private IEnumerable<TSOIndoor> GetRespectiveIndoorsByOutdoor(TSIndoorDivision indoorDivision, IEnumerable<TSplitComination> splitCominations, TSOutdoor outdoor)
+		private IEnumerable<TSOIndoor> GetRespectiveIndoorsByOutdoor(TSIndoorDivision indoorDivision, IEnumerable<TSplitComination> splitCombinations, TSOutdoor outdoor)
 		{
 			IEnumerable<TSOIndoor> indoorUnits = indoorDivision.IndoorUnits;
 			if (indoorDivision.group.IsAirCuratinUnits())
@@ -939,7 +939,7 @@ namespace LanriDor.Forms.WizardSteps
 
 			SplitSystemType splitSystemType = this.GetSplitSystemType();
 			IEnumerable<TSOIndoor> indoorUnitsFiltered = indoorUnits.Where(
-				indoor => splitCominations.Any(
+				indoor => splitCombinations.Any(
 					combination =>  IsSplitCombinationValid(combination, outdoor, indoor, splitSystemType)));
 
 			// AHU divisions are hidden entirely unless Single is checked.
@@ -1193,14 +1193,14 @@ namespace LanriDor.Forms.WizardSteps
 					.Select(combination => new TSplitComination{ IDUQty = combination.IndoorsCount, IDUClass = combination.Class});
 			}
 
-			IEnumerable<TSplitComination> splitCominations = TSApplication.Instance.TALVATOData.SplitCominations;
+			IEnumerable<TSplitComination> splitCombinations = TSApplication.Instance.TALVATOData.SplitCominations;
 			// No system type is passed, so outdoors fitting any type count; the result decides
 			// which types can be offered at all.
 			IEnumerable<TSOutdoor> outdoorsForIndoor = GetRespectiveOutdoors(outdoorDivision);
 
 			// Grouping on class and count leaves one entry per count because IDUClass is fixed to
 			// the indoor's class.
-			return splitCominations
+			return splitCombinations
 				.Where(combination => combination.IDUClass == indoor.Class && outdoorsForIndoor.Any(outdoor => outdoor.Class == combination.OUClass))
 				.GroupBy(group => new { group.IDUClass, group.IDUQty })
 				.Select(group => group.First())
@@ -1213,12 +1213,12 @@ namespace LanriDor.Forms.WizardSteps
 			// at most one entry per IDUQty. In indoor-selecting mode
 			// GetRespectiveOutdoorClassCombinations groups for this. In outdoor-selecting mode the
 			// combination table itself must hold one row per outdoor class and count.
-			TSplitComination splitComination = respectiveOutdoorClassCombinations.SingleOrDefault(combination => combination.IDUQty == indoorsQuantity);
-			if (splitComination != null)
+			TSplitComination splitCombination = respectiveOutdoorClassCombinations.SingleOrDefault(combination => combination.IDUQty == indoorsQuantity);
+			if (splitCombination != null)
 			{
 				radioButton.Enabled = true;
 				// Count 2 with indoor class 50 reads "<Double caption> (2 x 50)".
-				radioButton.Text = string.Format("{0} ({1} x {2})", radioButtonText, indoorsQuantity, splitComination.IDUClass);
+				radioButton.Text = string.Format("{0} ({1} x {2})", radioButtonText, indoorsQuantity, splitCombination.IDUClass);
 			}
 			else
 			{

@@ -36,7 +36,7 @@ namespace LanriDor.Wizard.Steps {
         /// This counter numbers indoor units 1, 2, 3 and so on across every call on this step
         /// instance, including calls for different floors.
         /// </summary>
-        private int _unitNamber;
+        private int _unitNumber;
 
         private readonly IList<IndoorData> _indoorsData = new List<IndoorData>();
 
@@ -95,7 +95,7 @@ namespace LanriDor.Wizard.Steps {
             foreach(IndoorData data in indoorsData) {
                 TSOIndoor indoorDataData = data.IndoorDataObject;
                 // The pre-increment makes the first unit number 1.
-                TIndoor indoorData = new TIndoor { IndoorDataObject = indoorDataData, unitNumber = ++this._unitNamber};
+                TIndoor indoorData = new TIndoor { IndoorDataObject = indoorDataData, unitNumber = ++this._unitNumber};
                 if(indoorData.IsAirCurtain) {
                     indoorData.AirCurtainInstallationCondition = InstallationCondition.Standard;
                     indoorData.AirOutletTemperature = AirOutletTemperature.C15;
