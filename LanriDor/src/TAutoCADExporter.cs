@@ -532,22 +532,22 @@ namespace LanriDor
                                     where node.ccData.CCType != TCCData.eCCType.PAIMSModuleController
                                     select node).ToArray();
 
-                float gorizontalLineStart;
+                float horizontalLineStart;
                 // With adaptors, the feed lands two slopes (20) lower so it meets the first
                 // adaptor's joint. Without adaptors, a band is reserved right away.
                 if (commsAdapters.Length > 0)
                 {
-                    gorizontalLineStart = y - projectWiringSlope * 2;
+                    horizontalLineStart = y - projectWiringSlope * 2;
                 }
                 else
                 {
-                    gorizontalLineStart = y;
+                    horizontalLineStart = y;
                     y -= projectWiringSystemHeight;
                 }
 
-                autoCAD.addPolyLineToDXF(savedPoint.X, savedPoint.Y, savedPoint.X, gorizontalLineStart,
+                autoCAD.addPolyLineToDXF(savedPoint.X, savedPoint.Y, savedPoint.X, horizontalLineStart,
                     0, "PROJECT_CONTROLS");
-                autoCAD.addPolyLineToDXF(savedPoint.X, gorizontalLineStart, 100, gorizontalLineStart,
+                autoCAD.addPolyLineToDXF(savedPoint.X, horizontalLineStart, 100, horizontalLineStart,
                     0, "PROJECT_CONTROLS");
 
                 for (int i = 0; i < commsAdapters.Length; i++)
@@ -587,7 +587,7 @@ namespace LanriDor
                     SystemModel systemModel = ((TCCData_System)startLink.ccData).systemObj;
                     
                     float panelWidth = 450;
-                    float ySistemWidth = 30;
+                    float ySystemWidth = 30;
                     // With no outdoor units, a fallback outdoor symbol still marks the system and
                     // "(x0)" is printed.
                     if(systemModel.LegacyModel.OutdoorUnits.Count==0)
@@ -611,7 +611,7 @@ namespace LanriDor
                         autoCAD.addPolyLineToDXF(panelWidth + 70, y - 20, panelWidth + 70 + interfaceAdaptorStartX / 2 - projectWiringSlope, y - 20, 0, "PROJECT_CONTROLS");
                         autoCAD.addPolyLineToDXF(panelWidth + 70 + interfaceAdaptorStartX / 2 - projectWiringSlope, y - 20, panelWidth + 70 + interfaceAdaptorStartX / 2, y - 20 - projectWiringSlope, 0, "PROJECT_CONTROLS");
                         autoCAD.addPolyLineToDXF(panelWidth + 70 + interfaceAdaptorStartX / 2, y - 20 - projectWiringSlope, panelWidth + 70 + interfaceAdaptorStartX / 2 + projectWiringSlope, y - 20, 0, "PROJECT_CONTROLS");
-                        autoCAD.addPolyLineToDXF(panelWidth + 70 + interfaceAdaptorStartX / 2 + projectWiringSlope, y - 20, panelWidth + 100 + ySistemWidth / 2 - projectWiringSlope + interfaceAdaptorStartX, y - 20, 0, "PROJECT_CONTROLS");
+                        autoCAD.addPolyLineToDXF(panelWidth + 70 + interfaceAdaptorStartX / 2 + projectWiringSlope, y - 20, panelWidth + 100 + ySystemWidth / 2 - projectWiringSlope + interfaceAdaptorStartX, y - 20, 0, "PROJECT_CONTROLS");
 
                         autoCAD.addToDXF(autoCAD.GetInterfaceAdapterDXF(TALVATOApplication.TALVATOData), panelWidth + 70 + interfaceAdaptorStartX / 2, y - 25 - projectWiringSlope, 0.06f * scaleIndoor_SNet, "INDOOR", "C", "T");
                         autoCAD.addTextToDXF(panelWidth + 70 + interfaceAdaptorStartX / 2, y - projectWiringSystemHeight / 2 - distanceToModelFromDownIndoor_SNet, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", systemModel.InterfaceAdaptors.First().ModelName, "C");
@@ -622,7 +622,7 @@ namespace LanriDor
                             autoCAD.addTextToDXF(panelWidth + 70 + interfaceAdaptorStartX / 2, y - projectWiringSystemHeight / 2 - distanceToModelFromDownIndoor_SNet - 10, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", "(x" + systemModel.InterfaceAdaptors.Count.ToString() + ")", "C");
                         }
 
-                        autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2 - projectWiringSlope, y - 20, panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2, y - 20 - projectWiringSlope, 0, "PROJECT_CONTROLS");
+                        autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2 - projectWiringSlope, y - 20, panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2, y - 20 - projectWiringSlope, 0, "PROJECT_CONTROLS");
                     }//end if (systemModel.InterfaceAdaptors.Count>0)
 
                     List<TIndoor> Indoors = systemModel.LegacyModel.DrawingObjects.OfType<TIndoor>().ToList();
@@ -642,16 +642,16 @@ namespace LanriDor
                             autoCAD.addPolyLineToDXF(panelWidth + 10 + projectWiringSlope, y - projectWiringSystemHeight + 10 + projectWiringSlope, panelWidth + 10 + projectWiringSlope + projectWiringSlope, y - projectWiringSystemHeight + 10, 0, "PROJECT_CONTROLS");
                             autoCAD.addPolyLineToDXF(panelWidth + 10 + projectWiringSlope + projectWiringSlope, y - projectWiringSystemHeight + 10, panelWidth + 70, y - projectWiringSystemHeight + 10, 0, "PROJECT_CONTROLS");
                             autoCAD.addPolyLineToDXF(panelWidth + 70, y - projectWiringSystemHeight + 10, panelWidth + 70, y - 20, 0, "PROJECT_CONTROLS");
-                            autoCAD.addPolyLineToDXF(panelWidth + 70, y - 20, panelWidth + 100 + ySistemWidth / 2 - projectWiringSlope + interfaceAdaptorStartX, y - 20, 0, "PROJECT_CONTROLS");
-                            autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2 - projectWiringSlope, y - 20, panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2, y - 20 - projectWiringSlope, 0, "PROJECT_CONTROLS");
+                            autoCAD.addPolyLineToDXF(panelWidth + 70, y - 20, panelWidth + 100 + ySystemWidth / 2 - projectWiringSlope + interfaceAdaptorStartX, y - 20, 0, "PROJECT_CONTROLS");
+                            autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2 - projectWiringSlope, y - 20, panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2, y - 20 - projectWiringSlope, 0, "PROJECT_CONTROLS");
                         }
 
                         if (secondIndoor_model != null)
                         {
-                            autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2, y - 20 - projectWiringSlope, panelWidth + interfaceAdaptorStartX + 100 + ySistemWidth / 2 + projectWiringSlope, y - 20, 0, "PROJECT_CONTROLS");
+                            autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2, y - 20 - projectWiringSlope, panelWidth + interfaceAdaptorStartX + 100 + ySystemWidth / 2 + projectWiringSlope, y - 20, 0, "PROJECT_CONTROLS");
                             if (Indoors.Count > 2)
                             {
-                                autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2 + projectWiringSlope, y - 20, panelWidth + interfaceAdaptorStartX + 143, y - 20, 0, "PROJECT_WIRING");
+                                autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2 + projectWiringSlope, y - 20, panelWidth + interfaceAdaptorStartX + 143, y - 20, 0, "PROJECT_WIRING");
                                 autoCAD.addTextToDXF(panelWidth + positionLabelNumberIndoor_Left + interfaceAdaptorStartX, y - projectWiringSystemHeight + 28, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", "(x" + Indoors.Count.ToString() + ")", "L");
                                 float finalIndoorX = panelWidth + 200 + interfaceAdaptorEndX;
                                 // Dashes of 3 units every 10, marking the indoors left out between
@@ -661,24 +661,24 @@ namespace LanriDor
                                     autoCAD.addPolyLineToDXF(i, y - 20, i + 3, y - 20, 0, "PROJECT_WIRING");
                                 }
 
-                                autoCAD.addPolyLineToDXF(finalIndoorX, y - 20, panelWidth + 210 + interfaceAdaptorEndX + ySistemWidth / 2 - projectWiringSlope, y - 20, 0, "PROJECT_WIRING");
+                                autoCAD.addPolyLineToDXF(finalIndoorX, y - 20, panelWidth + 210 + interfaceAdaptorEndX + ySystemWidth / 2 - projectWiringSlope, y - 20, 0, "PROJECT_WIRING");
                             }
                             else
                             {
-                                autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2 + projectWiringSlope, y - 20, panelWidth + 210 + interfaceAdaptorEndX + ySistemWidth / 2 - projectWiringSlope, y - 20, 0, "PROJECT_WIRING");
+                                autoCAD.addPolyLineToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2 + projectWiringSlope, y - 20, panelWidth + 210 + interfaceAdaptorEndX + ySystemWidth / 2 - projectWiringSlope, y - 20, 0, "PROJECT_WIRING");
                             }
-                            autoCAD.addPolyLineToDXF(panelWidth + 210 + interfaceAdaptorEndX + ySistemWidth / 2 - projectWiringSlope, y - 20, panelWidth + 210 + interfaceAdaptorEndX + ySistemWidth / 2, y - 20 - projectWiringSlope, 0, "PROJECT_WIRING");
+                            autoCAD.addPolyLineToDXF(panelWidth + 210 + interfaceAdaptorEndX + ySystemWidth / 2 - projectWiringSlope, y - 20, panelWidth + 210 + interfaceAdaptorEndX + ySystemWidth / 2, y - 20 - projectWiringSlope, 0, "PROJECT_WIRING");
                         }
 
-                        autoCAD.addToDXF(autoCAD.getIndoorDXF(firstIndoor_model.IndoorDataObject.model, TALVATOApplication.TALVATOData), panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2, y - projectWiringSystemHeight / 2 + 10, autoCAD.getIndoorScaleFactor(firstIndoor_model.IndoorDataObject.model) * scaleIndoor_SNet, "INDOOR", "C", "T");
-                        autoCAD.addTextToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySistemWidth / 2, y - projectWiringSystemHeight / 2 - distanceToModelFromDownIndoor_SNet, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", firstIndoor_model.IndoorDataObject.model, "C");
+                        autoCAD.addToDXF(autoCAD.getIndoorDXF(firstIndoor_model.IndoorDataObject.model, TALVATOApplication.TALVATOData), panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2, y - projectWiringSystemHeight / 2 + 10, autoCAD.getIndoorScaleFactor(firstIndoor_model.IndoorDataObject.model) * scaleIndoor_SNet, "INDOOR", "C", "T");
+                        autoCAD.addTextToDXF(panelWidth + 100 + interfaceAdaptorStartX + ySystemWidth / 2, y - projectWiringSystemHeight / 2 - distanceToModelFromDownIndoor_SNet, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", firstIndoor_model.IndoorDataObject.model, "C");
 
                         // Compared by reference, so the second symbol is left out only when both
                         // entries are the same object.
                         if (secondIndoor_model != null && firstIndoor_model != secondIndoor_model)
                         {
-                            autoCAD.addToDXF(autoCAD.getIndoorDXF(secondIndoor_model.IndoorDataObject.model, TALVATOApplication.TALVATOData), panelWidth + 210 + interfaceAdaptorEndX + ySistemWidth / 2, y - projectWiringSystemHeight / 2 + 10, autoCAD.getIndoorScaleFactor(secondIndoor_model.IndoorDataObject.model) * scaleIndoor_SNet, "INDOOR", "C", "T");
-                            autoCAD.addTextToDXF(panelWidth + 210 + interfaceAdaptorEndX + ySistemWidth / 2, y - projectWiringSystemHeight / 2 - distanceToModelFromDownIndoor_SNet, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", secondIndoor_model.IndoorDataObject.model, "C");
+                            autoCAD.addToDXF(autoCAD.getIndoorDXF(secondIndoor_model.IndoorDataObject.model, TALVATOApplication.TALVATOData), panelWidth + 210 + interfaceAdaptorEndX + ySystemWidth / 2, y - projectWiringSystemHeight / 2 + 10, autoCAD.getIndoorScaleFactor(secondIndoor_model.IndoorDataObject.model) * scaleIndoor_SNet, "INDOOR", "C", "T");
+                            autoCAD.addTextToDXF(panelWidth + 210 + interfaceAdaptorEndX + ySystemWidth / 2, y - projectWiringSystemHeight / 2 - distanceToModelFromDownIndoor_SNet, autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", secondIndoor_model.IndoorDataObject.model, "C");
                         }
                     }//end if
 
@@ -1659,7 +1659,7 @@ namespace LanriDor
             // below (+0.24).
             float verticalCoordsY = -1 * (tmpSC.y + 0.5f + (wiring ? -0.193f : (0.24f))) * autoCADGridSpacing;
             float verticalDelta = (wiring ? 0.05f : (0.04f)) * autoCADGridSpacing;
-            float addresessCoord = lowerIntervalNearInterfaceAdaptor_Wiring * autoCADGridSpacing;
+            float addressesCoord = lowerIntervalNearInterfaceAdaptor_Wiring * autoCADGridSpacing;
             autoCAD.addPolyLineToDXF((tmpSC.x + 0.5f - 0.2f) * autoCADGridSpacing, verticalCoordsY, (tmpSC.x + 0.5f + 0.1f) * autoCADGridSpacing, verticalCoordsY, 0, style);
             autoCAD.addPolyLineToDXF((tmpSC.x + 0.5f - 0.2f) * autoCADGridSpacing, verticalCoordsY - verticalDelta, (tmpSC.x + 0.5f + 0.1f) * autoCADGridSpacing, verticalCoordsY - verticalDelta, 0, style);
 
@@ -1668,10 +1668,10 @@ namespace LanriDor
             autoCAD.addPolyLineToDXF((tmpSC.x + 0.5f + 0f) * autoCADGridSpacing, verticalCoordsY, (tmpSC.x + 0.5f + 0f) * autoCADGridSpacing, verticalCoordsY - verticalDelta, 0, style);
             autoCAD.addPolyLineToDXF((tmpSC.x + 0.5f + 0.1f) * autoCADGridSpacing, verticalCoordsY, (tmpSC.x + 0.5f + 0.1f) * autoCADGridSpacing, verticalCoordsY - verticalDelta, 0, style);
 
-            autoCAD.addTextToDXF((tmpSC.x + 0.5f - 0.15f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addresessCoord, autoCAD.TextHeight, style, "STANDARD", "1", "C");
-            autoCAD.addTextToDXF((tmpSC.x + 0.5f - 0.05f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addresessCoord, autoCAD.TextHeight, style, "STANDARD", "2", "C");
-            autoCAD.addTextToDXF((tmpSC.x + 0.5f + 0.05f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addresessCoord, autoCAD.TextHeight, style, "STANDARD", "3", "C");
-            autoCAD.addTextToDXF((tmpSC.x + 0.5f + 0.2f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addresessCoord, autoCAD.TextHeight, style, "STANDARD", wiring ? "CN3" : "CN1", "C");
+            autoCAD.addTextToDXF((tmpSC.x + 0.5f - 0.15f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addressesCoord, autoCAD.TextHeight, style, "STANDARD", "1", "C");
+            autoCAD.addTextToDXF((tmpSC.x + 0.5f - 0.05f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addressesCoord, autoCAD.TextHeight, style, "STANDARD", "2", "C");
+            autoCAD.addTextToDXF((tmpSC.x + 0.5f + 0.05f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addressesCoord, autoCAD.TextHeight, style, "STANDARD", "3", "C");
+            autoCAD.addTextToDXF((tmpSC.x + 0.5f + 0.2f) * autoCADGridSpacing, verticalCoordsY - verticalDelta + addressesCoord, autoCAD.TextHeight, style, "STANDARD", wiring ? "CN3" : "CN1", "C");
 
             if (!wiring)
             {
@@ -1833,12 +1833,12 @@ namespace LanriDor
                         autoCAD.addPolyLineToDXF(fuseX2, textY - toResistanceBehindFuseY, fuseX2, textY - toResistanceBehindFuseY - 0.1f * autoCADGridSpacing, 0, "POWER");
 
                         float fuseTopY = textY - 0.03f * autoCADGridSpacing;
-                        float fuseHight = 3.1992f;
+                        float fuseBlockHeight = 3.1992f;
                         float fuseBottomY = textY - 0.12f * autoCADGridSpacing;
 
                         autoCAD.addPolyLineToDXF(fuseX1, textY, fuseX1, fuseTopY, 0, "POWER");
                         autoCAD.addToDXF(TAutoCAD.FUSE, fuseX1, fuseTopY, 0.03f, "POWER", "C", "T");
-                        autoCAD.addPolyLineToDXF(fuseX1, fuseTopY - fuseHight, fuseX1, fuseBottomY, 0, "POWER");
+                        autoCAD.addPolyLineToDXF(fuseX1, fuseTopY - fuseBlockHeight, fuseX1, fuseBottomY, 0, "POWER");
 
                         float cableBreak_circle_height = 2.1334f;
                         float cableBreakOutsideRadius = 0.005f * autoCADGridSpacing;
@@ -2434,12 +2434,12 @@ namespace LanriDor
                             autoCAD.addPolyLineToDXF(fuseX2, textY - toResistanceBehindFuseY, fuseX2, textY - toResistanceBehindFuseY - 0.1f * autoCADGridSpacing, 0, "POWER");
 
                             float fuseTopY = textY - 0.03f * autoCADGridSpacing;
-                            float fuseHight = 3.1992f;
+                            float fuseBlockHeight = 3.1992f;
                             float fuseBottomY = textY - 0.12f * autoCADGridSpacing;
 
                             autoCAD.addPolyLineToDXF(fuseX1, textY, fuseX1, fuseTopY, 0, "POWER");
                             autoCAD.addToDXF(TAutoCAD.FUSE, fuseX1, fuseTopY, 0.03f, "POWER", "C", "T");
-                            autoCAD.addPolyLineToDXF(fuseX1, fuseTopY - fuseHight, fuseX1, fuseBottomY, 0, "POWER");
+                            autoCAD.addPolyLineToDXF(fuseX1, fuseTopY - fuseBlockHeight, fuseX1, fuseBottomY, 0, "POWER");
 
                             float cableBreak_circle_height = 2.1334f;
                             float cableBreakOutsideRadius = 0.005f * autoCADGridSpacing;

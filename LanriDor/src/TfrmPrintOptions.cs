@@ -149,10 +149,10 @@ namespace LanriDor
 
             private SchemaDiagram GetPrincipalLegacyDiagram(TSystem tsystem, PrintPipingHendler printWork, Margins margins)
             {
-                var printDagram = new PrintDagramWraper(tsystem, margins);
-                printDagram.PrintPiping = printWork;
+                var printDiagram = new PrintDagramWraper(tsystem, margins);
+                printDiagram.PrintPiping = printWork;
 
-                var printingSystem = printDagram.GetPrintSystem();
+                var printingSystem = printDiagram.GetPrintSystem();
 
                 Image img;
                 var stream = new MemoryStream();
@@ -253,7 +253,7 @@ namespace LanriDor
                 /// on an 827 by 1169 page, width is 1169 - 102 - 50 = 1017 and height is 827 - 100
                 /// - 102 = 625.
                 /// </summary>
-                float LandscapeWidht { get { return ActualHeight - LandscapeMargins.Left - LandscapeMargins.Right; } }
+                float LandscapeWidth { get { return ActualHeight - LandscapeMargins.Left - LandscapeMargins.Right; } }
                 float LandscapeHeight { get { return ActualWidth - LandscapeMargins.Top - LandscapeMargins.Bottom; } }
 
                 /// <summary>
@@ -296,7 +296,7 @@ namespace LanriDor
                     // ActualWidth, ActualHeight and Margin must be assigned before this call,
                     // because the landscape size passed here is computed from them. The page
                     // counts returned here are what Width and Height multiply by.
-                    Brick = LegacyPrintForm.GetDrawing(Drawing, Schema, null, new SizeF(LandscapeWidht, LandscapeHeight), out horizontalPageCount, out verticalPageCount);
+                    Brick = LegacyPrintForm.GetDrawing(Drawing, Schema, null, new SizeF(LandscapeWidth, LandscapeHeight), out horizontalPageCount, out verticalPageCount);
                     VerticalPageCount = verticalPageCount;
                     HorizontalPageCount = horizontalPageCount;
                 }

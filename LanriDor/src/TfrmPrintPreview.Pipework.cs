@@ -182,11 +182,11 @@ namespace LanriDor
                             kUpstre = Convert.ToSingle(TDXFPrinter.SVK_2_BMP.Height) / Convert.ToSingle(TDXFPrinter.SVK_2_BMP.Width);
                         else
                             kUpstre = Convert.ToSingle(TDXFPrinter.SVK_BMP.Height) / Convert.ToSingle(TDXFPrinter.SVK_BMP.Width);
-                        Single faktor = 1;
-                        Single heightUpstre = symWidth * faktor * kUpstre;
+                        Single factor = 1;
+                        Single heightUpstre = symWidth * factor * kUpstre;
                         // A white box is filled first to hide the pipe line under the symbol. The
                         // back colour is then reset so later drawing is not filled.
-                        gr.DrawRect(new RectangleF(x, y, symWidth * faktor, heightUpstre), BorderSide.None, Color.White, Color.White);
+                        gr.DrawRect(new RectangleF(x, y, symWidth * factor, heightUpstre), BorderSide.None, Color.White, Color.White);
                         gr.BackColor = Color.Transparent;
                         if (solenoid.DataObject.IsComposite)
                             printImage(e, TDXFPrinter.SVK_2_BMP, x, y, symWidth, false);
@@ -240,9 +240,9 @@ namespace LanriDor
                         kUpstre = Convert.ToSingle(TDXFPrinter.SVK_2_BMP.Height) / Convert.ToSingle(TDXFPrinter.SVK_2_BMP.Width);
                     else
                         kUpstre = Convert.ToSingle(TDXFPrinter.SVK_BMP.Height) / Convert.ToSingle(TDXFPrinter.SVK_BMP.Width);
-                    Single faktor = 1;
-                    Single heightUpstre = symWidth * faktor * kUpstre;
-                    gr.DrawRect(new RectangleF(x, y, symWidth * faktor, heightUpstre), BorderSide.None, Color.Red, Color.White);
+                    Single factor = 1;
+                    Single heightUpstre = symWidth * factor * kUpstre;
+                    gr.DrawRect(new RectangleF(x, y, symWidth * factor, heightUpstre), BorderSide.None, Color.Red, Color.White);
                     gr.BackColor = Color.Transparent;
                     if (solenoid.DataObject.IsComposite)
                         printImage(e, TDXFPrinter.SVK_2_BMP, x, y, symWidth, false);

@@ -136,7 +136,7 @@ namespace LanriDor
 
                 String pipesizes = String.Empty;
 
-                String refridgerentString = String.Empty;
+                String refrigerantString = String.Empty;
 
                 String pipeCode = String.Empty;
 
@@ -168,7 +168,7 @@ namespace LanriDor
 
                     // The additional charge is looked up from the liquid diameter alone. Suction
                     // and discharge sizes do not affect it.
-                    refridgerentString = refridgerentString + system.GetRefrigeChargeForPipeDiameter(tp.liquid, String.Empty) + Environment.NewLine;
+                    refrigerantString = refrigerantString + system.GetRefrigeChargeForPipeDiameter(tp.liquid, String.Empty) + Environment.NewLine;
 
                     pipeCode = pipeCode + tp.code + Environment.NewLine;
 
@@ -186,9 +186,9 @@ namespace LanriDor
 
                 DrawString(e, pipesizes, Color.Black, tubingSizeString, BorderSide.None);
 
-                RectangleF refStringRect = new RectangleF(new PointF(tubingSizeString.Right + 25F, tubingSystemTitleRect.Bottom + 2), new SizeF(gr.MeasureString(refridgerentString).Width, gr.MeasureString(refridgerentString).Height));
+                RectangleF refStringRect = new RectangleF(new PointF(tubingSizeString.Right + 25F, tubingSystemTitleRect.Bottom + 2), new SizeF(gr.MeasureString(refrigerantString).Width, gr.MeasureString(refrigerantString).Height));
 
-                DrawString(e, refridgerentString, Color.Black, refStringRect, BorderSide.None);
+                DrawString(e, refrigerantString, Color.Black, refStringRect, BorderSide.None);
 
                 // The frame's height is taken from the code column's height plus 3. It relies on
                 // all three columns having the same number of lines.

@@ -93,14 +93,14 @@ namespace LanriDor.Forms {
 
             if (!string.IsNullOrEmpty(productName)) {
 
-                string newProductName = PreapareProductName(productName);
+                string newProductName = PrepareProductName(productName);
 
                 foreach (DataRow rowToCheck in dsPriceList.Tables[0].Rows) {
                     int currentProductNameRowIndex = dsPriceList.Tables[0].Rows.IndexOf(rowToCheck);
                     string currentProductName = rowToCheck["ModelName"] as string;
 
                     if (currentProductName != null) {
-                        string newCurrentProductName = PreapareProductName(currentProductName);
+                        string newCurrentProductName = PrepareProductName(currentProductName);
 
                         if (string.Compare(newProductName, newCurrentProductName, StringComparison.InvariantCultureIgnoreCase) == 0 &&
                             currentProductNameRowIndex != productNameIndex) {
@@ -120,7 +120,7 @@ namespace LanriDor.Forms {
         /// Removes double quotes, apostrophes and spaces, so that AB "12" and ab12 count as the
         /// same name.
         /// </summary>
-        private static string PreapareProductName(string productName) {
+        private static string PrepareProductName(string productName) {
             string[] oldValues = new string[] { "\"", "'", " " };
             string[] newValues = new string[] { "", "", "" };
 
@@ -339,11 +339,11 @@ namespace LanriDor.Forms {
             string discountText = teDiscount.Text.Trim().Replace("%", "");
 
             if (!string.IsNullOrEmpty(discountText)) {
-                float dicountVal;
+                float discountVal;
                 // Accepted range is 0 to 100 inclusive. On an invalid value the previous discount
                 // stays in effect and the grid is not recalculated.
-                if (float.TryParse(discountText, out dicountVal) && dicountVal >= 0 && dicountVal <= 100) {
-                    loadedFields.discount = dicountVal;
+                if (float.TryParse(discountText, out discountVal) && discountVal >= 0 && discountVal <= 100) {
+                    loadedFields.discount = discountVal;
 
                     FillDataSetAccordingToDiscount(false);
                 }

@@ -330,15 +330,15 @@ namespace LanriDor.Persistence
 		{
 			string name = TSApplication.Instance.translateString(1007) + ".dxf";
 			FileStream dxfStream = GetTemporaryFileStream();
-			using (var convetedSystem = SystemConverter.ToPrinciple(mountingSystem, ActiveSchema.PipingScheme, PrincipleCoordinatesCalculation.Calcucate, mountingSystem.Project))
+			using (var convertedSystem = SystemConverter.ToPrinciple(mountingSystem, ActiveSchema.PipingScheme, PrincipleCoordinatesCalculation.Calcucate, mountingSystem.Project))
 			{
 				// The converted model is calculated before the piping diagram is drawn from it.
-				convetedSystem.Model.PerformCalculations();
+				convertedSystem.Model.PerformCalculations();
 				using (var dxfWriter = new DxfAsciiWriter(dxfStream, new UTF8Encoding(false, true)))
 				using (var dxfTemplateWriter = DxfReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"LanriDor.Resources.DxfPrincipleTemplate.dxf")))
 				using (var dxfComposer = new DxfComposer(dxfTemplateWriter, dxfWriter, () => "0"))
 				{
-					var exporter = new PrincipleDxfExporter(dxfComposer, convetedSystem, mountingSystem.Model.LegacyModel);
+					var exporter = new PrincipleDxfExporter(dxfComposer, convertedSystem, mountingSystem.Model.LegacyModel);
 					exporter.ExportPipingDiagram();
 				}
 			}
@@ -348,13 +348,13 @@ namespace LanriDor.Persistence
 		{
 			string name = TSApplication.Instance.translateString(1015) + ".dxf";
 			FileStream dxfStream = GetTemporaryFileStream();
-			using (var convetedSystem = SystemConverter.ToPrinciple(mountingSystem, ActiveSchema.SystemWiringScheme, PrincipleCoordinatesCalculation.Calcucate, mountingSystem.Project))
+			using (var convertedSystem = SystemConverter.ToPrinciple(mountingSystem, ActiveSchema.SystemWiringScheme, PrincipleCoordinatesCalculation.Calcucate, mountingSystem.Project))
 			{
 				using (var dxfWriter = new DxfAsciiWriter(dxfStream, new UTF8Encoding(false, true)))
 				using (var dxfTemplateWriter = DxfReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"LanriDor.Resources.DxfPrincipleTemplate.dxf")))
 				using (var dxfComposer = new DxfComposer(dxfTemplateWriter, dxfWriter, () => "0"))
 				{
-					var exporter = new PrincipleDxfExporter(dxfComposer, convetedSystem, mountingSystem.Model.LegacyModel);
+					var exporter = new PrincipleDxfExporter(dxfComposer, convertedSystem, mountingSystem.Model.LegacyModel);
 					exporter.ExportSystemWiringDiagram();
 				}
 				filesStorage.AddSystemScheme(GetNameForSystem(mountingSystem), name, dxfStream.Name);

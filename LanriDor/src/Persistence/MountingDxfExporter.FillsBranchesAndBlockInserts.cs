@@ -22,11 +22,11 @@ namespace LanriDor.Persistence
     {
         #region Border
 
-        private Line CreateBorderLine(Point2D point1, Point2D point2, short colorNUmber, string layer = "Units")
+        private Line CreateBorderLine(Point2D point1, Point2D point2, short colorNumber, string layer = "Units")
         {
             // Border lines belong to the model space owner "0" and get a new handle from the
             // document for each line.
-            Line line = new Line { Handle = _handleProvider(), OwnerId = "0", LayerName = layer, ColorNumber = colorNUmber, Start = point1, End = point2 };
+            Line line = new Line { Handle = _handleProvider(), OwnerId = "0", LayerName = layer, ColorNumber = colorNumber, Start = point1, End = point2 };
             return line;
         }
 
