@@ -33,7 +33,7 @@ namespace LanriDor {
         /// Returns true when the native check finds a closed loop; also returns false on empty
         /// input or any exception, which is logged.
         /// </summary>
-        public bool checkLoops(ArrayList PipeLines, InputMode cuurInputMode)
+        public bool checkLoops(ArrayList PipeLines, InputMode currInputMode)
         {
             try
             {
@@ -45,7 +45,7 @@ namespace LanriDor {
                 // not counted.
                 ClearCoords(randomProgID);
 
-                if (cuurInputMode == InputMode.RefrigerentPiping)
+                if (currInputMode == InputMode.RefrigerentPiping)
                 {
                     for (int i = 0; i < PipeLines.Count; i++)
                     {
@@ -62,7 +62,7 @@ namespace LanriDor {
                     }
                 }
                 else
-                    if (cuurInputMode == InputMode.ControlWiring)
+                    if (currInputMode == InputMode.ControlWiring)
                 {
                     for (int i = 0; i < PipeLines.Count; i++)
                     {
@@ -78,7 +78,7 @@ namespace LanriDor {
 
                 }
                 else
-                    if (cuurInputMode == InputMode.PowerAdd)
+                    if (currInputMode == InputMode.PowerAdd)
                 {
                     // Power mode collects the TControlWire items, the same as control mode.
                     for (int i = 0; i < PipeLines.Count; i++)

@@ -290,13 +290,13 @@ namespace LanriDor
         /// Only entries that are TOutdoor are added. An empty list gives 0, which is shown as "0.00
         /// kW".
         /// </summary>
-        private void CalculateOUsCorrectedCapacities(TSystem imputSystem, out float OUsTotalHeatCorrectedCapacity, out float OUsTotalCoolCorrectedCapacity)
+        private void CalculateOUsCorrectedCapacities(TSystem inputSystem, out float OUsTotalHeatCorrectedCapacity, out float OUsTotalCoolCorrectedCapacity)
         {
             OUsTotalHeatCorrectedCapacity = 0f;
             OUsTotalCoolCorrectedCapacity = 0f;
 
 
-            foreach (var tOutdoorObject in imputSystem.OutdoorUnits)
+            foreach (var tOutdoorObject in inputSystem.OutdoorUnits)
             {
                 TOutdoor tOutdoor = tOutdoorObject as TOutdoor;
 

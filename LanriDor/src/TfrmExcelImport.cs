@@ -163,7 +163,7 @@ namespace LanriDor
                     CleanExcelFieldCells();
                     Cursor.Current = Cursors.WaitCursor;
 
-                    LoadExelDocument(dlg.FileName);
+                    LoadExcelDocument(dlg.FileName);
 
                     cboFields.Items.Clear();
                     cboFields.Items.Add(IgnoreComboBoxItem);
@@ -194,7 +194,7 @@ namespace LanriDor
             }
         }
 
-        private void LoadExelDocument(String fileName)
+        private void LoadExcelDocument(String fileName)
         {
             try
             {
@@ -268,7 +268,7 @@ namespace LanriDor
             return excellField;
         }
 
-        private String GuessAppropreateField(String ApplicationField)
+        private String GuessAppropriateField(String ApplicationField)
         {
             String str = "";
             bool found = false;
@@ -700,8 +700,8 @@ namespace LanriDor
             List<string> uniqueFieldCollection = new List<string>();
             foreach (DataRow dataRow in tblMap.Rows)
             {
-                string excelMapedFieldText = dataRow["ExcelField"].ToString();
-                bool isUnique = IsMappedFieldUnique(uniqueFieldCollection, excelMapedFieldText);
+                string excelMappedFieldText = dataRow["ExcelField"].ToString();
+                bool isUnique = IsMappedFieldUnique(uniqueFieldCollection, excelMappedFieldText);
                 // When a cell is unique, the empty string clears any earlier duplicate error on
                 // it.
                 _errorHandler.SetCellError(dataRow, "ExcelField", isUnique ? String.Empty : TSApplication.Instance.translateString(815));

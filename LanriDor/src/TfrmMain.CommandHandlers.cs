@@ -813,7 +813,7 @@ namespace LanriDor
 		private bool Convert2PipeTo3Pipe(SystemViewModelBase systemViewModel)
 		{
 			systemViewModel.Project.ActiveSystem = systemViewModel;
-			bool applayNewConfig = false;
+			bool applyNewConfig = false;
 
 			bool isPrincipleLayout = systemViewModel is Vrf.Presentation.ViewModels.Principle.SystemViewModel;
 			using (var frmSelOURange = new TfrmSelectOURange(true, TSApplication.Instance.TALVATOData, TSApplication.Instance.translator,
@@ -893,11 +893,11 @@ namespace LanriDor
 						transaction.Commit();
 					}
 
-					applayNewConfig = true;
+					applyNewConfig = true;
 				}
 			}
 
-			return applayNewConfig;
+			return applyNewConfig;
 		}
 
 		/// <summary>
@@ -908,7 +908,7 @@ namespace LanriDor
 		private bool Convert3PipeTo2Pipe(SystemViewModelBase systemViewModel)
 		{
 			systemViewModel.Project.ActiveSystem = systemViewModel;
-			bool applayNewConfig = false;
+			bool applyNewConfig = false;
 
 			using (var frmSelOURange = new TfrmSelectOURange(false, TSApplication.Instance.TALVATOData, TSApplication.Instance.translator,
 			                                                 systemViewModel.FsMulti, false))
@@ -967,11 +967,11 @@ namespace LanriDor
 						transaction.Commit();
 					}
 
-					applayNewConfig = true;
+					applyNewConfig = true;
 				}
 			}
 
-			return applayNewConfig;
+			return applyNewConfig;
 		}
 
 		/// <summary>

@@ -302,9 +302,9 @@ namespace LanriDor
         private static void HideDockPanel(DockPanel dockPanel)
         {
             dockPanel.Hide();
-            foreach (DockPanel childChanel in dockPanel.Controls.OfType<DockPanel>())
+            foreach (DockPanel childPanel in dockPanel.Controls.OfType<DockPanel>())
             {
-                HideDockPanel(childChanel);
+                HideDockPanel(childPanel);
             }
         }
 

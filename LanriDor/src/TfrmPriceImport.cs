@@ -106,10 +106,10 @@ namespace LanriDor
                         // A saved mapping is applied only if its Excel column exists in the new
                         // file's headers. Otherwise the cell stays empty from
                         // CleanExcelFieldCells.
-                        var cosenValue = GetSavedFields(savedUserMaping, dr["AppField"].ToString());
-                        if (!string.IsNullOrEmpty(cosenValue))
+                        var chosenValue = GetSavedFields(savedUserMaping, dr["AppField"].ToString());
+                        if (!string.IsNullOrEmpty(chosenValue))
                         {
-                            dr["ExcelField"] = cosenValue;
+                            dr["ExcelField"] = chosenValue;
                         }
                         dr.EndEdit();
                     }
@@ -557,8 +557,8 @@ namespace LanriDor
             foreach (DataRow dr in dtMap.Rows)
             {
                 var mappedFieldText = dr["ExcelField"].ToString();
-                var isFieldUinique = IsMappedFieldUnique(uniqueFields, mappedFieldText);
-                _errorHandler.SetCellError(dr, "ExcelField", isFieldUinique ? string.Empty : TSApplication.Instance.translateString(815));
+                var isFieldUnique = IsMappedFieldUnique(uniqueFields, mappedFieldText);
+                _errorHandler.SetCellError(dr, "ExcelField", isFieldUnique ? string.Empty : TSApplication.Instance.translateString(815));
             }
         }
 

@@ -1473,22 +1473,22 @@ namespace LanriDor.Classes
         /// <typeparam name="T">The item type.</typeparam>
         private static void CalculateLastBranch<T>(ItemViewModel item, CalculationDirection direction, SystemViewModel system, List<T> communications) where T : CommunicationViewModel, IDirectedCommunicationViewModel
         {
-            var firtsItemModel = GetItem(communications[0], direction);
+            var firstItemModel = GetItem(communications[0], direction);
             // A joint with one outgoing communication has no second item, and only the first is
             // placed.
             var secondItemModel = communications.Count > 1 ? GetItem(communications[1], direction) : null;
 
             if (direction == CalculationDirection.DownStream)
             {
-                firtsItemModel = TrySetLocationsForPipeItems<T>(firtsItemModel, item.Location, direction, system.MinorGridStep, null, -system.MinorGridStep * 4);
+                firstItemModel = TrySetLocationsForPipeItems<T>(firstItemModel, item.Location, direction, system.MinorGridStep, null, -system.MinorGridStep * 4);
                 // The second item starts from one column to the right, so its inline chain lies in
                 // that column.
                 secondItemModel = TrySetLocationsForPipeItems<T>(secondItemModel, item.Location.Add(offsetX, 0), direction, system.MinorGridStep, null, -system.MinorGridStep * 4);
 
-                if (firtsItemModel != null)
+                if (firstItemModel != null)
                 {
-                    firtsItemModel.Location = item.Location.Add(0, offsetY);
-                    RemoveUnitFromFree(firtsItemModel);
+                    firstItemModel.Location = item.Location.Add(0, offsetY);
+                    RemoveUnitFromFree(firstItemModel);
                 }
 
                 // In this two-unit layout, the first item sits one row below the joint and the
@@ -1504,7 +1504,7 @@ namespace LanriDor.Classes
                     // then down.
                     com.InsertPointBefore(new CommunicationPointViewModel(secondItemModel.Location.Subtract(0, offsetY)), com.Points[com.Points.Count - 1]);
                 }
-                else if (firtsItemModel != null)
+                else if (firstItemModel != null)
                 {
                     // With no second item, the diagonal spot is still reserved in _unitsPoints, so
                     // later max-X searches leave that column free.
@@ -1513,13 +1513,13 @@ namespace LanriDor.Classes
             }
             else
             {
-                firtsItemModel = TrySetLocationsForPipeItems<T>(firtsItemModel, item.Location, direction, system.MinorGridStep, null, -system.MinorGridStep * 4);
+                firstItemModel = TrySetLocationsForPipeItems<T>(firstItemModel, item.Location, direction, system.MinorGridStep, null, -system.MinorGridStep * 4);
                 secondItemModel = TrySetLocationsForPipeItems<T>(secondItemModel, item.Location.Add(offsetX, 0), direction, system.MinorGridStep, null, -system.MinorGridStep * 4);
 
-                if (firtsItemModel != null)
+                if (firstItemModel != null)
                 {
-                    firtsItemModel.Location = item.Location.Subtract(0, offsetY);
-                    RemoveUnitFromFree(firtsItemModel);
+                    firstItemModel.Location = item.Location.Subtract(0, offsetY);
+                    RemoveUnitFromFree(firstItemModel);
                 }
 
                 var divergencesPoint = item.Location.Add(offsetX, -offsetY);
@@ -1531,7 +1531,7 @@ namespace LanriDor.Classes
                     var com = communications[1];
                     com.InsertPointBefore(new CommunicationPointViewModel(secondItemModel.Location.Add(0, offsetY)), com.Points[com.Points.Count - 1]);
                 }
-                else if (firtsItemModel != null)
+                else if (firstItemModel != null)
                 {
                     _unitsPoints.Add(divergencesPoint);
                 }
@@ -1639,21 +1639,21 @@ namespace LanriDor.Classes
                                                                                ? currentCommunication.StartPoint
                                                                                : currentCommunication.EndPoint;
 
-                    ItemViewModel itemOnOpositionSide = (ItemViewModel)currentCommunication.GetIndoorSideItem();
+                    ItemViewModel itemOnOppositeSide = (ItemViewModel)currentCommunication.GetIndoorSideItem();
 
-                    itemOnOpositionSide = TrySetLocationsForPipeItems<T>(
-                        itemOnOpositionSide, location.Subtract(0, offsetY), direction, minorGridStep, null, -minorGridStep * 4);
-                    if (itemOnOpositionSide != null)
+                    itemOnOppositeSide = TrySetLocationsForPipeItems<T>(
+                        itemOnOppositeSide, location.Subtract(0, offsetY), direction, minorGridStep, null, -minorGridStep * 4);
+                    if (itemOnOppositeSide != null)
                     {                      
-                        itemOnOpositionSide.Location = location;
-                        connectionCommunicationPoint.Location = new Point(itemOnOpositionSide.Location.X, headerViewModel.Location.Y);
+                        itemOnOppositeSide.Location = location;
+                        connectionCommunicationPoint.Location = new Point(itemOnOppositeSide.Location.X, headerViewModel.Location.Y);
 
                         CommunicationPointViewModel secondConnectionCommunicationPoint = currentCommunication.EndPoint1.Item is IndoorViewModel 
                                                                                            ? currentCommunication.StartPoint : currentCommunication.EndPoint;
-                        secondConnectionCommunicationPoint.Location = new Point(itemOnOpositionSide.Location.X, secondConnectionCommunicationPoint.Location.Y);
+                        secondConnectionCommunicationPoint.Location = new Point(itemOnOppositeSide.Location.X, secondConnectionCommunicationPoint.Location.Y);
                     }
                     
-                    RemoveUnitFromFree(itemOnOpositionSide);
+                    RemoveUnitFromFree(itemOnOppositeSide);
 
                     location = location.Add(offsetX, 0);
                 }
@@ -1876,9 +1876,9 @@ namespace LanriDor.Classes
         /// </param>
         private static void UpdateLocationForCommunications(SystemViewModel principleSystem)
         {
-            foreach (var communision in principleSystem.ViewModels.OfType<SolenoidViewModel>())
+            foreach (var solenoid in principleSystem.ViewModels.OfType<SolenoidViewModel>())
             {
-                communision.CorrectEndPointsCoordiates();
+                solenoid.CorrectEndPointsCoordiates();
             }
 
             foreach (var communication in principleSystem.ViewModels.OfType<CommunicationViewModel>())
@@ -2045,14 +2045,14 @@ namespace LanriDor.Classes
             var location = connectedCommunicationPoint.Location;
             var pointIndex = 0;
             var multiplier = 1;
-            Point curentPoint;
+            Point currentPoint;
 
             do
             {
                 // The search spirals outward from the connected end: first Offsets[0] (Y - 16),
                 // then X - 16, Y + 16 and X + 16. It then repeats at 32, 48 and so on, until it
                 // finds a spot not in occupiedPoints.
-                curentPoint = location.Add(Offsets[pointIndex].X * multiplier, Offsets[pointIndex].Y * multiplier);
+                currentPoint = location.Add(Offsets[pointIndex].X * multiplier, Offsets[pointIndex].Y * multiplier);
 
                 pointIndex++;
 
@@ -2062,11 +2062,11 @@ namespace LanriDor.Classes
                     multiplier++;
                 }
             }
-            while (occupiedPoints.Contains(curentPoint));
+            while (occupiedPoints.Contains(currentPoint));
 
-            communicationPointForUpdate.Location = curentPoint;
+            communicationPointForUpdate.Location = currentPoint;
             // The chosen spot is reserved, so two dangling ends never share a point.
-            occupiedPoints.Add(curentPoint);
+            occupiedPoints.Add(currentPoint);
         }
 
         #endregion

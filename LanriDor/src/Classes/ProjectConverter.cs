@@ -67,7 +67,7 @@ namespace LanriDor.Classes
                 OutdoorViewModel rootOutdoor;
                 CreateUnits(out rootOutdoor);
                 CreatePipes();
-                CreateBallBalves();
+                CreateBallValves();
                 // Merging runs after ball valves are inserted, so a valve's extra point ends up
                 // inside the merged pipe rather than at a joint between two pipes.
                 MergeCommunications<PipeViewModel>();
@@ -194,8 +194,8 @@ namespace LanriDor.Classes
                 {
                     var action = new SplitCommunicationAction(_currentSystem, containingPipe, solenoid.Location);
                     _currentSystem.ActionManager.RecordAction(action);
-                    TryConnectComminicationToItem(action.FirstVisual, solenoid);
-                    TryConnectComminicationToItem(action.SecondVisual, solenoid);
+                    TryConnectCommunicationToItem(action.FirstVisual, solenoid);
+                    TryConnectCommunicationToItem(action.SecondVisual, solenoid);
                 }
             }
         }
@@ -262,11 +262,11 @@ namespace LanriDor.Classes
                     {
                         var branch = new WireBranchViewModel { Location = point };
                         _currentSystem.AddViewModel(branch);
-                        TryConnectComminicationToItem(controlWire, branch);
+                        TryConnectCommunicationToItem(controlWire, branch);
                         var action = new SplitCommunicationAction(_currentSystem, otherCommunication, branch.Location);
                         _currentSystem.ActionManager.RecordAction(action);
-                        TryConnectComminicationToItem(action.FirstVisual, branch);
-                        TryConnectComminicationToItem(action.SecondVisual, branch);
+                        TryConnectCommunicationToItem(action.FirstVisual, branch);
+                        TryConnectCommunicationToItem(action.SecondVisual, branch);
                     }
                 }
             }
@@ -393,7 +393,7 @@ namespace LanriDor.Classes
             var allPipes = _currentSystem.ViewModels.OfType<PipeViewModel>().ToList();
             foreach (var pipeViewModel in allPipes)
             {
-                if (TryConnectComminicationToItem(pipeViewModel, pipeBranchViewModel))
+                if (TryConnectCommunicationToItem(pipeViewModel, pipeBranchViewModel))
                 {
                     connectedPipe = pipeViewModel;
                 }
@@ -405,8 +405,8 @@ namespace LanriDor.Classes
             {
                 var action = new SplitCommunicationAction(_currentSystem, containingPipe, pipeBranchViewModel.Location);
                 _currentSystem.ActionManager.RecordAction(action);
-                TryConnectComminicationToItem(action.FirstVisual, pipeBranchViewModel);
-                TryConnectComminicationToItem(action.SecondVisual, pipeBranchViewModel);
+                TryConnectCommunicationToItem(action.FirstVisual, pipeBranchViewModel);
+                TryConnectCommunicationToItem(action.SecondVisual, pipeBranchViewModel);
             }
         }
 
@@ -414,7 +414,7 @@ namespace LanriDor.Classes
         /// A wire connects only when one of its two end points has exactly the item's location. The
         /// first endpoint is tried before the second.
         /// </summary>
-        private static bool TryConnectComminicationToItem(
+        private static bool TryConnectCommunicationToItem(
             CommunicationViewModelBase communicationViewModel,
             ItemViewModel itemViewModel)
         {
@@ -498,7 +498,7 @@ namespace LanriDor.Classes
             }
         }
 
-        private static void CreateBallBalves()
+        private static void CreateBallValves()
         {
             var oldBallValves = _oldSystem.BallValves.OfType<TBallValve>().ToList();
             _oldSystem.BallValves.Clear();

@@ -63,27 +63,27 @@ namespace LanriDor.Classes
         public static void CorrectBottomConnectedWires(TSystem system)
         {
             var correctWires = new List<TControlWire>();
-            var blocks = from bloks in system.WiringBlocks.OfType<TWiringBlock>() select bloks;
+            var blocks = from block in system.WiringBlocks.OfType<TWiringBlock>() select block;
             var indoors = system.DrawingObjects.OfType<TIndoor>();
             // The join pairs each block with the indoor units whose parentWiringBlock is that
             // block.
-            correctWires.AddRange(from a in blocks.Join(indoors, bloks => bloks, indoor => indoor.parentWiringBlock, (bloks, indoor) => new { bloks, indoor})
-                               from cw in a.bloks.PRINTControlWires.Cast<TControlWire>()
+            correctWires.AddRange(from a in blocks.Join(indoors, block => block, indoor => indoor.parentWiringBlock, (block, indoor) => new { block, indoor})
+                               from cw in a.block.PRINTControlWires.Cast<TControlWire>()
                                where  cw.wireStart.X == cw.wireEnd.X  &&
                                       cw.wireStart.Y > cw.wireEnd.Y &&
                                       (int)cw.wireEnd.X == (int)((TImageObject)a.indoor).XPos &&
                                       (int)cw.wireEnd.Y == (int)((TImageObject)a.indoor).YPos
                                select cw);
 
-            TWiringBlock bloksWhereWireBellong;
+            TWiringBlock blockWhereWireBelongs;
             foreach (var wire in correctWires)
             {
-                bloksWhereWireBellong =
+                blockWhereWireBelongs =
                       blocks.Single(b => b.PRINTControlWires.Contains(wire));
                 // Raising the end by 0.54 matches the detour's net drop, so the detour ends where
                 // the wire ended before.
                 wire.wireEnd.Y += 0.54f;
-                bloksWhereWireBellong.PRINTControlWires.AddRange(GetAroundWire(wire.wireEnd));
+                blockWhereWireBelongs.PRINTControlWires.AddRange(GetAroundWire(wire.wireEnd));
             }
         }
 

@@ -36,20 +36,20 @@ namespace LanriDor.Commands
         {
             // Add and Edit share one execute method; only the can-execute test differs, so the two
             // never apply to the same point.
-            RegisterCommand(CommunicationCommands.AddVertivalSegment, new DelegateCommand(ExecuteAddVertivalSegment,
-                CanAddVertivalSegment));
+            RegisterCommand(CommunicationCommands.AddVertivalSegment, new DelegateCommand(ExecuteAddVerticalSegment,
+                CanAddVerticalSegment));
             // Converting a segment to a break runs the insert-point path; the LineSegmentParam's
             // PointType decides whether a break is created.
             RegisterCommand(CommunicationCommands.ConvertToBreakSegment, new DelegateCommand(ExecuteInsertPoint,
                 CanConvertToBreakSegment));
             RegisterCommand(CommunicationCommands.ConvertToRegularSegment, new DelegateCommand(ExecuteConvertToRegularSegment,
                 CanConvertToRegularSegment));
-            RegisterCommand(CommunicationCommands.EditVertivalSegment, new DelegateCommand(ExecuteAddVertivalSegment,
-                CanEditAddVertivalSegment));
+            RegisterCommand(CommunicationCommands.EditVertivalSegment, new DelegateCommand(ExecuteAddVerticalSegment,
+                CanEditAddVerticalSegment));
             // Remove is enabled under the same rule as Edit, so it applies only to points that
             // already have a height.
-            RegisterCommand(CommunicationCommands.RemoveVertivalSegment, new DelegateCommand(ExecuteRemoveVertivalSegment,
-                CanEditAddVertivalSegment));
+            RegisterCommand(CommunicationCommands.RemoveVertivalSegment, new DelegateCommand(ExecuteRemoveVerticalSegment,
+                CanEditAddVerticalSegment));
             // RemoveBallValve and RemovePoint share one execute method; only the type check in the
             // can-execute test differs.
             RegisterCommand(CommunicationCommands.RemoveBallValve, new DelegateCommand(ExecuteRemovePoint,
@@ -182,7 +182,7 @@ namespace LanriDor.Commands
         /// <summary>
         /// Removing a vertical segment sets the elevation back to 0 instead of deleting the point.
         /// </summary>
-        private static void ExecuteRemoveVertivalSegment(object param)
+        private static void ExecuteRemoveVerticalSegment(object param)
         {
             var commParam = (CommunicationPointParam) param;
             // Everything recorded in the transaction is undone as one step. Calculations are
@@ -270,7 +270,7 @@ namespace LanriDor.Commands
             lineSegmentParam.Communication.DeleteCommmunicationPoint(breakPointViewModel);
         }
 
-        private static bool CanAddVertivalSegment(object param)
+        private static bool CanAddVerticalSegment(object param)
         {
             var commParam = param as CommunicationPointParam;
             if (commParam != null)
@@ -282,7 +282,7 @@ namespace LanriDor.Commands
             return false;
         }
 
-        private static bool CanEditAddVertivalSegment(object param)
+        private static bool CanEditAddVerticalSegment(object param)
         {
             var commParam = param as CommunicationPointParam;
             if (commParam != null)
@@ -294,16 +294,16 @@ namespace LanriDor.Commands
             return false;
         }
 
-        private static void ExecuteAddVertivalSegment(object param)
+        private static void ExecuteAddVerticalSegment(object param)
         {
             var commParam = (CommunicationPointParam)param;
             // The dialog opens before the transaction; whatever value it returns is recorded,
             // including the unchanged current value.
-            var heigth = GetElevation(((CommunicationPointViewModel)commParam.CommunicationPoint).Elevation, true);
+            var elevation = GetElevation(((CommunicationPointViewModel)commParam.CommunicationPoint).Elevation, true);
             using (var tran = commParam.SystemViewModel.ActionManager.CreateTransaction())
             {
                 commParam.SystemViewModel.RecordSuspendCalculationsAction();
-                commParam.SystemViewModel.ActionManager.RecordSetPropertyAction(commParam.CommunicationPoint, "Elevation", heigth);
+                commParam.SystemViewModel.ActionManager.RecordSetPropertyAction(commParam.CommunicationPoint, "Elevation", elevation);
                 commParam.SystemViewModel.RecordResumeCalculationsAction();
                 commParam.SystemViewModel.RecordSaveCurrentActiveSystemAction();
                 tran.Commit();

@@ -53,7 +53,7 @@ public abstract class DrawingPanelCommand
         RegisterCommand(DrawingPanelCommands.SelectMode, new DelegateCommand(ExecuteSelectMode, IsActiveDrawingPanel));
         RegisterCommand(DrawingPanelCommands.AutomaticPipingWiring, new DelegateCommand(ExecuteAutomaticPipingWiring, CanModifyPrincipleCommunications));
         RegisterCommand(DrawingPanelCommands.AutomaticPipingAndWiring, new DelegateCommand(ExecuteAutomaticPipingAndWiring, CanModifyPrincipleCommunicationsForAutoPipingAndWiring));
-        RegisterCommand(DrawingPanelCommands.AutomaticPipingAndWiringDefault, new DelegateCommand(ExecuteAutomaticPipingAndWirinDefault, CanModifyPrincipleCommunicationsForDefaultAutopipingAndWiring));
+        RegisterCommand(DrawingPanelCommands.AutomaticPipingAndWiringDefault, new DelegateCommand(ExecuteAutomaticPipingAndWiringDefault, CanModifyPrincipleCommunicationsForDefaultAutopipingAndWiring));
         RegisterCommand(DrawingPanelCommands.SelectCommunicationWithZeroLength, new DelegateCommand(ExecuteSelectCommunicationWithZeroLength, IsActivePrinciplePanel));
         RegisterCommand(DrawingPanelCommands.ClearSystem, new DelegateCommand(ExecuteClearSystem, IsActiveDrawingPanel));
         RegisterCommand(DrawingPanelCommands.ImportBackground, new DelegateCommand(ExecuteImportBackground, CanImportBackground));
@@ -643,7 +643,7 @@ public abstract class DrawingPanelCommand
     /// CanModifyPrincipleCommunicationsForAutoPipingAndWiring), so the default command sends them
     /// there and all other systems get the combined run.
     /// </summary>
-    private static void ExecuteAutomaticPipingAndWirinDefault(object parameter)
+    private static void ExecuteAutomaticPipingAndWiringDefault(object parameter)
     {
         var principlePanel = (PrinciplePanel)parameter;
         if (principlePanel.SystemViewModel.SplitSystem)

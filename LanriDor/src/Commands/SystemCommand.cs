@@ -50,7 +50,7 @@ namespace LanriDor.Commands
             RegisterCommand(SystemCommands.ConvertToPrinciple, new DelegateCommand(ExecuteConvertToPrinciple, CanConvertToPrincipleSystem));
             RegisterCommand(SystemCommands.Clone, new DelegateCommand(ExecuteCloneSystem, CanCloneSystem));
 
-            RegisterCommand(SystemCommands.UpdateOldWirelessControllers, new DelegateCommand(ExecuteUpdateAllOldWirelessContollers, CanUpdateAllOldWirelessContollers));
+            RegisterCommand(SystemCommands.UpdateOldWirelessControllers, new DelegateCommand(ExecuteUpdateAllOldWirelessControllers, CanUpdateAllOldWirelessControllers));
         }
 
         public static System.Windows.Input.ICommand AddSystemPart
@@ -412,7 +412,7 @@ namespace LanriDor.Commands
             return parameter is SystemViewModelBase && ParameterProviders.GetActiveProject() != null;
         }
 
-        private static bool CanUpdateAllOldWirelessContollers(object parameter)
+        private static bool CanUpdateAllOldWirelessControllers(object parameter)
         {
             var system = parameter as SystemViewModelBase;
             if(system != null)
@@ -424,7 +424,7 @@ namespace LanriDor.Commands
             return false;
         }
 
-        private static void ExecuteUpdateAllOldWirelessContollers(object parameter)
+        private static void ExecuteUpdateAllOldWirelessControllers(object parameter)
         {
             var system = (SystemViewModelBase)parameter;
             using (var transaction = system.ActionManager.CreateTransaction())

@@ -80,18 +80,18 @@ namespace LanriDor.Components {
 		}
 
 		private string BreakLongMessage(string message) {
-			const int lineLenght = 100;
+			const int lineLength = 100;
 			const char delimiter = ' ';
 
 			// Only one break is ever inserted, so a message longer than 200 characters can still
 			// produce a line over 100.
-			if (message.Length <= lineLenght)
+			if (message.Length <= lineLength)
 				return message;
 
 			// Searches backwards from position 100 for the last space, so the break lands at or
 			// before the limit; a 150-character message with a space at 97 breaks after that
 			// space.
-			int index = message.LastIndexOf(delimiter, lineLenght);
+			int index = message.LastIndexOf(delimiter, lineLength);
 			if (index == -1)
 				return message.Insert(message.LastIndexOf(delimiter) + 1, Environment.NewLine);
 

@@ -208,24 +208,24 @@ namespace LanriDor.Components
 
             if (!forMain)
             {
-                int forbidingRCTypeId;
+                int forbiddingRCTypeId;
                 // indoor
-                if (RCUtils.UnitHasRCThatForbidesSubRC(indoorModel, out forbidingRCTypeId))
+                if (RCUtils.UnitHasRCThatForbidesSubRC(indoorModel, out forbiddingRCTypeId))
                 {
                     sourceName = indoorModel.UnitName;
-                    controllerName = RCUtils.GetTypeNameById(forbidingRCTypeId);
+                    controllerName = RCUtils.GetTypeNameById(forbiddingRCTypeId);
                     sensorName = canNotApplyRCMessageTranslation;
                     isValid = false;
                 }
                 // groups
                 else if (indoorModel.HasGroup)
                 {
-                    // Any stops at the first match, so forbidingRCTypeId ends up holding the
+                    // Any stops at the first match, so forbiddingRCTypeId ends up holding the
                     // controller type of the first group member that forbids sub controllers.
-                    if (indoorModel.WireGroup.Items.Any(x => RCUtils.UnitHasRCThatForbidesSubRC(x, out forbidingRCTypeId)))
+                    if (indoorModel.WireGroup.Items.Any(x => RCUtils.UnitHasRCThatForbidesSubRC(x, out forbiddingRCTypeId)))
                     {
                         sourceName = string.Format("{0} {1}", indoorTranslation, indoorModel.WireGroup.Id);
-                        controllerName = RCUtils.GetTypeNameById(forbidingRCTypeId);
+                        controllerName = RCUtils.GetTypeNameById(forbiddingRCTypeId);
                         sensorName = canNotApplyRCMessageTranslation;
                         isValid = false;
                     }

@@ -700,7 +700,7 @@ namespace LanriDor.Components
 
                                 if (isApplyAndAddOtherClicked)
                                 {
-                                    IIndoorViewModel deafultIndoorViewModel;
+                                    IIndoorViewModel defaultIndoorViewModel;
 
                                     switch (_systemViewModel.SystemType)
                                     {
@@ -708,11 +708,11 @@ namespace LanriDor.Components
                                             // The next unit is built from a round trip of the
                                             // accepted unit's data, so it starts with the same
                                             // settings but is a separate view model.
-                                            deafultIndoorViewModel = Vrf.Persistence.DataConverters.IndoorDataConverter.GetPrincipleIndoorViewModel(
+                                            defaultIndoorViewModel = Vrf.Persistence.DataConverters.IndoorDataConverter.GetPrincipleIndoorViewModel(
                                                 Vrf.Persistence.DataConverters.IndoorDataConverter.GetIndoorData((Vrf.Presentation.ViewModels.Principle.IndoorViewModel)indoorViewModel));
                                             break;
                                         case SystemType.Mounting:
-                                            deafultIndoorViewModel = Vrf.Persistence.DataConverters.IndoorDataConverter.GetMountingIndoorViewModel(
+                                            defaultIndoorViewModel = Vrf.Persistence.DataConverters.IndoorDataConverter.GetMountingIndoorViewModel(
                                                 Vrf.Persistence.DataConverters.IndoorDataConverter.GetIndoorData((Vrf.Presentation.ViewModels.Mounting.IndoorViewModel)indoorViewModel));
                                             break;
                                         default:
@@ -727,7 +727,7 @@ namespace LanriDor.Components
                                     // snapped there, with no drag data.
                                     snapPoint = Drawing.GetSnapPoint(newUnitLocation, SnapDistance, null, false);
 
-                                    indoorViewModelBase = Drawing.CreateIndoor(deafultIndoorViewModel.Model.LegacyModel, newUnitLocation, out model);
+                                    indoorViewModelBase = Drawing.CreateIndoor(defaultIndoorViewModel.Model.LegacyModel, newUnitLocation, out model);
                                     var modelIndoorViewModelBase = (Vrf.Presentation.ViewModels.IIndoorViewModel)indoorViewModelBase;
                                     modelIndoorViewModelBase.Room = indoorViewModel.Room;
                                     modelIndoorViewModelBase.Floor = indoorViewModel.Floor;

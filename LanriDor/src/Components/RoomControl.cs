@@ -161,13 +161,13 @@ namespace LanriDor.Components
                 string roomName = r[RoomName].ToString();
                 // A loaded room is looked up by the name it had before any edit in this table; a
                 // row added since loading is no room yet.
-                int usegeCount = r.HasVersion(DataRowVersion.Original) ? GetRoomUsegeCount(r[RoomName, DataRowVersion.Original].ToString()) : 0;
+                int usageCount = r.HasVersion(DataRowVersion.Original) ? GetRoomUsageCount(r[RoomName, DataRowVersion.Original].ToString()) : 0;
                 // Removal asks for confirmation only when indoor units use the room; answering No
                 // keeps that row and moves on to the next selected one.
-                if (usegeCount > 0)
+                if (usageCount > 0)
                 {
                     DialogResult answer = TSApplication.Instance.translator
-                        .translateDialog(249, 247, MessageBoxButtons.YesNo, MessageBoxIcon.Question, roomName, usegeCount.ToString());
+                        .translateDialog(249, 247, MessageBoxButtons.YesNo, MessageBoxIcon.Question, roomName, usageCount.ToString());
                     if (answer == DialogResult.Yes)
                     {
                         // Errors are cleared while the row can still be read. After Delete, a row
@@ -308,7 +308,7 @@ namespace LanriDor.Components
             }
         }
 
-        private int GetRoomUsegeCount(string roomName)
+        private int GetRoomUsageCount(string roomName)
         {
             // SingleOrDefault throws if two rooms share the name. The match is case-sensitive, and
             // a name with no match counts as unused.

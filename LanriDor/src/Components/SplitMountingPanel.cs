@@ -159,13 +159,13 @@ namespace LanriDor.Components
 								// SingleOrDefault throws if more than one combination matches
 								// outdoor model, indoor model and indoor count for the split type.
 								var pac = TSApplication.Instance.TALVATOData.AirCurtainPACiCombinations.SingleOrDefault(c => c.OutdoorModel.Equals(outdoorModelName) && c.IndoorModel.Equals(indoorLocalModel.ModelName) && c.IndoorsCount == (int)SystemViewModel.SplitSystemType);
-								var nominalCapasities = TSApplication.Instance.TALVATOData.GetAirCurtainNominalCapacitiesForPACiCombination(pac);
+								var nominalCapacities = TSApplication.Instance.TALVATOData.GetAirCurtainNominalCapacitiesForPACiCombination(pac);
 								var installationConditions = TSApplication.Instance.TALVATOData.AirCurtainInstallationConditions[indoorLocalModel.ModelName];
-								SystemViewModel.RecordSetPropertyAction(ivm, "AirCurtainNominalCapacities", nominalCapasities);
+								SystemViewModel.RecordSetPropertyAction(ivm, "AirCurtainNominalCapacities", nominalCapacities);
 								SystemViewModel.RecordSetPropertyAction(ivm, "AirCurtainInstallationConditions", installationConditions);
 								// The lowest outlet temperature and the lowest installation
 								// condition, compared as integers, are chosen as defaults.
-								SystemViewModel.RecordSetPropertyAction(ivm, "AirOutletTemperature", (AirOutletTemperature)nominalCapasities.Min(c => (int)c.AirOutletTemperature));
+								SystemViewModel.RecordSetPropertyAction(ivm, "AirOutletTemperature", (AirOutletTemperature)nominalCapacities.Min(c => (int)c.AirOutletTemperature));
 								SystemViewModel.RecordSetPropertyAction(ivm, "AirCurtainInstallationCondition", (InstallationCondition)installationConditions.Min(ic => (int)ic.InstallationCondition));
 							}
 						}

@@ -106,7 +106,7 @@ namespace LanriDor.Components
                     // Air curtains pick their data from the outdoor model's combinations; other
                     // groups take the first non-former unit whose class matches the combination's
                     // indoor class. Null leaves every indoor unit untouched.
-                    TSOIndoor dropppedIndoorData = division.group.GroupType == IndoorGroupType.AirCurtain
+                    TSOIndoor droppedIndoorData = division.group.GroupType == IndoorGroupType.AirCurtain
                         ? GetDroppedIndoorDataForAirCurtainUnit(outdoorModelName) //look below for description
                         : (from TSOIndoor id in division.indoorUnits
                            where id.Class == splitCombination.IDUClass && !id.IsFormer
@@ -114,32 +114,32 @@ namespace LanriDor.Components
 
                     // Skips the swap when every indoor unit already uses this data. With no indoor
                     // units All is true, so nothing is recorded.
-                    if (dropppedIndoorData != null &&
-                        !SystemViewModel.IndoorViewModels.All(iv => iv.Data == dropppedIndoorData))
+                    if (droppedIndoorData != null &&
+                        !SystemViewModel.IndoorViewModels.All(iv => iv.Data == droppedIndoorData))
                     {
                         // ToList takes a snapshot, because each recorded Data change may alter the
                         // collection being enumerated.
                         foreach (IIndoorViewModel localIndoorModel in SystemViewModel.IndoorViewModels.ToList())
                         {
                             SystemViewModel.RecordSetPropertyAction(localIndoorModel,
-                                "Data", dropppedIndoorData);
+                                "Data", droppedIndoorData);
                             SystemViewModel.RecordSetPropertyAction(localIndoorModel,
-                                "Panel", dropppedIndoorData.PanelSet
+                                "Panel", droppedIndoorData.PanelSet
                                 .FirstOrDefault(ps => ps.IsDefault)?.Panel);
 
                             // set default value of FanSpeed to "Hi" when drag and drop the AHU/HPAHU Fan coil,
                             // or when a fan coil set to 'Standard' is replaced by one without a UHI airflow.
-                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits || MathUtils.Equals(localIndoorModel.Data.airflowUHI, 0f) && localIndoorModel.FanSpeed == 1)
+                            if (droppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits || MathUtils.Equals(localIndoorModel.Data.airflowUHI, 0f) && localIndoorModel.FanSpeed == 1)
                             {
                                 SystemViewModel.RecordSetPropertyAction(localIndoorModel, "FanSpeed", 0);
                             }
 
-                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits)
+                            if (droppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits)
                             {
                                 localIndoorModel.Model.SetDefaultAhuValues(true);
                             }
 
-                            if (dropppedIndoorData.division.group.GroupType == IndoorGroupType.AirCurtain)
+                            if (droppedIndoorData.division.group.GroupType == IndoorGroupType.AirCurtain)
                             {
                                 Vrf.Core.AirCurtainPACiCombination selectedAirCurtainPaciCombination
                                     = TSApplication.Instance.TALVATOData.AirCurtainPACiCombinations
@@ -171,7 +171,7 @@ namespace LanriDor.Components
 
                             // This runs last, because the new data's controller model set decides
                             // which controller choices stay valid.
-                            ValidateAndUpdateRemoteControllersIfNeccessary(localIndoorModel);
+                            ValidateAndUpdateRemoteControllersIfNecessary(localIndoorModel);
                         }
                     }
                 }
@@ -187,7 +187,7 @@ namespace LanriDor.Components
             }
         }
 
-        private void ValidateAndUpdateRemoteControllersIfNeccessary(IIndoorViewModel indoorViewModel)
+        private void ValidateAndUpdateRemoteControllersIfNecessary(IIndoorViewModel indoorViewModel)
         {
             IndoorModel model = indoorViewModel.Model;
             int rcModelSetId = model.Data.RCModelSetId;

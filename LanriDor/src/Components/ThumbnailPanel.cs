@@ -194,11 +194,11 @@ namespace LanriDor.Components
 			var bounds = backgroundLayer.BoundingBox.Value;
 
 			double zoom;
-			Rectangle fitinnedBounds = bounds.FitToRect((Rectangle)ThumbnailRectangle, out zoom);
+			Rectangle fittedBounds = bounds.FitToRect((Rectangle)ThumbnailRectangle, out zoom);
 
 			// Bitmap size is the fitted size rounded, e.g. a 2000x1000 world box fitted into
 			// 184x184 gives about 184x92 pixels.
-			Bitmap background = new Bitmap(Math.Max(1, (int)Math.Round(fitinnedBounds.Width)), Math.Max(1, (int)Math.Round(fitinnedBounds.Height)));
+			Bitmap background = new Bitmap(Math.Max(1, (int)Math.Round(fittedBounds.Width)), Math.Max(1, (int)Math.Round(fittedBounds.Height)));
 
 			using (Graphics graphics = Graphics.FromImage(background))
 			{

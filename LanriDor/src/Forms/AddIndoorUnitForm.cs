@@ -863,7 +863,7 @@ namespace LanriDor.Forms
 
         private IEnumerable<RoomInfo> GetRoomsList()
         {
-            return _wizard.Rooms.Select(room => new RoomInfo(room, GetRoomUsegesCount(room)));
+            return _wizard.Rooms.Select(room => new RoomInfo(room, GetRoomUsagesCount(room)));
         }
 
         private static RoomViewModel CreateRoomByRow(DataRow row)
@@ -894,7 +894,7 @@ namespace LanriDor.Forms
             return room;
         }
 
-        private int GetRoomUsegesCount(RoomViewModel roomViewModel)
+        private int GetRoomUsagesCount(RoomViewModel roomViewModel)
         {
             // Counts indoor rows that reference the room by name. Rows with no room never match.
             return _wizard.IndoorsTable.Rows.Cast<DataRow>().Count(dataRow => roomViewModel.RoomName.Equals(dataRow["RoomName"]));

@@ -253,14 +253,14 @@ namespace LanriDor.Forms
             DataColumn outdoorNominalCooling = new DataColumn(OutdoorNominalCooling);
             DataColumn outdoorNominalHeating = new DataColumn(OutdoorNominalHeating);
             DataColumn outdoorCorrectedCooling = new DataColumn(OutdoorCorrectedCooling);
-            DataColumn outdoorCorrecteedHeating = new DataColumn(OutdoorCorrectedHeating);
+            DataColumn outdoorCorrectedHeating = new DataColumn(OutdoorCorrectedHeating);
             DataColumn indoorNominalCooling = new DataColumn(IndoorNominalCooling);
             DataColumn indoorNominalHeating = new DataColumn(IndoorNominalHeating);
             DataColumn indoorCorrectedCooling = new DataColumn(IndoorCorrectedCooling);
             DataColumn indoorCorrectedHeating = new DataColumn(IndoorCorrectedHeating);
             DataColumn indoorDistributedCooling = new DataColumn(IndoorDistributedCooling);
             DataColumn indoorDistributedHeating = new DataColumn(IndoorDistributedHeating);
-            DataColumn capacitRatio = new DataColumn(CapacityRatio);
+            DataColumn capacityRatio = new DataColumn(CapacityRatio);
 
             _systemTotalsTable.Columns.AddRange(new[]
             {
@@ -269,14 +269,14 @@ namespace LanriDor.Forms
                 outdoorNominalCooling,
                 outdoorNominalHeating,
                 outdoorCorrectedCooling,
-                outdoorCorrecteedHeating,
+                outdoorCorrectedHeating,
                 indoorNominalCooling,
                 indoorNominalHeating,
                 indoorCorrectedCooling,
                 indoorCorrectedHeating,
                 indoorDistributedCooling,
                 indoorDistributedHeating,
-                capacitRatio
+                capacityRatio
             });
 
             gcSystemTotals.DataSource = _systemTotalsTable;

@@ -429,7 +429,7 @@ namespace LanriDor.Forms
             _backgroundPanel.Drawing.Subscribe(typeof(ZoomFrameTool), (object sender, ToolEventArgs args) => zoomFrameButton.Checked = true, (object sender, ToolEventArgs args) => zoomFrameButton.Checked = false);
             _backgroundPanel.Drawing.ToolChanged += OnToolChanged;
 
-            _backgroundPanel.RoomDeleteClicked += OnRoomManualyDeleted;
+            _backgroundPanel.RoomDeleteClicked += OnRoomManuallyDeleted;
             
             toolStripContainer.ContentPanel.Controls.Add(_backgroundPanel);
 
@@ -522,7 +522,7 @@ namespace LanriDor.Forms
         /// Unchecks the menu entry of a room deleted on the canvas. Because the item is checked,
         /// this raises OnRoomCheckedChanged, which then calls RemoveRoom for that room.
         /// </summary>
-        private void OnRoomManualyDeleted(object sender, ModelEventArgs eventArgs)
+        private void OnRoomManuallyDeleted(object sender, ModelEventArgs eventArgs)
         {
             foreach (var toolStripMenuItem in roomsButton.DropDownItems.OfType<ToolStripMenuItem>())
             {

@@ -525,10 +525,10 @@ namespace LanriDor.Persistence
 
                     if (File.Exists(_vrfManifest.OriginalFile))
                     {
-                        string extantion = System.IO.Path.GetExtension(_vrfManifest.OriginalFile);
+                        string extension = System.IO.Path.GetExtension(_vrfManifest.OriginalFile);
                         // Only .pva originals have their manifest read. The extension check is
                         // case-insensitive.
-                        if (extantion != null && extantion.ToLower() == ".pva")
+                        if (extension != null && extension.ToLower() == ".pva")
                         {
                             _manifestOfOriginal = ProjectFile.LoadManifest(_vrfManifest.OriginalFile);
                         }

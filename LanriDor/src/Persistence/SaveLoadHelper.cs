@@ -271,9 +271,9 @@ namespace LanriDor.Persistence
                                     if (getDataProjectControllers["schedualControl"] != DBNull.Value &&
                                         (int)getDataProjectControllers["schedualControl"] == 1)
                                     {
-                                        TSystemController theSchedualController = new TSystemController(project);
-                                        theSchedualController.SCtype = eSCType.SCHEDULE_TIMER;
-                                        theController.schedualControl = theSchedualController;
+                                        TSystemController theScheduleController = new TSystemController(project);
+                                        theScheduleController.SCtype = eSCType.SCHEDULE_TIMER;
+                                        theController.schedualControl = theScheduleController;
                                     }
 
                                     if (getDataProjectControllers["ControlID"] != DBNull.Value)
@@ -1288,7 +1288,7 @@ namespace LanriDor.Persistence
             {
                 // There is one entry per system name. The value is the outdoor block, a newline,
                 // then the indoor block, and either block may be empty.
-                var tranlsatedSkippedUnits = new Dictionary<string, string>(_skippedUnits.Count);
+                var translatedSkippedUnits = new Dictionary<string, string>(_skippedUnits.Count);
 
                 foreach (var skippedUnitsBySystemName in _skippedUnits.Keys)
                 {
@@ -1296,11 +1296,11 @@ namespace LanriDor.Persistence
                     var skippedOutdoorsBySystemName = GetSkippedUnits(skippedUnitsBySystemName, UnitTypes.Outdoor, 1510);
                     var skippedIndoorsBySystemName = GetSkippedUnits(skippedUnitsBySystemName, UnitTypes.Indoor, 23);
 
-                    tranlsatedSkippedUnits.Add(skippedUnitsBySystemName, skippedOutdoorsBySystemName + Environment.NewLine +
+                    translatedSkippedUnits.Add(skippedUnitsBySystemName, skippedOutdoorsBySystemName + Environment.NewLine +
                                                                          skippedIndoorsBySystemName);
                 }
 
-                return tranlsatedSkippedUnits;
+                return translatedSkippedUnits;
             }
 
             public bool OutdoorExist(string systemName, string outdoorModel)
@@ -1359,17 +1359,17 @@ namespace LanriDor.Persistence
                 if (_skippedUnits.TryGetValue(systemName, out skippedUnitsBySystemName) &&
                     skippedUnitsBySystemName.TryGetValue(unitTypes, out skippedUnitsBySystemNameAndByUnitsTypes))
                 {
-                    var filedName = new StringBuilder();
-                    filedName.Append(TSApplication.Instance.translateString(unitsName) + ":");
-                    filedName.Append(Environment.NewLine);
+                    var fieldName = new StringBuilder();
+                    fieldName.Append(TSApplication.Instance.translateString(unitsName) + ":");
+                    fieldName.Append(Environment.NewLine);
 
                     foreach (SkippedContext skippedContext in skippedUnitsBySystemNameAndByUnitsTypes.Values)
                     {
-                        filedName.Append("   " + skippedContext.ModelName + "   x" + skippedContext.Count.ToString(CultureInfo.InvariantCulture));
-                        filedName.Append(Environment.NewLine);
+                        fieldName.Append("   " + skippedContext.ModelName + "   x" + skippedContext.Count.ToString(CultureInfo.InvariantCulture));
+                        fieldName.Append(Environment.NewLine);
                     }
 
-                    return filedName.ToString();
+                    return fieldName.ToString();
                 }
 
                 // An empty string means this system had no misses of this unit type.

@@ -207,7 +207,7 @@ namespace ValnoVo
 
 			if (ccData.CCType == TCCData.eCCType.INTELLIGENT_CONTROLLER)
 			{
-				HandleInteligentControllerDrop(treeView);
+				HandleIntelligentControllerDrop(treeView);
 				return;
 			}
 
@@ -267,7 +267,7 @@ namespace ValnoVo
 			moveTo(destinationNode, treeView);
 		}
 
-		private void HandleInteligentControllerDrop(TreeView treeView)
+		private void HandleIntelligentControllerDrop(TreeView treeView)
 		{
 			TCCNode newIcMasterNode = (TCCNode)Clone();
 

@@ -733,7 +733,7 @@ namespace ValnoVo
 
             if (node.ccData is ITCCData_DBMapped)
             {
-                AddMenuItemsForDBMappedCetralController(contextMenu, node);            
+                AddMenuItemsForDBMappedCentralController(contextMenu, node);            
             }
             // PAIMS modules never get a remove item. Links get one only when CanRemoveLink allows
             // it.
@@ -757,7 +757,7 @@ namespace ValnoVo
             return contextMenu;
         }
 
-        private void AddMenuItemsForDBMappedCetralController(ContextMenuStrip contextMenu, TCCNode node)
+        private void AddMenuItemsForDBMappedCentralController(ContextMenuStrip contextMenu, TCCNode node)
         {
             ITCCData_DBMapped ccData_dbMapped = node.ccData as ITCCData_DBMapped;
             if (ccData_dbMapped == null)

@@ -43,7 +43,7 @@ namespace LanriDor.Design.Tools.Principle
             if (startPipe != null)
             {
                 // go through the indoor side pipe tree
-                TraversIndoorSidePipeTree(startPipe, communications);
+                TraverseIndoorSidePipeTree(startPipe, communications);
 
                 // go through the outdoor side pipe tree
                 TraverseOutdoorSidePipeTree(startPipe, communications);
@@ -68,7 +68,7 @@ namespace LanriDor.Design.Tools.Principle
         /// </summary>
         /// <param name="communications">The communications that are already added.</param>
         /// <param name="currentPipe">The current pipe that needs to be traversed.</param>
-        private void TraversIndoorSidePipeTree(PipeViewModel currentPipe, IList<CommunicationViewModel> communications)
+        private void TraverseIndoorSidePipeTree(PipeViewModel currentPipe, IList<CommunicationViewModel> communications)
         {
             var item = currentPipe.GetIndoorSideItem() as ItemViewModel;
             if (item == null) return;
@@ -79,7 +79,7 @@ namespace LanriDor.Design.Tools.Principle
             // of by the two-pipe rule below.
             if (indoorSideCommunications.Count > 2)
             {
-                TraversHeaderCommunications(communications, indoorSideCommunications, item);                
+                TraverseHeaderCommunications(communications, indoorSideCommunications, item);                
                 return;
             }
 
@@ -94,7 +94,7 @@ namespace LanriDor.Design.Tools.Principle
             if (secondPipe == null)
             {
                 communications.Add(firstPipe);
-                TraversIndoorSidePipeTree(firstPipe, communications);
+                TraverseIndoorSidePipeTree(firstPipe, communications);
             }
             else
             {
@@ -138,7 +138,7 @@ namespace LanriDor.Design.Tools.Principle
         /// <summary>
         /// Traverses the pipes of the header using the start / end point of the pipes.
         /// </summary>
-        private void TraversHeaderCommunications(IList<CommunicationViewModel> communications, IList<PipeViewModel> indoorSideCommunications, ItemViewModel item)
+        private void TraverseHeaderCommunications(IList<CommunicationViewModel> communications, IList<PipeViewModel> indoorSideCommunications, ItemViewModel item)
         {
             var pipes = new List<PipeViewModel>();
 
@@ -155,7 +155,7 @@ namespace LanriDor.Design.Tools.Principle
             {
                 // Each header pipe is added before the pipes beyond it are walked.
                 communications.Add(pipe);
-                TraversIndoorSidePipeTree(pipe, communications);
+                TraverseIndoorSidePipeTree(pipe, communications);
             }
         }
 
@@ -285,9 +285,9 @@ namespace LanriDor.Design.Tools.Principle
         private void AddIndoorSidePipesToFinalList(PipeViewModel firstPipe, PipeViewModel secondPipe, IList<CommunicationViewModel> communications)
         {
             communications.Add(firstPipe);
-            TraversIndoorSidePipeTree(firstPipe, communications);
+            TraverseIndoorSidePipeTree(firstPipe, communications);
             communications.Add(secondPipe);
-            TraversIndoorSidePipeTree(secondPipe, communications);
+            TraverseIndoorSidePipeTree(secondPipe, communications);
         }
     }
 }

@@ -106,7 +106,7 @@ namespace LanriDor.Design.Visuals.Mounting
 
 			if (this.ViewModel.IsRoot)
 			{
-				this.AddRootUnitdorner();
+				this.AddRootUnitAdorner();
 			}
 
 			// Loads the imported shape only when the model name differs from the cached one.
@@ -470,7 +470,7 @@ namespace LanriDor.Design.Visuals.Mounting
 		{
 			if (this.ViewModel.IsRoot)
 			{
-				this.AddRootUnitdorner();
+				this.AddRootUnitAdorner();
 			}
 			else
 			{
@@ -480,7 +480,7 @@ namespace LanriDor.Design.Visuals.Mounting
 
 		#endregion
 
-		private void AddRootUnitdorner()
+		private void AddRootUnitAdorner()
 		{
 			Func<IViewport, Point2D> anchorLocationFunction = viewport =>
 			{
