@@ -223,9 +223,9 @@ namespace LanriDor
             var indoors = _systemViewModel.IndoorViewModels.Where(i=>i!=_indoorViewModel);
             foreach (var indoor in indoors)
             {
-                if (MathUtils.Equals(indoor.Data.airflowUHI, 0f) && indoor.FanSpeed == 1)
+                if (MathUtils.Equals(indoor.Data.airflowUHI, 0f) && indoor.FanSpeed == TFanSpeed.UltraHigh)
                 {
-                    indoor.FanSpeed = 0;
+                    indoor.FanSpeed = TFanSpeed.High;
                 }
             }
         }
@@ -574,21 +574,21 @@ namespace LanriDor
             int fanSpeed;
             if (comboFanSpeed.Text == TSApplication.Instance.translateString(463))
             {
-                fanSpeed = 1;
+                fanSpeed = TFanSpeed.UltraHigh;
             }
             else
                 if (comboFanSpeed.Text == TSApplication.Instance.translateString(465))
             {
-                fanSpeed = 2;
+                fanSpeed = TFanSpeed.Medium;
             }
             else
                     if (comboFanSpeed.Text == TSApplication.Instance.translateString(466))
             {
-                fanSpeed = 3;
+                fanSpeed = TFanSpeed.Low;
             }
             else
             {
-                fanSpeed = 0;
+                fanSpeed = TFanSpeed.High;
             }
             _indoorViewModel.FanSpeed = fanSpeed;
             _indoorViewModel.System.Model.RefreshDuties(false);

@@ -409,13 +409,13 @@ namespace LanriDor
             // Low 3, and anything else, including High, is 0. It relies on the same translated
             // strings used in populateFanSpeeds.
             if (comboFanSpeed.Text == TSApplication.Instance.translateString(463))//Ultra High
-                _indoorViewModel.FanSpeed = 1;
+                _indoorViewModel.FanSpeed = TFanSpeed.UltraHigh;
             else if (comboFanSpeed.Text == TSApplication.Instance.translateString(465))//Med
-                _indoorViewModel.FanSpeed = 2;
+                _indoorViewModel.FanSpeed = TFanSpeed.Medium;
             else if (comboFanSpeed.Text == TSApplication.Instance.translateString(466))//Low
-                _indoorViewModel.FanSpeed = 3;
+                _indoorViewModel.FanSpeed = TFanSpeed.Low;
             else
-                _indoorViewModel.FanSpeed = 0;
+                _indoorViewModel.FanSpeed = TFanSpeed.High;
 
             _indoorViewModel.OffCoilTemperatureControl = chkOffCoil.Checked;
             // Checking extension adds the flag to the existing ones; unchecking clears all flags,

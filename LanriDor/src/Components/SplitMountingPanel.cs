@@ -138,9 +138,9 @@ namespace LanriDor.Components
 
 							// Fan speed is reset to 0 for AHU models, or when the old model has
 							// zero UHI airflow and speed 1 is selected.
-							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirHandlingUnits || (MathUtils.Equals(ivm.Data.airflowUHI, 0) && ivm.FanSpeed == 1))
+							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirHandlingUnits || (MathUtils.Equals(ivm.Data.airflowUHI, 0) && ivm.FanSpeed == TFanSpeed.UltraHigh))
 							{
-								SystemViewModel.RecordSetPropertyAction(ivm, "FanSpeed", 0);
+								SystemViewModel.RecordSetPropertyAction(ivm, "FanSpeed", TFanSpeed.High);
 							}
 
 							if (newindoorDataObj.division.group.GroupType == IndoorGroupType.AirHandlingUnits)

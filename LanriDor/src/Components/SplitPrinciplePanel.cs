@@ -129,9 +129,9 @@ namespace LanriDor.Components
 
                             // set default value of FanSpeed to "Hi" when drag and drop the AHU/HPAHU Fan coil,
                             // or when a fan coil set to 'Standard' is replaced by one without a UHI airflow.
-                            if (droppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits || MathUtils.Equals(localIndoorModel.Data.airflowUHI, 0f) && localIndoorModel.FanSpeed == 1)
+                            if (droppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits || MathUtils.Equals(localIndoorModel.Data.airflowUHI, 0f) && localIndoorModel.FanSpeed == TFanSpeed.UltraHigh)
                             {
-                                SystemViewModel.RecordSetPropertyAction(localIndoorModel, "FanSpeed", 0);
+                                SystemViewModel.RecordSetPropertyAction(localIndoorModel, "FanSpeed", TFanSpeed.High);
                             }
 
                             if (droppedIndoorData.division.group.GroupType == IndoorGroupType.AirHandlingUnits)

@@ -516,7 +516,7 @@ namespace LanriDor.Persistence
                                     indoor.PipeLength = (float)getDATADataIndoor["pipeLength"];
 
                                     if (getDATADataIndoor["FanSpeed"] == DBNull.Value)
-                                        indoor.FanSpeed = 0;
+                                        indoor.FanSpeed = TFanSpeed.High;
                                     else
                                         indoor.FanSpeed = (int)getDATADataIndoor["FanSpeed"];
 
