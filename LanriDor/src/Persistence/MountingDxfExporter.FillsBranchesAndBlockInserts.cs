@@ -26,8 +26,7 @@ namespace LanriDor.Persistence
         {
             // Border lines belong to the model space owner "0" and get a new handle from the
             // document for each line.
-            Line line = new Line { Handle = _handleProvider(), OwnerId = "0", LayerName = layer, ColorNumber = colorNumber, Start = point1, End = point2 };
-            return line;
+            return new Line { Handle = _handleProvider(), OwnerId = "0", LayerName = layer, ColorNumber = colorNumber, Start = point1, End = point2 };
         }
 
         private Line CreateBorderLine(Point2D point1, Point2D point2, Color color, string layer = "Units")

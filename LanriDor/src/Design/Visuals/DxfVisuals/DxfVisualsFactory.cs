@@ -62,8 +62,7 @@ namespace LanriDor.Design.Visuals.DxfVisuals
                 Vrf.Vector3D direction = dxfEntity.Direction;
                 // Only entities whose direction points straight along positive Z lie flat in the
                 // plan; a reversed or tilted direction is dropped.
-                bool is2DPlane = Vrf.MathUtils.Equals(direction.X, 0) && Vrf.MathUtils.Equals(direction.Y, 0) && direction.Z > 0;
-                return is2DPlane;
+                return Vrf.MathUtils.Equals(direction.X, 0) && Vrf.MathUtils.Equals(direction.Y, 0) && direction.Z > 0;
             }
 
             // Entities without a direction are treated as planar and kept.

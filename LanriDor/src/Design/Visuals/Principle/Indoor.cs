@@ -358,8 +358,7 @@ namespace LanriDor.Design.Visuals.Principle
             Func<IViewport, Point2D> location = viewport =>
             {
                 double adornerSize = MinorAdornerGridStep / 2.0;
-                var loc = new Point2D(Bounds.Right - adornerSize, Bounds.Bottom - adornerSize);
-                return loc;
+                return new Point2D(Bounds.Right - adornerSize, Bounds.Bottom - adornerSize);
             };
 
             Func<double> size = () => MinorAdornerGridStep * 0.85;

@@ -144,8 +144,7 @@ namespace LanriDor.Design.Visuals.Principle
 
         internal override ItemViewModelBase CreateBranchViewModelInstance(Point2D location)
         {
-            var model = new PipeBranchViewModel() { Location = Drawing.SnapToMinorGrid(location) };
-            return model;
+            return new PipeBranchViewModel() { Location = Drawing.SnapToMinorGrid(location) };
         }
 
         private void RenderOilPipe(Graphics g, IViewport viewport)

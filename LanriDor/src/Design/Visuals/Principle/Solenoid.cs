@@ -227,8 +227,7 @@ namespace LanriDor.Design.Visuals.Principle
 			var sourcePoint = slotId > 0
 				? points.FirstOrDefault(p => (Math.Abs(((CommunicationPointViewModel) p.CommunicationPoint).Location.X - ((ViewModel.Location.X + ((slotId - 1) * 2 * Radius)))) < 8))
 				: null;
-			var canConnect = leftPoint == null && (sourcePoint == null || sourcePoint.Communication.Model.LegacyModel.downstreamCapacity <= 16);
-			return canConnect;
+			return leftPoint == null && (sourcePoint == null || sourcePoint.Communication.Model.LegacyModel.downstreamCapacity <= 16);
 		}
 
 		#endregion
