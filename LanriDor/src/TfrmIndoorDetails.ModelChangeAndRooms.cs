@@ -49,7 +49,7 @@ namespace LanriDor
             if (!_isFormLoad)
             {
                 _indoorViewModel.Model.RemoveAhuKitWarnings();
-                _errorHandler.SetControlError(gbUnitInfo, 0); // hide all ahu kit errors
+                _errorHandler.SetControlError(gbUnitInfo, ErrorHandler.NoError); // hide all ahu kit errors
                 ResetAhuKitFieldsErrors(true);
                 ResetWheFieldsErrors();
                 if (_indoorViewModel.IsAhuUnit)
@@ -521,7 +521,7 @@ namespace LanriDor
             {
                 // Unticking clears any range error left on the now disabled field.
                 tbOffCoil.Text = string.Empty;
-                _errorHandler.SetControlError(tbOffCoil, 0);
+                _errorHandler.SetControlError(tbOffCoil, ErrorHandler.NoError);
                 _indoorViewModel.System.Model.RefreshDuties(false);
                 updateCorrectedDuties();
             }

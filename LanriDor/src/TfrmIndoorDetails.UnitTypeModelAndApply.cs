@@ -244,7 +244,7 @@ namespace LanriDor
                 if (_indoorViewModel.IsAhuUnit == false)
                 {
                     _indoorViewModel.Model.RemoveAhuKitWarnings();
-                    _ahuErrorHandler.SetControlError(gbUnitInfo, 0);
+                    _ahuErrorHandler.SetControlError(gbUnitInfo, ErrorHandler.NoError);
                 }
                 // Marks the end of a type change so other handlers can tell user edits from this
                 // reload.

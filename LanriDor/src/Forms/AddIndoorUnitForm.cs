@@ -150,9 +150,9 @@ namespace LanriDor.Forms
             if (checkManualSelection.Checked)
             {
                 // Requirement fields are hidden in manual mode, so their stale errors are cleared.
-                _errorHandler.SetControlError(tbHeatingCapacity, 0);
-                _errorHandler.SetControlError(tbSensibleCapacity, 0);
-                _errorHandler.SetControlError(tbTotalCapacity, 0);
+                _errorHandler.SetControlError(tbHeatingCapacity, ErrorHandler.NoError);
+                _errorHandler.SetControlError(tbSensibleCapacity, ErrorHandler.NoError);
+                _errorHandler.SetControlError(tbTotalCapacity, ErrorHandler.NoError);
             }
             else
             {
@@ -236,15 +236,15 @@ namespace LanriDor.Forms
                 cboRoomList.SelectedIndex = 0;
                 cboRoomList.Enabled = false;
                 btnRoomManagement.Enabled = false;
-                _errorHandler.SetControlError(tbSensibleCapacity, 0);
+                _errorHandler.SetControlError(tbSensibleCapacity, ErrorHandler.NoError);
                 tbSensibleCapacity.Enabled = false;
                 indoorToAddIsWhe = true;
                 EnableDisableTemperatureControls(false);
                 checkUseRooms.Checked = false;
                 checkUseRooms.Enabled = false;
-                _errorHandler.SetControlError(tbCoolingDB, 0);
-                _errorHandler.SetControlError(tbCoolingRH, 0);
-                _errorHandler.SetControlError(tbHeatingDB, 0);
+                _errorHandler.SetControlError(tbCoolingDB, ErrorHandler.NoError);
+                _errorHandler.SetControlError(tbCoolingRH, ErrorHandler.NoError);
+                _errorHandler.SetControlError(tbHeatingDB, ErrorHandler.NoError);
             }
             else
             {
@@ -679,7 +679,7 @@ namespace LanriDor.Forms
 
         private bool IsValidUnitName()
         {
-            _errorHandler.SetControlError(tbUnitName, 0);
+            _errorHandler.SetControlError(tbUnitName, ErrorHandler.NoError);
 
             var isValid = true;
             var unitName = tbUnitName.Text.Trim();
@@ -737,7 +737,7 @@ namespace LanriDor.Forms
 
         private bool IsComboBoxNotEmpty(ComboBoxEdit comboBox)
         {
-            _errorHandler.SetControlError(comboBox, 0);
+            _errorHandler.SetControlError(comboBox, ErrorHandler.NoError);
             // A whitespace-only selection counts as empty.
             if ((comboBox.SelectedItem == null) || string.IsNullOrEmpty(comboBox.SelectedItem.ToString().Trim()))
             {
@@ -750,7 +750,7 @@ namespace LanriDor.Forms
         private bool ValidateSingleNumber(TextEdit textEdit)
         {
             // Code 0 clears the control's error before it is re-checked.
-            _errorHandler.SetControlError(textEdit, 0);
+            _errorHandler.SetControlError(textEdit, ErrorHandler.NoError);
             float convertedEdit;
             if (string.IsNullOrEmpty(textEdit.Text) || !float.TryParse(textEdit.Text, out convertedEdit))
             {

@@ -145,7 +145,7 @@ namespace LanriDor.Forms.WizardSteps
         private void ValidateFields()
         {
             // Clears any earlier error first, so a corrected name no longer blocks the page.
-            _errorHandler.SetControlError(textBoxProjectName, 0);
+            _errorHandler.SetControlError(textBoxProjectName, ErrorHandler.NoError);
             ProjectViewModel currentProject = TfrmMain.Current.CurrentProject;
             bool isProjectNameSettable = currentProject == null || currentProject.Systems.Count == 0;
             if (isProjectNameSettable)

@@ -665,7 +665,7 @@ namespace LanriDor.Forms.WizardSteps
 
         private bool ValidateSingleNumber(DataRow dataRow, string columnName)
         {
-            _errorHandler.SetCellError(dataRow, columnName, 0);
+            _errorHandler.SetCellError(dataRow, columnName, ErrorHandler.NoError);
             float temp;
             var value = dataRow[columnName].ToString();
             // An empty value, or one that is not a number in the current culture, gets 806.
@@ -679,7 +679,7 @@ namespace LanriDor.Forms.WizardSteps
 
         private bool ValidateSensibleCapacity(DataRow dataRow, string columnName, string coolingCapacity)
         {
-            _errorHandler.SetCellError(dataRow, columnName, 0);
+            _errorHandler.SetCellError(dataRow, columnName, ErrorHandler.NoError);
 
             bool isValid = true;
 
@@ -712,7 +712,7 @@ namespace LanriDor.Forms.WizardSteps
 
         private bool IsUnitNameValid(DataRow dataRow)
         {
-            _errorHandler.SetCellError(dataRow, colUnitName.FieldName, 0);
+            _errorHandler.SetCellError(dataRow, colUnitName.FieldName, ErrorHandler.NoError);
 
             // This name is trimmed, but the other rows are compared untrimmed, ordinally and
             // case-sensitively.

@@ -120,7 +120,7 @@ namespace LanriDor.Forms.WizardSteps
                     }
                     else
                     {
-                        _errorHandler.SetCellError(row, "ModelType", 0);
+                        _errorHandler.SetCellError(row, "ModelType", ErrorHandler.NoError);
                     }
 
                     #endregion
@@ -137,7 +137,7 @@ namespace LanriDor.Forms.WizardSteps
                     }
                     else
                     {
-                        _errorHandler.SetCellError(row, "Model", 0);
+                        _errorHandler.SetCellError(row, "Model", ErrorHandler.NoError);
                     }
 
                     #endregion
@@ -149,7 +149,7 @@ namespace LanriDor.Forms.WizardSteps
                     {
                         if (IsWheSelected(row))
                         {
-                            _errorHandler.SetCellError(row, "Room", 0);
+                            _errorHandler.SetCellError(row, "Room", ErrorHandler.NoError);
                         }
                         else
                         {
@@ -171,7 +171,7 @@ namespace LanriDor.Forms.WizardSteps
                     }
                     else
                     {
-                        _errorHandler.SetCellError(row, "Room", 0);
+                        _errorHandler.SetCellError(row, "Room", ErrorHandler.NoError);
                     }
 
                     #endregion
