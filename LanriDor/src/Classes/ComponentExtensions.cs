@@ -101,12 +101,12 @@ namespace LanriDor.Classes
 					.Cast<Vrf.Presentation.ViewModels.Principle.ItemViewModel>());
 
 			//: get left-top position
-			var tmp = items.FirstOrDefault();
+			var firstItem = items.FirstOrDefault();
 			// With no outdoor, indoor or adaptor items, nothing is written and the legacy
 			// positions keep their old values.
-			if (tmp == null)
+			if (firstItem == null)
 				return;
-			var leftTop = tmp.Location;
+			var leftTop = firstItem.Location;
 			foreach (var item in items)
 			{
 				if (item.Location.X < leftTop.X)

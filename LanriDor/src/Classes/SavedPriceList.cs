@@ -18,7 +18,7 @@ namespace LanriDor.Classes
         public float GetPriceForUnit(String unitName)
         {
             // Returns 0 for an empty name or no match; the first matching row wins.
-            float retval = 0.0f;
+            float price = 0.0f;
 
             if (!string.IsNullOrEmpty(unitName))
             {
@@ -26,13 +26,13 @@ namespace LanriDor.Classes
                 {
                     if (unitName.Equals(row.modelName, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        retval = GetValueWithDiscount(row.price);
+                        price = GetValueWithDiscount(row.price);
                         break;
                     }
                 }
             }
 
-            return retval;
+            return price;
         }
 
         public float GetPriceForPipeUnit(String unitName)
@@ -56,7 +56,7 @@ namespace LanriDor.Classes
         /// </summary>
         private float GetPriceWithoutUnnecessarySymbols(string unitName, string[] changeWhat, string[] changeTo)
         {
-            float retval = 0.0f;
+            float price = 0.0f;
 
             if (!string.IsNullOrEmpty(unitName))
             {
@@ -66,13 +66,13 @@ namespace LanriDor.Classes
                     string modelNameChanged = PrepareUnitName( row.modelName, changeWhat, changeTo );
                     if (sourceUnitChanged.Equals(modelNameChanged, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        retval = GetValueWithDiscount(row.price);
+                        price = GetValueWithDiscount(row.price);
                         break;
                     }
                 }
             }
 
-            return retval;
+            return price;
         }
 
         private string PrepareUnitName( string unitName, string[] changeWhat, string[] changeTo )

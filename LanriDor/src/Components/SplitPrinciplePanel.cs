@@ -244,14 +244,14 @@ namespace LanriDor.Components
 
         protected override object GetCommunicationPointParam()
         {
-            var obj = GetSingleSelectedViewModel() as CommunicationViewModel;
+            var communication = GetSingleSelectedViewModel() as CommunicationViewModel;
 
-            if (obj != null)
+            if (communication != null)
             {
                 var contextMenuPosition = PointToClient(DefaultContextMenu.Location);
                 var point = this.ToWorld(contextMenuPosition);
 
-                var view = Drawing.GetViewFromViewModel(obj) as Pipe;
+                var view = Drawing.GetViewFromViewModel(communication) as Pipe;
                 if (view != null)
                 {
                     var p = view.GetSnapPoint(point, null, SnapDistance) as VrfSnapPoint;
