@@ -7,6 +7,6 @@ namespace LanriDor
     public static class ControllerIndexType
     {
         public const int MethodControl = 6;
-        public const int MaintenceCentralControl = 7;
+        public const int MaintenanceCentralControl = 7;
     }
 }

@@ -58,11 +58,11 @@ namespace LanriDor
 
         /// <summary>
         /// Only called when controlOptions is not null. The else branch covers every type other
-        /// than MaintenceCentralControl and reads the o-prefixed fields.
+        /// than MaintenanceCentralControl and reads the o-prefixed fields.
         /// </summary>
         private void LoadOptions()
         {
-            if (controller.SCtype == ControllerIndexType.MaintenceCentralControl)
+            if (controller.SCtype == ControllerIndexType.MaintenanceCentralControl)
             {
                 chkInputAllOnOff.Checked = controller.controlOptions.iInputAllOnOffPulse;
                 chkInputAllLocal.Checked = controller.controlOptions.iInputAllProhibit;
@@ -88,10 +88,10 @@ namespace LanriDor
         // Functions
         private void SetControllerOptions()
         {
-            // MaintenceCentralControl uses pnlIndoor and the i-prefixed options. MethodControl
+            // MaintenanceCentralControl uses pnlIndoor and the i-prefixed options. MethodControl
             // uses pnlOutdoor and the o-prefixed options. For any other type this method only loads
             // existing options, so controlOptions can still be null when OK is pressed.
-            if (controller.SCtype == ControllerIndexType.MaintenceCentralControl)
+            if (controller.SCtype == ControllerIndexType.MaintenanceCentralControl)
             {
                 pnlIndoor.Visible = true;
                 pnlOutdoor.Visible = false;
@@ -170,7 +170,7 @@ namespace LanriDor
             {
                 // Only the set shown for this type is written, so values already stored in the
                 // other set are kept.
-                if (controller.SCtype == ControllerIndexType.MaintenceCentralControl)
+                if (controller.SCtype == ControllerIndexType.MaintenanceCentralControl)
                 {
                     controller.controlOptions.iInputAllOnOffPulse= chkInputAllOnOff.Checked;
                     controller.controlOptions.iInputAllProhibit = chkInputAllLocal.Checked;

@@ -188,7 +188,7 @@ namespace LanriDor
                     // Duplicates are checked once after the saved mapping is applied, because
                     // filling cells in code does not close an editor and so never raises
                     // HiddenEditor.
-                    SearchDuplicatingExcelMapedFields();
+                    SearchDuplicatingExcelMappedFields();
                     Cursor.Current = Cursors.Default;
                 }
             }
@@ -694,7 +694,7 @@ namespace LanriDor
             }
         }
 
-        private void SearchDuplicatingExcelMapedFields()
+        private void SearchDuplicatingExcelMappedFields()
         {
             DataTable tblMap = dsMap.Tables["tblMap"];
             List<string> uniqueFieldCollection = new List<string>();
@@ -726,7 +726,7 @@ namespace LanriDor
         private void bandedGridView1_HiddenEditor(object sender, EventArgs e)
         {
             // This runs each time a cell editor closes, so duplicate flags follow every edit.
-            SearchDuplicatingExcelMapedFields();
+            SearchDuplicatingExcelMappedFields();
         }
 
         protected override void Dispose(bool disposing)

@@ -648,7 +648,7 @@ private void saveTimerSetting(TTimerScheduleDay timerDay, System.Data.DataTableR
                 }
             }
             else
-                if (name == HeatingContolName)
+                if (name == HeatingControlName)
                 {
                     if (value < minHeating || value > maxHeating)
                     {

@@ -50,7 +50,7 @@ namespace LanriDor
         /// </summary>
         private bool IsAllowedDivisionForPACi(TSIndoorDivision division)
         {
-            if (division.group.IsAirCuratinUnits() && division.indoorUnits.Cast<TSOIndoor>().Any(IsAirCuratinUnitAllowed))
+            if (division.group.IsAirCuratinUnits() && division.indoorUnits.Cast<TSOIndoor>().Any(IsAirCurtainUnitAllowed))
                 return true;
 
             if (IsDivisionUnitsSameClass(division) && IsAHUDivisionCurrentlyAllowed(division))
@@ -154,7 +154,7 @@ namespace LanriDor
                         // combination exists for the current outdoor model and indoor count.
                         if (indoorUnitViewModel.division.group.IsAirCuratinUnits())
                         {
-                            if (IsAirCuratinUnitAllowed(indoorUnitViewModel))
+                            if (IsAirCurtainUnitAllowed(indoorUnitViewModel))
                                 cboModels.Properties.Items.Add(indoorUnitViewModel);
                         }
 
@@ -168,7 +168,7 @@ namespace LanriDor
         /// Same lookup as GetCurrentIndoorUnitClass but keyed on the candidate unit's model. Model
         /// names compare case-insensitively, and the first outdoor is required to exist.
         /// </summary>
-        private bool IsAirCuratinUnitAllowed(TSOIndoor indoorDataObject)
+        private bool IsAirCurtainUnitAllowed(TSOIndoor indoorDataObject)
         {
             var splitOutdoorModelName = _systemViewModel.OutdoorViewModels.First().ModelName;
             var matchingCombination = TSApplication.Instance.TALVATOData.AirCurtainPACiCombinations
@@ -373,7 +373,7 @@ namespace LanriDor
         {
             if (!ValidateIndoorUnitParameters())
             {
-                ApplyIndoorSetings();
+                ApplyIndoorSettings();
                 DialogResult = DialogResult.OK;
                 IsApplyAndAddOtherClicked = false;
             }
@@ -386,13 +386,13 @@ namespace LanriDor
         {
             if (!ValidateIndoorUnitParameters())
             {
-                ApplyIndoorSetings();
+                ApplyIndoorSettings();
                 DialogResult = DialogResult.OK;
                 IsApplyAndAddOtherClicked = true;
             }
         }
 
-        private void ApplyIndoorSetings()
+        private void ApplyIndoorSettings()
         {
             _indoorViewModel.Data = (TSOIndoor)cboModels.SelectedItem;
             _indoorViewModel.Data.IndoorImage = TImages.GetIndoorImageThumbnail(TSApplication.Instance.TALVATOData, _indoorViewModel.Data.model, 0);

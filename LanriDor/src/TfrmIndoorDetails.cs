@@ -39,7 +39,7 @@ namespace LanriDor
 
 		// ahu part
 		private const string CoolingControlName = "coolingTextbox";
-		private const string HeatingContolName = "heatingTextbox";
+		private const string HeatingControlName = "heatingTextbox";
 
 		private static AhuCoilExplanation AhuCoilExplanation;
 
@@ -445,7 +445,7 @@ namespace LanriDor
 
 			//set name for textboxes
             coolingTb.Name = CoolingControlName;
-            heatingTb.Name = HeatingContolName;
+            heatingTb.Name = HeatingControlName;
 
             if (CanUnitHasRapValve())
             {

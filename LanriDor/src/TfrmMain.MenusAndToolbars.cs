@@ -161,7 +161,7 @@ namespace LanriDor
                 barDrawMode);
             AddMenuItem(
                 DrawingPanelCommand.ImportBackground,
-                ParameterProviders.GetActiveSystePart,
+                ParameterProviders.GetActiveSystemPart,
                 barBackground);
             AddMenuItem(
                 DrawingPanelCommand.GrabTool,
@@ -170,7 +170,7 @@ namespace LanriDor
             //Scheme
             AddMenuItem(
                 ChangeBackgroundColor,
-                ParameterProviders.GetActiveSystePart,
+                ParameterProviders.GetActiveSystemPart,
                 barBackgroundColor);
             AddMenuItem(
                 ChangePipeCodesState,

@@ -113,7 +113,7 @@ namespace LanriDor
                         }
                         dr.EndEdit();
                     }
-                    SearchDuplicatingExcelMapedFields();
+                    SearchDuplicatingExcelMappedFields();
                     Cursor.Current = Cursors.Default;
                 }
             }
@@ -547,7 +547,7 @@ namespace LanriDor
         /// <summary>
         /// Searches for the duplicating mapped positions from excell file and displays error icon
         /// </summary>
-        private void SearchDuplicatingExcelMapedFields()
+        private void SearchDuplicatingExcelMappedFields()
         {
             // tblMap is the same table as dsMap.Tables[0]. The first row using a column stays
             // valid, and each later row using it is flagged. For example, rows mapped A, B, A flag
@@ -593,7 +593,7 @@ namespace LanriDor
         /// </summary>
         private void bandedGridView1_HiddenEditor(object sender, EventArgs e)
         {
-            SearchDuplicatingExcelMapedFields();
+            SearchDuplicatingExcelMappedFields();
         }
     }
 }

@@ -68,7 +68,7 @@ namespace LanriDor.Commands
         /// <summary>
         /// Only mounting panels have a system part; any other panel gives null.
         /// </summary>
-        public static object GetActiveSystePart()
+        public static object GetActiveSystemPart()
         {
             if (GetActiveDrawingPanel() is Components.MountingPanel panel)
                 return panel.Drawing.SystemPart;

@@ -18,7 +18,7 @@ namespace LanriDor.Persistence
         protected const string UnitsLayer = "Units";
         protected const string UnitsTextLayer = "UnitsText";
 
-        protected const string ModelAttibuteTag = "MODEL";
+        protected const string ModelAttributeTag = "MODEL";
 
         protected const string TextsLayer = "Texts";
         protected const string UnitsNameTextLayer = "UnitsNameText";
@@ -165,7 +165,7 @@ namespace LanriDor.Persistence
             return string.Format("{0} : {1} x {2}", translator.getString(599), rapValve.Quantity, rapValve.Model);
         }
 
-        protected string GetAhuKitsInternalBranche1(IndoorModel indoorModel)
+        protected string GetAhuKitsInternalBranch1(IndoorModel indoorModel)
         {
             // The first kit is shown only when at least one kit is listed, otherwise the text is
             // empty.
@@ -177,7 +177,7 @@ namespace LanriDor.Persistence
             return string.Empty;
         }
 
-        protected string GetAhuKitsInternalBranche2(IndoorModel indoorModel)
+        protected string GetAhuKitsInternalBranch2(IndoorModel indoorModel)
         {
             var internalBranches = indoorModel.AhuKitsInternalBranches;
             if (internalBranches.Count > 1)

@@ -81,13 +81,13 @@ namespace LanriDor.Forms
             {
                 if (TargetIndoorRow != null)
                 {
-                    ApplyIndoorSetings(TargetIndoorRow);
+                    ApplyIndoorSettings(TargetIndoorRow);
                     DialogResult = DialogResult.OK;
                 }
                 else
                 {
                     var newRow = _wizard.IndoorsTable.NewRow();
-                    ApplyIndoorSetings(newRow);
+                    ApplyIndoorSettings(newRow);
                     _wizard.IndoorsTable.Rows.Add(newRow);
                     tbUnitName.Text = LanriDor.Classes.NameGenerator.GenerateUniqueName(_wizard.IndoorsTable.Rows, UnitName, tbUnitName.Text);
                 }
@@ -284,7 +284,7 @@ namespace LanriDor.Forms
             tbHeatingCapacity.Text = firstIndoor.nominalHeating50High.ToString(CultureInfo.CurrentCulture);
         }
 
-        private void ApplyIndoorSetings(DataRow indoorRow)
+        private void ApplyIndoorSettings(DataRow indoorRow)
         {
             var targetRoomViewModel = GetOrCreateRoomViewModelFromComboBox();
             indoorRow[UnitName] = tbUnitName.Text.Trim();
@@ -515,7 +515,7 @@ namespace LanriDor.Forms
             var floorId = 0;
             if (TargetIndoorRow != null)
             {
-                // The row stores the FloorViewModel object written by ApplyIndoorSetings, so the
+                // The row stores the FloorViewModel object written by ApplyIndoorSettings, so the
                 // lookup matches on that object.
                 floorId = cboFloorList.Properties.Items.IndexOf(TargetIndoorRow["Floor"]);
             }

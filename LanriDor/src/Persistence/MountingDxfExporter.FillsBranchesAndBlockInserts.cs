@@ -221,7 +221,7 @@ namespace LanriDor.Persistence
                 if ((block != _blocksExporter.GetBlock(BlocksExporter.DefaultCircleBlockName, PipesLayer)) && !string.IsNullOrEmpty(modelText) && modelText != "0" 
                     && !pipeBranch.ViewModel.HasWarnings)
                 {
-                    _blocksExporter.ExportAttribute(block, insert, PipesTextLayer, ModelAttibuteTag, modelText);
+                    _blocksExporter.ExportAttribute(block, insert, PipesTextLayer, ModelAttributeTag, modelText);
                 }
 
                 _dxfComposer.AddItem(insert);

@@ -257,8 +257,8 @@ namespace LanriDor.Persistence
                     }
                     else if (indoor.ViewModel.Model.HasAhuKitsInternalBranches)
                     {
-                        branchModelForRapValve = GetAhuKitsInternalBranche1(indoor.ViewModel.Model);
-                        rapModel = GetAhuKitsInternalBranche2(indoor.ViewModel.Model);
+                        branchModelForRapValve = GetAhuKitsInternalBranch1(indoor.ViewModel.Model);
+                        rapModel = GetAhuKitsInternalBranch2(indoor.ViewModel.Model);
                     }
                     // An attribute is written only when its text is non-empty, so a missing model
                     // leaves that tag blank on the symbol.
@@ -293,7 +293,7 @@ namespace LanriDor.Persistence
                 // for it.
                 if (!string.IsNullOrEmpty(modelName) && modelName != "0")
                 {
-                    _blocksExporter.ExportAttribute(block, expansionValveEntity, UnitsTextLayer, ModelAttibuteTag, modelName, DxfColor.ToACI(Color.Black));
+                    _blocksExporter.ExportAttribute(block, expansionValveEntity, UnitsTextLayer, ModelAttributeTag, modelName, DxfColor.ToACI(Color.Black));
                 }
                 _dxfComposer.AddItem(expansionValveEntity);
             }

@@ -557,8 +557,8 @@ namespace LanriDor.Persistence
                 }
                 else if (indoor.ViewModel.Model.HasAhuKitsInternalBranches)
                 {
-                    topText = GetAhuKitsInternalBranche1(indoor.ViewModel.Model);
-                    bottomText = GetAhuKitsInternalBranche2(indoor.ViewModel.Model);
+                    topText = GetAhuKitsInternalBranch1(indoor.ViewModel.Model);
+                    bottomText = GetAhuKitsInternalBranch2(indoor.ViewModel.Model);
                 }
 
                 if (!string.IsNullOrEmpty(topText))

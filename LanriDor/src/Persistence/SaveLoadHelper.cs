@@ -1101,7 +1101,7 @@ namespace LanriDor.Persistence
                 else
                 {
                     // With no settings file, the settings held by the shared instance are applied.
-                    SettingsInfo.GetInstanse().ApplySettings();
+                    SettingsInfo.GetInstance().ApplySettings();
                 }
             }
             catch (Exception ex)
@@ -1142,7 +1142,7 @@ namespace LanriDor.Persistence
                 // deserialize. That failure is only logged.
                 using (FileStream output = File.Create(fileName))
                 {
-                    serializer.Serialize(output, SettingsInfo.GetInstanse());
+                    serializer.Serialize(output, SettingsInfo.GetInstance());
                 }
             }
             catch (Exception ex)

@@ -31,7 +31,7 @@ namespace LanriDor.Persistence
         /// Only way to create an instance; the private constructor forces a fresh capture of
         /// current settings.
         /// </summary>
-        public static SettingsInfo GetInstanse()
+        public static SettingsInfo GetInstance()
         {
             return new SettingsInfo();
         }

@@ -7,7 +7,7 @@ namespace LanriDor.Design.Tools
 	/// </summary>
 	interface IPrincipleVrfCommunicationEditTool : IVrfCommunicationEditTool
 	{
-		event EventHandler<EventArgs> DiscardEntedLength;
+		event EventHandler<EventArgs> DiscardEnteredLength;
 		void SetLength(double enteredData);
 	}
 }

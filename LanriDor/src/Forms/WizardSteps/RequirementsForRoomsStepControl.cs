@@ -258,7 +258,7 @@ namespace LanriDor.Forms.WizardSteps
 			removeRoomButton.SetTextWithAutoEllipsis(TSApplication.Instance.translateString(StringTranslateIds.RemoveRoom));
 			importFromAcCalcButton.SetTextWithAutoEllipsis(TSApplication.Instance.translateString(StringTranslateIds.ImportFromAcCalc));
 			importFromExcelButton.SetTextWithAutoEllipsis(TSApplication.Instance.translateString(StringTranslateIds.ImportFromExcel));
-			gridBandRoomDimensions.Caption = TSApplication.Instance.translateString(StringTranslateIds.RoomDimentions);
+			gridBandRoomDimensions.Caption = TSApplication.Instance.translateString(StringTranslateIds.RoomDimensions);
 			gridBandRoomInfo.Caption = TSApplication.Instance.translateString(StringTranslateIds.RoomInformation);
 			gridBandRoomRequirements.Caption = TSApplication.Instance.translateString(StringTranslateIds.RoomRequirements) + " (kW)";
 			colRoomName.Caption = TSApplication.Instance.translateString(StringTranslateIds.RoomName);

@@ -934,7 +934,7 @@ namespace LanriDor.Forms.WizardSteps
 			if (indoorDivision.group.IsAirCuratinUnits())
 			{
 				// Air curtains need an exact model pair with this outdoor for the current type.
-				return indoorUnits.Where(indoorUnit => this.IsAirCuratinUnitAllowed(indoorUnit.model, outdoor.model));
+				return indoorUnits.Where(indoorUnit => this.IsAirCurtainUnitAllowed(indoorUnit.model, outdoor.model));
 			}
 
 			SplitSystemType splitSystemType = this.GetSplitSystemType();
@@ -957,7 +957,7 @@ namespace LanriDor.Forms.WizardSteps
 		/// <param name="indoorModel">Indoor model.</param>
 		/// <param name="outdoorModel">Outdoor model.</param>
 		/// <returns>True if allowed, otherwise false.</returns>
-		private bool IsAirCuratinUnitAllowed(string indoorModel, string outdoorModel)
+		private bool IsAirCurtainUnitAllowed(string indoorModel, string outdoorModel)
 		{
 			int splitSystemType = (int)GetSplitSystemType();
 			return TSApplication.Instance.TALVATOData.AirCurtainPACiCombinations

@@ -356,7 +356,7 @@ namespace LanriDor.Design.Tools.Mounting
         private bool PointHaveControlPoint(CommunicationPointViewModel communicationPoint)
         {
             return ControlPoints.OfType<CommunicationControlPoint>().Any(
-                       contolPoint => contolPoint.CommunicationPoint == communicationPoint);
+                       controlPoint => controlPoint.CommunicationPoint == communicationPoint);
         }
 
         // Создает контрольные точки для точки сечения

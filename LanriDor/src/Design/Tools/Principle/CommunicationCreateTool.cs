@@ -192,9 +192,9 @@ namespace LanriDor.Design.Tools.Principle
             // Copied first because RemoveControlPoint changes the ControlPoints collection during
             // the loop.
             var controlPoints = new List<ControlPoint>(ControlPoints);
-            foreach (var contolPoint in controlPoints)
+            foreach (var controlPoint in controlPoints)
             {
-                RemoveControlPoint(contolPoint);
+                RemoveControlPoint(controlPoint);
             }
 
             var viewModel = (TCommunicationModel)Activator.CreateInstance(Target.ViewModel.GetType());

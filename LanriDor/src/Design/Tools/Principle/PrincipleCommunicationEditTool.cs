@@ -30,7 +30,7 @@ namespace LanriDor.Design.Tools.Principle
             _realPoints;
 
         private readonly List<System.Drawing.Point> _occupiedPoints = new List<System.Drawing.Point>();
-        public event EventHandler<EventArgs> DiscardEntedLength;
+        public event EventHandler<EventArgs> DiscardEnteredLength;
 
         protected PrincipleCommunicationEditTool(PrincipleDrawing drawing, TVrfCommunication target)
             : base(drawing, target)
@@ -63,7 +63,7 @@ namespace LanriDor.Design.Tools.Principle
         public override bool MouseDown(MouseInputData mouseEventArgs, IViewport viewport)
         {
             // Any pending typed length is abandoned as soon as a mouse edit starts.
-            OnDiscardEntedLength();
+            OnDiscardEnteredLength();
             return base.MouseDown(mouseEventArgs, viewport);
         }
 
@@ -535,9 +535,9 @@ namespace LanriDor.Design.Tools.Principle
             Drawing.Refresh();
         }
 
-        private void OnDiscardEntedLength()
+        private void OnDiscardEnteredLength()
         {
-            EventHandler<EventArgs> handler = DiscardEntedLength;
+            EventHandler<EventArgs> handler = DiscardEnteredLength;
             if(handler != null)
                 handler(this, EventArgs.Empty);
         }

@@ -20,7 +20,7 @@ namespace LanriDor.Forms.WizardSteps.Infrastructure
 		public const int IndoorUnitStyle = 415;
 		public const int RoomRequirements = 416;
 		public const int RoomTotal = 417;
-		public const int RoomDimentions = 418;
+		public const int RoomDimensions = 418;
 		public const int RoomWidth = 419;
 		public const int RoomHeight = 420;
 		public const int RemoveRoom = 622;
