@@ -45,33 +45,33 @@ namespace LanriDor
         public static float lowerIntervalNearIndoor_Wiring_SP_x2 = -0.4f;
         public static float lowerIntervalNearInterfaceAdaptor_Wiring = 0.002f;
         public static float lowerIntervalNearStandart7Dey = 0.115f;
-        public static float lowerIntervalNearWireles = 0.245f;
+        public static float lowerIntervalNearWireless = 0.245f;
 
         public static float sizeHeightPowerFromIndoor = 1.20f;
-        public static float distanceToLabelPowerFromIndoor_Riht = 0.255f;
+        public static float distanceToLabelPowerFromIndoor_Right = 0.255f;
 
         public static float scaleIndoor_SNet = 1.0f;
         public static float distanceToModelFromDownIndoor_SNet = 30;
         public static float lowerIntervalNearIndoor_Wiring_RS = 0.078f;
 
 
-        public static float intervalBetweenLinesInOudoor = 1.3f;
+        public static float intervalBetweenLinesInOutdoor = 1.3f;
 
-        public static float distanceToFirstLineFromOudoor_Up;
+        public static float distanceToFirstLineFromOutdoor_Up;
 
-        public static float lowerIntervalNearOudoor_Wiring = 0.0075f;
+        public static float lowerIntervalNearOutdoor_Wiring = 0.0075f;
 
-        public static float sizeHeightPowerFromOudoor = 1.20f;
-        public static float distanceToLabelPowerFromOudoor_Riht = 0.25f;
+        public static float sizeHeightPowerFromOutdoor = 1.20f;
+        public static float distanceToLabelPowerFromOutdoor_Right = 0.25f;
 
-        public static float distanceToOudoorFromIsolator = 0.3f;
+        public static float distanceToOutdoorFromIsolator = 0.3f;
 
 
         public static float positionLabelNumberIndoor_Left = 170;
-        public static float positionLabelNumberOudoor_Left = 20;
-        public static float distanceToModelFromUpOudoor_SNet = 73;
+        public static float positionLabelNumberOutdoor_Left = 20;
+        public static float distanceToModelFromUpOutdoor_SNet = 73;
 
-        public static float positionLabelSistemRihtborder = 30;
+        public static float positionLabelSystemRightBorder = 30;
 
         private static float fsmOffsetBetweenOutdoorConnectors = 3;
         private static float fsmOutdoorRightOffset = 13;
@@ -123,7 +123,7 @@ namespace LanriDor
         private static void SetSizesForExportProjectWiring()
         {
             distanceToFirstLineFromIndoor_Up = 0.25f;
-            distanceToFirstLineFromOudoor_Up = -2.5f;
+            distanceToFirstLineFromOutdoor_Up = -2.5f;
         }
 
         #endregion
@@ -162,7 +162,7 @@ namespace LanriDor
             // The power layout uses a larger indoor label offset than the wiring one (0.345
             // against 0.25). Both exports must set it because neither restores the other's value.
             distanceToFirstLineFromIndoor_Up = 0.345f;
-            distanceToFirstLineFromOudoor_Up = -2.5f;
+            distanceToFirstLineFromOutdoor_Up = -2.5f;
         }
 
         #endregion
@@ -780,10 +780,10 @@ namespace LanriDor
                 ((autoCAD.outdoor_scaleCorrection) * 1.5f),
                 "OUTDOOR", "C", "B");
 
-            autoCAD.addTextToDXF(x + positionLabelSistemRihtborder, y - projectWiringSystemHeight + distanceToModelFromUpOudoor_SNet,
+            autoCAD.addTextToDXF(x + positionLabelSystemRightBorder, y - projectWiringSystemHeight + distanceToModelFromUpOutdoor_SNet,
                 autoCAD.TextHeight * 4, "PROJECT_CONTROLS", "STANDARD", system.SystemName, "R");
 
-            autoCAD.addTextToDXF(x + positionLabelNumberOudoor_Left, y - projectWiringSystemHeight + 28, autoCAD.TextHeight * 4,
+            autoCAD.addTextToDXF(x + positionLabelNumberOutdoor_Left, y - projectWiringSystemHeight + 28, autoCAD.TextHeight * 4,
                 "PROJECT_CONTROLS", "STANDARD", "(x" + OUCount.ToString() + ")", "L");
 
             // FSM links add IN and OUT terminal strips left of the outdoor. IN is stacked one
@@ -1868,8 +1868,8 @@ namespace LanriDor
                         float tmpHeight = autoCAD.TextHeight;
                         autoCAD.TextHeight = sizeHeightPowerFromIndoor;
 
-                        autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing + distanceToLabelPowerFromIndoor_Riht * autoCADGridSpacing, -1 * (tmpIndoor.YPos + 0.5f) * autoCADGridSpacing, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(583) + " : " + runningCurrent, "L");
-                        autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing + distanceToLabelPowerFromIndoor_Riht * autoCADGridSpacing, -1 * (tmpIndoor.YPos + 0.5f) * autoCADGridSpacing - autoCAD.TextHeight * 1.5f, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(584) + " : " + inputPower, "L");
+                        autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing + distanceToLabelPowerFromIndoor_Right * autoCADGridSpacing, -1 * (tmpIndoor.YPos + 0.5f) * autoCADGridSpacing, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(583) + " : " + runningCurrent, "L");
+                        autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing + distanceToLabelPowerFromIndoor_Right * autoCADGridSpacing, -1 * (tmpIndoor.YPos + 0.5f) * autoCADGridSpacing - autoCAD.TextHeight * 1.5f, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(584) + " : " + inputPower, "L");
 
                         autoCAD.TextHeight = tmpHeight;
                     }
@@ -2046,17 +2046,17 @@ namespace LanriDor
                                 if (rc2 == 3)
                                 {
                                     autoCAD.addToDXF(TAutoCAD.WIRELESS, (tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.11f * autoCADGridSpacing, 0.0075f * wirelessScaleFactor, "CONTROLLER", "C", "T");
-                                    autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.02f * autoCADGridSpacing - lowerIntervalNearWireles * autoCADGridSpacing, autoCAD.TextHeight / 2, "CONTROLLER", "STANDARD", remController2ModelNameConsideringUseOldWirelessControllers, "C");
+                                    autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.02f * autoCADGridSpacing - lowerIntervalNearWireless * autoCADGridSpacing, autoCAD.TextHeight / 2, "CONTROLLER", "STANDARD", remController2ModelNameConsideringUseOldWirelessControllers, "C");
                                 }
                                 else if (rc2 == 10)
                                 {
                                     autoCAD.addToDXF(TAutoCAD.WIRELESS, (tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.11f * autoCADGridSpacing, 0.0075f * wirelessScaleFactor, "CONTROLLER", "C", "T");
-                                    autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.02f * autoCADGridSpacing - lowerIntervalNearWireles * autoCADGridSpacing, autoCAD.TextHeight / 2, "CONTROLLER", "STANDARD", remController2ModelNameConsideringUseOldWirelessControllers, "C");
+                                    autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.02f * autoCADGridSpacing - lowerIntervalNearWireless * autoCADGridSpacing, autoCAD.TextHeight / 2, "CONTROLLER", "STANDARD", remController2ModelNameConsideringUseOldWirelessControllers, "C");
                                 }
                                 else if (rc2 == 11)
                                 {
                                     autoCAD.addToDXF(TAutoCAD.WIRELESS, (tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.11f * autoCADGridSpacing, 0.0075f * wirelessScaleFactor, "CONTROLLER", "C", "T");
-                                    autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.02f * autoCADGridSpacing - lowerIntervalNearWireles * autoCADGridSpacing, autoCAD.TextHeight / 2, "CONTROLLER", "STANDARD", remController2ModelNameConsideringUseOldWirelessControllers, "C");
+                                    autoCAD.addTextToDXF((tmpIndoor.XPos + 0.5f) * autoCADGridSpacing - 0.15f * autoCADGridSpacing, heigh_T1T2T3 - heightHline - 0.02f * autoCADGridSpacing - lowerIntervalNearWireless * autoCADGridSpacing, autoCAD.TextHeight / 2, "CONTROLLER", "STANDARD", remController2ModelNameConsideringUseOldWirelessControllers, "C");
 
                                 }
 
@@ -2229,7 +2229,7 @@ namespace LanriDor
 
             // Oil balance points grouped by row y, so each row can be joined before the rows are
             // linked.
-            Dictionary<float, List<PointF>> minXminYoilBalances = new Dictionary<float, List<PointF>>();
+            Dictionary<float, List<PointF>> minXminYOilBalances = new Dictionary<float, List<PointF>>();
                 
             bool coolingOnlyOutdoor = false;
             if (system.OutdoorUnits.Count > 0)
@@ -2277,10 +2277,10 @@ namespace LanriDor
                                     autoCAD.addPolyLineToDXF(outdoorUnitCoordX, outdoorUnitCoordY, (float)intersectPointX, (float)intersectPointY, 0, "OIL_BALANCE");//horisont divider
                                 }
 
-                                if (!minXminYoilBalances.ContainsKey(outdoorUnitCoordY))
-                                    minXminYoilBalances.Add(outdoorUnitCoordY, new List<PointF>());
+                                if (!minXminYOilBalances.ContainsKey(outdoorUnitCoordY))
+                                    minXminYOilBalances.Add(outdoorUnitCoordY, new List<PointF>());
 
-                                minXminYoilBalances[outdoorUnitCoordY].Add(new PointF(outdoorUnitCoordX, outdoorUnitCoordY));
+                                minXminYOilBalances[outdoorUnitCoordY].Add(new PointF(outdoorUnitCoordX, outdoorUnitCoordY));
                             }
                         }
                     }
@@ -2301,7 +2301,7 @@ namespace LanriDor
                         {
                             //power
                             float fuseWidth = 0.2f * autoCADGridSpacing * 2;
-                            float fuseY1 = -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing - distanceToOudoorFromIsolator * autoCADGridSpacing;
+                            float fuseY1 = -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing - distanceToOutdoorFromIsolator * autoCADGridSpacing;
                             float fuseHeight = autoCAD.TextHeight * 2;
                             float fuseWidthStep = 0.25f * autoCADGridSpacing * 2;
 
@@ -2390,11 +2390,11 @@ namespace LanriDor
                             }
 
                             float tmpHeight = autoCAD.TextHeight;
-                            autoCAD.TextHeight = sizeHeightPowerFromOudoor;
+                            autoCAD.TextHeight = sizeHeightPowerFromOutdoor;
 
-                            autoCAD.addTextToDXF(tmpoutdoor.XPos * autoCADGridSpacing + distanceToLabelPowerFromOudoor_Riht * autoCADGridSpacing, -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(583) + " : " + runningCurrent.ToString() + "A", "L");
-                            autoCAD.addTextToDXF(tmpoutdoor.XPos * autoCADGridSpacing + distanceToLabelPowerFromOudoor_Riht * autoCADGridSpacing, -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing - autoCAD.TextHeight * 1.5f, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(584) + " : " + inputPower.ToString() + "kW", "L");
-                            autoCAD.addTextToDXF(tmpoutdoor.XPos * autoCADGridSpacing + distanceToLabelPowerFromOudoor_Riht * autoCADGridSpacing, -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing - autoCAD.TextHeight * 3, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(592) + " : " + TALVATOApplication.TALVATOData.getOutdoorFuse(tmpoutdoor.Model), "L");
+                            autoCAD.addTextToDXF(tmpoutdoor.XPos * autoCADGridSpacing + distanceToLabelPowerFromOutdoor_Right * autoCADGridSpacing, -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(583) + " : " + runningCurrent.ToString() + "A", "L");
+                            autoCAD.addTextToDXF(tmpoutdoor.XPos * autoCADGridSpacing + distanceToLabelPowerFromOutdoor_Right * autoCADGridSpacing, -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing - autoCAD.TextHeight * 1.5f, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(584) + " : " + inputPower.ToString() + "kW", "L");
+                            autoCAD.addTextToDXF(tmpoutdoor.XPos * autoCADGridSpacing + distanceToLabelPowerFromOutdoor_Right * autoCADGridSpacing, -1 * (tmpoutdoor.YPos + 0.5f) * autoCADGridSpacing - autoCAD.TextHeight * 3, autoCAD.TextHeight, "POWER", "STANDARD", translator.getString(592) + " : " + TALVATOApplication.TALVATOData.getOutdoorFuse(tmpoutdoor.Model), "L");
 
                             autoCAD.TextHeight = tmpHeight;
                         }
@@ -2497,15 +2497,15 @@ namespace LanriDor
                             autoCAD.addPolyLineToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.095f * autoCADGridSpacing, wiringLineY, wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.095f * autoCADGridSpacing, wiringLineY - heightHline, 0, "CONTROL_WIRING");
                             autoCAD.addPolyLineToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.095f * autoCADGridSpacing, wiringLineY, wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.095f * autoCADGridSpacing, wiringLineY - heightHline, 0, "CONTROL_WIRING");
 
-                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.1425f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOudoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "1", "C");
-                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.04625f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOudoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "2", "C");
-                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.04625f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOudoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "3", "C");
-                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.1425f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOudoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "4", "C");
+                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.1425f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOutdoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "1", "C");
+                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.04625f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOutdoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "2", "C");
+                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.04625f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOutdoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "3", "C");
+                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.1425f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOutdoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "4", "C");
                         }
                         else
                         {
-                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.095f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOudoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "U1", "C");
-                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.095f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOudoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "U2", "C");
+                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing - 0.095f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOutdoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "U1", "C");
+                            autoCAD.addTextToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing + 0.095f * autoCADGridSpacing, wiringLineY - heightHline + lowerIntervalNearOutdoor_Wiring * autoCADGridSpacing, autoCAD.TextHeight, "CONTROL_WIRING", "STANDARD", "U2", "C");
                         }
 
                         autoCAD.addPolyLineToDXF(wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing, wiringLineY, wiringShiftX + (tmpoutdoor.XPos + 0.5f) * autoCADGridSpacing, wiringLineY - heightHline, 0, "CONTROL_WIRING");
@@ -2526,7 +2526,7 @@ namespace LanriDor
                     }
                     else
                     {
-                        labelY = distanceToFirstLineFromOudoor_Up * Convert.ToSingle(Math.Truncate(tmpoutdoor.YPos) + 0.1f) * autoCADGridSpacing + 3;
+                        labelY = distanceToFirstLineFromOutdoor_Up * Convert.ToSingle(Math.Truncate(tmpoutdoor.YPos) + 0.1f) * autoCADGridSpacing + 3;
                     }
 
                     if (wiring | power)
@@ -2534,7 +2534,7 @@ namespace LanriDor
                     else
                         autoCAD.addTextToDXF(outdoorPosition.X, labelY, autoCAD.TextHeight, "TEXT", "STANDARD", tmpoutdoor.Model, "C");
 
-                    labelY -= autoCAD.TextHeight * intervalBetweenLinesInOudoor;
+                    labelY -= autoCAD.TextHeight * intervalBetweenLinesInOutdoor;
 
                     if (piping)
                     {
@@ -2545,14 +2545,14 @@ namespace LanriDor
                         float outdoorCooling = system.DrawingObjects.OfType<TIndoor>().Sum(iu => iu.distributedCooling) * tmpoutdoor.OutdoorDataObject.HP / systemHP;
                         string coolingString = outdoorCooling.ToString("#0.00") + "kW";
                         autoCAD.addTextToDXF((Convert.ToSingle(Math.Truncate(tmpoutdoor.XPos)) + 0.5f) * autoCADGridSpacing, labelY, autoCAD.TextHeight, "COOLING", "STANDARD", coolingString, "C");
-                        labelY -= autoCAD.TextHeight * intervalBetweenLinesInOudoor;
+                        labelY -= autoCAD.TextHeight * intervalBetweenLinesInOutdoor;
 
                         if (!coolingOnlyOutdoor)
                         {
                             float outdoorHeating = system.DrawingObjects.OfType<TIndoor>().Sum(iu => iu.distributedHeating) * tmpoutdoor.OutdoorDataObject.HP / systemHP;
                             string heatingString = outdoorHeating.ToString("#0.00") + "kW";
                             autoCAD.addTextToDXF((Convert.ToSingle(Math.Truncate(tmpoutdoor.XPos)) + 0.5f) * autoCADGridSpacing, labelY, autoCAD.TextHeight, "HEATING", "STANDARD", heatingString, "C");
-                            labelY -= autoCAD.TextHeight * intervalBetweenLinesInOudoor;
+                            labelY -= autoCAD.TextHeight * intervalBetweenLinesInOutdoor;
                         }
                     }
                 }
@@ -2561,10 +2561,10 @@ namespace LanriDor
             if (piping)
             {
                 // Oil balance lines are drawn only when two or more points were collected.
-                if (minXminYoilBalances.Values.Sum(value => value.Count) > 1)
+                if (minXminYOilBalances.Values.Sum(value => value.Count) > 1)
                 {
                     List<PointF> oilBalanceEnds = new List<PointF>();
-                    foreach (KeyValuePair<float, List<PointF>> oilBalanceRow in minXminYoilBalances)
+                    foreach (KeyValuePair<float, List<PointF>> oilBalanceRow in minXminYOilBalances)
                     {
                         float min = oilBalanceRow.Value.Min(point => point.X);
                         float max = oilBalanceRow.Value.Max(point => point.X);
