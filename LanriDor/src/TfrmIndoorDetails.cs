@@ -345,7 +345,7 @@ namespace LanriDor
 			}
 
 			this.updateCorrectedDuties();
-			this.BuildAvalibleZonesList();
+			this.BuildAvailableZonesList();
 
             tbUnitName.Text = _indoorViewModel.UnitName;
 			tbPipeLength.Text = _indoorViewModel.PipeLength.ToString("0.0#");
@@ -538,7 +538,7 @@ namespace LanriDor
         #endregion
 
         #region Private methods
-        private void BuildAvalibleZonesList()
+        private void BuildAvailableZonesList()
         {
             this.cboZones.Properties.Items.Clear();
             // Index 0 is always the "no zone" entry. The matching loop below starts at 1 to skip

@@ -134,7 +134,7 @@ namespace LanriDor
             }
         }
         #region Print Wiring diagram TreeView data.
-        public void printProjectWiringTreeView(DevExpress.XtraPrinting.CreateAreaEventArgs e, TSystem sytem)
+        public void printProjectWiringTreeView(DevExpress.XtraPrinting.CreateAreaEventArgs e, TSystem system)
         {
             printProjectWiringTreeView(e);
         }

@@ -1127,20 +1127,20 @@ namespace LanriDor.Classes
                 var connectionPoint = SelectConnectionPoint(controlWireViewModel, principleItemViewModel.WireConnection);
                 // The stub leaves the connection point by one minor step: downward in Y when the
                 // connection is on top, and upward otherwise.
-                var intermidiatePoint = new Point(connectionPoint.X, principleItemViewModel.WireConnection.IsPositionTop ? connectionPoint.Y + principleSystem.MinorGridStep : connectionPoint.Y - principleSystem.MinorGridStep);
+                var intermediatePoint = new Point(connectionPoint.X, principleItemViewModel.WireConnection.IsPositionTop ? connectionPoint.Y + principleSystem.MinorGridStep : connectionPoint.Y - principleSystem.MinorGridStep);
 
                 if (isStartConnected)
                 {
                     controlWireViewModel.StartPoint.Location = (Point)principleItemViewModel.WireConnection.OutdoorSidePoint;
-                    controlWireViewModel.EndPoint.Location = intermidiatePoint;
+                    controlWireViewModel.EndPoint.Location = intermediatePoint;
                 }
                 else
                 {
-                    controlWireViewModel.StartPoint.Location = intermidiatePoint;
+                    controlWireViewModel.StartPoint.Location = intermediatePoint;
                     controlWireViewModel.EndPoint.Location = (Point)principleItemViewModel.WireConnection.OutdoorSidePoint;
                 }
 
-                occupiedPoints.Add(intermidiatePoint);
+                occupiedPoints.Add(intermediatePoint);
             }
             else
             {
@@ -1189,17 +1189,17 @@ namespace LanriDor.Classes
 
                     // Each side with a wire connection gets an elbow point near its connection,
                     // chosen to be free and close to the far item.
-                    var intermidiatePoint = FindIntermidiatePoint(branchLocation, locationPointOfOppositeItem, occupiedPoints, branch1.WireConnection.IsPositionTop, principleSystem.MinorGridStep);
-                    var tempCommunicationPointViewModel = new CommunicationPointViewModel(intermidiatePoint);
+                    var intermediatePoint = FindIntermediatePoint(branchLocation, locationPointOfOppositeItem, occupiedPoints, branch1.WireConnection.IsPositionTop, principleSystem.MinorGridStep);
+                    var tempCommunicationPointViewModel = new CommunicationPointViewModel(intermediatePoint);
                     controlWireViewModel.InsertPointAfter(tempCommunicationPointViewModel, controlWireViewModel.StartPoint);
 
-                    startPointY = intermidiatePoint.Y;
+                    startPointY = intermediatePoint.Y;
 
                     // When both items share X, an extra point at the item's X keeps the wire
                     // orthogonal.
                     if (IsCommunicationWillBeVertical(controlWireViewModel))
                     {
-                        var point = new Point(branch1.Location.X, intermidiatePoint.Y);
+                        var point = new Point(branch1.Location.X, intermediatePoint.Y);
                         controlWireViewModel.InsertPointAfter(new CommunicationPointViewModel(point), tempCommunicationPointViewModel);
                     }
                 }
@@ -1217,19 +1217,19 @@ namespace LanriDor.Classes
                     ((CommunicationPointViewModel)controlWireViewModel.EndPoint2.CommunicationPoint).Location = branchLocation;
                     var locationPointOfOppositeItem = GetItemConnectionPointLocation(controlWireViewModel.EndPoint2.OppositeEndPoint.Item);
 
-                    var intermidiatePoint = FindIntermidiatePoint(branchLocation, locationPointOfOppositeItem, occupiedPoints, branch2.WireConnection.IsPositionTop, principleSystem.MinorGridStep);
+                    var intermediatePoint = FindIntermediatePoint(branchLocation, locationPointOfOppositeItem, occupiedPoints, branch2.WireConnection.IsPositionTop, principleSystem.MinorGridStep);
 
-                    var tempCommunicationPointViewModel = new CommunicationPointViewModel(intermidiatePoint);
+                    var tempCommunicationPointViewModel = new CommunicationPointViewModel(intermediatePoint);
 
                     controlWireViewModel.InsertPointBefore(tempCommunicationPointViewModel, controlWireViewModel.EndPoint);
 
                     // startPointY holds the elbow Y of the last side processed. For horizontal
                     // wires it is used to align any items without a wire connection.
-                    startPointY = intermidiatePoint.Y;
+                    startPointY = intermediatePoint.Y;
 
                     if (IsCommunicationWillBeVertical(controlWireViewModel))
                     {
-                        var point = new Point(branch2.Location.X, intermidiatePoint.Y);
+                        var point = new Point(branch2.Location.X, intermediatePoint.Y);
                         controlWireViewModel.InsertPointBefore(new CommunicationPointViewModel(point), tempCommunicationPointViewModel);
                     }
                 }
@@ -1357,7 +1357,7 @@ namespace LanriDor.Classes
         }
 
         /// <summary>
-        /// The find intermidiate point.
+        /// The find intermediate point.
         /// </summary>
         /// <param name="locationPoint">
         /// The location point.
@@ -1377,7 +1377,7 @@ namespace LanriDor.Classes
         /// <returns>
         /// The <see cref="Point"/>.
         /// </returns>
-        private static Point FindIntermidiatePoint(Point locationPoint, Point oppositePoint, IList<Point> occupiedPoints, bool isPositionTop, int step)
+        private static Point FindIntermediatePoint(Point locationPoint, Point oppositePoint, IList<Point> occupiedPoints, bool isPositionTop, int step)
         {
             // The candidates are the corner points around the location, filtered to the row one
             // step towards the connection side and with occupied points removed.
@@ -1385,15 +1385,15 @@ namespace LanriDor.Classes
 
             var appropriatePointsY = isPositionTop ? locationPoint.Y + step : locationPoint.Y - step;
 
-            var intermidiatePoints =
+            var intermediatePoints =
                 points.Where(point => point.Y.Equals(appropriatePointsY)).Except(occupiedPoints).ToList();
 
             // When there are several candidates, the one closest to the far point wins, with ties
             // broken by the smallest X. At least one candidate must remain, or First throws.
-            var pointCandidate = intermidiatePoints.Count == 1
-                                     ? intermidiatePoints.Single()
-                                     : intermidiatePoints.OrderBy(p => p.X).First(
-                                         ip => ip.Distance(oppositePoint).Equals(intermidiatePoints.Min(p => p.Distance(oppositePoint))));
+            var pointCandidate = intermediatePoints.Count == 1
+                                     ? intermediatePoints.Single()
+                                     : intermediatePoints.OrderBy(p => p.X).First(
+                                         ip => ip.Distance(oppositePoint).Equals(intermediatePoints.Min(p => p.Distance(oppositePoint))));
 
             // The chosen point is reserved, so the next wire's elbow goes elsewhere.
             occupiedPoints.Add(pointCandidate);

@@ -35,9 +35,9 @@ namespace LanriDor.Components
             _defaultContextMenu.Items.Add(drawingSeparator);
 
             //communication tool
-            var communicationToolSeperator = new ToolStripSeparator { MergeIndex = 7 };
-            _communicationToolSeparatorPresenter = new MenuSeparatorPresenter(CanExecuteCommunicationCommands, GetSingleSelectedViewModel, communicationToolSeperator);
-            _defaultContextMenu.Items.Add(communicationToolSeperator);
+            var communicationToolSeparator = new ToolStripSeparator { MergeIndex = 7 };
+            _communicationToolSeparatorPresenter = new MenuSeparatorPresenter(CanExecuteCommunicationCommands, GetSingleSelectedViewModel, communicationToolSeparator);
+            _defaultContextMenu.Items.Add(communicationToolSeparator);
 
             AddContextMenuItem(925, CommunicationCommand.RemovePoint, GetCommunicationPointParam, 20, TImages.RemoveBentPoint);
             AddContextMenuItem(340, CommunicationCommand.RemoveBallValve, GetCommunicationPointParam, 21, TImages.RemoveBallValve);
@@ -167,7 +167,7 @@ namespace LanriDor.Components
 
         public void UpdateDutiesTab(TSystem currentSystem, TSApplication currentApplication)
         {
-            EnableOrDisableDutiesExtentionRadioButtons(currentSystem);
+            EnableOrDisableDutiesExtensionRadioButtons(currentSystem);
 
             var selectedSystem = currentSystem;
             if (currentSystem.isShowBeforeExtensionDuties && currentSystem.SystemBeforeExtension != null)
@@ -250,14 +250,14 @@ namespace LanriDor.Components
             }
         }
 
-        private static void EnableOrDisableDutiesExtentionRadioButtons(TSystem currentSystem)
+        private static void EnableOrDisableDutiesExtensionRadioButtons(TSystem currentSystem)
         {
-            var hasExtentionFeature = currentSystem.IsHasExtension();
+            var hasExtensionFeature = currentSystem.IsHasExtension();
 
-            TfrmMain.Current.rdoBeforeExtensionDuties.Enabled = hasExtentionFeature;
-            TfrmMain.Current.rdoAfterExtensionDuties.Enabled = hasExtentionFeature;
+            TfrmMain.Current.rdoBeforeExtensionDuties.Enabled = hasExtensionFeature;
+            TfrmMain.Current.rdoAfterExtensionDuties.Enabled = hasExtensionFeature;
 
-            if (!hasExtentionFeature)
+            if (!hasExtensionFeature)
             {
                 currentSystem.isShowBeforeExtensionDuties = false;
                 TfrmMain.Current.rdoBeforeExtensionDuties.Checked = false;

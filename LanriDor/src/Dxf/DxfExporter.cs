@@ -138,13 +138,13 @@ namespace LanriDor.Persistence
 
             return string.Empty;
         }
-        protected virtual string FormatLengthInfoForCommunication(double lenght, SystemViewModelBase systemViewModel)
+        protected virtual string FormatLengthInfoForCommunication(double length, SystemViewModelBase systemViewModel)
         {
             if (systemViewModel.PaintPipeLengths)
             {
                 // The N2 format follows the current culture, so thousands and decimal separators
                 // vary by locale.
-                return string.Format("L={0:N2} m", lenght);
+                return string.Format("L={0:N2} m", length);
             }
 
             return string.Empty;

@@ -167,13 +167,13 @@ namespace LanriDor.Persistence
         }
 
         /// <summary>
-        /// Checks if we can open file that has given extention
+        /// Checks if we can open file that has given extension
         /// </summary>
-        public bool CanOpenFile(string fileExtention)
+        public bool CanOpenFile(string fileExtension)
         {
             // A null extension counts as empty and is rejected; the comparison ignores case.
-            var extention = fileExtention == null ? string.Empty : fileExtention.ToLower();
-            return extention == PvaFileExtension || extention == SpwFileExtension;
+            var extension = fileExtension == null ? string.Empty : fileExtension.ToLower();
+            return extension == PvaFileExtension || extension == SpwFileExtension;
         }
 
         private ProjectViewModel CurrentProject

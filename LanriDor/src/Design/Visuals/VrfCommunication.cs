@@ -68,9 +68,9 @@ namespace LanriDor.Design.Visuals
 		/// Length formatted with two decimals, for example 3.456 gives "3.46 m" with the current
 		/// culture's separators.
 		/// </summary>
-		public virtual string FormatSegmentInfo(double lenght)
+		public virtual string FormatSegmentInfo(double length)
 		{
-			return string.Format("{0:N2} m", lenght);
+			return string.Format("{0:N2} m", length);
 		}
 	}
 }

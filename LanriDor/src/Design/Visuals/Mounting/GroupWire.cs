@@ -47,7 +47,7 @@ namespace LanriDor.Design.Visuals.Mounting
         /// Builds a label such as "&lt;group text&gt; 3; 12.50 m"; the separator appears only when
         /// a length follows. Returns an empty string when both options are off or no group is set.
         /// </summary>
-        public override string FormatSegmentInfo(double lenght)
+        public override string FormatSegmentInfo(double length)
         {
             var sb = new System.Text.StringBuilder();
             if (Drawing.System.PaintPipeCodes && ViewModel.Group != null)
@@ -57,7 +57,7 @@ namespace LanriDor.Design.Visuals.Mounting
             }
             if(Drawing.System.PaintPipeLengths)
             {
-                sb.AppendFormat("{0:N2} m", lenght);
+                sb.AppendFormat("{0:N2} m", length);
             }
             return sb.ToString();
         }

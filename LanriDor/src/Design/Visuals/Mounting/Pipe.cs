@@ -55,7 +55,7 @@ namespace LanriDor.Design.Visuals.Mounting
 			}
 		}
 
-		public override string FormatSegmentInfo(double lenght)
+		public override string FormatSegmentInfo(double length)
 		{
 			var builder = new System.Text.StringBuilder();
 
@@ -67,7 +67,7 @@ namespace LanriDor.Design.Visuals.Mounting
 
 			if (this.Drawing.System.PaintPipeLengths)
 			{
-				builder.AppendFormat("{0:N2} m", lenght);
+				builder.AppendFormat("{0:N2} m", length);
 			}
 
 			if (builder.Length > 0 && (this.ViewModel.LiquidUpsized || this.ViewModel.SuctionDischargeUpsized))

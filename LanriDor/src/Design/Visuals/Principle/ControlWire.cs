@@ -48,9 +48,9 @@ namespace LanriDor.Design.Visuals.Principle {
         /// Segment info is shown only when pipe lengths are painted; otherwise an empty string is
         /// returned.
         /// </summary>
-        public override string FormatSegmentInfo(double lenght) {
+        public override string FormatSegmentInfo(double length) {
             if (this.Drawing.System.PaintPipeLengths) {
-                return base.FormatSegmentInfo(lenght);
+                return base.FormatSegmentInfo(length);
             } else {
                 return string.Empty;
             }

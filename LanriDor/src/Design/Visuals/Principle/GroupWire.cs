@@ -55,7 +55,7 @@ namespace LanriDor.Design.Visuals.Principle {
         }
 
         /// <inherited />
-        public override String FormatSegmentInfo(Double lenght) {
+        public override String FormatSegmentInfo(Double length) {
             if (Drawing.System.PaintPipeCodes && ViewModel.Group != null)
             {
                 // The group label is only produced when the wire has no break points; a broken

@@ -46,7 +46,7 @@ namespace LanriDor.Design.Visuals.Principle
             }
         }
 
-        public override String FormatSegmentInfo(double lenght)
+        public override String FormatSegmentInfo(double length)
         {
             var builder = new System.Text.StringBuilder();
 
@@ -58,7 +58,7 @@ namespace LanriDor.Design.Visuals.Principle
                 builder.AppendFormat(s, code);
             }
             if (Drawing.System.PaintPipeLengths)
-                builder.AppendFormat("{0:N2}", lenght);
+                builder.AppendFormat("{0:N2}", length);
             // A separator goes in only when text already exists and an upsized marker follows.
             // Example: code "A1" with lengths on and liquid upsized gives "A1; 2.50; " followed by
             // the marker text.

@@ -198,9 +198,9 @@ namespace LanriDor.Design.Visuals.Principle
         }
         #endregion
 
-        public override string FormatSegmentInfo(double lenght)
+        public override string FormatSegmentInfo(double length)
         {
-            return String.Format("{0:N2}", lenght);
+            return String.Format("{0:N2}", length);
         }
 
         public bool CanCreateNewPoint(PointType pointType, ObjectSnapPoint snapPoint, IViewport viewport)
