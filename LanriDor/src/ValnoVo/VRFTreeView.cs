@@ -13,8 +13,7 @@ namespace ValnoVo
         /// </summary>
         public static TreeView Clone(TreeView pTV)
         {
-            TreeView ltmpTV = new TreeView();
-            return (ltmpTV);
+            return new TreeView();
         }
     }
 
