@@ -660,23 +660,23 @@ namespace LanriDor
         private List<string> assembleSmallCCModel(string modelName, int qty)
         {
             List<string> AssembledModelName = new List<string>();
-            string temp = string.Empty;
+            string word = string.Empty;
             for (int j = 0; j < modelName.Length; j++)
             {
-                string temp1 = modelName.Substring(j, 1);
-                if (temp1 == " ")
+                string character = modelName.Substring(j, 1);
+                if (character == " ")
                 {
-                    AssembledModelName.Add(temp);
-                    temp = string.Empty;
+                    AssembledModelName.Add(word);
+                    word = string.Empty;
                 }
                 else
                 {
-                    temp += temp1;
+                    word += character;
                 }
             }
-            if (!string.IsNullOrEmpty(temp))
+            if (!string.IsNullOrEmpty(word))
             {
-                AssembledModelName.Add(temp);
+                AssembledModelName.Add(word);
             }
             AssembledModelName.Add("(x" + qty.ToString() + ")");
 

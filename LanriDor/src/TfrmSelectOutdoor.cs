@@ -875,8 +875,8 @@ namespace LanriDor
 
         private void ElevationTextBoxOnTextChanged(object sender, EventArgs args)
         {
-            bool flg = ValidateElevation(sender, args);
-            if (flg == true)
+            bool isValid = ValidateElevation(sender, args);
+            if (isValid == true)
             {
                 // Reformats to "0.0#"; assigning Text raises this event again with the formatted
                 // value.
@@ -941,8 +941,8 @@ namespace LanriDor
 
         private void RelativeElevationTextBoxOnTextChanged(object sender, EventArgs args)
         {
-            bool flg = ValidateElevation(sender, args);
-            if (flg == true)
+            bool isValid = ValidateElevation(sender, args);
+            if (isValid == true)
             {
                 this.relativeElevationTextBox.Text = double.Parse(this.relativeElevationTextBox.Text).ToString("0.0#");
                 RecalculateElevation();
