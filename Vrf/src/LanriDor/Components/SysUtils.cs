@@ -68,21 +68,21 @@ namespace LanriDor.Components
             ResetFlagsForBranches(system);
         }
 
-        TPipe TPipe = null;
+        TPipe mainPipe = null;
         int branchTableNum = sa.TALVATOData.getOutdoorDivisionBranchTypeID(this.system);
 
-        TPipe = this.system.FindMainPipe();
+        mainPipe = this.system.FindMainPipe();
 
-        if (TPipe != null)  // main pipe is not null
+        if (mainPipe != null)  // main pipe is not null
         {
-            THeaderOps.calcDownstreamIDUCounts(this.system, TPipe, true, false);
+            THeaderOps.calcDownstreamIDUCounts(this.system, mainPipe, true, false);
             // Headers are reselected only after the downstream indoor counts are recalculated,
             // since the selection reads those counts.
             THeaderOps.ReSelectHeaders(this.system, this.sa.TALVATOData); // reselect headers after ID counts have been imported
-            this.PerformSizeBranchesAndPipes(TPipe, branchTableNum);
+            this.PerformSizeBranchesAndPipes(mainPipe, branchTableNum);
             // The main pipe is passed as both limit and start, so the walk begins at the main pipe
             // and caps every downstream pipe at its diameter.
-            this.limitPipeDiametersToMain(TPipe, TPipe);
+            this.limitPipeDiametersToMain(mainPipe, mainPipe);
 
             this.OverridePipeSizesForGhp();
 
@@ -94,7 +94,7 @@ namespace LanriDor.Components
 
             this.refreshPipeAboveBranchFlags();
             this.SetPipeFlags();
-            this.buildOUStructure(this.system, TPipe);
+            this.buildOUStructure(this.system, mainPipe);
             this.CalculateMainRiser();
 
             // Upsizing must come after sizing, main-riser marking and the OU structure, because it
@@ -193,8 +193,8 @@ namespace LanriDor.Components
       {
         if (this.system.Pipes[i] == mainPipe)
         {
-          TPipe TPipe = (TPipe)this.system.Pipes[i];
-          TPipe.IndoorsDowstream = 0;
+          TPipe pipe = (TPipe)this.system.Pipes[i];
+          pipe.IndoorsDowstream = 0;
 
           int outdoorBranchPipeTableId = sa.TALVATOData.getOutdoorDivisionPipeTableNum(this.system);
           var mainRiserPipeTableId = sa.TALVATOData.getOutdoorDivisionPipeTableNumMain(this.system);
@@ -229,19 +229,19 @@ namespace LanriDor.Components
           // Only the first branch on the main pipe is sized; the break stops the search after it.
           for (int y = 0; y < this.system.Branches.Count; y++)
           {
-            TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[y];
-            if (TBranchImageLocation.parentObject == TPipe)
+            TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[y];
+            if (branch.parentObject == pipe)
             {
-              this.sizeBranches(TBranchImageLocation, null, this.system.threePipe, branchTableNum, false, GHP_M3Way_upsize);
+              this.sizeBranches(branch, null, this.system.threePipe, branchTableNum, false, GHP_M3Way_upsize);
 
               for (int z = 0; z < this.system.Pipes.Count; z++)
               {
                 TPipe childPipe = (TPipe)this.system.Pipes[z];
-                if (childPipe.parentObject == TBranchImageLocation)
+                if (childPipe.parentObject == branch)
                 {
                   found = true;
                   this.sizePipes(childPipe, outdoorBranchPipeTableId, false, this.system.threePipe, this.system.isGasVRF(sa.TALVATOData));
-                  TPipe.IndoorsDowstream += childPipe.IndoorsDowstream;
+                  pipe.IndoorsDowstream += childPipe.IndoorsDowstream;
                 }
               }
               break;
@@ -256,7 +256,7 @@ namespace LanriDor.Components
               if (this.system.DrawingObjects[z] is TSolenoid)
               {
                 var tSvk = (TSolenoid)this.system.DrawingObjects[z];
-                if (tSvk.parentObject == TPipe)
+                if (tSvk.parentObject == pipe)
                 {
                   this.sizeBranches(null, tSvk, this.system.threePipe, branchTableNum, false, GHP_M3Way_upsize);
                   for (int a = 0; a < this.system.Pipes.Count; a++)
@@ -266,7 +266,7 @@ namespace LanriDor.Components
                     {
                       found = true;
                       this.sizePipes(childPipe, outdoorBranchPipeTableId, true, this.system.threePipe, this.system.isGasVRF(sa.TALVATOData));
-                      TPipe.IndoorsDowstream += childPipe.IndoorsDowstream;
+                      pipe.IndoorsDowstream += childPipe.IndoorsDowstream;
                     }
                   }
                   break;
@@ -285,11 +285,11 @@ namespace LanriDor.Components
           for (int a = 0; a < this.system.Branches.Count; a++)
           {
             TBranchImageLocation parentBranch = (TBranchImageLocation)this.system.Branches[a];
-            if (TPipe.parentObject == parentBranch)
+            if (pipe.parentObject == parentBranch)
             {
               parentBranchFound = true;
-              float OutdoorCapacityUpstream = this.sizeOUPipes(parentBranch, TPipe, this.system, outdoorBranchPipeTableId, this.system.threePipe, branchTableNum);
-              TPipe.OutdoorCapacityUpstream = OutdoorCapacityUpstream;
+              float OutdoorCapacityUpstream = this.sizeOUPipes(parentBranch, pipe, this.system, outdoorBranchPipeTableId, this.system.threePipe, branchTableNum);
+              pipe.OutdoorCapacityUpstream = OutdoorCapacityUpstream;
               // The main pipe under an outdoor branch is sized from the upstream outdoor capacity,
               // using the main-riser pipe table.
               TSPipeSize sPipeSize = this.sa.TALVATOData.getBranchPipeSize(OutdoorCapacityUpstream, mainRiserPipeTableId, TIndicationSettings.EU_Pipe_Sizes, this.system.threePipe);
@@ -297,7 +297,7 @@ namespace LanriDor.Components
               {
                 break;
               }
-              TPipe.pipeSizeID = sPipeSize.ID;
+              pipe.pipeSizeID = sPipeSize.ID;
               break;
             }
           }
@@ -309,15 +309,15 @@ namespace LanriDor.Components
           // outdoor model directly.
           for (int b = 0; b < this.system.OutdoorUnits.Count; b++)
           {
-            TOutdoor TOutdoor = (TOutdoor)this.system.OutdoorUnits[b];
-            if (TPipe.parentObject == TOutdoor)
+            TOutdoor outdoor = (TOutdoor)this.system.OutdoorUnits[b];
+            if (pipe.parentObject == outdoor)
             {
-              TSPipeSize TSPipeSize = this.sa.TALVATOData.getOutdoorPipeSize(TOutdoor.Model, outdoorBranchPipeTableId, this.system.threePipe, TIndicationSettings.EU_Pipe_Sizes);
-              if (TSPipeSize == null)
+              TSPipeSize outdoorPipeSize = this.sa.TALVATOData.getOutdoorPipeSize(outdoor.Model, outdoorBranchPipeTableId, this.system.threePipe, TIndicationSettings.EU_Pipe_Sizes);
+              if (outdoorPipeSize == null)
               {
                 return;
               }
-              TPipe.pipeSizeID = TSPipeSize.ID;
+              pipe.pipeSizeID = outdoorPipeSize.ID;
               return;
             }
           }
@@ -338,8 +338,8 @@ namespace LanriDor.Components
       {
         if (this.system.DrawingObjects[j] is TIndoor)
         {
-          TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[j];
-          var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, TFanSpeed.High, system);
+          TIndoor indoor = (TIndoor)this.system.DrawingObjects[j];
+          var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(indoor, TFanSpeed.High, system);
           capacity = capacity + tCoolingInWatts;
         }
       }
@@ -367,32 +367,32 @@ namespace LanriDor.Components
       ArrayList childPipes = new ArrayList();
       for (int i = 0; i < this.system.Pipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)this.system.Pipes[i];
+        TPipe pipe = (TPipe)this.system.Pipes[i];
         if (currentBranch != null)
         {
-          if (TPipe.parentObject == currentBranch)
+          if (pipe.parentObject == currentBranch)
           {
-            if (this.system.isPipe3Way(TPipe))
+            if (this.system.isPipe3Way(pipe))
             {
               // Counts the 3-way child pipes. If any exist, the three-pipe branch uses the given
               // table; if none do, it uses the paired two-pipe table.
               threeWayChildPipes++;
             }
-            childPipes.Add(TPipe);
+            childPipes.Add(pipe);
           }
         }
-        else if (currentSVK != null && TPipe.parentObject == currentSVK)
+        else if (currentSVK != null && pipe.parentObject == currentSVK)
         {
-          childPipes.Add(TPipe);
+          childPipes.Add(pipe);
         }
       }
       for (int i = 0; i < childPipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)childPipes[i];
+        TPipe childPipe = (TPipe)childPipes[i];
         for (int j = 0; j < this.system.Branches.Count; j++)
         {
             TBranchImageLocation TbranchImageDownstreamSecondLevel = (TBranchImageLocation)this.system.Branches[j];
-            if (TbranchImageDownstreamSecondLevel != currentBranch && TbranchImageDownstreamSecondLevel.parentObject == TPipe)
+            if (TbranchImageDownstreamSecondLevel != currentBranch && TbranchImageDownstreamSecondLevel.parentObject == childPipe)
           {
             downstreamCooling += this.sizeBranches(TbranchImageDownstreamSecondLevel, null, _3way, branchTypeID, downStreamOfSVK, GHP_M3Way_upsize);
             break;
@@ -402,10 +402,10 @@ namespace LanriDor.Components
         {
           if (this.system.DrawingObjects[k] is TSolenoid)
           {
-            TSolenoid TSolenoid = (TSolenoid)this.system.DrawingObjects[k];
-            if (TSolenoid != currentSVK && TSolenoid.parentObject == TPipe)
+            TSolenoid svk = (TSolenoid)this.system.DrawingObjects[k];
+            if (svk != currentSVK && svk.parentObject == childPipe)
             {
-              downstreamCooling += this.sizeBranches(null, TSolenoid, _3way, branchTypeID, true, GHP_M3Way_upsize);
+              downstreamCooling += this.sizeBranches(null, svk, _3way, branchTypeID, true, GHP_M3Way_upsize);
               break;
             }
           }
@@ -414,10 +414,10 @@ namespace LanriDor.Components
         {
           if (this.system.DrawingObjects[k] is TIndoor)
           {
-            TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[k];
-            if (TIndoor.parentObject == TPipe)
+            TIndoor indoor = (TIndoor)this.system.DrawingObjects[k];
+            if (indoor.parentObject == childPipe)
             {
-              downstreamCooling += sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, TFanSpeed.High, system);
+              downstreamCooling += sa.TALVATOData.GetCoolingWithFanSpeed(indoor, TFanSpeed.High, system);
             }
           }
         }
@@ -481,19 +481,19 @@ namespace LanriDor.Components
       bool branchOrSvkBelow = false;
       for (int i = 0; i < this.system.Branches.Count; i++)
       {
-        TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[i];
-        if (TBranchImageLocation.parentObject == currentPipe)
+        TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[i];
+        if (branch.parentObject == currentPipe)
         {
           branchOrSvkBelow = true;
           int childPipeCount = 0;
           for (int j = 0; j < this.system.Pipes.Count; j++)
           {
-            TPipe TPipe = (TPipe)this.system.Pipes[j];
-            if (TPipe.parentObject == TBranchImageLocation)
+            TPipe childPipe = (TPipe)this.system.Pipes[j];
+            if (childPipe.parentObject == branch)
             {
               childPipeCount++;
-              downstreamCooling += this.sizePipes(TPipe, pipeSizeTableNum, downStreamOfSVK, _3way, GHP);
-              currentPipe.IndoorsDowstream += TPipe.IndoorsDowstream;
+              downstreamCooling += this.sizePipes(childPipe, pipeSizeTableNum, downStreamOfSVK, _3way, GHP);
+              currentPipe.IndoorsDowstream += childPipe.IndoorsDowstream;
             }
           }
           currentPipe.downstreamCapacity = downstreamCooling;
@@ -560,22 +560,22 @@ namespace LanriDor.Components
         {
           if (this.system.DrawingObjects[i] is TSolenoid)
           {
-            TSolenoid TSolenoid = (TSolenoid)this.system.DrawingObjects[i];
-            if (TSolenoid.parentObject == currentPipe)
+            TSolenoid svk = (TSolenoid)this.system.DrawingObjects[i];
+            if (svk.parentObject == currentPipe)
             {
               branchOrSvkBelow = true;
               bool bigDRUnitDownstream = false;
               bool anyChildOver16 = false;
               for (int k = 0; k < this.system.Pipes.Count; k++)
               {
-                TPipe TPipe = (TPipe)this.system.Pipes[k];
-                if (TPipe.parentObject == TSolenoid)
+                TPipe childPipe = (TPipe)this.system.Pipes[k];
+                if (childPipe.parentObject == svk)
                 {
-                  downstreamCooling += this.sizePipes(TPipe, pipeSizeTableNum, true, _3way, GHP);
-                  currentPipe.IndoorsDowstream += TPipe.IndoorsDowstream;
+                  downstreamCooling += this.sizePipes(childPipe, pipeSizeTableNum, true, _3way, GHP);
+                  currentPipe.IndoorsDowstream += childPipe.IndoorsDowstream;
                   // Keeps only the result for the last child pipe of the SVK.
-                  bigDRUnitDownstream = this.isBigDRUnitDirectlyDownstream(TPipe);
-                  anyChildOver16 = anyChildOver16 || this.system.getDownStreamNominalCapacity(TPipe) > 16f;
+                  bigDRUnitDownstream = this.isBigDRUnitDirectlyDownstream(childPipe);
+                  anyChildOver16 = anyChildOver16 || this.system.getDownStreamNominalCapacity(childPipe) > 16f;
 
                 }
               }
@@ -592,7 +592,7 @@ namespace LanriDor.Components
               }
               else
               {
-                sPipeSize = this.sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, TSolenoid.doubleSVK || anyChildOver16);
+                sPipeSize = this.sa.TALVATOData.getSVKPipeSize(TIndicationSettings.EU_Pipe_Sizes, svk.doubleSVK || anyChildOver16);
               }
               if (sPipeSize == null)
               {
@@ -611,11 +611,11 @@ namespace LanriDor.Components
         {
           if (this.system.DrawingObjects[l] is TIndoor)
           {
-            TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[l];
-            if (TIndoor.parentObject == currentPipe)
+            TIndoor indoor = (TIndoor)this.system.DrawingObjects[l];
+            if (indoor.parentObject == currentPipe)
             {
               currentPipe.IndoorsDowstream++;
-              var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(TIndoor, TFanSpeed.High, system);
+              var tCoolingInWatts = sa.TALVATOData.GetCoolingWithFanSpeed(indoor, TFanSpeed.High, system);
               downstreamCooling += tCoolingInWatts;
               currentPipe.downstreamCapacity = downstreamCooling;
               currentPipe.indoorPipe = true;
@@ -623,13 +623,13 @@ namespace LanriDor.Components
               TSPipeSize sPipeSize;
               // AHU indoor pipes are sized by capacity, like branch pipes. The NaN check sends
               // units with an undefined capacity to the per-model indoor size instead.
-              if (TIndoor.IsAhu && !double.IsNaN(currentPipe.downstreamCapacity))
+              if (indoor.IsAhu && !double.IsNaN(currentPipe.downstreamCapacity))
               {
                 sPipeSize = this.sa.TALVATOData.getBranchPipeSize(downstreamCooling, pipeSizeTableNum, TIndicationSettings.EU_Pipe_Sizes, false);
               }
               else
               {
-                sPipeSize = this.sa.TALVATOData.getIndoorPipeSize(TIndoor.IndoorDataObject, pipeSizeTableNum, downStreamOfSVK, TIndicationSettings.EU_Pipe_Sizes, GHP);
+                sPipeSize = this.sa.TALVATOData.getIndoorPipeSize(indoor.IndoorDataObject, pipeSizeTableNum, downStreamOfSVK, TIndicationSettings.EU_Pipe_Sizes, GHP);
               }
               if (sPipeSize == null)
               {
@@ -779,13 +779,13 @@ namespace LanriDor.Components
         {
           if (this.system.DrawingObjects[c] is TSolenoid)
           {
-            TSolenoid TSolenoid = (TSolenoid)this.system.DrawingObjects[c];
-            if (TSolenoid.parentObject == currentPipe)
+            TSolenoid svk = (TSolenoid)this.system.DrawingObjects[c];
+            if (svk.parentObject == currentPipe)
             {
               for (int d = 0; d < this.system.Pipes.Count; d++)
               {
                 TPipe pipeChild2 = (TPipe)this.system.Pipes[d];
-                if (pipeChild2.parentObject == TSolenoid)
+                if (pipeChild2.parentObject == svk)
                 {
                   this.limitPipeDiametersToMain(mainPipe, pipeChild2);
                 }
@@ -865,10 +865,10 @@ namespace LanriDor.Components
       {
         if (this.system.DrawingObjects[i] is TIndoor)
         {
-          TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[i];
-          if (TIndoor.parentObject == pipe)
+          TIndoor indoor = (TIndoor)this.system.DrawingObjects[i];
+          if (indoor.parentObject == pipe)
           {
-            return TIndoor.BigDR != 0;
+            return indoor.BigDR != 0;
           }
         }
       }
@@ -965,33 +965,33 @@ namespace LanriDor.Components
     {
       for (int g = 0; g < this.system.DrawingObjects.Count; g++)
       {
-        TImageObject TImageObject = (TImageObject)this.system.DrawingObjects[g];
-        if (TImageObject is TIndoor)
+        TImageObject drawingObject = (TImageObject)this.system.DrawingObjects[g];
+        if (drawingObject is TIndoor)
         {
-          TPipe parentPipe = TImageObject.parentObject;
+          TPipe parentPipe = drawingObject.parentObject;
           if (parentPipe != null)
           {
-            if (((TIndoor)TImageObject).RAP_Valve)
+            if (((TIndoor)drawingObject).RAP_Valve)
             {
               ((TPipeLine)parentPipe.PipeLines[parentPipe.PipeLines.Count - 1]).rap_valve = true;
             }
-            if (TImageObject.ball_valve)
+            if (drawingObject.ball_valve)
             {
               ((TPipeLine)parentPipe.PipeLines[parentPipe.PipeLines.Count - 1]).ball_valve = true;
             }
           }
-          parentPipe = TImageObject.parentObject;
+          parentPipe = drawingObject.parentObject;
           if (parentPipe != null)
           {
-            parentPipe.pipeLength = TImageObject.PipeLength;
+            parentPipe.pipeLength = drawingObject.PipeLength;
           }
         }
-        else if (TImageObject is TSolenoid)
+        else if (drawingObject is TSolenoid)
         {
-          TSolenoid _TSolenoid = (TSolenoid)TImageObject;
-          if (TImageObject.parentObject != null)
+          TSolenoid _TSolenoid = (TSolenoid)drawingObject;
+          if (drawingObject.parentObject != null)
           {
-            TPipe parentPipe = TImageObject.parentObject;
+            TPipe parentPipe = drawingObject.parentObject;
             if (_TSolenoid.ball_valve)
             {
               ((TPipeLine)parentPipe.PipeLines[parentPipe.PipeLines.Count - 1]).ball_valve = true;
@@ -1002,27 +1002,27 @@ namespace LanriDor.Components
       }
       for (int h = 0; h < this.system.Branches.Count; h++)
       {
-        TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[h];
-        TPipe TPipe = (TPipe)TBranchImageLocation.parentObject;
-        if (TBranchImageLocation.ball_Valve)
+        TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[h];
+        TPipe parentPipe = (TPipe)branch.parentObject;
+        if (branch.ball_Valve)
         {
-          ((TPipeLine)TPipe.PipeLines[TPipe.PipeLines.Count - 1]).ball_valve = true;
+          ((TPipeLine)parentPipe.PipeLines[parentPipe.PipeLines.Count - 1]).ball_valve = true;
         }
-        TPipe = (TPipe)TBranchImageLocation.parentObject;
-        TPipe.pipeLength = TBranchImageLocation.pipeLength;
+        parentPipe = (TPipe)branch.parentObject;
+        parentPipe.pipeLength = branch.pipeLength;
       }
       for (int i = 0; i < this.system.OutdoorUnits.Count; i++)
       {
-        TOutdoor TOutdoor = (TOutdoor)this.system.OutdoorUnits[i];
-        if (TOutdoor.parentObject != null)
+        TOutdoor outdoor = (TOutdoor)this.system.OutdoorUnits[i];
+        if (outdoor.parentObject != null)
         {
-          TPipe TPipe = TOutdoor.parentObject;
-          if (TOutdoor.ball_valve)
+          TPipe parentPipe = outdoor.parentObject;
+          if (outdoor.ball_valve)
           {
-            ((TPipeLine)TPipe.PipeLines[TPipe.PipeLines.Count - 1]).ball_valve = true;
+            ((TPipeLine)parentPipe.PipeLines[parentPipe.PipeLines.Count - 1]).ball_valve = true;
           }
-          TPipe = TOutdoor.parentObject;
-          TPipe.pipeLength = TOutdoor.PipeLength;
+          parentPipe = outdoor.parentObject;
+          parentPipe.pipeLength = outdoor.PipeLength;
         }
       }
     }
@@ -1035,11 +1035,11 @@ namespace LanriDor.Components
     {
       for (int i = 0; i < system.Branches.Count; i++)
       {
-        TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)system.Branches[i];
-        if (currentPipe.parentObject == TBranchImageLocation)
+        TBranchImageLocation branch = (TBranchImageLocation)system.Branches[i];
+        if (currentPipe.parentObject == branch)
         {
           ArrayList ouStructure = new ArrayList();
-          this.buildOUStructureAbove(system, TBranchImageLocation, ouStructure, currentPipe);
+          this.buildOUStructureAbove(system, branch, ouStructure, currentPipe);
         }
       }
     }
@@ -1055,18 +1055,18 @@ namespace LanriDor.Components
 
       for (int i = 0; i < system.Pipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)system.Pipes[i];
-        if (TPipe != ignorePipe)
+        TPipe pipe = (TPipe)system.Pipes[i];
+        if (pipe != ignorePipe)
         {
-          if (TPipe.parentObject == currentBranch)
+          if (pipe.parentObject == currentBranch)
           {
-            ouStructure.Add(TPipe);
+            ouStructure.Add(pipe);
             for (int j = 0; j < system.Branches.Count; j++)
             {
-              TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)system.Branches[j];
-              if (TBranchImageLocation.parentObject == TPipe)
+              TBranchImageLocation branch = (TBranchImageLocation)system.Branches[j];
+              if (branch.parentObject == pipe)
               {
-                buildOUStructureAbove(system, TBranchImageLocation, ouStructure, TPipe);
+                buildOUStructureAbove(system, branch, ouStructure, pipe);
               }
             }
           }
@@ -1075,18 +1075,18 @@ namespace LanriDor.Components
 
       for (int i = 0; i < system.Pipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)system.Pipes[i];
-        if (TPipe != ignorePipe)
+        TPipe pipe = (TPipe)system.Pipes[i];
+        if (pipe != ignorePipe)
         {
-          if (currentBranch.parentObject == TPipe)
+          if (currentBranch.parentObject == pipe)
           {
-            ouStructure.Add(TPipe);
+            ouStructure.Add(pipe);
             for (int j = 0; j < system.Branches.Count; j++)
             {
-              TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)system.Branches[j];
-              if (TPipe.parentObject == TBranchImageLocation)
+              TBranchImageLocation branch = (TBranchImageLocation)system.Branches[j];
+              if (pipe.parentObject == branch)
               {
-                buildOUStructureAbove(system, TBranchImageLocation, ouStructure, TPipe);
+                buildOUStructureAbove(system, branch, ouStructure, pipe);
               }
             }
           }
@@ -1098,17 +1098,17 @@ namespace LanriDor.Components
     {
       for (int i = 0; i < this.system.Pipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)this.system.Pipes[i];
-        if (TPipe.mainPipe)
+        TPipe pipe = (TPipe)this.system.Pipes[i];
+        if (pipe.mainPipe)
         {
           // FSM multi systems mark the main pipe and every pipe feeding a non-header branch. Other
           // systems mark only the chain that keeps the main pipe's size.
           if (this.system.fsMulti)
           {
-            this.setDownStreamMainRiserForFSM(TPipe);
+            this.setDownStreamMainRiserForFSM(pipe);
             return;
           }
-          this.setDownStreamMainRiser(TPipe, TPipe);
+          this.setDownStreamMainRiser(pipe, pipe);
           return;
         }
       }
@@ -1120,10 +1120,10 @@ namespace LanriDor.Components
 
       for (int i = 0; i < this.system.Branches.Count; i++)
       {
-        TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[i];
-        if (TBranchImageLocation.parentObject is TPipe)
+        TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[i];
+        if (branch.parentObject is TPipe)
         {
-          TPipe pipeToMark = TBranchImageLocation.parentObject as TPipe;
+          TPipe pipeToMark = branch.parentObject as TPipe;
           bool branchAsParent = IsPipeHasBrachParent(pipeToMark);
           if (branchAsParent)
           {
@@ -1138,10 +1138,10 @@ namespace LanriDor.Components
       bool found = false;
       for (int i = 0; i < this.system.Branches.Count; i++)
       {
-        TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[i];
-        if (!TBranchImageLocation.isHeader)
+        TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[i];
+        if (!branch.isHeader)
         {
-          if (currentPipe.parentObject == TBranchImageLocation)
+          if (currentPipe.parentObject == branch)
           {
             found = true;
             break;
@@ -1163,18 +1163,18 @@ namespace LanriDor.Components
         bool found = false;
         for (int i = 0; i < this.system.Branches.Count; i++)
         {
-          TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[i];
-          if (!TBranchImageLocation.isHeader)
+          TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[i];
+          if (!branch.isHeader)
           {
-            if (TBranchImageLocation.parentObject == currentPipe)
+            if (branch.parentObject == currentPipe)
             {
               found = true;
               for (int j = 0; j < this.system.Pipes.Count; j++)
               {
-                TPipe TPipe = (TPipe)this.system.Pipes[j];
-                if (TPipe.parentObject == TBranchImageLocation)
+                TPipe childPipe = (TPipe)this.system.Pipes[j];
+                if (childPipe.parentObject == branch)
                 {
-                  this.setDownStreamMainRiser(mainPipe, TPipe);
+                  this.setDownStreamMainRiser(mainPipe, childPipe);
                 }
               }
               break;
@@ -1187,15 +1187,15 @@ namespace LanriDor.Components
           {
             if (this.system.DrawingObjects[k] is TSolenoid)
             {
-              TSolenoid TSolenoid = (TSolenoid)this.system.DrawingObjects[k];
-              if (TSolenoid.parentObject == currentPipe)
+              TSolenoid svk = (TSolenoid)this.system.DrawingObjects[k];
+              if (svk.parentObject == currentPipe)
               {
                 for (int l = 0; l < this.system.Pipes.Count; l++)
                 {
-                  TPipe TPipe = (TPipe)this.system.Pipes[l];
-                  if (TPipe.parentObject == TSolenoid)
+                  TPipe childPipe = (TPipe)this.system.Pipes[l];
+                  if (childPipe.parentObject == svk)
                   {
-                    this.setDownStreamMainRiser(mainPipe, TPipe);
+                    this.setDownStreamMainRiser(mainPipe, childPipe);
                   }
                 }
                 break;
@@ -1295,14 +1295,14 @@ namespace LanriDor.Components
       // A pipe takes the upsize flags of the branch that hangs below it.
       for (int i = 0; i < this.system.Pipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)this.system.Pipes[i];
+        TPipe pipe = (TPipe)this.system.Pipes[i];
         for (int j = 0; j < this.system.Branches.Count; j++)
         {
-          TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[j];
-          if (TBranchImageLocation.parentObject == TPipe)
+          TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[j];
+          if (branch.parentObject == pipe)
           {
-            TPipe.liquidUpsized = TBranchImageLocation.systemUpsizeLiquid;
-            TPipe.suctionDischargeUpsized = TBranchImageLocation.systemUpsizeSuctionDischarge;
+            pipe.liquidUpsized = branch.systemUpsizeLiquid;
+            pipe.suctionDischargeUpsized = branch.systemUpsizeSuctionDischarge;
             break;
           }
         }
@@ -1312,23 +1312,23 @@ namespace LanriDor.Components
       {
         for (int i = 0; i < this.system.Pipes.Count; i++)
         {
-          TPipe TPipe = (TPipe)this.system.Pipes[i];
-          if (TPipe.liquidUpsized)
+          TPipe pipe = (TPipe)this.system.Pipes[i];
+          if (pipe.liquidUpsized)
           {
-            this.forceUpstreamLiquidUpsize(TPipe);
+            this.forceUpstreamLiquidUpsize(pipe);
           }
-          if (TPipe.suctionDischargeUpsized)
+          if (pipe.suctionDischargeUpsized)
           {
-            this.forceUpstreamSuctionDischargeUpsize(TPipe);
+            this.forceUpstreamSuctionDischargeUpsize(pipe);
           }
         }
       }
       for (int i = 0; i < this.system.Pipes.Count; i++)
       {
-        TPipe TPipe = (TPipe)this.system.Pipes[i];
-        if (TPipe.liquidUpsized || TPipe.suctionDischargeUpsized)
+        TPipe pipe = (TPipe)this.system.Pipes[i];
+        if (pipe.liquidUpsized || pipe.suctionDischargeUpsized)
         {
-          var is3way = this.system.isPipe3Way(TPipe);
+          var is3way = this.system.isPipe3Way(pipe);
           var isMainPipe = false;
           if (this.system.OutdoorUnits.Count > 0)
           {
@@ -1340,7 +1340,7 @@ namespace LanriDor.Components
           }
           // Each flagged pipe moves up one size. Running this again would move the pipes up
           // further, which is why the flags are reset at the start.
-          TPipe.pipeSizeID = TPipeUpsizing.getNextSizeUp(this.sa.TALVATOData, TPipe.pipeSizeID, is3way, TPipe,
+          pipe.pipeSizeID = TPipeUpsizing.getNextSizeUp(this.sa.TALVATOData, pipe.pipeSizeID, is3way, pipe,
               TIndicationSettings.EU_Pipe_Sizes, isMainPipe, GHP_specific_upsizing, OUCount: this.system.OutdoorUnits.Count, capacity: this.system.GetTotalIndoorsNominalCooling());
         }
       }
@@ -1497,19 +1497,19 @@ namespace LanriDor.Components
         {
           if (p.parentObject is TBranchImageLocation)
           {
-            TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)p.parentObject;
-            if (TBranchImageLocation.parentObject is TPipe)
+            TBranchImageLocation branch = (TBranchImageLocation)p.parentObject;
+            if (branch.parentObject is TPipe)
             {
-              this.forceUpstreamLiquidUpsize((TPipe)TBranchImageLocation.parentObject);
+              this.forceUpstreamLiquidUpsize((TPipe)branch.parentObject);
               return;
             }
           }
           else if (p.parentObject is TSolenoid)
           {
-            TSolenoid TSolenoid = (TSolenoid)p.parentObject;
-            if (TSolenoid.parentObject != null)
+            TSolenoid svk = (TSolenoid)p.parentObject;
+            if (svk.parentObject != null)
             {
-              this.forceUpstreamLiquidUpsize(TSolenoid.parentObject);
+              this.forceUpstreamLiquidUpsize(svk.parentObject);
             }
           }
         }
@@ -1525,19 +1525,19 @@ namespace LanriDor.Components
         {
           if (p.parentObject is TBranchImageLocation)
           {
-            TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)p.parentObject;
-            if (TBranchImageLocation.parentObject is TPipe)
+            TBranchImageLocation branch = (TBranchImageLocation)p.parentObject;
+            if (branch.parentObject is TPipe)
             {
-              this.forceUpstreamSuctionDischargeUpsize((TPipe)TBranchImageLocation.parentObject);
+              this.forceUpstreamSuctionDischargeUpsize((TPipe)branch.parentObject);
               return;
             }
           }
           else if (p.parentObject is TSolenoid)
           {
-            TSolenoid TSolenoid = (TSolenoid)p.parentObject;
-            if (TSolenoid.parentObject != null)
+            TSolenoid svk = (TSolenoid)p.parentObject;
+            if (svk.parentObject != null)
             {
-              this.forceUpstreamSuctionDischargeUpsize(TSolenoid.parentObject);
+              this.forceUpstreamSuctionDischargeUpsize(svk.parentObject);
             }
           }
         }
@@ -1550,8 +1550,8 @@ namespace LanriDor.Components
       {
         if (this.system.DrawingObjects[i] is TIndoor)
         {
-          TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[i];
-          TIndoor.pipeAboveIndoor = this.IsPipeAboveIndoor(TIndoor);
+          TIndoor indoor = (TIndoor)this.system.DrawingObjects[i];
+          indoor.pipeAboveIndoor = this.IsPipeAboveIndoor(indoor);
         }
       }
       // Only split type 4 numbers the double-twin levels, starting from 0 at the main pipe.
@@ -1640,27 +1640,27 @@ namespace LanriDor.Components
       {
         if (this.system.DrawingObjects[i] is TIndoor)
         {
-          TIndoor TIndoor = (TIndoor)this.system.DrawingObjects[i];
-          if (TIndoor.parentObject == currentPipe)
+          TIndoor indoor = (TIndoor)this.system.DrawingObjects[i];
+          if (indoor.parentObject == currentPipe)
           {
-            TIndoor.doubleTwinLevel = currentLevel;
+            indoor.doubleTwinLevel = currentLevel;
             break;
           }
         }
       }
       for (int j = 0; j < this.system.Branches.Count; j++)
       {
-        TBranchImageLocation TBranchImageLocation = (TBranchImageLocation)this.system.Branches[j];
-        if (TBranchImageLocation.parentObject == currentPipe)
+        TBranchImageLocation branch = (TBranchImageLocation)this.system.Branches[j];
+        if (branch.parentObject == currentPipe)
         {
-          TBranchImageLocation.doubleTwinLevel = currentLevel;
+          branch.doubleTwinLevel = currentLevel;
           currentLevel++;
           for (int k = 0; k < this.system.Pipes.Count; k++)
           {
-            TPipe TPipe = (TPipe)this.system.Pipes[k];
-            if (TPipe.parentObject == TBranchImageLocation)
+            TPipe childPipe = (TPipe)this.system.Pipes[k];
+            if (childPipe.parentObject == branch)
             {
-              this.setDoubleTwinLevelNumbers(TPipe, currentLevel);
+              this.setDoubleTwinLevelNumbers(childPipe, currentLevel);
             }
           }
           break;
