@@ -206,7 +206,7 @@ namespace LanriDor
             // closing group code has been consumed, so the group codes that follow are read
             // against the most recent keyword.
             bool ARC = false;
-            bool TEXT = false;
+            bool LINE = false;
             bool pLINE = false;
             bool pLWPOLYLINE = false;
             bool VERTEX = false;
@@ -232,7 +232,7 @@ namespace LanriDor
             {
                 filled = false;
                 ARC = false;
-                TEXT = false;
+                LINE = false;
                 pLINE = false;
                 pLWPOLYLINE = false;
                 VERTEX = false;
@@ -241,9 +241,9 @@ namespace LanriDor
                 {
                     if (addLine == "ARC") { ARC = true; }
                     if (addLine == "CIRCLE") { CIRCLE = true; }
-                    // TEXT flags a LINE entity; a line segment is only emitted for code 21 while
+                    // LINE marks a LINE entity; a line segment is only emitted for code 21 while
                     // this is set.
-                    if (addLine == "LINE") { TEXT = true; }
+                    if (addLine == "LINE") { LINE = true; }
                     // pLWPOLYLINE marks that the next vertex is the first one, whose point is
                     // remembered for closing rather than drawn.
                     if (addLine == "POLYLINE") { pLINE = true; pLWPOLYLINE = true; }
@@ -344,7 +344,7 @@ namespace LanriDor
                             // have no code 11/21.
                             if (!ARC)
                             {
-                                if (TEXT && !CIRCLE)
+                                if (LINE && !CIRCLE)
                                 {
                                     addDXFLine(lines, x1, y1, x2, y2, Color.Black, 0.5f);
                                     // -1 marks the fields as consumed; they are always overwritten
@@ -356,7 +356,7 @@ namespace LanriDor
                                     radius = -1;
                                     ARC = false;
                                     CIRCLE = false;
-                                    TEXT = false;
+                                    LINE = false;
                                     pLINE = false;
                                     VERTEX = false;
                                 }
@@ -382,7 +382,7 @@ namespace LanriDor
                             radius = -1;
                             ARC = false;
                             CIRCLE = false;
-                            TEXT = false;
+                            LINE = false;
                             pLINE = false;
                             VERTEX = false;
                         }
@@ -413,7 +413,7 @@ namespace LanriDor
                             radius = -1;
                             ARC = false;
                             CIRCLE = false;
-                            TEXT = false;
+                            LINE = false;
                             pLINE = false;
                             VERTEX = false;
                         }
@@ -611,7 +611,7 @@ namespace LanriDor
             double radius = 0;
 
             bool ARC = false;
-            bool TEXT = false;
+            bool LINE = false;
             bool pLINE = false;
             bool pLWPOLYLINE = false;
             bool VERTEX = false;
@@ -639,7 +639,7 @@ namespace LanriDor
             {
                 filled = false;
                 ARC = false;
-                TEXT = false;
+                LINE = false;
                 pLINE = false;
                 pLWPOLYLINE = false;
                 VERTEX = false;
@@ -657,7 +657,7 @@ namespace LanriDor
                             
                             if (thisValue == "ARC") {ARC = true;}
                             if (thisValue == "CIRCLE") {CIRCLE = true;}
-                            if (thisValue == "LINE") {TEXT = true;}
+                            if (thisValue == "LINE") {LINE = true;}
                             if (thisValue == "POLYLINE") {pLINE = true; pLWPOLYLINE = true;}
                             if (thisValue == "VERTEX") {VERTEX = true;}
 
@@ -803,7 +803,7 @@ namespace LanriDor
 
                                     if (!ARC)
                                     {
-                                        if (TEXT && !CIRCLE)
+                                        if (LINE && !CIRCLE)
                                         {
                                             addDXFLine(lines, x1, y1, x2, y2, Color.Black, 0.5f);
                                             x1 = -1;
@@ -813,7 +813,7 @@ namespace LanriDor
                                             radius = -1;
                                             ARC = false;
                                             CIRCLE = false;
-                                            TEXT = false;
+                                            LINE = false;
                                             pLINE = false;
                                             VERTEX = false;
                                         }
@@ -838,7 +838,7 @@ namespace LanriDor
                                     radius = -1;
                                     ARC = false;
                                     CIRCLE = false;
-                                    TEXT = false;
+                                    LINE = false;
                                     pLINE = false;
                                     VERTEX = false;
                                 }
@@ -867,7 +867,7 @@ namespace LanriDor
                                     radius = -1;
                                     CIRCLE = false;
                                     ARC = false;
-                                    TEXT = false;
+                                    LINE = false;
                                     pLINE = false;
                                     VERTEX = false;
                                 }
@@ -959,7 +959,7 @@ namespace LanriDor
 
                             if (!ARC)
                             {
-                                if (TEXT && !CIRCLE)
+                                if (LINE && !CIRCLE)
                                 {
                                     addDXFLine(lines, x1, y1, x2, y2, Color.Black, 0.5f);
                                     x1 = -1;
@@ -969,7 +969,7 @@ namespace LanriDor
                                     radius = -1;
                                     ARC = false;
                                     CIRCLE = false;
-                                    TEXT = false;
+                                    LINE = false;
                                     pLINE = false;
                                     VERTEX = false;
                                 }
@@ -994,7 +994,7 @@ namespace LanriDor
                             radius = -1;
                             ARC = false;
                             CIRCLE = false;
-                            TEXT = false;
+                            LINE = false;
                             pLINE = false;
                             VERTEX = false;
                         }
@@ -1023,7 +1023,7 @@ namespace LanriDor
                             radius = -1;
                             ARC = false;
                             CIRCLE = false;
-                            TEXT = false;
+                            LINE = false;
                             pLINE = false;
                             VERTEX = false;
                         }
