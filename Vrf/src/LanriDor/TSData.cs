@@ -525,11 +525,11 @@ namespace LanriDor {
          ArrayList ids = new ArrayList();
          for (int i = 0; i < dsTALVATOData.Tables["Outdoor Unit"].Rows.Count; i++) {
             DataRow dr1 = dsTALVATOData.Tables["Outdoor Unit"].Rows[i];
-            int kubunID = (int)dr1["ShitugaikiKubunID"];
+            int divisionId = (int)dr1["ShitugaikiKubunID"];
             bool found = false;
             for (int j = 0; j < dsTALVATOData.Tables["Outdoor Unit Division"].Rows.Count; j++) {
                DataRow dr2 = dsTALVATOData.Tables["Outdoor Unit Division"].Rows[j];
-               if ((int)dr2["ID"] == kubunID) {
+               if ((int)dr2["ID"] == divisionId) {
                   found = true; break;
                }
             }

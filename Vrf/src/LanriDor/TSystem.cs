@@ -2392,7 +2392,7 @@ namespace LanriDor
 
 		internal float GetDifferenceLongestShortestFromSecondBranch(int level)
 		{
-			float badThings = 0f;
+			float largestDifference = 0f;
 
 			// Use IEnumerable as we have a few transformations
 			IList<float> totalOfTheNestedItems = Branches.Cast<TBranchImageLocation>()
@@ -2405,16 +2405,16 @@ namespace LanriDor
 			// if we have any evil results compute the difference
 			if (totalOfTheNestedItems.Count > 0)
 			{
-				badThings = totalOfTheNestedItems.Max();
+				largestDifference = totalOfTheNestedItems.Max();
 			}
 
-			return badThings;
+			return largestDifference;
 		}
 
 		private float GetDiffBeatweenPipesOfBranchLevel1(TBranchImageLocation tmpBranch)
 		{
 			// to show what we are looking at to the outside world
-			float badThings = 0f;
+			float difference = 0f;
 
 			// checking
 			if (this.Pipes.Count > 0)
@@ -2437,10 +2437,10 @@ namespace LanriDor
 				}
 
 				// If the branch has no child pipes, this gives MinValue − MaxValue, not 0.
-				badThings = tmpMax - tmpMin;
+				difference = tmpMax - tmpMin;
 			}
 
-			return badThings;
+			return difference;
 		}
 
 		private float GetLongestBranchToIndoorPipe()
