@@ -2211,9 +2211,9 @@ namespace LanriDor {
          double total10mm = totalCooling * (860.0);
          double sensible = (indoorDB - (68.95 - 1930.3 / (magicNumber + 25.74 - (total10mm + 860.0 * inFan) / (1.2 * airflow * bypass))))
             * (0.288) * airflow * bypass - (850) * inFan;
-         double sensketr = sensible / (860.0);
-         if (sensketr > totalCooling) { sensketr = totalCooling; }
-         return Convert.ToSingle(sensketr);
+         double sensibleCooling = sensible / (860.0);
+         if (sensibleCooling > totalCooling) { sensibleCooling = totalCooling; }
+         return Convert.ToSingle(sensibleCooling);
       }
 
       /// <summary>

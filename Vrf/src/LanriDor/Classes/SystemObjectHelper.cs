@@ -374,12 +374,12 @@ namespace LanriDor.Classes
                     // if not updated adds as a new branch group
                     if (add)
                     {
-                        TBranchGroup fm = new TBranchGroup();
-                        fm.model = TSApplication.Instance.TALVATOData.getBranchModelFromID(b.branchModelID);
-                        fm.qty = 1;
-                        fm.branchRef = b;
+                        TBranchGroup branchGroup = new TBranchGroup();
+                        branchGroup.model = TSApplication.Instance.TALVATOData.getBranchModelFromID(b.branchModelID);
+                        branchGroup.qty = 1;
+                        branchGroup.branchRef = b;
 
-                        groupedBranches.Add(fm);
+                        groupedBranches.Add(branchGroup);
                     }
                 }
             }
@@ -532,7 +532,7 @@ namespace LanriDor.Classes
         {
             // Counts double-SVK solenoids that have exactly one child pipe whose single child is
             // not a branch. Zero or several pipes, or an empty pipe end, are not counted.
-            int onVenus3Way = 0;
+            int boardCount = 0;
 
             // solenoids with double SVK whose single pipe does not lead to a branch
             var solenoids = from solenoid in system.DrawingObjects.OfType<TSolenoid>()
@@ -550,13 +550,13 @@ namespace LanriDor.Classes
                         TBranchImageLocation branch = childImageObject as TBranchImageLocation;
                         if (branch == null)
                         {
-                            onVenus3Way++;
+                            boardCount++;
                         }
                     }
                 }
             }
 
-            return onVenus3Way;
+            return boardCount;
         }
 
 
@@ -621,7 +621,7 @@ namespace LanriDor.Classes
         /// </summary>
         public static int GetWallMountedUnitsWithOwnSVKCount(this TSystem system)
         {
-            int onVenus3Way = 0;
+            int unitCount = 0;
             if (system.threePipe)
             {
                 var indoors = from indoor in system.DrawingObjects.OfType<TIndoor>()
@@ -652,7 +652,7 @@ namespace LanriDor.Classes
                         if (parentOfParentObject is TSolenoid)
                         {
                             //we found wall-mounted unit with own solenoid
-                            onVenus3Way++;
+                            unitCount++;
                             break;
                         }
 
@@ -665,7 +665,7 @@ namespace LanriDor.Classes
                 }
             }
 
-            return onVenus3Way;
+            return unitCount;
         }
 
         public static int CountOfSimpleBigDrUnitsWithRapValve(this TSystem system)
