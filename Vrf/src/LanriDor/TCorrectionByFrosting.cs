@@ -123,11 +123,11 @@ namespace LanriDor
             }
             else if (des.heating.outdoorWetBulb > -15.0F && des.heating.outdoorWetBulb < 6.0F)
             {
-                float temp = des.heating.outdoorWetBulb - Convert.ToSingle(Math.Floor((double)des.heating.outdoorWetBulb));
+                float temp = des.heating.outdoorWetBulb - Convert.ToSingle(Math.Floor(des.heating.outdoorWetBulb));
                 // A fresh conditions object carries only the floored wet bulb so the recursive
                 // calls see whole degrees.
                 var tempDes = new TDesignConditions();
-                tempDes.heating.outdoorWetBulb = Convert.ToSingle(Math.Floor((double)des.heating.outdoorWetBulb));
+                tempDes.heating.outdoorWetBulb = Convert.ToSingle(Math.Floor(des.heating.outdoorWetBulb));
                 float resultFloor = getFrostingCorrection5N(tempDes);
                 tempDes.heating.outdoorWetBulb = tempDes.heating.outdoorWetBulb + 1.0F;
                 float resultCeiling = getFrostingCorrection5N(tempDes);

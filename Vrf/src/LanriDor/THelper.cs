@@ -32,7 +32,7 @@ namespace LanriDor
             char[] chars = new char[bytes.Length * 2];
             for (int i = 0; i < bytes.Length; i++)
             {
-                int b = (int)bytes[i];
+                int b = bytes[i];
                 // High nibble first, then low nibble, so 0x0A becomes "0A" and the width is always
                 // two characters.
                 chars[i * 2] = hexDigits[b >> 4];

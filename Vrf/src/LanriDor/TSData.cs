@@ -365,7 +365,7 @@ namespace LanriDor {
          foreach (Object obj in this.MaxIndoorUnits) {
             TSMaxIndoorUnit maxIDU = obj as TSMaxIndoorUnit;
             if (maxIDU.OUDivisionID == ouDivision.id) {
-               if (MathUtils.Equals((float)maxIDU.HP, hp)) {
+               if (MathUtils.Equals(maxIDU.HP, hp)) {
                   return maxIDU.iduCount;
                }
             }

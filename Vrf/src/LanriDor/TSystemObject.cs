@@ -54,7 +54,7 @@ namespace LanriDor
 
 			// Built from x, y, Width and Height at construction time, so the brush keeps a 1x1
 			// rectangle at the origin even if these fields change later.
-			background = new LinearGradientBrush(new RectangleF(x, y, (float)Width, (float)Height),
+			background = new LinearGradientBrush(new RectangleF(x, y, Width, Height),
 													Color.White, Color.LightGray, LinearGradientMode.Vertical);
 		}
 

@@ -153,8 +153,8 @@ namespace LanriDor.Classes {
                 indoorModel.AhuNominalCooling = indoorModel.Data.nominalCooling50High;
                 indoorModel.AhuNominalHeating = indoorModel.Data.nominalHeating50High;
             } else {
-                indoorModel.AhuBeforeExtensionCapacities.NominalCooling = (float)indoorModel.Data.nominalCooling50High;
-                indoorModel.AhuBeforeExtensionCapacities.NominalHeating = (float)indoorModel.Data.nominalHeating50High;
+                indoorModel.AhuBeforeExtensionCapacities.NominalCooling = indoorModel.Data.nominalCooling50High;
+                indoorModel.AhuBeforeExtensionCapacities.NominalHeating = indoorModel.Data.nominalHeating50High;
             }
             AddAhuKitWarning(indoorModel, TSApplication.Instance.translateString(1452));
         }

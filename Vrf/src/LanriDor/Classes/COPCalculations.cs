@@ -412,7 +412,7 @@ namespace LanriDor.Classes
           // Stores the per-unit COP on the outdoor object as a side effect; the weighted sum below
           // reads it back.
           ou.HeatCOP = rowHeatingCapacity/rowHeatingPowerInput;
-          OUsTotalCOP += (float) ou.OutdoorDataObject.HP/totalOuPower*ou.HeatCOP;
+          OUsTotalCOP += ou.OutdoorDataObject.HP/totalOuPower*ou.HeatCOP;
           interpolatedHeatingCapacity += rowHeatingCapacity;
         }
         // Indoor distributed capacity is divided by outdoor input (interpolated capacity over
@@ -442,7 +442,7 @@ namespace LanriDor.Classes
 
         // Writes the per-unit EER into CoolCOP as a side effect.
         ou.CoolCOP = rowCoolingCapacity/rowCoolingPowerInput;
-        OUsTotalEER += (float) ou.OutdoorDataObject.HP/totalOuPower*ou.CoolCOP;
+        OUsTotalEER += ou.OutdoorDataObject.HP/totalOuPower*ou.CoolCOP;
         interpolatedCoolingCapacity += rowCoolingCapacity;
       }
 
@@ -581,7 +581,7 @@ namespace LanriDor.Classes
         if (!ReferenceEquals(ou, null) && !ReferenceEquals(ou.OutdoorDataObject, null)
             && ou.OutdoorDataObject.FuelConsumptionHeating != null)
         {
-          result += (float) ou.OutdoorDataObject.FuelConsumptionHeating;
+          result += ou.OutdoorDataObject.FuelConsumptionHeating;
         }
       }
 
@@ -598,7 +598,7 @@ namespace LanriDor.Classes
         if (!ReferenceEquals(ou, null) && !ReferenceEquals(ou.OutdoorDataObject, null)
             && ou.OutdoorDataObject.FuelConsumptionCooling != null)
         {
-          result += (float) ou.OutdoorDataObject.FuelConsumptionCooling;
+          result += ou.OutdoorDataObject.FuelConsumptionCooling;
         }
       }
 

@@ -712,7 +712,7 @@ namespace LanriDor.Components
             for (int l = 0; l < _System.OutdoorUnits.Count; l++)
             {
               var tOutdoorUnit = (TOutdoor)_System.OutdoorUnits[l];
-              if ((_Pipe.parentObject == tOutdoorUnit) || (tOutdoorUnit.parentObject == (object)_Pipe))
+              if ((_Pipe.parentObject == tOutdoorUnit) || (tOutdoorUnit.parentObject == _Pipe))
               {
                 size = this.sa.TALVATOData.getOutdoorNominalCoolingCapacity(tOutdoorUnit.Model);
                 _sPipeSize = this.sa.TALVATOData.getOutdoorPipeSize(tOutdoorUnit.Model, pipeSizeTableNum, _3way, TIndicationSettings.EU_Pipe_Sizes);
