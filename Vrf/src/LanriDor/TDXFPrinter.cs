@@ -125,14 +125,12 @@ namespace LanriDor
         /// </summary>
         public static Bitmap getOutdoorBMP(string model, TSData talvatoData, ref double pScale)
         {
-            Bitmap unitBmp = getUnitImageBMPByModel(model, talvatoData, ref pScale);
-            return unitBmp;
+            return getUnitImageBMPByModel(model, talvatoData, ref pScale);
         }
 
         public static Bitmap getIndoorBMP(string model, TSData sd, ref double pScale)
         {
-            Bitmap unitBmp = getUnitImageBMPByModel(model, sd, ref pScale);
-            return unitBmp;
+            return getUnitImageBMPByModel(model, sd, ref pScale);
         }
 
         /// <summary>

@@ -9,22 +9,19 @@ namespace LanriDor
         {
             // Percentage of requested capacity against real capacity, e.g. C 450 on 360 kW gives
             // 125; a zero pTotalRealKw yields infinity or NaN rather than throwing.
-            double result = C / pTotalRealKw * 100;
-            return result;
+            return C / pTotalRealKw * 100;
         }
 
         public static double getCapacityRatioNHeating(double pTotalRealKw, double C)
         {
             // Heating ratio is capped at 130 percent; the unlimited variant below keeps the raw
             // value for callers that need it.
-            double result = Math.Min(130, getCapacityRatioNHeatingUnlimited(pTotalRealKw, C));
-            return result;
+            return Math.Min(130, getCapacityRatioNHeatingUnlimited(pTotalRealKw, C));
         }
 
         public static double getCapacityRatioNHeatingUnlimited(double pTotalRealKw, double C)
         {
-            double result = C / pTotalRealKw * 100;
-            return result;
+            return C / pTotalRealKw * 100;
         }
 
         public static float coolingByIORatio(double N, double pMagicKw)

@@ -74,8 +74,7 @@ namespace LanriDor
             G = (_G1 * 16) + _G2;
             B = (_B1 * 16) + _B2;
 
-            System.Drawing.Color pobjColor = System.Drawing.Color.FromArgb(R, G, B);
-            return pobjColor;
+            return System.Drawing.Color.FromArgb(R, G, B);
         }
 
         /// <summary>

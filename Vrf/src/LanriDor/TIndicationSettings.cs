@@ -89,8 +89,7 @@ namespace LanriDor
         public static Pen GetPen(Color color)
         {
             // Returns a new Pen on each call; the caller owns it and must dispose it.
-            Pen pen = new Pen(color);
-            return pen;
+            return new Pen(color);
         }
 
         private static void OnAutoSaveSettingsChanged(EventArgs e)

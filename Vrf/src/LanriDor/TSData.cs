@@ -2195,8 +2195,7 @@ namespace LanriDor {
          if (indoorWB == 21.0) return 14.53f;
          if (indoorWB == 23.0) return 16.29f;
          if (indoorWB == 25.0) return 18.21f;
-         double retVal = (indoorWB - 15) * (0.818) + 10.03 - 0.45 + (indoorWB - 15 - 5) * (indoorWB - 15 - 5) / 57;
-                return retVal;
+         return (indoorWB - 15) * (0.818) + 10.03 - 0.45 + (indoorWB - 15 - 5) * (indoorWB - 15 - 5) / 57;
       }
 
       /// <summary>
