@@ -652,23 +652,23 @@ namespace LanriDor
 
                             if (currDir == "R" && isFirst != false)
                             {
-                                TPipeLine dlightArm = new TPipeLine();
-                                dlightArm.PipeStart.X = line.PipeStart.X + downpipeAmount;
-                                dlightArm.PipeStart.Y = line.PipeStart.Y;
-                                dlightArm.PipeEnd.X = line.PipeStart.X + downpipeAmount;
-                                dlightArm.PipeEnd.Y = line.PipeStart.Y + midAmount;
-                                header.PipeLines.Add(dlightArm);
+                                TPipeLine dropDownArm = new TPipeLine();
+                                dropDownArm.PipeStart.X = line.PipeStart.X + downpipeAmount;
+                                dropDownArm.PipeStart.Y = line.PipeStart.Y;
+                                dropDownArm.PipeEnd.X = line.PipeStart.X + downpipeAmount;
+                                dropDownArm.PipeEnd.Y = line.PipeStart.Y + midAmount;
+                                header.PipeLines.Add(dropDownArm);
                             }
                             else if (currDir == "L")
                             {
                                 if (isFirst)
                                 {
-                                    TPipeLine dlightArm = new TPipeLine();
-                                    dlightArm.PipeStart.X = line.PipeStart.X - downpipeAmount;
-                                    dlightArm.PipeStart.Y = line.PipeStart.Y;
-                                    dlightArm.PipeEnd.X = line.PipeStart.X - downpipeAmount;
-                                    dlightArm.PipeEnd.Y = line.PipeStart.Y + midAmount;
-                                    header.PipeLines.Add(dlightArm);
+                                    TPipeLine dropDownArm = new TPipeLine();
+                                    dropDownArm.PipeStart.X = line.PipeStart.X - downpipeAmount;
+                                    dropDownArm.PipeStart.Y = line.PipeStart.Y;
+                                    dropDownArm.PipeEnd.X = line.PipeStart.X - downpipeAmount;
+                                    dropDownArm.PipeEnd.Y = line.PipeStart.Y + midAmount;
+                                    header.PipeLines.Add(dropDownArm);
                                 }
                             }
 
