@@ -2188,7 +2188,7 @@ namespace LanriDor {
       /// Table values for whole wet-bulb points from 15 to 25 in steps of 2; other temperatures use
       /// the curve below. Exact comparisons mean 17.0001 already takes the curve.
       /// </summary>
-      private double getMysteryNumber(double indoorWB) {
+      private double getEnthalpyAtWetBulb(double indoorWB) {
          if (indoorWB == 15.0) return 10.03f;
          if (indoorWB == 17.0) return 11.41f;
          if (indoorWB == 19.0) return 12.91f;
@@ -2204,11 +2204,11 @@ namespace LanriDor {
       /// </summary>
       public float calcSensible(TDesignConditions des, float totalCooling, double airflow, double bypass, double inFan) {
          double indoorDB = des.cooling.indoorDryBulb;
-         double magicNumber = getMysteryNumber(des.cooling.indoorWetBulb);
+         double enthalpy = getEnthalpyAtWetBulb(des.cooling.indoorWetBulb);
          // 860 turns kW into the unit the formula works in, and the result is divided by 860 again
          // below.
-         double total10mm = totalCooling * (860.0);
-         double sensible = (indoorDB - (68.95 - 1930.3 / (magicNumber + 25.74 - (total10mm + 860.0 * inFan) / (1.2 * airflow * bypass))))
+         double totalKcalPerHour = totalCooling * (860.0);
+         double sensible = (indoorDB - (68.95 - 1930.3 / (enthalpy + 25.74 - (totalKcalPerHour + 860.0 * inFan) / (1.2 * airflow * bypass))))
             * (0.288) * airflow * bypass - (850) * inFan;
          double sensibleCooling = sensible / (860.0);
          if (sensibleCooling > totalCooling) { sensibleCooling = totalCooling; }
