@@ -137,7 +137,7 @@ namespace LanriDor
             {
                 TPipe pipe = (TPipe) system.Pipes[j];
                 TSPipeSize size =
-                    TSApplication.Instance.TALVATOData.getPipeSizeFromID(System.Convert.ToInt32(pipe.pipeSizeID), system.threePipe);
+                    TSApplication.Instance.TALVATOData.getPipeSizeFromID(pipe.pipeSizeID, system.threePipe);
                 if (!ReferenceEquals(size, null))
                     retVal.Add(size);
             }

@@ -136,7 +136,7 @@ namespace LanriDor.Classes
             List<PrintPipeSize> retVal = new List<PrintPipeSize>();
             foreach (TPipe pipe in system.Pipes.Cast<TPipe>())
             {
-                TSPipeSize pipeSize = TSApplication.Instance.TALVATOData.getPipeSizeFromID(Convert.ToInt32(pipe.pipeSizeID), pipe.Is3Way);
+                TSPipeSize pipeSize = TSApplication.Instance.TALVATOData.getPipeSizeFromID(pipe.pipeSizeID, pipe.Is3Way);
                 if (pipeSize == null)
                 {
                     continue;
@@ -201,7 +201,7 @@ namespace LanriDor.Classes
             {
                 TPipe pipe = (TPipe)currSystem.Pipes[i];
 
-                TSPipeSize ps = TSApplication.Instance.TALVATOData.getPipeSizeFromID(Convert.ToInt32(pipe.pipeSizeID), pipe.Is3Way);
+                TSPipeSize ps = TSApplication.Instance.TALVATOData.getPipeSizeFromID(pipe.pipeSizeID, pipe.Is3Way);
 
                 if (ps != null)
                 {
