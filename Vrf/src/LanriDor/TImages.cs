@@ -421,7 +421,7 @@ namespace LanriDor
 		    // pixels during resampling.
 		    srcBitmap.MakeTransparent(Color.Magenta);
 
-		    Bitmap thumbnail = (Bitmap) srcBitmap.GetThumbnailImage(Convert.ToInt32(width), Convert.ToInt32(height),
+		    Bitmap thumbnail = (Bitmap) srcBitmap.GetThumbnailImage(width, height,
 		        ThumbnailCallback,
 		        IntPtr.Zero);
 
@@ -456,7 +456,7 @@ namespace LanriDor
 
 			srcBitmap.MakeTransparent(Color.Magenta);
             
-			Bitmap thumbnail = (Bitmap)srcBitmap.GetThumbnailImage(Convert.ToInt32(width), Convert.ToInt32(height), ThumbnailCallback,
+			Bitmap thumbnail = (Bitmap)srcBitmap.GetThumbnailImage(width, height, ThumbnailCallback,
 				IntPtr.Zero);
 			srcBitmap.Dispose();
             
