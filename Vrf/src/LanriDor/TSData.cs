@@ -1580,10 +1580,10 @@ namespace LanriDor {
       private void loadOutdoorUnits() {
          DataTableReader outdoorDT = dsTALVATOData.Tables["Outdoor Unit"].CreateDataReader();
          while (outdoorDT.Read()) {
-            int kubunID = (int)outdoorDT["ShitugaikiKubunID"];
+            int divisionId = (int)outdoorDT["ShitugaikiKubunID"];
             for (int i = 0; i < outdoorDivisions.Count; i++) {
                TSOutdoorDivision tsod = (TSOutdoorDivision)outdoorDivisions[i];
-               if (tsod.id == kubunID) {
+               if (tsod.id == divisionId) {
                   TSOutdoor tso = new TSOutdoor();
                   tso.division = tsod;
                   tso.model = (string)outdoorDT["Hinban"];
@@ -2223,12 +2223,12 @@ namespace LanriDor {
          DataTableReader indoorDT = dsTALVATOData.Tables["Indoor Unit"].CreateDataReader();
          while (indoorDT.Read()) {
             bool found = false;
-            int kubunID = (int)indoorDT["ShitunaikiKubunNum"];
+            int divisionId = (int)indoorDT["ShitunaikiKubunNum"];
             for (int i = 0; i < indoorGroups.Count; i++) {
                TSIndoorGroup ig = (TSIndoorGroup)indoorGroups[i];
                for (int j = 0; j < ig.divisions.Count; j++) {
                   TSIndoorDivision id = (TSIndoorDivision)ig.divisions[j];
-                  if (id.id == kubunID) {
+                  if (id.id == divisionId) {
                      TSOIndoor indoor = new TSOIndoor();
                      indoor.model = (string)indoorDT["Keishiki"];
                      indoor.division = id;
