@@ -988,15 +988,15 @@ namespace LanriDor.Components
         }
         else if (drawingObject is TSolenoid)
         {
-          TSolenoid _TSolenoid = (TSolenoid)drawingObject;
+          TSolenoid svk = (TSolenoid)drawingObject;
           if (drawingObject.parentObject != null)
           {
             TPipe parentPipe = drawingObject.parentObject;
-            if (_TSolenoid.ball_valve)
+            if (svk.ball_valve)
             {
               ((TPipeLine)parentPipe.PipeLines[parentPipe.PipeLines.Count - 1]).ball_valve = true;
             }
-            parentPipe.pipeLength = _TSolenoid.PipeLength;
+            parentPipe.pipeLength = svk.PipeLength;
           }
         }
       }
