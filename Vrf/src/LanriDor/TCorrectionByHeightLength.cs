@@ -33,7 +33,7 @@ namespace LanriDor
                 else
                 {
                     float idu_count = 0.0f;
-                    float total_idu_korrfaktor = 0.0f;
+                    float total_idu_correction = 0.0f;
                     // Small systems average the per-indoor factors; with no indoor units the
                     // result stays 100.
                     if (systemType == "Mini" || systemType == "Mini_H" || systemType == "4" || systemType == "5" || systemType == "5N")
@@ -47,14 +47,14 @@ namespace LanriDor
                                     case "4":
                                     case "5":
                                     case "5N":
-                                        total_idu_korrfaktor += getIndividualIDUHeatingCorrectionByLengthHeight5N(system.getEquivalentLengthToIDU((TIndoor)system.DrawingObjects[idu]), ((TIndoor)system.DrawingObjects[idu]).elevation);
+                                        total_idu_correction += getIndividualIDUHeatingCorrectionByLengthHeight5N(system.getEquivalentLengthToIDU((TIndoor)system.DrawingObjects[idu]), ((TIndoor)system.DrawingObjects[idu]).elevation);
                                         break;
                                     case "Mini":
                                     case "Mini_H":
                                         TIndoor indoor = (TIndoor)(system.DrawingObjects[idu]);
                                         var lengthCorrectionFactor = system.IsMiniSystemRuleForManualUpsizeSatisfied() ? _correctionCoefficientForMini : 1.0f;
                                         var equivalentLength = system.getEquivalentLengthToIDUIncludingCorrectionFactorForMini((TIndoor)system.DrawingObjects[idu], lengthCorrectionFactor);
-                                        total_idu_korrfaktor += getIndividualIDUHeatingCorrectionByLengthHeightMini(equivalentLength, indoor.elevation);
+                                        total_idu_correction += getIndividualIDUHeatingCorrectionByLengthHeightMini(equivalentLength, indoor.elevation);
                                         break;
                                     default:
                                         break;
@@ -64,7 +64,7 @@ namespace LanriDor
                             }
                         }
                         if (idu_count > 0.0f)
-                            result = total_idu_korrfaktor / idu_count;
+                            result = total_idu_correction / idu_count;
                     }
 
 
@@ -119,18 +119,18 @@ namespace LanriDor
                     if (systemType == "5N" || systemType == "5" || systemType == "4" || systemType == "Mini" || systemType == "Mini_H")  
                     {
                         float idu_count = 0.0F;
-                        float total_idu_korrfaktor = 0.0F;
+                        float total_idu_correction = 0.0F;
                         for (int idu = 0; idu < system.DrawingObjects.Count; ++idu)
                         {
                             if (system.DrawingObjects[idu] is TIndoor)
                             {
                                 var equivalenLengthToIdu = CalculateEquivalentLengthToIDUBasedOnSystemType(system, (TIndoor)system.DrawingObjects[idu]);
-                                total_idu_korrfaktor += getIndividualIDUCoolingCorrectionByLengthHeight5N(equivalenLengthToIdu, ((TIndoor)(system.DrawingObjects[idu])).elevation);
+                                total_idu_correction += getIndividualIDUCoolingCorrectionByLengthHeight5N(equivalenLengthToIdu, ((TIndoor)(system.DrawingObjects[idu])).elevation);
                                 idu_count += 1.0F;
                             }
                         }
                         if (idu_count > 0.0F)
-                            result = ((float)((total_idu_korrfaktor / idu_count)));
+                            result = ((float)((total_idu_correction / idu_count)));
                     }
 
                     if (systemType == "6" || systemType == "6H" || systemType == "6_1" || systemType == "6H_1" || systemType == "5_MF2" || systemType == "5_MF2_HighCOP")
