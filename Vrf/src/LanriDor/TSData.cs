@@ -522,46 +522,46 @@ namespace LanriDor {
       /// the result to TALVATO_cleaned.XML.
       /// </summary>
       private void cleanUp() {
-         ArrayList ids = new ArrayList();
+         ArrayList outdoorIds = new ArrayList();
          for (int i = 0; i < dsTALVATOData.Tables["Outdoor Unit"].Rows.Count; i++) {
-            DataRow dr1 = dsTALVATOData.Tables["Outdoor Unit"].Rows[i];
-            int divisionId = (int)dr1["ShitugaikiKubunID"];
+            DataRow outdoorRow = dsTALVATOData.Tables["Outdoor Unit"].Rows[i];
+            int divisionId = (int)outdoorRow["ShitugaikiKubunID"];
             bool found = false;
             for (int j = 0; j < dsTALVATOData.Tables["Outdoor Unit Division"].Rows.Count; j++) {
-               DataRow dr2 = dsTALVATOData.Tables["Outdoor Unit Division"].Rows[j];
-               if ((int)dr2["ID"] == divisionId) {
+               DataRow divisionRow = dsTALVATOData.Tables["Outdoor Unit Division"].Rows[j];
+               if ((int)divisionRow["ID"] == divisionId) {
                   found = true; break;
                }
             }
-            if (!found) { ids.Add((int)dr1["id"]); }
+            if (!found) { outdoorIds.Add((int)outdoorRow["id"]); }
          }
          // IDs are collected first and removed afterwards, because removing rows while walking the
          // same collection would shift the indexes.
-         for (int i = 0; i < ids.Count; i++) {
-            int id = (int)ids[i];
+         for (int i = 0; i < outdoorIds.Count; i++) {
+            int id = (int)outdoorIds[i];
             for (int j = 0; j < dsTALVATOData.Tables["Outdoor Unit"].Rows.Count; j++) {
                if ((int)dsTALVATOData.Tables["Outdoor Unit"].Rows[j]["ID"] == id) {
                   dsTALVATOData.Tables["Outdoor Unit"].Rows.RemoveAt(j); break;
                }
             }
          }
-         ArrayList ids1 = new ArrayList();
-         ArrayList ids2 = new ArrayList();
+         ArrayList divisionIds = new ArrayList();
+         ArrayList indoorIds = new ArrayList();
          for (int i = 0; i < dsTALVATOData.Tables["Indoor Unit Division"].Rows.Count; i++) {
-            DataRow dr1 = dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
-            if ((int)dr1["ID"] >= 66) {
-               ids1.Add((int)dr1["ID"]);
+            DataRow divisionRow = dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
+            if ((int)divisionRow["ID"] >= 66) {
+               divisionIds.Add((int)divisionRow["ID"]);
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit"].Rows.Count; j++) {
-                  DataRow dr2 = dsTALVATOData.Tables["Indoor Unit"].Rows[j];
-                  if ((int)dr2["ShitunaikiKubunNum"] == (int)dr1["ID"]) {
-                     ids2.Add((int)dr2["ID"]);
+                  DataRow indoorRow = dsTALVATOData.Tables["Indoor Unit"].Rows[j];
+                  if ((int)indoorRow["ShitunaikiKubunNum"] == (int)divisionRow["ID"]) {
+                     indoorIds.Add((int)indoorRow["ID"]);
                   }
                }
             }
          }
-         if (ids1.Count > 0) {
-            for (int i = 0; i < ids1.Count; i++) {
-               int id = (int)ids1[i];
+         if (divisionIds.Count > 0) {
+            for (int i = 0; i < divisionIds.Count; i++) {
+               int id = (int)divisionIds[i];
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit Division"].Rows.Count; j++) {
                   if ((int)dsTALVATOData.Tables["Indoor Unit Division"].Rows[j]["ID"] == id) {
                      dsTALVATOData.Tables["Indoor Unit Division"].Rows.RemoveAt(j); break;
@@ -569,9 +569,9 @@ namespace LanriDor {
                }
             }
          }
-         if (ids2.Count > 0) {
-            for (int i = 0; i < ids2.Count; i++) {
-               int id = (int)ids2[i];
+         if (indoorIds.Count > 0) {
+            for (int i = 0; i < indoorIds.Count; i++) {
+               int id = (int)indoorIds[i];
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit"].Rows.Count; j++) {
                   if ((int)dsTALVATOData.Tables["Indoor Unit"].Rows[j]["ID"] == id) {
                      dsTALVATOData.Tables["Indoor Unit"].Rows.RemoveAt(j); break;
@@ -579,22 +579,22 @@ namespace LanriDor {
                }
             }
          }
-         ids1.Clear(); ids2.Clear();
+         divisionIds.Clear(); indoorIds.Clear();
          for (int i = 0; i < dsTALVATOData.Tables["Indoor Unit Division"].Rows.Count; i++) {
-            DataRow dr1 = dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
-            if ((int)dr1["SeriesID"] != 3) {
-               ids1.Add((int)dr1["ID"]);
+            DataRow divisionRow = dsTALVATOData.Tables["Indoor Unit Division"].Rows[i];
+            if ((int)divisionRow["SeriesID"] != 3) {
+               divisionIds.Add((int)divisionRow["ID"]);
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit"].Rows.Count; j++) {
-                  DataRow dr2 = dsTALVATOData.Tables["Indoor Unit"].Rows[j];
-                  if ((int)dr2["ShitunaikiKubunNum"] == (int)dr1["ID"]) {
-                     ids2.Add((int)dr2["ID"]);
+                  DataRow indoorRow = dsTALVATOData.Tables["Indoor Unit"].Rows[j];
+                  if ((int)indoorRow["ShitunaikiKubunNum"] == (int)divisionRow["ID"]) {
+                     indoorIds.Add((int)indoorRow["ID"]);
                   }
                }
             }
          }
-         if (ids1.Count > 0) {
-            for (int i = 0; i < ids1.Count; i++) {
-               int id = (int)ids1[i];
+         if (divisionIds.Count > 0) {
+            for (int i = 0; i < divisionIds.Count; i++) {
+               int id = (int)divisionIds[i];
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit Division"].Rows.Count; j++) {
                   if ((int)dsTALVATOData.Tables["Indoor Unit Division"].Rows[j]["ID"] == id) {
                      dsTALVATOData.Tables["Indoor Unit Division"].Rows.RemoveAt(j); break;
@@ -602,9 +602,9 @@ namespace LanriDor {
                }
             }
          }
-         if (ids2.Count > 0) {
-            for (int i = 0; i < ids2.Count; i++) {
-               int id = (int)ids2[i];
+         if (indoorIds.Count > 0) {
+            for (int i = 0; i < indoorIds.Count; i++) {
+               int id = (int)indoorIds[i];
                for (int j = 0; j < dsTALVATOData.Tables["Indoor Unit"].Rows.Count; j++) {
                   if ((int)dsTALVATOData.Tables["Indoor Unit"].Rows[j]["ID"] == id) {
                      dsTALVATOData.Tables["Indoor Unit"].Rows.RemoveAt(j); break;
