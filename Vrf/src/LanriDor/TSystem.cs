@@ -1255,13 +1255,13 @@ namespace LanriDor
 			}
 			else
 			{
-				foreach (object olpObj in this.OutdoorUnits)
+				foreach (object obj in this.OutdoorUnits)
 				{
-					TOutdoor olpOutdoor = olpObj as TOutdoor;
-					if (!object.ReferenceEquals(olpOutdoor, null))
+					TOutdoor outdoor = obj as TOutdoor;
+					if (!object.ReferenceEquals(outdoor, null))
 					{
-						olpOutdoor.CorrectedCooling = 0f;
-						olpOutdoor.CorrectedHeating = 0f;
+						outdoor.CorrectedCooling = 0f;
+						outdoor.CorrectedHeating = 0f;
 					}
 				}
 			}
