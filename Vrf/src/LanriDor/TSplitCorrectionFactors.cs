@@ -55,9 +55,8 @@ namespace LanriDor
             // gives 100; below it a quadratic in outdoor wet bulb applies.
             if (designConditions.heating.outdoorWetBulb > heatingFrostThreshold)
             {
-                // This variable holds the indoor dry bulb despite its name.
-                float indoorHeatingRelativeHumidity = designConditions.heating.indoorDryBulb;
-                F15 = (85.0F + ((24.0F - indoorHeatingRelativeHumidity) * 3.75F));
+                float indoorHeatingDryBulb = designConditions.heating.indoorDryBulb;
+                F15 = (85.0F + ((24.0F - indoorHeatingDryBulb) * 3.75F));
             }
             else
             {
