@@ -2064,19 +2064,17 @@ namespace LanriDor
 			float tmpTempFactor_heating = talvatoApplication.TALVATOData.correctionFactors.correctionByTemperature.indoorHeatingByTemperature(this, mergedDesignConditions);
 			float tmpHeightLengthFactor_heating = talvatoApplication.TALVATOData.correctionFactors.correctionByHeightLength.indoorHeatingByLengthAndElevation(this, this.getEquivalentLengthToIDU(indoor), indoor.elevation);
 
-			// The variable keeps its cooling name but holds the fan-speed-scaled nominal heating
-			// from here on.
-			scaledNominalCooling = TSApplication.Instance.TALVATOData.GetHeatingWithFanSpeed(indoor, indoor.FanSpeed, this);
+			float scaledNominalHeating = TSApplication.Instance.TALVATOData.GetHeatingWithFanSpeed(indoor, indoor.FanSpeed, this);
 
 			if (Vrf.Core.SystemModelExtensions.IsAllEcoi(this))
 			{
-				indoor.correctedHeating = this.IndoorCapactityCorrectionByTempConditions(scaledNominalCooling, (tmpTempFactor_heating / 100));
+				indoor.correctedHeating = this.IndoorCapactityCorrectionByTempConditions(scaledNominalHeating, (tmpTempFactor_heating / 100));
 				tmpOutdoorHeightLengthFactorApplied = true;
 				tmpIndoorHeightLengthFactorApplied = true;
 			}
 			else if ("GHP" == systemType)
 			{
-				indoor.correctedHeating = scaledNominalCooling * tmpIORatioFactor_heating * (tmpTempFactor_heating / 100f) * (tmpHeightLengthFactor_heating / 100f);
+				indoor.correctedHeating = scaledNominalHeating * tmpIORatioFactor_heating * (tmpTempFactor_heating / 100f) * (tmpHeightLengthFactor_heating / 100f);
 				tmpOutdoorHeightLengthFactorApplied = true;
 				tmpIndoorHeightLengthFactorApplied = true;
 			}
@@ -2097,11 +2095,11 @@ namespace LanriDor
 					tmpOutdoorHeightLengthFactorApplied = !skipConfig;
 					tmpIndoorHeightLengthFactorApplied = !skipConfig;
 
-					indoor.correctedHeating = skipConfig ? scaledNominalCooling : scaledNominalCooling * (tmpTempFactor_heating / 100f) * (tmpHeightLengthFactor_heating / 100f);
+					indoor.correctedHeating = skipConfig ? scaledNominalHeating : scaledNominalHeating * (tmpTempFactor_heating / 100f) * (tmpHeightLengthFactor_heating / 100f);
 				}
 				else
 				{
-					indoor.correctedHeating = scaledNominalCooling * (tmpTempFactor_heating / 100f);
+					indoor.correctedHeating = scaledNominalHeating * (tmpTempFactor_heating / 100f);
 					tmpOutdoorHeightLengthFactorApplied = false;
 					tmpIndoorHeightLengthFactorApplied = true;
 				}
