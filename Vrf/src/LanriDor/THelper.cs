@@ -14,17 +14,17 @@ namespace LanriDor
         /// </summary>
         public static String WriteHexString(byte aobjColR, byte aobjColG, byte aobjColB)
         {
-            string Str;
-            byte[] bytes = new byte[] {aobjColR};
-            string B = ToHexString(bytes);
-            Str = B;
-            byte[] bytes1 = new byte[] {aobjColG};
-            string B1 = ToHexString(bytes1);
-            Str = Str + B1;
-            byte[] bytes2 = new byte[] { aobjColB };
-            string B2 = ToHexString(bytes2);
-            Str = Str + B2;
-            return Str;
+            string hexString;
+            byte[] redBytes = new byte[] {aobjColR};
+            string redHex = ToHexString(redBytes);
+            hexString = redHex;
+            byte[] greenBytes = new byte[] {aobjColG};
+            string greenHex = ToHexString(greenBytes);
+            hexString = hexString + greenHex;
+            byte[] blueBytes = new byte[] { aobjColB };
+            string blueHex = ToHexString(blueBytes);
+            hexString = hexString + blueHex;
+            return hexString;
         }
 
         private static string ToHexString(byte[] bytes)
