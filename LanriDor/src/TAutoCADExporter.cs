@@ -1635,7 +1635,7 @@ namespace LanriDor
             foreach (TSystemController tmpSC in project.projectControllers)
             {
                 // Type code 9 marks interface adaptors.
-                if (tmpSC.systemRef == system && tmpSC.SCtype == eSCType.INTERFACE_ADAPTOR)//9 - Interface Adaptor
+                if (tmpSC.systemRef == system && tmpSC.SCtype == eSCType.INTERFACE_ADAPTOR)
                     exportInterfaceAdaptorAutoCAD(autoCAD, tmpSC, wiring);
             }
 

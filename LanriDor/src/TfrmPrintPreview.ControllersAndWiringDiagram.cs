@@ -414,7 +414,7 @@ namespace LanriDor
                 {
                     // Interface adaptors are drawn on both the control and the power diagram;
                     // other controllers only on the control diagram.
-                    if (sc.SCtype == eSCType.INTERFACE_ADAPTOR) //Interface adaptor
+                    if (sc.SCtype == eSCType.INTERFACE_ADAPTOR)
                     {
                         printInterfaceAdaptor(sc.x, sc.y, e, 1.0f, shiftX, shiftY, diagramXSpacing, diagramYSpacing, sc, !power, CCnodeMarginX, CCnodeMarginY, system);
                     }
