@@ -50,6 +50,13 @@ namespace Tests.Pelveza
         }
 
         [Fact]
+        public void ShortAngleAcrossZeroKeepsTheRotationDirection()
+        {
+            Assert.Equal(20.0, MathUtils.GetShortAngleBetween(350.0, 10.0), 6);
+            Assert.Equal(-20.0, MathUtils.GetShortAngleBetween(10.0, 350.0), 6);
+        }
+
+        [Fact]
         public void BoundsOfPointsSpanTheExtremes()
         {
             Rectangle bounds = new[] { new Point2D(5, -2), new Point2D(-3, 4), new Point2D(1, 1) }.GetBounds();

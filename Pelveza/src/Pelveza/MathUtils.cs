@@ -166,12 +166,12 @@ namespace Vrf
     {
       // Reduces both angles into (-360, 360) and subtracts, so the raw difference lies in (-720,
       // 720). Only one wrap is applied toward the short side. Example: 350 and 10 give 10 - 350 =
-      // -340, which becomes -360 + 340 = 20.
+      // -340, which becomes -340 + 360 = 20.
       double shortAngleBetween = angle2 % 360.0 - angle1 % 360.0;
       if (shortAngleBetween > 180.0)
-        shortAngleBetween = 360.0 - shortAngleBetween;
+        shortAngleBetween -= 360.0;
       else if (shortAngleBetween < -180.0)
-        shortAngleBetween = -360.0 - shortAngleBetween;
+        shortAngleBetween += 360.0;
       return shortAngleBetween;
     }
 
