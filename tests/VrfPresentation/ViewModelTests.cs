@@ -330,6 +330,24 @@ namespace Tests.VrfPresentation
         }
 
         [Fact]
+        public void ASplitWhoseIndoorDrawingHasNoDefaultFloorGetsALevelConnector()
+        {
+            var system = new Mounting.SystemViewModel(NewSystemModel(), true) { SplitSystemType = SplitSystemType.Single };
+            new ProjectViewModel(new TProject()).AddSystem(system);
+            var floor = new FloorViewModel();
+            system.AddFloor(floor);
+            var first = system.ActiveSystemPart;
+            first.DefaultFloor = floor;
+            var second = system.CreateSystemPart();
+            first.AddViewModel(new Mounting.OutdoorViewModel(Outdoor("MU-10A")));
+            second.AddViewModel(new Mounting.IndoorViewModel(Indoor("CS-56A")));
+
+            system.CreateMountingSplitSystem(null);
+
+            Assert.Equal(0, system.CommunicationConnectors.OfType<Mounting.PipeConnectorViewModel>().Single().Elevation, 6);
+        }
+
+        [Fact]
         public void APartTurnsAboutItsAnchor()
         {
             var part = new Mounting.SystemViewModel(NewSystemModel(), true).ActiveSystemPart;

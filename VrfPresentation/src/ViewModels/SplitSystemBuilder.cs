@@ -598,11 +598,7 @@ namespace Vrf.Presentation.ViewModels
                     Mounting.PipeViewModel outdoorPipeViewModel = outdoorSystemPart.CreateCommunication<Mounting.PipeViewModel>();
                     systemViewModel.RecordConnectAction(outdoor, outdoorPipeViewModel.EndPoint1);
 
-                    // The elevations are read before the null check on the next line, so a null
-                    // default floor throws here.
-                    double indoorFloorElevation = indoorSystemPart.SystemPart().DefaultFloor.Elevation;
-                    double outdoorFloorElevation = outdoorSystemPart.SystemPart().DefaultFloor.Elevation;
-                    double connectorElevation = indoorSystemPart.SystemPart().DefaultFloor != null ? (indoorFloorElevation - outdoorFloorElevation) : 0;
+                    double connectorElevation = indoorSystemPart.SystemPart().DefaultFloor != null ? (indoorSystemPart.SystemPart().DefaultFloor.Elevation - outdoorSystemPart.SystemPart().DefaultFloor.Elevation) : 0;
                     Mounting.PipeConnectorViewModel pipeConnectorViewModel = new Mounting.PipeConnectorViewModel { Elevation = connectorElevation };
                     systemViewModel.RecordAddCommunicationConnectorAction(pipeConnectorViewModel, systemViewModel.ActiveSystemPart);            
                     systemViewModel.RecordConnectAction(pipeConnectorViewModel, outdoorPipeViewModel.EndPoint2);
