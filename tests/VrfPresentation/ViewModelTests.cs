@@ -330,6 +330,24 @@ namespace Tests.VrfPresentation
         }
 
         [Fact]
+        public void ASplitOutdoorOnTheSecondDrawingStartsFromThatDrawingsAnchor()
+        {
+            var system = new Mounting.SystemViewModel(NewSystemModel(), true) { SplitSystemType = SplitSystemType.Single };
+            new ProjectViewModel(new TProject()).AddSystem(system);
+            var second = system.CreateSystemPart();
+            second.Origin = new Point2D(100, 50);
+            var outdoor = new Mounting.OutdoorViewModel(Outdoor("MU-10A"));
+            second.AddViewModel(outdoor);
+            second.AddViewModel(new Mounting.IndoorViewModel(Indoor("CS-56A")));
+
+            system.CreateMountingSplitSystem(null);
+
+            // A single split starts 4 right and 6 up from the anchor of the outdoor unit's drawing.
+            Assert.Equal(104, outdoor.Location.X, 6);
+            Assert.Equal(56, outdoor.Location.Y, 6);
+        }
+
+        [Fact]
         public void ASplitWhoseIndoorDrawingHasNoDefaultFloorGetsALevelConnector()
         {
             var system = new Mounting.SystemViewModel(NewSystemModel(), true) { SplitSystemType = SplitSystemType.Single };

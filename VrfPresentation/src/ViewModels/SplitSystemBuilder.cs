@@ -713,7 +713,7 @@ namespace Vrf.Presentation.ViewModels
         private static void AllocateSplitUnits(this SystemViewModel systemViewModel, Point2D? startPoint)
         {
             Mounting.OutdoorViewModel outdoorViewModel = (Mounting.OutdoorViewModel)systemViewModel.GetSplitOutdoor();
-            SystemPart outdoorSystemPart = systemViewModel.SystemParts.First();
+            SystemPart outdoorSystemPart = outdoorViewModel.SystemPart;
             
             if (startPoint == null)
             {
