@@ -151,6 +151,33 @@ namespace Tests.VrfPersistence
             }
         }
 
+        [Fact]
+        public void SavedPipePointsKeepTheirPointType()
+        {
+            var project = NewProject();
+            var system = new Principle.SystemViewModel(NewSystemModel()) { SystemName = "S1" };
+            project.AddSystem(system);
+            var outdoor = new Principle.OutdoorViewModel(new OutdoorModel(new TOutdoor { Model = "MU-10A" })) { Location = new Point(0, 0) };
+            var indoor = new Principle.IndoorViewModel(Indoor("CS-56A")) { Location = new Point(0, 160) };
+            system.AddViewModel(outdoor);
+            system.AddViewModel(indoor);
+            Pipe(system, outdoor, indoor);
+
+            string path = Save(ProjectWriter.Write(project));
+            try
+            {
+                using (var file = ProjectFile.Load(path))
+                {
+                    var pipe = Assert.Single(Assert.Single(file.ProjectData.Systems).Items.OfType<PipeData>());
+                    Assert.Equal(new[] { PointType.Simple, PointType.Simple }, pipe.Points.Select(p => p.PointType).ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         static Principle.IndoorViewModel SaveAndOpenOneIndoor(IndoorModel model, Action<ProjectData> change = null)
         {
             var project = NewProject();

@@ -12,10 +12,11 @@ namespace Vrf.Persistence.Data
     {
         #region Private fields
 
-        private const ushort Version = 0;
+        private const ushort Version = 1;
         private const string VersionName = "CommunicationItemDataVersion";
         private const string LocationName = "Location";
         private const string ElevationName = "Elevation";
+        private const string PointTypeName = "PointType";
 
         #endregion
 
@@ -45,9 +46,13 @@ namespace Vrf.Persistence.Data
             {
                 var version = info.GetUInt16(VersionName);
 
-                if (version == Version)
+                if (version == 0)
                 {
                     ReadVersion0(info);
+                }
+                else if (version == Version)
+                {
+                    ReadVersion1(info);
                 }
                 else
                 {
@@ -73,6 +78,7 @@ namespace Vrf.Persistence.Data
             info.AddValue( VersionName, Version );
             info.AddValue( LocationName, Location );
             info.AddValue( ElevationName, Elevation );
+            info.AddValue( PointTypeName, PointType );
         }
         #endregion
 
@@ -82,6 +88,12 @@ namespace Vrf.Persistence.Data
         {
             Location = ( Point3D ) info.GetValue( LocationName, typeof( Point3D ) );
             Elevation = info.GetDouble( ElevationName );
+        }
+
+        private void ReadVersion1( SerializationInfo info )
+        {
+            ReadVersion0( info );
+            PointType = ( PointType ) info.GetValue( PointTypeName, typeof( PointType ) );
         }
 
         #endregion
