@@ -147,6 +147,31 @@ namespace Tests.VrfReport
             Assert.Contains("Headquarters and wareh...", pages[1]);
         }
 
+        private sealed class KeyTranslation : ITranslationProvider
+        {
+            public string Translate(string key)
+            {
+                return "[" + key + "]";
+            }
+        }
+
+        [Fact]
+        public void IndoorHeightCaptionTranslatesAsItsColumnHeading()
+        {
+            VrfLocalizationManager.TranslationProvider = new KeyTranslation();
+            try
+            {
+                var indoor = new ReportIndoor();
+                indoor.SetHeight("2.7");
+
+                Assert.Equal(CommonStrings.Instance.Height.Value, indoor.Height.Name);
+            }
+            finally
+            {
+                VrfLocalizationManager.TranslationProvider = null;
+            }
+        }
+
         [Fact]
         public void DiagramNameJoinsTheSystemPart()
         {

@@ -327,10 +327,9 @@ namespace Vrf.Report.Internals {
 		[Resource("Print_String313", "Height Resrictions")]
 		HeightResrictions,
 		/// <summary>
-		/// Print_String1123 is also the key of CorrectedCooling, so this caption and
-		/// CorrectedCooling always print the same text.
+		/// Print_String420 is also the key of Height, the heading over the indoor height column.
 		/// </summary>
-		[Resource("Print_String1123", "Indoor Height")]
+		[Resource("Print_String420", "Indoor Height")]
 		IndoorHeight,
 		[Resource("Print_String1124", "Indoor Length")]
 		IndoorLength,

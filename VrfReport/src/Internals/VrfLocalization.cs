@@ -406,7 +406,7 @@ namespace Vrf.Report.Internals
         ProjectControllerSection,
         [Resource("Print_String313", "Height Resrictions")]
         HeightResrictions,
-        [Resource("Print_String1123", "Indoor Height")]
+        [Resource("Print_String420", "Indoor Height")]
         IndoorHeight,
         [Resource("Print_String1124", "Indoor Length")]
         IndoorLength,
