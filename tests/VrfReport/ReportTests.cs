@@ -173,6 +173,23 @@ namespace Tests.VrfReport
         }
 
         [Fact]
+        public void IndoorLengthCaptionTranslatesAsItsColumnHeading()
+        {
+            VrfLocalizationManager.TranslationProvider = new KeyTranslation();
+            try
+            {
+                var indoor = new ReportIndoor();
+                indoor.SetLength("12");
+
+                Assert.Equal(CommonStrings.Instance.Length.Value, indoor.Length.Name);
+            }
+            finally
+            {
+                VrfLocalizationManager.TranslationProvider = null;
+            }
+        }
+
+        [Fact]
         public void DiagramNameJoinsTheSystemPart()
         {
             var whole = new ReportDiagram(DiagramType.PipingDiagram, (IDrawingDiagram)null, 1);

@@ -249,10 +249,6 @@ namespace Vrf.Report.Internals {
 		DescriptionTextAboutModelIndoor,
 		[Resource("Print_String1112", "Description of Indoor Units")]
 		NameDescriptionOfIndoorSection,
-		/// <summary>
-		/// Print_String1124 is also used by IndoorLength, so these two captions cannot be
-		/// translated separately.
-		/// </summary>
 		[Resource("Print_String1124", "Dimensions of unit(HxWxD)")]
 		DimensionOfUnit,
 		[Resource("Print_String1134", "Refrigerant Piping(liquid/suction)")]
@@ -331,7 +327,7 @@ namespace Vrf.Report.Internals {
 		/// </summary>
 		[Resource("Print_String420", "Indoor Height")]
 		IndoorHeight,
-		[Resource("Print_String1124", "Indoor Length")]
+		[Resource("Print_String319", "Indoor Length")]
 		IndoorLength,
 		/// <summary>
 		/// Warning and Warnings have the same fallback text but different keys.

@@ -408,7 +408,7 @@ namespace Vrf.Report.Internals
         HeightResrictions,
         [Resource("Print_String420", "Indoor Height")]
         IndoorHeight,
-        [Resource("Print_String1124", "Indoor Length")]
+        [Resource("Print_String319", "Indoor Length")]
         IndoorLength,
         /// <summary>
         /// Warning and Warnings show the same English text under different keys, so their
