@@ -107,6 +107,20 @@ public class CommonCalculationsCoreTests
     }
 
     [Fact]
+    public void TableOfOneUnitIsNotFoundForAnotherAndKeepsItsNameWhenStored()
+    {
+        var storage = Import(Lines("UNIT_NAME: U4LE1E5", "PARAMETER: OU_Heating_CorrectionByFrosting", "COMMENT: frost",
+            "NEW_TABLE", "LEVEL_1: OutdoorWB", "-7 0.9", "-1 0.8"));
+        var otherUnit = CommonCalculationsDataManager.CreateRequestData(UnitNames.SGPEW120M2G2W,
+            UnitParameterNames.OU_Heating_CorrectionByFrosting, ColumnRowNames.OutdoorWB, -4f);
+        var writer = new StringWriter();
+        new System.Xml.Serialization.XmlSerializer(typeof(List<UnitParameterInfo>)).Serialize(writer, storage);
+
+        Assert.Throws<ApplicationException>(() => CommonCalculationsDataManager.GetRequestDataFromStorage(storage, otherUnit));
+        Assert.Contains("<PUN>U4LE1E5</PUN>", writer.ToString());
+    }
+
+    [Fact]
     public void ImportReadsDecimalPointsUnderACommaDecimalCulture()
     {
         var culture = Thread.CurrentThread.CurrentCulture;

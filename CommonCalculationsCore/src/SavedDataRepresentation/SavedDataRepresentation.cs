@@ -100,11 +100,10 @@ namespace CommonCalculationsCore.SavedDataRepresentation
         SGPEW120M2G2W = 43,
 
         /// <summary>
-        /// This has the same numeric value, 43, as the member just above it. The two compare equal,
-        /// so a request for either one matches tables listing the other. Serialization writes out
-        /// only one of the two names.
+        /// Numbered after the highest member, as 43 belongs to the member just above it. Stored
+        /// tables name the unit, so the number is not read back from them.
         /// </summary>
-        U4LE1E5 = 43,
+        U4LE1E5 = 65,
         U4LE1E8 = 44,
         U5LE1E5 = 45,
         U5LE1E8 = 46,
