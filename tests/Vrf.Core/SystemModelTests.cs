@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using LanriDor;
+using LanriDor.Classes;
 using Vrf.Actions;
 using Vrf.Core;
 using Vrf.Core.Actions;
@@ -191,6 +193,23 @@ namespace Tests.VrfCore
             ((IDirectedConnection<PipeModel, VrfItemModel>)outdoorPipe.EndPointConnection).PushIndoor();
 
             Assert.Same(outdoorPipe, valve.GetOutgoingPipe());
+        }
+
+        [Fact]
+        public void ReleasingOneSystemsAhuCalculatorLeavesAnotherSystemsSizeChoiceSingle()
+        {
+            const BindingFlags members = BindingFlags.Instance | BindingFlags.NonPublic;
+            Func<SystemModel, object> ahuOf = system => typeof(AhuCalculations).GetProperty("AhuForVrf", members)
+                .GetValue(typeof(SystemModel).GetProperty("AhuCalculations", members).GetValue(system));
+            object kept = ahuOf(NewSystem());
+            ((IDisposable)ahuOf(NewSystem())).Dispose();
+
+            // As AhuCalculations sizes a system of 20 HP after one of 10 HP: choosing 20 HP clears 10 HP.
+            PropertyInfo hp10 = kept.GetType().GetProperty("SystemCapacity10HP", members);
+            PropertyInfo hp20 = kept.GetType().GetProperty("SystemCapacity20HP", members);
+            hp10.SetValue(kept, true);
+            hp20.SetValue(kept, true);
+            Assert.False((bool)hp10.GetValue(kept));
         }
     }
 }

@@ -43,9 +43,10 @@ namespace Vrf.Core
 
         /// <summary>
         /// One form is created for the whole type and shared by every instance, so all instances
-        /// read and write the same controls and results.
+        /// read and write the same controls and results. Disposing an instance releases it and puts
+        /// a new one in its place for the others.
         /// </summary>
-        private static readonly Form1 _instance;
+        private static Form1 _instance;
 
         static AhuForVrf()
         {
@@ -375,6 +376,7 @@ namespace Vrf.Core
             if (disposing)
             {
                 _instance.Dispose();
+                _instance = new Form1();
             }
         }
 
