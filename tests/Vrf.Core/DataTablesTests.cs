@@ -65,5 +65,13 @@ namespace Tests.VrfCore
             Assert.True(float.IsNaN(DataTablesStorage.GetSensibleHeatCapacity(names, 21, 25, 20)));
             Assert.True(float.IsNaN(DataTablesStorage.GetSensibleHeatCapacity(names, 21, 25, 19.5f)));
         }
+
+        [Fact]
+        public void SensibleCapacityFallsAsTheWetBulbRises()
+        {
+            // Indoor 27: 15.8 at wet bulb 15, so wet bulb 14 reads above it, 16.1.
+            var names = new[] { "U-200PE1E8", "S-200PE1E8" };
+            Assert.Equal(16.1f, DataTablesStorage.GetSensibleHeatCapacity(names, 27, 25, 14), 3);
+        }
     }
 }
