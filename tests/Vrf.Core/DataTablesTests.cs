@@ -67,6 +67,14 @@ namespace Tests.VrfCore
         }
 
         [Fact]
+        public void SensibleCapacityReadsAlikeAtOutdoor25And30()
+        {
+            // Indoor 23, wet bulb 19 with three S-36PN1E5: 7.4 at outdoor 25 and 30, as in every row.
+            var names = new[] { "U-100PE1E5-8", "S-36PN1E5", "S-36PN1E5", "S-36PN1E5" };
+            Assert.Equal(7.4f, DataTablesStorage.GetSensibleHeatCapacity(names, 23, 30, 19), 3);
+        }
+
+        [Fact]
         public void SensibleCapacityFallsAsTheWetBulbRises()
         {
             // Indoor 27: 15.8 at wet bulb 15, so wet bulb 14 reads above it, 16.1.

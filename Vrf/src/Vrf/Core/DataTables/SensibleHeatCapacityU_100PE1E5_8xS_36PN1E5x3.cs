@@ -35,7 +35,7 @@ internal class SensibleHeatCapacityU_100PE1E5_8xS_36PN1E5x3 : TableBase
 			{
 				19,
 				7.4f,
-				7.2f,
+				7.4f,
 				7.1f,
 				6.9f,
 				5.7f,
