@@ -66,8 +66,8 @@ namespace LanriDor
         /// <summary>
         /// Returns the header with the lowest maxCapacity that matches the requested three-way
         /// flag, is marked TALVATOPart, allows the L1 length (maxPipeLength -1 means no limit) and
-        /// fits the connection count, either alone or used in pairs. When no header fits it returns
-        /// null with usePaired false. The capacity argument takes no part in the choice.
+        /// fits the connection count and the capacity, either alone (maxCapacity) or used in pairs
+        /// (maxCapacityInPairs). When no header fits it returns null with usePaired false.
         /// </summary>
         private static TSHeader SelectHeader(TSData talvatoData, bool threeWay, float L1Length, int connections, float capacity, out bool usePaired)
         {
@@ -82,7 +82,7 @@ namespace LanriDor
                 {
                     if ((tmpHeader.maxPipeLength == -1 || tmpHeader.maxPipeLength >= L1Length))
                     {
-                        if (tmpHeader.connections >= connections)
+                        if (tmpHeader.connections >= connections && tmpHeader.maxCapacity >= capacity)
                         {
                             if (result==null )//Just take it
                             {
@@ -98,7 +98,7 @@ namespace LanriDor
                         // A pairable header is also tried even when it fits alone. With an equal
                         // maxCapacity the earlier single match is kept, because only a strictly
                         // lower capacity replaces the result.
-                        if (tmpHeader.canUseInPairs && (tmpHeader.connections * 2 >= connections))//we would take as many connections as possible, splitting both ways
+                        if (tmpHeader.canUseInPairs && (tmpHeader.connections * 2 >= connections) && tmpHeader.maxCapacityInPairs >= capacity)//we would take as many connections as possible, splitting both ways
                         {
                             if (result == null)//Just take it
                             {

@@ -286,6 +286,30 @@ public class CatalogueTests
         Assert.Equal("HD-4", branch.headerModel);
     }
 
+    // One HD-4 carries 22.4 kW, two 40, one HD-8 45: 4 x CS-71A (28.4 kW) take an HD-8, 6 x CS-56A
+    // (33.6 kW) a pair of HD-4, and 7 x CS-71A (49.7 kW) no header.
+    [Fact]
+    public void AHeaderIsChosenOnlyIfItCarriesTheLoadBelowIt()
+    {
+        Assert.Equal("HD-8", ConvertedHeader("CS-71A", 4).headerModel);
+        Assert.Equal("HD-4", ConvertedHeader("CS-56A", 6).headerModel);
+        TBranchImageLocation branch = ConvertedHeader("CS-71A", 7);
+        Assert.False(branch.isHeader);
+        Assert.Equal("", branch.headerModel);
+    }
+
+    static TBranchImageLocation ConvertedHeader(string indoorModel, int count)
+    {
+        TPipe mainPipe;
+        TBranchImageLocation branch;
+        TPipe[] indoorPipes;
+        TSystem system = PipedSystem(out mainPipe, out branch, out indoorPipes, models: Enumerable.Repeat(indoorModel, count).ToArray());
+        branch.isHeader = true;
+        mainPipe.headerNumPipes = count;
+        THeaderOps.ConvertHeaders(App.TALVATOData, system);
+        return branch;
+    }
+
     [Fact]
     public void AnIndoorTooHighAboveTheOutdoorFailsItsRestriction()
     {

@@ -70,10 +70,12 @@ namespace LanriDor
             }
         }
         /// <summary>
-        /// Among headers that match the three-way type, are flagged TALVATOPart and meet the length
-        /// limit, this returns the one with the smallest maxCapacity. The capacity argument is not
-        /// compared here. When two headers tie on maxCapacity, the one earlier in the list is kept.
-        /// It returns null if nothing qualifies.
+        /// Among headers that match the three-way type, are flagged TALVATOPart, meet the length
+        /// limit and carry the capacity, this returns the one with the smallest maxCapacity. A
+        /// header that takes the connections alone is held to maxCapacity, since HeaderModel marks
+        /// a header paired only past five pipes; one that needs a pair, to maxCapacityInPairs.
+        /// When two headers tie on maxCapacity, the one earlier in the list is kept. It returns
+        /// null if nothing qualifies.
         /// </summary>
         private static TSHeader SelectHeader(TSData talvatoData, bool threeWay, float L1Length, int connections, float capacity, out bool usePaired)
         {
@@ -90,7 +92,7 @@ namespace LanriDor
                     if ((currHeader.maxPipeLength == -1) || (currHeader.maxPipeLength >= L1Length))
                     {
                         //To select a header w/o pairing the number of connections required from the parent must be supported
-                        if (currHeader.connections >= connections)
+                        if ((currHeader.connections >= connections) && (currHeader.maxCapacity >= capacity))
                         {
                             if (selectedHeader == null)
                             {
@@ -106,7 +108,8 @@ namespace LanriDor
                         //Otherwise, to select a header with pairing, the number of connections from the parent must be double the connections of the header
                         //being tested.
                         //NOTE: Only TWO headers can be paired.  BubOps doesn't currently have three paired
-                        if (currHeader.canUseInPairs && ((currHeader.connections * 2) >= connections))
+                        if (currHeader.canUseInPairs && ((currHeader.connections * 2) >= connections)
+                            && ((currHeader.connections >= connections ? currHeader.maxCapacity : currHeader.maxCapacityInPairs) >= capacity))
                         {
                             if (selectedHeader == null)
                             {
