@@ -350,6 +350,18 @@ public class CatalogueTests
         Assert.Equal("BRO-68", data.getBranchModelFromID(data.getBranch(30, 1, true, false, false)));
     }
 
+    // Two type-11 kits, limits 22.4 and 68 (upsized 18 and 56): a load above both upsize limits gets the larger kit.
+    [Fact]
+    public void AnUpsizedBranchTooLoadedForEveryKitTakesTheLargest()
+    {
+        const string kit = "<Branch><ID>{0}</ID><TypeID>11</TypeID><ThreeWayFlg>false</ThreeWayFlg><Nouryoku>{1}</Nouryoku>"
+            + "<Nouryoku_M3Way_Upsize>{2}</Nouryoku_M3Way_Upsize><Hinban>{3}</Hinban><TranslationString>301</TranslationString>"
+            + "<ShitunaigaiKubun>0</ShitunaigaiKubun><TripleFlg>false</TripleFlg></Branch>";
+        TSData data = Load(d => d.Insert(d.IndexOf("<HeaderDivision>"), string.Format(kit, 91, "22.4", "18.0", "BRM-22") + string.Format(kit, 92, "68.0", "56.0", "BRM-68"))).TALVATOData;
+        Assert.Equal("BRM-68", data.getBranchModelFromID(data.getBranch(30, 11, false, false, true)));
+        Assert.Equal("BRM-68", data.getBranchModelFromID(data.getBranch(60, 11, false, false, true)));
+    }
+
     [Fact]
     public void SolenoidKitsFollowTheirVersionAndAnUnknownKitFails()
     {

@@ -986,6 +986,9 @@ namespace LanriDor {
                      branchID = branches[i].ID;
                      threshold = branches[i].lessThanKW_M3Way_Upsize;
                   }
+                  if (biggestBranch.lessThanKW_M3Way_Upsize < branches[i].lessThanKW_M3Way_Upsize) {
+                     biggestBranch = branches[i];
+                  }
                } else {
                   if (downstreamKW <= branches[i].lessThanKW) {
                      if (branchID == -1 || branches[i].lessThanKW < threshold) {
@@ -993,8 +996,7 @@ namespace LanriDor {
                         threshold = branches[i].lessThanKW;
                      }
                   }
-                  // The largest normal-limit kit is tracked as a fallback; it is only gathered on
-                  // the normal path.
+                  // The largest kit is tracked as a fallback, on each path by that path's limit.
                   if (biggestBranch.lessThanKW < branches[i].lessThanKW) {
                      biggestBranch = branches[i];
                   }
