@@ -68,8 +68,8 @@ namespace LanriDor.Persistence
                     if (breakLength.HasValue && !(MathUtils.Equals(breakLength.Value, 0)))
                     {
                         _blocksExporter.ExportAttribute(blockTextPoint, breakSegmentTextPoint, layer, "VALUE", breakLength.Value.ToString("N2", _dxfFormatProvider));
-                        _dxfComposer.AddItem(breakSegmentTextPoint);
                     }
+                    _dxfComposer.AddItem(breakSegmentTextPoint);
                 }
             }
         }

@@ -172,6 +172,44 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AMountingPlanExportsTheSymbolOfEachBreakEndEvenWithoutABreakLength()
+        {
+            var project = CreateProject();
+            var system = new MountingSystem(new SystemModel(new TSystem()), true);
+            project.AddSystem(system);
+            var part = system.SystemParts[0];
+            var pipe = new Vrf.Presentation.ViewModels.Mounting.PipeViewModel();
+            pipe.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(0, 0)));
+            pipe.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.BreakPointViewModel(system,
+                new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(4, 0)),
+                new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(8, 0))));
+            pipe.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(12, 0)));
+            part.AddViewModel(pipe);
+
+            var output = new MemoryStream();
+            using (var template = Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf"))
+            {
+                var document = DxfDocument.Load(template, null, null);
+                using (var writer = new DxfAsciiWriter(output, new UTF8Encoding(false, true)))
+                using (var reader = DxfReader.Create(Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf")))
+                using (var composer = new DxfComposer(reader, writer, document.GetAvailableHandle))
+                {
+                    new MountingDxfExporter(composer, part, document).Export();
+                }
+            }
+
+            var lines = Encoding.UTF8.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            string entity = null;
+            int breakInserts = 0;
+            for (int i = 0; i + 1 < lines.Count; i += 2)
+                if (lines[i] == "0")
+                    entity = lines[i + 1];
+                else if (entity == "INSERT" && lines[i] == "2" && lines[i + 1] == "Break segment point (Pipes)")
+                    breakInserts++;
+            Assert.Equal(2, breakInserts);
+        }
+
+        [Fact]
         public void APrincipleSystemExportsItsPipingDiagramWithAnInsertOfEachUnitsSymbol()
         {
             var lines = InProgramFolder(ExportPipingDiagram);
