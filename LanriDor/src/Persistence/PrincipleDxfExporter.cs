@@ -646,8 +646,8 @@ namespace LanriDor.Persistence
                 this._dxfComposer.AddEntity(this.CreateText(UnitsTextLayer, controlArea, location.Subtract(0, 2), DxfColor.ByLayer, horizontalAlignment: HorizontalAlignment.Left, globalScale: 0.3));
             }
 
-            // topText and bottomText are filled in pairs per controller; bottomText only gets an
-            // entry when a wired controller is found, so the two lists can differ in length.
+            // topText and bottomText are filled in pairs per controller; bottomText gets an empty
+            // entry when no wired controller is found, so the two lists stay the same length.
             var topText = new List<string>();
             var bottomText = new List<string>();
             if (indoor.ViewModel.MainController > 0)
@@ -659,6 +659,10 @@ namespace LanriDor.Persistence
                 if (!controller.Equals(default(TSystem.TRemoteGroup)))
                 {
                     bottomText.Add(controller.model);
+                }
+                else
+                {
+                    bottomText.Add(string.Empty);
                 }
             }
 
@@ -672,12 +676,15 @@ namespace LanriDor.Persistence
                 {
                     bottomText.Add(controller.model);
                 }
+                else
+                {
+                    bottomText.Add(string.Empty);
+                }
             }
 
             var title = (Point2D)indoor.ViewModel.Location.Subtract(0, 18);
             // One controller gets a boxed label of 8x8 units; two get a 16-unit box split down the
-            // middle. When bottomText has fewer entries than topText, indexing bottomText throws
-            // ArgumentOutOfRangeException.
+            // middle.
             if (topText.Count == 1)
             {
                 this._dxfComposer.AddEntity(this.CreateText(UnitsTextLayer, topText[0], title, DxfColor.ByLayer, horizontalAlignment: HorizontalAlignment.Center, globalScale: 1.1));

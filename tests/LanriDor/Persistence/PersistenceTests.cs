@@ -272,6 +272,27 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AWiringDiagramLabelsAnIndoorsControllerThatHasNoWiredModel()
+        {
+            Assert.Contains("H", InProgramFolder(ExportWiringDiagramWithAHotelController));
+        }
+
+        /// <summary>Exports the wiring diagram of the project whose indoor has the toolbox's hotel controller as its main controller, and gives back its lines.</summary>
+        private static void ExportWiringDiagramWithAHotelController()
+        {
+            var project = CreateProject();
+            project.Systems.Single().IndoorViewModels.Single().Model.LegacyModel.mainController = 14;
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            using (new TfrmMain(new string[0]))
+                new ExportHelper(project, project.Systems.ToList(), new ExportOptions { ExportWiring = true }).Export(folder, false);
+
+            var text = Encoding.UTF8.GetString(File.ReadAllBytes(Directory.GetFiles(folder, "*.dxf", SearchOption.AllDirectories).Single()));
+            Directory.Delete(folder, true);
+            System.AppDomain.CurrentDomain.SetData("result", text.Split('\n').Select(line => line.Trim(' ', '\r')).ToArray());
+        }
+
+        [Fact]
         public void TheExportTesterWritesThePlanOntoEachDxfOfAFolderTreeAndGivesThePartItsOwnPlanBack()
         {
             var project = CreateProject();
