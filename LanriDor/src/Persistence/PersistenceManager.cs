@@ -121,9 +121,12 @@ namespace LanriDor.Persistence
                     try
                     {
                         // Saving stays true only while the file is written; finally clears it even
-                        // when the write throws.
+                        // when the write throws. The project takes the new name and is marked
+                        // unchanged only when the write succeeds.
                         TfrmMain.Current.AutoSaveManager.Saving = true;
                         SaveLoadHelper.SaveProjectToFile(filename, project);
+                        project.FileName = filename;
+                        project.Model.projectChanged = false;
                     }
                     catch (IOException ioe)
                     {
@@ -133,12 +136,6 @@ namespace LanriDor.Persistence
                     {
                         TfrmMain.Current.AutoSaveManager.Saving = false;
                     }
-
-                    // These lines run even after an IOException has been handled, so the project
-                    // takes the new name and is marked unchanged although the write may have
-                    // failed.
-                    project.FileName = filename;
-                    project.Model.projectChanged = false;
                 }
             }
         }

@@ -293,6 +293,53 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void ASaveAsThatCannotWriteItsFileLeavesTheProjectUnsavedUnderItsOldName()
+        {
+            Assert.Equal(new[] { "", "True" }, InProgramFolder(SaveAsOntoAFileHeldOpen));
+        }
+
+        /// <summary>Saves a changed project as a file that another program holds open, answering the save file dialog and the messages as the user does, and gives back the project's file name and changed state.</summary>
+        private static void SaveAsOntoAFileHeldOpen()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "lanridor-held-open.pva");
+            File.WriteAllText(file, "held");
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            ProjectViewModel project;
+            using (var main = new TfrmMain(new string[0]))
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                // The project of CreateProject on the catalogue the main window reads beside itself.
+                var legacy = new TProject { ProjectName = "Office" };
+                var system = new TSystem();
+                system.OutdoorUnits.Add(new TOutdoor { Model = "MU-10A" });
+                system.DrawingObjects.Add(new TIndoor { IndoorDataObject = main.TALVATOApplication.TALVATOData.getIndoorDataObjectByModel("CS-71A") });
+                legacy.AddSystem(system);
+                project = legacy.ToAdvanced();
+                System.EventHandler user = (s, e) =>
+                {
+                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible && f.Modal).ToList())
+                        if (form.GetType().Name == "DialogForm")
+                        {
+                            // Mono's save file dialog: its second combo box is the file name.
+                            form.Controls.Cast<System.Windows.Forms.Control>().Where(c => c.GetType() == typeof(System.Windows.Forms.ComboBox)).ElementAt(1).Text = file;
+                            form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text == "Save").PerformClick();
+                        }
+                        else if (form.GetType().Name == "MessageBoxForm")
+                            form.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "OK").PerformClick();
+                        else
+                            form.Close();
+                };
+                System.Windows.Forms.Application.Idle += user;
+                main.Show();
+                main.ChangeCurrentProject(project);
+                project.ProjectChanged = true;
+                FileDialogs.InAFolderWithoutPictures(() => PersistenceManager.SaveProjectAs(project));
+                System.Windows.Forms.Application.Idle -= user;
+            }
+            System.AppDomain.CurrentDomain.SetData("result", new[] { project.FileName ?? "", project.ProjectChanged.ToString() });
+        }
+
+        [Fact]
         public void TheExportTesterWritesThePlanOntoEachDxfOfAFolderTreeAndGivesThePartItsOwnPlanBack()
         {
             var project = CreateProject();
