@@ -233,9 +233,10 @@ namespace LanriDor.Persistence
                 if (fchProject != null)
                 {
                     TfrmMain.Current.ChangeCurrentProject(fchProject);
-                    // The current project's FileName is set to the opened path even for .spw
-                    // files, overwriting the empty name assigned just above.
-                    CurrentProject.FileName = filename;
+                    // A .spw project keeps the empty name assigned above, so its first save asks
+                    // for a .pva name instead of writing over the .spw file.
+                    if (extension == PvaFileExtension)
+                        CurrentProject.FileName = filename;
                     TLog.WriteMRULine(filename);
                     result = true;
                 }

@@ -340,6 +340,36 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AnOpenedSpwProjectHasNoFileNameSoItsSaveAsksForAPvaFile()
+        {
+            Assert.Equal(new[] { "Older Office", "" }, InProgramFolder(OpenAnSpwProject));
+        }
+
+        /// <summary>Opens an older .spw project file (its tables with one project and no system) as the main window's File > Open does, and gives back the project's name and file name.</summary>
+        private static void OpenAnSpwProject()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "lanridor-older.spw");
+            var data = new System.Data.DataSet("DATAProject");
+            data.Tables.Add("FileInfo").Columns.Add("Version");
+            data.Tables["FileInfo"].Rows.Add("1");
+            data.Tables.Add("ControllersTreeView").Columns.Add("Value");
+            var projectTable = data.Tables.Add("Project");
+            projectTable.Columns.Add("ProjectName");
+            projectTable.Columns.Add("Designer");
+            projectTable.Rows.Add("Older Office", "B. Drafter");
+            data.Tables.Add("System").Columns.Add("SystemName");
+            data.Tables.Add("ProjectControllers").Columns.Add("x", typeof(int));
+            data.Tables.Add("ProjectcontrolWires").Columns.Add("startx", typeof(float));
+            data.WriteXml(file, System.Data.XmlWriteMode.WriteSchema);
+            CompanyRelatedConstants.Constants = new CompanySpecificValues();
+            using (var main = new TfrmMain(new string[0]))
+            {
+                main.OpenSystemForms(file);
+                System.AppDomain.CurrentDomain.SetData("result", new[] { main.CurrentProject.ProjectName, main.CurrentProject.FileName });
+            }
+        }
+
+        [Fact]
         public void TheExportTesterWritesThePlanOntoEachDxfOfAFolderTreeAndGivesThePartItsOwnPlanBack()
         {
             var project = CreateProject();
