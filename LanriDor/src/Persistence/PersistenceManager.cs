@@ -132,6 +132,10 @@ namespace LanriDor.Persistence
                     {
                         TSApplication.IOExceptionHandler(ioe);
                     }
+                    catch (UnauthorizedAccessException uae)
+                    {
+                        TSApplication.IOExceptionHandler(new IOException(uae.Message, uae));
+                    }
                     finally
                     {
                         TfrmMain.Current.AutoSaveManager.Saving = false;
@@ -156,6 +160,10 @@ namespace LanriDor.Persistence
             catch (IOException ioe)
             {
                 TSApplication.IOExceptionHandler(ioe);
+            }
+            catch (UnauthorizedAccessException uae)
+            {
+                TSApplication.IOExceptionHandler(new IOException(uae.Message, uae));
             }
             finally
             {

@@ -298,15 +298,33 @@ namespace Tests.LanriDor.Persistence
             Assert.Equal(new[] { "", "True" }, InProgramFolder(SaveAsOntoAFileHeldOpen));
         }
 
-        /// <summary>Saves a changed project as a file that another program holds open, answering the save file dialog and the messages as the user does, and gives back the project's file name and changed state.</summary>
+        [Fact]
+        public void ASaveAsIntoAFolderWithoutWriteAccessIsReportedAndLeavesTheProjectUnsaved()
+        {
+            Assert.Equal(new[] { "", "True" }, InProgramFolder(SaveAsIntoAFolderWithoutWriteAccess));
+        }
+
+        /// <summary>Saves a changed project as a file that another program holds open, and gives back the project's file name and changed state.</summary>
         private static void SaveAsOntoAFileHeldOpen()
         {
             string file = Path.Combine(Path.GetTempPath(), "lanridor-held-open.pva");
             File.WriteAllText(file, "held");
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                SaveChangedProjectAs(file);
+        }
+
+        /// <summary>Saves a changed project as a file in a folder that no one may write to, and gives back the project's file name and changed state.</summary>
+        private static void SaveAsIntoAFolderWithoutWriteAccess()
+        {
+            SaveChangedProjectAs("/sys/lanridor-no-access.pva");
+        }
+
+        /// <summary>Saves a changed project as the file, answering the save file dialog and the messages as the user does, and gives back the project's file name and changed state.</summary>
+        private static void SaveChangedProjectAs(string file)
+        {
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             ProjectViewModel project;
             using (var main = new TfrmMain(new string[0]))
-            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
                 // The project of CreateProject on the catalogue the main window reads beside itself.
                 var legacy = new TProject { ProjectName = "Office" };
