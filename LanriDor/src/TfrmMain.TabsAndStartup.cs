@@ -390,10 +390,17 @@ namespace LanriDor
               PersistenceManager.SaveProject(project.fileName, this.CurrentProject);
             else
               PersistenceManager.SaveProjectAs(this.CurrentProject);
+            // A save that failed or was cancelled leaves the project changed, and the window then
+            // stays open as on Cancel.
+            if (project.projectChanged)
+            {
+              e.Cancel = true;
+              return;
+            }
             break;
           case DialogResult.No:
-            // Choosing No closes without saving. Yes saves and also lets the close go on; when the
-            // project has no file name, the save-as path is used.
+            // Choosing No closes without saving. Yes saves and lets the close go on once the save
+            // has gone through; when the project has no file name, the save-as path is used.
             e.Cancel = false;
             break;
           case DialogResult.Cancel:

@@ -299,6 +299,21 @@ namespace Tests.LanriDor.Persistence
         }
 
         [Fact]
+        public void AWindowClosedWithYesWhileItsSaveAsFailsStaysOpenWithTheWork()
+        {
+            Assert.Equal(new[] { "", "True", "True" }, InProgramFolder(CloseTheWindowWhileItsSaveAsFails));
+        }
+
+        /// <summary>Closes the main window, answering Yes to saving the changed project as a file that another program holds open, and gives back the project's file name, changed state and whether the window is still open.</summary>
+        private static void CloseTheWindowWhileItsSaveAsFails()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "lanridor-held-open.pva");
+            File.WriteAllText(file, "held");
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                SaveChangedProjectAs(file, true);
+        }
+
+        [Fact]
         public void ASaveAsIntoAFolderWithoutWriteAccessIsReportedAndLeavesTheProjectUnsaved()
         {
             Assert.Equal(new[] { "", "True" }, InProgramFolder(SaveAsIntoAFolderWithoutWriteAccess));
@@ -320,10 +335,11 @@ namespace Tests.LanriDor.Persistence
         }
 
         /// <summary>Saves a changed project as the file, answering the save file dialog and the messages as the user does, and gives back the project's file name and changed state.</summary>
-        private static void SaveChangedProjectAs(string file)
+        private static void SaveChangedProjectAs(string file, bool byClosingTheWindow = false)
         {
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             ProjectViewModel project;
+            var windowState = new string[0];
             using (var main = new TfrmMain(new string[0]))
             {
                 // The project of CreateProject on the catalogue the main window reads beside itself.
@@ -343,7 +359,7 @@ namespace Tests.LanriDor.Persistence
                             form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text == "Save").PerformClick();
                         }
                         else if (form.GetType().Name == "MessageBoxForm")
-                            form.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "OK").PerformClick();
+                            form.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "OK" || b.Text == "Yes").PerformClick();
                         else
                             form.Close();
                 };
@@ -351,10 +367,16 @@ namespace Tests.LanriDor.Persistence
                 main.Show();
                 main.ChangeCurrentProject(project);
                 project.ProjectChanged = true;
-                FileDialogs.InAFolderWithoutPictures(() => PersistenceManager.SaveProjectAs(project));
+                if (byClosingTheWindow)
+                {
+                    FileDialogs.InAFolderWithoutPictures(main.Close);
+                    windowState = new[] { main.Visible.ToString() };
+                }
+                else
+                    FileDialogs.InAFolderWithoutPictures(() => PersistenceManager.SaveProjectAs(project));
                 System.Windows.Forms.Application.Idle -= user;
             }
-            System.AppDomain.CurrentDomain.SetData("result", new[] { project.FileName ?? "", project.ProjectChanged.ToString() });
+            System.AppDomain.CurrentDomain.SetData("result", new[] { project.FileName ?? "", project.ProjectChanged.ToString() }.Concat(windowState).ToArray());
         }
 
         [Fact]
