@@ -48,7 +48,7 @@ namespace LanriDor
 
         #region Utility Methods
 
-        // Comparing (numeric or alpha)
+        // Comparing (numeric, date or alpha)
         private int Compare(object x, object y)
         {
             int compareResult = -1;
@@ -57,11 +57,15 @@ namespace LanriDor
             xText = ((ListViewItem)x).SubItems[col].Text;
             yText = ((ListViewItem)y).SubItems[col].Text;
 
-            // Numeric mode throws if a cell's text does not parse as a number. Date is handled the
-            // same as Alpha.
+            // Numeric mode throws if a cell's text does not parse as a number, and Date mode if it
+            // does not parse as a date.
             if (fieldType == FieldType.Numeric) 
             {
                 compareResult = Convert.ToDouble(xText).CompareTo(Convert.ToDouble(yText));
+            }
+            else if (fieldType == FieldType.Date)
+            {
+                compareResult = Convert.ToDateTime(xText).CompareTo(Convert.ToDateTime(yText));
             }
             else
             {

@@ -45,5 +45,17 @@ namespace Tests.LanriDor.Root
             Assert.Equal(Color.FromArgb(213, 239, 252), lv.Items[2].BackColor);
             Assert.Equal(Color.White, lv.Items[1].BackColor);
         }
+
+        [Fact]
+        public void TheListViewSorterComparesDatesAsDates()
+        {
+            var lv = new ListView();
+            foreach (var text in new[] { "9 January 2020", "10 March 2021", "2 December 2019" })
+                lv.Items.Add(new ListViewItem(new[] { "x", text }));
+
+            new TListViewSorter(1, SortOrder.Ascending, TListViewSorter.FieldType.Date, false).sort(lv);
+
+            Assert.Equal(new[] { "2 December 2019", "9 January 2020", "10 March 2021" }, new[] { lv.Items[0].SubItems[1].Text, lv.Items[1].SubItems[1].Text, lv.Items[2].SubItems[1].Text });
+        }
     }
 }
