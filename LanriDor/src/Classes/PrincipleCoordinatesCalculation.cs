@@ -470,11 +470,9 @@ namespace LanriDor.Classes
                                     CalculateLastBranch(itemModel, direction, systemModel, communications);
                                 }
 
-                                if (nextItemModel is PipeBranchViewModel || nextItemModel is WireBranchViewModel)
-                                {
-                                    CalculateUnits<T, TUnit>(nextItemModel, direction, systemModel, activeSchema);
-                                }
-                                else if (nextItemModel is UnitViewModel || nextItemModel is InterfaceAdaptorViewModel)
+                                // A next branch is laid out once, by the call below, so its
+                                // elbow and recorded points are not added twice.
+                                if (nextItemModel is UnitViewModel || nextItemModel is InterfaceAdaptorViewModel)
                                 {
                                     CalculateUnitWithWire<T>(nextItemModel, direction, nextItemModel.Location);
                                 }

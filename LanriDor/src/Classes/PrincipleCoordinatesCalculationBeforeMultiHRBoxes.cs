@@ -304,9 +304,8 @@ namespace LanriDor.Classes {
                             if (UnitsCount<T>(itemModel, direction) == 2 && activeSchema == ActiveSchema.Piping) {
                                 CalculateLastBranch(itemModel, direction, systemModel, communications);
                             }
-                            if (item is PipeBranchViewModel || item is WireBranchViewModel) {
-                                CalculateUnits<T, TUnit>(item, direction, systemModel, activeSchema);
-                            } else if (item is UnitViewModel || item is InterfaceAdaptorViewModel) {
+                            // A next branch is laid out once, by the call after this block.
+                            if (item is UnitViewModel || item is InterfaceAdaptorViewModel) {
                                 CalculateUnitWithWire<T>(item, direction, item.Location);
                             }
                         } else {
