@@ -513,24 +513,23 @@ namespace LanriDor.Classes
         {
             foreach (TPipeLine currentPipeLine in pipeLinesCollectionToAdd)
             {
-                ProcessPipeLineTerminalPoint(overallConcetration, currentPipeLine, currentPipeLine.PipeStart);
-                ProcessPipeLineTerminalPoint(overallConcetration, currentPipeLine, currentPipeLine.PipeEnd);
+                ProcessPipeLineTerminalPoint(overallConcetration, currentPipeLine, ref currentPipeLine.PipeStart);
+                ProcessPipeLineTerminalPoint(overallConcetration, currentPipeLine, ref currentPipeLine.PipeEnd);
             }
         }
 
         private static void ProcessPipeLineTerminalPoint(Dictionary<PointF, List<TPipeLine>> overallConcetration,
-            TPipeLine inputPipeLine, PointF inputPipeLineTerminalPoint)
+            TPipeLine inputPipeLine, ref PointF inputPipeLineTerminalPoint)
         {
             if (IsPointUnderOutdoor(inputPipeLineTerminalPoint))
             {
                 // A terminal point whose fractional part is x.5 and y.6 is shifted down by 0.1
                 // before use as a key, so for example (3.5, 2.6) is grouped at (3.5, 2.5) with the
                 // other line ends there; PointF keys match only on exact equality.
+                // The point is the line's own end, so the shift moves that end of the line itself
+                // and no other, and the system lines handled here must be the copies made by
+                // CopyPipeLinesCollection.
                 inputPipeLineTerminalPoint.Y = inputPipeLineTerminalPoint.Y - 0.1f;
-                // This shifts the line's PipeStart even when the point being processed is PipeEnd,
-                // and it mutates the line itself, so the system lines handled here must be the
-                // copies made by CopyPipeLinesCollection.
-                inputPipeLine.PipeStart.Y = inputPipeLine.PipeStart.Y - 0.1f;
             }
 
             if (!overallConcetration.ContainsKey(inputPipeLineTerminalPoint))
