@@ -338,15 +338,15 @@ namespace LanriDor
                     if (this.mnuAddToGroup.Tag is TIndoor)
                     {
                         // Adding to an existing group: first the IDU cap, then a controller cap of
-                        // fewer than 3 counting what the group already holds plus what the move
-                        // brings.
+                        // fewer than 3, each counting what the group already holds plus what the
+                        // move brings (the selected units, or the right-clicked one alone).
                         int num = System.CountIDUInGroup(item.Tag as TWiringGroup);
-                        if (num < System.MAX_IDU_IN_GROUP)
+                        if (num + Math.Max(this.MultiSelectionList.Count, 1) <= System.MAX_IDU_IN_GROUP)
                         {
                             TIndoor tag = (TIndoor)this.mnuAddToGroup.Tag;
                             int num2 = System.CountControllersInGroup(item.Tag as TWiringGroup);
-                            // With a multi-selection, its controllers are counted, but only the
-                            // right-clicked indoor is assigned below.
+                            // With a multi-selection, its controllers are counted, and its units
+                            // join the group below with the right-clicked indoor.
                             if (this.MultiSelectionList.Count > 0)
                             {
                                 num2 += System.CountControllersInSelection(this.MultiSelectionList);
@@ -370,7 +370,7 @@ namespace LanriDor
                             {
                                 if (tag != null)
                                 {
-                                    tag.group = item.Tag as TWiringGroup;
+                                    AddIndoorsToGroup(this.MultiSelectionList, item.Tag as TWiringGroup, tag, false);
                                     CreateSnapshot(sa.translateString(0x264) + " " + tag.group.groupID.ToString());
                                     this.PreDraw();
                                 }
