@@ -156,31 +156,16 @@ namespace Tests.VrfReport
         }
 
         [Fact]
-        public void IndoorHeightCaptionTranslatesAsItsColumnHeading()
+        public void IndoorHeightAndLengthCaptionsTranslateAsTheirColumnHeadings()
         {
             VrfLocalizationManager.TranslationProvider = new KeyTranslation();
             try
             {
                 var indoor = new ReportIndoor();
                 indoor.SetHeight("2.7");
-
-                Assert.Equal(CommonStrings.Instance.Height.Value, indoor.Height.Name);
-            }
-            finally
-            {
-                VrfLocalizationManager.TranslationProvider = null;
-            }
-        }
-
-        [Fact]
-        public void IndoorLengthCaptionTranslatesAsItsColumnHeading()
-        {
-            VrfLocalizationManager.TranslationProvider = new KeyTranslation();
-            try
-            {
-                var indoor = new ReportIndoor();
                 indoor.SetLength("12");
 
+                Assert.Equal(CommonStrings.Instance.Height.Value, indoor.Height.Name);
                 Assert.Equal(CommonStrings.Instance.Length.Value, indoor.Length.Name);
             }
             finally

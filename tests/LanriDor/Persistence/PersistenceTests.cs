@@ -153,19 +153,7 @@ namespace Tests.LanriDor.Persistence
             part.AddViewModel(new MountingBranch { Location = new Vrf.Point2D(1, 1) });
             part.AddViewModel(new MountingBranch { Location = new Vrf.Point2D(5, 1) });
 
-            var output = new MemoryStream();
-            using (var template = Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf"))
-            {
-                var document = DxfDocument.Load(template, null, null);
-                using (var writer = new DxfAsciiWriter(output, new UTF8Encoding(false, true)))
-                using (var reader = DxfReader.Create(Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf")))
-                using (var composer = new DxfComposer(reader, writer, document.GetAvailableHandle))
-                {
-                    new MountingDxfExporter(composer, part, document).Export();
-                }
-            }
-
-            var lines = Encoding.UTF8.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            var lines = ExportMountingPlan(part);
             Assert.Equal(2, lines.Where((line, i) => line == "INSERT" && lines[i - 1] == "0").Count());
             Assert.Equal(1, lines.Where((line, i) => line == "BLOCK" && lines[i - 1] == "0").Count());
             Assert.Equal("EOF", lines.Last(line => line.Length > 0));
@@ -186,6 +174,13 @@ namespace Tests.LanriDor.Persistence
             pipe.AddPointLast(new Vrf.Presentation.ViewModels.Mounting.CommunicationPointViewModel(system, new Vrf.Point2D(12, 0)));
             part.AddViewModel(pipe);
 
+            var lines = ExportMountingPlan(part);
+            Assert.Equal(2, InsertedBlocks(lines).Count(name => name == "Break segment point (Pipes)"));
+        }
+
+        /// <summary>Exports the mounting plan of the drawing onto the program's DXF template, and gives back its lines.</summary>
+        private static System.Collections.Generic.List<string> ExportMountingPlan(MountingSystem.SystemPart part)
+        {
             var output = new MemoryStream();
             using (var template = Assembly.GetAssembly(typeof(ExportHelper)).GetManifestResourceStream("LanriDor.Resources.DxfTemplate.dxf"))
             {
@@ -198,29 +193,26 @@ namespace Tests.LanriDor.Persistence
                 }
             }
 
-            var lines = Encoding.UTF8.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+            return Encoding.UTF8.GetString(output.ToArray()).Split('\n').Select(line => line.Trim()).ToList();
+        }
+
+        /// <summary>The block names of the DXF lines' INSERT entities, in order.</summary>
+        private static System.Collections.Generic.List<string> InsertedBlocks(System.Collections.Generic.IList<string> lines)
+        {
             string entity = null;
-            int breakInserts = 0;
+            var inserted = new System.Collections.Generic.List<string>();
             for (int i = 0; i + 1 < lines.Count; i += 2)
                 if (lines[i] == "0")
                     entity = lines[i + 1];
-                else if (entity == "INSERT" && lines[i] == "2" && lines[i + 1] == "Break segment point (Pipes)")
-                    breakInserts++;
-            Assert.Equal(2, breakInserts);
+                else if (entity == "INSERT" && lines[i] == "2")
+                    inserted.Add(lines[i + 1]);
+            return inserted;
         }
 
         [Fact]
         public void APrincipleSystemExportsItsPipingDiagramWithAnInsertOfEachUnitsSymbol()
         {
-            var lines = InProgramFolder(ExportPipingDiagram);
-
-            string entity = null;
-            var inserted = new System.Collections.Generic.List<string>();
-            for (int i = 0; i + 1 < lines.Length; i += 2)
-                if (lines[i] == "0")
-                    entity = lines[i + 1];
-                else if (entity == "INSERT" && lines[i] == "2")
-                    inserted.Add(lines[i + 1]);
+            var inserted = InsertedBlocks(InProgramFolder(ExportPipingDiagram));
             Assert.Contains("MU-10A", inserted);
             Assert.Contains("CS-71A", inserted);
         }
@@ -260,11 +252,16 @@ namespace Tests.LanriDor.Persistence
         /// <summary>Exports the project's principle piping diagram to a folder as the export options do, and gives back its lines.</summary>
         private static void ExportPipingDiagram()
         {
-            var project = CreateProject();
+            ExportDiagram(CreateProject(), new ExportOptions { ExportPiping = true });
+        }
+
+        /// <summary>Exports the project's diagram that the options ask for to a folder, and gives back its lines.</summary>
+        private static void ExportDiagram(ProjectViewModel project, ExportOptions options)
+        {
             var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             using (new TfrmMain(new string[0])) // the export shows its progress over the main window
-                new ExportHelper(project, project.Systems.ToList(), new ExportOptions { ExportPiping = true }).Export(folder, false);
+                new ExportHelper(project, project.Systems.ToList(), options).Export(folder, false);
 
             var text = Encoding.UTF8.GetString(File.ReadAllBytes(Directory.GetFiles(folder, "*.dxf", SearchOption.AllDirectories).Single()));
             Directory.Delete(folder, true);
@@ -282,35 +279,20 @@ namespace Tests.LanriDor.Persistence
         {
             var project = CreateProject();
             project.Systems.Single().IndoorViewModels.Single().Model.LegacyModel.mainController = 14;
-            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            CompanyRelatedConstants.Constants = new CompanySpecificValues();
-            using (new TfrmMain(new string[0]))
-                new ExportHelper(project, project.Systems.ToList(), new ExportOptions { ExportWiring = true }).Export(folder, false);
-
-            var text = Encoding.UTF8.GetString(File.ReadAllBytes(Directory.GetFiles(folder, "*.dxf", SearchOption.AllDirectories).Single()));
-            Directory.Delete(folder, true);
-            System.AppDomain.CurrentDomain.SetData("result", text.Split('\n').Select(line => line.Trim(' ', '\r')).ToArray());
+            ExportDiagram(project, new ExportOptions { ExportWiring = true });
         }
 
         [Fact]
         public void ASaveAsThatCannotWriteItsFileLeavesTheProjectUnsavedUnderItsOldName()
         {
-            Assert.Equal(new[] { "", "True" }, InProgramFolder(SaveAsOntoAFileHeldOpen));
+            Assert.Equal(new[] { "", "True" }, InProgramFolder(() => SaveAsOntoAFileHeldOpen(false)));
         }
 
         [Fact]
         public void AWindowClosedWithYesWhileItsSaveAsFailsStaysOpenWithTheWork()
         {
-            Assert.Equal(new[] { "", "True", "True" }, InProgramFolder(CloseTheWindowWhileItsSaveAsFails));
-        }
-
-        /// <summary>Closes the main window, answering Yes to saving the changed project as a file that another program holds open, and gives back the project's file name, changed state and whether the window is still open.</summary>
-        private static void CloseTheWindowWhileItsSaveAsFails()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "lanridor-held-open.pva");
-            File.WriteAllText(file, "held");
-            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                SaveChangedProjectAs(file, true);
+            // Closing the window, Yes to saving: the result also tells whether the window is still open.
+            Assert.Equal(new[] { "", "True", "True" }, InProgramFolder(() => SaveAsOntoAFileHeldOpen(true)));
         }
 
         [Fact]
@@ -319,23 +301,23 @@ namespace Tests.LanriDor.Persistence
             Assert.Equal(new[] { "", "True" }, InProgramFolder(SaveAsIntoAFolderWithoutWriteAccess));
         }
 
-        /// <summary>Saves a changed project as a file that another program holds open, and gives back the project's file name and changed state.</summary>
-        private static void SaveAsOntoAFileHeldOpen()
+        /// <summary>Saves a changed project as a file that another program holds open, directly or by closing the main window, and gives back what SaveChangedProjectAs does.</summary>
+        private static void SaveAsOntoAFileHeldOpen(bool byClosingTheWindow)
         {
             string file = Path.Combine(Path.GetTempPath(), "lanridor-held-open.pva");
             File.WriteAllText(file, "held");
             using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                SaveChangedProjectAs(file);
+                SaveChangedProjectAs(file, byClosingTheWindow);
         }
 
         /// <summary>Saves a changed project as a file in a folder that no one may write to, and gives back the project's file name and changed state.</summary>
         private static void SaveAsIntoAFolderWithoutWriteAccess()
         {
-            SaveChangedProjectAs("/sys/lanridor-no-access.pva");
+            SaveChangedProjectAs("/sys/lanridor-no-access.pva", false);
         }
 
-        /// <summary>Saves a changed project as the file, answering the save file dialog and the messages as the user does, and gives back the project's file name and changed state.</summary>
-        private static void SaveChangedProjectAs(string file, bool byClosingTheWindow = false)
+        /// <summary>Saves a changed project as the file, answering the save file dialog and the messages as the user does, and gives back the project's file name and changed state, and when the main window was closed to save, whether it is still open.</summary>
+        private static void SaveChangedProjectAs(string file, bool byClosingTheWindow)
         {
             CompanyRelatedConstants.Constants = new CompanySpecificValues();
             ProjectViewModel project;
