@@ -11,6 +11,7 @@ using Vrf.Dxf;
 
 using LanriDor.Classes.enums;
 using LanriDor.Components;
+using Rectangle = System.Drawing.Rectangle;
 
 
 

@@ -10,6 +10,7 @@ namespace LanriDor.Design.Visuals.Mounting
     using static Vrf.Design.Drawing;
     using LanriDor.Design;
     using LanriDor.Design.Tools;
+    using Rectangle = Vrf.Rectangle;
 
     /// <summary>
     /// Drawn on a mounting drawing at a size taken from the model's width and height divided by the
